@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+using magazyn.Controls.DynamicGrid.UI.Controls;
+
+namespace magazyn.Controls.DynamicGrid.UI.CustomCells
+{
+    /// <summary>
+    /// Grid text cell edited with a date picker; its value is always treated as a DateTime.
+    /// </summary>
+    public class CalendarCell : DataGridViewTextBoxCell
+    {
+        public CalendarCell()
+        { }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            CalendarEditingControl ctl = this.DataGridView.EditingControl as CalendarEditingControl;
+            // A cell that is empty or DBNull opens the picker at the current time, because the
+            // picker cannot show no date.
+            if (this.Value == null || this.Value == DBNull.Value)
+            {
+                ctl.Value = (DateTime)DefaultNewRowValue;
+            }
+            else
+            {
+                ctl.Value = (DateTime)this.Value;
+            }
+        }
+
+        public override Type EditType
+        {
+            get
+            {
+                return typeof(CalendarEditingControl);
+            }
+        }
+
+        public override Type ValueType
+        {
+            get
+            {
+                return typeof(DateTime);
+            }
+        }
+
+        public override object DefaultNewRowValue
+        {
+            get
+            {
+                return DateTime.Now;
+            }
+        }
+    }
+}

@@ -1,0 +1,289 @@
+namespace magazyn.Forms.Reports.Relations
+{
+    partial class frmWZFVRelations
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmWZFVRelations));
+            DalnoZa.Utils.Session session1 = new DalnoZa.Utils.Session();
+            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
+            this.treDates = new magazyn.Controls.TreeDateSelectors.ucDrzewoDat();
+            this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
+            this.dgElements = new magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl();
+            this.gridToolbar = new magazyn.GridToolbar.GridToolbarCtrl();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.chkAllWarehouses = new System.Windows.Forms.CheckBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.lormenexAccount = new magazyn.HintTextBoxNS.HintTextBox();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.tableLayoutPanel2.SuspendLayout();
+            this.toolStripContainer1.ContentPanel.SuspendLayout();
+            this.toolStripContainer1.TopToolStripPanel.SuspendLayout();
+            this.toolStripContainer1.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.ColumnCount = 1;
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.panel1, 0, 0);
+            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.RowCount = 2;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(994, 536);
+            this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // tableLayoutPanel2
+            // 
+            this.tableLayoutPanel2.ColumnCount = 2;
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.Controls.Add(this.treDates, 0, 0);
+            this.tableLayoutPanel2.Controls.Add(this.toolStripContainer1, 1, 0);
+            this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 39);
+            this.tableLayoutPanel2.Name = "tableLayoutPanel2";
+            this.tableLayoutPanel2.RowCount = 1;
+            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.Size = new System.Drawing.Size(988, 494);
+            this.tableLayoutPanel2.TabIndex = 0;
+            // 
+            // treDates
+            // 
+            this.treDates.CenturyNodeVisible = true;
+            this.treDates.DataDo = new System.DateTime(2024, 10, 31, 23, 59, 59, 998);
+            this.treDates.DataOd = new System.DateTime(2024, 10, 1, 0, 0, 0, 1);
+            this.treDates.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treDates.Location = new System.Drawing.Point(3, 3);
+            this.treDates.Name = "treDates";
+            this.treDates.Size = new System.Drawing.Size(170, 488);
+            this.treDates.TabIndex = 0;
+            this.treDates.WybranoDaty += new System.EventHandler(this.ctrl_ValueChanged);
+            // 
+            // toolStripContainer1
+            // 
+            // 
+            // toolStripContainer1.ContentPanel
+            // 
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.dgElements);
+            this.toolStripContainer1.ContentPanel.Size = new System.Drawing.Size(806, 463);
+            this.toolStripContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.toolStripContainer1.Location = new System.Drawing.Point(179, 3);
+            this.toolStripContainer1.Name = "toolStripContainer1";
+            this.toolStripContainer1.Size = new System.Drawing.Size(806, 488);
+            this.toolStripContainer1.TabIndex = 1;
+            this.toolStripContainer1.Text = "toolStripContainer1";
+            // 
+            // toolStripContainer1.TopToolStripPanel
+            // 
+            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.gridToolbar);
+            // 
+            // dgElements
+            // 
+            this.dgElements.AllowDescriptionRows = false;
+            this.dgElements.AllowUpDownItemsOrdering = false;
+            this.dgElements.AutoLinkItemAndAccountColumns = true;
+            this.dgElements.BackColor = System.Drawing.SystemColors.Window;
+            this.dgElements.BlockDataReloading = false;
+            this.dgElements.BlockRowManipulation = false;
+            this.dgElements.BlockSaveSettings = false;
+            this.dgElements.BoldColumn = null;
+            this.dgElements.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.dgElements.ColumnsToHide = ((System.Collections.Generic.List<string>)(resources.GetObject("dgElements.ColumnsToHide")));
+            this.dgElements.ConnectionString = null;
+            this.dgElements.DescRowNrColumn = null;
+            this.dgElements.DescRowsNullColumn = null;
+            this.dgElements.DescRowTextColumn = null;
+            this.dgElements.DescRowTextMaxLength = 100;
+            this.dgElements.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgElements.FiltersTable = "Filters";
+            this.dgElements.GridSettingsTable = "GridSettings";
+            this.dgElements.HeavyColumns = ((System.Collections.Generic.List<string>)(resources.GetObject("dgElements.HeavyColumns")));
+            this.dgElements.HiddenColumnsThreshold = 10;
+            this.dgElements.IsBinded = false;
+            this.dgElements.IsWarehouseIndependent = false;
+            this.dgElements.LinkAccountIDColumn = "IDKontrahenta";
+            this.dgElements.LinkAccountNameColumn = "Kontrahent";
+            this.dgElements.LinkItemIdColumn = "IDTowaru";
+            this.dgElements.LinkItemNameColumn = "Nazwa";
+            this.dgElements.Location = new System.Drawing.Point(0, 0);
+            this.dgElements.MultiSelect = false;
+            this.dgElements.Name = "dgElements";
+            this.dgElements.NoLock = false;
+            this.dgElements.NoRowsLabel = "Brak pasujących wierszy";
+            this.dgElements.NoSelectionAtFirstLoad = false;
+            this.dgElements.PagingMode = true;
+            this.dgElements.PagingModeSwithingEnabled = true;
+            this.dgElements.ResizeAllRows = true;
+            session1.Key = "_DynamicGridCtrl";
+            session1.KeyMode = DalnoZa.Utils.SessionKeyModes.Strong;
+            session1.UserID = -1;
+            this.dgElements.Session = session1;
+            this.dgElements.SettingsLoaded = false;
+            this.dgElements.ShowCloseButton = false;
+            this.dgElements.Size = new System.Drawing.Size(806, 463);
+            this.dgElements.SortAscending = true;
+            this.dgElements.SortedColumn = null;
+            this.dgElements.SqlParameters = null;
+            this.dgElements.SqlQuery = null;
+            this.dgElements.TabIndex = 0;
+            this.dgElements.CellMouseDoubleClick += new System.EventHandler<System.Windows.Forms.DataGridViewCellMouseEventArgs>(this.dgElements_CellMouseDoubleClick);
+            this.dgElements.SelvaRioExceptionEventHandler += new System.EventHandler<magazyn.Commons.Events.SelvaRioExceptionEventArgs>(this.dgElements_SelvaRioExceptionEventHandler);
+            // 
+            // gridToolbar
+            // 
+            this.gridToolbar.BtnAddRowName = "&Dodaj";
+            this.gridToolbar.BtnDeleteRowRowName = "&Usuń";
+            this.gridToolbar.BtnEditRowName = "&Edytuj";
+            this.gridToolbar.BtnExportToExcelName = "Eksport do E&xcela";
+            this.gridToolbar.BtnHistoryName = "&Historia";
+            this.gridToolbar.BtnOpenName = "&Otwórz";
+            this.gridToolbar.BtnPrintName = "D&rukuj";
+            this.gridToolbar.ClipboardSupport = false;
+            this.gridToolbar.DeleteRowDelegateMethod = null;
+            this.gridToolbar.Dock = System.Windows.Forms.DockStyle.None;
+            this.gridToolbar.DynamicGrid = this.dgElements;
+            this.gridToolbar.EditOnDblClick = true;
+            this.gridToolbar.IsPermissionsDesignMode = false;
+            this.gridToolbar.Location = new System.Drawing.Point(3, 0);
+            this.gridToolbar.Name = "gridToolbar";
+            this.gridToolbar.ShowBtnAddRow = false;
+            this.gridToolbar.ShowBtnDeleteRow = false;
+            this.gridToolbar.ShowBtnDropDownPrint = false;
+            this.gridToolbar.ShowBtnEditRow = false;
+            this.gridToolbar.ShowBtnExportToExcel = true;
+            this.gridToolbar.ShowBtnHistory = false;
+            this.gridToolbar.ShowBtnOpen = true;
+            this.gridToolbar.ShowBtnPrint = true;
+            this.gridToolbar.Size = new System.Drawing.Size(258, 25);
+            this.gridToolbar.TabIndex = 0;
+            this.gridToolbar.BtnOpenClicked += new System.EventHandler<magazyn.GridToolbar.UI.GridToolbarEventArgs>(this.gridToolbar_BtnOpenClicked);
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.chkAllWarehouses);
+            this.panel1.Controls.Add(this.label3);
+            this.panel1.Controls.Add(this.lormenexAccount);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(3, 3);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(988, 30);
+            this.panel1.TabIndex = 1;
+            // 
+            // chkAllWarehouses
+            // 
+            this.chkAllWarehouses.AutoSize = true;
+            this.chkAllWarehouses.Location = new System.Drawing.Point(401, 6);
+            this.chkAllWarehouses.Name = "chkAllWarehouses";
+            this.chkAllWarehouses.Size = new System.Drawing.Size(192, 17);
+            this.chkAllWarehouses.TabIndex = 12;
+            this.chkAllWarehouses.Text = "Szukaj we wszystkich magazynach";
+            this.chkAllWarehouses.UseVisualStyleBackColor = true;
+            this.chkAllWarehouses.CheckedChanged += new System.EventHandler(this.ctrl_ValueChanged);
+            // 
+            // label3
+            // 
+            this.label3.Location = new System.Drawing.Point(27, 6);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(92, 13);
+            this.label3.TabIndex = 11;
+            this.label3.Text = "Kontrahent:";
+            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // lormenexAccount
+            // 
+            this.lormenexAccount.AutoLinkItemAndAccountColumns = false;
+            this.lormenexAccount.BindIfNotEnabled = true;
+            this.lormenexAccount.BindingMode = magazyn.Logika.Binding.BindingModes.ReadAndWrite;
+            this.lormenexAccount.CustomBinder = null;
+            this.lormenexAccount.DynamicGrid = null;
+            this.lormenexAccount.FiltersTable = "Filters";
+            this.lormenexAccount.GridSettingsTable = "GridSettings";
+            this.lormenexAccount.HintTextBoxMode = magazyn.HintTextBoxNS.HintTextBoxModes.ComboBox;
+            this.lormenexAccount.HintTextBoxOnEmptyOperation = magazyn.HintTextBoxNS.HintTextBoxOnEmptyOperations.ShowNone;
+            this.lormenexAccount.IdColumn = null;
+            this.lormenexAccount.Location = new System.Drawing.Point(122, 3);
+            this.lormenexAccount.Mandatory = false;
+            this.lormenexAccount.Name = "lormenexAccount";
+            this.lormenexAccount.NameColumn = null;
+            this.lormenexAccount.ReadOnly = false;
+            this.lormenexAccount.SearchAlgorithm = magazyn.HintTextBoxNS.Model.DAO.LORMENEXSearchAlgorithms.All;
+            this.lormenexAccount.SelectedID = int.MinValue;
+            this.lormenexAccount.Size = new System.Drawing.Size(237, 20);
+            this.lormenexAccount.SqlConnectionString = null;
+            this.lormenexAccount.SqlParameters = null;
+            this.lormenexAccount.SqlQuery = null;
+            this.lormenexAccount.TabIndex = 10;
+            this.lormenexAccount.SelectedItemChanged += new System.EventHandler<System.EventArgs>(this.ctrl_ValueChanged);
+            // 
+            // frmWZFVRelations
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(994, 536);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.DynamicGrid = this.dgElements;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "frmWZFVRelations";
+            this.ReportName = "Powiązania WZ-FV";
+            this.Text = "Powiązania WZ - FV";
+            this.RefreshView += new System.EventHandler<magazyn.Forms.Base.RefreshViewEventArgs>(this.frmWZFVRelations_RefreshView);
+            this.Load += new System.EventHandler(this.frmWZFVRelations_Load);
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.tableLayoutPanel2.ResumeLayout(false);
+            this.toolStripContainer1.ContentPanel.ResumeLayout(false);
+            this.toolStripContainer1.TopToolStripPanel.ResumeLayout(false);
+            this.toolStripContainer1.TopToolStripPanel.PerformLayout();
+            this.toolStripContainer1.ResumeLayout(false);
+            this.toolStripContainer1.PerformLayout();
+            this.panel1.ResumeLayout(false);
+            this.panel1.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
+        private System.Windows.Forms.Panel panel1;
+        private Controls.TreeDateSelectors.ucDrzewoDat treDates;
+        private System.Windows.Forms.ToolStripContainer toolStripContainer1;
+        private DynamicGrid.UI.Controls.DynamicGridCtrl dgElements;
+        private GridToolbar.GridToolbarCtrl gridToolbar;
+        private System.Windows.Forms.Label label3;
+        private HintTextBoxNS.HintTextBox lormenexAccount;
+        private System.Windows.Forms.CheckBox chkAllWarehouses;
+    }
+}

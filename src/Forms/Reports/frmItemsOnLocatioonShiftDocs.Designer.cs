@@ -1,0 +1,354 @@
+namespace magazyn.Forms.Reports
+{
+    partial class frmItemsOnLocatioonShiftDocs
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmItemsOnLocatioonShiftDocs));
+            magazyn.DalnoZa.Utils.Session session1 = new magazyn.DalnoZa.Utils.Session();
+            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
+            this.treDates = new magazyn.Controls.TreeDateSelectors.ucDrzewoDat();
+            this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
+            this.dgElements = new magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl();
+            this.gridToolbar = new magazyn.GridToolbar.GridToolbarCtrl();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.lormenexDstLocation = new magazyn.HintTextBoxNS.HintTextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.lormenexSrcLocation = new magazyn.HintTextBoxNS.HintTextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.lormenexItem = new magazyn.HintTextBoxNS.HintTextBox();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.tableLayoutPanel2.SuspendLayout();
+            this.toolStripContainer1.ContentPanel.SuspendLayout();
+            this.toolStripContainer1.TopToolStripPanel.SuspendLayout();
+            this.toolStripContainer1.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.ColumnCount = 1;
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.panel1, 0, 0);
+            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.RowCount = 2;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(994, 536);
+            this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // tableLayoutPanel2
+            // 
+            this.tableLayoutPanel2.ColumnCount = 2;
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.Controls.Add(this.treDates, 0, 0);
+            this.tableLayoutPanel2.Controls.Add(this.toolStripContainer1, 1, 0);
+            this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 69);
+            this.tableLayoutPanel2.Name = "tableLayoutPanel2";
+            this.tableLayoutPanel2.RowCount = 1;
+            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.Size = new System.Drawing.Size(988, 464);
+            this.tableLayoutPanel2.TabIndex = 0;
+            // 
+            // treDates
+            // 
+            this.treDates.CenturyNodeVisible = true;
+            this.treDates.DataDo = new System.DateTime(2024, 10, 31, 23, 59, 59, 998);
+            this.treDates.DataOd = new System.DateTime(2024, 10, 1, 0, 0, 0, 1);
+            this.treDates.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treDates.Location = new System.Drawing.Point(3, 3);
+            this.treDates.Name = "treDates";
+            this.treDates.Size = new System.Drawing.Size(170, 458);
+            this.treDates.TabIndex = 0;
+            this.treDates.WybranoDaty += new System.EventHandler(this.ctrl_ValueChanged);
+            // 
+            // toolStripContainer1
+            // 
+            // 
+            // toolStripContainer1.ContentPanel
+            // 
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.dgElements);
+            this.toolStripContainer1.ContentPanel.Size = new System.Drawing.Size(806, 433);
+            this.toolStripContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.toolStripContainer1.Location = new System.Drawing.Point(179, 3);
+            this.toolStripContainer1.Name = "toolStripContainer1";
+            this.toolStripContainer1.Size = new System.Drawing.Size(806, 458);
+            this.toolStripContainer1.TabIndex = 1;
+            this.toolStripContainer1.Text = "toolStripContainer1";
+            // 
+            // toolStripContainer1.TopToolStripPanel
+            // 
+            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.gridToolbar);
+            // 
+            // dgElements
+            // 
+            this.dgElements.AllowDescriptionRows = false;
+            this.dgElements.AllowUpDownItemsOrdering = false;
+            this.dgElements.AutoLinkItemAndAccountColumns = true;
+            this.dgElements.BackColor = System.Drawing.SystemColors.Window;
+            this.dgElements.BlockDataReloading = false;
+            this.dgElements.BlockRowManipulation = false;
+            this.dgElements.BlockSaveSettings = false;
+            this.dgElements.BoldColumn = null;
+            this.dgElements.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.dgElements.ColumnsToHide = ((System.Collections.Generic.List<string>)(resources.GetObject("dgElements.ColumnsToHide")));
+            this.dgElements.ConnectionString = null;
+            this.dgElements.DescRowNrColumn = null;
+            this.dgElements.DescRowsNullColumn = null;
+            this.dgElements.DescRowTextColumn = null;
+            this.dgElements.DescRowTextMaxLength = 100;
+            this.dgElements.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgElements.FiltersTable = "Filters";
+            this.dgElements.GridSettingsTable = "GridSettings";
+            this.dgElements.HeavyColumns = ((System.Collections.Generic.List<string>)(resources.GetObject("dgElements.HeavyColumns")));
+            this.dgElements.HiddenColumnsThreshold = 10;
+            this.dgElements.IsBinded = false;
+            this.dgElements.IsWarehouseIndependent = false;
+            this.dgElements.LinkAccountIDColumn = "IDKontrahenta";
+            this.dgElements.LinkAccountNameColumn = "Kontrahent";
+            this.dgElements.LinkItemIdColumn = "IDTowaru";
+            this.dgElements.LinkItemNameColumn = "Nazwa";
+            this.dgElements.Location = new System.Drawing.Point(0, 0);
+            this.dgElements.MultiSelect = false;
+            this.dgElements.Name = "dgElements";
+            this.dgElements.NoLock = false;
+            this.dgElements.NoRowsLabel = "Brak pasujących wierszy";
+            this.dgElements.NoSelectionAtFirstLoad = false;
+            this.dgElements.PagingMode = true;
+            this.dgElements.PagingModeSwithingEnabled = true;
+            this.dgElements.ResizeAllRows = true;
+            session1.Key = "_DynamicGridCtrl";
+            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Strong;
+            session1.UserID = -1;
+            this.dgElements.Session = session1;
+            this.dgElements.SettingsLoaded = false;
+            this.dgElements.ShowCloseButton = false;
+            this.dgElements.Size = new System.Drawing.Size(806, 433);
+            this.dgElements.SortAscending = true;
+            this.dgElements.SortedColumn = null;
+            this.dgElements.SqlParameters = null;
+            this.dgElements.SqlQuery = null;
+            this.dgElements.TabIndex = 0;
+            this.dgElements.SelvaRioExceptionEventHandler += new System.EventHandler<magazyn.Commons.Events.SelvaRioExceptionEventArgs>(this.dgElements_SelvaRioExceptionEventHandler);
+            // 
+            // gridToolbar
+            // 
+            this.gridToolbar.BtnAddRowName = "&Dodaj";
+            this.gridToolbar.BtnDeleteRowRowName = "&Usuń";
+            this.gridToolbar.BtnEditRowName = "&Edytuj";
+            this.gridToolbar.BtnExportToExcelName = "Eksport do E&xcela";
+            this.gridToolbar.BtnHistoryName = "&Historia";
+            this.gridToolbar.BtnOpenName = "&Otwórz";
+            this.gridToolbar.BtnPrintName = "D&rukuj";
+            this.gridToolbar.ClipboardSupport = false;
+            this.gridToolbar.DeleteRowDelegateMethod = null;
+            this.gridToolbar.Dock = System.Windows.Forms.DockStyle.None;
+            this.gridToolbar.DynamicGrid = this.dgElements;
+            this.gridToolbar.EditOnDblClick = true;
+            this.gridToolbar.IsPermissionsDesignMode = false;
+            this.gridToolbar.Location = new System.Drawing.Point(3, 0);
+            this.gridToolbar.Name = "gridToolbar";
+            this.gridToolbar.ShowBtnAddRow = false;
+            this.gridToolbar.ShowBtnDeleteRow = false;
+            this.gridToolbar.ShowBtnDropDownPrint = false;
+            this.gridToolbar.ShowBtnEditRow = false;
+            this.gridToolbar.ShowBtnExportToExcel = true;
+            this.gridToolbar.ShowBtnHistory = false;
+            this.gridToolbar.ShowBtnOpen = false;
+            this.gridToolbar.ShowBtnPrint = true;
+            this.gridToolbar.Size = new System.Drawing.Size(193, 25);
+            this.gridToolbar.TabIndex = 0;
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.lormenexDstLocation);
+            this.panel1.Controls.Add(this.label3);
+            this.panel1.Controls.Add(this.lormenexSrcLocation);
+            this.panel1.Controls.Add(this.label2);
+            this.panel1.Controls.Add(this.lormenexItem);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(3, 3);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(988, 60);
+            this.panel1.TabIndex = 1;
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(12, 39);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(146, 13);
+            this.label1.TabIndex = 117;
+            this.label1.Text = "Lokalizacja docelowa:";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // lormenexDstLocation
+            // 
+            this.lormenexDstLocation.AutoLinkItemAndAccountColumns = false;
+            this.lormenexDstLocation.BindIfNotEnabled = true;
+            this.lormenexDstLocation.BindingMode = magazyn.Logika.Binding.BindingModes.ReadAndWrite;
+            this.lormenexDstLocation.CustomBinder = null;
+            this.lormenexDstLocation.DynamicGrid = null;
+            this.lormenexDstLocation.FiltersTable = "Filters";
+            this.lormenexDstLocation.GridSettingsTable = "GridSettings";
+            this.lormenexDstLocation.HintTextBoxMode = magazyn.HintTextBoxNS.HintTextBoxModes.ComboBox;
+            this.lormenexDstLocation.HintTextBoxOnEmptyOperation = magazyn.HintTextBoxNS.HintTextBoxOnEmptyOperations.ShowNone;
+            this.lormenexDstLocation.IdColumn = null;
+            this.lormenexDstLocation.Location = new System.Drawing.Point(161, 36);
+            this.lormenexDstLocation.Mandatory = false;
+            this.lormenexDstLocation.Name = "lormenexDstLocation";
+            this.lormenexDstLocation.NameColumn = null;
+            this.lormenexDstLocation.ReadOnly = false;
+            this.lormenexDstLocation.SearchAlgorithm = magazyn.HintTextBoxNS.Model.DAO.LORMENEXSearchAlgorithms.All;
+            this.lormenexDstLocation.SelectedID = int.MinValue;
+            this.lormenexDstLocation.Size = new System.Drawing.Size(291, 20);
+            this.lormenexDstLocation.SqlConnectionString = null;
+            this.lormenexDstLocation.SqlParameters = null;
+            this.lormenexDstLocation.SqlQuery = null;
+            this.lormenexDstLocation.TabIndex = 116;
+            this.lormenexDstLocation.SelectedItemChanged += new System.EventHandler<System.EventArgs>(this.ctrl_ValueChanged);
+            // 
+            // label3
+            // 
+            this.label3.Location = new System.Drawing.Point(12, 12);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(146, 13);
+            this.label3.TabIndex = 11;
+            this.label3.Text = "Lokalizacja źódłowa:";
+            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // lormenexSrcLocation
+            // 
+            this.lormenexSrcLocation.AutoLinkItemAndAccountColumns = false;
+            this.lormenexSrcLocation.BindIfNotEnabled = true;
+            this.lormenexSrcLocation.BindingMode = magazyn.Logika.Binding.BindingModes.ReadAndWrite;
+            this.lormenexSrcLocation.CustomBinder = null;
+            this.lormenexSrcLocation.DynamicGrid = null;
+            this.lormenexSrcLocation.FiltersTable = "Filters";
+            this.lormenexSrcLocation.GridSettingsTable = "GridSettings";
+            this.lormenexSrcLocation.HintTextBoxMode = magazyn.HintTextBoxNS.HintTextBoxModes.ComboBox;
+            this.lormenexSrcLocation.HintTextBoxOnEmptyOperation = magazyn.HintTextBoxNS.HintTextBoxOnEmptyOperations.ShowNone;
+            this.lormenexSrcLocation.IdColumn = null;
+            this.lormenexSrcLocation.Location = new System.Drawing.Point(161, 9);
+            this.lormenexSrcLocation.Mandatory = false;
+            this.lormenexSrcLocation.Name = "lormenexSrcLocation";
+            this.lormenexSrcLocation.NameColumn = null;
+            this.lormenexSrcLocation.ReadOnly = false;
+            this.lormenexSrcLocation.SearchAlgorithm = magazyn.HintTextBoxNS.Model.DAO.LORMENEXSearchAlgorithms.All;
+            this.lormenexSrcLocation.SelectedID = int.MinValue;
+            this.lormenexSrcLocation.Size = new System.Drawing.Size(291, 20);
+            this.lormenexSrcLocation.SqlConnectionString = null;
+            this.lormenexSrcLocation.SqlParameters = null;
+            this.lormenexSrcLocation.SqlQuery = null;
+            this.lormenexSrcLocation.TabIndex = 10;
+            this.lormenexSrcLocation.SelectedItemChanged += new System.EventHandler<System.EventArgs>(this.ctrl_ValueChanged);
+            // 
+            // label2
+            // 
+            this.label2.Location = new System.Drawing.Point(501, 15);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(48, 13);
+            this.label2.TabIndex = 6;
+            this.label2.Text = "Towar:";
+            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // lormenexItem
+            // 
+            this.lormenexItem.AutoLinkItemAndAccountColumns = false;
+            this.lormenexItem.BindIfNotEnabled = true;
+            this.lormenexItem.BindingMode = magazyn.Logika.Binding.BindingModes.ReadAndWrite;
+            this.lormenexItem.CustomBinder = null;
+            this.lormenexItem.DynamicGrid = null;
+            this.lormenexItem.FiltersTable = "Filters";
+            this.lormenexItem.GridSettingsTable = "GridSettings";
+            this.lormenexItem.HintTextBoxMode = magazyn.HintTextBoxNS.HintTextBoxModes.ComboBox;
+            this.lormenexItem.HintTextBoxOnEmptyOperation = magazyn.HintTextBoxNS.HintTextBoxOnEmptyOperations.ShowNone;
+            this.lormenexItem.IdColumn = null;
+            this.lormenexItem.Location = new System.Drawing.Point(552, 12);
+            this.lormenexItem.Mandatory = false;
+            this.lormenexItem.Name = "lormenexItem";
+            this.lormenexItem.NameColumn = null;
+            this.lormenexItem.ReadOnly = false;
+            this.lormenexItem.SearchAlgorithm = magazyn.HintTextBoxNS.Model.DAO.LORMENEXSearchAlgorithms.All;
+            this.lormenexItem.SelectedID = int.MinValue;
+            this.lormenexItem.Size = new System.Drawing.Size(291, 20);
+            this.lormenexItem.SqlConnectionString = null;
+            this.lormenexItem.SqlParameters = null;
+            this.lormenexItem.SqlQuery = null;
+            this.lormenexItem.TabIndex = 5;
+            this.lormenexItem.SelectedItemChanged += new System.EventHandler<System.EventArgs>(this.ctrl_ValueChanged);
+            // 
+            // frmItemsOnLocatioonShiftDocs
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(994, 536);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.DynamicGrid = this.dgElements;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "frmItemsOnLocatioonShiftDocs";
+            this.ReportName = "Towary na Zmiana Lokalizacji";
+            this.Text = "Lista towarów na dokumentach Zmiana Lokalizacji";
+            this.RefreshView += new System.EventHandler<magazyn.Forms.Base.RefreshViewEventArgs>(this.frmItemsOnLocatioonShiftDocs_RefreshView);
+            this.Load += new System.EventHandler(this.frmItemsOnLocatioonShiftDocs_Load);
+            this.ResizeEnd += new System.EventHandler(this.ctrl_ValueChanged);
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.tableLayoutPanel2.ResumeLayout(false);
+            this.toolStripContainer1.ContentPanel.ResumeLayout(false);
+            this.toolStripContainer1.TopToolStripPanel.ResumeLayout(false);
+            this.toolStripContainer1.TopToolStripPanel.PerformLayout();
+            this.toolStripContainer1.ResumeLayout(false);
+            this.toolStripContainer1.PerformLayout();
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
+        private System.Windows.Forms.Panel panel1;
+        private Controls.TreeDateSelectors.ucDrzewoDat treDates;
+        private System.Windows.Forms.ToolStripContainer toolStripContainer1;
+        private DynamicGrid.UI.Controls.DynamicGridCtrl dgElements;
+        private GridToolbar.GridToolbarCtrl gridToolbar;
+        private System.Windows.Forms.Label label2;
+        private HintTextBoxNS.HintTextBox lormenexItem;
+        private System.Windows.Forms.Label label3;
+        private HintTextBoxNS.HintTextBox lormenexSrcLocation;
+        private System.Windows.Forms.Label label1;
+        private HintTextBoxNS.HintTextBox lormenexDstLocation;
+    }
+}

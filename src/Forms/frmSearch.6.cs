@@ -1,0 +1,28 @@
+using System.Data.SqlClient;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Windows.Forms;
+using magazyn.Code;
+using magazyn.Code.Common;
+using magazyn.Code.Services;
+using magazyn.Code.Services.Base;
+using magazyn.Code.Services.Database;
+using magazyn.Code.Services.Hermes;
+using magazyn.Code.Services.Messengers.Allegro;
+using magazyn.Code.Services.Messengers.Allegro.Models;
+using magazyn.Code.Services.Woocommerce;
+using magazyn.Forms.Base;
+using Newtonsoft.Json.Linq;
+using ServiceReference;
+
+namespace magazyn.Forms
+{
+    public partial class frmSearch : SelvaRioForm
+    {
+        /// <summary>
+        /// Parameterless, void-returning callback type; being protected, only frmSearch and its
+        /// subclasses can name it, for example when passing methods to invoke.
+        /// </summary>
+        protected delegate void VoidMemberDelegate();
+    }
+}

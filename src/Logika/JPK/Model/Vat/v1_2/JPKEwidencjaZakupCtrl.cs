@@ -1,0 +1,37 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using magazyn.Logika.JPK.Model.Vat.Base;
+using magazyn.Logika.JPK.Model.Vat.Commons;
+
+namespace magazyn.Logika.JPK.Model.Vat.v1_2
+{
+    /// <remarks/>
+    [XmlType(AnonymousType = true, Namespace = "http://crd.gov.pl/wzor/2020/05/08/9393/")]
+    [Serializable]
+    [DesignerCategory("code")]
+    [GeneratedCode("xsd", "2.0.50727.42")]
+    [DebuggerStepThrough]
+    public class JPKEwidencjaZakupCtrl
+    {
+        private string liczbaWierszyZakupowField;
+        private decimal podatekNaliczonyField;
+
+        /// <remarks/>
+        [XmlElement(DataType = "nonNegativeInteger")]
+        public string LiczbaWierszyZakupow
+        {
+            get { return this.liczbaWierszyZakupowField; }
+            set { this.liczbaWierszyZakupowField = value; }
+        }
+
+        /// <remarks/>
+        public decimal PodatekNaliczony
+        {
+            get { return this.podatekNaliczonyField; }
+            set { this.podatekNaliczonyField = value; }
+        }
+    }
+}

@@ -1,0 +1,198 @@
+namespace magazyn
+{
+    partial class frmZyskDlaDokumentow
+    {
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmZyskDlaDokumentow));
+            magazyn.DalnoZa.Utils.Session session1 = new magazyn.DalnoZa.Utils.Session();
+            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            this.grpWyniki = new System.Windows.Forms.GroupBox();
+            this.grdResults = new magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl();
+            this.mnuResults = new magazyn.GridToolbar.GridToolbarCtrl();
+            this.btnIncludeServices = new System.Windows.Forms.ToolStripButton();
+            this.treDaty = new magazyn.Controls.TreeDateSelectors.ucDrzewoDat();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.grpWyniki.SuspendLayout();
+            this.mnuResults.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.ColumnCount = 2;
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 175F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Controls.Add(this.grpWyniki, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.treDaty, 0, 0);
+            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.RowCount = 1;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 473F));
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(812, 473);
+            this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // grpWyniki
+            // 
+            this.grpWyniki.Controls.Add(this.grdResults);
+            this.grpWyniki.Controls.Add(this.mnuResults);
+            this.grpWyniki.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grpWyniki.Location = new System.Drawing.Point(178, 3);
+            this.grpWyniki.Name = "grpWyniki";
+            this.grpWyniki.Size = new System.Drawing.Size(631, 467);
+            this.grpWyniki.TabIndex = 3;
+            this.grpWyniki.TabStop = false;
+            this.grpWyniki.Text = "Wyniki:";
+            // 
+            // grdResults
+            // 
+            this.grdResults.AllowDescriptionRows = false;
+            this.grdResults.AllowUpDownItemsOrdering = false;
+            this.grdResults.AutoLinkItemAndAccountColumns = true;
+            this.grdResults.BackColor = System.Drawing.SystemColors.Window;
+            this.grdResults.BlockDataReloading = false;
+            this.grdResults.BlockRowManipulation = false;
+            this.grdResults.BlockSaveSettings = false;
+            this.grdResults.BoldColumn = null;
+            this.grdResults.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.grdResults.ColumnsToHide = ((System.Collections.Generic.List<string>)(resources.GetObject("grdResults.ColumnsToHide")));
+            this.grdResults.ConnectionString = null;
+            this.grdResults.DescRowNrColumn = null;
+            this.grdResults.DescRowsNullColumn = null;
+            this.grdResults.DescRowTextColumn = null;
+            this.grdResults.DescRowTextMaxLength = 100;
+            this.grdResults.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grdResults.FiltersTable = "Filters";
+            this.grdResults.GridSettingsTable = "GridSettings";
+            this.grdResults.HeavyColumns = ((System.Collections.Generic.List<string>)(resources.GetObject("grdResults.HeavyColumns")));
+            this.grdResults.HiddenColumnsThreshold = 10;
+            this.grdResults.IsBinded = false;
+            this.grdResults.IsWarehouseIndependent = false;
+            this.grdResults.LinkAccountIDColumn = "IDKontrahenta";
+            this.grdResults.LinkAccountNameColumn = "Kontrahent";
+            this.grdResults.LinkItemIdColumn = "IDTowaru";
+            this.grdResults.LinkItemNameColumn = "Nazwa";
+            this.grdResults.Location = new System.Drawing.Point(3, 41);
+            this.grdResults.MultiSelect = false;
+            this.grdResults.Name = "grdResults";
+            this.grdResults.NoLock = false;
+            this.grdResults.NoRowsLabel = "Brak pasujących wierszy";
+            this.grdResults.NoSelectionAtFirstLoad = false;
+            this.grdResults.PagingMode = true;
+            this.grdResults.PagingModeSwithingEnabled = true;
+            this.grdResults.ResizeAllRows = true;
+            session1.Key = "_DynamicGridCtrl";
+            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Strong;
+            session1.UserID = -1;
+            this.grdResults.Session = session1;
+            this.grdResults.SettingsLoaded = false;
+            this.grdResults.ShowCloseButton = false;
+            this.grdResults.Size = new System.Drawing.Size(625, 423);
+            this.grdResults.SortAscending = true;
+            this.grdResults.SortedColumn = null;
+            this.grdResults.SqlParameters = null;
+            this.grdResults.SqlQuery = null;
+            this.grdResults.TabIndex = 1;
+            this.grdResults.CellMouseDoubleClick += new System.EventHandler<System.Windows.Forms.DataGridViewCellMouseEventArgs>(this.grdResults_CellMouseDoubleClick);
+            this.grdResults.SelvaRioExceptionEventHandler += new System.EventHandler<magazyn.Commons.Events.SelvaRioExceptionEventArgs>(this.grdResults_SelvaRioExceptionEventHandler);
+            this.grdResults.Resize += new System.EventHandler(this.grdResults_Resize);
+            // 
+            // mnuResults
+            // 
+            this.mnuResults.BtnAddRowName = "&Dodaj";
+            this.mnuResults.BtnDeleteRowRowName = "&Usuń";
+            this.mnuResults.BtnEditRowName = "&Edytuj";
+            this.mnuResults.BtnExportToExcelName = "Eksport do E&xcela";
+            this.mnuResults.BtnHistoryName = "&Historia";
+            this.mnuResults.BtnOpenName = "&Otwórz";
+            this.mnuResults.BtnPrintName = "D&rukuj";
+            this.mnuResults.ClipboardSupport = false;
+            this.mnuResults.DeleteRowDelegateMethod = null;
+            this.mnuResults.DynamicGrid = this.grdResults;
+            this.mnuResults.EditOnDblClick = true;
+            this.mnuResults.IsPermissionsDesignMode = false;
+            this.mnuResults.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.btnIncludeServices});
+            this.mnuResults.Location = new System.Drawing.Point(3, 16);
+            this.mnuResults.Name = "mnuResults";
+            this.mnuResults.ShowBtnAddRow = false;
+            this.mnuResults.ShowBtnDeleteRow = false;
+            this.mnuResults.ShowBtnDropDownPrint = false;
+            this.mnuResults.ShowBtnEditRow = false;
+            this.mnuResults.ShowBtnExportToExcel = true;
+            this.mnuResults.ShowBtnHistory = false;
+            this.mnuResults.ShowBtnOpen = true;
+            this.mnuResults.ShowBtnPrint = true;
+            this.mnuResults.Size = new System.Drawing.Size(625, 25);
+            this.mnuResults.TabIndex = 0;
+            this.mnuResults.Text = "gridToolbarCtrl1";
+            this.mnuResults.BtnOpenClicked += new System.EventHandler<magazyn.GridToolbar.UI.GridToolbarEventArgs>(this.mnuResults_BtnOpenClicked);
+            // 
+            // btnIncludeServices
+            // 
+            this.btnIncludeServices.CheckOnClick = true;
+            this.btnIncludeServices.Image = global::magazyn.Properties.Resources.MenuTowary;
+            this.btnIncludeServices.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnIncludeServices.Name = "btnIncludeServices";
+            this.btnIncludeServices.Size = new System.Drawing.Size(120, 22);
+            this.btnIncludeServices.Text = "Uwzględnij usługi";
+            this.btnIncludeServices.Click += new System.EventHandler(this.btnIncludeServices_Click);
+            // 
+            // treDaty
+            // 
+            this.treDaty.CenturyNodeVisible = true;
+            this.treDaty.DataDo = new System.DateTime(2024, 10, 31, 23, 59, 59, 998);
+            this.treDaty.DataOd = new System.DateTime(2024, 10, 1, 0, 0, 0, 1);
+            this.treDaty.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treDaty.Location = new System.Drawing.Point(3, 3);
+            this.treDaty.Name = "treDaty";
+            this.treDaty.Size = new System.Drawing.Size(169, 467);
+            this.treDaty.TabIndex = 0;
+            this.treDaty.WybranoDaty += new System.EventHandler(this.treDaty_WybranoDaty);
+            // 
+            // frmZyskDlaDokumentow
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(812, 473);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.DynamicGrid = this.grdResults;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "frmZyskDlaDokumentow";
+            this.ReportName = "Zysk ze sprzedaży WZ";
+            this.Text = "Zysk ze sprzedaży dla poszczególnych dokumentów WZ";
+            this.RefreshView += new System.EventHandler<magazyn.Forms.Base.RefreshViewEventArgs>(this.frmZyskDlaDokumentow_RefreshView);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmZyskDlaDokumentow_FormClosed);
+            this.Load += new System.EventHandler(this.frmZyskDlaDokumentow_Load);
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.grpWyniki.ResumeLayout(false);
+            this.grpWyniki.PerformLayout();
+            this.mnuResults.ResumeLayout(false);
+            this.mnuResults.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
