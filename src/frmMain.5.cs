@@ -35,8 +35,6 @@ using magazyn.Forms.Banki;
 using magazyn.Forms.ColsSettings;
 using magazyn.Forms.Currencies;
 using magazyn.Forms.Discounts;
-using Galbera.Logika;
-using Galbera.Logika.Sync;
 using magazyn.Logika.DAO.Sync;
 using magazyn.Forms.Utils.Converters;
 using magazyn.Commons.Drukowanie;

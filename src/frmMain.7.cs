@@ -37,7 +37,6 @@ using magazyn.MIRALIO.Allegro;
 using magazyn.MIRALIO.Allegro.Rest;
 using magazyn.Services;
 using System.Security.Cryptography;
-using ScanAPI;
 using System.Data.SqlTypes;
 using magazyn.Forms.Base.Interface;
 using magazyn.Forms.AccountingOperations;

@@ -1,9 +1,3 @@
-using CalculationModule.Controls.MDI;
-using CalculationModule.Core;
-using CalculationModule.DataModel.DataModel.DataObjects;
-using CalculationModule.DataModel.DataModel.DataType;
-using CalculationModule.DataModel.DataModel.Enums;
-using CalculationModule.DataModel.Interfaces;
 using magazyn.Commons.Converters;
 using magazyn.Commons.Enums;
 using magazyn.Commons.NotOptimizedFunctions;
@@ -42,7 +36,6 @@ using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Modules;
 using magazyn.Logika.Styles;
 using NetworkSettingsModes = magazyn.Logika.Model.NetworkSettingsModes;
-using OptimizationLibrary.WinForms.Helpers;
 
 namespace magazyn
 {

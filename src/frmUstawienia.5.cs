@@ -1,5 +1,4 @@
 using DynamicGrid;
-using DynamicGridData;
 using magazyn.Commons;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
@@ -14,7 +13,6 @@ using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Logika.WindowsService;
 using magazyn.Properties;
 using magazyn.MIRALIO;
-using SklepB2B;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

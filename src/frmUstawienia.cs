@@ -10,7 +10,6 @@ using magazyn.Logika.DbUtils.Util;
 using magazyn.Logika.DedicatedColumnsUtils;
 using DCT = magazyn.Logika.Model.DedicatedColumns.DedicatedColumnTable;
 
-using mpp.Forms;
 
 namespace magazyn
 {
@@ -26,7 +25,6 @@ namespace magazyn
     using magazyn.Logika.Model.DedicatedColumns;
     using magazyn.Logika.Model.Documents;
     using magazyn.Logika.Model.Printouts;
-    using Polskie.Forms;
     using System.Security.Cryptography.X509Certificates;
     using System.Windows.Forms;
 

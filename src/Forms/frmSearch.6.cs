@@ -13,7 +13,6 @@ using magazyn.Code.Services.Messengers.Allegro.Models;
 using magazyn.Code.Services.Woocommerce;
 using magazyn.Forms.Base;
 using Newtonsoft.Json.Linq;
-using ServiceReference;
 
 namespace magazyn.Forms
 {

@@ -13,7 +13,6 @@ using System.Data.SqlClient;
 using magazyn.Commons.Events;
 using magazyn.Commons.Utils;
 using magazyn.Controls.DateSelectors.WeekBasedDateControl;
-using Common.Data;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.GridToolbar;
 using magazyn.HintTextBoxNS;

@@ -6,7 +6,6 @@ using magazyn.Logika.Model.Documents;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.Utils;
-using JALMENO.Commons.Helpers;
 using magazyn.GridToolbar.UI;
 using System.Data.SqlClient;
 using magazyn.Logika.DAO.Documents;

@@ -7,7 +7,6 @@ using magazyn.Logika.Exceptions;
 using System.Data;
 using System.Windows.Forms;
 using magazyn.Forms.Options;
-using std;
 using Microsoft.SqlServer.Management.Smo;
 using System.Collections.Generic;
 using System.Diagnostics;

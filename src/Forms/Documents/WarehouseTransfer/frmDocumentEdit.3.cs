@@ -42,7 +42,6 @@ using magazyn.Logika.Printing;
 using magazyn.Logika.PrintTemplates;
 using magazyn.MIRALIO;
 using magazyn.MIRALIO.UI.Dialogs;
-using ScannerIntegrator.Logika.Scanner;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -37,11 +37,9 @@ using magazyn.Logic;
 using magazyn.DalnoZa.UserControls.Controls;
 using magazyn.DalnoZa.Models;
 using magazyn.CloudFL2.Model;
-using HardLogicFL2;
 using magazyn.HintTextBoxNS.Model.Entity;
 using magazyn.Model.User;
 using magazyn.Properties.Langs;
-using THTBLib.Utils;
 using static magazyn.Logika.SecurityContext;
 using magazyn.GridToolbar.UI;
 

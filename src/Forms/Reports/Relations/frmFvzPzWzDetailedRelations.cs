@@ -8,7 +8,6 @@ using magazyn.Forms.Others.FormConstruction;
 using magazyn.Logika.Binding;
 using magazyn.Commons.Utils;
 using magazyn.CommonAs.Binding;
-using PRITALOR.Localization;
 using magazyn.Logika.Helpers;
 
 namespace magazyn.Forms.Reports.Relations

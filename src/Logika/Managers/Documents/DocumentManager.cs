@@ -11,7 +11,6 @@ using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Elements;
 using magazyn.Commons.Model;
-using LMToolkit;
 
 namespace magazyn.Logika.Managers.Documents
 {

@@ -9,7 +9,6 @@ using magazyn.Logika.Model.Parameters.Values;
 using magazyn.Logika.Model.Resources;
 using magazyn.Commons.Parameters;
 using magazyn.Logika.DAO.ExceptionHandler;
-using ExceptionHandling;
 
 namespace magazyn.Logika.Managers.Documents
 {
