@@ -241,14 +241,14 @@ namespace magazyn
                                                     {
                                                         // Each picture file is named after its row number
                                                         // inside the folder from
-                                                        // ObslugaPlikow.Katalog(fileName), so a second
+                                                        // magazyn.Commons.Utils.FileUtils.Katalog(fileName), so a second
                                                         // export to the same folder writes over earlier
                                                         // pictures with the same numbers.
-                                                        String imageFile = ObslugaPlikow.Katalog(fileName) + rowNumber.ToString() + ".jpg";
+                                                        String imageFile = magazyn.Commons.Utils.FileUtils.Katalog(fileName) + rowNumber.ToString() + ".jpg";
 
                                                         insertCommand += "'file://" + imageFile.Replace("'", "''") + "',";
 
-                                                        ObslugaPlikow.ZapiszDopliku(imageFile, array);
+                                                        magazyn.Commons.Utils.FileUtils.ZapiszDopliku(imageFile, array);
                                                     }
                                                 }
                                             

@@ -103,7 +103,7 @@ namespace magazyn
 
             
             //Ustalamy ścieżkę programu
-            g_SciezkaProgramu = ObslugaPlikow.ZnajdzKatalogGlownyProgramu();
+            g_SciezkaProgramu = FileUtils.ZnajdzKatalogGlownyProgramu();
 
             g_Wystartowal = true;
             Application.EnableVisualStyles();

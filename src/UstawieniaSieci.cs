@@ -824,7 +824,7 @@ namespace magazyn
             Trace.TraceInformation("Ustawiam prawa dostępu do plików bazy danych...");
             // LoginSQLServer queries the SQL service account, so rights go to the account that
             // will open the files, not to the current user.
-            FileUtils.GrantFullAccessToDirectory(ObslugaPlikow.ZnajdzKatalogGlownyProgramu(), LoginSQLServer());
+            FileUtils.GrantFullAccessToDirectory(FileUtils.ZnajdzKatalogGlownyProgramu(), LoginSQLServer());
             FileUtils.GrantFullAccessToFile(Program.g_SciezkaProgramu + @"\Baza danych\firma.mdf", UstawieniaSieci.LoginSQLServer());
             FileUtils.GrantFullAccessToFile(Program.g_SciezkaProgramu + @"\Baza danych\firma_log.ldf", UstawieniaSieci.LoginSQLServer());
 

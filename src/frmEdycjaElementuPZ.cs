@@ -412,7 +412,7 @@ namespace magazyn
                             // A return linked to a related document takes the purchase price of
                             // that issue, here for quantity 1. The quantity handler updates it for
                             // the real quantity.
-                            if (!DocumentID.IsNullOrEmpty(this.RelatedDocumentID))
+                            if (!Logika.Model.Documents.DocumentID.IsNullOrEmpty(this.RelatedDocumentID))
                             {
                                 txtCenaJednostkowa.Text = m_documentDAO.PurchasePriceForEmission(IDTowaru, this.RelatedDocumentID, 1).ToString(Fmt.FormatCeny());
                             }
@@ -575,7 +575,7 @@ namespace magazyn
                     OdswiezWartosc();
                 }
                 // For a linked return, the price follows the issue price for the current quantity.
-                if (m_documentType == RRM.ZwrotOdOdbiorcy && !DocumentID.IsNullOrEmpty(this.RelatedDocumentID))
+                if (m_documentType == RRM.ZwrotOdOdbiorcy && !Logika.Model.Documents.DocumentID.IsNullOrEmpty(this.RelatedDocumentID))
                 {
                     this.m_accuratePrice = m_documentDAO.PurchasePriceForEmission(IDTowaru, this.RelatedDocumentID, ilosc);
                     txtCenaJednostkowa.Text = m_accuratePrice.ToString(Fmt.FormatCeny());
@@ -1342,7 +1342,7 @@ namespace magazyn
                 errorP.Tag = 1;
             }
 
-            if (m_documentType == RRM.ZwrotOdOdbiorcy && !DocumentID.IsNullOrEmpty(this.RelatedDocumentID))
+            if (m_documentType == RRM.ZwrotOdOdbiorcy && !Logika.Model.Documents.DocumentID.IsNullOrEmpty(this.RelatedDocumentID))
             {
                 decimal ilosc_z_dokumentu = m_documentDAO.ItemAmountOnDocument(IDTowaru, this.RelatedDocumentID);
 

@@ -1906,7 +1906,7 @@ namespace magazyn
                 AssemblyManager manager = DocumentManagerFactory.CreateManager(RRM.Kompletacja) as AssemblyManager;
 
                 decimal amount = ilosc - availableAmount;
-                if (manager.AreProductMaterialsOnStock(article, amount, dt) == AreMaterialsOnStockResult.OK)
+                if (manager.AreProductMaterialsOnStock(article, amount, dt) == AssemblyManager.MaterialsCheck.OK)
                 {
                     if (MsgBox.ShowQuestion("Brak wystarczającej ilości produktu @1 do dokonania wydania. Czy utworzyć kompletację dla brakującej ilości?",
                         ArticlesDAO.Instance.GetArticleName(article)) == DialogResult.Yes)
@@ -2309,7 +2309,7 @@ namespace magazyn
             }
 
             //sprawdzanie czy ilość nie przekracza ilości na dokumencie korygowanym
-            if (m_documentType == RRM.ZwrotDoDostawcy && !DocumentID.IsNullOrEmpty(RelatedDocumentID))
+            if (m_documentType == RRM.ZwrotDoDostawcy && !Logika.Model.Documents.DocumentID.IsNullOrEmpty(RelatedDocumentID))
             {
                 // On a return to supplier the quantity may not exceed the amount on the corrected
                 // document. An amount of 0 there means no cap.

@@ -311,7 +311,7 @@ namespace magazyn
                 }
 
                 decimal sellPrice, buyPrice;
-                if (Ustawienia.UseVat && Ustawienia.PricesMode == PriceMode.Gross)
+                if (Ustawienia.UseVat && Ustawienia.PricesMode == PricesModes.Brutto)
                 {
                     //ceny brutto
                     sellPrice = txtSellPriceGross.DecValue;

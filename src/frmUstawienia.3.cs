@@ -179,9 +179,9 @@ namespace magazyn
             string plik = Ustawienia.EksportPlik;
             string log = Ustawienia.ImportLog;
 
-            program = program.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
-            log = log.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
-            plik = plik.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
+            program = program.Replace("<KATALOG_PROGRAMU>", FileUtils.ZnajdzKatalogGlownyProgramu());
+            log = log.Replace("<KATALOG_PROGRAMU>", FileUtils.ZnajdzKatalogGlownyProgramu());
+            plik = plik.Replace("<KATALOG_PROGRAMU>", FileUtils.ZnajdzKatalogGlownyProgramu());
  
             // The output path is quoted so that a path containing spaces reaches the external
             // program as one argument.
@@ -235,7 +235,7 @@ namespace magazyn
             if (File.Exists(program))
             {
                 ProcessStartInfo pi = new ProcessStartInfo(program, parametry);
-                pi.WorkingDirectory = ObslugaPlikow.Katalog(program);
+                pi.WorkingDirectory = FileUtils.Katalog(program);
                 Process p = Process.Start(pi);
 
                 // Waits at most 60 seconds. A process that still has a window it can answer is

@@ -93,7 +93,7 @@ namespace magazyn.Forms.JPK
 			}
 
 			//Ustaw domyślny katalog JPK
-			string sJPKDir = ObslugaPlikow.ZnajdzKatalogGlownyProgramu();
+			string sJPKDir = FileUtils.ZnajdzKatalogGlownyProgramu();
 			// Trailing slashes are removed before "\JPK" is appended, so the result never holds a
 			// doubled separator. An empty program folder leaves the field empty.
 			sJPKDir = sJPKDir.TrimEnd(new char[] { '/', '\\' });

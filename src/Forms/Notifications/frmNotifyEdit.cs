@@ -15,7 +15,7 @@ using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Notifications;
 using magazyn.Logika.Notifications;
 using System.Linq;
-using magazyn.Logika.DAO.Connection;
+using magazyn.Logika.Accelerators;
 using magazyn.Logika.Model.DedicatedColumns;
 
 #endregion
@@ -84,7 +84,7 @@ namespace magazyn.Forms.Notifications
 
             // nie wczytujemy zapisanych rozmiarow okna, bo okno lączy ze sobą odczyt/zapis szerokości i wysokości
 
-            this.SizePersistenceFlags |= SizePersistenceFlagsEnum.DontLoadSize;
+            this.SizePersistenceFlags |= SizePersistencyFlags.DontLoadSize;
 
             InitializeComponent();
 

@@ -67,7 +67,7 @@ namespace magazyn.Forms.Warehouses
 
             // Created before the try and before logging is changed, so a failed cast leaves the
             // Logging setting untouched.
-            InventoryDAO inventoryDAO = (InventoryDAO)DocumentDAOFactory.CreateDAO(DocumentsKinds.Remanent);
+            InventoryDAO inventoryDAO = (InventoryDAO)DocumentDAOFactory.CreateDAO(RRM.Remanent);
 
             bool logging = Ustawienia.Logging;
 
@@ -89,12 +89,12 @@ namespace magazyn.Forms.Warehouses
                 // repaint before the long blocking call.
                 Application.DoEvents();
 
-                string number = DocumentNumberManager.Instance.GenerateNumberMCA(DocumentsKinds.BilansOtwarcia, this.m_magID);
+                string number = DocumentNumberManager.Instance.GenerateNumberMCA(RRM.BilansOtwarcia, this.m_magID);
 
                 // The opening balance is built from current stock before any document is deleted,
                 // because the stock is gone once clearing runs. Its id is passed to the procedure
                 // as @BOID.
-                int num = inventoryDAO.CreateActualStateBasedInventory(DocumentsKinds.BilansOtwarcia, this.m_magID, DateTime.Now, number, true, false);
+                int num = inventoryDAO.CreateActualStateBasedInventory(RRM.BilansOtwarcia, this.m_magID, DateTime.Now, number, true, false);
 
                 this.ActivateLabel(this.lblBO, false);
 
@@ -129,7 +129,7 @@ namespace magazyn.Forms.Warehouses
 
                 // Approved only after clearing succeeded. If clearing fails, the opening balance
                 // stays as created, without approval.
-                openingBalanceDAO.Approve(openingBalanceDAO.GetDocument(new DocumentID(num, DocumentsKinds.BilansOtwarcia)));
+                openingBalanceDAO.Approve(openingBalanceDAO.GetDocument(new DocumentID(num, RRM.BilansOtwarcia)));
 
                 base.DialogResult = DialogResult.OK;
 

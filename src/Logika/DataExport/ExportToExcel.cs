@@ -313,11 +313,11 @@ namespace magazyn.Logika.DataExport
                                                 else
                                                 {
                                                     // zapamiętuję gdzieś na dysk plik obrazka
-                                                    string fileJPG = ObslugaPlikow.Katalog(fileName) + i + ".jpg";
+                                                    string fileJPG = FileUtils.Katalog(fileName) + i + ".jpg";
 
                                                     sqlStr = sqlStr + "'file://" + fileJPG + "',";
                                                     // wstawiam
-                                                    ObslugaPlikow.ZapiszDopliku(fileJPG, bt);
+                                                    FileUtils.ZapiszDopliku(fileJPG, bt);
                                                 }
                                             }
                                             break;

@@ -46,7 +46,7 @@ namespace magazyn.Logika.DataImport {
         /// </summary>
         public string GetLog() {
             var logFile = Ustawienia.ImportLog;
-            logFile = logFile.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
+            logFile = logFile.Replace("<KATALOG_PROGRAMU>", FileUtils.ZnajdzKatalogGlownyProgramu());
             if (!File.Exists(logFile)) {
                 Trace.TraceWarning("Brak pliku LOG: " + logFile);
                 return "";
@@ -102,9 +102,9 @@ namespace magazyn.Logika.DataImport {
             var logFile = Ustawienia.ImportLog;
             var separator = Ustawienia.ImportSeparator;
 
-            program = program.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
-            logFile = logFile.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
-            wynik = wynik.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
+            program = program.Replace("<KATALOG_PROGRAMU>", FileUtils.ZnajdzKatalogGlownyProgramu());
+            logFile = logFile.Replace("<KATALOG_PROGRAMU>", FileUtils.ZnajdzKatalogGlownyProgramu());
+            wynik = wynik.Replace("<KATALOG_PROGRAMU>", FileUtils.ZnajdzKatalogGlownyProgramu());
             // The result path is quoted so that paths containing spaces reach the reader as one
             // argument.
             param = param.Replace("<PLIK_WYNIKOWY>", "\"" + wynik + "\"");
@@ -118,7 +118,7 @@ namespace magazyn.Logika.DataImport {
             }
             if (File.Exists(program)) {
                 var psi = new ProcessStartInfo(program, param) {
-                    WorkingDirectory = ObslugaPlikow.Katalog(program)
+                    WorkingDirectory = FileUtils.Katalog(program)
                 };
                 var p = Process.Start(psi);
                 // Waits at most 60 seconds. After that, a responsive program is asked to close, a

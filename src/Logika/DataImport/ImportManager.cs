@@ -1060,7 +1060,7 @@ namespace magazyn.Logika.DataImport {
                                 // reported and the row drops to the available amount.
                                 decimal missingQty = key.Amount - newAmount;
                                 AssemblyManager.MaterialsCheckData materialsCheck;
-                                if (assManager.AreProductMaterialsOnStock(key.ArticleID, missingQty, docDate, out materialsCheck) == ProductMaterialsAreOnStockResult.InStock &&
+                                if (assManager.AreProductMaterialsOnStock(key.ArticleID, missingQty, docDate, out materialsCheck) == AssemblyManager.MaterialsCheck.OK &&
                                     assManager.AssemblyProduct(key.ArticleID, missingQty, docTime, ref productsIssuanceDocLoc) ) {
                                     continue;
                                 }

@@ -44,7 +44,7 @@ namespace magazyn.Logika.Helpers
         public string GetLog()
         {
             string logFile = Ustawienia.ImportLog;
-            logFile = logFile.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
+            logFile = logFile.Replace("<KATALOG_PROGRAMU>", magazyn.Commons.Utils.FileUtils.ZnajdzKatalogGlownyProgramu());
             if (!File.Exists(logFile))
             {
                 Trace.TraceWarning("Brak pliku LOG: " + logFile);
@@ -121,9 +121,9 @@ namespace magazyn.Logika.Helpers
             string logfilePath = Ustawienia.ImportLog; //<LOG>
             string separator = Ustawienia.ImportSeparator; //<SEPARATOR>
 
-            importProgramExe = importProgramExe.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
-            logfilePath = logfilePath.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
-            datafilePath = datafilePath.Replace("<KATALOG_PROGRAMU>", ObslugaPlikow.ZnajdzKatalogGlownyProgramu());
+            importProgramExe = importProgramExe.Replace("<KATALOG_PROGRAMU>", magazyn.Commons.Utils.FileUtils.ZnajdzKatalogGlownyProgramu());
+            logfilePath = logfilePath.Replace("<KATALOG_PROGRAMU>", magazyn.Commons.Utils.FileUtils.ZnajdzKatalogGlownyProgramu());
+            datafilePath = datafilePath.Replace("<KATALOG_PROGRAMU>", magazyn.Commons.Utils.FileUtils.ZnajdzKatalogGlownyProgramu());
 
             // Only the data file is quoted into the parameters, so paths with spaces work. The
             // <LOG> and <SEPARATOR> placeholders are not substituted here.
@@ -145,7 +145,7 @@ namespace magazyn.Logika.Helpers
                 collectorimport = Process.Start(
                     new ProcessStartInfo(importProgramExe, importProgramParam)
                     {
-                        WorkingDirectory = ObslugaPlikow.Katalog(importProgramExe),
+                        WorkingDirectory = magazyn.Commons.Utils.FileUtils.Katalog(importProgramExe),
                     });
                 
                 // The reader program gets 60 seconds. After that it is asked to close if it is

@@ -26,10 +26,10 @@ namespace magazyn.Logika.Helpers
                 // CS2001 is the C# compiler's missing-source-file error, raised when the
                 // serializer's temporary code cannot be compiled.
                 if (ex.Message.Contains("CS2001"))
-                    throw new XmlSerializerExceptions.XmlSerializerNoCsFileException(ex);
+                    throw new Exceptions.XmlSerializerExceptions.XmlSerializerNoCsFileException(ex);
                 if (ex.Message.Contains(".dll"))
-                    throw new XmlSerializerExceptions.XmlSerializerBlockedByAntivirException(ex);
-                throw new XmlSerializerExceptions.XmlSerializerException(ex);
+                    throw new Exceptions.XmlSerializerExceptions.XmlSerializerBlockedByAntivirException(ex);
+                throw new Exceptions.XmlSerializerExceptions.XmlSerializerException(ex);
             }         
         }
     }

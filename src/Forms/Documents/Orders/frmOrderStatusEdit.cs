@@ -129,21 +129,21 @@ namespace magazyn.Forms.Documents.Orders
 
             if (!string.IsNullOrEmpty(tmpStatus))
             {
-                if ((action & (int)OrderStatusAction.Default) > 0)
+                if ((action & (int)Logika.Model.Documents.OrderStatusSetUpActions.Default) > 0)
                 {
                     if (MsgBox.ShowQuestion("Uwaga: domyślny status już istnieje: @1. Czy na pewno chcesz kontynuować?", tmpStatus) != DialogResult.Yes)
                         return;
 
                     // Once the user accepts a duplicate default status, the Default bit is removed
                     // so the final action != 0 test only looks at the remaining bits.
-                    action = action & ~ (int) OrderStatusAction.Default;
+                    action = action & ~ (int) Logika.Model.Documents.OrderStatusSetUpActions.Default;
                 }
-                if ((action & (int)OrderStatusAction.Canceled) > 0)
+                if ((action & (int)Logika.Model.Documents.OrderStatusSetUpActions.FireIfCanceled) > 0)
                 {
                     if (MsgBox.ShowQuestion("Uwaga: status z flagą 'anulowano' już istnieje: @1. Czy na pewno chcesz kontynuować?", tmpStatus) != DialogResult.Yes)
                         return;
 
-                    action &= ~(int)OrderStatusAction.Canceled;
+                    action &= ~(int)Logika.Model.Documents.OrderStatusSetUpActions.FireIfCanceled;
                 }
 
                 // Any bit still set after dropping accepted Default/Canceled means another status

@@ -528,7 +528,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 
             WidocznoscKontrolek.UstawDlaObiektu(this, DocType, IsNew || DeleteIfCancel);
 
-            if (!Ustawienia.NumerySeryjne || Ustawienia.SerialsUniqueness != SerialsUnique.dlaKAZDEGOtowaru)
+            if (!Ustawienia.NumerySeryjne || Ustawienia.SerialsUniqueness != SerialNumbersUniquenessTypes.Item)
             {
                 btnAddSN.Visible = false;
             }
@@ -2061,7 +2061,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 
         private void btnAddSN_Click(object sender, EventArgs e)
         {
-            if (Ustawienia.SerialsUniqueness != SerialsUnique.dlaKAZDEGOtowaru)
+            if (Ustawienia.SerialsUniqueness != SerialNumbersUniquenessTypes.Item)
             {
                 return;
             }

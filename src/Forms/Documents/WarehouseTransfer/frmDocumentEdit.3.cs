@@ -198,7 +198,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 		/// </summary>
 		protected override void UpdatePriceOnAccountIDChangedRecalculation(DocumentElement el, Logika.Model.Prices.Price price, int priceListID)
 		{
-			Dao.UpdateElementPrice(el.ID, (Ustawienia.PricesMode == ContractorMode.Gross) ? price.Gross : price.Net);
+			Dao.UpdateElementPrice(el.ID, (Ustawienia.PricesMode == PricesModes.Brutto) ? price.Gross : price.Net);
 		}
 
 		private void btnEditItem_Click(object sender, EventArgs e)

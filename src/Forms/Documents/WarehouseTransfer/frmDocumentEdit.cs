@@ -682,7 +682,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             #region Serial numbers
 
             if (DocHlpr.In(DocType, RRM.Sprzedaz, RRM.PrzesuniecieMM, RRM.ZmianaLokalizacji) &&
-                Ustawienia.NumerySeryjne && Ustawienia.SerialsUniqueness == SerialsUniqueness.NotGlobal)
+                Ustawienia.NumerySeryjne && Ustawienia.SerialsUniqueness == SerialNumbersUniquenessTypes.Item)
             {
                 btnAddSN.Visible = true;
             }

@@ -1596,7 +1596,7 @@ namespace magazyn.Logika.DAO.Documents
             InvoiceAlgorithms alg = InvoiceAlgorithms.Brutto;
             // Brutto is the default algorithm. Netto is used only when the setting for sales or
             // purchase records says so.
-            if ((Ustawienia.GetInvoiceAlgorithm(dstType.IsSalesRecord())) == AlgorithmSource.netto)
+            if ((Ustawienia.GetInvoiceAlgorithm(dstType.IsSalesRecord())) == InvoiceAlgorithms.Netto)
                 alg = InvoiceAlgorithms.Netto;
 
             if (dstType.IsWarehouseTransferType() && srcDocType.IsWarehouseTransferType())

@@ -95,7 +95,7 @@ namespace magazyn.Logika.Managers.Documents
 
             // Serials are looked up by text alone, which only maps to one item when uniqueness is
             // global.
-            if (Ustawienia.SerialsUniqueness != SerialsUniqueness.Globally)
+            if (Ustawienia.SerialsUniqueness != SerialNumbersUniquenessTypes.Global)
             {
                 throw new LMSerialNumbersUniquenessNotGlobalException();
             }

@@ -48,7 +48,7 @@ namespace magazyn.Logika.Managers.Documents
             }
 
             // The item is looked up from the serial alone, so serials must be globally unique.
-            if (Ustawienia.SerialsUniqueness != SerialNumbersUniqueness.GlobalUniqueSerials)
+            if (Ustawienia.SerialsUniqueness != SerialNumbersUniquenessTypes.Global)
             {
                 throw new LMSerialNumbersUniquenessNotGlobalException();
             }

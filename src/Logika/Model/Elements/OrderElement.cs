@@ -28,7 +28,7 @@ public class OrderElement : DocumentElement
     {
         get
         {
-            if (Ustawienia.PricesMode != magazyn.Logika.Model.PriceModes.Net)
+            if (Ustawienia.PricesMode != PricesModes.Netto)
                 return PriceGross;
             else
                 return PriceNet;
