@@ -1,3 +1,4 @@
+using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Accelerators;
 using magazyn.Logika.Helpers;
@@ -156,6 +157,15 @@ namespace magazyn
         public static string ToSQLStringObj(this object obj)
         {
             return SqlUtils.ToSQLStringObj(obj);
+        }
+
+        #endregion
+
+        #region Trilean
+
+        public static object Nullable(this Trilean t)
+        {
+            return SqlUtils.Nullable(t);
         }
 
         #endregion

@@ -10,7 +10,6 @@ using magazyn.DalnoZa.Utils;
 using magazyn.Forms.Documents.WarehouseTransfer;
 using magazyn.Forms.Documents.Common.Printing;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Extensions;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Managers;
