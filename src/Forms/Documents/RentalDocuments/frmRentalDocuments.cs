@@ -54,10 +54,10 @@ namespace magazyn.Forms.Documents.RentalDocuments {
             m_documentType = documentType;
             m_documentTemplate = magazyn.Logika.Managers.DocumentTypeManager.Instance[documentType];
             this.InitializeComponent();
-            magazyn.Localization.T.Translate(this);
-            this.Text = magazyn.Localization.T.R(m_documentTemplate.Name) + " - " + magazyn.Localization.T.R("lista dokumentów");
+            T.Translate(this);
+            this.Text = T.R(m_documentTemplate.Name) + " - " + T.R("lista dokumentów");
             this.Icon = magazyn.Commons.Utils.ResourcesUtils.GetIconForDocumentType(documentType);
-            btnClose.Text = magazyn.Localization.T.R("OK");
+            btnClose.Text = T.R("OK");
             // Subscribed to a static event; FormClosed unsubscribes it, otherwise the event would
             // keep the form alive and reload a closed grid.
             magazyn.Logika.Managers.Magazyny.ZmodyfikowanoDaneRuchowEvent += new magazyn.Logika.Managers.Magazyny.ZmodyfikowanoDaneRuchowDelegate(this.Magazyny_ZmodyfikowanoDaneRuchowEvent);
@@ -69,8 +69,8 @@ namespace magazyn.Forms.Documents.RentalDocuments {
                 dgDocuments.HideColumn("Wartość wypożyczenia");
             }
             gridToolbar.ShowHintTextBox("Numer Dokumentu", 100);
-            gridToolbar.AddDateFilter(magazyn.Localization.T.R("Data dokumentu") + ": ", "Data wystawienia");
-            gridToolbar.AddGroupedValuesFilter(magazyn.Localization.T.R("Status") + ": ", "Status");
+            gridToolbar.AddDateFilter(T.R("Data dokumentu") + ": ", "Data wystawienia");
+            gridToolbar.AddGroupedValuesFilter(T.R("Status") + ": ", "Status");
             magazyn.Commons.WidocznoscKontrolek.UstawDlaObiektu(this, m_documentType);
         }
         private void Magazyny_ZmodyfikowanoDaneRuchowEvent(object sender, magazyn.Logika.Managers.ZmodyfikowanoDaneRuchowEventArgs e) {
@@ -101,7 +101,7 @@ namespace magazyn.Forms.Documents.RentalDocuments {
                         magazyn.Logika.Database.db.Par("@RelatedDocumentType", magazyn.Commons.Utils.SqlUtils.NullableObj(NotRelatedTo))});
             // Select mode hides add, edit and delete and disables PDF, leaving selection and OK.
             if (m_selectMode) {
-                this.Text = magazyn.Localization.T.R(m_documentTemplate.Name) + " - " + magazyn.Localization.T.R("wybierz dokument") + ".";
+                this.Text = T.R(m_documentTemplate.Name) + " - " + T.R("wybierz dokument") + ".";
                 gridToolbar.ShowBtnAddRow = false;
                 gridToolbar.ShowBtnEditRow = false;
                 gridToolbar.ShowBtnDeleteRow = false;
