@@ -32,7 +32,7 @@ using magazyn.Forms;
 using magazyn.Commons.Config;
 using magazyn.Logika.DAO.Provider;
 
-using RRM = magazyn.Logika.Model.Documents.RestrictionRaport_DokumentyMagazynowe;
+using RestrictionRaport_DokumentyMagazynowe = magazyn.RRM;
 
 namespace magazyn
 {

@@ -31,7 +31,7 @@ namespace magazyn.Forms.Documents
             set { m_documentID = value; }
         }
 
-        protected RRM m_documentType = RRM.PrzyjęcieWewnętrzne;
+        protected RRM m_documentType = RRM.PrzychodWewnetrzny;
 
         public virtual RRM DocType
         {

@@ -14,7 +14,7 @@ using magazyn.Commons.Controls;
 using magazyn.Commons.Utils;
 using magazyn.GridToolbar.UI;
 using magazyn.DynamicGrid.UI.Controls;
-using RRM = magazyn.Logika.Model.RankingReportsModel;
+using RRM = magazyn.RRM;
 
 namespace magazyn.Forms.Documents.Relations
 {

@@ -5,7 +5,7 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using RRM = magazyn.Logika.Model.RankingReportsModel;
+using RRM = magazyn.RRM;
 
 namespace magazyn.Forms.Documents.Relations
 {

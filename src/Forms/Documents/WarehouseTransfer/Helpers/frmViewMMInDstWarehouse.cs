@@ -47,7 +47,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer.Helpers {
                     // The button's result is (int)Result.OK, but confirming happens in
                     // OnCustomButtonClicked, which closes with OK only after the document is
                     // accepted.
-                    var btnOk = AddCustomButton(T.R("Potwierdź"), (int)Result.OK);
+                    var btnOk = AddCustomButton(T.R("Potwierdź"), (int)DialogResult.OK);
                     // The button is still added without the "Edytuj MM" permission, only disabled,
                     // so users can see that confirmation is pending.
                     btnOk.Enabled = PermissionsDAO.Instance.IsOperationAllowed("Edytuj MM", Ustawienia.IdUzytkownika);
