@@ -244,7 +244,7 @@ namespace magazyn
             return !(a == b);
         }
 
-        public static explicit operator int(RRM type)
+        public static implicit operator int(RRM type)
         {
             return type.m_typeID;
         }

@@ -15,7 +15,7 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Binding;
 using magazyn.Logika.Model.Elements;
-using MsgBox = magazyn.Forms.Utils.MsgBox;
+using MsgBox = magazyn.MsgBox;
 using magazyn.Logika.Accelerators;
 using Mandatory = magazyn.Controls.Mandatory;
 using ControlHelpers = magazyn.Forms.Utils.ControlHelpers;

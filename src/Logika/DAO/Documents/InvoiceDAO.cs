@@ -496,7 +496,7 @@ namespace magazyn.Logika.DAO.Documents
 										new SqlParameter("@IsNetPricesMode", (Helpers.Ustawienia.PricesMode == PricesModes.Netto))))
 					{
 						Trace.TraceWarning("Synchronizacja PZ " + corrWZ + " z fakturą " + corrFV + " nie powiodła się: " + db.LastError);
-						Helpers.MsgBox.ShowWarning("Synchronizacja nie powiodła się. Towar z dokumentu @1 mógł zostać już wydany.", wzDAO.GetNumber(corrWZ));
+						MsgBox.ShowWarning("Synchronizacja nie powiodła się. Towar z dokumentu @1 mógł zostać już wydany.", wzDAO.GetNumber(corrWZ));
 					}
 				}
 			}

@@ -615,7 +615,7 @@ namespace magazyn.Logika.DAO.Documents
         /// ThrowIf turns a failed scalar read into an exception instead of returning an error
         /// marker as a quantity.
         /// </summary>
-        public decimal GetItemQtyFromRelatedDocuments(int articleID, int docID, magazyn.Logika.Model.Documents.RRM docType, magazyn.Logika.Model.Documents.RRM relatedType, int excludeDocID)
+        public decimal GetItemQtyFromRelatedDocuments(int articleID, int docID, RRM docType, RRM relatedType, int excludeDocID)
         {
             return db.ThrowIf(
                 db.SqlDec("Reservations.ItemQtyFromRelatedDocuments.sql", db.Pars("@DocID", docID, "@DocType", docType, "@RelatedDocType", relatedType, "@ItemID", articleID, "@ExclDocID", excludeDocID)));

@@ -1,4 +1,4 @@
-namespace magazyn.Forms.Utils
+namespace magazyn
 {
   partial class MsgBox
   {

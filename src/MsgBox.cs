@@ -5,9 +5,10 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
+using magazyn.Forms.Utils;
 using magazyn.Logika.Exceptions;
 
-namespace magazyn.Forms.Utils
+namespace magazyn
 {
   /// <summary>
   /// The program's message box. The static Show* methods translate the Polish message with T.R
