@@ -1,0 +1,1870 @@
+-- Initial database of the program, version 1.0.0.0: every table the program reads and writes, with the
+-- seed rows it needs to start. Run as one batch on the program's (empty) catalog, e.g. right after
+-- CreateDB.sql; it ends with its WersjaBazy row like every script of this folder.
+-- Columns are taken from the program's callers; all but the keys are nullable.
+-- The Archived_ tables hold copies of archived rows (same key, no identity) plus the archive run.
+-- DocsRels and SerialNumberStock are views.
+
+CREATE TABLE [dbo].[AccountBlockades] (
+    [IDAccountBlockade] int IDENTITY(1,1) NOT NULL,
+    [AccountField] nvarchar(255) NULL,
+    [AccountFieldValue] decimal(18,4) NULL,
+    [DocumentTypes] nvarchar(255) NULL,
+    [Message] nvarchar(max) NULL,
+    [Name] nvarchar(255) NULL,
+    CONSTRAINT [PK_AccountBlockades] PRIMARY KEY ([IDAccountBlockade])
+);
+
+CREATE TABLE [dbo].[AccountTemplatesSettings] (
+    [IDAccountTemplatesSetting] int IDENTITY(1,1) NOT NULL,
+    [AccountID] int NULL,
+    [DocTypeID] int NULL,
+    [IDAccount] int NULL,
+    [IDDocumentType] int NULL,
+    [IDTemplate] int NULL,
+    [TemplateID] int NULL,
+    CONSTRAINT [PK_AccountTemplatesSettings] PRIMARY KEY ([IDAccountTemplatesSetting])
+);
+
+CREATE TABLE [dbo].[ActivationData] (
+    [IDActivationData] int IDENTITY(1,1) NOT NULL,
+    [Licence] nvarchar(255) NULL,
+    [Data] nvarchar(max) NULL,
+    CONSTRAINT [PK_ActivationData] PRIMARY KEY ([IDActivationData])
+);
+
+CREATE TABLE [dbo].[AktywnaLicencja] (
+    [IDAktywnejLicencji] int IDENTITY(1,1) NOT NULL,
+    [IDUzytkownika] int NULL,
+    [NazwaKomputera] nvarchar(255) NULL,
+    [Data] datetime NULL,
+    [IDPolaczenia] int NULL,
+    [IPKomputera] nvarchar(255) NULL,
+    [NazwaUzytkownika] nvarchar(255) NULL,
+    CONSTRAINT [PK_AktywnaLicencja] PRIMARY KEY ([IDAktywnejLicencji])
+);
+
+CREATE TABLE [dbo].[Archived_Assembly] (
+    [IDAssembly] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [DocumentID] int NULL,
+    [DocumentNumber] nvarchar(255) NULL,
+    [DocumentType] nvarchar(255) NULL,
+    [Flags] int NULL,
+    [SrcDocID] int NULL,
+    CONSTRAINT [PK_Archived_Assembly] PRIMARY KEY ([IDAssembly])
+);
+
+CREATE TABLE [dbo].[Archived_AssemblyLines] (
+    [IDAssemblyLine] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [Created] datetime NULL,
+    [ExpiryDate] datetime NULL,
+    [IDAssembly] int NULL,
+    [IDItem] int NULL,
+    [IDUser] int NULL,
+    [IDWarehouseLocation] int NULL,
+    [Modified] datetime NULL,
+    [Price] decimal(18,4) NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [Series] nvarchar(255) NULL,
+    CONSTRAINT [PK_Archived_AssemblyLines] PRIMARY KEY ([IDAssemblyLine])
+);
+
+CREATE TABLE [dbo].[Archived_DocumentRelations] (
+    [ID] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [ID1] int NULL,
+    [IDType1] int NULL,
+    [ID2] int NULL,
+    [IDType2] int NULL,
+    [Date] datetime NULL,
+    [Number] int NULL,
+    [Type] int NULL,
+    [TypeID] int NULL,
+    CONSTRAINT [PK_Archived_DocumentRelations] PRIMARY KEY ([ID])
+);
+
+CREATE TABLE [dbo].[Archived_ElementRuchuMagazynowego] (
+    [IDElementuRuchuMagazynowego] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [IDRuchuMagazynowego] int NULL,
+    [IDTowaru] int NULL,
+    [Uzytkownik] int NULL,
+    [IDUserCreated] int NULL,
+    [IDWarehouseLocation] int NULL,
+    [Ilosc] decimal(18,4) NULL,
+    [Uwagi] nvarchar(max) NULL,
+    [CenaJednostkowa] decimal(18,4) NULL,
+    [Wydano] decimal(18,4) NULL,
+    [NumerSerii] nvarchar(255) NULL,
+    [DataWaznosci] datetime NULL,
+    [CurrencyPrice] decimal(18,4) NULL,
+    [Flags] int NULL,
+    [Reserved] decimal(18,4) NULL,
+    [Amount] decimal(18,4) NULL,
+    [BatchDate] datetime NULL,
+    [BatchNumber] int NULL,
+    [Cena] decimal(18,4) NULL,
+    [CenaZakupu] decimal(18,4) NULL,
+    [Comment] nvarchar(255) NULL,
+    [Cost] nvarchar(255) NULL,
+    [DataDokumentu] datetime NULL,
+    [Date] datetime NULL,
+    [DocDate] datetime NULL,
+    [DocumentType] nvarchar(255) NULL,
+    [ExpireDate] datetime NULL,
+    [Guid] int NULL,
+    [IDElementu] int NULL,
+    [IDElementuPZ] int NULL,
+    [IDElementuWZ] int NULL,
+    [IDMagazynu] int NULL,
+    [IDMagazynuDo] int NULL,
+    [IDMagazynuZ] int NULL,
+    [IDOrderLine] int NULL,
+    [IDRodzajuRuchuMagazynowego] int NULL,
+    [IDRodzic] int NULL,
+    [IDUzytkownika] int NULL,
+    [IloscRazem] decimal(18,4) NULL,
+    [IncludeWZ] nvarchar(255) NULL,
+    [Jednostka] nvarchar(255) NULL,
+    [KodKreskowy] nvarchar(255) NULL,
+    [Location] nvarchar(255) NULL,
+    [Mode] nvarchar(255) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [Price] decimal(18,4) NULL,
+    [Series] nvarchar(255) NULL,
+    [SnGuid] int NULL,
+    [Utworzono] datetime NULL,
+    [Value] decimal(18,4) NULL,
+    [Zmodyfikowano] datetime NULL,
+    [wartosc] decimal(18,4) NULL,
+    CONSTRAINT [PK_Archived_ElementRuchuMagazynowego] PRIMARY KEY ([IDElementuRuchuMagazynowego])
+);
+
+CREATE TABLE [dbo].[Archived_InvoiceLines] (
+    [IDInvoiceLine] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [Created] datetime NULL,
+    [Discount] decimal(18,4) NULL,
+    [ForeignCurrencyPriceGross] decimal(18,4) NULL,
+    [ForeignCurrencyPriceNet] decimal(18,4) NULL,
+    [IDDiscount] int NULL,
+    [IDInvoice] int NULL,
+    [IDItem] int NULL,
+    [IDUser] int NULL,
+    [IDVat] int NULL,
+    [IDVatRate] int NULL,
+    [ItemName] nvarchar(255) NULL,
+    [Modified] datetime NULL,
+    [Name] nvarchar(255) NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    CONSTRAINT [PK_Archived_InvoiceLines] PRIMARY KEY ([IDInvoiceLine])
+);
+
+CREATE TABLE [dbo].[Archived_Invoices] (
+    [IDInvoice] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [Advance] decimal(18,4) NULL,
+    [AdvanceID] int NULL,
+    [Algorithm] int NULL,
+    [BlockFlag] nvarchar(255) NULL,
+    [BlockValueCalc] bit NULL DEFAULT (0),
+    [Created] datetime NULL,
+    [Date] datetime NULL,
+    [Discount] decimal(18,4) NULL,
+    [DiscountName] nvarchar(255) NULL,
+    [ECUniqieNr] int NULL,
+    [Error] nvarchar(255) NULL,
+    [FiscalECUniqueNumber] int NULL,
+    [FiscalPrintDate] datetime NULL,
+    [FiscalPrintNumber] int NULL,
+    [FiscalPrinterID] int NULL,
+    [ForeignCurrencyPriceGross] decimal(18,4) NULL,
+    [ForeignCurrencyPriceNet] decimal(18,4) NULL,
+    [GrossValue] decimal(18,4) NULL,
+    [IDAccount] int NULL,
+    [IDCorrection] int NULL,
+    [IDCostType] int NULL,
+    [IDCurrency] int NULL,
+    [IDInvoiceLine] int NULL,
+    [IDInvoiceType] int NULL,
+    [IDItem] int NULL,
+    [IDKontrahenta] int NULL,
+    [IDPaymentType] int NULL,
+    [IDSupplyAddress] int NULL,
+    [IDTemplate] int NULL,
+    [IDTowaru] int NULL,
+    [IDTransport] int NULL,
+    [IDUPO] int NULL,
+    [IDUser] int NULL,
+    [IDVat] int NULL,
+    [IDVatCurrency] int NULL,
+    [IDVatCurrencyRate] int NULL,
+    [IDVatRate] int NULL,
+    [IDWarehouse] int NULL,
+    [IdCurrencyRate] int NULL,
+    [InvoiceDate] datetime NULL,
+    [InvoiceStatus] int NULL,
+    [IssuedDate] datetime NULL,
+    [Jednostka] nvarchar(255) NULL,
+    [KsefElementReferenceNumber] nvarchar(255) NULL,
+    [KsefEnviron] nvarchar(255) NULL,
+    [KsefError] nvarchar(255) NULL,
+    [KsefNumber] nvarchar(255) NULL,
+    [KsefSessionRefNr] nvarchar(255) NULL,
+    [KsefSessionReferenceNumber] nvarchar(255) NULL,
+    [KsefStatus] int NULL,
+    [KsefTimestamp] datetime NULL,
+    [KsefUserID] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [NetValue] decimal(18,4) NULL,
+    [Nr] int NULL,
+    [Number] nvarchar(255) NULL,
+    [Paid] int NULL,
+    [PaymentDate] datetime NULL,
+    [PefDate] datetime NULL,
+    [PefDocumentID] int NULL,
+    [PefReceived] bit NULL DEFAULT (0),
+    [PefStatus] nvarchar(255) NULL,
+    [PefUserID] int NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [PriceGrossBeforeDiscount] decimal(18,4) NULL,
+    [PriceGrossDiscounted] decimal(18,4) NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [Status] int NULL,
+    [Upo] nvarchar(max) NULL,
+    [VatValue] decimal(18,4) NULL,
+    CONSTRAINT [PK_Archived_Invoices] PRIMARY KEY ([IDInvoice])
+);
+
+CREATE TABLE [dbo].[Archived_OrderLines] (
+    [IDOrderLine] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [IDOrder] int NULL,
+    [IDItem] int NULL,
+    [IDVat] int NULL,
+    [IDUser] int NULL,
+    [Quantity] decimal(18,4) NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [ForeignCurrencyPriceNet] decimal(18,4) NULL,
+    [ForeignCurrencyPriceGross] decimal(18,4) NULL,
+    [DisplayIndex] int NULL,
+    [InitialQuantity] decimal(18,4) NULL,
+    [Created] datetime NULL,
+    [Discount] decimal(18,4) NULL,
+    [IDDiscount] int NULL,
+    [Modified] datetime NULL,
+    CONSTRAINT [PK_Archived_OrderLines] PRIMARY KEY ([IDOrderLine])
+);
+
+CREATE TABLE [dbo].[Archived_Orders] (
+    [IDOrder] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [IDOrderType] int NULL,
+    [IDOrderStatus] int NULL,
+    [IDAccount] int NULL,
+    [IDUser] int NULL,
+    [IDWarehouse] int NULL,
+    [IDPaymentType] int NULL,
+    [IDCurrency] int NULL,
+    [IDCompany] int NULL,
+    [Date] datetime NULL,
+    [Number] nvarchar(255) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [TransportNumber] nvarchar(255) NULL,
+    [Account] nvarchar(255) NULL,
+    [Action] nvarchar(255) NULL,
+    [CostType] int NULL,
+    [Currency] nvarchar(255) NULL,
+    [CurrencyRate] decimal(18,4) NULL,
+    [CurrencyRateDate] datetime NULL,
+    [Discount] decimal(18,4) NULL,
+    [ForeignCurrencyPriceGross] decimal(18,4) NULL,
+    [ForeignCurrencyPriceNet] decimal(18,4) NULL,
+    [IDCostType] int NULL,
+    [IDCurrencyRate] int NULL,
+    [IDDostawcy] int NULL,
+    [IDItem] int NULL,
+    [IDSupplyAddress] int NULL,
+    [IDTransport] int NULL,
+    [IDVat] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [OrderStatus] int NULL,
+    [PaymentType] int NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Rabat] decimal(18,4) NULL,
+    [RateDstCurrency] nvarchar(255) NULL,
+    [RateSrcCurrency] nvarchar(255) NULL,
+    [Status] int NULL,
+    [Text] nvarchar(max) NULL,
+    [TransportType] nvarchar(255) NULL,
+    [Uwagi] nvarchar(max) NULL,
+    [VatRate] decimal(18,4) NULL,
+    [ilosc] decimal(18,4) NULL,
+    CONSTRAINT [PK_Archived_Orders] PRIMARY KEY ([IDOrder])
+);
+
+CREATE TABLE [dbo].[Archived_RentalDocumentLines] (
+    [IDRentalDocumentLine] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [IDRelatedDocumentLine] int NULL,
+    [IDVat] int NULL,
+    [IDRentalUnit] int NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [DepositNet] decimal(18,4) NULL,
+    [DepositGross] decimal(18,4) NULL,
+    [Discount] decimal(18,4) NULL,
+    [IDDiscount] int NULL,
+    CONSTRAINT [PK_Archived_RentalDocumentLines] PRIMARY KEY ([IDRentalDocumentLine])
+);
+
+CREATE TABLE [dbo].[Archived_RentalDocuments] (
+    [IDRentalDocument] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [IDStatus] int NULL,
+    [IDDocument] int NULL,
+    [IssuedDate] datetime NULL,
+    [DateFrom] datetime NULL,
+    [DateTo] datetime NULL,
+    [DocumentID] int NULL,
+    [DocumentType] int NULL,
+    [ID] int NULL,
+    [IDRodzajuRuchuMagazynowego] int NULL,
+    [IDRuchuMagazynowego] int NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [Val] nvarchar(255) NULL,
+    CONSTRAINT [PK_Archived_RentalDocuments] PRIMARY KEY ([IDRentalDocument])
+);
+
+CREATE TABLE [dbo].[Archived_RuchMagazynowy] (
+    [IDRuchuMagazynowego] int NOT NULL,
+    [IDArchiveData] int NULL,
+    [IDRodzajuRuchuMagazynowego] int NULL,
+    [IDMagazynu] int NULL,
+    [IDKontrahenta] int NULL,
+    [IDUzytkownika] int NULL,
+    [IDCurrency] int NULL,
+    [IDPaymentType] int NULL,
+    [IDCompany] int NULL,
+    [IDModifyingUser] int NULL,
+    [IDUserAccepted] int NULL,
+    [Data] datetime NULL,
+    [Uwagi] nvarchar(max) NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [TransportNumber] nvarchar(255) NULL,
+    [Operator] nvarchar(255) NULL,
+    [AcceptedDate] datetime NULL,
+    [CenaJednostkowa] decimal(18,4) NULL,
+    [Comment] nvarchar(255) NULL,
+    [Date] datetime NULL,
+    [EndTime] datetime NULL,
+    [ID] int NULL,
+    [IDAssembly] int NULL,
+    [IDCurrencyRate] int NULL,
+    [IDGrupyKosztow] int NULL,
+    [IDMagazynuDo] int NULL,
+    [IDMagazynuZ] int NULL,
+    [IDRodzajuTransportu] int NULL,
+    [IDRuchuMagazynowegoDo] int NULL,
+    [IDSupplyAddress] int NULL,
+    [IsFinished] bit NULL DEFAULT (0),
+    [IsTwoStepAssembly] bit NULL DEFAULT (0),
+    [Jednostka] nvarchar(255) NULL,
+    [KodKreskowy] nvarchar(255) NULL,
+    [Kontrahent] nvarchar(255) NULL,
+    [Name] nvarchar(255) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Nr] int NULL,
+    [Number] int NULL,
+    [StartTime] datetime NULL,
+    [StateID] int NULL,
+    [Utworzono] datetime NULL,
+    [WartoscDokumentu] decimal(18,4) NULL,
+    [Year] int NULL,
+    [Zmodyfikowano] datetime NULL,
+    [ilosc] decimal(18,4) NULL,
+    CONSTRAINT [PK_Archived_RuchMagazynowy] PRIMARY KEY ([IDRuchuMagazynowego])
+);
+
+CREATE TABLE [dbo].[ArchiveData] (
+    [IDArchiveData] int IDENTITY(1,1) NOT NULL,
+    [Date] datetime NULL,
+    [IDUser] int NULL,
+    [DateTo] datetime NULL,
+    [Remarks] nvarchar(max) NULL,
+    CONSTRAINT [PK_ArchiveData] PRIMARY KEY ([IDArchiveData])
+);
+
+CREATE TABLE [dbo].[Assembly] (
+    [IDAssembly] int IDENTITY(1,1) NOT NULL,
+    [DocumentID] int NULL,
+    [DocumentNumber] nvarchar(255) NULL,
+    [DocumentType] nvarchar(255) NULL,
+    [Flags] int NULL,
+    [SrcDocID] int NULL,
+    CONSTRAINT [PK_Assembly] PRIMARY KEY ([IDAssembly])
+);
+
+CREATE TABLE [dbo].[AssemblyLines] (
+    [IDAssemblyLine] int IDENTITY(1,1) NOT NULL,
+    [Created] datetime NULL,
+    [ExpiryDate] datetime NULL,
+    [IDAssembly] int NULL,
+    [IDItem] int NULL,
+    [IDUser] int NULL,
+    [IDWarehouseLocation] int NULL,
+    [Modified] datetime NULL,
+    [Price] decimal(18,4) NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [Series] nvarchar(255) NULL,
+    CONSTRAINT [PK_AssemblyLines] PRIMARY KEY ([IDAssemblyLine])
+);
+
+CREATE TABLE [dbo].[AssemblyState] (
+    [IDAssemblyState] int IDENTITY(1,1) NOT NULL,
+    [IsBlocking] bit NULL DEFAULT (0),
+    [IsFinishState] bit NULL DEFAULT (0),
+    CONSTRAINT [PK_AssemblyState] PRIMARY KEY ([IDAssemblyState])
+);
+
+CREATE TABLE [dbo].[BatchNumbersDC] (
+    [IDBatchNumberDC] int IDENTITY(1,1) NOT NULL,
+    [IDDocumentElement] int NULL,
+    CONSTRAINT [PK_BatchNumbersDC] PRIMARY KEY ([IDBatchNumberDC])
+);
+
+CREATE TABLE [dbo].[Biblioteka] (
+    [IDBiblioteki] int IDENTITY(1,1) NOT NULL,
+    [Archiwum] bit NULL DEFAULT (0),
+    [CenaSprzedazyBrutto] decimal(18,4) NULL,
+    [CenaSprzedazyNetto] decimal(18,4) NULL,
+    [CenaZakupuBrutto] decimal(18,4) NULL,
+    [CenaZakupuNetto] decimal(18,4) NULL,
+    [Code] nvarchar(255) NULL,
+    [IDMagazynu] int NULL,
+    [IDWarehouseLocation] int NULL,
+    [KodBiblioteki] nvarchar(255) NULL,
+    [LibCode] nvarchar(255) NULL,
+    [LibName] nvarchar(255) NULL,
+    [Name] nvarchar(255) NULL,
+    [NazwaBiblioteki] nvarchar(255) NULL,
+    [Overwrite] nvarchar(255) NULL,
+    CONSTRAINT [PK_Biblioteka] PRIMARY KEY ([IDBiblioteki])
+);
+
+CREATE TABLE [dbo].[CashDocuments] (
+    [IDCashDocument] int IDENTITY(1,1) NOT NULL,
+    [Amount] decimal(18,4) NULL,
+    [Date] datetime NULL,
+    [DocType] int NULL,
+    [IDAccount] int NULL,
+    [IDCompany] int NULL,
+    [IDCurrency] int NULL,
+    [IDInvoice] int NULL,
+    [IDType] int NULL,
+    [IDUser] int NULL,
+    [Number] int NULL,
+    [Remarks] nvarchar(max) NULL,
+    CONSTRAINT [PK_CashDocuments] PRIMARY KEY ([IDCashDocument])
+);
+
+CREATE TABLE [dbo].[CompanyCurrencies] (
+    [IDCompanyCurrency] int IDENTITY(1,1) NOT NULL,
+    [IDCompany] int NULL,
+    [IDCurrency] int NULL,
+    [AccountID] int NULL,
+    [CurrID] int NULL,
+    CONSTRAINT [PK_CompanyCurrencies] PRIMARY KEY ([IDCompanyCurrency])
+);
+
+CREATE TABLE [dbo].[ComplexTemplates] (
+    [IDComplexTemplate] int IDENTITY(1,1) NOT NULL,
+    [IDChildTemplate] int NULL,
+    [IDTemplate] int NULL,
+    CONSTRAINT [PK_ComplexTemplates] PRIMARY KEY ([IDComplexTemplate])
+);
+
+CREATE TABLE [dbo].[Currencies] (
+    [IDCurrency] int IDENTITY(1,1) NOT NULL,
+    [Name] nvarchar(255) NULL,
+    [ShortName] nvarchar(255) NULL,
+    [NameNominative] nvarchar(255) NULL,
+    [PartName] nvarchar(255) NULL,
+    [NamePluralGenitive] nvarchar(255) NULL,
+    [NamePluralNominative] nvarchar(255) NULL,
+    [PartNamePluralNominative] nvarchar(255) NULL,
+    [PartNamePluralGenitive] nvarchar(255) NULL,
+    [Symbol] nvarchar(255) NULL,
+    [Date] datetime NULL,
+    [IDCurrencyRate] int NULL,
+    [IDDstCurrency] int NULL,
+    [IDSrcCurrency] int NULL,
+    [Rate] decimal(18,4) NULL,
+    CONSTRAINT [PK_Currencies] PRIMARY KEY ([IDCurrency])
+);
+
+CREATE TABLE [dbo].[CurrencyRates] (
+    [IDCurrencyRate] int IDENTITY(1,1) NOT NULL,
+    [IDDstCurrency] int NULL,
+    [IDSrcCurrency] int NULL,
+    [Rate] decimal(18,4) NULL,
+    CONSTRAINT [PK_CurrencyRates] PRIMARY KEY ([IDCurrencyRate])
+);
+
+CREATE TABLE [dbo].[CustomDocumentLines] (
+    [IDCustomDocumentLine] int IDENTITY(1,1) NOT NULL,
+    [IDCustomDocument] int NULL,
+    [IDItem] int NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    CONSTRAINT [PK_CustomDocumentLines] PRIMARY KEY ([IDCustomDocumentLine])
+);
+
+CREATE TABLE [dbo].[CustomDocuments] (
+    [IDCustomDocument] int IDENTITY(1,1) NOT NULL,
+    [DocTypeID] int NULL,
+    [Pattern] nvarchar(255) NULL,
+    [PatternIndex] int NULL,
+    [PatternToEndLen] nvarchar(255) NULL,
+    [ShowUserDocsOnly] bit NULL DEFAULT (0),
+    [WarehouseID] int NULL,
+    CONSTRAINT [PK_CustomDocuments] PRIMARY KEY ([IDCustomDocument])
+);
+
+CREATE TABLE [dbo].[DedicatedColumnLimitations] (
+    [IDDedicatedColumnLimitation] int IDENTITY(1,1) NOT NULL,
+    [IDDedicatedColumn] int NULL,
+    [IDDocumentType] int NULL,
+    [IsProduct] bit NULL DEFAULT (0),
+    [ItemGroupName] nvarchar(255) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [NewValue] decimal(18,4) NULL,
+    [OldValue] decimal(18,4) NULL,
+    CONSTRAINT [PK_DedicatedColumnLimitations] PRIMARY KEY ([IDDedicatedColumnLimitation])
+);
+
+CREATE TABLE [dbo].[DedicatedComboDict] (
+    [IDDedicatedComboDict] int IDENTITY(1,1) NOT NULL,
+    [ColName] nvarchar(255) NULL,
+    [ColumnName] nvarchar(255) NULL,
+    [Def] nvarchar(255) NULL,
+    [IgnoreID] int NULL,
+    [IsDefault] bit NULL DEFAULT (0),
+    [Table] nvarchar(255) NULL,
+    [Val] nvarchar(255) NULL,
+    CONSTRAINT [PK_DedicatedComboDict] PRIMARY KEY ([IDDedicatedComboDict])
+);
+
+CREATE TABLE [dbo].[DedicatedReports] (
+    [IDDedicatedReport] int IDENTITY(1,1) NOT NULL,
+    [Data] datetime NULL,
+    [MenuItemName] nvarchar(255) NULL,
+    [Name] nvarchar(255) NULL,
+    CONSTRAINT [PK_DedicatedReports] PRIMARY KEY ([IDDedicatedReport])
+);
+
+CREATE TABLE [dbo].[DedykowanaKolumna] (
+    [ID] int IDENTITY(1,1) NOT NULL,
+    [DefaultValue] decimal(18,4) NULL,
+    [Flags] int NULL,
+    [Gs1AppIdentifier] int NULL,
+    [IsLimited] bit NULL DEFAULT (0),
+    [IsUnique] bit NULL DEFAULT (0),
+    [Kolumna] nvarchar(255) NULL,
+    [Mandatory] bit NULL DEFAULT (0),
+    [MaxLength] int NULL,
+    [MaxValue] decimal(18,4) NULL,
+    [MinValue] decimal(18,4) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Prec] nvarchar(255) NULL,
+    [Precision] int NULL,
+    [Sequence] int NULL,
+    [Tabela] nvarchar(255) NULL,
+    [Typ] nvarchar(255) NULL,
+    [Widocznosc] bit NULL DEFAULT (0),
+    CONSTRAINT [PK_DedykowanaKolumna] PRIMARY KEY ([ID])
+);
+
+CREATE TABLE [dbo].[DefaultTemplates] (
+    [IDDefaultTemplate] int IDENTITY(1,1) NOT NULL,
+    [IDSzablonu] int NULL,
+    [IDTypuSzablonu] int NULL,
+    [MagID] int NULL,
+    CONSTRAINT [PK_DefaultTemplates] PRIMARY KEY ([IDDefaultTemplate])
+);
+
+CREATE TABLE [dbo].[DiscountAccounts] (
+    [IDDiscountAccount] int IDENTITY(1,1) NOT NULL,
+    [IDAccount] int NULL,
+    [IDDiscount] int NULL,
+    CONSTRAINT [PK_DiscountAccounts] PRIMARY KEY ([IDDiscountAccount])
+);
+
+CREATE TABLE [dbo].[DiscountItems] (
+    [IDDiscountItem] int IDENTITY(1,1) NOT NULL,
+    [IDDiscount] int NULL,
+    [IDItem] int NULL,
+    CONSTRAINT [PK_DiscountItems] PRIMARY KEY ([IDDiscountItem])
+);
+
+CREATE TABLE [dbo].[Discounts] (
+    [IDDiscount] int IDENTITY(1,1) NOT NULL,
+    [AllAccounts] bit NULL DEFAULT (0),
+    [AllItems] bit NULL DEFAULT (0),
+    [DiscountValue] decimal(18,4) NULL,
+    [DiscountValueType] int NULL,
+    [EndDate] datetime NULL,
+    [IDUser] int NULL,
+    [Name] nvarchar(255) NULL,
+    [Number] int NULL,
+    [StartDate] datetime NULL,
+    [Value] decimal(18,4) NULL,
+    CONSTRAINT [PK_Discounts] PRIMARY KEY ([IDDiscount])
+);
+
+CREATE TABLE [dbo].[DiscountThresholds] (
+    [IDDiscountThreshold] int IDENTITY(1,1) NOT NULL,
+    [DiscountValue] decimal(18,4) NULL,
+    [DiscountValueType] int NULL,
+    [IDDiscount] int NULL,
+    [ThresholdCeil] decimal(18,4) NULL,
+    [ThresholdFloor] decimal(18,4) NULL,
+    CONSTRAINT [PK_DiscountThresholds] PRIMARY KEY ([IDDiscountThreshold])
+);
+
+CREATE TABLE [dbo].[DocumentRelations] (
+    [ID] int IDENTITY(1,1) NOT NULL,
+    [ID1] int NULL,
+    [IDType1] int NULL,
+    [ID2] int NULL,
+    [IDType2] int NULL,
+    [Date] datetime NULL,
+    [Number] int NULL,
+    [Type] int NULL,
+    [TypeID] int NULL,
+    CONSTRAINT [PK_DocumentRelations] PRIMARY KEY ([ID])
+);
+
+CREATE TABLE [dbo].[ElementBiblioteki] (
+    [IDElementuBiblioteki] int IDENTITY(1,1) NOT NULL,
+    [Amount] decimal(18,4) NULL,
+    [Cena] decimal(18,4) NULL,
+    [CenaZakupu] decimal(18,4) NULL,
+    [IDBiblioteki] int NULL,
+    [IDTowaru] int NULL,
+    [Ilosc] decimal(18,4) NULL,
+    [Price] decimal(18,4) NULL,
+    [PurchasePrice] decimal(18,4) NULL,
+    CONSTRAINT [PK_ElementBiblioteki] PRIMARY KEY ([IDElementuBiblioteki])
+);
+
+CREATE TABLE [dbo].[ElementRuchuMagazynowego] (
+    [IDElementuRuchuMagazynowego] int IDENTITY(1,1) NOT NULL,
+    [IDRuchuMagazynowego] int NULL,
+    [IDTowaru] int NULL,
+    [Uzytkownik] int NULL,
+    [IDUserCreated] int NULL,
+    [IDWarehouseLocation] int NULL,
+    [Ilosc] decimal(18,4) NULL,
+    [Uwagi] nvarchar(max) NULL,
+    [CenaJednostkowa] decimal(18,4) NULL,
+    [Wydano] decimal(18,4) NULL,
+    [NumerSerii] nvarchar(255) NULL,
+    [DataWaznosci] datetime NULL,
+    [CurrencyPrice] decimal(18,4) NULL,
+    [Flags] int NULL,
+    [Reserved] decimal(18,4) NULL,
+    [Amount] decimal(18,4) NULL,
+    [BatchDate] datetime NULL,
+    [BatchNumber] int NULL,
+    [Cena] decimal(18,4) NULL,
+    [CenaZakupu] decimal(18,4) NULL,
+    [Comment] nvarchar(255) NULL,
+    [Cost] nvarchar(255) NULL,
+    [DataDokumentu] datetime NULL,
+    [Date] datetime NULL,
+    [DocDate] datetime NULL,
+    [DocumentType] nvarchar(255) NULL,
+    [ExpireDate] datetime NULL,
+    [Guid] int NULL,
+    [IDElementu] int NULL,
+    [IDElementuPZ] int NULL,
+    [IDElementuWZ] int NULL,
+    [IDMagazynu] int NULL,
+    [IDMagazynuDo] int NULL,
+    [IDMagazynuZ] int NULL,
+    [IDOrderLine] int NULL,
+    [IDRodzajuRuchuMagazynowego] int NULL,
+    [IDRodzic] int NULL,
+    [IDUzytkownika] int NULL,
+    [IloscRazem] decimal(18,4) NULL,
+    [IncludeWZ] nvarchar(255) NULL,
+    [Jednostka] nvarchar(255) NULL,
+    [KodKreskowy] nvarchar(255) NULL,
+    [Location] nvarchar(255) NULL,
+    [Mode] nvarchar(255) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [Price] decimal(18,4) NULL,
+    [Series] nvarchar(255) NULL,
+    [SnGuid] int NULL,
+    [Utworzono] datetime NULL,
+    [Value] decimal(18,4) NULL,
+    [Zmodyfikowano] datetime NULL,
+    [wartosc] decimal(18,4) NULL,
+    CONSTRAINT [PK_ElementRuchuMagazynowego] PRIMARY KEY ([IDElementuRuchuMagazynowego])
+);
+
+CREATE TABLE [dbo].[eMailAddresses] (
+    [IDeMailAddress] int IDENTITY(1,1) NOT NULL,
+    [Address] nvarchar(255) NULL,
+    CONSTRAINT [PK_eMailAddresses] PRIMARY KEY ([IDeMailAddress])
+);
+
+CREATE TABLE [dbo].[EMailTemplates] (
+    [IDeMailTemplate] int IDENTITY(1,1) NOT NULL,
+    [Body] nvarchar(max) NULL,
+    [IsDefault] bit NULL DEFAULT (0),
+    [IsVindication] bit NULL DEFAULT (0),
+    [Logo] nvarchar(255) NULL,
+    [Name] nvarchar(255) NULL,
+    [Subject] nvarchar(255) NULL,
+    CONSTRAINT [PK_EMailTemplates] PRIMARY KEY ([IDeMailTemplate])
+);
+
+CREATE TABLE [dbo].[Filters] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [name] nvarchar(255) NULL,
+    [key] nvarchar(255) NULL,
+    [userID] int NULL,
+    [xml] nvarchar(max) NULL,
+    [display_index] int NULL,
+    [StrongKey] nvarchar(255) NULL,
+    [WeakKey] nvarchar(255) NULL,
+    [user] nvarchar(255) NULL,
+    CONSTRAINT [PK_Filters] PRIMARY KEY ([id])
+);
+
+CREATE TABLE [dbo].[FiscalPrinters] (
+    [IDFiscalPrinter] int IDENTITY(1,1) NOT NULL,
+    [BaudRate] int NULL,
+    [Com] nvarchar(255) NULL,
+    [ComTimeout] int NULL,
+    [ComputerName] nvarchar(255) NULL,
+    [ConfigType] int NULL,
+    [DataBits] int NULL,
+    [Handshake] int NULL,
+    [IsDefault] bit NULL DEFAULT (0),
+    [IsPointOfSale] bit NULL DEFAULT (0),
+    [Name] nvarchar(255) NULL,
+    [Pairity] int NULL,
+    [ParentID] int NULL,
+    [PointOfSaleName] nvarchar(255) NULL,
+    [Protocol] int NULL,
+    [StopBits] int NULL,
+    [host] nvarchar(255) NULL,
+    [port] int NULL,
+    CONSTRAINT [PK_FiscalPrinters] PRIMARY KEY ([IDFiscalPrinter])
+);
+
+CREATE TABLE [dbo].[FiscalPrinterVatMappings] (
+    [IDFiscalPrinterVatMapping] int IDENTITY(1,1) NOT NULL,
+    [Key] nvarchar(255) NULL,
+    [PrinterID] int NULL,
+    [VatID] int NULL,
+    CONSTRAINT [PK_FiscalPrinterVatMappings] PRIMARY KEY ([IDFiscalPrinterVatMapping])
+);
+
+CREATE TABLE [dbo].[FormPermissions] (
+    [IDFormPermission] int IDENTITY(1,1) NOT NULL,
+    [Condition] nvarchar(255) NULL,
+    [DisabledUIControl] nvarchar(255) NULL,
+    [FormName] nvarchar(255) NULL,
+    [MenuID] int NULL,
+    [RoleID] int NULL,
+    CONSTRAINT [PK_FormPermissions] PRIMARY KEY ([IDFormPermission])
+);
+
+CREATE TABLE [dbo].[FormSettings] (
+    [IDFormSetting] int IDENTITY(1,1) NOT NULL,
+    [FormName] nvarchar(255) NULL,
+    [Height] int NULL,
+    [LocationX] int NULL,
+    [LocationY] int NULL,
+    [Width] int NULL,
+    CONSTRAINT [PK_FormSettings] PRIMARY KEY ([IDFormSetting])
+);
+
+CREATE TABLE [dbo].[GridSettings] (
+    [id] int IDENTITY(1,1) NOT NULL,
+    [GridType] int NULL,
+    [userID] int NULL,
+    [key] nvarchar(255) NULL,
+    [xml] nvarchar(max) NULL,
+    [name] nvarchar(255) NULL,
+    [DstUserID] int NULL,
+    [SrcUserID] int NULL,
+    [WarehouseID] int NULL,
+    CONSTRAINT [PK_GridSettings] PRIMARY KEY ([id])
+);
+
+CREATE TABLE [dbo].[GrupyKosztow] (
+    [IDGrupyKosztow] int IDENTITY(1,1) NOT NULL,
+    [IDMagazynu] int NULL,
+    [WarehouseID] int NULL,
+    CONSTRAINT [PK_GrupyKosztow] PRIMARY KEY ([IDGrupyKosztow])
+);
+
+CREATE TABLE [dbo].[GrupyTowarow] (
+    [IDGrupyTowarow] int IDENTITY(1,1) NOT NULL,
+    [IDMagazynu] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [GrupyTowarow] nvarchar(255) NULL,
+    [IDRodzic] int NULL,
+    [WzorzecKodu] nvarchar(255) NULL,
+    CONSTRAINT [PK_GrupyTowarow] PRIMARY KEY ([IDGrupyTowarow])
+);
+
+CREATE TABLE [dbo].[Images] (
+    [IDImage] int IDENTITY(1,1) NOT NULL,
+    [Name] nvarchar(255) NULL,
+    [Image] varbinary(max) NULL,
+    CONSTRAINT [PK_Images] PRIMARY KEY ([IDImage])
+);
+
+CREATE TABLE [dbo].[InvoiceLines] (
+    [IDInvoiceLine] int IDENTITY(1,1) NOT NULL,
+    [Created] datetime NULL,
+    [Discount] decimal(18,4) NULL,
+    [ForeignCurrencyPriceGross] decimal(18,4) NULL,
+    [ForeignCurrencyPriceNet] decimal(18,4) NULL,
+    [IDDiscount] int NULL,
+    [IDInvoice] int NULL,
+    [IDItem] int NULL,
+    [IDUser] int NULL,
+    [IDVat] int NULL,
+    [IDVatRate] int NULL,
+    [ItemName] nvarchar(255) NULL,
+    [Modified] datetime NULL,
+    [Name] nvarchar(255) NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    CONSTRAINT [PK_InvoiceLines] PRIMARY KEY ([IDInvoiceLine])
+);
+
+CREATE TABLE [dbo].[Invoices] (
+    [IDInvoice] int IDENTITY(1,1) NOT NULL,
+    [Advance] decimal(18,4) NULL,
+    [AdvanceID] int NULL,
+    [Algorithm] int NULL,
+    [BlockFlag] nvarchar(255) NULL,
+    [BlockValueCalc] bit NULL DEFAULT (0),
+    [Created] datetime NULL,
+    [Date] datetime NULL,
+    [Discount] decimal(18,4) NULL,
+    [DiscountName] nvarchar(255) NULL,
+    [ECUniqieNr] int NULL,
+    [Error] nvarchar(255) NULL,
+    [FiscalECUniqueNumber] int NULL,
+    [FiscalPrintDate] datetime NULL,
+    [FiscalPrintNumber] int NULL,
+    [FiscalPrinterID] int NULL,
+    [ForeignCurrencyPriceGross] decimal(18,4) NULL,
+    [ForeignCurrencyPriceNet] decimal(18,4) NULL,
+    [GrossValue] decimal(18,4) NULL,
+    [IDAccount] int NULL,
+    [IDCorrection] int NULL,
+    [IDCostType] int NULL,
+    [IDCurrency] int NULL,
+    [IDInvoiceLine] int NULL,
+    [IDInvoiceType] int NULL,
+    [IDItem] int NULL,
+    [IDKontrahenta] int NULL,
+    [IDPaymentType] int NULL,
+    [IDSupplyAddress] int NULL,
+    [IDTemplate] int NULL,
+    [IDTowaru] int NULL,
+    [IDTransport] int NULL,
+    [IDUPO] int NULL,
+    [IDUser] int NULL,
+    [IDVat] int NULL,
+    [IDVatCurrency] int NULL,
+    [IDVatCurrencyRate] int NULL,
+    [IDVatRate] int NULL,
+    [IDWarehouse] int NULL,
+    [IdCurrencyRate] int NULL,
+    [InvoiceDate] datetime NULL,
+    [InvoiceStatus] int NULL,
+    [IssuedDate] datetime NULL,
+    [Jednostka] nvarchar(255) NULL,
+    [KsefElementReferenceNumber] nvarchar(255) NULL,
+    [KsefEnviron] nvarchar(255) NULL,
+    [KsefError] nvarchar(255) NULL,
+    [KsefNumber] nvarchar(255) NULL,
+    [KsefSessionRefNr] nvarchar(255) NULL,
+    [KsefSessionReferenceNumber] nvarchar(255) NULL,
+    [KsefStatus] int NULL,
+    [KsefTimestamp] datetime NULL,
+    [KsefUserID] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [NetValue] decimal(18,4) NULL,
+    [Nr] int NULL,
+    [Number] nvarchar(255) NULL,
+    [Paid] int NULL,
+    [PaymentDate] datetime NULL,
+    [PefDate] datetime NULL,
+    [PefDocumentID] int NULL,
+    [PefReceived] bit NULL DEFAULT (0),
+    [PefStatus] nvarchar(255) NULL,
+    [PefUserID] int NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [PriceGrossBeforeDiscount] decimal(18,4) NULL,
+    [PriceGrossDiscounted] decimal(18,4) NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [Status] int NULL,
+    [Upo] nvarchar(max) NULL,
+    [VatValue] decimal(18,4) NULL,
+    CONSTRAINT [PK_Invoices] PRIMARY KEY ([IDInvoice])
+);
+
+CREATE TABLE [dbo].[InvoiceStatus] (
+    [IDInvoiceStatus] int IDENTITY(1,1) NOT NULL,
+    [Flags] int NULL,
+    [Name] nvarchar(255) NULL,
+    [SetUpAction] nvarchar(255) NULL,
+    CONSTRAINT [PK_InvoiceStatus] PRIMARY KEY ([IDInvoiceStatus])
+);
+
+CREATE TABLE [dbo].[ItemComponents] (
+    [IDItemComponent] int IDENTITY(1,1) NOT NULL,
+    [Amount] decimal(18,4) NULL,
+    [ComponentID] int NULL,
+    [ElementID] int NULL,
+    [IDComponent] int NULL,
+    [IDItem] int NULL,
+    [ParentItemID] int NULL,
+    CONSTRAINT [PK_ItemComponents] PRIMARY KEY ([IDItemComponent])
+);
+
+CREATE TABLE [dbo].[ItemPrices] (
+    [IDItemPrice] int IDENTITY(1,1) NOT NULL,
+    [IDCurrency] int NULL,
+    [IDItem] int NULL,
+    [PurchasePrice] decimal(18,4) NULL,
+    [SellPrice] decimal(18,4) NULL,
+    CONSTRAINT [PK_ItemPrices] PRIMARY KEY ([IDItemPrice])
+);
+
+CREATE TABLE [dbo].[JednostkaMiary] (
+    [IDJednostkiMiary] int IDENTITY(1,1) NOT NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [CzyDomyslna] bit NULL DEFAULT (0),
+    [Value] decimal(18,4) NULL,
+    CONSTRAINT [PK_JednostkaMiary] PRIMARY KEY ([IDJednostkiMiary])
+);
+
+CREATE TABLE [dbo].[Kontrahent] (
+    [IDKontrahenta] int IDENTITY(1,1) NOT NULL,
+    [IDPaymentType] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Odbiorca] bit NULL DEFAULT (0),
+    [Dostawca] bit NULL DEFAULT (0),
+    [NIP] nvarchar(255) NULL,
+    [Regon] nvarchar(255) NULL,
+    [Uwagi] nvarchar(max) NULL,
+    [KodPocztowy] nvarchar(255) NULL,
+    [Miejscowosc] nvarchar(255) NULL,
+    [UlicaLokal] nvarchar(255) NULL,
+    [AdresWWW] nvarchar(255) NULL,
+    [Email] nvarchar(255) NULL,
+    [Telefon] nvarchar(255) NULL,
+    [Fax] nvarchar(255) NULL,
+    [OsobaKontaktowa] nvarchar(255) NULL,
+    [Pracownik] bit NULL DEFAULT (0),
+    [IDKraju] int NULL,
+    [NrKonta] nvarchar(255) NULL,
+    [SWIFT] nvarchar(255) NULL,
+    [NazwaBanku] nvarchar(255) NULL,
+    [Archiwalny] bit NULL DEFAULT (0),
+    [SupplyCity] nvarchar(255) NULL,
+    [UlicaDostawy] nvarchar(255) NULL,
+    [KodPocztowyDostawy] nvarchar(255) NULL,
+    [NazwaAdresuDostawy] nvarchar(255) NULL,
+    [OsobaKontaktowaDostawy] nvarchar(255) NULL,
+    [TelefonDostawy] nvarchar(255) NULL,
+    [CzyFirma] bit NULL DEFAULT (0),
+    [CzyGlownaFirma] bit NULL DEFAULT (0),
+    [NazwaKonta] nvarchar(255) NULL,
+    [LimitKredytu] decimal(18,4) NULL,
+    [VatWLVerifyDate] datetime NULL,
+    [VatWLVerifyData] nvarchar(max) NULL,
+    [AccountName] nvarchar(255) NULL,
+    [Days] int NULL,
+    [IDCurrency] int NULL,
+    [IDDiscount] int NULL,
+    [IDPlatnikaVat] int NULL,
+    [IDPriceList] int NULL,
+    [IDRodzajuTransportu] int NULL,
+    [IsArchive] bit NULL DEFAULT (0),
+    [NrDokumentu] nvarchar(255) NULL,
+    [Number] int NULL,
+    [OrderRemarks] nvarchar(max) NULL,
+    [PaymentType] int NULL,
+    CONSTRAINT [PK_Kontrahent] PRIMARY KEY ([IDKontrahenta])
+);
+
+CREATE TABLE [dbo].[Kraj] (
+    [IDKraju] int IDENTITY(1,1) NOT NULL,
+    [Kod] nvarchar(255) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    CONSTRAINT [PK_Kraj] PRIMARY KEY ([IDKraju])
+);
+
+CREATE TABLE [dbo].[Languages] (
+    [IDLanguage] int IDENTITY(1,1) NOT NULL,
+    [Code] nvarchar(10) NULL,
+    [Description] nvarchar(max) NULL,
+    CONSTRAINT [PK_Languages] PRIMARY KEY ([IDLanguage])
+);
+
+CREATE TABLE [dbo].[LibReplacements] (
+    [IDLibReplacement] int IDENTITY(1,1) NOT NULL,
+    [ElementID] int NULL,
+    [IDItem] int NULL,
+    [IDLibraryElement] int NULL,
+    CONSTRAINT [PK_LibReplacements] PRIMARY KEY ([IDLibReplacement])
+);
+
+CREATE TABLE [dbo].[Locks] (
+    [IDLock] int IDENTITY(1,1) NOT NULL,
+    [ComputerName] nvarchar(255) NULL,
+    [Delay] nvarchar(255) NULL,
+    [IDUser] int NULL,
+    [LockType] int NULL,
+    CONSTRAINT [PK_Locks] PRIMARY KEY ([IDLock])
+);
+
+CREATE TABLE [dbo].[Logs] (
+    [IDLog] int IDENTITY(1,1) NOT NULL,
+    [ContextInfo] nvarchar(max) NULL,
+    [Date] datetime NULL,
+    [DateFrom] datetime NULL,
+    [Operation] nvarchar(255) NULL,
+    [Param1] nvarchar(255) NULL,
+    [Param2] nvarchar(255) NULL,
+    [Param3] nvarchar(255) NULL,
+    [Param4] nvarchar(255) NULL,
+    [Param5] nvarchar(255) NULL,
+    [ParamID] int NULL,
+    [Table] nvarchar(255) NULL,
+    CONSTRAINT [PK_Logs] PRIMARY KEY ([IDLog])
+);
+
+CREATE TABLE [dbo].[LotNrValues] (
+    [IDLotNrValue] int IDENTITY(1,1) NOT NULL,
+    [IDItem] int NULL,
+    [LotNr] int NULL,
+    CONSTRAINT [PK_LotNrValues] PRIMARY KEY ([IDLotNrValue])
+);
+
+CREATE TABLE [dbo].[Magazyn] (
+    [IDMagazynu] int IDENTITY(1,1) NOT NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Symbol] nvarchar(255) NULL,
+    [Hidden] bit NULL DEFAULT (0),
+    [NegativeStock] bit NULL DEFAULT (0),
+    [Dokumentow] int NULL,
+    [IDCompany] int NULL,
+    [Name] nvarchar(255) NULL,
+    [Towarow] int NULL,
+    CONSTRAINT [PK_Magazyn] PRIMARY KEY ([IDMagazynu])
+);
+
+CREATE TABLE [dbo].[MailMessages] (
+    [IDMailMessage] int IDENTITY(1,1) NOT NULL,
+    [Attachment] nvarchar(255) NULL,
+    [Date] datetime NULL,
+    [IDDocType] int NULL,
+    [IDDocument] int NULL,
+    [IDUser] int NULL,
+    [IDWarehouse] int NULL,
+    [IsVindication] bit NULL DEFAULT (0),
+    [MessageBody] nvarchar(max) NULL,
+    [MessageSubject] nvarchar(max) NULL,
+    [Recipents] nvarchar(255) NULL,
+    [Sender] nvarchar(255) NULL,
+    [ServerName] nvarchar(255) NULL,
+    CONSTRAINT [PK_MailMessages] PRIMARY KEY ([IDMailMessage])
+);
+
+CREATE TABLE [dbo].[Menu] (
+    [IDMenu] int IDENTITY(1,1) NOT NULL,
+    [IDRodzica] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Klasa] nvarchar(255) NULL,
+    [Zmienna] nvarchar(255) NULL,
+    [WartoscTrue] decimal(18,4) NULL,
+    [WartoscFalse] decimal(18,4) NULL,
+    [Warunek] nvarchar(255) NULL,
+    [Widocznosc] bit NULL DEFAULT (0),
+    [IDDocumentType] int NULL,
+    [Dedykowana] bit NULL DEFAULT (0),
+    [DocEditWndName] nvarchar(255) NULL,
+    [DocListWndName] nvarchar(255) NULL,
+    [Faktury] bit NULL DEFAULT (0),
+    [Magazyn] bit NULL DEFAULT (0),
+    [Name] nvarchar(255) NULL,
+    [NormalizedTypeName] nvarchar(255) NULL,
+    [Rezerwacje] bit NULL DEFAULT (0),
+    [Shortcut] nvarchar(255) NULL,
+    [Skrot] int NULL,
+    [TypSkrotu] int NULL,
+    [TypeDbName] nvarchar(255) NULL,
+    [TypeName] nvarchar(255) NULL,
+    [TypeShortName] nvarchar(255) NULL,
+    [Wartosc] bit NULL DEFAULT (0),
+    [Wypozyczalnia] bit NULL DEFAULT (0),
+    [Zamowienia] bit NULL DEFAULT (0),
+    CONSTRAINT [PK_Menu] PRIMARY KEY ([IDMenu])
+);
+
+CREATE TABLE [dbo].[Notifications] (
+    [IDNotification] int IDENTITY(1,1) NOT NULL,
+    [DecParam1] decimal(18,4) NULL,
+    [IDDocumentType] int NULL,
+    [IDWarehouse] int NULL,
+    [ItemGroup] nvarchar(255) NULL,
+    [LimitItemColumn] decimal(18,4) NULL,
+    [MessageBodyFields] nvarchar(max) NULL,
+    [Recipients] nvarchar(255) NULL,
+    [SendOnce] bit NULL DEFAULT (0),
+    [Subject] nvarchar(255) NULL,
+    [Type] int NULL,
+    CONSTRAINT [PK_Notifications] PRIMARY KEY ([IDNotification])
+);
+
+CREATE TABLE [dbo].[OrderLines] (
+    [IDOrderLine] int IDENTITY(1,1) NOT NULL,
+    [IDOrder] int NULL,
+    [IDItem] int NULL,
+    [IDVat] int NULL,
+    [IDUser] int NULL,
+    [Quantity] decimal(18,4) NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [ForeignCurrencyPriceNet] decimal(18,4) NULL,
+    [ForeignCurrencyPriceGross] decimal(18,4) NULL,
+    [DisplayIndex] int NULL,
+    [InitialQuantity] decimal(18,4) NULL,
+    [Created] datetime NULL,
+    [Discount] decimal(18,4) NULL,
+    [IDDiscount] int NULL,
+    [Modified] datetime NULL,
+    CONSTRAINT [PK_OrderLines] PRIMARY KEY ([IDOrderLine])
+);
+
+CREATE TABLE [dbo].[Orders] (
+    [IDOrder] int IDENTITY(1,1) NOT NULL,
+    [IDOrderType] int NULL,
+    [IDOrderStatus] int NULL,
+    [IDAccount] int NULL,
+    [IDUser] int NULL,
+    [IDWarehouse] int NULL,
+    [IDPaymentType] int NULL,
+    [IDCurrency] int NULL,
+    [IDCompany] int NULL,
+    [Date] datetime NULL,
+    [Number] nvarchar(255) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [TransportNumber] nvarchar(255) NULL,
+    [Account] nvarchar(255) NULL,
+    [Action] nvarchar(255) NULL,
+    [CostType] int NULL,
+    [Currency] nvarchar(255) NULL,
+    [CurrencyRate] decimal(18,4) NULL,
+    [CurrencyRateDate] datetime NULL,
+    [Discount] decimal(18,4) NULL,
+    [ForeignCurrencyPriceGross] decimal(18,4) NULL,
+    [ForeignCurrencyPriceNet] decimal(18,4) NULL,
+    [IDCostType] int NULL,
+    [IDCurrencyRate] int NULL,
+    [IDDostawcy] int NULL,
+    [IDItem] int NULL,
+    [IDSupplyAddress] int NULL,
+    [IDTransport] int NULL,
+    [IDVat] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [OrderStatus] int NULL,
+    [PaymentType] int NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Rabat] decimal(18,4) NULL,
+    [RateDstCurrency] nvarchar(255) NULL,
+    [RateSrcCurrency] nvarchar(255) NULL,
+    [Status] int NULL,
+    [Text] nvarchar(max) NULL,
+    [TransportType] nvarchar(255) NULL,
+    [Uwagi] nvarchar(max) NULL,
+    [VatRate] decimal(18,4) NULL,
+    [ilosc] decimal(18,4) NULL,
+    CONSTRAINT [PK_Orders] PRIMARY KEY ([IDOrder])
+);
+
+CREATE TABLE [dbo].[OrderStatus] (
+    [IDOrderStatus] int IDENTITY(1,1) NOT NULL,
+    [Name] nvarchar(255) NULL,
+    [SetUpAction] nvarchar(255) NULL,
+    [UseOnZO] bit NULL DEFAULT (0),
+    [UseOnOF] bit NULL DEFAULT (0),
+    [UseOnZD] bit NULL DEFAULT (0),
+    [IsArchive] bit NULL DEFAULT (0),
+    [Flags] int NULL,
+    [Action] nvarchar(255) NULL,
+    [DocType] int NULL,
+    CONSTRAINT [PK_OrderStatus] PRIMARY KEY ([IDOrderStatus])
+);
+
+CREATE TABLE [dbo].[Parameters] (
+    [IDParameter] int IDENTITY(1,1) NOT NULL,
+    [GUID] nvarchar(50) NULL,
+    [IntParam] int NULL,
+    [DecParam] decimal(18,6) NULL,
+    CONSTRAINT [PK_Parameters] PRIMARY KEY ([IDParameter])
+);
+
+CREATE TABLE [dbo].[PaymentRelations] (
+    [IDPaymentRelation] int IDENTITY(1,1) NOT NULL,
+    [IDCashDocument] int NULL,
+    [IDInvoice] int NULL,
+    CONSTRAINT [PK_PaymentRelations] PRIMARY KEY ([IDPaymentRelation])
+);
+
+CREATE TABLE [dbo].[PaymentTypes] (
+    [IDPaymentType] int IDENTITY(1,1) NOT NULL,
+    [Name] nvarchar(255) NULL,
+    [IsDefault] bit NULL DEFAULT (0),
+    [Days] int NULL,
+    [IsCash] bit NULL DEFAULT (0),
+    CONSTRAINT [PK_PaymentTypes] PRIMARY KEY ([IDPaymentType])
+);
+
+CREATE TABLE [dbo].[PefMessages] (
+    [IDPefMessage] int IDENTITY(1,1) NOT NULL,
+    [Date] datetime NULL,
+    [Message] nvarchar(max) NULL,
+    [IsConsumed] bit NULL DEFAULT (0),
+    CONSTRAINT [PK_PefMessages] PRIMARY KEY ([IDPefMessage])
+);
+
+CREATE TABLE [dbo].[Plugins] (
+    [IDPlugin] int IDENTITY(1,1) NOT NULL,
+    [Name] nvarchar(255) NULL,
+    [Version] nvarchar(255) NULL,
+    CONSTRAINT [PK_Plugins] PRIMARY KEY ([IDPlugin])
+);
+
+CREATE TABLE [dbo].[PriceListItems] (
+    [IDPriceListItem] int IDENTITY(1,1) NOT NULL,
+    [IDPriceList] int NULL,
+    [IDItem] int NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [PriceGross] decimal(18,4) NULL,
+    CONSTRAINT [PK_PriceListItems] PRIMARY KEY ([IDPriceListItem])
+);
+
+CREATE TABLE [dbo].[PriceLists] (
+    [IDPriceList] int IDENTITY(1,1) NOT NULL,
+    [Discount] decimal(18,4) NULL,
+    [IDCurrency] int NULL,
+    [IDItem] int NULL,
+    [IDUser] int NULL,
+    [IsNet] bit NULL DEFAULT (0),
+    [IsPriceAsDiscount] bit NULL DEFAULT (0),
+    [Name] nvarchar(255) NULL,
+    [Price] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    [Type] int NULL,
+    CONSTRAINT [PK_PriceLists] PRIMARY KEY ([IDPriceList])
+);
+
+CREATE TABLE [dbo].[PrzesunieciaMM] (
+    [IDPrzesunieciaMM] int IDENTITY(1,1) NOT NULL,
+    [IDRuchuMagazynowegoZ] int NULL,
+    [IDRuchuMagazynowegoDo] int NULL,
+    CONSTRAINT [PK_PrzesunieciaMM] PRIMARY KEY ([IDPrzesunieciaMM])
+);
+
+CREATE TABLE [dbo].[RentalDocumentLines] (
+    [IDRentalDocumentLine] int IDENTITY(1,1) NOT NULL,
+    [IDRelatedDocumentLine] int NULL,
+    [IDVat] int NULL,
+    [IDRentalUnit] int NULL,
+    [PriceNet] decimal(18,4) NULL,
+    [PriceGross] decimal(18,4) NULL,
+    [DepositNet] decimal(18,4) NULL,
+    [DepositGross] decimal(18,4) NULL,
+    [Discount] decimal(18,4) NULL,
+    [IDDiscount] int NULL,
+    CONSTRAINT [PK_RentalDocumentLines] PRIMARY KEY ([IDRentalDocumentLine])
+);
+
+CREATE TABLE [dbo].[RentalDocuments] (
+    [IDRentalDocument] int IDENTITY(1,1) NOT NULL,
+    [IDStatus] int NULL,
+    [IDDocument] int NULL,
+    [IssuedDate] datetime NULL,
+    [DateFrom] datetime NULL,
+    [DateTo] datetime NULL,
+    [DocumentID] int NULL,
+    [DocumentType] int NULL,
+    [ID] int NULL,
+    [IDRodzajuRuchuMagazynowego] int NULL,
+    [IDRuchuMagazynowego] int NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [Val] nvarchar(255) NULL,
+    CONSTRAINT [PK_RentalDocuments] PRIMARY KEY ([IDRentalDocument])
+);
+
+CREATE TABLE [dbo].[RentalElementsRelations] (
+    [IDRelation] int IDENTITY(1,1) NOT NULL,
+    [IDRentElement] int NULL,
+    [IDReturnElement] int NULL,
+    [Amount] decimal(18,4) NULL,
+    [DeclaredUnitsCount] int NULL,
+    CONSTRAINT [PK_RentalElementsRelations] PRIMARY KEY ([IDRelation])
+);
+
+CREATE TABLE [dbo].[RentalStatus] (
+    [IDRentalStatus] int IDENTITY(1,1) NOT NULL,
+    [Name] nvarchar(255) NULL,
+    [SetUpAction] nvarchar(255) NULL,
+    [Action] nvarchar(255) NULL,
+    CONSTRAINT [PK_RentalStatus] PRIMARY KEY ([IDRentalStatus])
+);
+
+CREATE TABLE [dbo].[RentalUnits] (
+    [IDRentalUnit] int IDENTITY(1,1) NOT NULL,
+    [Name] nvarchar(255) NULL,
+    [Minutes] int NULL,
+    [FullUnits] int NULL,
+    [IsDefault] bit NULL DEFAULT (0),
+    [WorkingDaysOnly] nvarchar(255) NULL,
+    [WorkingDaysWithSaturday] nvarchar(255) NULL,
+    CONSTRAINT [PK_RentalUnits] PRIMARY KEY ([IDRentalUnit])
+);
+
+CREATE TABLE [dbo].[ReservationLines] (
+    [IDReservationLine] int IDENTITY(1,1) NOT NULL,
+    [IDReservation] int NULL,
+    [IDItem] int NULL,
+    [Quantity] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    CONSTRAINT [PK_ReservationLines] PRIMARY KEY ([IDReservationLine])
+);
+
+CREATE TABLE [dbo].[Reservations] (
+    [IDReservation] int IDENTITY(1,1) NOT NULL,
+    [Amount] decimal(18,4) NULL,
+    [Date] datetime NULL,
+    [EndDate] datetime NULL,
+    [IDAccount] int NULL,
+    [IDCompany] int NULL,
+    [IDType] int NULL,
+    [IDUser] int NULL,
+    [IDWarehouse] int NULL,
+    [Number] int NULL,
+    [Operator] int NULL,
+    [Remarks] nvarchar(max) NULL,
+    CONSTRAINT [PK_Reservations] PRIMARY KEY ([IDReservation])
+);
+
+CREATE TABLE [dbo].[ReservationsDeliveriesRelations] (
+    [IDRelation] int IDENTITY(1,1) NOT NULL,
+    [IDReservationLine] int NULL,
+    [IDDeliveryLine] int NULL,
+    [Quantity] decimal(18,4) NULL,
+    CONSTRAINT [PK_ReservationsDeliveriesRelations] PRIMARY KEY ([IDRelation])
+);
+
+CREATE TABLE [dbo].[ReservedSerialNumbers] (
+    [IDReservedSerialNumber] int IDENTITY(1,1) NOT NULL,
+    [IDReservationLine] int NULL,
+    [Number] int NULL,
+    CONSTRAINT [PK_ReservedSerialNumbers] PRIMARY KEY ([IDReservedSerialNumber])
+);
+
+CREATE TABLE [dbo].[Resources] (
+    [IDResource] int IDENTITY(1,1) NOT NULL,
+    [BG] nvarchar(255) NULL,
+    [CZ] nvarchar(255) NULL,
+    [DE] nvarchar(255) NULL,
+    [EN] nvarchar(255) NULL,
+    [NL] nvarchar(255) NULL,
+    [PL] nvarchar(max) NULL,
+    [RO] nvarchar(255) NULL,
+    [RU] nvarchar(255) NULL,
+    [Word] nvarchar(255) NULL,
+    [dstLang] nvarchar(255) NULL,
+    [srcLang] nvarchar(255) NULL,
+    CONSTRAINT [PK_Resources] PRIMARY KEY ([IDResource])
+);
+
+CREATE TABLE [dbo].[RodzajRuchuMagazynowego] (
+    [IDRodzajuRuchuMagazynowego] int IDENTITY(200,1) NOT NULL,
+    [IDVatRate] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Operator] int NULL,
+    [IDSzablonu] int NULL,
+    [IsAccountMandatory] bit NULL DEFAULT (0),
+    [NumberTemplate] nvarchar(255) NULL,
+    [TemplateTypeID] int NULL,
+    [BlockadeValue] int NULL,
+    [BlockadeType] int NULL,
+    [ShortName] nvarchar(50) NULL,
+    [DbName] nvarchar(255) NULL,
+    [RelatedTypeID] int NULL,
+    [IsNumberUnique] bit NULL DEFAULT (0),
+    [IDParent] int NULL,
+    [AccountType] int NULL,
+    [Mandatory] nvarchar(255) NULL,
+    [Name] nvarchar(255) NULL,
+    [TranslatedName] nvarchar(255) NULL,
+    CONSTRAINT [PK_RodzajRuchuMagazynowego] PRIMARY KEY ([IDRodzajuRuchuMagazynowego])
+);
+
+CREATE TABLE [dbo].[RodzajTransportu] (
+    [IDRodzajuTransportu] int IDENTITY(1,1) NOT NULL,
+    [Nazwa] nvarchar(255) NULL,
+    CONSTRAINT [PK_RodzajTransportu] PRIMARY KEY ([IDRodzajuTransportu])
+);
+
+CREATE TABLE [dbo].[Rola] (
+    [IDRoli] int IDENTITY(1,1) NOT NULL,
+    [NazwaRoli] nvarchar(255) NULL,
+    CONSTRAINT [PK_Rola] PRIMARY KEY ([IDRoli])
+);
+
+CREATE TABLE [dbo].[RuchMagazynowy] (
+    [IDRuchuMagazynowego] int IDENTITY(1,1) NOT NULL,
+    [IDRodzajuRuchuMagazynowego] int NULL,
+    [IDMagazynu] int NULL,
+    [IDKontrahenta] int NULL,
+    [IDUzytkownika] int NULL,
+    [IDCurrency] int NULL,
+    [IDPaymentType] int NULL,
+    [IDCompany] int NULL,
+    [IDModifyingUser] int NULL,
+    [IDUserAccepted] int NULL,
+    [Data] datetime NULL,
+    [Uwagi] nvarchar(max) NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [TransportNumber] nvarchar(255) NULL,
+    [Operator] nvarchar(255) NULL,
+    [AcceptedDate] datetime NULL,
+    [CenaJednostkowa] decimal(18,4) NULL,
+    [Comment] nvarchar(255) NULL,
+    [Date] datetime NULL,
+    [EndTime] datetime NULL,
+    [ID] int NULL,
+    [IDAssembly] int NULL,
+    [IDCurrencyRate] int NULL,
+    [IDGrupyKosztow] int NULL,
+    [IDMagazynuDo] int NULL,
+    [IDMagazynuZ] int NULL,
+    [IDRodzajuTransportu] int NULL,
+    [IDRuchuMagazynowegoDo] int NULL,
+    [IDSupplyAddress] int NULL,
+    [IsFinished] bit NULL DEFAULT (0),
+    [IsTwoStepAssembly] bit NULL DEFAULT (0),
+    [Jednostka] nvarchar(255) NULL,
+    [KodKreskowy] nvarchar(255) NULL,
+    [Kontrahent] nvarchar(255) NULL,
+    [Name] nvarchar(255) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Nr] int NULL,
+    [Number] int NULL,
+    [StartTime] datetime NULL,
+    [StateID] int NULL,
+    [Utworzono] datetime NULL,
+    [WartoscDokumentu] decimal(18,4) NULL,
+    [Year] int NULL,
+    [Zmodyfikowano] datetime NULL,
+    [ilosc] decimal(18,4) NULL,
+    CONSTRAINT [PK_RuchMagazynowy] PRIMARY KEY ([IDRuchuMagazynowego])
+);
+
+CREATE TABLE [dbo].[SerialNumbers] (
+    [IDSerialNumber] int IDENTITY(1,1) NOT NULL,
+    [CenaJednostkowa] decimal(18,4) NULL,
+    [Data] datetime NULL,
+    [DataWaznosci] datetime NULL,
+    [IDElementuRuchuMagazynowego] int NULL,
+    [IDTowaru] int NULL,
+    [Ilosc] decimal(18,4) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [Number] int NULL,
+    [NumerSerii] nvarchar(255) NULL,
+    [Znak] decimal(18,4) NULL,
+    CONSTRAINT [PK_SerialNumbers] PRIMARY KEY ([IDSerialNumber])
+);
+
+CREATE TABLE [dbo].[SerialNumbersDC] (
+    [IDSerialNumberDC] int IDENTITY(1,1) NOT NULL,
+    [IDItem] int NULL,
+    [Number] int NULL,
+    CONSTRAINT [PK_SerialNumbersDC] PRIMARY KEY ([IDSerialNumberDC])
+);
+
+CREATE TABLE [dbo].[SupplyAddress] (
+    [IDSupplyAddress] int IDENTITY(1,1) NOT NULL,
+    [IDKontrahenta] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Adres] nvarchar(255) NULL,
+    [Ulica] nvarchar(255) NULL,
+    [KodPocztowy] nvarchar(255) NULL,
+    [Miejscowosc] nvarchar(255) NULL,
+    [IsDefault] bit NULL DEFAULT (0),
+    [AccID] int NULL,
+    CONSTRAINT [PK_SupplyAddress] PRIMARY KEY ([IDSupplyAddress])
+);
+
+CREATE TABLE [dbo].[Szablony] (
+    [IDSzablonu] int IDENTITY(1,1) NOT NULL,
+    [IDTypuSzablonu] int NULL,
+    [NazwaSzablonu] nvarchar(255) NULL,
+    [Dane] nvarchar(max) NULL,
+    [Domyslny] bit NULL DEFAULT (0),
+    [CzyZlozony] bit NULL DEFAULT (0),
+    [SubType] int NULL,
+    [ChildTemplate] nvarchar(255) NULL,
+    [ComplexTemplate] nvarchar(255) NULL,
+    [DocType] int NULL,
+    [IDDocumentType] int NULL,
+    [Lang] nvarchar(255) NULL,
+    [Language] nvarchar(255) NULL,
+    [Name] nvarchar(255) NULL,
+    [Type] int NULL,
+    CONSTRAINT [PK_Szablony] PRIMARY KEY ([IDSzablonu])
+);
+
+CREATE TABLE [dbo].[TerminalFields] (
+    [IDTerminalField] int IDENTITY(1,1) NOT NULL,
+    [Field] nvarchar(255) NULL,
+    [Position] nvarchar(255) NULL,
+    CONSTRAINT [PK_TerminalFields] PRIMARY KEY ([IDTerminalField])
+);
+
+CREATE TABLE [dbo].[Towar] (
+    [IDTowaru] int IDENTITY(1,1) NOT NULL,
+    [IDJednostkiMiary] int NULL,
+    [IDMagazynu] int NULL,
+    [IDGrupyTowarow] int NULL,
+    [IDVatRate] int NULL,
+    [IDDostawcy] int NULL,
+    [RentUnitID] int NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [KodKreskowy] nvarchar(255) NULL,
+    [CenaZakupu] decimal(18,4) NULL,
+    [CenaSprzedazy] decimal(18,4) NULL,
+    [DomyslnaMarza] decimal(18,4) NULL,
+    [StanMinimalny] decimal(18,4) NULL,
+    [StanMaksymalny] decimal(18,4) NULL,
+    [StanPoczatkowy] decimal(18,4) NULL,
+    [CenaPoczatkowa] decimal(18,4) NULL,
+    [Usluga] int NULL,
+    [Archiwalny] bit NULL DEFAULT (0),
+    [Produkt] bit NULL DEFAULT (0),
+    [OkresPrzydatnosci] int NULL,
+    [MinimalnaCenaSprzedazy] decimal(18,4) NULL,
+    [Uwagi] nvarchar(max) NULL,
+    [RentPriceNet] decimal(18,4) NULL,
+    [RentPriceGross] decimal(18,4) NULL,
+    [RentDepositNet] decimal(18,4) NULL,
+    [RentDepositGross] decimal(18,4) NULL,
+    [RentServiceName] nvarchar(255) NULL,
+    [AllowItemBlocking] bit NULL DEFAULT (0),
+    [AktualnyStan] decimal(18,4) NULL,
+    [CenaJednostkowa] decimal(18,4) NULL,
+    [FromNetToGross] decimal(18,4) NULL,
+    [IDElementuPZ] int NULL,
+    [IDMaterialLibrary] int NULL,
+    [IDOpakowania] int NULL,
+    [IDUzytkownika] int NULL,
+    [IloscTowaru] decimal(18,4) NULL,
+    [IsProduct] bit NULL DEFAULT (0),
+    [NazwaJednostki] nvarchar(255) NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [Number] int NULL,
+    [UseSerialNumbers] bit NULL DEFAULT (0),
+    [WartoscTowaru] decimal(18,4) NULL,
+    [cena] decimal(18,4) NULL,
+    [ilosc] decimal(18,4) NULL,
+    [kod] nvarchar(255) NULL,
+    CONSTRAINT [PK_Towar] PRIMARY KEY ([IDTowaru])
+);
+
+CREATE TABLE [dbo].[UprawnieniaDoMagazynow] (
+    [IDUprawnienia] int IDENTITY(1,1) NOT NULL,
+    [IDUzytkownika] int NULL,
+    [IDMagazynu] int NULL,
+    [Uprawniony] bit NULL DEFAULT (0),
+    [Nazwa] nvarchar(255) NULL,
+    CONSTRAINT [PK_UprawnieniaDoMagazynow] PRIMARY KEY ([IDUprawnienia])
+);
+
+CREATE TABLE [dbo].[UprawnienieRoli] (
+    [IDUprawnieniaRoli] int IDENTITY(1,1) NOT NULL,
+    [IDRoli] int NULL,
+    [IDMenu] int NULL,
+    [Wartosc] nvarchar(255) NULL,
+    [Condition] nvarchar(255) NULL,
+    [DedicatedPermissions] nvarchar(255) NULL,
+    [FormName] nvarchar(255) NULL,
+    [RoleID] int NULL,
+    CONSTRAINT [PK_UprawnienieRoli] PRIMARY KEY ([IDUprawnieniaRoli])
+);
+
+CREATE TABLE [dbo].[Ustawienia] (
+    [IDUstawienia] int IDENTITY(1,1) NOT NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [Wartosc] nvarchar(max) NULL,
+    CONSTRAINT [PK_Ustawienia] PRIMARY KEY ([IDUstawienia])
+);
+
+CREATE TABLE [dbo].[Uzytkownik] (
+    [IDUzytkownika] int IDENTITY(1,1) NOT NULL,
+    [IDRoli] int NULL,
+    [IDDefaultWarehouse] int NULL,
+    [NazwaUzytkownika] nvarchar(255) NULL,
+    [Login] nvarchar(255) NULL,
+    [Haslo] nvarchar(255) NULL,
+    [Aktywny] bit NULL DEFAULT (0),
+    [IDLanguage] int NULL,
+    [EmailUserSpecificSettings] bit NULL DEFAULT (0),
+    [EmailSender] nvarchar(255) NULL,
+    [EmailServer] nvarchar(255) NULL,
+    [EmailLogin] nvarchar(255) NULL,
+    [EmailPassword] nvarchar(255) NULL,
+    [EmailPort] int NULL,
+    [EmailSSL] bit NULL DEFAULT (0),
+    [Settings] nvarchar(max) NULL,
+    [Active] bit NULL DEFAULT (0),
+    [Name] nvarchar(255) NULL,
+    [Pass] nvarchar(255) NULL,
+    [Xml] nvarchar(max) NULL,
+    CONSTRAINT [PK_Uzytkownik] PRIMARY KEY ([IDUzytkownika])
+);
+
+CREATE TABLE [dbo].[VatRates] (
+    [IDVatRate] int IDENTITY(1,1) NOT NULL,
+    [Name] nvarchar(50) NULL,
+    [Description] nvarchar(max) NULL,
+    [Rate] decimal(18,4) NULL,
+    [IsDefault] bit NULL DEFAULT (0),
+    [Options] int NULL,
+    [Def] nvarchar(255) NULL,
+    [ExemptLegalBasis] int NULL,
+    [ExemptLegalBasisDetails] nvarchar(255) NULL,
+    [IDVat] int NULL,
+    [Val] nvarchar(255) NULL,
+    CONSTRAINT [PK_VatRates] PRIMARY KEY ([IDVatRate])
+);
+
+CREATE TABLE [dbo].[WarehouseLocations] (
+    [IDWarehouseLocation] int IDENTITY(1,1) NOT NULL,
+    [IDMagazynu] int NULL,
+    [LocationCode] nvarchar(255) NULL,
+    [LocationName] nvarchar(255) NULL,
+    [IsArchive] bit NULL DEFAULT (0),
+    [NewWarehouseLocationID] int NULL,
+    [Prio] nvarchar(255) NULL,
+    [SrcLocID] int NULL,
+    [WarehouseID] int NULL,
+    CONSTRAINT [PK_WarehouseLocations] PRIMARY KEY ([IDWarehouseLocation])
+);
+
+CREATE TABLE [dbo].[WeighingMachines] (
+    [IDWeighingMachine] int IDENTITY(1,1) NOT NULL,
+    [Factor] decimal(18,4) NULL,
+    [Host] nvarchar(255) NULL,
+    [LivePort] int NULL,
+    [Port] int NULL,
+    CONSTRAINT [PK_WeighingMachines] PRIMARY KEY ([IDWeighingMachine])
+);
+
+CREATE TABLE [dbo].[WeightDocumentLines] (
+    [IDWeightDocumentLine] int IDENTITY(1,1) NOT NULL,
+    [IDWeightDocument] int NULL,
+    [IDItem] int NULL,
+    [Quantity] decimal(18,4) NULL,
+    [WeightGross] decimal(18,4) NULL,
+    [WeightNet] decimal(18,4) NULL,
+    [Remarks] nvarchar(max) NULL,
+    CONSTRAINT [PK_WeightDocumentLines] PRIMARY KEY ([IDWeightDocumentLine])
+);
+
+CREATE TABLE [dbo].[WeightDocuments] (
+    [IDWeightDocument] int IDENTITY(1,1) NOT NULL,
+    [ArrivalDate] datetime NULL,
+    [Date] datetime NULL,
+    [IDAccount] int NULL,
+    [IDCompany] int NULL,
+    [IDType] int NULL,
+    [IDUser] int NULL,
+    [IDWarehouse] int NULL,
+    [LeaveDate] datetime NULL,
+    [Mode] int NULL,
+    [Number] int NULL,
+    [Remarks] nvarchar(max) NULL,
+    [TransportNumber] nvarchar(255) NULL,
+    [WeightGross] decimal(18,4) NULL,
+    [WeightTare] decimal(18,4) NULL,
+    CONSTRAINT [PK_WeightDocuments] PRIMARY KEY ([IDWeightDocument])
+);
+
+CREATE TABLE [dbo].[WersjaBazy] (
+    [IDWersjiBazy] int IDENTITY(1,1) NOT NULL,
+    [Data] datetime NULL,
+    [Numer] nvarchar(50) NULL,
+    CONSTRAINT [PK_WersjaBazy] PRIMARY KEY ([IDWersjiBazy])
+);
+
+CREATE TABLE [dbo].[ZaleznosciPZWZ] (
+    [IDZaleznosciPZWZ] int IDENTITY(1,1) NOT NULL,
+    [IDElementuPZ] int NULL,
+    [IDElementuWZ] int NULL,
+    [Ilosc] decimal(18,4) NULL,
+    [CenaJednostkowa] decimal(18,4) NULL,
+    [DataWaznosci] datetime NULL,
+    [DocumentID] int NULL,
+    [DocumentType] int NULL,
+    [IDElementuRuchuMagazynowego] int NULL,
+    [IDWarehouseLocation] int NULL,
+    [KodKreskowy] nvarchar(255) NULL,
+    [Nazwa] nvarchar(255) NULL,
+    [NrDokumentu] nvarchar(255) NULL,
+    [NumerSerii] nvarchar(255) NULL,
+    [id] int NULL,
+    CONSTRAINT [PK_ZaleznosciPZWZ] PRIMARY KEY ([IDZaleznosciPZWZ])
+);
+
+EXEC (N'CREATE VIEW [dbo].[DocsRels] AS
+SELECT [ID], [ID1], [IDType1], [ID2], [IDType2] FROM [dbo].[DocumentRelations]');
+
+EXEC (N'CREATE VIEW [dbo].[SerialNumberStock] AS
+SELECT [IDSerialNumber], [IDTowaru] FROM [dbo].[SerialNumbers]');
+
+-- Menu items are entered by the program itself (BudowanieMenu.UaktualnijGalazWBazie): the item is
+-- looked up by name under its parent and added when missing, its visibility switched on.
+EXEC (N'CREATE PROCEDURE [dbo].[UaktualnijElementMenu]
+    @Nazwa nvarchar(255), @NazwaRodzic nvarchar(255), @Klasa nvarchar(255), @Zmienna nvarchar(255),
+    @WartoscTrue nvarchar(255), @WartoscFalse nvarchar(255), @Warunek nvarchar(255), @Widocznosc bit
+AS
+BEGIN
+    DECLARE @IDRodzica int;
+    SELECT TOP 1 @IDRodzica = [IDMenu] FROM [dbo].[Menu] WHERE [Nazwa] = @NazwaRodzic ORDER BY [IDMenu];
+    IF EXISTS (SELECT 1 FROM [dbo].[Menu] WHERE [Zmienna] = @Zmienna AND [Klasa] = @Klasa)
+        UPDATE [dbo].[Menu] SET [Nazwa] = @Nazwa, [IDRodzica] = @IDRodzica, [WartoscTrue] = @WartoscTrue,
+            [WartoscFalse] = @WartoscFalse, [Warunek] = @Warunek, [Widocznosc] = @Widocznosc
+        WHERE [Zmienna] = @Zmienna AND [Klasa] = @Klasa;
+    ELSE
+        INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc])
+        VALUES (@IDRodzica, @Nazwa, @Klasa, @Zmienna, @WartoscTrue, @WartoscFalse, @Warunek, @Widocznosc);
+END');
+
+-- Seed rows
+INSERT INTO [dbo].[Languages] ([Code], [Description]) VALUES (N'PL', N'Polski');
+INSERT INTO [dbo].[Languages] ([Code], [Description]) VALUES (N'EN', N'English');
+INSERT INTO [dbo].[Rola] ([NazwaRoli]) VALUES (N'Administrator');
+INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) VALUES (NULL, N'Menu programu', N'frmMain', N'', N'true', N'false', N'', 1);
+INSERT INTO [dbo].[Magazyn] ([Nazwa], [Symbol], [Hidden], [NegativeStock]) VALUES (N'Magazyn główny', N'MG', 0, 0);
+INSERT INTO [dbo].[Uzytkownik] ([IDRoli], [NazwaUzytkownika], [Login], [Haslo], [Aktywny], [IDLanguage], [IDDefaultWarehouse], [EmailUserSpecificSettings]) VALUES (1, N'Administrator', N'admin', NULL, 1, 1, 1, 0);
+INSERT INTO [dbo].[UprawnieniaDoMagazynow] ([IDUzytkownika], [IDMagazynu], [Uprawniony]) VALUES (1, 1, 1);
+INSERT INTO [dbo].[JednostkaMiary] ([Nazwa], [CzyDomyslna]) VALUES (N'szt.', 1);
+INSERT INTO [dbo].[JednostkaMiary] ([Nazwa], [CzyDomyslna]) VALUES (N'kg', 0);
+INSERT INTO [dbo].[JednostkaMiary] ([Nazwa], [CzyDomyslna]) VALUES (N'm', 0);
+INSERT INTO [dbo].[VatRates] ([Name], [Description], [Rate], [IsDefault], [Options]) VALUES (N'23%', N'Stawka podstawowa', 23, 1, 0);
+INSERT INTO [dbo].[VatRates] ([Name], [Description], [Rate], [IsDefault], [Options]) VALUES (N'8%', N'Stawka obniżona', 8, 0, 0);
+INSERT INTO [dbo].[VatRates] ([Name], [Description], [Rate], [IsDefault], [Options]) VALUES (N'5%', N'Stawka obniżona', 5, 0, 0);
+INSERT INTO [dbo].[VatRates] ([Name], [Description], [Rate], [IsDefault], [Options]) VALUES (N'0%', N'Stawka zerowa', 0, 0, 0);
+INSERT INTO [dbo].[VatRates] ([Name], [Description], [Rate], [IsDefault], [Options]) VALUES (N'zw', N'Zwolniona', 0, 0, 1);
+INSERT INTO [dbo].[VatRates] ([Name], [Description], [Rate], [IsDefault], [Options]) VALUES (N'np', N'Nie podlega', 0, 0, 2);
+INSERT INTO [dbo].[Currencies] ([Name], [ShortName], [NameNominative], [PartName], [NamePluralGenitive], [NamePluralNominative], [PartNamePluralNominative], [PartNamePluralGenitive], [Symbol]) VALUES (N'złoty', N'PLN', N'złoty', N'grosz', N'złotych', N'złote', N'grosze', N'groszy', N'zł');
+INSERT INTO [dbo].[Currencies] ([Name], [ShortName], [NameNominative], [PartName], [NamePluralGenitive], [NamePluralNominative], [PartNamePluralNominative], [PartNamePluralGenitive], [Symbol]) VALUES (N'euro', N'EUR', N'euro', N'cent', N'euro', N'euro', N'centy', N'centów', N'€');
+INSERT INTO [dbo].[Currencies] ([Name], [ShortName], [NameNominative], [PartName], [NamePluralGenitive], [NamePluralNominative], [PartNamePluralNominative], [PartNamePluralGenitive], [Symbol]) VALUES (N'dolar amerykański', N'USD', N'dolar', N'cent', N'dolarów', N'dolary', N'centy', N'centów', N'$');
+INSERT INTO [dbo].[PaymentTypes] ([Name], [IsDefault], [Days], [IsCash]) VALUES (N'gotówka', 1, 0, 1);
+INSERT INTO [dbo].[PaymentTypes] ([Name], [IsDefault], [Days], [IsCash]) VALUES (N'przelew', 0, 14, 0);
+INSERT INTO [dbo].[PaymentTypes] ([Name], [IsDefault], [Days], [IsCash]) VALUES (N'karta', 0, 0, 0);
+INSERT INTO [dbo].[Kontrahent] ([Nazwa], [Uwagi], [CzyFirma], [CzyGlownaFirma], [Odbiorca], [Dostawca], [Pracownik], [Archiwalny], [IDPaymentType]) VALUES (N'Moja firma', N'__Firma', 1, 1, 0, 0, 0, 0, 1);
+SET IDENTITY_INSERT [dbo].[RodzajRuchuMagazynowego] ON;
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (1, N'Przyjęcie zewnętrzne', N'PZ', N'Przyjęcie zewnętrzne', 1, 3, 2, N'PZ/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (2, N'Wydanie zewnętrzne', N'WZ', N'Wydanie zewnętrzne', -1, 3, 4, N'WZ/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (3, N'Zwrot do dostawcy', N'PZk', N'Zwrot do dostawcy', -1, 3, 2, N'PZk/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (4, N'Zwrot od odbiorcy', N'WZk', N'Zwrot od odbiorcy', 1, 3, 4, N'WZk/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (5, N'Remanent', N'R', N'Remanent', 0, 3, 0, N'R/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (6, N'Korekta', N'K', N'Korekta', 0, 3, 0, N'K/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (7, N'Arkusz spisowy', N'AS', N'Arkusz spisowy', 0, 3, 0, N'AS/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (8, N'Przecena', N'P', N'Przecena', 0, 3, 0, N'P/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (9, N'Przesunięcie międzymagazynowe', N'MM', N'Przesunięcie międzymagazynowe', 0, 3, 0, N'MM/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (10, N'Rozchód wewnętrzny', N'RW', N'Rozchód wewnętrzny', -1, 3, 8, N'RW/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (11, N'Przychód wewnętrzny', N'PW', N'Przychód wewnętrzny', 1, 3, 8, N'PW/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (12, N'Bilans otwarcia', N'BO', N'Bilans otwarcia', 1, 3, 0, N'BO/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (13, N'Kompletacja', N'KM', N'Kompletacja', 0, 4, 0, N'KM/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (14, N'Zamówienie do dostawcy', N'ZD', N'Zamówienie do dostawcy', 0, 5, 2, N'ZD/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (15, N'Zamówienie od odbiorcy', N'ZO', N'Zamówienie od odbiorcy', 0, 5, 4, N'ZO/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (16, N'Oferta', N'OF', N'Oferta', 0, 5, 4, N'OF/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (17, N'Faktura VAT', N'FV', N'Faktura VAT', 0, 6, 4, N'FV/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (18, N'Korekta faktury', N'FK', N'Korekta faktury', 0, 7, 4, N'FK/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (19, N'Paragon', N'PAR', N'Paragon', 0, 6, 4, N'PAR/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (20, N'Faktura proforma', N'PRO', N'Faktura proforma', 0, 6, 4, N'PRO/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (21, N'Kasa przyjmie', N'KP', N'Kasa przyjmie', 0, 8, 14, N'KP/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (22, N'Faktura zaliczkowa', N'FZ', N'Faktura zaliczkowa', 0, 6, 4, N'FZ/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (23, N'Faktura zaliczkowa końcowa', N'FZk', N'Faktura zaliczkowa końcowa', 0, 6, 4, N'FZk/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (24, N'Kasa wyda', N'KW', N'Kasa wyda', 0, 8, 14, N'KW/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (25, N'Wypożyczenie', N'WY', N'Wypożyczenie', -1, 3, 4, N'WY/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (26, N'Zwrot wypożyczenia', N'ZW', N'Zwrot wypożyczenia', 1, 3, 4, N'ZW/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (27, N'Zmiana lokalizacji', N'ZL', N'Zmiana lokalizacji', 0, 3, 0, N'ZL/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (28, N'Rezerwacja', N'RZ', N'Rezerwacja', 0, 5, 4, N'RZ/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (29, N'Bank przyjmie', N'BP', N'Bank przyjmie', 0, 8, 14, N'BP/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (30, N'Bank wyda', N'BW', N'Bank wyda', 0, 8, 14, N'BW/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (31, N'Korekta paragonu', N'ParK', N'Korekta paragonu', 0, 7, 4, N'ParK/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (32, N'Kwit wagowy', N'KWag', N'Kwit wagowy', 0, 3, 6, N'KWag/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (33, N'Zmiana numerów serii', N'ZNS', N'Zmiana numerów serii', 0, 3, 0, N'ZNS/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (34, N'Dokument dedykowany', N'DD', N'Dokument dedykowany', 0, 3, 14, N'DD/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (-17, N'Faktura zakupowa', N'FVZ', N'Faktura zakupowa', 0, 6, 2, N'FVZ/{NR}/{RRRR}', -1, -1, 0, 1);
+INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (-18, N'Korekta faktury zakupowej', N'FKZ', N'Korekta faktury zakupowej', 0, 7, 2, N'FKZ/{NR}/{RRRR}', -1, -1, 0, 1);
+SET IDENTITY_INSERT [dbo].[RodzajRuchuMagazynowego] OFF;
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'RunWithWizard', N'Tak');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'MiejscaCeny', N'2');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'MiejscaSumy', N'2');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'MiejscaIlosci', N'2');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'Dostawcy', N'Tak');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'Odbiorcy', N'Tak');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'Pracownicy', N'Nie');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'DefaultCurrency', N'1');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'UseVAT', N'Tak');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'PricesMode', N'Netto');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'InvoiceAlgorithm', N'Netto');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'Logging', N'Tak');
+INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')

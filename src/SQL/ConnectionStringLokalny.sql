@@ -1,0 +1,1 @@
+Data Source=.\SQLEXPRESS;AttachDbFilename="|DataDirectory|\Baza danych\firma.mdf";Integrated Security=True;Connect Timeout=30;User Instance=True

@@ -1,0 +1,1 @@
+Data Source=@AdresSerwera;Initial Catalog=firma;Integrated Security=True;Connect Timeout=30

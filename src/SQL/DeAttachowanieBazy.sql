@@ -1,0 +1,1 @@
+EXEC master.dbo.sp_detach_db @dbname = @DatabaseName

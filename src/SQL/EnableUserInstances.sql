@@ -1,0 +1,3 @@
+EXEC sp_configure 'user instances enabled', 1;
+RECONFIGURE;
+SELECT 1

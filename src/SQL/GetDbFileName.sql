@@ -1,0 +1,1 @@
+SELECT TOP 1 [physical_name] FROM sys.master_files WHERE [database_id] = DB_ID(@DbName) AND [type] = @Type ORDER BY [file_id]

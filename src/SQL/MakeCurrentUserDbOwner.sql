@@ -1,0 +1,2 @@
+USE [@DbName];
+EXEC sp_addrolemember N'db_owner', N'@User';

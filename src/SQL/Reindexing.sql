@@ -1,0 +1,1 @@
+EXEC sp_MSforeachtable N'ALTER INDEX ALL ON ? REBUILD'

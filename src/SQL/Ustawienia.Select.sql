@@ -1,0 +1,1 @@
+SELECT [Wartosc] FROM [dbo].[Ustawienia] WHERE [Nazwa] = @Nazwa

@@ -1,0 +1,1 @@
+SELECT TOP 1 [Data] FROM [dbo].[WersjaBazy] ORDER BY [IDWersjiBazy] DESC

@@ -1,0 +1,1 @@
+SELECT TOP 1 [Numer] FROM @TablePrefix.[WersjaBazy] ORDER BY [IDWersjiBazy] DESC
