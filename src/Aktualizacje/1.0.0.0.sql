@@ -8,7 +8,7 @@
 CREATE TABLE [dbo].[AccountBlockades] (
     [IDAccountBlockade] int IDENTITY(1,1) NOT NULL,
     [AccountField] nvarchar(255) NULL,
-    [AccountFieldValue] decimal(18,4) NULL,
+    [AccountFieldValue] nvarchar(max) NULL,
     [DocumentTypes] nvarchar(255) NULL,
     [Message] nvarchar(max) NULL,
     [Name] nvarchar(255) NULL,
@@ -552,8 +552,8 @@ CREATE TABLE [dbo].[DedicatedColumnLimitations] (
     [IsProduct] bit NULL DEFAULT (0),
     [ItemGroupName] nvarchar(255) NULL,
     [Nazwa] nvarchar(255) NULL,
-    [NewValue] decimal(18,4) NULL,
-    [OldValue] decimal(18,4) NULL,
+    [NewValue] nvarchar(max) NULL,
+    [OldValue] nvarchar(max) NULL,
     CONSTRAINT [PK_DedicatedColumnLimitations] PRIMARY KEY ([IDDedicatedColumnLimitation])
 );
 
@@ -579,7 +579,7 @@ CREATE TABLE [dbo].[DedicatedReports] (
 
 CREATE TABLE [dbo].[DedykowanaKolumna] (
     [ID] int IDENTITY(1,1) NOT NULL,
-    [DefaultValue] decimal(18,4) NULL,
+    [DefaultValue] nvarchar(max) NULL,
     [Flags] int NULL,
     [Gs1AppIdentifier] int NULL,
     [IsLimited] bit NULL DEFAULT (0),
@@ -1121,9 +1121,9 @@ CREATE TABLE [dbo].[Menu] (
     [Nazwa] nvarchar(255) NULL,
     [Klasa] nvarchar(255) NULL,
     [Zmienna] nvarchar(255) NULL,
-    [WartoscTrue] decimal(18,4) NULL,
-    [WartoscFalse] decimal(18,4) NULL,
-    [Warunek] nvarchar(255) NULL,
+    [WartoscTrue] nvarchar(255) NULL,
+    [WartoscFalse] nvarchar(255) NULL,
+    [Warunek] nvarchar(max) NULL,
     [Widocznosc] bit NULL DEFAULT (0),
     [IDDocumentType] int NULL,
     [Dedykowana] bit NULL DEFAULT (0),
