@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using magazyn.Logika.DAO.Documents;
 using System.Collections.Generic;
 using magazyn.Logika.Helpers;
-using magazyn.Forms.DocumentsForms;
 using magazyn.Logika.Model.Documents.Invoices;
 using System.Diagnostics;
 using magazyn.Logika.JPK.Builders;

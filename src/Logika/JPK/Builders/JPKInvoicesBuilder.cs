@@ -14,7 +14,6 @@ using magazyn.Logika.DAO.RefTables;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.JPK.Model.Invoices.v4_0;
-using magazyn.Logika.JPK.MVC.Model;
 using magazyn.Logika.JPK.Utils;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model;

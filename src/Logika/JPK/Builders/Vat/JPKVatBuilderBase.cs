@@ -139,7 +139,7 @@ namespace magazyn.Logika.JPK.Builders.Vat
 			SetPropertyValue(buyRow, "DataZakupu", invoice.Date);
 			SetPropertyValue(buyRow, "DataWplywu", invoice.IssuedDate);
 			SetPropertyValue(buyRow, "DowodZakupu", invoice.Number);
-			SetPropertyValue(buyRow, "DokumentZakupuSpecified", true);
+			SetPropertyValue(buyRow, "DataWplywuSpecified", true);
 			SetPropertyValueDec(buyRow, "K_42", Dao.GetNetValue(invoice.ID, false, true));
 			SetPropertyValueDec(buyRow, "K_43", Dao.GetVatValue(invoice.ID, false, true));
 

@@ -1,0 +1,14 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace magazyn.Logika.JPK.Model.Invoices.v3_0
+{
+    [Serializable]
+    [GeneratedCode("xsd", "2.0.50727.42")]
+    [XmlType(Namespace = "http://jpk.mf.gov.pl/wzor/2019/09/27/09271/")]
+    public enum TKodFormularza
+    {
+        JPK_FA,
+    }
+}

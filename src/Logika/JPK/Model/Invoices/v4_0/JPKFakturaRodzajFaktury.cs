@@ -1,0 +1,18 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace magazyn.Logika.JPK.Model.Invoices.v4_0
+{
+    [Serializable]
+    [GeneratedCode("xsd", "2.0.50727.42")]
+    [XmlType(Namespace = "http://jpk.mf.gov.pl/wzor/2022/02/17/02171/")]
+    public enum JPKFakturaRodzajFaktury
+    {
+        VAT,
+
+        KOREKTA,
+
+        ZAL,
+    }
+}

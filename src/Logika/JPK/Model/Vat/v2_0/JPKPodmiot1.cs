@@ -1,0 +1,31 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using magazyn.Logika.JPK.Model.Vat.Base;
+
+namespace magazyn.Logika.JPK.Model.Vat.v2_0
+{
+    [Serializable]
+    [GeneratedCode("xsd", "2.0.50727.42")]
+    [DesignerCategory("code")]
+    [DebuggerStepThrough]
+    [XmlType(AnonymousType = true, Namespace = "http://crd.gov.pl/wzor/2021/12/27/11148/")]
+    public class JPKPodmiot1 : TPodmiotDowolnyBezAdresu, IJPKPodmiot1
+    {
+        private string rolaField;
+
+        public JPKPodmiot1()
+        {
+            this.rolaField = "Podatnik";
+        }
+
+        [XmlAttribute]
+        public string rola
+        {
+            get { return this.rolaField; }
+            set { this.rolaField = value; }
+        }
+    }
+}

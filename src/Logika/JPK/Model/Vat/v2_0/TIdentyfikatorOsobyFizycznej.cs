@@ -1,0 +1,48 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace magazyn.Logika.JPK.Model.Vat.v2_0
+{
+    [Serializable]
+    [GeneratedCode("xsd", "2.0.50727.42")]
+    [DesignerCategory("code")]
+    [DebuggerStepThrough]
+    [XmlType(Namespace = "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2021/06/08/eD/DefinicjeTypy/")]
+    public class TIdentyfikatorOsobyFizycznej
+    {
+        private string nIPField;
+        private string imiePierwszeField;
+        private string nazwiskoField;
+        private DateTime dataUrodzeniaField;
+
+        public string NIP
+        {
+            get { return this.nIPField; }
+            set { this.nIPField = value; }
+        }
+
+        [XmlElement(DataType = "token")]
+        public string ImiePierwsze
+        {
+            get { return this.imiePierwszeField; }
+            set { this.imiePierwszeField = value; }
+        }
+
+        [XmlElement(DataType = "token")]
+        public string Nazwisko
+        {
+            get { return this.nazwiskoField; }
+            set { this.nazwiskoField = value; }
+        }
+
+        [XmlElement(DataType = "date")]
+        public DateTime DataUrodzenia
+        {
+            get { return this.dataUrodzeniaField; }
+            set { this.dataUrodzeniaField = value; }
+        }
+    }
+}
