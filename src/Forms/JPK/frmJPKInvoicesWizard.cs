@@ -14,7 +14,6 @@ using magazyn.Logika.JPK.Model.Enums.v4_0;
 using magazyn.Commons.Utils;
 using magazyn.Controls.MappingGrid.Model;
 using magazyn.Logika.JPK.Utils;
-using magazyn.Logika.Utils;
 using System.Text.RegularExpressions;
 
 namespace magazyn.Forms.JPK

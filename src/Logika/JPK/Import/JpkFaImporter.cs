@@ -11,7 +11,6 @@ using magazyn.Logika.Model;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Helpers.Documents;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Exceptions;
 using System.Diagnostics;
