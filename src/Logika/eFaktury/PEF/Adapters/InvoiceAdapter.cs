@@ -5,6 +5,7 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.eFaktury.PEF.Exceptions;
 using magazyn.Logika.eFaktury.PEF.Model.Ubl;
+using ValueType = magazyn.Logika.eFaktury.PEF.Model.Ubl.ValueType;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model;
@@ -656,7 +657,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
                     Value = m_dao.GetVatValue(m_invoice.ID, false, false),
                     currencyID = m_currency.ShortName}}};
 
-            List<Model.VatRate> vatrates = m_dao.GetDocumentVatRates(m_invoice.ID);
+            List<Logika.Model.VatRate> vatrates = m_dao.GetDocumentVatRates(m_invoice.ID);
             // One subtotal is written for each VAT rate used on the document, with the category
             // taken from TaxCategoryForRate.
             ubl.TaxTotal[0].TaxSubtotal = new TaxSubtotalType[vatrates.Count];
