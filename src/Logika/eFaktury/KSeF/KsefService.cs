@@ -194,7 +194,7 @@ namespace magazyn.Logika.eFaktury.KSeF
         {
             var m = new KsefMapping();
             var invAdapter = new InvoiceAdapter(invoice.ID, m);
-            string ksefInvoiceXML = invAdapter.ToKsefInvoiceXML(onException: (msg, ex) => onException(ex));
+            string ksefInvoiceXML = invAdapter.ToKsefInvoiceXML(validationError: (msg, ex) => onException(ex));
             return ksefInvoiceXML != null ?
                 await SendInvoice(ksefInvoiceXML, invoice, onException) :
                 null;

@@ -190,7 +190,7 @@ namespace magazyn.Logika.eFaktury.KSeF.Mapping
         {
             if (!ContainsMapping(mappingKey)) return false;
             MappingItem mItem = Mapping[mappingKey];
-            if (mItem.FieldValue.ValueType == FieldValueTypes.NotSet) return false;
+            if (mItem.FieldValue.ValueType == FieldValueTypes.Empty) return false;
             if (mItem.FieldValue.ValueType == FieldValueTypes.Boolean)
             {
                 return mItem.FieldValue == FieldValueItem.True;
@@ -214,7 +214,7 @@ namespace magazyn.Logika.eFaktury.KSeF.Mapping
         {
             if (!ContainsMapping(mappingKey)) return -1;
             MappingItem mItem = Mapping[mappingKey];
-            if (mItem.FieldValue.ValueType == FieldValueTypes.NotSet) return -1;
+            if (mItem.FieldValue.ValueType == FieldValueTypes.Empty) return -1;
             if (mItem.FieldValue.ValueType == FieldValueTypes.Column && mItem.FieldValue.DataType == typeof(decimal))
             {
                 return magazyn.Commons.Utils.SafeConverter.ToDec(
@@ -235,7 +235,7 @@ namespace magazyn.Logika.eFaktury.KSeF.Mapping
         {
             if (!ContainsMapping(mappingKey)) return "";
             MappingItem mItem = Mapping[mappingKey];
-            if (mItem.FieldValue.ValueType == FieldValueTypes.NotSet) return "";
+            if (mItem.FieldValue.ValueType == FieldValueTypes.Empty) return "";
             if (mItem.FieldValue.ValueType == FieldValueTypes.String)
             {
                 return mItem.FieldValue.Value;
