@@ -1,0 +1,19 @@
+namespace magazyn.Properties {
+
+    // Addresses of the public web services the program calls; overridable in the program's
+    // .config file (applicationSettings).
+    internal sealed partial class Settings {
+
+        /// <summary>
+        /// VIES REST API of the European Commission (check-vat-number).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://ec.europa.eu/taxation_customs/vies/rest-api")]
+        public string ViesApiUrl {
+            get {
+                return ((string)(this["ViesApiUrl"]));
+            }
+        }
+    }
+}
