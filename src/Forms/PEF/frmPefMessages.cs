@@ -161,7 +161,7 @@ namespace magazyn.Forms.PEF
                 return;
             }
 
-            frmWarehouseSelect warehouseSelectForm = new frmWarehouseSelect(showWarehouseFrom: false, showWarehouseTo: true);
+            frmWarehouseSelect warehouseSelectForm = new frmWarehouseSelect(false, true);
             if (warehouseSelectForm.ShowDialog(this) != DialogResult.OK)
             {
                 return;

@@ -128,7 +128,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
                             if (warehouseIDOfOriginal != target.WarehouseID)
                             {
                                 MsgBox.ShowInfo("Uwaga: dokument zostanie utworzony w magazynie @1, gdyż powiązana faktura istnieje w tym magazynie.",
-                                    DAO.SelvaRioDAO.Instance.GetWarehouseName(warehouseIDOfOriginal));
+                                    Logika.DAO.SelvaRioDAO.Instance.GetWarehouseName(warehouseIDOfOriginal));
                                 target.WarehouseID = warehouseIDOfOriginal;
                             }
                         }
@@ -149,7 +149,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
             // already.
             if (!ContractorDAO.Instance.IsSupplier(target.ContractorID))
             {
-                DAO.ContractorDAO.Instance.SetSupplier(target.ContractorID, true);
+                Logika.DAO.ContractorDAO.Instance.SetSupplier(target.ContractorID, true);
             }
 
             if (m_ublInvoice.PaymentMeans != null)

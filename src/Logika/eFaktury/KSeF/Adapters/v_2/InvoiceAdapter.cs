@@ -323,23 +323,23 @@ namespace magazyn.Logika.eFaktury.KSeF.Adapters.v_2
             // Rates 22 and 23 are summed into one field, as are 7 and 8 below. Every amount is
             // scaled by the advance fraction, which is 1.0 outside advance types.
             ksefInv.Fa.P_13_1 =
-                NetValueForRate(m_invoiceID, 22, fcFlag: fc_flag, netFraction: advNetFraction) +
-                NetValueForRate(m_invoiceID, 23, fcFlag: fc_flag, netFraction: advNetFraction);
+                NetValueForRate(m_invoiceID, 22, VatRateOptions.None, fc_flag, advNetFraction) +
+                NetValueForRate(m_invoiceID, 23, VatRateOptions.None, fc_flag, advNetFraction);
             ksefInv.Fa.P_14_1 =
-                VatValueForRate(m_invoiceID, 22, fcFlag: fc_flag, vatFraction: advVatFraction) +
-                VatValueForRate(m_invoiceID, 23, fcFlag: fc_flag, vatFraction: advVatFraction);
+                VatValueForRate(m_invoiceID, 22, fc_flag, advVatFraction) +
+                VatValueForRate(m_invoiceID, 23, fc_flag, advVatFraction);
 
             ksefInv.Fa.P_13_2 =
-                NetValueForRate(m_invoiceID, 7, fcFlag: fc_flag, netFraction: advNetFraction) +
-                NetValueForRate(m_invoiceID, 8, fcFlag: fc_flag, netFraction: advNetFraction);
+                NetValueForRate(m_invoiceID, 7, VatRateOptions.None, fc_flag, advNetFraction) +
+                NetValueForRate(m_invoiceID, 8, VatRateOptions.None, fc_flag, advNetFraction);
             ksefInv.Fa.P_14_2 =
-                VatValueForRate(m_invoiceID, 7, fcFlag: fc_flag, vatFraction: advVatFraction) +
-                VatValueForRate(m_invoiceID, 8, fcFlag: fc_flag, vatFraction: advVatFraction);
+                VatValueForRate(m_invoiceID, 7, fc_flag, advVatFraction) +
+                VatValueForRate(m_invoiceID, 8, fc_flag, advVatFraction);
 
             ksefInv.Fa.P_13_3 =
-                NetValueForRate(m_invoiceID, 5, fcFlag: fc_flag, netFraction: advNetFraction);
+                NetValueForRate(m_invoiceID, 5, VatRateOptions.None, fc_flag, advNetFraction);
             ksefInv.Fa.P_14_3 =
-                VatValueForRate(m_invoiceID, 5, fcFlag: fc_flag, vatFraction: advVatFraction);
+                VatValueForRate(m_invoiceID, 5, fc_flag, advVatFraction);
 
             // The W fields repeat the VAT with fcFlag false, so they are written only for
             // foreign-currency invoices and flagged Specified only then.
