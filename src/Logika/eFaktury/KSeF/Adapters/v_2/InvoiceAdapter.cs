@@ -1,5 +1,4 @@
 using magazyn.Logika.Model.Documents.Invoices;
-using magazyn.Logika.JPK.Helpers;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO.Documents;
@@ -24,7 +23,6 @@ using System.Diagnostics;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.JPK.Builders;
-using magazyn.Logika.Helpers.Documents;
 
 namespace magazyn.Logika.eFaktury.KSeF.Adapters.v_2
 {
