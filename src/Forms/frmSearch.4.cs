@@ -20,7 +20,6 @@ using System.Data.SqlClient;
 using magazyn.Constants;
 using magazyn.Forms.Accounts;
 using magazyn.Forms.Articles;
-using magazyn.MsgBoxNS;
 
 namespace magazyn.Forms
 {

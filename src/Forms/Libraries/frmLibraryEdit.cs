@@ -10,7 +10,6 @@ using magazyn.Commons.Events;
 using magazyn.Logika.Binding;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Binding.Exceptions;
-using magazyn.Commons.MsgBox;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.MIRALIO.UI.Forms;
 using magazyn.MIRALIO;

@@ -27,54 +27,54 @@ public static IDocumentDAO CreateDAO(DocumentType type) {
     /// </summary>
     public static IDocumentDAO CreateDAO(RRM documentKind, bool isArchive) {
       switch ( (int)documentKind.BaseTypeID ) {
-        case (int)RRM.Remanent:
+        case RRM.REMANENT_TYPE_ID:
           return new InventoryDAO() { IsArchive = isArchive };
-        case (int)RRM.Korekta:
+        case RRM.KOREKTA_MAGAZYNU_TYPE_ID:
           return new CorrectionDAO() { IsArchive = isArchive };
-        case (int)RRM.ArkuszSpisowy:
+        case RRM.ARKUSZ_SPISOWY_TYPE_ID:
           return new ArticlesSheetDAO() { IsArchive = isArchive };
-        case (int)RRM.MMPlus:
-        case (int)RRM.MMMinus:
+        case RRM.PRZESUNIECIE_MIEDZYMAGAZYNOWE_TYPE_ID:
+        case RRM.ARKUSZ_SPISOWY_SERII_TYPE_ID:
           return new ArticleShiftDAO() { IsArchive = isArchive };
-        case (int)RRM.ZmianaLokacji:
+        case RRM.ZMIANA_LOKALIZACJI_TYPE_ID:
           return new LocationChangeDAO() { IsArchive = isArchive };
-        case (int)RRM.BilansOtwarcia:
+        case RRM.BILANS_OTWARCIA_TYPE_ID:
           return new OpeningBalanceDAO() { IsArchive = isArchive };
-        case (int)RRM.Kompletacja:
+        case RRM.KOMPLETACJA_TYPE_ID:
           return new AssemblyDAO() { IsArchive = isArchive };
-        case (int)RRM.WydanieWewnetrzne:
-        case (int)RRM.Rozchod:
-        case (int)RRM.RTV:
+        case RRM.ROZCHOD_WEWNETRZNY_TYPE_ID:
+        case RRM.WYDANIE_Z_MAGAZYNU_TYPE_ID:
+        case RRM.ZWROT_DO_DOSTAWCY_TYPE_ID:
           return new EmissionDAO() { IsArchive = isArchive };
-        case (int)RRM.DokumentUpustu:
+        case RRM.PRZECENY_TYPE_ID:
           return new DiscountDocumentDAO() { IsArchive = isArchive };
-        case (int)RRM.ZamowienieOdbiorcy:
-        case (int)RRM.ZamowienieDostawcy:
-        case (int)RRM.OfertaDlaKlienta:
+        case RRM.ZAMOWIENIE_OD_ODBIORCY_TYPE_ID:
+        case RRM.ZAMOWIENIE_DO_DOSTAWCY_TYPE_ID:
+        case RRM.OFERTA_TYPE_ID:
           return new OrderDAO() { IsArchive = isArchive };
-        case (int)RRM.FakturaKorygujaca:
-        case (int)RRM.FakturaKorygujacaVAT:
-        case (int)RRM.Faktura:
-        case (int)RRM.FakturaVAT:
-        case (int)RRM.Wz:
-        case (int)RRM.Wewnetrzny:
-        case (int)RRM.KwitBilansu:
-        case (int)RRM.KOReklamacja:
-        case (int)RRM.FakturaZakupu:
+        case RRM.KOREKTA_FAKTURY_TYPE_ID:
+        case RRM.KOREKTA_FAKTURY_ZAKUPOWEJ_TYPE_ID:
+        case RRM.FAKTURA_TYPE_ID:
+        case RRM.FAKTURA_PROFORMA_TYPE_ID:
+        case RRM.PARAGON_TYPE_ID:
+        case RRM.KOREKTA_PARAGONU_TYPE_ID:
+        case RRM.FAKTURA_ZALICZKOWA_TYPE_ID:
+        case RRM.FAKTURA_ZALICZKOWA_KONCOWA_TYPE_ID:
+        case RRM.FAKTURA_ZAKUPOWA_TYPE_ID:
           return new InvoiceDAO() { IsArchive = isArchive };
-        case (int)RRM.BonPrzychodowy: 
-        case (int)RRM.RachunekZaUsluge:
-        case (int)RRM.BonGotowkowy:
-        case (int)RRM.KwitObcy:
+        case RRM.KASA_PRZYJMIE_TYPE_ID: 
+        case RRM.KASA_WYDA_TYPE_ID:
+        case RRM.BANK_PRZYJMIE_TYPE_ID:
+        case RRM.BANK_WYDA_TYPE_ID:
           return new CashDocDAO() { IsArchive = isArchive };
-        case (int)RRM.DokumentKaucji:
-        case (int)RRM.FakturaWynajmu:
+        case RRM.WYPOZYCZENIE_TYPE_ID:
+        case RRM.ZWROT_WYPOZYCZENIA_TYPE_ID:
           return new RentalDocDAO() { IsArchive = isArchive };
-        case (int)RRM.Rezerwacja:
+        case RRM.REZERWACJA_TYPE_ID:
           return new ReservationsDAO() { IsArchive = isArchive};
-        case (int)RRM.Wazenie:
+        case RRM.KWIT_WAGOWY_TYPE_ID:
           return new WeightDocDAO { IsArchive = isArchive };
-        case (int)RRM.DokumentWlasny:
+        case RRM.CUSTOM_DOC_TABLE_TYPE_ID:
           return new CustomDocDAO { IsArchive = isArchive };
         default: 
           return new DocumentDAO() {IsArchive = isArchive};
