@@ -88,7 +88,7 @@ namespace magazyn
                         {
                             foreach (SqlParameter p in m_params)
                             {
-                                command.Parameters.AddWithValue(p.ParameterName, p.Value);
+                                command.Parameters.AddWithValue(p.ParameterName, p.Value is RRM ? ((RRM)p.Value).TypeID : p.Value);
                             }
                             command.ExecuteNonQuery();
                         }

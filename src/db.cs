@@ -528,7 +528,8 @@ namespace magazyn
 
         public static SqlParameter Par(string name, object val)
         {
-            return new SqlParameter(name, val);
+            // An RRM goes to SQL as its type ID; SqlClient has no mapping for the class itself.
+            return new SqlParameter(name, val is RRM ? ((RRM)val).TypeID : val);
         }
 
         public static SqlParameter[] Pars(params Object[] pars)
@@ -1782,7 +1783,7 @@ namespace magazyn
 
                 using(var command = new SqlCommand(db.R(fileWithQuery), connection))
                 {
-                    command.Parameters.AddRange(sqlParameters);
+                    SqlUtils.SetCommandSqlParameters(command, sqlParameters);
 
                     using(var dataAdapter = new SqlDataAdapter(command))
                     {
