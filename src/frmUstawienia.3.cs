@@ -570,7 +570,7 @@ namespace magazyn
 
             foreach (var option in m_documentOptionItems)
             {
-                if (option.OptionType == (DocumentOptionItem.DocumentOptionTypes.Checkbox))
+                if (option.OptionType == (DocumentOptionItem.DocumentOptionTypes.Checked))
                     option.ChkBox.Checked = Ustawienia.ReadBool(option.DbSettingName, (bool)option.DefaultValue);
                 else if (option.OptionType == DocumentOptionItem.DocumentOptionTypes.Combo)
                 {

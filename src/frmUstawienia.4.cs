@@ -216,7 +216,7 @@ namespace magazyn
                 // A CheckedNumeric option stores its number when the box is ticked and -1 when it
                 // is not. Any other option type stops the save with an exception partway through
                 // the loop.
-                if (di.OptionType == DocumentOptionItem.DocumentOptionTypes.OnOff)
+                if (di.OptionType == DocumentOptionItem.DocumentOptionTypes.Checked)
                     Ustawienia.ZapiszUstawienie(di.ChkBox.Checked, di.DbSettingName);
                 else if (di.OptionType == DocumentOptionItem.DocumentOptionTypes.Combo)
                     Ustawienia.ZapiszUstawienie(ComboHelper.GetSelectedValueInt(di.Combo).ToString(), di.DbSettingName);
