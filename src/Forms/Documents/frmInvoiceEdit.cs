@@ -22,7 +22,7 @@ using magazyn.Logika.BusinessLogic.Invoices.DocumentTemplates;
 using magazyn.DataAccess.Entities;
 using magazyn.Serials.Queries;
 
-namespace magazyn.Forms.Documents
+namespace magazyn.Forms.Documents.Invoices
 {
     /// <summary>
     /// Edit form for sales invoices, pro-forma invoices, bills and invoice corrections. One
@@ -31,7 +31,7 @@ namespace magazyn.Forms.Documents
     public class frmInvoiceEdit : SelvaRioDocForm
     {
         private bool m_isNew;
-        private RodzajRuchowMagazynowych m_docType;
+        private RRM m_docType;
         private InvoiceDAO m_dao;
         private bool m_skipCloseEvent;
         private bool m_isSaved;
@@ -97,7 +97,18 @@ namespace magazyn.Forms.Documents
         /// requires the factory to return an InvoiceDAO for docType; any other DAO throws
         /// InvalidCastException here.
         /// </summary>
-        public frmInvoiceEdit(RodzajRuchowMagazynowych docType, int docID, bool isNew)
+        public frmInvoiceEdit(RRM docType)
+            : this(docType, -1, true)
+        {
+        }
+
+        public frmInvoiceEdit(RRM docType, int docID, bool isNew, bool isArchive)
+            : this(docType, docID, isNew)
+        {
+            IsArchive = isArchive;
+        }
+
+        public frmInvoiceEdit(RRM docType, int docID, bool isNew)
         {
             m_docID = docID;
             m_docType = docType;
@@ -184,10 +195,10 @@ namespace magazyn.Forms.Documents
                 db.BindCombo(cmbPayment, "PaymentTypes.Payments.sql", "IDPaymentType", "Name");
                 db.BindCombo(cmbStatus, "Invoices.Statuses.sql", "IDInvoiceStatus", "Name");
 
-                lblSrcInvoice.Visible = btnOpenSrcInvoice.Visible = txtSrcInvoice.Visible = m_docType == RodzajRuchowMagazynowych.KorektaFaktury;
+                lblSrcInvoice.Visible = btnOpenSrcInvoice.Visible = txtSrcInvoice.Visible = m_docType == RRM.KorektaFaktury;
                 // The linked invoice is looked up by this correction's ID and shown by name in a
                 // read-only box.
-                if (m_docType == RodzajRuchowMagazynowych.KorektaFaktury && m_docID > 0)
+                if (m_docType == RRM.KorektaFaktury && m_docID > 0)
                 {
                     m_relatedInvoiceID = db.SqlInt("Invoices.RelatedInvoice.sql", new SqlParameter("@CorrectionID", m_docID));
                     txtSrcInvoice.Text = m_dao.GetDocumentName(m_relatedInvoiceID);
@@ -196,7 +207,7 @@ namespace magazyn.Forms.Documents
                 List<ComboItem<InvoicePrintoutTypes>> pot;
                 // Bills have no original/copy choice, so the printing code passes no @OriginalCopy
                 // parameter for them.
-                if (m_docType != RodzajRuchowMagazynowych.Rachunek)
+                if (m_docType != RRM.Paragon)
                 {
                     pot = new List<ComboItem<InvoicePrintoutTypes>>();
                     pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Oryginał"), InvoicePrintoutTypes.Original));
@@ -213,7 +224,7 @@ namespace magazyn.Forms.Documents
                     cmbPrintoutType.Visible = lblPrintout.Visible = false;
                 }
 
-                btnGenerate.Visible = m_docType == RodzajRuchowMagazynowych.FakturaProforma;
+                btnGenerate.Visible = m_docType == RRM.FakturaProforma;
 
                 dgElements.Session.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Predefined;
                 // The document type is appended to the session key, so grid settings are kept
@@ -221,9 +232,9 @@ namespace magazyn.Forms.Documents
                 dgElements.Session.Key = dgElements.GenerateSessionKey(magazyn.DalnoZa.Utils.SessionKeyModes.Strong) + "_" + m_docType.ToString();
                 ReloadElements();
 
-                if (m_docType == RodzajRuchowMagazynowych.Rachunek
-                    || m_docType == RodzajRuchowMagazynowych.Faktura
-                    || m_docType == RodzajRuchowMagazynowych.KorektaFaktury)
+                if (m_docType == RRM.Paragon
+                    || m_docType == RRM.Faktura
+                    || m_docType == RRM.KorektaFaktury)
                 {
                     btnDocumentRelations.Visible = true;
                 }
@@ -231,8 +242,8 @@ namespace magazyn.Forms.Documents
                 {
                     btnDocumentRelations.Visible = false;
                 }
-                if (m_docType == RodzajRuchowMagazynowych.Rachunek
-                    || m_docType == RodzajRuchowMagazynowych.Faktura)
+                if (m_docType == RRM.Paragon
+                    || m_docType == RRM.Faktura)
                 {
                     btnLinkToWZ.Visible = true;
                 }
@@ -383,7 +394,7 @@ namespace magazyn.Forms.Documents
                 return;
 
             magazyn.MIRALIO.Model.DAO.MIRALIOParameter miralioParam = null;
-            if (m_docType != RodzajRuchowMagazynowych.Rachunek && cmbPrintoutType.SelectedValue != null)
+            if (m_docType != RRM.Paragon && cmbPrintoutType.SelectedValue != null)
             {
                 miralioParam = new magazyn.MIRALIO.Model.DAO.MIRALIOParameter("@OriginalCopy", PrintoutTypeToValues((InvoicePrintoutTypes)cmbPrintoutType.SelectedValue));
             }
@@ -401,7 +412,7 @@ namespace magazyn.Forms.Documents
 
             String mainQuery = null;
             List<magazyn.MIRALIO.Model.DAO.SubQuery> subQueries = new List<magazyn.MIRALIO.Model.DAO.SubQuery>();
-            if (m_docType == RodzajRuchowMagazynowych.FakturaProforma || m_docType == RodzajRuchowMagazynowych.Faktura)
+            if (m_docType == RRM.FakturaProforma || m_docType == RRM.Faktura)
             {
                 mainQuery = db.R("Szablony.6.Invoices.sql");
                 // The ID is put into the SQL text by string replacement, so every "@InvoiceID" in
@@ -410,7 +421,7 @@ namespace magazyn.Forms.Documents
                 subQueries.Add(new magazyn.MIRALIO.Model.DAO.SubQuery("Pozycje dokumentu", db.R("Szablony.6.InvoicesElements.sql")));
                 subQueries.Add(new magazyn.MIRALIO.Model.DAO.SubQuery("Tabela VAT", db.R("Szablony.6.Invoices.Vat.sql")));
             }
-            else if (m_docType == RodzajRuchowMagazynowych.KorektaFaktury)
+            else if (m_docType == RRM.KorektaFaktury)
             {
                 mainQuery = db.R("Szablony.7.InvoicesCorr.sql");
                 mainQuery = mainQuery.Replace("@InvoiceID", m_docID.ToString());
@@ -460,7 +471,7 @@ namespace magazyn.Forms.Documents
                 return;
 
             magazyn.MIRALIO.Model.DAO.MIRALIOParameter miralioParam = null;
-            if (m_docType != RodzajRuchowMagazynowych.Rachunek && cmbPrintoutType.SelectedValue != null)
+            if (m_docType != RRM.Paragon && cmbPrintoutType.SelectedValue != null)
             {
                 miralioParam = new magazyn.MIRALIO.Model.DAO.MIRALIOParameter("@OriginalCopy", PrintoutTypeToValues((InvoicePrintoutTypes)cmbPrintoutType.SelectedValue));
             }
@@ -476,14 +487,14 @@ namespace magazyn.Forms.Documents
 
             String mainQuery;
             List<magazyn.MIRALIO.Model.DAO.SubQuery> subQueries = new List<magazyn.MIRALIO.Model.DAO.SubQuery>();
-            if (m_docType == RodzajRuchowMagazynowych.FakturaProforma || m_docType == RodzajRuchowMagazynowych.Faktura)
+            if (m_docType == RRM.FakturaProforma || m_docType == RRM.Faktura)
             {
                 mainQuery = db.R("Szablony.6.Invoices.sql");
                 mainQuery = mainQuery.Replace("@InvoiceID", m_docID.ToString());
                 subQueries.Add(new magazyn.MIRALIO.Model.DAO.SubQuery("Pozycje dokumentu", db.R("Szablony.6.InvoicesElements.sql")));
                 subQueries.Add(new magazyn.MIRALIO.Model.DAO.SubQuery("Tabela VAT", db.R("Szablony.6.Invoices.Vat.sql")));
             }
-            else if (m_docType == RodzajRuchowMagazynowych.KorektaFaktury)
+            else if (m_docType == RRM.KorektaFaktury)
             {
                 mainQuery = db.R("Szablony.7.InvoicesCorr.sql");
                 mainQuery = mainQuery.Replace("@InvoiceID", m_docID.ToString());
@@ -523,7 +534,7 @@ namespace magazyn.Forms.Documents
                 return;
 
             magazyn.MIRALIO.Model.DAO.MIRALIOParameter miralioParam = null;
-            if (m_docType != RodzajRuchowMagazynowych.Rachunek && cmbPrintoutType.SelectedValue != null)
+            if (m_docType != RRM.Paragon && cmbPrintoutType.SelectedValue != null)
             {
                 miralioParam = new magazyn.MIRALIO.Model.DAO.MIRALIOParameter("@OriginalCopy", PrintoutTypeToValues((InvoicePrintoutTypes)cmbPrintoutType.SelectedValue));
             }
@@ -541,14 +552,14 @@ namespace magazyn.Forms.Documents
                 templateID = db.SqlInt("RodzajuRuchuMagazynowego.IDSzablonu.sql", new SqlParameter("@IDRodzajuRuchuMagazynowego", (int)m_docType));
             }
 
-            if (m_docType == RodzajRuchowMagazynowych.FakturaProforma || m_docType == RodzajRuchowMagazynowych.Faktura)
+            if (m_docType == RRM.FakturaProforma || m_docType == RRM.Faktura)
             {
                 mainQuery = db.R("Szablony.6.Invoices.sql");
                 mainQuery = mainQuery.Replace("@InvoiceID", m_docID.ToString());
                 subQueries.Add(new magazyn.MIRALIO.Model.DAO.SubQuery("Pozycje dokumentu", db.R("Szablony.6.InvoicesElements.sql")));
                 subQueries.Add(new magazyn.MIRALIO.Model.DAO.SubQuery("Tabela VAT", db.R("Szablony.6.Invoices.Vat.sql")));
             }
-            else if (m_docType == RodzajRuchowMagazynowych.KorektaFaktury)
+            else if (m_docType == RRM.KorektaFaktury)
             {
                 mainQuery = db.R("Szablony.7.InvoicesCorr.sql");
                 mainQuery = mainQuery.Replace("@InvoiceID", m_docID.ToString());
@@ -587,7 +598,7 @@ namespace magazyn.Forms.Documents
                 return;
 
             magazyn.MIRALIO.Model.DAO.MIRALIOParameter miralioParam = null;
-            if (m_docType != RodzajRuchowMagazynowych.Rachunek && cmbPrintoutType.SelectedValue != null)
+            if (m_docType != RRM.Paragon && cmbPrintoutType.SelectedValue != null)
             {
                 miralioParam = new magazyn.MIRALIO.Model.DAO.MIRALIOParameter("@OriginalCopy", PrintoutTypeToValues((InvoicePrintoutTypes)cmbPrintoutType.SelectedValue));
             }
@@ -602,14 +613,14 @@ namespace magazyn.Forms.Documents
 
             String mainQuery;
             List<magazyn.MIRALIO.Model.DAO.SubQuery> subQueries = new List<magazyn.MIRALIO.Model.DAO.SubQuery>();
-            if (m_docType == RodzajRuchowMagazynowych.FakturaProforma || m_docType == RodzajRuchowMagazynowych.Faktura)
+            if (m_docType == RRM.FakturaProforma || m_docType == RRM.Faktura)
             {
                 mainQuery = db.R("Szablony.6.Invoices.sql");
                 mainQuery = mainQuery.Replace("@InvoiceID", m_docID.ToString());
                 subQueries.Add(new magazyn.MIRALIO.Model.DAO.SubQuery("Pozycje dokumentu", db.R("Szablony.6.InvoicesElements.sql")));
                 subQueries.Add(new magazyn.MIRALIO.Model.DAO.SubQuery("Tabela VAT", db.R("Szablony.6.Invoices.Vat.sql")));
             }
-            else if (m_docType == RodzajRuchowMagazynowych.KorektaFaktury)
+            else if (m_docType == RRM.KorektaFaktury)
             {
                 mainQuery = db.R("Szablony.7.InvoicesCorr.sql");
                 mainQuery = mainQuery.Replace("@InvoiceID", m_docID.ToString());
@@ -675,15 +686,15 @@ namespace magazyn.Forms.Documents
             {
                 // A WZ is offered only for a newly created invoice that has no linked Sprzedaz
                 // document yet, so reopening and saving an existing invoice never asks again.
-                if (m_isNew && m_docType == RodzajRuchowMagazynowych.Faktura)
+                if (m_isNew && m_docType == RRM.Faktura)
                 {
-                    if (m_dao.FindRelatedDocument(m_docID, m_docType, RodzajRuchowMagazynowych.Sprzedaz) == -1)
+                    if (m_dao.FindRelatedDocument(m_docID, m_docType, RRM.Sprzedaz) == -1)
                     {
                         if (MsgBox.ShowQuestion("Czy chcesz utworzyć dokument WZ dla tego dokumentu?") == DialogResult.Yes)
                         {
                             try
                             {
-                                int wzID = m_dao.GenerateWZFromInvoice(m_docID, RodzajRuchowMagazynowych.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+                                int wzID = m_dao.GenerateWZFromInvoice(m_docID, RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
                                 // Collects the goods the comparison query returns; per the
                                 // message, their quantities on the WZ were reduced for lack of
                                 // stock.
@@ -722,7 +733,7 @@ namespace magazyn.Forms.Documents
                                     MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetDocumentName(wzID));
                                 }
 
-                                Program.g_FormaGlowna.OtworzDokument(wzID, RodzajRuchowMagazynowych.Sprzedaz);
+                                Program.g_FormaGlowna.OtworzDokument(wzID, RRM.Sprzedaz);
                             }
                             catch (Exception ex)
                             {
@@ -735,14 +746,14 @@ namespace magazyn.Forms.Documents
                 // to this correction yet, the correction is linked to an invoice, that invoice has
                 // a WZ, and IsCorrectionTheSame reports a difference from the invoice. Unlike the
                 // WZ case, this is checked on every save, not only for new documents.
-                if (m_docType == RodzajRuchowMagazynowych.KorektaFaktury)
+                if (m_docType == RRM.KorektaFaktury)
                 {
-                    if (m_dao.FindRelatedDocument(m_docID, m_docType, RodzajRuchowMagazynowych.Korekta) == -1)
+                    if (m_dao.FindRelatedDocument(m_docID, m_docType, RRM.Korekta) == -1)
                     {
-                        int invoiceID = m_dao.FindRelatedDocument(m_docID, m_docType, RodzajRuchowMagazynowych.Faktura);
+                        int invoiceID = m_dao.FindRelatedDocument(m_docID, m_docType, RRM.Faktura);
                         if (invoiceID != -1)
                         {
-                            if (m_dao.FindRelatedDocument(invoiceID, RodzajRuchowMagazynowych.Faktura, RodzajRuchowMagazynowych.Sprzedaz) != -1)
+                            if (m_dao.FindRelatedDocument(invoiceID, RRM.Faktura, RRM.Sprzedaz) != -1)
                             {
                                 if (!m_dao.IsCorrectionTheSame(invoiceID, m_docID))
                                 {
@@ -769,7 +780,7 @@ namespace magazyn.Forms.Documents
                                                 MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetDocumentName(corrID));
                                             }
 
-                                            Program.g_FormaGlowna.OtworzDokument(corrID, RodzajRuchowMagazynowych.Korekta);
+                                            Program.g_FormaGlowna.OtworzDokument(corrID, RRM.Korekta);
                                         }
                                         catch (Exception ex)
                                         {
@@ -943,7 +954,7 @@ namespace magazyn.Forms.Documents
             // Stays -1 when the form is not a correction or no source invoice was found.
             if (m_relatedInvoiceID > 0)
             {
-                Program.g_FormaGlowna.OtworzDokument(m_relatedInvoiceID, RodzajRuchowMagazynowych.Faktura);
+                Program.g_FormaGlowna.OtworzDokument(m_relatedInvoiceID, RRM.Faktura);
             }
         }
 
@@ -958,12 +969,12 @@ namespace magazyn.Forms.Documents
             try
             {
                 // Pozwól wybrać nowe wz
-                frmDocuments f = new frmDocuments(RodzajRuchowMagazynowych.Sprzedaz, true);
+                frmDocuments f = new frmDocuments(RRM.Sprzedaz, true);
                 // The list offers only WZ documents of the current warehouse that the query
                 // reports as not yet related to a document of this type.
                 f.Query = db.R("RuchMagazynowy.DocumentsNotRelated.sql");
                 f.SqlParameters.Add(new SqlParameter("@RelatedDocumentType", m_docType));
-                f.SqlParameters.Add(new SqlParameter("@IDRodzajRuchu", RodzajRuchowMagazynowych.Sprzedaz));
+                f.SqlParameters.Add(new SqlParameter("@IDRodzajRuchu", RRM.Sprzedaz));
                 f.SqlParameters.Add(new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id));
                 if (f.ShowDialog() == DialogResult.OK)
                 {
@@ -972,7 +983,7 @@ namespace magazyn.Forms.Documents
                     // one, so an already chosen contractor is never replaced.
                     if (lormenexAccount.SelectedID == int.MinValue)
                     {
-                        DocumentDAO dao = DocumentDAOFactory.CreateDAO(RodzajRuchowMagazynowych.Sprzedaz);
+                        DocumentDAO dao = DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
                         Document doc = new Document();
                         doc.ID = f.SelectedID;
                         dao.FillDocument(doc);
@@ -1146,9 +1157,9 @@ namespace magazyn.Forms.Documents
         private bool VerifyDocumentDate()
         {
             // Nie zapisuj dokumentu jeśli data korekty faktury jest przed datą korygowanej faktury
-            if (m_docType == RodzajRuchowMagazynowych.KorektaFaktury)
+            if (m_docType == RRM.KorektaFaktury)
             {
-                int invoiceID = m_dao.FindRelatedDocument(m_docID, RodzajRuchowMagazynowych.KorektaFaktury, RodzajRuchowMagazynowych.Faktura);
+                int invoiceID = m_dao.FindRelatedDocument(m_docID, RRM.KorektaFaktury, RRM.Faktura);
                 if (invoiceID != -1)
                 {
                     DateTime correctionDate = dtpSellDate.Value;
@@ -1247,15 +1258,15 @@ namespace magazyn.Forms.Documents
         /// </summary>
         private magazyn.MIRALIO.UI.Dialogs.TemplateType GetTemplateType()
         {
-            if (m_docType == RodzajRuchowMagazynowych.Rachunek)
+            if (m_docType == RRM.Paragon)
             {
                 return magazyn.MIRALIO.UI.Dialogs.TemplateType.Rachunki;
             }
-            else if (m_docType == RodzajRuchowMagazynowych.Faktura || m_docType == RodzajRuchowMagazynowych.FakturaProforma)
+            else if (m_docType == RRM.Faktura || m_docType == RRM.FakturaProforma)
             {
                 return magazyn.MIRALIO.UI.Dialogs.TemplateType.Faktury;
             }
-            else if (m_docType == RodzajRuchowMagazynowych.KorektaFaktury)
+            else if (m_docType == RRM.KorektaFaktury)
             {
                 return magazyn.MIRALIO.UI.Dialogs.TemplateType.KorektyFaktur;
             }
@@ -1264,7 +1275,7 @@ namespace magazyn.Forms.Documents
 
         private void btnGenerate_Click(object sender, EventArgs e)
         {
-            if (m_docType != RodzajRuchowMagazynowych.FakturaProforma)
+            if (m_docType != RRM.FakturaProforma)
                 return;
             if (!SaveData(false, false))
                 return;
@@ -1273,19 +1284,19 @@ namespace magazyn.Forms.Documents
             {
                 // At most one invoice is generated from a pro-forma; if one is already linked, the
                 // user can only open it.
-                int invoiceID = m_dao.FindRelatedDocument(m_docID, RodzajRuchowMagazynowych.FakturaProforma, RodzajRuchowMagazynowych.Faktura);
+                int invoiceID = m_dao.FindRelatedDocument(m_docID, RRM.FakturaProforma, RRM.Faktura);
                 if (invoiceID != -1)
                 {
                     if (MsgBox.ShowQuestion("Dokument Faktura wygenerowany na podstawie niniejszego dokumentu już istnieje: @1. Czy chcesz go otworzyć?", m_dao.GetDocumentName(invoiceID)) == DialogResult.Yes)
                     {
-                        Program.g_FormaGlowna.OtworzDokument(invoiceID, RodzajRuchowMagazynowych.Faktura);
+                        Program.g_FormaGlowna.OtworzDokument(invoiceID, RRM.Faktura);
                     }
                     return;
                 }
 
                 invoiceID = m_dao.GenerateInvoiceFromProforma(m_docID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
 
-                Program.g_FormaGlowna.OtworzDokument(invoiceID, RodzajRuchowMagazynowych.Faktura, true);
+                Program.g_FormaGlowna.OtworzDokument(invoiceID, RRM.Faktura, true);
             }
             catch (Exception ex)
             {
