@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
+using magazyn.Forms.Documents.WarehouseTransfer;
 using magazyn.Logika.Binding;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO;
@@ -258,7 +259,7 @@ namespace magazyn.Forms.Documents.Invoices
                 // created row held.
                 if (m_isNew)
                 {
-                    txtNumber.Text = NumeracjaDokumentow.NumeracjaZeWzoru(m_docType, db.SqlString("Magazyn.Symbol.sql",
+                    txtNumber.Text = NumeracjaDokumentow.NumeracjaZeWzoru((RodzajRuchowMagazynowych)(int)m_docType, db.SqlString("Magazyn.Symbol.sql",
                         new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id)));
                     dtpPaymentDate.Value = DateTime.Now;
                     cmbPayment.SelectedValue = db.SqlInt("PaymentTypes.DefaultPayment.sql");
@@ -1192,7 +1193,7 @@ namespace magazyn.Forms.Documents.Invoices
             {   // Dokument o tej nazwie istnieje już w bazie
                 if (MsgBox.ShowQuestion("Dokument o numerze @1 już istnieje w bazie. Czy zapisać z kolejnym numerem dokumentu?", numer) == DialogResult.Yes)
                 {
-                    txtNumber.Text = NumeracjaDokumentow.NumeracjaZeWzoru(m_docType, db.SqlString("Magazyn.Symbol.sql", new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id)));
+                    txtNumber.Text = NumeracjaDokumentow.NumeracjaZeWzoru((RodzajRuchowMagazynowych)(int)m_docType, db.SqlString("Magazyn.Symbol.sql", new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id)));
                 }
             }
             return true;
