@@ -1,0 +1,766 @@
+// Turns ScriptDom's T-SQL syntax trees (queries, expressions, DML) into SQLite SQL, and guesses the
+// T-SQL type of each select-list expression, so result columns go out with the types SQL Server would give.
+using System.Globalization;
+using System.Text;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
+
+namespace SqlServerStandIn;
+
+public sealed class Scope
+{
+    public Scope Parent;
+    public readonly List<(string Alias, Func<Dictionary<string, TType>> Cols)> Sources = new();
+    public readonly Dictionary<string, Dictionary<string, TType>> Ctes = new(StringComparer.OrdinalIgnoreCase);
+    public Scope(Scope parent) { Parent = parent; }
+
+    public Dictionary<string, TType> Cte(string name)
+    {
+        for (var s = this; s != null; s = s.Parent) if (s.Ctes.TryGetValue(name, out var c)) return c;
+        return null;
+    }
+
+    public TType Resolve(string qualifier, string column)
+    {
+        for (var s = this; s != null; s = s.Parent)
+            foreach (var (alias, cols) in s.Sources)
+            {
+                if (qualifier != null && !alias.Equals(qualifier, StringComparison.OrdinalIgnoreCase)) continue;
+                var c = cols();
+                if (c != null && c.TryGetValue(column, out var t)) return t;
+            }
+        return null;
+    }
+}
+
+public sealed class Translator
+{
+    readonly Exec X;
+    public readonly List<object> Params = new();
+    readonly Dictionary<string, string> _varParams = new(StringComparer.OrdinalIgnoreCase);
+    /// <summary>Variable name to SQL text substituted for it (inline table-valued function arguments).</summary>
+    public Dictionary<string, string> VarSql;
+
+    public Translator(Exec x) { X = x; }
+
+    public static string Q(string id) => "\"" + id.Replace("\"", "\"\"") + "\"";
+    public static string Lit(string s) => "'" + s.Replace("'", "''") + "'";
+
+    public string P(object v)
+    {
+        Params.Add(v);
+        return "@p" + (Params.Count - 1);
+    }
+
+    string Var(string name)
+    {
+        if (VarSql != null && VarSql.TryGetValue(name, out var sql)) return sql;
+        if (_varParams.TryGetValue(name, out var p)) return p;
+        var v = X.GetVar(name);
+        p = P(v.Value);
+        _varParams[name] = p;
+        return p;
+    }
+
+    // ------------------------------------------------------------------ names
+    public string TableName(SchemaObjectName n)
+    {
+        string schema = n.SchemaIdentifier?.Value;
+        string name = n.BaseIdentifier.Value;
+        if (schema != null && (schema.Equals("sys", StringComparison.OrdinalIgnoreCase) || schema.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase)))
+            return X.SysTable(schema.ToLowerInvariant() + "." + name.ToLowerInvariant());
+        if (name.StartsWith("sys", StringComparison.OrdinalIgnoreCase) && schema == null && X.IsSysTableName("sys." + name[3..].ToLowerInvariant()) && !X.TableExists(name))
+            return X.SysTable("sys." + name[3..].ToLowerInvariant());
+        return Q(X.MapTable(name));
+    }
+
+    // ------------------------------------------------------------------ queries
+    public Scope LastSelectScope;
+
+    public string Select(SelectStatement s, Scope outer)
+    {
+        var sb = new StringBuilder();
+        var scope = new Scope(outer);
+        LastSelectScope = scope;
+        if (s.WithCtesAndXmlNamespaces != null) sb.Append(Ctes(s.WithCtesAndXmlNamespaces, scope));
+        sb.Append(Query(s.QueryExpression, scope, false));
+        return sb.ToString();
+    }
+
+    string Ctes(WithCtesAndXmlNamespaces w, Scope scope)
+    {
+        var sb = new StringBuilder("WITH RECURSIVE ");
+        bool first = true;
+        foreach (var cte in w.CommonTableExpressions)
+        {
+            if (!first) sb.Append(", ");
+            first = false;
+            string name = cte.ExpressionName.Value;
+            var cols = new Dictionary<string, TType>(StringComparer.OrdinalIgnoreCase);
+            scope.Ctes[name] = cols;
+            sb.Append(Q(name));
+            if (cte.Columns.Count > 0) sb.Append("(" + string.Join(", ", cte.Columns.Select(c => Q(c.Value))) + ")");
+            sb.Append(" AS (").Append(Query(cte.QueryExpression, scope, false)).Append(')');
+            var types = QueryColumnTypes(cte.QueryExpression, scope);
+            for (int i = 0; i < types.Count; i++)
+            {
+                string cn = cte.Columns.Count > i ? cte.Columns[i].Value : types[i].Name;
+                if (cn != null && types[i].Type != null) cols[cn] = types[i].Type;
+            }
+        }
+        return sb.Append(' ').ToString();
+    }
+
+    public string Query(QueryExpression q, Scope outer, bool compoundMember)
+    {
+        switch (q)
+        {
+            case QuerySpecification qs:
+                {
+                    string sql = Spec(qs, outer);
+                    if (compoundMember && (qs.TopRowFilter != null || qs.OrderByClause != null || qs.OffsetClause != null)) sql = "SELECT * FROM (" + sql + ")";
+                    return sql;
+                }
+            case QueryParenthesisExpression qp:
+                {
+                    string inner = Query(qp.QueryExpression, outer, false);
+                    inner += OrderAndLimit(qp.OrderByClause, null, qp.OffsetClause, new Scope(outer));
+                    return compoundMember ? "SELECT * FROM (" + inner + ")" : inner;
+                }
+            case BinaryQueryExpression b:
+                {
+                    string op = b.BinaryQueryExpressionType switch
+                    {
+                        BinaryQueryExpressionType.Union => b.All ? " UNION ALL " : " UNION ",
+                        BinaryQueryExpressionType.Except => " EXCEPT ",
+                        _ => " INTERSECT "
+                    };
+                    string sql = Query(b.FirstQueryExpression, outer, true) + op + Query(b.SecondQueryExpression, outer, true);
+                    var scope = new Scope(outer);
+                    sql += OrderAndLimit(b.OrderByClause, null, b.OffsetClause, scope);
+                    return compoundMember && (b.OrderByClause != null) ? "SELECT * FROM (" + sql + ")" : sql;
+                }
+        }
+        throw Unsupported(q);
+    }
+
+    string Spec(QuerySpecification qs, Scope outer)
+    {
+        var scope = new Scope(outer);
+        var sb = new StringBuilder("SELECT ");
+        string from = null;
+        if (qs.FromClause != null) from = From(qs.FromClause.TableReferences, scope);
+        if (qs.UniqueRowFilter == UniqueRowFilter.Distinct) sb.Append("DISTINCT ");
+        sb.Append(string.Join(", ", qs.SelectElements.Select(e => SelectElement(e, scope))));
+        if (from != null) sb.Append(" FROM ").Append(from);
+        if (qs.WhereClause?.SearchCondition != null) sb.Append(" WHERE ").Append(Bool(qs.WhereClause.SearchCondition, scope));
+        if (qs.GroupByClause != null)
+        {
+            var parts = new List<string>();
+            foreach (var g in qs.GroupByClause.GroupingSpecifications)
+                if (g is ExpressionGroupingSpecification eg) parts.Add(Expr(eg.Expression, scope));
+                else throw Unsupported(g);
+            if (parts.Count > 0) sb.Append(" GROUP BY ").Append(string.Join(", ", parts));
+        }
+        if (qs.HavingClause != null) sb.Append(" HAVING ").Append(Bool(qs.HavingClause.SearchCondition, scope));
+        sb.Append(OrderAndLimit(qs.OrderByClause, qs.TopRowFilter, qs.OffsetClause, scope));
+        return sb.ToString();
+    }
+
+    string OrderAndLimit(OrderByClause ob, TopRowFilter top, OffsetClause off, Scope scope)
+    {
+        var sb = new StringBuilder();
+        if (ob != null)
+            sb.Append(" ORDER BY ").Append(string.Join(", ", ob.OrderByElements.Select(o =>
+                Expr(o.Expression, scope) + (o.SortOrder == SortOrder.Descending ? " DESC" : ""))));
+        if (top != null && !top.Percent) sb.Append(" LIMIT ").Append(Expr(top.Expression, scope));
+        else if (off != null)
+            sb.Append(" LIMIT ").Append(off.FetchExpression != null ? Expr(off.FetchExpression, scope) : "-1").Append(" OFFSET ").Append(Expr(off.OffsetExpression, scope));
+        return sb.ToString();
+    }
+
+    string SelectElement(SelectElement e, Scope scope)
+    {
+        switch (e)
+        {
+            case SelectStarExpression st:
+                return st.Qualifier != null ? Q(st.Qualifier.Identifiers.Last().Value) + ".*" : "*";
+            case SelectScalarExpression se:
+                {
+                    string ex = Expr(se.Expression, scope);
+                    if (se.ColumnName != null) return ex + " AS " + Q(se.ColumnName.Value);
+                    if (se.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null) return ex + " AS " + Q(cr.MultiPartIdentifier.Identifiers.Last().Value);
+                    return ex + " AS \"\"";
+                }
+            case SelectSetVariable sv:
+                return Expr(sv.Expression, scope);
+        }
+        throw Unsupported(e);
+    }
+
+    // ------------------------------------------------------------------ FROM
+    public string From(IList<TableReference> refs, Scope scope) => string.Join(", ", refs.Select(r => TableRef(r, scope)));
+
+    public string TableRef(TableReference r, Scope scope)
+    {
+        switch (r)
+        {
+            case NamedTableReference nt:
+                {
+                    string baseName = nt.SchemaObject.BaseIdentifier.Value;
+                    string alias = nt.Alias?.Value ?? baseName;
+                    var cte = scope.Cte(baseName);
+                    if (cte != null && nt.SchemaObject.SchemaIdentifier == null)
+                    {
+                        scope.Sources.Add((alias, () => cte));
+                        return Q(baseName) + (nt.Alias != null ? " AS " + Q(alias) : "");
+                    }
+                    string tn = TableName(nt.SchemaObject);
+                    string mapped = X.MapTable(baseName);
+                    scope.Sources.Add((alias, () => X.TableColumns(mapped)));
+                    return tn + " AS " + Q(alias);
+                }
+            case QualifiedJoin qj:
+                {
+                    string left = TableRef(qj.FirstTableReference, scope);
+                    string right = TableRef(qj.SecondTableReference, scope);
+                    string kind = qj.QualifiedJoinType switch
+                    {
+                        QualifiedJoinType.LeftOuter => " LEFT JOIN ",
+                        QualifiedJoinType.RightOuter => " RIGHT JOIN ",
+                        QualifiedJoinType.FullOuter => " FULL JOIN ",
+                        _ => " JOIN "
+                    };
+                    return left + kind + right + " ON " + Bool(qj.SearchCondition, scope);
+                }
+            case UnqualifiedJoin uj:
+                {
+                    if (uj.UnqualifiedJoinType != UnqualifiedJoinType.CrossJoin) throw new TsqlError(40000, 16, 1, "CROSS/OUTER APPLY is not supported by this server.");
+                    return TableRef(uj.FirstTableReference, scope) + " CROSS JOIN " + TableRef(uj.SecondTableReference, scope);
+                }
+            case JoinParenthesisTableReference jp:
+                return "(" + TableRef(jp.Join, scope) + ")";
+            case QueryDerivedTable dt:
+                {
+                    string alias = dt.Alias?.Value ?? "__dt";
+                    string inner = Query(dt.QueryExpression, scope, false);
+                    var types = QueryColumnTypes(dt.QueryExpression, scope);
+                    var cols = new Dictionary<string, TType>(StringComparer.OrdinalIgnoreCase);
+                    for (int i = 0; i < types.Count; i++)
+                    {
+                        string cn = dt.Columns.Count > i ? dt.Columns[i].Value : types[i].Name;
+                        if (cn != null && types[i].Type != null) cols[cn] = types[i].Type;
+                    }
+                    scope.Sources.Add((alias, () => cols));
+                    if (dt.Columns.Count > 0)
+                        inner = "SELECT " + string.Join(", ", dt.Columns.Select((c, i) => "column" + (i + 1) + " AS " + Q(c.Value))) + " FROM (" + RenameToColumnN(inner, dt.Columns.Count) + ")";
+                    return "(" + inner + ") AS " + Q(alias);
+                }
+            case InlineDerivedTable idt:
+                {
+                    string alias = idt.Alias?.Value ?? "__v";
+                    string values = "VALUES " + string.Join(", ", idt.RowValues.Select(rv => "(" + string.Join(", ", rv.ColumnValues.Select(v => Expr(v, scope))) + ")"));
+                    var cols = new Dictionary<string, TType>(StringComparer.OrdinalIgnoreCase);
+                    for (int i = 0; i < idt.Columns.Count; i++) cols[idt.Columns[i].Value] = Infer(idt.RowValues[0].ColumnValues[i], scope);
+                    scope.Sources.Add((alias, () => cols));
+                    return "(SELECT " + string.Join(", ", idt.Columns.Select((c, i) => "column" + (i + 1) + " AS " + Q(c.Value))) + " FROM (" + values + ")) AS " + Q(alias);
+                }
+            case SchemaObjectFunctionTableReference tvf:
+                {
+                    string alias = tvf.Alias?.Value ?? tvf.SchemaObject.BaseIdentifier.Value;
+                    var (sql, cols) = X.TableFunctionSql(tvf.SchemaObject.BaseIdentifier.Value, tvf.Parameters, this, scope);
+                    scope.Sources.Add((alias, () => cols));
+                    return "(" + sql + ") AS " + Q(alias);
+                }
+            case VariableTableReference vt:
+                {
+                    string alias = vt.Alias?.Value ?? vt.Variable.Name;
+                    string tn = X.TableVariable(vt.Variable.Name);
+                    scope.Sources.Add((alias, () => X.TableColumns(tn)));
+                    return Q(tn) + " AS " + Q(alias);
+                }
+        }
+        throw Unsupported(r);
+    }
+
+    static string RenameToColumnN(string inner, int n) => "SELECT * FROM (" + inner + ")";
+
+    // ------------------------------------------------------------------ expressions
+    public string Expr(ScalarExpression e, Scope scope)
+    {
+        switch (e)
+        {
+            case null: return "NULL";
+            case IntegerLiteral il: return il.Value;
+            case NumericLiteral nl: return nl.Value.Contains('.') || nl.Value.Contains('e') || nl.Value.Contains('E') ? nl.Value : nl.Value;
+            case RealLiteral rl: return rl.Value;
+            case MoneyLiteral ml: return ml.Value.TrimStart('$');
+            case StringLiteral sl: return Lit(sl.Value);
+            case NullLiteral: return "NULL";
+            case DefaultLiteral: return "NULL";
+            case BinaryLiteral bl:
+                {
+                    string hex = bl.Value.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? bl.Value[2..] : bl.Value;
+                    if (hex.Length % 2 == 1) hex = "0" + hex;
+                    return "X'" + hex + "'";
+                }
+            case VariableReference vr: return Var(vr.Name);
+            case GlobalVariableExpression gv: return P(X.GlobalVar(gv.Name));
+            case ColumnReferenceExpression cr:
+                {
+                    if (cr.ColumnType == ColumnType.Wildcard) return "*";
+                    if (cr.MultiPartIdentifier == null) return "NULL";
+                    var ids = cr.MultiPartIdentifier.Identifiers;
+                    if (ids.Count == 1) return Q(ids[0].Value);
+                    string q = ids[^2].Value;
+                    return Q(q) + "." + Q(ids[^1].Value);
+                }
+            case ParenthesisExpression pe: return "(" + Expr(pe.Expression, scope) + ")";
+            case UnaryExpression ue:
+                return ue.UnaryExpressionType switch
+                {
+                    UnaryExpressionType.Negative => "(-" + Expr(ue.Expression, scope) + ")",
+                    UnaryExpressionType.BitwiseNot => "(~" + Expr(ue.Expression, scope) + ")",
+                    _ => Expr(ue.Expression, scope)
+                };
+            case BinaryExpression be: return Binary(be, scope);
+            case ParameterlessCall pc:
+                return pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? "ts_getdate()" : Lit("dbo");
+            case FunctionCall fc: return Function(fc, scope);
+            case LeftFunctionCall lf: return "ts_left(" + string.Join(", ", lf.Parameters.Select(p => Expr(p, scope))) + ")";
+            case RightFunctionCall rf: return "ts_right(" + string.Join(", ", rf.Parameters.Select(p => Expr(p, scope))) + ")";
+            case CastCall cc: return Cast(Expr(cc.Parameter, scope), TType.From(cc.DataType), null);
+            case TryCastCall tc: return Cast(Expr(tc.Parameter, scope), TType.From(tc.DataType), null, true);
+            case ConvertCall cv: return Cast(Expr(cv.Parameter, scope), TType.From(cv.DataType), cv.Style == null ? null : Expr(cv.Style, scope));
+            case TryConvertCall tcv: return Cast(Expr(tcv.Parameter, scope), TType.From(tcv.DataType), tcv.Style == null ? null : Expr(tcv.Style, scope), true);
+            case SearchedCaseExpression sc:
+                {
+                    var sb = new StringBuilder("CASE");
+                    foreach (var w in sc.WhenClauses) sb.Append(" WHEN ").Append(Bool(w.WhenExpression, scope)).Append(" THEN ").Append(Expr(w.ThenExpression, scope));
+                    if (sc.ElseExpression != null) sb.Append(" ELSE ").Append(Expr(sc.ElseExpression, scope));
+                    return sb.Append(" END").ToString();
+                }
+            case SimpleCaseExpression sc2:
+                {
+                    var sb = new StringBuilder("CASE ").Append(Expr(sc2.InputExpression, scope));
+                    foreach (var w in sc2.WhenClauses) sb.Append(" WHEN ").Append(Expr(w.WhenExpression, scope)).Append(" THEN ").Append(Expr(w.ThenExpression, scope));
+                    if (sc2.ElseExpression != null) sb.Append(" ELSE ").Append(Expr(sc2.ElseExpression, scope));
+                    return sb.Append(" END").ToString();
+                }
+            case CoalesceExpression ce:
+                return ce.Expressions.Count == 1 ? Expr(ce.Expressions[0], scope) : "coalesce(" + string.Join(", ", ce.Expressions.Select(x => Expr(x, scope))) + ")";
+            case NullIfExpression ni: return "nullif(" + Expr(ni.FirstExpression, scope) + ", " + Expr(ni.SecondExpression, scope) + ")";
+            case IIfCall iif: return "(CASE WHEN " + Bool(iif.Predicate, scope) + " THEN " + Expr(iif.ThenExpression, scope) + " ELSE " + Expr(iif.ElseExpression, scope) + " END)";
+            case ScalarSubquery sq: return "(" + Query(sq.QueryExpression, scope, false) + ")";
+        }
+        throw Unsupported(e);
+    }
+
+    string Cast(string inner, TType t, string style, bool tryCast = false) =>
+        $"ts_cast({inner}, {Lit(t.ToString())}{(style != null ? ", " + style : ", NULL")}, {(tryCast ? 1 : 0)})";
+
+    string Binary(BinaryExpression be, Scope scope)
+    {
+        string a = Expr(be.FirstExpression, scope), b = Expr(be.SecondExpression, scope);
+        switch (be.BinaryExpressionType)
+        {
+            case BinaryExpressionType.Add:
+                {
+                    var ta = Infer(be.FirstExpression, scope); var tb = Infer(be.SecondExpression, scope);
+                    if (ta != null && ta.IsString && (tb == null || tb.IsString) || tb != null && tb.IsString && ta == null) return "(" + a + " || " + b + ")";
+                    if (ta != null && ta.IsDate && tb != null && tb.IsNumeric) return "ts_dateadd('day', " + b + ", " + a + ")";
+                    if (ta != null && tb != null && ta.IsNumeric && tb.IsNumeric) return "(" + a + " + " + b + ")";
+                    return "ts_add(" + a + ", " + b + ")";
+                }
+            case BinaryExpressionType.Subtract:
+                {
+                    var ta = Infer(be.FirstExpression, scope); var tb = Infer(be.SecondExpression, scope);
+                    if (ta != null && ta.IsDate && tb != null && tb.IsNumeric) return "ts_dateadd('day', -(" + b + "), " + a + ")";
+                    return "(" + a + " - " + b + ")";
+                }
+            case BinaryExpressionType.Multiply: return "(" + a + " * " + b + ")";
+            case BinaryExpressionType.Divide: return "ts_div(" + a + ", " + b + ")";
+            case BinaryExpressionType.Modulo: return "(" + a + " % " + b + ")";
+            case BinaryExpressionType.BitwiseAnd: return "(" + a + " & " + b + ")";
+            case BinaryExpressionType.BitwiseOr: return "(" + a + " | " + b + ")";
+            case BinaryExpressionType.BitwiseXor: return "((" + a + " | " + b + ") - (" + a + " & " + b + "))";
+        }
+        throw Unsupported(be);
+    }
+
+    static string PartName(ScalarExpression e) => e switch
+    {
+        ColumnReferenceExpression cr when cr.MultiPartIdentifier != null => cr.MultiPartIdentifier.Identifiers.Last().Value.ToLowerInvariant(),
+        StringLiteral sl => sl.Value.ToLowerInvariant(),
+        _ => "day"
+    };
+
+    string Function(FunctionCall fc, Scope scope)
+    {
+        string name = fc.FunctionName.Value.ToLowerInvariant();
+        var ps = fc.Parameters;
+        string A(int i) => Expr(ps[i], scope);
+        string All() => string.Join(", ", ps.Select(p => Expr(p, scope)));
+        bool userTarget = fc.CallTarget is MultiPartIdentifierCallTarget;
+        if (userTarget || X.IsScalarFunction(name) && !Builtins.Contains(name))
+        {
+            if (X.IsScalarFunction(name))
+                return "ts_udf(" + Lit(fc.FunctionName.Value) + (ps.Count > 0 ? ", " + All() : "") + ")";
+            if (!Builtins.Contains(name)) throw new TsqlError(4121, 16, 1, $"Cannot find either column \"dbo\" or the user-defined function or aggregate \"dbo.{fc.FunctionName.Value}\", or the name is ambiguous.");
+        }
+        if (fc.OverClause != null)
+        {
+            string call = name switch
+            {
+                "count" when ps.Count == 0 || ps[0] is ColumnReferenceExpression { ColumnType: ColumnType.Wildcard } => "count(*)",
+                _ => name + "(" + All() + ")"
+            };
+            var over = new List<string>();
+            if (fc.OverClause.Partitions.Count > 0) over.Add("PARTITION BY " + string.Join(", ", fc.OverClause.Partitions.Select(p => Expr(p, scope))));
+            if (fc.OverClause.OrderByClause != null) over.Add("ORDER BY " + string.Join(", ", fc.OverClause.OrderByClause.OrderByElements.Select(o => Expr(o.Expression, scope) + (o.SortOrder == SortOrder.Descending ? " DESC" : ""))));
+            return call + " OVER (" + string.Join(" ", over) + ")";
+        }
+        string distinct = fc.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "";
+        switch (name)
+        {
+            case "getdate": case "sysdatetime": case "current_timestamp": case "sysdatetimeoffset": return "ts_getdate()";
+            case "getutcdate": case "sysutcdatetime": return "ts_getutcdate()";
+            case "dateadd": return $"ts_dateadd({Lit(PartName(ps[0]))}, {A(1)}, {A(2)})";
+            case "datediff": case "datediff_big": return $"ts_datediff({Lit(PartName(ps[0]))}, {A(1)}, {A(2)})";
+            case "datepart": return $"ts_datepart({Lit(PartName(ps[0]))}, {A(1)})";
+            case "datename": return $"ts_datename({Lit(PartName(ps[0]))}, {A(1)})";
+            case "year": case "month": case "day": return $"ts_datepart({Lit(name)}, {A(0)})";
+            case "eomonth": return $"ts_eomonth({All()})";
+            case "datefromparts": return $"ts_datefromparts({All()})";
+            case "isnull": return $"ifnull({A(0)}, {A(1)})";
+            case "len": return $"ts_len({A(0)})";
+            case "datalength": return $"ts_datalength({A(0)})";
+            case "substring": return $"ts_substring({All()})";
+            case "left": return $"ts_left({All()})";
+            case "right": return $"ts_right({All()})";
+            case "charindex": return $"ts_charindex({All()})";
+            case "patindex": return $"ts_patindex({All()})";
+            case "replace": return $"ts_replace({All()})";
+            case "upper": case "lower": case "ltrim": case "rtrim": case "trim": return $"{name}({All()})";
+            case "round": return $"ts_round({All()})";
+            case "abs": return $"abs({A(0)})";
+            case "floor": return $"ts_floor({A(0)})";
+            case "ceiling": return $"ts_ceiling({A(0)})";
+            case "power": return $"ts_power({All()})";
+            case "sqrt": return $"ts_sqrt({A(0)})";
+            case "sign": return $"ts_sign({A(0)})";
+            case "square": return $"(({A(0)}) * ({A(0)}))";
+            case "newid": case "newsequentialid": return "ts_newid()";
+            case "str": return $"ts_str({All()})";
+            case "space": return $"ts_replicate(' ', {A(0)})";
+            case "replicate": return $"ts_replicate({All()})";
+            case "reverse": return $"ts_reverse({A(0)})";
+            case "stuff": return $"ts_stuff({All()})";
+            case "concat": return $"ts_concat({All()})";
+            case "format": return $"ts_format({All()})";
+            case "isnumeric": return $"ts_isnumeric({A(0)})";
+            case "isdate": return $"ts_isdate({A(0)})";
+            case "quotename": return $"('[' || {A(0)} || ']')";
+            case "char": case "nchar": return $"char({A(0)})";
+            case "ascii": case "unicode": return $"unicode({A(0)})";
+            case "checksum": case "binary_checksum": return $"ts_checksum({All()})";
+            case "db_name": return ps.Count == 0 ? P(X.Database) : $"ts_db_name({A(0)})";
+            case "db_id": return ps.Count == 0 ? P((long)X.DatabaseId(X.Database)) : $"ts_db_id({A(0)})";
+            case "object_id": return $"ts_object_id({A(0)})";
+            case "object_name": return $"ts_object_name({A(0)})";
+            case "col_length": return $"ts_col_length({A(0)}, {A(1)})";
+            case "scope_identity": return P(X.ScopeIdentity);
+            case "ident_current": return $"ts_ident_current({A(0)})";
+            case "context_info": return P(X.ContextInfo);
+            case "user_name": case "suser_sname": case "suser_name": case "current_user": case "original_login": return Lit("dbo");
+            case "host_name": return Lit(Environment.MachineName);
+            case "app_name": return Lit("Core .Net SqlClient Data Provider");
+            case "serverproperty": return $"ts_serverproperty({A(0)})";
+            case "has_perms_by_name": case "is_member": case "is_srvrolemember": return "1";
+            case "error_message": return P(X.LastCaught?.Message);
+            case "error_number": return P(X.LastCaught == null ? null : (object)(long)X.LastCaught.Number);
+            case "error_severity": return P(X.LastCaught == null ? null : (object)(long)X.LastCaught.Class);
+            case "error_state": return P(X.LastCaught == null ? null : (object)(long)X.LastCaught.State);
+            case "error_line": return P(X.LastCaught == null ? null : (object)(long)X.LastCaught.Line);
+            case "error_procedure": return P(X.LastCaught?.Proc);
+            case "xact_state": return P(X.TranCount > 0 ? 1L : 0L);
+            case "count": case "count_big":
+                if (ps.Count == 0 || ps[0] is ColumnReferenceExpression { ColumnType: ColumnType.Wildcard }) return "count(*)";
+                return $"count({distinct}{A(0)})";
+            case "sum": case "min": case "max": return $"{name}({distinct}{A(0)})";
+            case "avg":
+                {
+                    var t = Infer(ps[0], scope);
+                    string avg = $"avg({distinct}{A(0)})";
+                    return t != null && t.IsInteger ? $"CAST({avg} AS INTEGER)" : avg;
+                }
+            case "string_agg": return $"group_concat({A(0)}, {A(1)})";
+            case "stdev": case "var": return $"ts_zero({A(0)})";
+        }
+        throw new TsqlError(195, 15, 10, $"'{fc.FunctionName.Value}' is not a recognized built-in function name.");
+    }
+
+    static readonly HashSet<string> Builtins = new(StringComparer.OrdinalIgnoreCase)
+    {
+        "getdate","sysdatetime","getutcdate","dateadd","datediff","datepart","datename","year","month","day","isnull","len","substring","left","right",
+        "charindex","replace","upper","lower","ltrim","rtrim","round","abs","floor","ceiling","newid","count","sum","min","max","avg","str","space",
+        "replicate","concat","format","coalesce","db_name","object_id","scope_identity","trim","stuff","reverse","isnumeric","char","ascii","power"
+    };
+
+    // ------------------------------------------------------------------ predicates
+    public string Bool(BooleanExpression b, Scope scope)
+    {
+        switch (b)
+        {
+            case BooleanComparisonExpression c:
+                {
+                    string op = c.ComparisonType switch
+                    {
+                        BooleanComparisonType.Equals => "=",
+                        BooleanComparisonType.GreaterThan => ">",
+                        BooleanComparisonType.LessThan => "<",
+                        BooleanComparisonType.GreaterThanOrEqualTo or BooleanComparisonType.NotLessThan => ">=",
+                        BooleanComparisonType.LessThanOrEqualTo or BooleanComparisonType.NotGreaterThan => "<=",
+                        _ => "<>"
+                    };
+                    var t1 = Infer(c.FirstExpression, scope); var t2 = Infer(c.SecondExpression, scope);
+                    string coll = t1 != null && t1.IsString || t2 != null && t2.IsString ? " COLLATE TSQL" : "";
+                    return Operand(c.FirstExpression, c.SecondExpression, scope) + coll + " " + op + " " + Operand(c.SecondExpression, c.FirstExpression, scope);
+                }
+            case BooleanBinaryExpression bb:
+                return "(" + Bool(bb.FirstExpression, scope) + (bb.BinaryExpressionType == BooleanBinaryExpressionType.And ? " AND " : " OR ") + Bool(bb.SecondExpression, scope) + ")";
+            case BooleanNotExpression bn: return "NOT (" + Bool(bn.Expression, scope) + ")";
+            case BooleanParenthesisExpression bp: return "(" + Bool(bp.Expression, scope) + ")";
+            case BooleanIsNullExpression bi: return Expr(bi.Expression, scope) + (bi.IsNot ? " IS NOT NULL" : " IS NULL");
+            case InPredicate ip:
+                {
+                    string left = Expr(ip.Expression, scope);
+                    string right = ip.Subquery != null ? Query(ip.Subquery.QueryExpression, scope, false)
+                        : string.Join(", ", ip.Values.Select(v => Operand(v, ip.Expression, scope)));
+                    return left + (ip.NotDefined ? " NOT IN (" : " IN (") + right + ")";
+                }
+            case LikePredicate lp:
+                return (lp.NotDefined ? "NOT " : "") + "ts_like(" + Expr(lp.SecondExpression, scope) + ", " + Expr(lp.FirstExpression, scope)
+                    + (lp.EscapeExpression != null ? ", " + Expr(lp.EscapeExpression, scope) : "") + ")";
+            case ExistsPredicate ep: return "EXISTS (" + Query(ep.Subquery.QueryExpression, scope, false) + ")";
+            case BooleanTernaryExpression bt:
+                return Operand(bt.FirstExpression, bt.SecondExpression, scope) + (bt.TernaryExpressionType == BooleanTernaryExpressionType.NotBetween ? " NOT BETWEEN " : " BETWEEN ")
+                    + Operand(bt.SecondExpression, bt.FirstExpression, scope) + " AND " + Operand(bt.ThirdExpression, bt.FirstExpression, scope);
+            case SubqueryComparisonPredicate sc:
+                {
+                    string op = sc.ComparisonType switch
+                    {
+                        BooleanComparisonType.Equals => "=", BooleanComparisonType.GreaterThan => ">", BooleanComparisonType.LessThan => "<",
+                        BooleanComparisonType.GreaterThanOrEqualTo => ">=", BooleanComparisonType.LessThanOrEqualTo => "<=", _ => "<>"
+                    };
+                    string left = Expr(sc.Expression, scope);
+                    string sub = Query(sc.Subquery.QueryExpression, scope, false);
+                    if (sc.SubqueryComparisonPredicateType == SubqueryComparisonPredicateType.All)
+                        return $"NOT EXISTS (SELECT 1 FROM ({sub}) AS __s WHERE NOT ({left} {op} __s.\"{FirstColumnName(sc.Subquery.QueryExpression)}\"))";
+                    return $"EXISTS (SELECT 1 FROM ({sub}) AS __s WHERE {left} {op} __s.\"{FirstColumnName(sc.Subquery.QueryExpression)}\")";
+                }
+        }
+        throw Unsupported(b);
+    }
+
+    static string FirstColumnName(QueryExpression q)
+    {
+        while (q is BinaryQueryExpression bq) q = bq.FirstQueryExpression;
+        while (q is QueryParenthesisExpression qp) q = qp.QueryExpression;
+        if (q is QuerySpecification qs && qs.SelectElements[0] is SelectScalarExpression se)
+            return se.ColumnName?.Value ?? (se.Expression is ColumnReferenceExpression cr ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
+        return "";
+    }
+
+    /// <summary>An operand compared with another: a string literal compared with a date becomes a stored date.</summary>
+    string Operand(ScalarExpression e, ScalarExpression other, Scope scope)
+    {
+        if (e is StringLiteral sl)
+        {
+            var t = Infer(other, scope);
+            if (t != null && (t.IsDate || t.Name == "uniqueidentifier"))
+            {
+                try { return Lit((string)t.Coerce(sl.Value)); } catch (TsqlError) { }
+            }
+        }
+        if (e is VariableReference && Infer(e, scope) is { IsString: true } && Infer(other, scope) is { IsDate: true } dt)
+            return Cast(Expr(e, scope), dt, null, true);
+        return Expr(e, scope);
+    }
+
+    // ------------------------------------------------------------------ types
+    public List<(string Name, TType Type)> QueryColumnTypes(QueryExpression q, Scope outer)
+    {
+        while (q is BinaryQueryExpression bq) q = bq.FirstQueryExpression;
+        while (q is QueryParenthesisExpression qp) q = qp.QueryExpression;
+        var res = new List<(string, TType)>();
+        if (q is not QuerySpecification qs) return res;
+        var scope = new Scope(outer);
+        if (qs.FromClause != null)
+        {
+            var saved = Params.Count;
+            var savedVars = new Dictionary<string, string>(_varParams, StringComparer.OrdinalIgnoreCase);
+            try { From(qs.FromClause.TableReferences, scope); } catch (TsqlError) { }
+            // discard parameters made only for type inference
+            Params.RemoveRange(saved, Params.Count - saved);
+            _varParams.Clear(); foreach (var kv in savedVars) _varParams[kv.Key] = kv.Value;
+        }
+        foreach (var e in qs.SelectElements)
+        {
+            if (e is SelectScalarExpression se)
+            {
+                string name = se.ColumnName?.Value ?? (se.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : null);
+                res.Add((name, Infer(se.Expression, scope)));
+            }
+            else if (e is SelectStarExpression st)
+            {
+                foreach (var (alias, cols) in scope.Sources)
+                {
+                    if (st.Qualifier != null && !alias.Equals(st.Qualifier.Identifiers.Last().Value, StringComparison.OrdinalIgnoreCase)) continue;
+                    var c = cols();
+                    if (c == null) { res.Add((null, null)); continue; }
+                    foreach (var kv in c) res.Add((kv.Key, kv.Value));
+                }
+            }
+            else res.Add((null, null));
+        }
+        return res;
+    }
+
+    /// <summary>Column scope of the FROM clause of a query specification, for type inference of its select list.</summary>
+    public Scope ScopeOf(QuerySpecification qs, Scope outer)
+    {
+        var scope = new Scope(outer);
+        if (qs.FromClause != null)
+        {
+            var saved = Params.Count;
+            try { From(qs.FromClause.TableReferences, scope); } catch (TsqlError) { }
+            Params.RemoveRange(saved, Params.Count - saved);
+            _varParams.Clear();
+        }
+        return scope;
+    }
+
+    public TType Infer(ScalarExpression e, Scope scope)
+    {
+        switch (e)
+        {
+            case IntegerLiteral il: return long.TryParse(il.Value, out long l) && (l > int.MaxValue || l < int.MinValue) ? TType.BigInt : TType.Int;
+            case NumericLiteral nl:
+                {
+                    string v = nl.Value.TrimStart('-', '+');
+                    int dot = v.IndexOf('.');
+                    int scale = dot < 0 ? 0 : v.Length - dot - 1;
+                    int prec = Math.Max(v.Replace(".", "").TrimStart('0').Length, scale + 1);
+                    return TType.Dec(prec, scale);
+                }
+            case RealLiteral: return TType.Float;
+            case MoneyLiteral: return TType.Money;
+            case StringLiteral sl: return new TType(sl.IsNational ? "nvarchar" : "varchar", Math.Max(1, sl.Value.Length));
+            case BinaryLiteral: return TType.VarBinaryMax;
+            case VariableReference vr:
+                {
+                    if (VarSql != null && VarSql.ContainsKey(vr.Name)) return null;
+                    return X.TryGetVar(vr.Name)?.Type;
+                }
+            case GlobalVariableExpression gv:
+                return gv.Name.ToUpperInvariant() switch
+                {
+                    "@@IDENTITY" => TType.Dec(38, 0),
+                    "@@VERSION" or "@@SERVERNAME" or "@@SERVICENAME" or "@@LANGUAGE" => new TType("nvarchar", 128),
+                    _ => TType.Int
+                };
+            case ColumnReferenceExpression cr:
+                {
+                    if (cr.MultiPartIdentifier == null) return null;
+                    var ids = cr.MultiPartIdentifier.Identifiers;
+                    return scope?.Resolve(ids.Count > 1 ? ids[^2].Value : null, ids[^1].Value);
+                }
+            case ParenthesisExpression pe: return Infer(pe.Expression, scope);
+            case UnaryExpression ue: return Infer(ue.Expression, scope);
+            case BinaryExpression be:
+                {
+                    var a = Infer(be.FirstExpression, scope); var b = Infer(be.SecondExpression, scope);
+                    if (be.BinaryExpressionType == BinaryExpressionType.Add && (a != null && a.IsString || b != null && b.IsString))
+                        return (a?.IsString ?? false) && (b?.IsString ?? true) || (b?.IsString ?? false) && a == null ? (a?.Len < 0 || b?.Len < 0 ? TType.NVarCharMax : TType.NVar4000) : TType.Arith(a, b);
+                    if (be.BinaryExpressionType == BinaryExpressionType.Subtract && a != null && a.IsDate && b != null && b.IsDate) return TType.DateTime;
+                    return TType.Arith(a, b);
+                }
+            case CastCall cc: return TType.From(cc.DataType);
+            case TryCastCall tc: return TType.From(tc.DataType);
+            case ConvertCall cv: return TType.From(cv.DataType);
+            case TryConvertCall tcv: return TType.From(tcv.DataType);
+            case LeftFunctionCall or RightFunctionCall: return TType.NVar4000;
+            case SearchedCaseExpression sc:
+                return sc.WhenClauses.Select(w => Infer(w.ThenExpression, scope)).Append(Infer(sc.ElseExpression, scope)).Where(t => t != null).Aggregate((TType)null, (x, y) => x == null ? y : Higher(x, y));
+            case SimpleCaseExpression sc2:
+                return sc2.WhenClauses.Select(w => Infer(w.ThenExpression, scope)).Append(Infer(sc2.ElseExpression, scope)).Where(t => t != null).Aggregate((TType)null, (x, y) => x == null ? y : Higher(x, y));
+            case CoalesceExpression ce: return ce.Expressions.Select(x => Infer(x, scope)).FirstOrDefault(t => t != null);
+            case NullIfExpression ni: return Infer(ni.FirstExpression, scope);
+            case IIfCall iif: return Infer(iif.ThenExpression, scope) ?? Infer(iif.ElseExpression, scope);
+            case ScalarSubquery sq:
+                {
+                    var types = QueryColumnTypes(sq.QueryExpression, scope);
+                    return types.Count > 0 ? types[0].Type : null;
+                }
+            case ParameterlessCall pc: return pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? TType.DateTime : new TType("nvarchar", 128);
+            case FunctionCall fc:
+                {
+                    string name = fc.FunctionName.Value.ToLowerInvariant();
+                    TType P0() => fc.Parameters.Count > 0 ? Infer(fc.Parameters[0], scope) : null;
+                    if (fc.CallTarget is MultiPartIdentifierCallTarget || X.IsScalarFunction(name) && !Builtins.Contains(name)) return X.ScalarFunctionType(name);
+                    switch (name)
+                    {
+                        case "count": case "len": case "charindex": case "patindex": case "datediff": case "datepart": case "year": case "month": case "day":
+                        case "object_id": case "db_id": case "isnumeric": case "isdate": case "ascii": case "unicode": case "checksum": case "binary_checksum":
+                        case "error_number": case "error_severity": case "error_state": case "error_line": case "xact_state": case "datalength": case "col_length":
+                            return TType.Int;
+                        case "count_big": case "row_number": case "rank": case "dense_rank": case "ntile": case "datediff_big": return TType.BigInt;
+                        case "getdate": case "sysdatetime": case "getutcdate": case "sysutcdatetime": case "current_timestamp": case "datefromparts": case "eomonth": return name == "eomonth" ? TType.Date : TType.DateTime;
+                        case "dateadd": return fc.Parameters.Count > 2 ? Infer(fc.Parameters[2], scope) ?? TType.DateTime : TType.DateTime;
+                        case "newid": case "newsequentialid": return TType.Guid;
+                        case "scope_identity": case "ident_current": return TType.Dec(38, 0);
+                        case "context_info": return new TType("varbinary", 128);
+                        case "db_name": case "object_name": case "user_name": case "suser_sname": case "host_name": case "app_name": case "datename": case "error_procedure": return new TType("nvarchar", 128);
+                        case "error_message": return new TType("nvarchar", 2048);
+                        case "sum":
+                            {
+                                var t = P0();
+                                if (t == null) return null;
+                                if (t.Name == "decimal") return TType.Dec(38, t.Scale);
+                                if (t.Name is "smallint" or "tinyint" or "bit") return TType.Int;
+                                return t;
+                            }
+                        case "avg":
+                            {
+                                var t = P0();
+                                if (t == null) return null;
+                                if (t.Name == "decimal") return TType.Dec(38, Math.Max((int)t.Scale, 6));
+                                if (t.Name is "smallint" or "tinyint" or "bit") return TType.Int;
+                                return t;
+                            }
+                        case "min": case "max": case "abs": case "round": case "floor": case "ceiling": case "isnull": case "lag": case "lead": case "first_value": case "last_value": case "sign":
+                            return P0() ?? (name == "isnull" && fc.Parameters.Count > 1 ? Infer(fc.Parameters[1], scope) : null);
+                        case "power": case "sqrt": case "square": case "stdev": case "var": return TType.Float;
+                        case "substring": case "upper": case "lower": case "ltrim": case "rtrim": case "trim": case "replace": case "stuff": case "reverse":
+                            { var t = P0(); return t != null && t.IsString ? t : TType.NVar4000; }
+                        case "str": case "space": case "replicate": case "concat": case "format": case "quotename": case "char": case "nchar": case "string_agg": case "serverproperty":
+                            return TType.NVar4000;
+                    }
+                    return null;
+                }
+        }
+        return null;
+    }
+
+    static TType Higher(TType a, TType b)
+    {
+        if (a.IsString && b.IsString) return a.Len < 0 || b.Len < 0 ? TType.NVarCharMax : new TType("nvarchar", Math.Max(a.Len, b.Len));
+        if (a.IsString) return b;
+        if (b.IsString) return a;
+        if (a.Name == b.Name && a.Name != "decimal") return a;
+        return TType.Arith(a, b);
+    }
+
+    public static TsqlError Unsupported(TSqlFragment f) =>
+        new(40000, 16, 1, $"This server does not support {f?.GetType().Name ?? "this construct"} (line {f?.StartLine}).");
+}
