@@ -84,6 +84,7 @@ public sealed class TType
     {
         "decimal" => $"decimal DOUBLE({Prec},{Scale})",
         "money" => "money DOUBLE",
+        "nvarchar" or "varchar" or "varbinary" => $"{Name}({Len})",
         _ => ToString()
     };
 
