@@ -150,13 +150,16 @@ public sealed partial class Exec
         string sql = tr.Select(s, null);
         List<(string Name, TType Type)> inferred = null;
         bool star = HasStar(s.QueryExpression);
-        if (!star) inferred = tr.QueryColumnTypes(s.QueryExpression, tr.LastSelectScope);
-        var (names, decl, rows) = RunQuery(sql, tr.Params);
+        inferred = tr.QueryColumnTypes(s.QueryExpression, tr.LastSelectScope);
+        var need = Enumerable.Range(0, 256).Select(i => star || inferred == null || i >= inferred.Count || inferred[i].Type == null).ToArray();
+        var (names, decl, rows) = RunQuery(sql, tr.Params, need);
+        var full = FullTypes;
         var cols = new List<(string, TType)>();
         for (int i = 0; i < names.Count; i++)
         {
-            TType t = inferred != null && i < inferred.Count ? inferred[i].Type : null;
-            t ??= string.IsNullOrEmpty(decl[i]) ? null : TType.Parse(decl[i]);
+            TType t = inferred != null && i < inferred.Count && (!star || string.Equals(inferred[i].Name, names[i], StringComparison.OrdinalIgnoreCase)) ? inferred[i].Type : null;
+            t ??= i < full.Length ? full[i] : null;
+            t ??= string.IsNullOrEmpty(decl[i]) ? null : TType.Parse(decl[i]) is TType pt && !pt.IsString && pt.Name != "decimal" && pt.Name != "varbinary" ? pt : null;
             if (t != null && t.IsInteger && t.Name == "int" && decl[i] == "" ) { }
             t ??= TType.FromValues(rows.Select(r => r[i]));
             cols.Add((names[i], t));

@@ -162,7 +162,7 @@ public sealed partial class Exec
             case SqliteException se:
                 {
                     var m = FnErr.Match(se.Message);
-                    if (m.Success) return new TsqlError(int.Parse(m.Groups[1].Value), byte.Parse(m.Groups[2].Value), byte.Parse(m.Groups[3].Value), m.Groups[4].Value.Trim().TrimEnd('.') + ".") { Line = at?.StartLine ?? 1 };
+                    if (m.Success) return new TsqlError(int.Parse(m.Groups[1].Value), byte.Parse(m.Groups[2].Value), byte.Parse(m.Groups[3].Value), m.Groups[4].Value.Trim().TrimEnd('.', '\'', ' ') + ".") { Line = at?.StartLine ?? 1 };
                     string msg = se.Message;
                     int line = at?.StartLine ?? 1;
                     if (msg.Contains("UNIQUE constraint failed")) return new TsqlError(2627, 14, 1, "Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key. (" + msg + ")") { Line = line };
@@ -450,7 +450,9 @@ public sealed partial class Exec
         }
     }
 
-    public (List<string> names, List<string> decl, List<object[]> rows) RunQuery(string sql, List<object> ps)
+    public TType[] FullTypes;
+
+    public (List<string> names, List<string> decl, List<object[]> rows) RunQuery(string sql, List<object> ps, bool[] needDecl = null)
     {
         using var cmd = Conn.CreateCommand();
         cmd.CommandText = sql;
@@ -458,6 +460,27 @@ public sealed partial class Exec
         using var r = cmd.ExecuteReader();
         var names = new List<string>(); var decl = new List<string>();
         for (int i = 0; i < r.FieldCount; i++) { names.Add(r.GetName(i)); decl.Add(null); }
+        // GetDataTypeName drops "(n,m)": take the full declared type from the column's base table instead
+        var full = new TType[r.FieldCount];
+        if (needDecl != null && needDecl.Any(b => b))
+        {
+            try
+            {
+                var st = r.GetSchemaTable();
+                for (int i = 0; i < full.Length && i < st.Rows.Count; i++)
+                {
+                    if (i < needDecl.Length && !needDecl[i]) continue;
+                    var row = st.Rows[i];
+                    if (row["BaseTableName"] is string bt && bt.Length > 0 && row["BaseColumnName"] is string bc)
+                    {
+                        var cols = TableColumns(bt);
+                        if (cols.TryGetValue(bc, out var t)) full[i] = t;
+                    }
+                }
+            }
+            catch (Exception) { }
+        }
+        FullTypes = full;
         var rows = new List<object[]>();
         while (r.Read())
         {

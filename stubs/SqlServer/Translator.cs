@@ -215,7 +215,7 @@ public sealed class Translator
                         return Q(baseName) + (nt.Alias != null ? " AS " + Q(alias) : "");
                     }
                     string tn = TableName(nt.SchemaObject);
-                    string mapped = X.MapTable(baseName);
+                    string mapped = tn.StartsWith("temp.\"sys.") || tn.StartsWith("temp.\"information_schema.") ? tn[6..^1] : X.MapTable(baseName);
                     scope.Sources.Add((alias, () => X.TableColumns(mapped)));
                     return tn + " AS " + Q(alias);
                 }
