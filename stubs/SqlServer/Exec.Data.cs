@@ -188,6 +188,7 @@ public sealed partial class Exec
     {
         if (Capture != null) { Capture.Add(rows); return; }
         if (Frame.NoOutput) return;
+        if (FmtOnly) rows = new List<object[]>();
         Out.ColMetadata(cols);
         foreach (var r in rows) Out.Row(cols, r);
         Out.Done((ushort)(TdsWriter.DONE_COUNT | TdsWriter.DONE_MORE), 0xC1, (ulong)rows.Count, (byte)(InProc ? 0xFF : 0xFD));
@@ -209,6 +210,21 @@ public sealed partial class Exec
             _tableCols.Remove(table);
         }
         finally { s.Into = into; }
+    }
+
+    public long BulkInsert(List<string> cols, List<object[]> rows)
+    {
+        if (BulkTable == null) throw new TsqlError(4804, 16, 1, "While reading current row from host, a premature end-of-message was encountered in the incoming data stream.");
+        var info = TableInfo(BulkTable);
+        var stored = rows.Select(r => r.Select((v, i) =>
+        {
+            var sv = TType.ToStorage(v);
+            var ci = info.FirstOrDefault(c => c.Name.Equals(cols[i], StringComparison.OrdinalIgnoreCase));
+            return ci != null && sv != null ? ci.Type.Coerce(sv) : sv;
+        }).ToArray()).ToList();
+        InsertRows(BulkTable, cols, stored);
+        BulkTable = null;
+        return rows.Count;
     }
 
     void InsertRows(string table, List<string> cols, List<object[]> rows)

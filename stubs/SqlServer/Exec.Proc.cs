@@ -158,6 +158,13 @@ public sealed partial class Exec
                     _tableCols.Clear(); _captureReady.Clear();
                     return true;
                 }
+            case "sp_tablecollations_100": case "sp_tablecollations_90": case "sp_tablecollations":
+                {
+                    string table = StripName(Convert.ToString(args[0].Value));
+                    var cols = new List<(string, TType)> { ("colid", TType.Int), ("name", NV128), ("tds_collation", new TType("varbinary", 5)), ("collation_name", NV128) };
+                    SendRows(cols, TableInfo(MapTable(table)).Select((c, i) => new object[] { (long)(i + 1), c.Name, null, null }).ToList());
+                    return true;
+                }
             case "sp_helptext":
                 {
                     var o = GetObject(Convert.ToString(args[0].Value));

@@ -78,7 +78,8 @@ public sealed partial class Exec
     public int TranCount;
     public ulong TxnDesc;
     static long _txnCounter = 0x1000;
-    public bool NoCount, InProc, HadError;
+    public bool NoCount, InProc, HadError, FmtOnly;
+    public string BulkTable;
     public long RowCount; public int LastError; public object ScopeIdentity, Identity;
     public byte[] ContextInfo;
     public TsqlError LastCaught;
@@ -129,7 +130,7 @@ public sealed partial class Exec
     public void Reset(string db)
     {
         if (TranCount > 0) { try { Raw("ROLLBACK"); } catch { } TranCount = 0; TxnDesc = 0; }
-        NoCount = false; ContextInfo = null; _cursors.Clear();
+        NoCount = false; FmtOnly = false; ContextInfo = null; _cursors.Clear();
         Open(db);
     }
 
@@ -369,6 +370,11 @@ public sealed partial class Exec
                 return Flow.Next;
             case PredicateSetStatement s:
                 if ((s.Options & SetOptions.NoCount) != 0) NoCount = s.IsOn;
+                if ((s.Options & SetOptions.FmtOnly) != 0) FmtOnly = s.IsOn;
+                return Flow.Next;
+            case InsertBulkStatement s:
+                BulkTable = MapTable(s.To.BaseIdentifier.Value);
+                if (!TableExists(BulkTable)) throw new TsqlError(208, 16, 1, $"Invalid object name '{s.To.BaseIdentifier.Value}'.");
                 return Flow.Next;
             case SetCommandStatement s:
                 foreach (var c in s.Commands.OfType<GeneralSetCommand>())

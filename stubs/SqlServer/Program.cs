@@ -47,7 +47,7 @@ static class Program
 
 sealed class Session
 {
-    const byte MT_SQLBATCH = 0x01, MT_RPC = 0x03, MT_TABULAR = 0x04, MT_ATTN = 0x06, MT_LOGIN7 = 0x10, MT_TM = 0x0E, MT_PRELOGIN = 0x12;
+    const byte MT_SQLBATCH = 0x01, MT_RPC = 0x03, MT_TABULAR = 0x04, MT_ATTN = 0x06, MT_LOGIN7 = 0x10, MT_TM = 0x0E, MT_PRELOGIN = 0x12, MT_BULK = 0x07;
 
     readonly TcpClient _client;
     readonly NetworkStream _s;
@@ -83,6 +83,7 @@ sealed class Session
                 case MT_SQLBATCH: await Guarded(() => HandleBatch(payload)); break;
                 case MT_RPC: await Guarded(() => HandleRpc(payload)); break;
                 case MT_TM: await Guarded(() => HandleTm(payload)); break;
+                case MT_BULK: await Guarded(() => HandleBulk(payload)); break;
                 case MT_ATTN:
                     { var w = new TdsWriter(); w.Done(TdsWriter.DONE_ATTN, 0, 0); await Send(w); break; }
                 default: return;
@@ -334,6 +335,28 @@ sealed class Session
     static object SafeCoerce(TType t, object v)
     {
         try { return t.Coerce(v); } catch (TsqlError) { return null; }
+    }
+
+    // ------------------------------------------------------------------ BULK LOAD (SqlBulkCopy)
+    TdsWriter HandleBulk(byte[] p)
+    {
+        var w = new TdsWriter();
+        _x.Out = w;
+        try
+        {
+            if (Program.Log) File.WriteAllBytes(Path.Combine(Path.GetTempPath(), "bulk.bin"), p);
+            var (names, rows) = BulkReader.Read(p);
+            long n = _x.BulkInsert(names, rows);
+            w.Done(TdsWriter.DONE_COUNT, 0, (ulong)n);
+        }
+        catch (Exception ex)
+        {
+            _x.BulkTable = null;
+            var e = Exec.ToTsql(ex, null);
+            w.Error(e.Number, e.State, e.Class, e.Message);
+            w.Done(TdsWriter.DONE_ERROR, 0, 0);
+        }
+        return w;
     }
 
     // ------------------------------------------------------------------ TransactionManager

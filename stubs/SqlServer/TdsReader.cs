@@ -147,13 +147,13 @@ public sealed class TdsReader
         return new Param(name, status, desc, val, display, tt ?? TType.NVar4000);
     }
 
-    byte[]? ReadUsLenBytes()
+    public byte[]? ReadUsLenBytes()
     {
         ushort len = U16();
         return len == 0xFFFF ? null : Bytes(len);
     }
 
-    byte[]? ReadPlp()
+    public byte[]? ReadPlp()
     {
         ulong total = U64();
         if (total == 0xFFFFFFFFFFFFFFFF) return null;   // PLP_NULL
@@ -167,7 +167,7 @@ public sealed class TdsReader
         return ms.ToArray();
     }
 
-    static object DecodeFixedN(byte t, byte[] d) => t switch
+    public static object DecodeFixedN(byte t, byte[] d) => t switch
     {
         0x26 => d.Length switch { 1 => (object)d[0], 2 => BitConverter.ToInt16(d), 4 => BitConverter.ToInt32(d), _ => BitConverter.ToInt64(d) },
         0x68 => d[0] != 0,
@@ -192,9 +192,9 @@ public sealed class TdsReader
         return d[0] == 1 ? v : -v;
     }
 
-    static DateTime DecodeDate(byte[] d) => DateTime.MinValue.AddDays(d[0] | d[1] << 8 | d[2] << 16);
+    public static DateTime DecodeDate(byte[] d) => DateTime.MinValue.AddDays(d[0] | d[1] << 8 | d[2] << 16);
 
-    static object DecodeTimeFamily(byte t, byte scale, byte[] d)
+    public static object DecodeTimeFamily(byte t, byte scale, byte[] d)
     {
         int tlen = scale <= 2 ? 3 : scale <= 4 ? 4 : 5;
         ulong units = 0;
@@ -206,5 +206,84 @@ public sealed class TdsReader
         if (t == 0x2A) return date + time;
         short offMin = BitConverter.ToInt16(d, tlen + 3);
         return new DateTimeOffset(date + time, TimeSpan.Zero).ToOffset(TimeSpan.FromMinutes(offMin));
+    }
+}
+
+/// <summary>The data stream of a BULK LOAD (0x07) message, as SqlBulkCopy writes it: COLMETADATA, ROWs, DONE.</summary>
+public static class BulkReader
+{
+    sealed record BulkCol(string Name, byte Type, int MaxLen, byte Scale);
+
+    public static (List<string> names, List<object[]> rows) Read(byte[] p)
+    {
+        var r = new TdsReader(p);
+        var cols = new List<BulkCol>();
+        var rows = new List<object[]>();
+        if (r.U8() != 0x81) throw new InvalidDataException("BULK LOAD without COLMETADATA");
+        int count = r.U16();
+        for (int i = 0; i < count; i++)
+        {
+            r.U32(); r.U16();
+            byte t = r.U8();
+            int max = 0; byte scale = 0;
+            switch (t)
+            {
+                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24: max = r.U8(); break;
+                case 0x6A: case 0x6C: max = r.U8(); r.U8(); scale = r.U8(); break;
+                case 0x28: break;
+                case 0x29: case 0x2A: case 0x2B: scale = r.U8(); break;
+                case 0xE7: case 0xEF: case 0xA7: case 0xAF: max = r.U16(); r.Bytes(5); break;
+                case 0xA5: case 0xAD: max = r.U16(); break;
+                case 0x63: case 0x23: max = r.I32(); r.Bytes(5); r.Ucs2(r.U16()); break;
+                case 0x22: max = r.I32(); r.Ucs2(r.U16()); break;
+            }
+            cols.Add(new BulkCol(r.BVarChar(), t, max, scale));
+        }
+        while (!r.Eof && p[r.Pos] == 0xD1)
+        {
+            r.U8();
+            var row = new object[cols.Count];
+            for (int i = 0; i < cols.Count; i++) row[i] = Value(r, cols[i]);
+            rows.Add(row);
+        }
+        return (cols.Select(c => c.Name).ToList(), rows);
+    }
+
+    static object Value(TdsReader r, BulkCol c)
+    {
+        switch (c.Type)
+        {
+            case 0x30: return r.U8();
+            case 0x32: return r.U8() != 0;
+            case 0x34: return (short)r.U16();
+            case 0x38: return r.I32();
+            case 0x7F: return (long)r.U64();
+            case 0x3D: return TdsReader.DecodeDateTime(r.Bytes(8));
+            case 0x3E: return BitConverter.Int64BitsToDouble((long)r.U64());
+            case 0x3B: return (double)BitConverter.ToSingle(r.Bytes(4));
+            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
+                { int len = r.U8(); return len == 0 ? null : TdsReader.DecodeFixedN(c.Type, r.Bytes(len)); }
+            case 0x6A: case 0x6C:
+                { int len = r.U8(); return len == 0 ? null : TdsReader.DecodeDecimal(r.Bytes(17), c.Scale); }   // SqlClient writes sign + 16 bytes whatever the length byte says
+            case 0x28:
+                { int len = r.U8(); return len == 0 ? null : TdsReader.DecodeDate(r.Bytes(3)); }
+            case 0x29: case 0x2A: case 0x2B:
+                { int len = r.U8(); return len == 0 ? null : TdsReader.DecodeTimeFamily(c.Type, c.Scale, r.Bytes(len)); }
+            case 0xE7: case 0xEF: case 0xA7: case 0xAF:
+                {
+                    byte[] d = c.MaxLen == 0xFFFF ? r.ReadPlp() : r.ReadUsLenBytes();
+                    return d == null ? null : c.Type is 0xE7 or 0xEF ? Encoding.Unicode.GetString(d) : Encoding.Latin1.GetString(d);
+                }
+            case 0xA5: case 0xAD: return c.MaxLen == 0xFFFF ? r.ReadPlp() : r.ReadUsLenBytes();
+            case 0x63: case 0x23: case 0x22:
+                {
+                    int ptr = r.U8();
+                    if (ptr == 0) return null;
+                    r.Bytes(ptr); r.Bytes(8);
+                    var d = r.Bytes(r.I32());
+                    return c.Type == 0x63 ? Encoding.Unicode.GetString(d) : c.Type == 0x23 ? Encoding.Latin1.GetString(d) : d;
+                }
+        }
+        throw new NotSupportedException($"bulk column type 0x{c.Type:X2}");
     }
 }
