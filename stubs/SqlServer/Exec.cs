@@ -100,7 +100,7 @@ public sealed partial class Exec
         Conn?.Dispose();
         Conn = OpenFile(path, this);
         Database = Server.SystemDbs.Contains(db, StringComparer.OrdinalIgnoreCase) ? db.ToLowerInvariant() : Path.GetFileNameWithoutExtension(path);
-        _tableCols.Clear(); _objects = null;
+        _tableCols.Clear(); _objects = null; _attached.Clear(); _captureReady.Clear();
     }
 
     public static SqliteConnection OpenFile(string path, Exec x)
@@ -169,8 +169,8 @@ public sealed partial class Exec
                     if (msg.Contains("UNIQUE constraint failed")) return new TsqlError(2627, 14, 1, "Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key. (" + msg + ")") { Line = line };
                     if (msg.Contains("NOT NULL constraint failed")) return new TsqlError(515, 16, 2, "Cannot insert the value NULL into column '" + msg.Split('.').Last() + "'; column does not allow nulls. INSERT fails.") { Line = line };
                     if (msg.Contains("already exists")) return new TsqlError(2714, 16, 6, "There is already an object named '" + Regex.Match(msg, @"(\w+) already exists").Groups[1].Value + "' in the database.") { Line = line };
-                    if (msg.Contains("no such table")) return new TsqlError(208, 16, 1, "Invalid object name '" + msg.Split(':').Last().Trim() + "'.") { Line = line };
-                    if (msg.Contains("no such column")) return new TsqlError(207, 16, 1, "Invalid column name '" + msg.Split(':').Last().Trim() + "'.") { Line = line };
+                    if (msg.Contains("no such table")) return new TsqlError(208, 16, 1, "Invalid object name '" + msg.Split(':').Last().Trim().TrimEnd('.', '\'') + "'.") { Line = line };
+                    if (msg.Contains("no such column")) return new TsqlError(207, 16, 1, "Invalid column name '" + msg.Split(':').Last().Trim().TrimEnd('.', '\'') + "'.") { Line = line };
                     if (msg.Contains("database is locked") || msg.Contains("busy")) return new TsqlError(1222, 16, 18, "Lock request time out period exceeded.") { Line = line };
                     return new TsqlError(50000 + 0, 16, 1, "SQLite: " + msg) { Line = line };
                 }
@@ -292,7 +292,16 @@ public sealed partial class Exec
                 if (TranCount == 0) throw new TsqlError(628, 16, 0, "Cannot issue SAVE TRANSACTION when there is no active transaction.");
                 Raw("SAVEPOINT " + Translator.Q(Name(s.Name))); return Flow.Next;
             case UseStatement s: Open(s.DatabaseName.Value); Out.EnvString(1, Database, "master"); return Flow.Next;
-            case CreateDatabaseStatement s: CreateDatabase(s.DatabaseName.Value); return Flow.Next;
+            case CreateDatabaseStatement s:
+                {
+                    string attach = s.AttachMode != AttachMode.None
+                        ? s.FileGroups.SelectMany(g => g.FileDeclarations).SelectMany(d => d.Options).OfType<FileNameFileDeclarationOption>()
+                            .Select(o => Convert.ToString(Eval(o.OSFileName))).FirstOrDefault(File.Exists)
+                        : null;
+                    if (attach != null && Server.DbPath(s.DatabaseName.Value) == null && IsSqliteFile(attach)) RestoreFile(attach, s.DatabaseName.Value);
+                    else CreateDatabase(s.DatabaseName.Value);
+                    return Flow.Next;
+                }
             case DropDatabaseStatement s:
                 foreach (var d in s.Databases)
                 {
@@ -692,6 +701,26 @@ public sealed partial class Exec
     {
         if (Server.DbPath(name) != null) throw new TsqlError(1801, 16, 3, $"Database '{name}' already exists. Choose a different database name.");
         CreateDatabaseFile(name);
+    }
+
+    static bool IsSqliteFile(string path)
+    {
+        try { using var f = File.OpenRead(path); var b = new byte[16]; return f.Read(b) == 16 && System.Text.Encoding.ASCII.GetString(b).StartsWith("SQLite format 3"); }
+        catch (IOException) { return false; }
+    }
+
+    readonly HashSet<string> _attached = new(StringComparer.OrdinalIgnoreCase);
+
+    /// <summary>Another database named in a three-part name: attached to this connection under its own name.</summary>
+    public string AttachDatabase(string db)
+    {
+        string alias = Translator.Q("db_" + db.ToLowerInvariant());
+        if (_attached.Contains(db)) return alias;
+        string path = Server.DbPath(db) ?? throw new TsqlError(911, 16, 1, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
+        try { RawP($"ATTACH DATABASE @p0 AS {alias}", path); }
+        catch (SqliteException e) { throw new TsqlError(50000, 16, 1, $"Database '{db}' cannot be read here: {e.Message}"); }
+        _attached.Add(db);
+        return alias;
     }
 
     public bool DatabaseExists(string name) => Server.DbPath(name) != null;

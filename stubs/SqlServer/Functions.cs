@@ -75,8 +75,13 @@ public static class Functions
         c.CreateFunction("ts_datefromparts", (object y, object m, object d) => L(y) is long yy && L(m) is long mm && L(d) is long dd ? Store(new DateTime((int)yy, (int)mm, (int)dd)) : null);
         c.CreateFunction("ts_len", (object s) => S(s)?.TrimEnd(' ').Length);
         c.CreateFunction("ts_datalength", (object s) => N(s) switch { null => (long?)null, byte[] b => b.Length, string str => str.Length * 2, long => 8, _ => 8 });
-        c.CreateFunction("ts_substring", (object s, object start, object len) =>
+        c.CreateFunction("ts_substring", object (object s, object start, object len) =>
         {
+            if (N(s) is byte[] bytes && L(start) is long bs && L(len) is long bl)
+            {
+                long bf = Math.Max(0, bs - 1), bt = Math.Min(bytes.Length, bs - 1 + bl);
+                return bt <= bf ? Array.Empty<byte>() : bytes[(int)bf..(int)bt];
+            }
             string str = S(s); long? st = L(start), ln = L(len);
             if (str == null || st == null || ln == null) return null;
             if (ln < 0) throw Err(537, "Invalid length parameter passed to the LEFT or SUBSTRING function.");

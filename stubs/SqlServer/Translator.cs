@@ -70,6 +70,9 @@ public sealed class Translator
             return X.SysTable(schema.ToLowerInvariant() + "." + name.ToLowerInvariant());
         if (name.StartsWith("sys", StringComparison.OrdinalIgnoreCase) && schema == null && X.IsSysTableName("sys." + name[3..].ToLowerInvariant()) && !X.TableExists(name))
             return X.SysTable("sys." + name[3..].ToLowerInvariant());
+        string db = n.DatabaseIdentifier?.Value;
+        if (db != null && !db.Equals(X.Database, StringComparison.OrdinalIgnoreCase) && !name.StartsWith('#'))
+            return X.AttachDatabase(db) + "." + Q(name);
         return Q(X.MapTable(name));
     }
 
@@ -741,6 +744,7 @@ public sealed class Translator
                         case "min": case "max": case "abs": case "round": case "floor": case "ceiling": case "isnull": case "lag": case "lead": case "first_value": case "last_value": case "sign":
                             return P0() ?? (name == "isnull" && fc.Parameters.Count > 1 ? Infer(fc.Parameters[1], scope) : null);
                         case "power": case "sqrt": case "square": case "stdev": case "var": return TType.Float;
+                        case "substring" when P0() is { Name: "varbinary" }: return new TType("varbinary", 8000);
                         case "substring": case "upper": case "lower": case "ltrim": case "rtrim": case "trim": case "replace": case "stuff": case "reverse":
                             { var t = P0(); return t != null && t.IsString ? t : TType.NVar4000; }
                         case "str": case "space": case "replicate": case "concat": case "format": case "quotename": case "char": case "nchar": case "string_agg": case "serverproperty":
