@@ -14,8 +14,18 @@ public sealed partial class Exec
     List<DbObject> _objects;
     readonly Dictionary<string, Dictionary<string, TType>> _tableCols = new(StringComparer.OrdinalIgnoreCase);
 
+    long _seenSchema;
+
+    void CheckSchema()
+    {
+        long v = Interlocked.Read(ref Server.SchemaVersion);
+        if (v == _seenSchema) return;
+        _seenSchema = v; _objects = null; _tableCols.Clear();
+    }
+
     List<DbObject> Objects()
     {
+        CheckSchema();
         if (_objects != null) return _objects;
         var list = new List<DbObject>();
         using var cmd = Conn.CreateCommand();
@@ -103,6 +113,7 @@ public sealed partial class Exec
 
     public Dictionary<string, TType> TableColumns(string table)
     {
+        CheckSchema();
         if (_tableCols.TryGetValue(table, out var d)) return d;
         d = new Dictionary<string, TType>(StringComparer.OrdinalIgnoreCase);
         if (table.StartsWith("sys.") || table.StartsWith("information_schema."))
@@ -112,6 +123,20 @@ public sealed partial class Exec
         else foreach (var c in TableInfo(table)) d[c.Name] = c.Type;
         _tableCols[table] = d;
         return d;
+    }
+
+    public bool ColumnUpdated(string col) => Frame.UpdatedColumns == null || Frame.UpdatedColumns.Contains(col);
+
+    /// <summary>Defaults added by ALTER TABLE ... ADD DEFAULT ... FOR col (SQLite can't add them to a column).</summary>
+    List<(string Col, string Sql)> ExtraDefaults(string table)
+    {
+        var res = new List<(string, string)>();
+        using var cmd = Conn.CreateCommand();
+        cmd.CommandText = "SELECT col, expr FROM __defaults WHERE tbl = @t";
+        cmd.Parameters.AddWithValue("@t", table);
+        using var r = cmd.ExecuteReader();
+        while (r.Read()) res.Add((r.GetString(0), r.GetString(1)));
+        return res;
     }
 
     // ------------------------------------------------------------------ SELECT
@@ -222,16 +247,17 @@ public sealed partial class Exec
             var ci = info.FirstOrDefault(c => c.Name.Equals(cols[i], StringComparison.OrdinalIgnoreCase));
             return ci != null && sv != null ? ci.Type.Coerce(sv) : sv;
         }).ToArray()).ToList();
-        InsertRows(BulkTable, cols, stored);
+        InsertRows(BulkTable, cols, stored, ExtraDefaults(BulkTable));
         BulkTable = null;
         return rows.Count;
     }
 
-    void InsertRows(string table, List<string> cols, List<object[]> rows)
+    void InsertRows(string table, List<string> cols, List<object[]> rows, List<(string Col, string Sql)> extra = null)
     {
         if (rows.Count == 0) return;
+        extra = extra?.Where(e => !cols.Contains(e.Col, StringComparer.OrdinalIgnoreCase)).ToList() ?? new();
         using var cmd = Conn.CreateCommand();
-        cmd.CommandText = $"INSERT INTO {Translator.Q(table)} ({string.Join(", ", cols.Select(Translator.Q))}) VALUES ({string.Join(", ", cols.Select((_, i) => "@c" + i))})";
+        cmd.CommandText = $"INSERT INTO {Translator.Q(table)} ({string.Join(", ", cols.Concat(extra.Select(e => e.Col)).Select(Translator.Q))}) VALUES ({string.Join(", ", cols.Select((_, i) => "@c" + i).Concat(extra.Select(e => e.Sql)))})";
         var ps = cols.Select((_, i) => cmd.Parameters.Add("@c" + i, SqliteType.Text)).ToList();
         foreach (var r in rows)
         {
@@ -272,10 +298,14 @@ public sealed partial class Exec
         TType ColType(string c) => info.FirstOrDefault(i => i.Name.Equals(c, StringComparison.OrdinalIgnoreCase))?.Type ?? TType.NVar4000;
         var tr = new Translator(this);
         string sql;
+        var extra = ExtraDefaults(table).Where(e => !cols.Contains(e.Col, StringComparer.OrdinalIgnoreCase)).ToList();
+        if (spec.Columns.Count == 0) extra.Clear();
         switch (spec.InsertSource)
         {
             case ValuesInsertSource vs when vs.IsDefaultValues:
-                sql = $"INSERT INTO {Translator.Q(table)} DEFAULT VALUES";
+                var dx = ExtraDefaults(table);
+                sql = dx.Count == 0 ? $"INSERT INTO {Translator.Q(table)} DEFAULT VALUES"
+                    : $"INSERT INTO {Translator.Q(table)} ({string.Join(", ", dx.Select(e => Translator.Q(e.Col)))}) VALUES ({string.Join(", ", dx.Select(e => e.Sql))})";
                 break;
             case ValuesInsertSource vs:
                 {
@@ -285,8 +315,10 @@ public sealed partial class Exec
                     {
                         for (int i = rows[0].Count - 1; i >= 0; i--)
                             if (rows[0][i] is DefaultLiteral && i < useCols.Count) { rows[0].RemoveAt(i); useCols.RemoveAt(i); }
+                        extra = ExtraDefaults(table).Where(e => !useCols.Contains(e.Col, StringComparer.OrdinalIgnoreCase)).ToList();
                     }
-                    var ins = rows.Select(r => "(" + string.Join(", ", r.Select((v, i) => CoerceSql(tr.Expr(v, null), i < useCols.Count ? ColType(useCols[i]) : TType.NVar4000))) + ")");
+                    var ins = rows.Select(r => "(" + string.Join(", ", r.Select((v, i) => CoerceSql(tr.Expr(v, null), i < useCols.Count ? ColType(useCols[i]) : TType.NVar4000)).Concat(extra.Select(e => e.Sql))) + ")");
+                    useCols.AddRange(extra.Select(e => e.Col));
                     sql = useCols.Count == 0 ? $"INSERT INTO {Translator.Q(table)} DEFAULT VALUES"
                         : $"INSERT INTO {Translator.Q(table)} ({string.Join(", ", useCols.Select(Translator.Q))}) VALUES {string.Join(", ", ins)}";
                     break;
@@ -302,6 +334,12 @@ public sealed partial class Exec
                         sql = $"INSERT INTO {Translator.Q(table)} ({string.Join(", ", cols.Select(Translator.Q))}) {with}";
                     }
                     else sql = $"INSERT INTO {Translator.Q(table)} ({string.Join(", ", cols.Select(Translator.Q))}) {tr.Query(ss.Select, scope, false)}";
+                    if (extra.Count > 0)
+                    {
+                        int k = sql.IndexOf(") ", StringComparison.Ordinal);
+                        string query = sql[(k + 2)..];
+                        sql = $"INSERT INTO {Translator.Q(table)} ({string.Join(", ", cols.Concat(extra.Select(e => e.Col)).Select(Translator.Q))}) SELECT __s.*, {string.Join(", ", extra.Select(e => e.Sql))} FROM ({query}) AS __s";
+                    }
                     break;
                 }
             case ExecuteInsertSource es:
@@ -311,14 +349,47 @@ public sealed partial class Exec
                     try { ExecExecute(es.Execute); }
                     finally { var got = Capture; Capture = saved; _captured = got; }
                     var all = _captured.SelectMany(r => r).ToList();
-                    long n0 = Dml(table, "Insert", () => { InsertRows(table, cols, all); return all.Count; });
+                    long n0 = Dml(table, "Insert", () => { InsertRows(table, cols, all, extra); return all.Count; });
                     AfterInsert(info, n0);
                     return;
                 }
             default: throw Translator.Unsupported(spec.InsertSource);
         }
+        object before = spec.OutputClause != null || spec.OutputIntoClause != null ? Scalar($"SELECT ifnull(max(rowid), 0) FROM {Translator.Q(table)}", new List<object>()) : null;
         long n = Dml(table, "Insert", () => RunNonQuery(sql, tr.Params));
+        if (before != null) InsertOutput(spec, table, before);
         AfterInsert(info, n);
+    }
+
+    /// <summary>OUTPUT inserted.* of an INSERT: the rows whose rowid is above the one before.</summary>
+    void InsertOutput(InsertSpecification spec, string table, object before)
+    {
+        var elements = spec.OutputClause?.SelectColumns ?? spec.OutputIntoClause.SelectColumns;
+        var q = new QuerySpecification();
+        foreach (var e in elements) q.SelectElements.Add(e);
+        var from = new FromClause();
+        from.TableReferences.Add(new NamedTableReference { SchemaObject = new SchemaObjectName { Identifiers = { new Identifier { Value = table } } }, Alias = new Identifier { Value = "inserted" } });
+        q.FromClause = from;
+        var sel = new SelectStatement { QueryExpression = q };
+        var saved = Frame.Renames.TryGetValue("inserted", out var r0) ? r0 : null;
+        Frame.Renames.Remove("inserted");
+        try
+        {
+            var tr = new Translator(this);
+            string sql = tr.Select(sel, null) + $" WHERE \"inserted\".rowid > {Convert.ToInt64(before)} ORDER BY \"inserted\".rowid";
+            var types = tr.QueryColumnTypes(q, tr.LastSelectScope);
+            var (names, _, rows) = RunQuery(sql, tr.Params);
+            var cols = names.Select((nm, i) => (nm, i < types.Count && types[i].Type != null ? types[i].Type : TType.FromValues(rows.Select(r => r[i])))).ToList();
+            if (spec.OutputIntoClause != null)
+            {
+                var into = spec.OutputIntoClause;
+                string target = into.IntoTable is VariableTableReference vt ? TableVariable(vt.Variable.Name) : MapTable(((NamedTableReference)into.IntoTable).SchemaObject.BaseIdentifier.Value);
+                var tcols = into.IntoTableColumns.Count > 0 ? into.IntoTableColumns.Select(c => c.MultiPartIdentifier.Identifiers.Last().Value).ToList() : TableInfo(target).Where(c => !c.Identity).Select(c => c.Name).ToList();
+                InsertRows(target, tcols, rows);
+            }
+            else SendRows(cols, rows);
+        }
+        finally { if (saved != null) Frame.Renames["inserted"] = saved; }
     }
 
     List<List<object[]>> _captured;
@@ -393,7 +464,7 @@ public sealed partial class Exec
             string w = where != null ? " WHERE " + where : "";
             sql = $"UPDATE {qt} SET ({string.Join(", ", cols.Select(Translator.Q))}) = (SELECT {string.Join(", ", exprs)} FROM {from}{w} LIMIT 1) WHERE EXISTS (SELECT 1 FROM {from}{w})";
         }
-        long n = Dml(table, "Update", () => RunNonQuery(sql, tr.Params));
+        long n = Dml(table, "Update", () => RunNonQuery(sql, tr.Params), cols);
         RowCount = n;
         Done(NoCount ? (ushort)0 : TdsWriter.DONE_COUNT, 0xC5, n);
     }
@@ -458,7 +529,7 @@ public sealed partial class Exec
     readonly HashSet<string> _captureReady = new(StringComparer.OrdinalIgnoreCase);
     int _triggerDepth;
 
-    long Dml(string table, string evt, Func<long> run)
+    long Dml(string table, string evt, Func<long> run, List<string> updated = null)
     {
         var triggers = Objects().Where(o => o.Type == "TR" && table.Equals(o.Parent, StringComparison.OrdinalIgnoreCase)
             && (o.Info ?? "").Split(':').Last().Split(',').Contains(evt, StringComparer.OrdinalIgnoreCase) && !(o.Info ?? "").StartsWith("INSTEAD")).ToList();
@@ -475,7 +546,7 @@ public sealed partial class Exec
         foreach (var t in triggers)
         {
             var body = Definition<TriggerStatementBody>(t);
-            var frame = new Frame { ProcName = t.Name, IsTrigger = true };
+            var frame = new Frame { ProcName = t.Name, IsTrigger = true, UpdatedColumns = updated == null ? null : new HashSet<string>(updated, StringComparer.OrdinalIgnoreCase) };
             frame.Renames["inserted"] = snapI; frame.Renames["deleted"] = snapD;
             var savedFrame = Frame; bool savedInProc = InProc; long savedRc = RowCount; var savedCols = new Dictionary<string, Dictionary<string, TType>>(_tableCols);
             Frame = frame; InProc = true; RowCount = n; _triggerDepth++;
@@ -608,6 +679,27 @@ public sealed partial class Exec
             }
             if (t.IsString) sb.Append(" COLLATE TSQL");
             Raw(sb.ToString());
+        }
+        foreach (var tc in s.Definition.TableConstraints)
+        {
+            switch (tc)
+            {
+                case DefaultConstraintDefinition dc when dc.Column != null:
+                    {
+                        var ct = TableInfo(table).FirstOrDefault(c => c.Name.Equals(dc.Column.Value, StringComparison.OrdinalIgnoreCase))?.Type ?? TType.NVar4000;
+                        RawP("INSERT OR REPLACE INTO __defaults(tbl, col, expr) VALUES (@p0, @p1, @p2)", table, dc.Column.Value, DefaultSql(dc.Expression, ct));
+                        break;
+                    }
+                case UniqueConstraintDefinition uc:
+                    {
+                        var names = uc.Columns.Select(c => c.Column.MultiPartIdentifier.Identifiers.Last().Value).ToList();
+                        var info = TableInfo(table);
+                        if (names.Count == 1 && info.Any(c => c.Identity && c.Name.Equals(names[0], StringComparison.OrdinalIgnoreCase))) break;
+                        string iname = table + "_" + (tc.ConstraintIdentifier?.Value ?? string.Join("_", names));
+                        Raw($"CREATE UNIQUE INDEX IF NOT EXISTS {Translator.Q(iname)} ON {Translator.Q(table)} ({string.Join(", ", names.Select(Translator.Q))})");
+                        break;
+                    }
+            }
         }
         _tableCols.Clear(); _captureReady.Clear();
     }

@@ -21,6 +21,7 @@ public sealed class Frame
     public string ProcName = "";
     public object ReturnValue;
     public bool IsTrigger, NoOutput;
+    public HashSet<string> UpdatedColumns;
 }
 
 sealed class Cursor { public SelectStatement Select; public List<object[]> Rows; public int Pos; }
@@ -31,6 +32,8 @@ public static class Server
 {
     public static string DataDir;
     public static int NextSpid = 51;
+    /// <summary>Bumped by every DDL statement, so that other sessions drop their cached catalogue.</summary>
+    public static long SchemaVersion;
     public static readonly ConcurrentDictionary<int, Exec> Sessions = new();
     static readonly ConcurrentDictionary<string, TSqlScript> ParseCache = new();
 
@@ -112,7 +115,8 @@ public sealed partial class Exec
         using var cmd = c.CreateCommand();
         cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=30000; PRAGMA foreign_keys=OFF;" +
             "CREATE TABLE IF NOT EXISTS __objects(name TEXT PRIMARY KEY COLLATE NOCASE, type TEXT, parent TEXT COLLATE NOCASE, info TEXT, definition TEXT);" +
-            "CREATE TABLE IF NOT EXISTS __coltypes(tbl TEXT COLLATE NOCASE, col TEXT COLLATE NOCASE, type TEXT, PRIMARY KEY(tbl, col));";
+            "CREATE TABLE IF NOT EXISTS __coltypes(tbl TEXT COLLATE NOCASE, col TEXT COLLATE NOCASE, type TEXT, PRIMARY KEY(tbl, col));" +
+            "CREATE TABLE IF NOT EXISTS __defaults(tbl TEXT COLLATE NOCASE, col TEXT COLLATE NOCASE, expr TEXT, PRIMARY KEY(tbl, col));";
         cmd.ExecuteNonQuery();
         return c;
     }
@@ -214,6 +218,9 @@ public sealed partial class Exec
             try
             {
                 f = ExecStmt(st);
+                if (st is CreateTableStatement or AlterTableStatement or DropTableStatement or ViewStatementBody or ProcedureStatementBody or FunctionStatementBody
+                    or TriggerStatementBody or DropObjectsStatement or RestoreStatement or CreateIndexStatement or DropIndexStatement or DropDatabaseStatement or ExecuteStatement)
+                    Interlocked.Increment(ref Server.SchemaVersion);
                 if (st is not (IfStatement or WhileStatement or BeginEndBlockStatement or TryCatchStatement)) LastError = 0;
             }
             catch (Exception ex) when (ex is TsqlError or SqliteException or InvalidOperationException)

@@ -154,6 +154,7 @@ public static class Functions
             int from = (int)start - 1, cnt = (int)Math.Min(len, str.Length - from);
             return str.Remove(from, cnt).Insert(from, S(r) ?? "");
         });
+        c.CreateFunction("ts_xmlesc", (object v) => S(v)?.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\r", "&#x0D;"));
         c.CreateFunction("ts_concat", (object[] a) => string.Concat(a.Select(v => S(v) ?? "")));
         c.CreateFunction("ts_format", (object[] a) =>
         {

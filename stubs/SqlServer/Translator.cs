@@ -117,6 +117,23 @@ public sealed class Translator
     {
         switch (q)
         {
+            case QuerySpecification qs when qs.ForClause is XmlForClause xf:
+                {
+                    // FOR XML PATH(''): the idiom that concatenates a column's values into one string
+                    var path = xf.Options.FirstOrDefault(o => o.OptionKind == XmlForClauseOptions.Path);
+                    if (path == null || qs.SelectElements.Count != 1 || qs.SelectElements[0] is not SelectScalarExpression se)
+                        throw Unsupported(xf);
+                    string alias = se.ColumnName?.Value ?? "";
+                    var saved = qs.ForClause; qs.ForClause = null;
+                    string inner;
+                    try { inner = Spec(qs, outer); } finally { qs.ForClause = saved; }
+                    string col = Q(alias.Length == 0 && se.Expression is ColumnReferenceExpression cr0 ? cr0.MultiPartIdentifier.Identifiers.Last().Value : alias);
+                    string tag = alias.Length == 0 || alias is "text()" or "data()" || alias.StartsWith('@') ? null : alias;
+                    string row = path.Value?.Value ?? "row";
+                    string val = tag == null ? $"ts_xmlesc({col})" : $"'<{tag}>' || ts_xmlesc({col}) || '</{tag}>'";
+                    if (row.Length > 0) val = $"'<{row}>' || {val} || '</{row}>'";
+                    return $"SELECT group_concat({val}, '') FROM ({inner})";
+                }
             case QuerySpecification qs:
                 {
                     string sql = Spec(qs, outer);
@@ -545,6 +562,7 @@ public sealed class Translator
                 return (lp.NotDefined ? "NOT " : "") + "ts_like(" + Expr(lp.SecondExpression, scope) + ", " + Expr(lp.FirstExpression, scope)
                     + (lp.EscapeExpression != null ? ", " + Expr(lp.EscapeExpression, scope) : "") + ")";
             case ExistsPredicate ep: return "EXISTS (" + Query(ep.Subquery.QueryExpression, scope, false) + ")";
+            case UpdateCall uc: return X.ColumnUpdated(uc.Identifier.Value) ? "1" : "0";
             case BooleanTernaryExpression bt:
                 return Operand(bt.FirstExpression, bt.SecondExpression, scope) + (bt.TernaryExpressionType == BooleanTernaryExpressionType.NotBetween ? " NOT BETWEEN " : " BETWEEN ")
                     + Operand(bt.SecondExpression, bt.FirstExpression, scope) + " AND " + Operand(bt.ThirdExpression, bt.FirstExpression, scope);
