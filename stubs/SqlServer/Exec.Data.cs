@@ -228,7 +228,7 @@ public sealed partial class Exec
         {
             var (cols, _, rows) = RunSelectRows(s);
             bool temp = table.StartsWith('#');
-            Raw($"CREATE {(temp ? "TEMP " : "")}TABLE {Translator.Q(table)} ({string.Join(", ", cols.Select(c => Translator.Q(c.Name.Length == 0 ? "col" : c.Name) + " " + c.Type.SqliteDecl() + (c.Type.IsString ? " COLLATE TSQL" : "")))})");
+            Raw($"CREATE {(temp ? "TEMP " : "")}TABLE {Translator.Q(table)} ({string.Join(", ", cols.Select(c => Translator.Q(c.Name.Length == 0 ? "col" : c.Name) + " " + c.Type.SqliteDecl() + (c.Type.NeedsCollate ? " COLLATE TSQL" : "")))})");
             InsertRows(table, cols.Select(c => c.Name).ToList(), rows);
             RowCount = rows.Count;
             Done(NoCount ? (ushort)0 : TdsWriter.DONE_COUNT, 0xC1, rows.Count);
@@ -565,7 +565,7 @@ public sealed partial class Exec
     void CopyTableDef(string from, string to)
     {
         var cols = TableInfo(from);
-        Raw($"CREATE TEMP TABLE {Translator.Q(to)} ({string.Join(", ", cols.Select(c => Translator.Q(c.Name) + " " + c.Type.SqliteDecl() + (c.Type.IsString ? " COLLATE TSQL" : "")))})");
+        Raw($"CREATE TEMP TABLE {Translator.Q(to)} ({string.Join(", ", cols.Select(c => Translator.Q(c.Name) + " " + c.Type.SqliteDecl() + (c.Type.NeedsCollate ? " COLLATE TSQL" : "")))})");
         _tableCols.Remove(to);
     }
 
@@ -575,7 +575,7 @@ public sealed partial class Exec
         string sig = table + ":" + string.Join(",", info.Select(c => c.Name));
         if (_captureReady.Contains(sig)) return;
         string q(string n) => Translator.Q(n);
-        string colDefs = string.Join(", ", info.Select(c => q(c.Name) + " " + c.Type.SqliteDecl() + (c.Type.IsString ? " COLLATE TSQL" : "")));
+        string colDefs = string.Join(", ", info.Select(c => q(c.Name) + " " + c.Type.SqliteDecl() + (c.Type.NeedsCollate ? " COLLATE TSQL" : "")));
         string newVals = string.Join(", ", info.Select(c => "NEW." + q(c.Name)));
         string oldVals = string.Join(", ", info.Select(c => "OLD." + q(c.Name)));
         Raw($"DROP TABLE IF EXISTS temp.{q(ins)}; DROP TABLE IF EXISTS temp.{q(del)};" +
@@ -632,7 +632,7 @@ public sealed partial class Exec
             if (notNull) sb.Append(" NOT NULL");
             var dflt = cd.DefaultConstraint?.Expression ?? (defaults.TryGetValue(col, out var de) ? de : null);
             if (dflt != null) sb.Append(" DEFAULT (").Append(DefaultSql(dflt, t)).Append(')');
-            if (t.IsString) sb.Append(" COLLATE TSQL");
+            if (t.NeedsCollate) sb.Append(" COLLATE TSQL");
             parts.Add(sb.ToString());
         }
         foreach (var tc in def.TableConstraints.OfType<UniqueConstraintDefinition>())
@@ -677,7 +677,7 @@ public sealed partial class Exec
                 sb.Append(" DEFAULT (").Append(d).Append(')');
                 if (notNull) sb.Append(" NOT NULL");
             }
-            if (t.IsString) sb.Append(" COLLATE TSQL");
+            if (t.NeedsCollate) sb.Append(" COLLATE TSQL");
             Raw(sb.ToString());
         }
         foreach (var tc in s.Definition.TableConstraints)

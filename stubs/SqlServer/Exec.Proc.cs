@@ -404,7 +404,7 @@ public sealed partial class Exec
         if (!SysTables.TryGetValue(name, out var def)) throw new TsqlError(208, 16, 1, $"Invalid object name '{name}'.");
         string tn = name;
         var rows = def.Rows(this).ToList();
-        Raw($"DROP TABLE IF EXISTS temp.{Translator.Q(tn)}; CREATE TEMP TABLE {Translator.Q(tn)} ({string.Join(", ", def.Cols.Select(c => Translator.Q(c.Name) + " " + c.Type.SqliteDecl() + (c.Type.IsString ? " COLLATE TSQL" : "")))})");
+        Raw($"DROP TABLE IF EXISTS temp.{Translator.Q(tn)}; CREATE TEMP TABLE {Translator.Q(tn)} ({string.Join(", ", def.Cols.Select(c => Translator.Q(c.Name) + " " + c.Type.SqliteDecl() + (c.Type.NeedsCollate ? " COLLATE TSQL" : "")))})");
         InsertRows(tn, def.Cols.Select(c => c.Name).ToList(), rows);
         return "temp." + Translator.Q(tn);
     }

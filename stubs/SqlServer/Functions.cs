@@ -189,6 +189,8 @@ public static class Functions
             _ => null
         });
         c.CreateFunction("ts_cast", (object v, object type, object style, object tryIt) => Cast(N(v), S(type), L(style), (L(tryIt) ?? 0) != 0));
+        c.CreateFunction("ts_cast", (object v, object type, object style, object tryIt, object scale) =>
+            N(v) is double or long && L(scale) is long sc ? Cast(Convert.ToDecimal(N(v), CultureInfo.InvariantCulture).ToString("F" + sc, CultureInfo.InvariantCulture), S(type), null, false) : Cast(N(v), S(type), L(style), (L(tryIt) ?? 0) != 0));
         c.CreateFunction("ts_add", (object a, object b) => Add(N(a), N(b)));
         c.CreateFunction("ts_div", object (object a, object b) =>
         {

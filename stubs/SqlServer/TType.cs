@@ -20,6 +20,7 @@ public sealed class TType
     public static TType Dec(int p, int s) => new("decimal", 0, (byte)Math.Min(38, Math.Max(1, p)), (byte)Math.Max(0, s));
 
     public bool IsString => Name is "nvarchar" or "varchar";
+    public bool NeedsCollate => IsString || Name == "uniqueidentifier";
     public bool IsInteger => Name is "int" or "bigint" or "smallint" or "tinyint" or "bit";
     public bool IsNumeric => IsInteger || Name is "decimal" or "money" or "float" or "real";
     public bool IsDate => Name is "datetime" or "date";

@@ -348,9 +348,9 @@ public sealed class Translator
             case FunctionCall fc: return Function(fc, scope);
             case LeftFunctionCall lf: return "ts_left(" + string.Join(", ", lf.Parameters.Select(p => Expr(p, scope))) + ")";
             case RightFunctionCall rf: return "ts_right(" + string.Join(", ", rf.Parameters.Select(p => Expr(p, scope))) + ")";
-            case CastCall cc: return Cast(Expr(cc.Parameter, scope), TType.From(cc.DataType), null);
+            case CastCall cc: return Cast(Expr(cc.Parameter, scope), TType.From(cc.DataType), null, false, Infer(cc.Parameter, scope));
             case TryCastCall tc: return Cast(Expr(tc.Parameter, scope), TType.From(tc.DataType), null, true);
-            case ConvertCall cv: return Cast(Expr(cv.Parameter, scope), TType.From(cv.DataType), cv.Style == null ? null : Expr(cv.Style, scope));
+            case ConvertCall cv: return Cast(Expr(cv.Parameter, scope), TType.From(cv.DataType), cv.Style == null ? null : Expr(cv.Style, scope), false, Infer(cv.Parameter, scope));
             case TryConvertCall tcv: return Cast(Expr(tcv.Parameter, scope), TType.From(tcv.DataType), tcv.Style == null ? null : Expr(tcv.Style, scope), true);
             case SearchedCaseExpression sc:
                 {
@@ -375,8 +375,13 @@ public sealed class Translator
         throw Unsupported(e);
     }
 
-    string Cast(string inner, TType t, string style, bool tryCast = false) =>
-        $"ts_cast({inner}, {Lit(t.ToString())}{(style != null ? ", " + style : ", NULL")}, {(tryCast ? 1 : 0)})";
+    string Cast(string inner, TType t, string style, bool tryCast = false, TType from = null)
+    {
+        string c = $"ts_cast({inner}, {Lit(t.ToString())}{(style != null ? ", " + style : ", NULL")}, {(tryCast ? 1 : 0)}";
+        // decimal and money keep their scale when they become text ("12.50")
+        if (t.IsString && from != null && from.Name is "decimal" or "money") c += ", " + (from.Name == "money" ? 2 : from.Scale);
+        return c + ")";
+    }
 
     string Binary(BinaryExpression be, Scope scope)
     {
@@ -543,7 +548,7 @@ public sealed class Translator
                         _ => "<>"
                     };
                     var t1 = Infer(c.FirstExpression, scope); var t2 = Infer(c.SecondExpression, scope);
-                    string coll = t1 != null && t1.IsString || t2 != null && t2.IsString ? " COLLATE TSQL" : "";
+                    string coll = t1 != null && t1.NeedsCollate || t2 != null && t2.NeedsCollate ? " COLLATE TSQL" : "";
                     return Operand(c.FirstExpression, c.SecondExpression, scope) + coll + " " + op + " " + Operand(c.SecondExpression, c.FirstExpression, scope);
                 }
             case BooleanBinaryExpression bb:
