@@ -82,6 +82,16 @@ public sealed partial class Exec
     public ulong TxnDesc;
     static long _txnCounter = 0x1000;
     public bool NoCount, InProc, HadError, FmtOnly;
+    public volatile bool Cancel;
+    readonly ManualResetEventSlim _cancelEvent = new();
+
+    /// <summary>The client sent ATTENTION: stop the running batch.</summary>
+    public void CancelNow()
+    {
+        Cancel = true;
+        _cancelEvent.Set();
+        try { if (Conn?.Handle != null) SQLitePCL.raw.sqlite3_interrupt(Conn.Handle); } catch { }
+    }
     public string BulkTable;
     public long RowCount; public int LastError; public object ScopeIdentity, Identity;
     public byte[] ContextInfo;
@@ -214,6 +224,7 @@ public sealed partial class Exec
     {
         foreach (var st in list)
         {
+            if (Cancel) throw new TsqlError(0, 11, 0, "Operation cancelled by user.") { Abort = true };
             Flow f;
             try
             {
@@ -421,6 +432,12 @@ public sealed partial class Exec
                 }
             case CloseCursorStatement s: CursorOf(s.Cursor).Rows = null; return Flow.Next;
             case DeallocateCursorStatement s: _cursors.Remove(s.Cursor.Name.Value); return Flow.Next;
+            case WaitForStatement w when w.WaitForOption == WaitForOption.Delay:
+                {
+                    var v = Eval(w.Parameter);
+                    if (v is string ds && TimeSpan.TryParse(ds, CultureInfo.InvariantCulture, out var delay)) { _cancelEvent.Reset(); if (!Cancel) _cancelEvent.Wait(delay > TimeSpan.FromMinutes(1) ? TimeSpan.FromMinutes(1) : delay); }
+                    return Flow.Next;
+                }
             case SetTransactionIsolationLevelStatement or SetIdentityInsertStatement or SetRowCountStatement or SetTextSizeStatement or SetOnOffStatement or SetErrorLevelStatement
                 or KillStatement or DbccStatement or CheckpointStatement or WaitForStatement or AlterDatabaseStatement or GrantStatement or DenyStatement or RevokeStatement
                 or CreateLoginStatement or CreateUserStatement or AlterLoginStatement or AlterUserStatement or DropUserStatement or DropLoginStatement or CreateStatisticsStatement

@@ -67,23 +67,30 @@ sealed class Session
 
     public async Task Run()
     {
+        (byte type, byte status, byte[] payload)? next = null;
         while (true)
         {
-            var msg = await ReadMessage();
+            var msg = next ?? await ReadMessage();
+            next = null;
             if (msg == null) return;
             var (type, status, payload) = msg.Value;
             if ((status & 0x08) != 0 && _x.Conn != null)
             {
                 try { _x.Reset(_loginDb); } catch (TsqlError) { _x.Reset("master"); }
             }
+            Func<TdsWriter> work = type switch
+            {
+                MT_SQLBATCH => () => HandleBatch(payload),
+                MT_RPC => () => HandleRpc(payload),
+                MT_TM => () => HandleTm(payload),
+                MT_BULK => () => HandleBulk(payload),
+                _ => null
+            };
+            if (work != null) { next = await Guarded(work); continue; }
             switch (type)
             {
                 case MT_PRELOGIN: await HandlePrelogin(payload); break;
                 case MT_LOGIN7: await HandleLogin(payload); break;
-                case MT_SQLBATCH: await Guarded(() => HandleBatch(payload)); break;
-                case MT_RPC: await Guarded(() => HandleRpc(payload)); break;
-                case MT_TM: await Guarded(() => HandleTm(payload)); break;
-                case MT_BULK: await Guarded(() => HandleBulk(payload)); break;
                 case MT_ATTN:
                     { var w = new TdsWriter(); w.Done(TdsWriter.DONE_ATTN, 0, 0); await Send(w); break; }
                 default: return;
@@ -91,19 +98,54 @@ sealed class Session
         }
     }
 
-    async Task Guarded(Func<TdsWriter> work)
+    /// <summary>Runs a request while listening for the client's ATTENTION (cancel or timeout); returns a message
+    /// that arrived meanwhile and is still to be handled.</summary>
+    async Task<(byte type, byte status, byte[] payload)?> Guarded(Func<TdsWriter> work)
     {
-        TdsWriter w;
-        try { w = work(); }
-        catch (Exception ex)
+        _x.Cancel = false;
+        var task = Task.Run(() =>
         {
-            Console.Error.WriteLine($"[spid {_spid}] {ex}");
-            w = new TdsWriter();
-            var e = Exec.ToTsql(ex, null);
-            w.Error(e.Number, e.State, e.Class, e.Message);
-            w.Done(TdsWriter.DONE_ERROR, 0, 0);
+            try { return work(); }
+            catch (Exception ex)
+            {
+                if (ex is not TsqlError) Console.Error.WriteLine($"[spid {_spid}] {ex}");
+                var w = new TdsWriter();
+                var e = Exec.ToTsql(ex, null);
+                w.Error(e.Number, e.State, e.Class, e.Message);
+                w.Done(TdsWriter.DONE_ERROR, 0, 0);
+                return w;
+            }
+        });
+        var reading = ReadMessage();
+        var first = await Task.WhenAny(task, reading);
+        if (first == reading)
+        {
+            var incoming = await reading;
+            if (Program.Log) Console.WriteLine($"[spid {_spid}] message 0x{incoming?.type:X2} during a request");
+            if (incoming == null) { _x.CancelNow(); try { await task; } catch { } return null; }
+            if (incoming.Value.type == MT_ATTN)
+            {
+                _x.CancelNow();
+                try { await task; } catch { }
+                var w = new TdsWriter();
+                w.Done(TdsWriter.DONE_ATTN, 0, 0);
+                await Send(w);
+                return null;
+            }
+            await Send(await task);
+            return incoming;
         }
-        await Send(w);
+        await Send(await task);
+        var after = await reading;
+        if (after != null && after.Value.type == MT_ATTN)
+        {
+            // the answer was already on its way: acknowledge the attention only
+            var w = new TdsWriter();
+            w.Done(TdsWriter.DONE_ATTN, 0, 0);
+            await Send(w);
+            return await ReadMessage();
+        }
+        return after;
     }
 
     // ------------------------------------------------------------------ framing
