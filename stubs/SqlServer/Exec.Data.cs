@@ -23,7 +23,7 @@ public sealed partial class Exec
         _seenSchema = v; _objects = null; _tableCols.Clear();
     }
 
-    List<DbObject> Objects()
+    internal List<DbObject> Objects()
     {
         CheckSchema();
         if (_objects != null) return _objects;
@@ -349,14 +349,14 @@ public sealed partial class Exec
                     try { ExecExecute(es.Execute); }
                     finally { var got = Capture; Capture = saved; _captured = got; }
                     var all = _captured.SelectMany(r => r).ToList();
-                    long n0 = Dml(table, "Insert", () => { InsertRows(table, cols, all, extra); return all.Count; });
+                    long n0 = Dml(table, "Insert", () => { InsertRows(table, cols, all, extra); return CaptureIdentity(info, all.Count); });
                     AfterInsert(info, n0);
                     return;
                 }
             default: throw Translator.Unsupported(spec.InsertSource);
         }
         object before = spec.OutputClause != null || spec.OutputIntoClause != null ? Scalar($"SELECT ifnull(max(rowid), 0) FROM {Translator.Q(table)}", new List<object>()) : null;
-        long n = Dml(table, "Insert", () => RunNonQuery(sql, tr.Params));
+        long n = Dml(table, "Insert", () => CaptureIdentity(info, RunNonQuery(sql, tr.Params)));
         if (before != null) InsertOutput(spec, table, before);
         AfterInsert(info, n);
     }
@@ -394,13 +394,18 @@ public sealed partial class Exec
 
     List<List<object[]>> _captured;
 
-    void AfterInsert(List<ColInfo> info, long n)
+    long CaptureIdentity(List<ColInfo> info, long n)
     {
         if (n > 0 && info.Any(c => c.Identity))
         {
             object id = Scalar("SELECT last_insert_rowid()", new List<object>());
             ScopeIdentity = id; Identity = id;
         }
+        return n;
+    }
+
+    void AfterInsert(List<ColInfo> info, long n)
+    {
         RowCount = n;
         Done(NoCount ? (ushort)0 : TdsWriter.DONE_COUNT, 0xC3, n);
     }
@@ -543,6 +548,14 @@ public sealed partial class Exec
         Raw($"DROP TABLE IF EXISTS temp.{Translator.Q(snapI)}; DROP TABLE IF EXISTS temp.{Translator.Q(snapD)};");
         CopyTableDef(ins, snapI); CopyTableDef(del, snapD);
         Raw($"INSERT INTO temp.{Translator.Q(snapI)} SELECT * FROM temp.{Translator.Q(ins)}; INSERT INTO temp.{Translator.Q(snapD)} SELECT * FROM temp.{Translator.Q(del)};");
+        var scopeIdentity = ScopeIdentity;
+        try { FireTriggers(triggers, table, n, updated, snapI, snapD); }
+        finally { ScopeIdentity = scopeIdentity; }
+        return n;
+    }
+
+    void FireTriggers(List<DbObject> triggers, string table, long n, List<string> updated, string snapI, string snapD)
+    {
         foreach (var t in triggers)
         {
             var body = Definition<TriggerStatementBody>(t);
@@ -559,7 +572,6 @@ public sealed partial class Exec
                 throw new TsqlError(3609, 16, 1, "The transaction ended in the trigger. The batch has been aborted.") { Abort = true };
             }
         }
-        return n;
     }
 
     void CopyTableDef(string from, string to)

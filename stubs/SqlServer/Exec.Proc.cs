@@ -95,10 +95,10 @@ public sealed partial class Exec
             else throw new TsqlError(201, 16, 4, $"Procedure or function '{obj.Name}' expects parameter '{p.VariableName.Value}', which was not supplied.");
             frame.Vars[p.VariableName.Value] = new Var { Type = t, Value = t.Coerce(v) };
         }
-        var saved = Frame; bool savedInProc = InProc; bool savedNoCount = NoCount;
+        var saved = Frame; bool savedInProc = InProc; bool savedNoCount = NoCount; var savedScope = ScopeIdentity;
         Frame = frame; InProc = true;
         try { ExecList(body.StatementList?.Statements ?? new List<TSqlStatement>()); }
-        finally { Frame = saved; InProc = savedInProc; NoCount = savedNoCount; }
+        finally { Frame = saved; InProc = savedInProc; NoCount = savedNoCount; ScopeIdentity = savedScope; }
         for (int i = 0; i < parms.Count; i++)
             if (parms[i].Modifier == ParameterModifier.Output && argIndex[i] >= 0)
                 outs[argIndex[i]] = frame.Vars[parms[i].VariableName.Value].Value;
@@ -330,6 +330,23 @@ public sealed partial class Exec
             x => Server.Sessions.Values.Select(s => new object[] { (long)s.Spid, s.DatabaseId(s.Database), s.Login, s.Host, "Core .Net SqlClient Data Provider", "sleeping" })),
         ["sys.dm_exec_sessions"] = new(new[] { ("session_id", SmallInt), ("database_id", SmallInt), ("login_name", NV128), ("host_name", NV128), ("program_name", NV128), ("status", new TType("nvarchar", 30)) },
             x => Server.Sessions.Values.Select(s => new object[] { (long)s.Spid, s.DatabaseId(s.Database), s.Login, s.Host, "Core .Net SqlClient Data Provider", "sleeping" })),
+        ["sys.sql_modules"] = new(new[] { ("object_id", TType.Int), ("definition", TType.NVarCharMax) },
+            x => x.Objects().Select(o => new object[] { StableId(o.Name), o.Definition })),
+        ["sys.parameters"] = new(new[] { ("object_id", TType.Int), ("name", NV128), ("parameter_id", TType.Int), ("is_output", TType.Bit) }, x => Array.Empty<object[]>()),
+        ["sys.default_constraints"] = new(new[] { ("name", NV128), ("object_id", TType.Int), ("parent_object_id", TType.Int), ("parent_column_id", TType.Int), ("definition", TType.NVarCharMax) }, x => Array.Empty<object[]>()),
+        ["sys.foreign_keys"] = new(new[] { ("name", NV128), ("object_id", TType.Int), ("parent_object_id", TType.Int), ("referenced_object_id", TType.Int) }, x => Array.Empty<object[]>()),
+        ["sys.key_constraints"] = new(new[] { ("name", NV128), ("object_id", TType.Int), ("parent_object_id", TType.Int), ("type", new TType("nvarchar", 2)) }, x => Array.Empty<object[]>()),
+        ["sys.check_constraints"] = new(new[] { ("name", NV128), ("object_id", TType.Int), ("parent_object_id", TType.Int) }, x => Array.Empty<object[]>()),
+        ["sys.server_principals"] = new(new[] { ("name", NV128), ("principal_id", TType.Int), ("type", new TType("nvarchar", 1)), ("type_desc", new TType("nvarchar", 60)), ("is_disabled", TType.Bit) },
+            x => new[] { new object[] { "sa", 1L, "S", "SQL_LOGIN", 0L }, new object[] { x.Login, 2L, "S", "SQL_LOGIN", 0L } }),
+        ["sys.database_principals"] = new(new[] { ("name", NV128), ("principal_id", TType.Int), ("type", new TType("nvarchar", 1)), ("type_desc", new TType("nvarchar", 60)) },
+            x => new[] { new object[] { "dbo", 1L, "S", "SQL_USER" }, new object[] { "public", 0L, "R", "DATABASE_ROLE" }, new object[] { "db_owner", 16384L, "R", "DATABASE_ROLE" } }),
+        ["sys.database_role_members"] = new(new[] { ("role_principal_id", TType.Int), ("member_principal_id", TType.Int) }, x => new[] { new object[] { 16384L, 1L } }),
+        ["sys.dm_server_services"] = new(new[] { ("servicename", new TType("nvarchar", 256)), ("service_account", new TType("nvarchar", 256)), ("status_desc", new TType("nvarchar", 256)) },
+            x => new[] { new object[] { "SQL Server (SQLEXPRESS)", "NT Service\\MSSQL$SQLEXPRESS", "Running" } }),
+        ["sys.configurations"] = new(new[] { ("name", new TType("nvarchar", 35)), ("value", TType.Int), ("value_in_use", TType.Int) }, x => new[] { new object[] { "user instances enabled", 1L, 1L } }),
+        ["sys.sysdatabases"] = new(new[] { ("name", NV128), ("dbid", SmallInt), ("filename", new TType("nvarchar", 260)) },
+            x => Server.Databases().Select((n, i) => new object[] { n, (long)(i + 1), Server.DbPath(n) ?? "" })),
         ["information_schema.tables"] = new(new[] { ("TABLE_CATALOG", NV128), ("TABLE_SCHEMA", NV128), ("TABLE_NAME", NV128), ("TABLE_TYPE", new TType("varchar", 10)) },
             x => x.SysObjects(null).Where(r => (string)r[3] is "U" or "V").Select(r => new object[] { x.Database, "dbo", r[0], (string)r[3] == "U" ? "BASE TABLE" : "VIEW" })),
         ["information_schema.columns"] = new(new[] { ("TABLE_CATALOG", NV128), ("TABLE_SCHEMA", NV128), ("TABLE_NAME", NV128), ("COLUMN_NAME", NV128), ("ORDINAL_POSITION", TType.Int), ("IS_NULLABLE", new TType("varchar", 3)), ("DATA_TYPE", NV128), ("CHARACTER_MAXIMUM_LENGTH", TType.Int) },
