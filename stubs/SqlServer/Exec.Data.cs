@@ -222,9 +222,6 @@ public sealed partial class Exec
     void SelectInto(SelectStatement s)
     {
         string table = s.Into.BaseIdentifier.Value;
-        var into = s.Into;
-        s.Into = null;
-        try
         {
             var (cols, _, rows) = RunSelectRows(s);
             bool temp = table.StartsWith('#');
@@ -234,7 +231,6 @@ public sealed partial class Exec
             Done(NoCount ? (ushort)0 : TdsWriter.DONE_COUNT, 0xC1, rows.Count);
             _tableCols.Remove(table);
         }
-        finally { s.Into = into; }
     }
 
     public long BulkInsert(List<string> cols, List<object[]> rows)

@@ -124,9 +124,7 @@ public sealed class Translator
                     if (path == null || qs.SelectElements.Count != 1 || qs.SelectElements[0] is not SelectScalarExpression se)
                         throw Unsupported(xf);
                     string alias = se.ColumnName?.Value ?? "";
-                    var saved = qs.ForClause; qs.ForClause = null;
-                    string inner;
-                    try { inner = Spec(qs, outer); } finally { qs.ForClause = saved; }
+                    string inner = Spec(qs, outer);
                     string col = Q(alias.Length == 0 && se.Expression is ColumnReferenceExpression cr0 ? cr0.MultiPartIdentifier.Identifiers.Last().Value : alias);
                     string tag = alias.Length == 0 || alias is "text()" or "data()" || alias.StartsWith('@') ? null : alias;
                     string row = path.Value?.Value ?? "row";
