@@ -227,6 +227,7 @@ public sealed partial class Exec
             bool temp = table.StartsWith('#');
             Raw($"CREATE {(temp ? "TEMP " : "")}TABLE {Translator.Q(table)} ({string.Join(", ", cols.Select(c => Translator.Q(c.Name.Length == 0 ? "col" : c.Name) + " " + c.Type.SqliteDecl() + (c.Type.NeedsCollate ? " COLLATE TSQL" : "")))})");
             InsertRows(table, cols.Select(c => c.Name).ToList(), rows);
+            if (temp) Frame.TempTables.Add(table);
             RowCount = rows.Count;
             Done(NoCount ? (ushort)0 : TdsWriter.DONE_COUNT, 0xC1, rows.Count);
             _tableCols.Remove(table);
@@ -561,7 +562,7 @@ public sealed partial class Exec
             Frame = frame; InProc = true; RowCount = n; _triggerDepth++;
             _triggerRolledBack = false;
             try { ExecList(body.StatementList.Statements); }
-            finally { Frame = savedFrame; InProc = savedInProc; RowCount = savedRc; _triggerDepth--; }
+            finally { DropFrameTempTables(frame); Frame = savedFrame; InProc = savedInProc; RowCount = savedRc; _triggerDepth--; }
             if (_triggerRolledBack)
             {
                 _triggerRolledBack = false;
@@ -601,6 +602,14 @@ public sealed partial class Exec
         string name = s.SchemaObjectName.BaseIdentifier.Value;
         if (TableExists(name) && !name.StartsWith('#')) throw new TsqlError(2714, 16, 6, $"There is already an object named '{name}' in the database.");
         CreateTableFromDefinition(name, s.Definition, name.StartsWith('#'));
+        if (name.StartsWith('#')) Frame.TempTables.Add(name);
+    }
+
+    void DropFrameTempTables(Frame f)
+    {
+        foreach (var t in f.TempTables) { try { Raw("DROP TABLE IF EXISTS temp." + Translator.Q(t)); } catch (SqliteException) { } }
+        f.TempTables.Clear();
+        _tableCols.Clear();
     }
 
     void CreateTableFromDefinition(string name, TableDefinition def, bool temp)

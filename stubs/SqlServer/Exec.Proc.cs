@@ -98,7 +98,7 @@ public sealed partial class Exec
         var saved = Frame; bool savedInProc = InProc; bool savedNoCount = NoCount; var savedScope = ScopeIdentity;
         Frame = frame; InProc = true;
         try { ExecList(body.StatementList?.Statements ?? new List<TSqlStatement>()); }
-        finally { Frame = saved; InProc = savedInProc; NoCount = savedNoCount; ScopeIdentity = savedScope; }
+        finally { DropFrameTempTables(frame); Frame = saved; InProc = savedInProc; NoCount = savedNoCount; ScopeIdentity = savedScope; }
         for (int i = 0; i < parms.Count; i++)
             if (parms[i].Modifier == ParameterModifier.Output && argIndex[i] >= 0)
                 outs[argIndex[i]] = frame.Vars[parms[i].VariableName.Value].Value;

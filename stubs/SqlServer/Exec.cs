@@ -22,6 +22,8 @@ public sealed class Frame
     public object ReturnValue;
     public bool IsTrigger, NoOutput;
     public HashSet<string> UpdatedColumns;
+    /// <summary>#temp tables made in a procedure or trigger: dropped when it ends, as SQL Server does.</summary>
+    public readonly List<string> TempTables = new();
 }
 
 sealed class Cursor { public SelectStatement Select; public List<object[]> Rows; public int Pos; }
