@@ -57,7 +57,7 @@ public sealed class TType
             "text" => new TType("varchar", -1),
             "datetime" or "smalldatetime" or "datetime2" or "datetimeoffset" => DateTime,
             "date" => Date,
-            "time" => new TType("time"),
+            "time" => new TType("time", 16),
             "uniqueidentifier" => Guid,
             "varbinary" or "binary" or "timestamp" or "rowversion" => new TType("varbinary", name is "timestamp" or "rowversion" ? 8 : A(0, 1)),
             "image" => VarBinaryMax,
