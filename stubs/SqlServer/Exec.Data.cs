@@ -189,16 +189,22 @@ public sealed partial class Exec
             t ??= TType.FromValues(rows.Select(r => r[i]));
             cols.Add((names[i], t));
         }
-        // coerce values to their column types
+        // coerce values to their column types; text columns widen rather than cut what they hold
+        var longest = new int[cols.Count];
         foreach (var row in rows)
             for (int i = 0; i < row.Length; i++)
             {
                 if (row[i] == null) continue;
+                if (cols[i].Item2.IsString) { row[i] = TType.NVarCharMax.Coerce(row[i]); longest[i] = Math.Max(longest[i], ((string)row[i]).Length); continue; }
                 try { row[i] = cols[i].Item2.Coerce(row[i]); }
                 catch (TsqlError) { if (cols[i].Item2.IsNumeric || cols[i].Item2.IsDate || cols[i].Item2.Name == "uniqueidentifier") { cols[i] = (cols[i].Item1, TType.NVar4000); } }
             }
         for (int i = 0; i < cols.Count; i++)
+        {
             if (cols[i].Item2.Name == "int" && rows.Any(r => r[i] is long l && (l > int.MaxValue || l < int.MinValue))) cols[i] = (cols[i].Item1, TType.BigInt);
+            var ct = cols[i].Item2;
+            if (ct.IsString && ct.Len >= 0 && longest[i] > ct.Len) cols[i] = (cols[i].Item1, longest[i] > 4000 ? TType.NVarCharMax : new TType(ct.Name, longest[i]));
+        }
         return (cols, names, rows);
     }
 

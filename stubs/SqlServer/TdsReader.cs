@@ -96,7 +96,7 @@ public sealed class TdsReader
                     byte scale = U8(); byte len = U8();
                     desc = (t == 0x29 ? "timen" : t == 0x2A ? "datetime2n" : "datetimeoffsetn") + $"(scale={scale})";
                     val = len == 0 ? null : DecodeTimeFamily(t, scale, Bytes(len));
-                    tt = t == 0x29 ? new TType("time") : TType.DateTime;
+                    tt = t == 0x29 ? new TType("time", 16) : TType.DateTime;
                     break;
                 }
             case 0xE7: case 0xEF: case 0xA7: case 0xAF:

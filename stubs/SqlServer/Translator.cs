@@ -718,7 +718,7 @@ public sealed class Translator
                 return sc.WhenClauses.Select(w => Infer(w.ThenExpression, scope)).Append(Infer(sc.ElseExpression, scope)).Where(t => t != null).Aggregate((TType)null, (x, y) => x == null ? y : Higher(x, y));
             case SimpleCaseExpression sc2:
                 return sc2.WhenClauses.Select(w => Infer(w.ThenExpression, scope)).Append(Infer(sc2.ElseExpression, scope)).Where(t => t != null).Aggregate((TType)null, (x, y) => x == null ? y : Higher(x, y));
-            case CoalesceExpression ce: return ce.Expressions.Select(x => Infer(x, scope)).FirstOrDefault(t => t != null);
+            case CoalesceExpression ce: return ce.Expressions.Select(x => Infer(x, scope)).Where(t => t != null).Aggregate((TType)null, (x, y) => x == null ? y : Higher(x, y));
             case NullIfExpression ni: return Infer(ni.FirstExpression, scope);
             case IIfCall iif: return Infer(iif.ThenExpression, scope) ?? Infer(iif.ElseExpression, scope);
             case ScalarSubquery sq:
