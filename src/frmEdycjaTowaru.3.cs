@@ -68,14 +68,5 @@ namespace magazyn
             Forms.Articles.frmItemPrices f = new Forms.Articles.frmItemPrices(m_IDTowaru, txtDomylsnyNarzut.DecValue, txtDomyslnaMarza.DecValue);
             f.ShowDialog(this);
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -63,7 +63,6 @@ namespace magazyn
 
         #region Controls
 
-        private System.ComponentModel.IContainer components;
         private ComboBox cmbOpakowanie;
         private Label lblOpakowanie;
         private TextBox txtStanMinimalny;

@@ -22,7 +22,6 @@ namespace magazyn
         private bool m_isSessionLocked;
         public const int WM_MDINEXT = 548;
 
-        private System.ComponentModel.IContainer components;
         private ToolStripMenuItem plikToolStripMenuItem;
         private ToolStripMenuItem otwórzMagazynToolStripMenuItem;
         private ToolStripSeparator toolStripMenuItem1;

@@ -5,16 +5,6 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
     partial class frmDocumentEdit
     {
         /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        private StatusStrip strpDocStatusBar;
-        private ToolStripDropDownButton btnBlockade;
-        private ToolStripMenuItem mnuUnblock;
-        private ToolStripMenuItem mnuBlock;
-
-        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
@@ -46,7 +36,5 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             this.btnBlockade.Enabled = Logika.DAO.UserDAO.Instance.IsAdminRole(Ustawienia.CurrentUser.RoleID) || uID == Ustawienia.IdUzytkownika;
             this.strpDocStatusBar.Visible = this.btnBlockade.Enabled;
         }
-
-        public Logika.DAO.Documents.DocumentDAO Dao { get; set; }
     }
 }
