@@ -6,7 +6,6 @@ using magazyn.Logika.Helpers;
 using System.Diagnostics;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using magazyn.Transfer.Entities;
 
 namespace magazyn
 {

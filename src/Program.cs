@@ -19,9 +19,6 @@ using magazyn.Forms.Wizard;
 using magazyn.Logika.DbUtils;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Logger;
-using magazyn.Logika.Providers;
-using magazyn.Licencja;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.Win32;
 

@@ -13,7 +13,6 @@ using magazyn.Logika.DbUtils;
 using magazyn.Logika.Exceptions;
 using System.Linq;
 using magazyn.Commons.Utils;
-using magazyn.Commons.Forms;
 
 namespace magazyn
 {

@@ -1,12 +1,10 @@
 namespace magazyn
 {
     using magazyn.Controls;
-    using magazyn.Helpers;
     using magazyn.Logika.Exceptions;
     using magazyn.Logika.Helpers;
     using magazyn.Logika.Managers;
     using magazyn.Logika.Modules;
-    using magazyn.Logika.Permissions;
     using System;
     using System.Data.SqlClient;
     using System.Diagnostics;

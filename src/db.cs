@@ -16,13 +16,9 @@ using System.Threading;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
 using magazyn.Controls;
-using magazyn.Logika.Archive;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Documents;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Managers;
-using magazyn.Logika.LogikaObjects;
-using magazyn.Reports.v8.r_Core;
 
 namespace magazyn
 {

@@ -4,13 +4,9 @@ using magazyn.DynamicGrid.UI;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.HintTextBoxNS;
 using System.Data.SqlClient;
-using magazyn.Logika.Helpers.SqlHelpers.QueryModel;
 using magazyn.Forms.Base;
 using magazyn.DalnoZa.Utils;
-using magazyn.Commons.Exceptions;
 using magazyn.Logika;
-using Logika;
-using magazyn.Logika.Static;
 
 namespace magazyn
 {

@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using magazyn.Forms.Base;
-using magazyn.Forms.Common;
 using magazyn.GridToolbar;
-using magazyn.DynamicGrid.UI.Controls.ColumnSettings;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Commons.Events;
 using System.Data.SqlClient;
-using magazyn.Filters;
 namespace magazyn {
 	public partial class frmDatyWaznosci : SelvaRioReportForm {
 		/// <summary>

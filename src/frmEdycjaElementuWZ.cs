@@ -12,7 +12,6 @@ using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
 using magazyn.Logika.DAO;
 using magazyn.Logika.GS1;
-using magazyn.Logika.GS1.Model;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
@@ -25,18 +24,13 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Forms.Documents;
-using magazyn.Commons.Utils.ResourcesUtils;
-using magazyn.Logika.Managers.Prints;
 using magazyn.Commons.Utils.TranslationUtils;
-using magazyn.Commons.Exceptions;
-using magazyn.Logika.Helpers.ArticleHexes;
 using magazyn.Logika.DocumentEvents;
 using magazyn.Logika.Model.Elements;
-using magazyn.Logika.Helpers.OrdersLockHelpers;
 using magazyn.Logika.Model.Libraries;
 using magazyn.Logika.Model.Prices;
-using magazyn.Logika.Model.Currency;
 using magazyn.Logika.Modules;
+using magazyn.Forms;
 
 namespace magazyn
 {

@@ -1,17 +1,13 @@
 using magazyn.Commons.Utils;
-using magazyn.Forms.Preview;
 using magazyn.Forms.SerialNumbers;
 using magazyn.Logika.Binding;
 using magazyn.Logika.Binding.Exceptions;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Help;
-using magazyn.Logika.Help.CertificateOfAnalysis;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Model.CertificateOfAnalysis;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Printing.Documents;
 using magazyn.Logika.Synchronization;
 using System;
 using System.Collections.Generic;

@@ -7,10 +7,8 @@ using PdfSharp.Pdf.IO;
 using magazyn.Controls;
 using magazyn.Commons;
 using magazyn.Commons.Enums;
-using magazyn.DaneInfo;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Discounts;
-using magazyn.Forms.Infos;
 using magazyn.Forms.Utils;
 using magazyn.Forms.VatRates;
 using magazyn.GridToolbar;
@@ -20,14 +18,11 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Services;
 using magazyn.Logika.Synchronization;
 using magazyn.Properties;
 using ZXing;
 using ZXing.Common;
-using Util = magazyn.Logika.Util;
 using magazyn.Forms.PriceLists;
-using magazyn.DaneInfo.Tables;
 using magazyn.MIRALIO;
 
 namespace magazyn

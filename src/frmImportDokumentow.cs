@@ -12,26 +12,20 @@ using System.Linq;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
 using magazyn.Controls.DynamicGrid.Model.DAO;
-using magazyn.Delivery;
 using magazyn.Forms.Base;
 using magazyn.Forms.Import;
 using magazyn.Forms.Utils;
 using magazyn.Logika;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DataImport;
-using magazyn.Logika.DataImport.ExcelObj;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DocumentEvents;
-using magazyn.Logika.ErrorLog;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Logika.Model.Logs;
-using magazyn.Logika.RapoRT;
 using magazyn.Properties;
 using magazyn.Forms.Settings;
-using static magazyn.MsgBox;
-using magazyn.Logika.Model.Mail;
 
 namespace magazyn
 {

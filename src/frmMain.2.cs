@@ -2,7 +2,6 @@ using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
 using magazyn.Forms.DedicatedReports;
-using magazyn.Forms.Dedicated.Entalpia;
 using magazyn.Forms.Documents.Invoices;
 using magazyn.Forms.Documents.WarehouseTransfer;
 using magazyn.Forms.Utils;

@@ -12,7 +12,6 @@ using magazyn.Logika.Model.Documents;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Utils;
 using magazyn.Logika.Exceptions;
-using magazyn.Commons.Forms;
 using magazyn.Forms.Base;
 using magazyn.Forms.Documents.Reservations;
 using magazyn.Forms.Documents.Invoices;
@@ -23,14 +22,11 @@ using magazyn.Forms.Documents.RentalDocuments;
 using magazyn.Forms.Documents.WeightDocuments;
 using magazyn.Forms.Documents.Custom;
 using magazyn.Forms.Documents.WarehouseTransfer.Helpers;
-using magazyn.Logika.Cache;
 using magazyn.Logika.DocumentEvents;
 using System.Drawing;
 using magazyn.Controls.MDITab;
 using magazyn.Properties;
-using magazyn.Forms.Main;
-using magazyn.Commons.Utils.General;
-using magazyn.Logika.Utils;
+using frmInvoiceEdit = magazyn.Forms.Documents.frmInvoiceEdit;
 
 namespace magazyn {
 	public partial class frmMain: SelvaRioForm {

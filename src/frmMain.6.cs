@@ -127,7 +127,7 @@ namespace magazyn
                 string sql = db.R("Szablony.1.TowaryTop10.sql").Replace("@IDMagazynu", Magazyny.AktualnyMagazyn.Id.ToString());
                 // The warehouse id is pasted straight into the SQL text, because the editor
                 // accepts only plain select statements without variables.
-                main.Initialize(magazyn.MIRALIO.TemplateType.Towary, db.GetConnection(), sql);
+                main.Initialize(magazyn.MIRALIO.UI.Dialogs.TemplateType.Towary, db.GetConnection(), sql);
                 main.Show();
             }
             catch (Exception x)

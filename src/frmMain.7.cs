@@ -12,34 +12,15 @@ using System.Management;
 using Newtonsoft.Json.Linq;
 using magazyn.Forms;
 using magazyn.Forms.Base;
-using magazyn.Forms.Config;
-using magazyn.Forms.Dodaj;
-using magazyn.Forms.Dok;
-using magazyn.Forms.Logi;
 using magazyn.Forms.Pozycje;
-using magazyn.Forms.Prod;
-using magazyn.Forms.Raport;
-using magazyn.Forms.Raporty;
-using magazyn.Forms.Search;
 using magazyn.Forms.Settings;
-using magazyn.Forms.Settings.Integration;
-using magazyn.Forms.Szukaj;
 using magazyn.Forms.Users;
 using magazyn.Forms.Utils;
-using magazyn.Forms.Wst;
-using magazyn.Forms.Wyniki;
 using magazyn.Logika;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Utils;
-using magazyn.Raport;
 using magazyn.MIRALIO;
-using magazyn.MIRALIO.Allegro;
-using magazyn.MIRALIO.Allegro.Rest;
-using magazyn.Services;
 using System.Security.Cryptography;
 using System.Data.SqlTypes;
-using magazyn.Forms.Base.Interface;
-using magazyn.Forms.AccountingOperations;
 
 namespace magazyn
 {

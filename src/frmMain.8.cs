@@ -1,6 +1,4 @@
-using magazyn.Commons.Converters;
 using magazyn.Commons.Enums;
-using magazyn.Commons.NotOptimizedFunctions;
 using magazyn.Commons.Utils;
 using magazyn.Dedicated.Commons;
 using magazyn.Forms;
@@ -10,9 +8,7 @@ using magazyn.Forms.Documents.Orders;
 using magazyn.Forms.Documents.RentalDocuments;
 using magazyn.Forms.Documents.WarehouseTransfer;
 using magazyn.Forms.Mails;
-using magazyn.Forms.QualityControl;
 using magazyn.Forms.Reports;
-using magazyn.Forms.Services;
 using magazyn.Forms.Settings;
 using magazyn.Forms.Users;
 using magazyn.Forms.Utils;
@@ -22,20 +18,16 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Managers.Common;
-using magazyn.Logika.Managers.Helpers;
-using magazyn.Logika.Managers.ReportGenerators;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
 using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Windows.Forms;
-using magazyn.Logika.ReportProviders;
-using magazyn.Commons.Interfaces;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Styles;
-using NetworkSettingsModes = magazyn.Logika.Model.NetworkSettingsModes;
+using NetworkSettingsModes = magazyn.NetworkSettingsModes;
+using frmInvoiceEdit = magazyn.Forms.Documents.frmInvoiceEdit;
 
 namespace magazyn
 {

@@ -1,9 +1,7 @@
 using magazyn.Commons.Events;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Articles;
-using magazyn.HintTextBoxNS.Model.Others;
 using magazyn.DalnoZa.Utils;
-using magazyn.Messaging;
 using magazyn.Properties;
 using System;
 using System.Collections.Generic;

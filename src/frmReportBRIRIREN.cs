@@ -1,7 +1,6 @@
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.Forms.Articles;
-using magazyn.Forms.Document;
 using magazyn.GridToolbar.UI;
 using magazyn.Logika.Helpers;
 using System;

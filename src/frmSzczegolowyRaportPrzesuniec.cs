@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using magazyn.Commons;
-using magazyn.Commons.Logic;
-using magazyn.Commons.Statics;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.DynamicGrid.UI.Forms;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar;
 using magazyn.Logika;
-using magazyn.Logika.Loaders;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Printouts.Model;
-using magazyn.Logika.Printouts.UI;
 namespace magazyn
 {
     public partial class frmSzczegolowyRaportPrzesuniec : SelvaRioReportForm

@@ -5,19 +5,13 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using magazyn.Commons.JsonProviders;
 using magazyn.Commons.Utils;
-using magazyn.KasaFiskalna;
 using magazyn.Logika;
-using magazyn.Logika.Attributes;
-using magazyn.Logika.Clients.Clones;
 using magazyn.Logika.DbUtils;
 using magazyn.Logika.DocumentEvents;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Online;
 using magazyn.Logika.PEF;
-using magazyn.Logika.Settings;
 using magazyn.Properties;
 
 namespace magazyn

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using magazyn.Comarch.Wapro;
 using magazyn.Commons;
-using magazyn.Commons.Threading;
 using magazyn.Commons.Utils;
-using magazyn.Forms.Categories;
 using magazyn.Forms.Utils;
-using magazyn.Typy;
 using ExcelLibrary.SpreadSheet;
 using System.Management;
 
@@ -25,37 +21,22 @@ using magazyn.MIRALIO.Model.DAO;
 
 using Newtonsoft.Json;
 using magazyn.Forms;
-using magazyn.Logika.Kontroler.__new_of_V6_model__.Kontroler;
 using magazyn.Logika.Managers;
 using magazyn.Forms.Mails;
-using magazyn.Forms.Configuration;
 using magazyn.Logika.DAO;
-using magazyn.Forms.Configuration.EPUAP;
 using magazyn.Logika.Mail;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Forms.JPK;
 using magazyn.Logika.Model;
-using magazyn.Forms.Configuration.KSeF;
 using magazyn.Forms.Currencies;
-using magazyn.Forms.Configuration.AccessControl;
-using magazyn.Controls.Factories;
 using magazyn.Controls;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Text;
 using magazyn.Logika.Helpers;
-using magazyn.Controls.TemplateDesigner;
-using magazyn.Controls.Grids.Utils;
 using magazyn.Logika.Modules;
-using magazyn.Logika.SystemActions.SmtpSender;
 using magazyn.Logika.Exceptions;
-using magazyn.Controls.Grids.Formatting;
-using magazyn.Forms.Configuration.XML;
-using magazyn.Forms.Utils.LanguageEditor;
-using magazyn.Logika.Factories;
-using magazyn.Logika.Commons.Enums;
-using magazyn.Controls.StatusBar;
 
 namespace magazyn
 {

@@ -1,16 +1,12 @@
-using DynamicGrid;
 using magazyn.Commons;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.Kasa;
 using magazyn.Logika;
-using magazyn.Logika.Calc;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DbUtils;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Logika.WindowsService;
 using magazyn.Properties;
 using magazyn.MIRALIO;
 using System;

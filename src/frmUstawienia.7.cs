@@ -8,21 +8,17 @@ using System.Linq;
 
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model;
-using magazyn.Logika.MHS;
 using magazyn.Logika.Helpers;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Currencies;
-using magazyn.Logika.Printing;
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Printing.Supported;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Modules;
 using magazyn.Forms.Currencies;
 using magazyn.Forms.Accounts;
 using magazyn.Forms.Documents;
 using magazyn.Logika.GUS;
-using magazyn.Logika.CustomSqlUpdates;
 
 namespace magazyn {
 	public partial class frmUstawienia : Form {

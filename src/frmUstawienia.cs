@@ -1,14 +1,10 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using DM = magazyn.Logika.Dictionaries.Metadata;
 using magazyn.Logika;
 
 using magazyn.Logika.DbUtils;
-using magazyn.Logika.DbUtils.Util;
 
-using magazyn.Logika.DedicatedColumnsUtils;
-using DCT = magazyn.Logika.Model.DedicatedColumns.DedicatedColumnTable;
 
 
 namespace magazyn
@@ -16,15 +12,11 @@ namespace magazyn
     using magazyn.DynamicGrid;
     using magazyn.DynamicGrid.UI.Controls;
     using magazyn.GridToolbar;
-    using magazyn.Logika.Controls;
-    using magazyn.Logika.Controls.DedicatedColumns;
-    using magazyn.Logika.Controls.Dictionaries;
     using magazyn.Logika.Exceptions;
     using magazyn.Logika.Managers;
     using magazyn.Logika.Model;
     using magazyn.Logika.Model.DedicatedColumns;
     using magazyn.Logika.Model.Documents;
-    using magazyn.Logika.Model.Printouts;
     using System.Security.Cryptography.X509Certificates;
     using System.Windows.Forms;
 

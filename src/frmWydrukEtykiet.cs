@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using magazyn.Commons.Misc;
 using magazyn.Commons.Utils;
 using magazyn.MIRALIO;
 using magazyn.MIRALIO.UI.Forms;
@@ -8,7 +7,6 @@ using magazyn.Forms;
 using magazyn.Logika.Helpers;
 using magazyn.Controls;
 using magazyn.Forms.Base;
-using magazyn.MIRALIO.UI.Printing.Printers;
 
 namespace magazyn
 {

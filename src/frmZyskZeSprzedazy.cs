@@ -11,8 +11,6 @@ using magazyn.Forms.Base;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Articles;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Printing.PrintableObjectFactory;
-using magazyn.Reports;
 
 namespace magazyn
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using magazyn.Kontrolki;
 
 namespace magazyn
 {

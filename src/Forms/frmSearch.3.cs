@@ -6,25 +6,18 @@ namespace magazyn.Forms {
     using System.Windows.Forms;
 
     using magazyn.Commons.Utils;
-    using magazyn.DynamicGrid.Entity;
-    using magazyn.DynamicGrid.Entity.Columns;
     using magazyn.DynamicGrid.UI.Controls;
-    using magazyn.EwidencjaNS;
     using magazyn.Forms.Articles;
-    using magazyn.Forms.DocModules;
     using magazyn.HintTextBoxNS;
     using magazyn.Logika;
     using magazyn.Logika.Accelerators;
     using magazyn.Logika.DAO;
     using magazyn.Logika.DAO.Documents;
-    using magazyn.Logika.DAO.Import;
     using magazyn.Logika.DbUtils;
     using magazyn.Logika.Exceptions;
     using magazyn.Logika.Helpers;
     using magazyn.Logika.Model.Documents;
-    using magazyn.Logika.Model.Import;
     using magazyn.Logika.Modules;
-    using magazyn.Reports;
 
     public partial class frmSearch : magazyn.Forms.Base.SelvaRioForm {
         /// <summary>

@@ -10,17 +10,13 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DbUtils;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Object;
-using magazyn.Constant;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
-using magazyn.Logika.Enums;
 using magazyn.DynamicGrid.UI.Controls;
 using System.Data.SqlClient;
-using magazyn.Constants;
 using magazyn.Forms.Accounts;
 using magazyn.Forms.Articles;
-using magazyn.MsgBoxNS;
+using magazyn.Logika.Model.Documents;
 
 namespace magazyn.Forms
 {

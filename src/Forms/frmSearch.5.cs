@@ -113,7 +113,7 @@ namespace magazyn.Forms
                         }
 
                         // The new document is opened with DeleteIfCancel.
-                        Program.g_FormaGlowna.OtworzDokument(idDoc, docType.Type, magazyn.Forms.frmMain.OpenDocumentFlags.DeleteIfCancel);
+                        Program.g_FormaGlowna.OtworzDokument(idDoc, docType.Type, magazyn.frmMain.OpenDocumentFlags.DeleteIfCancel);
                     }
                 }
             }
@@ -372,7 +372,7 @@ namespace magazyn.Forms
                     int idDoc = DocHlpr.CreateDocumentForSerialNumbers(docType.Type, numberArticleList);
                     if (idDoc != -1)
                     {
-                        Program.g_FormaGlowna.OtworzDokument(idDoc, docType.Type, magazyn.Forms.frmMain.OpenDocumentFlags.DeleteIfCancel);
+                        Program.g_FormaGlowna.OtworzDokument(idDoc, docType.Type, magazyn.frmMain.OpenDocumentFlags.DeleteIfCancel);
                     }
                 } 
             }

@@ -2,15 +2,6 @@ using System.Data.SqlClient;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows.Forms;
-using magazyn.Code;
-using magazyn.Code.Common;
-using magazyn.Code.Services;
-using magazyn.Code.Services.Base;
-using magazyn.Code.Services.Database;
-using magazyn.Code.Services.Hermes;
-using magazyn.Code.Services.Messengers.Allegro;
-using magazyn.Code.Services.Messengers.Allegro.Models;
-using magazyn.Code.Services.Woocommerce;
 using magazyn.Forms.Base;
 using Newtonsoft.Json.Linq;
 

@@ -3,7 +3,6 @@ using magazyn.DynamicGrid.UI.Controls;
 using magazyn.GridToolbar.UI;
 using magazyn.HintTextBoxNS;
 using magazyn.HintTextBoxNS.Model.DAO;
-using magazyn.DalnoZa.Controls;
 using magazyn.DalnoZa.Utils;
 using System.Windows.Forms;
 

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Logika.DAO;
-using magazyn.Logika.LogikaMagazynu.Removable;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Logika.Model.Documents;

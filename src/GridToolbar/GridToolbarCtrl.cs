@@ -11,7 +11,6 @@ using System.Threading;
 using magazyn.MIRALIO.UI.Forms;
 using magazyn.MIRALIO;
 using System.IO;
-using magazyn.GridToolbar.UI.Dialogs;
 using System.Drawing.Printing;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar.Generators;

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using magazyn.HintTextBoxNS.Model.DAO;
-using magazyn.HintTextBoxNS.UI;
 using magazyn.HintTextBoxNS.Model;
 using magazyn.DalnoZa.DAO;
 using System.Data.SqlClient;

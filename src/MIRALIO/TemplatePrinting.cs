@@ -13,14 +13,12 @@ using magazyn.MIRALIO.Model.Print;
 using magazyn.MIRALIO.UI.Dialogs;
 using magazyn.MIRALIO.Model;
 using magazyn.Commons.Utils;
-using magazyn.Commons.Utils.Csharp;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.Logika.DAO;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using magazyn.Logika.Helpers;
-using magazyn.Localizer;
 
 namespace magazyn.MIRALIO
 {

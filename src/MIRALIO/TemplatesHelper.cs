@@ -12,7 +12,6 @@ using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Documents.Invoices;
-using magazyn.Logika.Model.Documents.MoneyFlow;
 using magazyn.MIRALIO.Model;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.Model.Items;

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using magazyn.Forms;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Documents;
 
 namespace magazyn.Tests
 {

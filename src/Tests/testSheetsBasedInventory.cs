@@ -1,7 +1,5 @@
 using System;
 using magazyn.Tests.Base;
-using magazyn.Model;
-using magazyn.Details;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
 

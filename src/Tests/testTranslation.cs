@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using magazyn.Tests.Base;
 using System.IO;
-using magazyn.Details;
-using magazyn.Model;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using magazyn.MIRALIO.Model.Serializers;
-using magazyn.Tools;
 
 namespace magazyn.Tests
 {

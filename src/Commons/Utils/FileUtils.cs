@@ -7,7 +7,6 @@ using System.Text;
 using System.Diagnostics;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using magazyn.GridToolbar.Data.Net;
 
 namespace magazyn.Commons.Utils
 {

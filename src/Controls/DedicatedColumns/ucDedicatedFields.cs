@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using magazyn.Properties;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Logika.TranslationTables;
 using magazyn.Commons;
 using magazyn.Logika.Helpers;
 using magazyn.Forms;

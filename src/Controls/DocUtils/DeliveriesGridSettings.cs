@@ -2,9 +2,7 @@ using System.Collections.Generic;
 
 using Newtonsoft.Json;
 
-using magazyn.DynamicGrid.Common;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.db;
 using System.Windows.Forms;
 
 namespace magazyn.Controls.DocUtils

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using magazyn.Commons.Config;
 using magazyn.Commons.Enums;
-using magazyn.Logika.Commons;
 
 namespace magazyn.Controls.MDITab {
     public partial class MDITabControl : UserControl {

@@ -1,7 +1,5 @@
 using magazyn.Commons.Extensions;
-using magazyn.Logika.Commons;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Model.GenericTable;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
 using magazyn.Logika.Binding;
-using magazyn.Logika.Settings;
 using System.Data.SqlClient;
 using magazyn.Logika.Helpers;
 using System.Diagnostics;

@@ -15,6 +15,7 @@ using magazyn.Logika.Model.Documents;
 using magazyn.Forms.Articles;
 using magazyn.Forms.Base;
 using System.Data.SqlClient;
+using magazyn.GridToolbar;
 
 namespace magazyn.Forms.Accounts
 {

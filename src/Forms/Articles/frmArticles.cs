@@ -12,7 +12,6 @@ using magazyn.Commons.Events;
 using magazyn.DynamicGrid;
 using magazyn.DynamicGrid.Models;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.Exceptions;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar;
 using magazyn.GridToolbar.UI;
@@ -23,7 +22,6 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Modules;
-using magazyn.Reports.Templates;
 
 namespace magazyn.Forms.Articles
 {

@@ -1,6 +1,5 @@
 using magazyn.Commons.Utils;
 using magazyn.Logika;
-using magazyn.Logika.Enums;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Documents;
 using System;

@@ -11,7 +11,6 @@ using magazyn.Forms.Base;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using Commons.Utils;
 using magazyn.Logika.Helpers;
 
 namespace magazyn.Forms.Articles

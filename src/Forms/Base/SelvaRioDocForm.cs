@@ -17,22 +17,17 @@ using magazyn.Logika.Interfaces;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Controller.Documents;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Prices;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Model.Declarations;
 using magazyn.Logika.DocumentEvents.EventArg;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
-using magazyn.Commons.DAL;
-using magazyn.Logika.DAO.License;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Logika.Helpers.DocHistory;
 
 namespace magazyn.Forms.Base
 {
@@ -450,7 +445,7 @@ namespace magazyn.Forms.Base
         /// <param name="cmbTemplate">Combo z szablonami</param>
         /// <param name="templateID">Domyślnie wybrany wzorzec</param>
         /// <param name="templateType">typ dokumentu (RW,WZ itp)</param>
-        protected void ReloadTemplates(ComboBox cmbTemplate, int templateID, MIRALIO.TemplateType templateType)
+        protected void ReloadTemplates(ComboBox cmbTemplate, int templateID, MIRALIO.UI.Dialogs.TemplateType templateType)
         {
             this.CmbTemplates = cmbTemplate;
             var language = T.Language;
@@ -636,7 +631,7 @@ namespace magazyn.Forms.Base
         #region Template methods
 
         /// <summary>Otworz edytor wydruków</summary>
-        protected bool ShowMiralioSettingsWindow(MIRALIO.TemplateType templateType, int templateID)
+        protected bool ShowMiralioSettingsWindow(MIRALIO.UI.Dialogs.TemplateType templateType, int templateID)
         {
             // Every template operation saves first because the template queries read the stored
             // document, not the form.
@@ -678,7 +673,7 @@ namespace magazyn.Forms.Base
         }
 
         /// <summary>Drukuj szablon docelowy</summary>
-        protected bool PrintMiralioTemplate(MIRALIO.TemplateType templateType, int templateID)
+        protected bool PrintMiralioTemplate(MIRALIO.UI.Dialogs.TemplateType templateType, int templateID)
         {
             if (!SaveData(false, false))
             {
@@ -709,7 +704,7 @@ namespace magazyn.Forms.Base
         }
 
         /// <summary>Utwórz PDF do szablonu docelowego</summary>
-        protected bool ExportToPdfMiralioTemplate(MIRALIO.TemplateType templateType, int templateID)
+        protected bool ExportToPdfMiralioTemplate(MIRALIO.UI.Dialogs.TemplateType templateType, int templateID)
         {
             if (!SaveData(false, false))
             {
@@ -741,7 +736,7 @@ namespace magazyn.Forms.Base
         }
 
         /// <summary>Utwórz PDF do szablonu docelowego i wyślij dokument mailem</summary>
-        protected bool ExportToPdfAndSendByEmail(MIRALIO.TemplateType templateType, int templateID)
+        protected bool ExportToPdfAndSendByEmail(MIRALIO.UI.Dialogs.TemplateType templateType, int templateID)
         {
             if (!SaveData(false, false))
             {

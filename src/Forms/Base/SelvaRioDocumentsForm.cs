@@ -1,8 +1,6 @@
 using magazyn.Logika.DAO.Documents;
-using magazyn.Logika.Documents;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Managers;
-using magazyn.Model;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -103,7 +101,7 @@ namespace magazyn.Forms.Base
 
                     List<MIRALIO.Model.DAO.SubQuery> additionalQueries = new List<MIRALIO.Model.DAO.SubQuery>();
                     MIRALIO.Model.DAO.MIRALIOParameter additionalParameter = null;
-                    MIRALIO.TemplateType templateType = MIRALIO.TemplateType.Dokumenty;
+                    MIRALIO.UI.Dialogs.TemplateType templateType = MIRALIO.UI.Dialogs.TemplateType.Dokumenty;
                     // tSettings is passed by reference and reused for every document. That is how
                     // the shared PdfDocument set before the loop reaches each export.
                     string query = MIRALIO.TemplatesHelper.PrepareTemplate(docID, docType, ref additionalQueries, ref additionalParameter, ref templateType, ref template, ref tSettings);

@@ -1,4 +1,3 @@
-using magazyn.Commons.UI.Forms.Utils;
 using magazyn.Forms.Utils;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;

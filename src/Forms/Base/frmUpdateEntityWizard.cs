@@ -5,13 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using magazyn.HintTextBoxNS;
 using magazyn.Logika.Model.Items;
-using magazyn.Logika.Model.Storages;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Binding;
-using magazyn.Logika.Model.PriceLists;
-using magazyn.Logika.Model.Services;
-using magazyn.Logika.Model.Contractors;
 using System.Drawing.Imaging;
 
 namespace magazyn.Forms.Base

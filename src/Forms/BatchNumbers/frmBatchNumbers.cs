@@ -1,26 +1,16 @@
-using magazyn.Commons.UI.Forms.Utils;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.DynamicGrid.Utils;
 using magazyn.Forms.Base;
-using magazyn.Forms.Orders;
 using magazyn.Forms.SerialNumbers;
-using magazyn.Forms.StockTaking.Raports;
 using magazyn.Forms.Utils;
-using magazyn.Forms.WindowMessages;
 using magazyn.GridToolbar.UI;
-using magazyn.GridToolbar.Utils;
 using magazyn.HintTextBoxNS;
-using magazyn.DalnoZa.UI.XLXExport.Forms;
 using magazyn.Logika;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Logika.DAO.Prices;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Mail;
 using magazyn.Logika.Model;
-using magazyn.Logika.Model.DAO;
-using magazyn.Logika.Printing;
 using magazyn.Properties;
 using System;
 using System.Collections.Generic;
@@ -29,7 +19,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Csv = magazyn.Logika.Csv;
 
 namespace magazyn.Forms.BatchNumbers
 {

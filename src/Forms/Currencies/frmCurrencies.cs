@@ -1,9 +1,6 @@
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.DalnoZa.Utils;
-using magazyn.DalnoZa.Utils.Strings;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Database;
-using magazyn.Resources.Localization;
 using System;
 using System.Windows.Forms;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.DynamicGrid.UI.Filters;
 using magazyn.GridToolbar.UI;
 using magazyn.DalnoZa;
 using magazyn.Logika.DAO;

@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 
-using db = magazyn.Logika.DAO.DBAction;
 
 
 namespace magazyn.Forms.DedicatedColumns

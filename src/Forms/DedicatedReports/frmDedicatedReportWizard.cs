@@ -10,8 +10,6 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.Model;
 using magazyn.Logika.Helpers;
 using System.Data.SqlClient;
-using magazyn.Forms.DedicatedReports.Parameters;
-using magazyn.Logika.Raporty.DedicatedReports;
 
 #endregion Imports
 

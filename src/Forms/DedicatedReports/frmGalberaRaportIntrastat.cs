@@ -2,7 +2,6 @@ using magazyn.Commons.Events;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
-using magazyn.Templates;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

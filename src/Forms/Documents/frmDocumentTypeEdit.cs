@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Reports.PDF;
 using System.Text.RegularExpressions;
 
 namespace magazyn.Forms.Documents

@@ -11,16 +11,11 @@ using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.HelperForms.Database;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Helpers.ImportManager;
 using magazyn.Logika.Binding.Exceptions;
-using magazyn.Logika.Data;
-using magazyn.Logika.Helpers.ImportManager.Templates;
-using magazyn.Logika.BusinessLogic.Invoices.DocumentTemplates;
-using magazyn.DataAccess.Entities;
 using magazyn.Serials.Queries;
+using magazyn.Forms.Documents.WarehouseTransfer;
 
 namespace magazyn.Forms.Documents
 {

@@ -1,13 +1,12 @@
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using magazyn.DynamicGrid.Logic;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar.UI;
 using magazyn.DalnoZa.Utils;
 using magazyn.Logika.DAO;
-using magazyn.Logika.DAO.SqlEnum;
 using magazyn.Logika.DAO.Documents;
+using magazyn.Forms.Documents.Orders;
 
 
 namespace magazyn.Forms.Documents

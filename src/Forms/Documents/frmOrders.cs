@@ -5,15 +5,11 @@ using magazyn.Logika;
 using magazyn.Logika.Model.Documents;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
-using magazyn.Utils;
 using magazyn.GridToolbar.UI;
 using System.Data.SqlClient;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
-using magazyn.Commons.Helpers;
-using magazyn.Commons.Exceptions;
 using magazyn.Commons.Utils;
-using magazyn.Logika.Static;
 
 namespace magazyn.Forms.Documents
 {

@@ -6,7 +6,6 @@ using magazyn.Logika.FiscalPrinters;
 using magazyn.Logika.FiscalPrinters.Commons.Exceptions;
 using System.Data.SqlClient;
 using magazyn.Logika.Managers;
-using magazyn.DalnoZa.UI;
 
 namespace magazyn.Forms.FiscalPrinters
 {

@@ -8,7 +8,6 @@ using magazyn.Logika.FiscalPrinters;
 using magazyn.Logika.FiscalPrinters.Commons;
 using magazyn.Logika.FiscalPrinters.Commons.Exceptions;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Logging;
 using magazyn.Logika.Model;
 
 namespace magazyn.Forms.FiscalPrinters

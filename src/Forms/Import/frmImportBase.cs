@@ -12,11 +12,9 @@ using System.Data;
 
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Logika.DAO;
-using magazyn.OtherProgsActions;
 using magazyn.Logika.DataImport;
 using magazyn.Forms.Base;
 using magazyn.Commons.Utils;
-using magazyn.Exceptions;
 using magazyn.Commons.Model;
 using magazyn.Forms.Utils;
 

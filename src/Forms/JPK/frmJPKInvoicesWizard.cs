@@ -11,11 +11,9 @@ using magazyn.Logika.Model.Documents.Invoices;
 using System.Diagnostics;
 using magazyn.Logika.JPK.Builders;
 using magazyn.Logika.JPK.Mapping;
-using magazyn.Logika.JPK.Model.Enums.v4_0;
 using magazyn.Commons.Utils;
 using magazyn.Controls.MappingGrid.Model;
 using magazyn.Logika.JPK.Utils;
-using magazyn.Logika.Utils;
 using System.Text.RegularExpressions;
 
 namespace magazyn.Forms.JPK

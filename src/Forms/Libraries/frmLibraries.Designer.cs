@@ -1,4 +1,3 @@
-using magazyn.DalnoZa.Base;
 using magazyn.DalnoZa.Utils;
 using System.Collections.Generic;
 using magazyn.GridToolbar;

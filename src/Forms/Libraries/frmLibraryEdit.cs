@@ -10,7 +10,6 @@ using magazyn.Commons.Events;
 using magazyn.Logika.Binding;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Binding.Exceptions;
-using magazyn.Commons.MsgBox;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.MIRALIO.UI.Forms;
 using magazyn.MIRALIO;
@@ -20,7 +19,6 @@ using magazyn.Forms.Articles;
 using magazyn.Locations;
 using magazyn.Forms.Utils;
 using magazyn.GridToolbar.UI;
-using magazyn.Reports;
 using magazyn.Forms.Base;
 using magazyn.Forms.Import;
 

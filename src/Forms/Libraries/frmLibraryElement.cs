@@ -10,15 +10,9 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Libraries;
-using magazyn_1._0._0.Model;
 using magazyn.Controls.DedicatedColumns;
 using magazyn.Forms.Base;
 using magazyn.HintTextBoxNS;
-using magazyn.Logika.Help_classes;
-using magazyn.Enums;
-using magazyn_1._0._0.Logika;
-using magazyn_1._0._0.DAO;
-using magazyn_1._0._0.Forms.Relations;
 
 namespace magazyn.Forms.Libraries
 {

@@ -4,12 +4,9 @@ using System.Windows.Forms;
 
 using magazyn.Forms.Base;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.Global.Plugins;
 using magazyn.Logika.eFaktury.PEF.DAO;
 using magazyn.Logika.eFaktury.PEF.Model;
 using magazyn.Commons.Utils;
-using magazyn.Commons.Utils.Docs;
-using magazyn.Commons.Host.Services;
 using magazyn.Logika.PEF;
 using magazyn.Logika.Model.Documents.Invoices;
 using magazyn.Forms.Warehouses;

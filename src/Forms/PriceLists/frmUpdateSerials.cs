@@ -1,5 +1,4 @@
 using magazyn.Commons.Utils;
-using magazyn.DynamicGrid.Utils;
 using magazyn.Forms.Import;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model.DedicatedColumns;

@@ -5,12 +5,8 @@ using magazyn.Commons.Events;
 using magazyn.Commons.Utils;
 using magazyn.Controls.DedicatedColumns;
 using magazyn.Forms.Base;
-using magazyn.Forms.Reports.Dedicated;
 using magazyn.HintTextBoxNS;
 using magazyn.Logika.Binding;
-using magazyn.Logika.KontekstoweMenu;
-using magazyn.Raporty.Dedykowane.Reports.Memo;
-using magazyn.Raporty.RegulyRaportow;
 
 namespace magazyn.Forms.Reports
 {

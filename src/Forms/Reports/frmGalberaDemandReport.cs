@@ -1,17 +1,11 @@
 using System;
 using System.Data.SqlClient;
 using magazyn.Commons.Events;
-using magazyn.Commons.Exceptions;
-using magazyn.Commons.Globals;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.Entities.Enums;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar.UI;
-using magazyn.Helpers.Base;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Logger;
-using magazyn.Logika.MultiLanguage;
 
 namespace magazyn.Forms.Reports
 {

@@ -1,7 +1,6 @@
 using magazyn.Commons.Events;
 using magazyn.Commons.Utils;
 using magazyn.Controls;
-using magazyn.DynamicGrid.Settings;
 using magazyn.Forms.Base;
 using magazyn.DalnoZa.Utils;
 using magazyn.HintTextBoxNS;

@@ -1,7 +1,6 @@
 using magazyn.Commons.Events;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
-using magazyn.Model.DAO;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

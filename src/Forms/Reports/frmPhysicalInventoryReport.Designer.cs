@@ -241,7 +241,7 @@ namespace magazyn.Forms.Reports
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmPhysicalInventoryReport";
             this.ReportName = "Spis z natury";
-            this.ReportTemplateType = magazyn.MIRALIO.TemplateType.RaportSpisZNatury;
+            this.ReportTemplateType = magazyn.MIRALIO.UI.Dialogs.TemplateType.RaportSpisZNatury;
             this.Text = "Spis z natury na dzień";
             this.RefreshView += new System.EventHandler<magazyn.Forms.Base.RefreshViewEventArgs>(this.frmPhysicalInventoryReport_RefreshView);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmPhysicalInventoryReport_FormClosed);

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using magazyn.Forms.Base;
-using magazyn.DalnoZa.Forms;
 using magazyn.DalnoZa.Utils;
 using magazyn.MIRALIO;
 using magazyn.Commons.Events;

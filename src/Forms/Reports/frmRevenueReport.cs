@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using magazyn.Commons.Events;
-using magazyn.Commons.Forms;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
 using magazyn.Logika.Helpers;

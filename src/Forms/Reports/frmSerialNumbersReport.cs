@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using magazyn.Logika.Data;
 using System.Data.SqlClient;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using magazyn.Logika;
 using magazyn.Logika.DAO;
-using magazyn.Modules;
 
 namespace magazyn.Forms.Users
 {

@@ -17,10 +17,7 @@ using magazyn.Logika.Modules;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Model.Permissions;
 
-using magazyn.Logika.Utils;
 using System.Reflection;
-using magazyn.Forms.Warehouse.RentalDocuments;
-using magazyn.Forms.Warehouse;
 
 namespace magazyn.Forms.Users
 {

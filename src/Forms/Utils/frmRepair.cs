@@ -1,6 +1,5 @@
 using magazyn.Forms.Documents.WarehouseTransfer;
 using magazyn.Logika.DAO;
-using magazyn.Setup.Updater.Resources;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Helpers;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using magazyn.Logika.Mapping;
 using magazyn.Logika.Binding;
 using magazyn.Controls;
 using magazyn.Logika.Helpers;

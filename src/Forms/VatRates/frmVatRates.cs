@@ -6,7 +6,6 @@ using magazyn.GridToolbar.UI;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.Logika.Model;
-using magazyn.FinalPrice.Logika.Model;
 using magazyn.Controls;
 
 namespace magazyn.Forms.VatRates

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Operations;
-using magazyn.Logika.Utils;
 namespace magazyn.Logika.DAO
 {
 	/// <summary>

@@ -6,7 +6,6 @@ using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Logika.BusinessLogic;
 using System.Linq;
 using System.Data;
 using System.Collections;

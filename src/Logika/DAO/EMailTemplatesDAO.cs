@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using magazyn.Commons;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Managers;
-using magazyn.Logika.Model.Detail;
 
 namespace magazyn.Logika.DAO
 {

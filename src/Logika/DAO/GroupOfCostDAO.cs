@@ -3,7 +3,6 @@ using magazyn.Commons;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Managers;
-using magazyn.Managers;
 
 namespace magazyn.Logika.DAO
 {

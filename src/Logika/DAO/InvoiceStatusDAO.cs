@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using magazyn.Logika.Exceptions;
-using magazyn.DAO;
 
 namespace magazyn.Logika.DAO
 {

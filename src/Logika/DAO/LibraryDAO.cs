@@ -7,8 +7,7 @@ using magazyn.Logika.Accelerators;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Libraries;
-using magazyn.Logika.Model.Warehouse;
-using static magazyn.Logika.Ustawienia;
+using static magazyn.Ustawienia;
 
 namespace magazyn.Logika.DAO
 {

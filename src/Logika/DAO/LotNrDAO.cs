@@ -6,9 +6,6 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers;
-using magazyn.Logika.Model.Common;
-using magazyn.Logika.Model.Detail;
-using magazyn.Logika.Model.DetailCustomer;
 
 namespace magazyn.Logika.DAO
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using magazyn.Logika.DbUtils;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Model;
-using magazyn.Logika.Model.Warehouse;
 
 namespace magazyn.Logika.DAO
 {

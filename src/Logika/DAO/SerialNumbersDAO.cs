@@ -1,10 +1,7 @@
-using magazyn.Logika.DAO.DictionariesDAOs;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Logika.Model.DictionaryModel;
-using magazyn.Logika.Model.DictionaryModel.DictionaryColumns;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

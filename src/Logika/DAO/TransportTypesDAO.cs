@@ -1,10 +1,6 @@
 using System.Data.SqlClient;
 using magazyn.Commons;
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Model.Address;
-using magazyn.Logika.Model.Set;
-using magazyn.Logika.Model.Warehouse;
-using magazyn.Managers;
 
 namespace magazyn.Logika.DAO
 {

@@ -1,8 +1,6 @@
 using System.Data.SqlClient;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Managers;
-using magazyn.Logika.Model.Detail;
-using magazyn.Logika.Model.WeighingMachine;
 
 namespace magazyn.Logika.DAO
 {

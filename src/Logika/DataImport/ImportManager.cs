@@ -16,7 +16,6 @@ using magazyn.Logika.Model.Libraries;
 using System.Diagnostics;
 using System.IO;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Forms.Invoices;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.DocumentEvents;

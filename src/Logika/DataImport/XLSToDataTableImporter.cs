@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
-using magazyn.Forms.Utils.Import;
 using System.Data.OleDb;
 using ExcelDataReader;
 using System.Diagnostics;

@@ -6,23 +6,15 @@ using System.ServiceProcess;
 using magazyn.Logika.Exceptions;
 using System.Data;
 using System.Windows.Forms;
-using magazyn.Forms.Options;
 using Microsoft.SqlServer.Management.Smo;
 using System.Collections.Generic;
 using System.Diagnostics;
 using magazyn.Commons.Utils;
 using System.Security.Principal;
 using magazyn.Forms.Utils;
-using magazyn.Forms.Utils.History;
-using magazyn.Forms.PanelPozycji;
 using magazyn.Logika.Model.DedicatedColumns;
 using System.Management;
-using magazyn.Logika.Exceptions.SQL;
 using magazyn.Logika.GlobalDefs;
-using magazyn.Logika.SettingsDAO;
-using magazyn.Logika.Model.DokMag;
-using magazyn.Logika.Model.DefAtrybut;
-using magazyn.Logika.Model.DokMag.Zaliczki;
 
 namespace magazyn.Logika.DbUtils
 {

@@ -9,7 +9,6 @@ using magazyn.Logika.Managers;
 
 using magazyn.Logika.FiscalPrinters.Commons;
 using System.IO.Ports;
-using magazyn.Logika.FiscalPrinters.Commons.Protocols;
 using magazyn.Logika.FiscalPrinters.Commons.Messages;
 using magazyn.Logika.FiscalPrinters.Commons.Connections;
 using magazyn.Logika.FiscalPrinters.Posnet.Connections;

@@ -1,5 +1,4 @@
 using magazyn.Forms.Utils;
-using magazyn.GUS.BIR;
 using magazyn.Logika.Model;
 using System;
 using System.Diagnostics;

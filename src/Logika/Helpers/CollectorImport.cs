@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 using magazyn;
 using magazyn.Forms.Warehouses;
+using ImportManager = magazyn.Logika.DataImport.ImportManager;
 
 namespace magazyn.Logika.Helpers
 {

@@ -1,4 +1,3 @@
-using magazyn.GUS.BIR;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Items;

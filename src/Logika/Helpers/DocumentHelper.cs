@@ -1,5 +1,4 @@
 using System;
-using magazyn.Transfer.Entities;
 
 namespace magazyn.Logika.Helpers
 {

@@ -5,7 +5,6 @@ using magazyn;
 using magazyn.Commons.Utils;
 using magazyn.Logika;
 using magazyn.Logika.DAO;
-using magazyn.Logika.BL;
 namespace magazyn.Logika.Helpers
 {
     public class SerialNumbersUtils

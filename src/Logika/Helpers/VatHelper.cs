@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using magazyn;
 using magazyn.Logika.Model;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Extensions;
 using magazyn.Logika.Exceptions;
 
 namespace magazyn.Logika.Helpers

@@ -1,12 +1,4 @@
-using magazyn.Logika.Actions;
 using magazyn.Logika.DAO;
-using magazyn.Logika.DAO.Tables;
-using magazyn.Logika.Model.Common;
-using magazyn.Model.Logs;
-using magazyn.Setup;
-using magazyn.TempReport;
-using magazyn.TempReport.Generation;
-using magazyn.TempReport.Variables;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;

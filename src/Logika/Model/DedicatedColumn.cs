@@ -1,7 +1,6 @@
 using System;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using magazyn.Csv;
 
 namespace magazyn.Logika.Model
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using magazyn.Model.Assortment;
-using magazyn.Logika.Model.Assortment.PriceProvider;
-using magazyn.Logika.Controller.Dropdown;
 using magazyn.Logika.Helpers;
 
 namespace magazyn.Logika.Model

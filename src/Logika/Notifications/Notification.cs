@@ -5,12 +5,10 @@ using System.Linq;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model.Notifications;
 using magazyn.Logika.Model;
-using magazyn.Logika.Model.Settings;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Helpers;
 
-using magazyn.Commons.Net.Mail;
 using magazyn.Commons.Utils;
 
 namespace magazyn.Logika.Notifications

@@ -11,7 +11,6 @@ using magazyn.Logika.Model.Documents.Invoices;
 using magazyn.Commons.Enums;
 using System.Collections.Generic;
 using magazyn.Logika.eFaktury.PEF.Model;
-using magazyn.Logika.eFaktury.PEF.Model.EventArgs;
 using magazyn.Logika.eFaktury.PEF.DAO;
 using System.Threading;
 using System.Diagnostics;

@@ -3,7 +3,6 @@ using magazyn.Logika.Weighing.Exceptions;
 using System;
 using System.Net.Sockets;
 using System.Diagnostics;
-using magazyn.Logika.Cleaning;
 using System.Text.RegularExpressions;
 using magazyn.Logika.Exceptions;
 using magazyn.Commons.Utils;

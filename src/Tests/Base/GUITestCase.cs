@@ -13,7 +13,6 @@ using magazyn.Formy.EdycjaElementów;
 using System.Diagnostics;
 using magazyn.Forms.SerialNumbers;
 using magazyn.Logika.Model;
-using magazyn.Logika.Model.Articles;
 using magazyn.Forms.Documents.RentalDocuments;
 using magazyn.Forms.Documents.Orders;
 using magazyn.Forms.Documents;

@@ -1,6 +1,5 @@
 using System;
 
-using magazyn.Model;
 using magazyn.Tests.Base;
 using magazyn.Logika.Modules;
 using magazyn.Logika.DAO.Documents;

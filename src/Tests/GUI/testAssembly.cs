@@ -1,5 +1,4 @@
 using magazyn.Logika.DAO;
-using magazyn.Logika.Model.Towary;
 using magazyn.Tests.Base;
 using System;
 using System.Windows.Forms;

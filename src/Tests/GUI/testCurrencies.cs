@@ -1,8 +1,6 @@
 using System;
 
-using magazyn.Details;
 using magazyn.Tests.Base;
-using magazyn.Model;
 using magazyn.Logika.Modules;
 using magazyn.Logika.DAO.Documents;
 using System.Data.SqlClient;

@@ -1,6 +1,5 @@
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Model.Towary;
 
 namespace magazyn.Tests.GUI
 {

@@ -2,7 +2,6 @@ using System;
 using magazyn.Tests.Base;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model.Documents;
-using magazyn.Model;
 
 namespace magazyn.Tests.GUI
 {

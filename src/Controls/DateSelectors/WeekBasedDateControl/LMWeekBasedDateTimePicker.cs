@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using magazyn.Logika.Commons;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Logic;
 
 namespace magazyn.Controls.DateSelectors.WeekBasedDateControl {
     public partial class LMWeekBasedDateTimePicker : UserControl, Logika.Binding.LMBindable{

@@ -12,8 +12,6 @@ using magazyn.DynamicGrid.Model.Persistence;
 using magazyn.DalnoZa.Utils;
 using magazyn.Logika.Exceptions;
 using System.Data;
-using magazyn.DynamicGrid.UI.Model;
-using magazyn.DynamicGrid.Model.SQL;
 
 
 namespace magazyn.DynamicGrid.Model.DAO

@@ -11,7 +11,6 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Model.Library;
 
 using magazyn.HintTextBoxNS;
 using magazyn.HintTextBoxNS.Model.DAO;

@@ -1,30 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using magazyn.UserControls.ButtonPopup;
 using magazyn.Forms.Base;
 using magazyn.Logika;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Model.Assortment;
-using magazyn.Logika.Controller.Creation;
-using magazyn.Logika.Controller;
 using magazyn.Logika.Model;
-using magazyn.Logika.Manager.Show;
-using magazyn.Logika.Model.Assortment.PriceProvider;
-using magazyn.Classes;
-using magazyn.Logika.Controller.Default;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Model.DedicatedField;
-using magazyn.Logika.Controller.Validation;
-using magazyn.Logika.EventsArgsClasses;
-using magazyn.Logika.Controller.Dropdown;
-using magazyn.UserControls.Components;
-using magazyn.Logika.Dispatcher;
-using magazyn.Logika.Controller.Partial;
-using magazyn.UserControls.ConditionalChangeOveride;
-using magazyn.Logika.Helpers.DocumentCalculations;
-using magazyn.Forms.Base.Inherits;
-using magazyn.Logika.Manager;
 
 namespace magazyn.Forms.Documents.DocumentElementEdit
 {

@@ -1,6 +1,5 @@
 using magazyn.Commons.Utils;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Excel.ImportExport;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;

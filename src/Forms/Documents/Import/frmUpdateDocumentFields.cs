@@ -7,6 +7,7 @@ using magazyn.Logika.Model.Documents;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using magazyn.Forms.Import;
 
 namespace magazyn.Forms.Documents.Import {
 	/// <summary>

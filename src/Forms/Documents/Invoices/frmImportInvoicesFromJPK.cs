@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using magazyn.Commons.Config;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Wizard;
 using magazyn.Logika.DAO;

@@ -6,7 +6,6 @@ using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.Forms.Documents.Import;
-using magazyn.Forms.EDI;
 using magazyn.Forms.Mails;
 using magazyn.Forms.Utils;
 using magazyn.GridToolbar;

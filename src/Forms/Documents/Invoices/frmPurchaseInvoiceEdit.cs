@@ -1,6 +1,5 @@
 using magazyn.Commons.Utils;
 using magazyn.Forms.Customers;
-using magazyn.Forms.Printout;
 using magazyn.Forms.SerialNumbers;
 using magazyn.HintTextBoxNS;
 using magazyn.HintTextBoxNS.Model;
@@ -13,7 +12,6 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DataImport;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Elements;
-using magazyn.Logika.Model.Invoice;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Binding;
-using magazyn.Logika.Model.Invoice;
 using magazyn.Logika;
 using magazyn.Logika.Helpers;
 using System.Windows.Forms;

@@ -7,7 +7,7 @@ using magazyn.Forms.Wizard;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
-using Magazyny = magazyn.Logika.Helpers.Magazyny;
+using Magazyny = magazyn.Magazyny;
 
 namespace magazyn.Forms.Documents.Orders {
     public partial class frmOrderToSupplierWizard : Form {
@@ -209,7 +209,7 @@ namespace magazyn.Forms.Documents.Orders {
                 using(var rdr = new dbReader(dbReaderTypes.Query, query, 
                         new SqlParameter("@DateFrom", dateFrom),
                         new SqlParameter("@DateTo", dateTo),
-                        new SqlParameter("@MagID", Logika.Helpers.Magazyny.AktualnyMagazyn.Id))) {
+                        new SqlParameter("@MagID", Magazyny.AktualnyMagazyn.Id))) {
                     while(rdr.Read()) {
                         ComboItem ci = new ComboItem(rdr.Column("Number"), rdr.ColumnInt("IDOrder"));
                         ListViewItem lvi = lvDocuments.Items.Add(new ListViewItem(new string[] { rdr.Column("Number"), rdr.Column("Status") }));

@@ -1,4 +1,3 @@
-using magazyn.Forms.Documents.Print;
 
 namespace magazyn.Forms.Documents.Orders
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using magazyn.Forms.Base;
-using magazyn.Logika.Helpers.Printer.Documents;
 namespace magazyn.Forms.Documents.Payments
 {
     partial class frmCashDocuments

@@ -7,17 +7,12 @@ using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using System.Data.SqlClient;
 using magazyn.Forms.Documents.Invoices;
-using magazyn.Logika.Models;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Logika.Forms;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Helpers.Print;
 using magazyn.Logika.Managers;
-using magazyn.Logika.Templates;
-using magazyn.Logika.Helpers.Printer.Documents;
 
 namespace magazyn.Forms.Documents.Payments
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
-using magazyn.Controls.Papiery;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.Forms.Documents.Invoices;

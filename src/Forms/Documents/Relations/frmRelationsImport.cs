@@ -1,11 +1,9 @@
-using magazyn.Commons.Controls;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Import;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using RRM = magazyn.Logika.Model.RankingReportsModel;
 
 namespace magazyn.Forms.Documents.Relations
 {

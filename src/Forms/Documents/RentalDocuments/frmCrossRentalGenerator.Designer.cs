@@ -4,27 +4,15 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model;
-using magazyn.Logika.Reports;
 using magazyn.Logika.Printer.Templates;
-using magazyn.Serialization;
-using magazyn.Logika.Tasks;
 using magazyn.Commons.DataStructures;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Accelerators;
-using magazyn.Logika.Serialization;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Model.Accounts;
-using magazyn.Logika.Model.Articles;
-using magazyn.Logika.Query.Document;
-using magazyn.Logika.Query.Documents;
-using magazyn.Logika.Model.Documents.Commons;
-using magazyn.Resources;
 using magazyn.Logika.Model.Elements;
-using magazyn.Logika.Source;
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Commons;
 
 namespace magazyn.Forms.Documents.RentalDocuments
 {

@@ -60,20 +60,20 @@ namespace magazyn.Forms.Documents.RentalDocuments {
             btnClose.Text = magazyn.Localization.T.R("OK");
             // Subscribed to a static event; FormClosed unsubscribes it, otherwise the event would
             // keep the form alive and reload a closed grid.
-            magazyn.Logika.Managers.Magazyny.ZmodyfikowanoDaneRuchowEvent += new magazyn.Logika.Managers.Magazyny.ZmodyfikowanoDaneRuchowDelegate(this.Magazyny_ZmodyfikowanoDaneRuchowEvent);
+            magazyn.Magazyny.ZmodyfikowanoDaneRuchowEvent += new magazyn.Magazyny.ZmodyfikowanoDaneRuchowDelegate(this.Magazyny_ZmodyfikowanoDaneRuchowEvent);
             dgDocuments.Session.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Predefined;
             // The session key gets the document type appended so each rental type keeps its own
             // grid settings.
             dgDocuments.Session.Key = dgDocuments.GenerateSessionKey(magazyn.DalnoZa.Utils.SessionKeyModes.Strong) + "_" + m_documentType.ToSessionKeyString();
-            if (!magazyn.Logika.Managers.Ustawienia.CalculateRentalCosts) {
+            if (!magazyn.Ustawienia.CalculateRentalCosts) {
                 dgDocuments.HideColumn("Wartość wypożyczenia");
             }
             gridToolbar.ShowHintTextBox("Numer Dokumentu", 100);
             gridToolbar.AddDateFilter(magazyn.Localization.T.R("Data dokumentu") + ": ", "Data wystawienia");
             gridToolbar.AddGroupedValuesFilter(magazyn.Localization.T.R("Status") + ": ", "Status");
-            magazyn.Commons.WidocznoscKontrolek.UstawDlaObiektu(this, m_documentType);
+            magazyn.WidocznoscKontrolek.UstawDlaObiektu(this, m_documentType);
         }
-        private void Magazyny_ZmodyfikowanoDaneRuchowEvent(object sender, magazyn.Logika.Managers.ZmodyfikowanoDaneRuchowEventArgs e) {
+        private void Magazyny_ZmodyfikowanoDaneRuchowEvent(object sender, magazyn.ZmodyfikowanoDaneRuchowEventArgs e) {
             // The event may still fire after disposal, so the reload is skipped then.
             if (!this.IsDisposed) {
                 dgDocuments.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
@@ -85,7 +85,7 @@ namespace magazyn.Forms.Documents.RentalDocuments {
             if (m_selectedList) {
                 return;
             }
-            if (!magazyn.Logika.Managers.Ustawienia.GrupyKosztow) {
+            if (!magazyn.Ustawienia.GrupyKosztow) {
                 dgDocuments.HideColumn("Grupa kosztów");
             }
             // Return documents have no status, so the column is hidden.
@@ -94,8 +94,8 @@ namespace magazyn.Forms.Documents.RentalDocuments {
             }
             dgDocuments.BindFromFile(("RentalDocuments.RentalDocumentsDetailed.sql"), "IDRuchuMagazynowego", new System.Data.SqlClient.SqlParameter[] {
                         new System.Data.SqlClient.SqlParameter("@Type", m_documentType),
-                        new System.Data.SqlClient.SqlParameter("@WarehouseID", magazyn.Logika.Managers.Magazyny.AktualnyMagazyn.Id),
-                        new System.Data.SqlClient.SqlParameter("@IsNet", magazyn.Logika.Managers.Ustawienia.PricesMode == magazyn.Commons.Utils.PricesModes.Netto),
+                        new System.Data.SqlClient.SqlParameter("@WarehouseID", magazyn.Magazyny.AktualnyMagazyn.Id),
+                        new System.Data.SqlClient.SqlParameter("@IsNet", magazyn.Ustawienia.PricesMode == magazyn.PricesModes.Netto),
                         new System.Data.SqlClient.SqlParameter("@ShowUserDocsOnly", magazyn.Logika.DAO.PermissionsDAO.Instance.ShowUserDocsOnly),
                         magazyn.Logika.Database.db.Par("@ShowNotRelatedOnly", NotRelatedTo != ((RRM)(null))),
                         magazyn.Logika.Database.db.Par("@RelatedDocumentType", magazyn.Commons.Utils.SqlUtils.NullableObj(NotRelatedTo))});
@@ -155,7 +155,7 @@ namespace magazyn.Forms.Documents.RentalDocuments {
                 }
                 // Stock data and the grid are refreshed once after the whole batch, even when
                 // every document was skipped.
-                magazyn.Logika.Managers.Magazyny.OdswiezDaneTowarow(this);
+                magazyn.Magazyny.OdswiezDaneTowarow(this);
                 dgDocuments.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
@@ -180,7 +180,7 @@ namespace magazyn.Forms.Documents.RentalDocuments {
             try {
                 // Unsubscribing a handler that is not attached has no effect; the empty catch
                 // keeps closing from failing.
-                magazyn.Logika.Managers.Magazyny.ZmodyfikowanoDaneRuchowEvent -= new magazyn.Logika.Managers.Magazyny.ZmodyfikowanoDaneRuchowDelegate(this.Magazyny_ZmodyfikowanoDaneRuchowEvent);
+                magazyn.Magazyny.ZmodyfikowanoDaneRuchowEvent -= new magazyn.Magazyny.ZmodyfikowanoDaneRuchowDelegate(this.Magazyny_ZmodyfikowanoDaneRuchowEvent);
             }
             catch {
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using magazyn.DynamicGrid.UI.Forms;
 using magazyn.Forms.Base;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Binding;
@@ -13,24 +12,17 @@ using magazyn.Commons.Utils;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.DAO;
 using magazyn.GridToolbar.UI;
-using magazyn.GridToolbar.UI.Forms;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;
 using magazyn.MIRALIO;
 using magazyn.MIRALIO.UI.Dialogs;
 using magazyn.DalnoZa.Utils;
 using System.Data.SqlClient;
 using System.Drawing;
-using magazyn.DynamicGrid.OperationDataForms;
-using magazyn.Commons.Utils.HintTextBoxUtils;
 using magazyn.Controls.StatusStrips;
 using magazyn.Controls.DedicatedColumns;
 using magazyn.Controls;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.Commons.Utils.TypeTranslation;
 using magazyn.Logika.Accelerators;
-using magazyn.Logika.Helpers.StringRelated;
-using magazyn.Forms.Commons;
-using magazyn.Logika.Helpers.ValidationHelpers;
 
 namespace magazyn.Forms.Documents.Reservations
 {

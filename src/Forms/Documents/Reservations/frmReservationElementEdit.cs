@@ -3,9 +3,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Managers.Documents;
-using magazyn.Commons.Exceptions;
 using magazyn.Commons.Utils;
-using magazyn.Forms.Newspaper;
 using magazyn.Forms.SerialNumbers;
 using System.Collections.Generic;
 using magazyn.Logika.Helpers;
@@ -17,8 +15,6 @@ using magazyn.Logika.Binding;
 using magazyn.Logika.Model.Elements;
 using MsgBox = magazyn.Forms.Utils.MsgBox;
 using magazyn.Logika.Accelerators;
-using Mandatory = magazyn.Controls.Mandatory;
-using ControlHelpers = magazyn.Forms.Utils.ControlHelpers;
 
 
 namespace magazyn.Forms.Documents.Reservations

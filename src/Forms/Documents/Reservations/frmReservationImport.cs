@@ -5,7 +5,6 @@ using magazyn.Commons.Utils;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Forms.Import;
 using magazyn.Logika.Model.Elements;
-using magazyn.Logika.DAO.Import;
 using magazyn.Forms.Utils;
 
 

@@ -2,7 +2,6 @@ using magazyn.Logika.DAO;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
-using magazyn.Forms.Config;
 using magazyn.Forms.Documents.Import;
 using magazyn.GridToolbar.UI;
 using magazyn.Logika.DAO.Documents;

@@ -8,25 +8,10 @@ using magazyn.Logika.Misc;
 using magazyn.Logika.Model;
 using magazyn.Forms;
 using magazyn.Forms.Base;
-using magazyn.Logika.Reporting;
-using magazyn.Logika.Utils;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
-using magazyn.Forms.Filters;
 using magazyn.Forms.Utils;
-using magazyn.Logika.BusinessObjects.Documents;
-using magazyn.Logika.BusinessObjects.Pricing.FromOutside;
-using magazyn.Logika.Reporting.XmlDefs;
-using magazyn.Logika.Model.WorkingSite;
-using magazyn.Logika.Model.Pricing;
-using magazyn.Logika.Model.Documents.CallOffOrder;
-using magazyn.Logika.Permissions;
-using magazyn.Logika.Permissions.Expressions;
-using magazyn.Logika.DAO.Documents.RK;
-using magazyn.Logika.Model.Documents.WF;
-using magazyn.Logika.Costing.Operations.Documents.WH;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;
-using magazyn.Logika.SimpleMRPGeneration;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
 {

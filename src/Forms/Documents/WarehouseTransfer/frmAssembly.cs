@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using magazyn.DalnoZa.Model.DAO;
 using magazyn.Commons.Extensions;
 using magazyn.Commons.Model;
 using magazyn.MIRALIO;
@@ -23,7 +22,6 @@ using magazyn.Logika.DocumentEvents;
 using magazyn.Logika.DocumentEvents.EventArg;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;
 using magazyn.Forms.Utils;
-using magazyn.Logika.Model.Assortments;
 using magazyn.Forms.Base;
 using magazyn.MIRALIO.UI.Forms;
 using magazyn.Logika.DataImport;

@@ -28,7 +28,6 @@ using magazyn.Logika.Model.Libraries;
 using magazyn.Logika.Modules;
 using magazyn.Commons.Utils;
 using magazyn.Logika.NumberGenerators.LotNumbers;
-using magazyn.Logika.Resources;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
 {

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Binding;
 using magazyn.Commons;
-using magazyn.Logika.Model.Documents.InRealization;
 
 
 namespace magazyn.Forms.Documents.WarehouseTransfer

@@ -2,7 +2,6 @@ using magazyn.Commons;
 using magazyn.Forms.SerialNumbers;
 using magazyn.Logika.Binding;
 using magazyn.Logika.DAO;
-using magazyn.Logika.DataBase.Connection;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;

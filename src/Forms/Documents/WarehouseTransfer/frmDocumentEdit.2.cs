@@ -5,12 +5,9 @@ using magazyn.Commons.Utils;
 using magazyn.Commons.Events;
 using magazyn.Forms.Base;
 using magazyn.Forms.Articles;
-using magazyn.Forms.Contractors;
 using magazyn.DalnoZa.Utils;
 using magazyn.Forms.Documents.WarehouseTransfer;
-using magazyn.Forms.Documents.Common.Printing;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Extensions;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Managers;
@@ -23,8 +20,6 @@ using magazyn.MIRALIO;
 using magazyn.MIRALIO.Model;
 using magazyn.MIRALIO.UI;
 using magazyn.MIRALIO.UI.Forms;
-using magazyn.MIRALIO.TemplateLanguage;
-using magazyn.Forms.Documents.Generic;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
 {

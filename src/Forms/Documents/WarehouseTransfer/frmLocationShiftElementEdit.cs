@@ -3,17 +3,13 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.Model;
 using System;
 using System.Windows.Forms;
-using magazyn.Logika.Utils;
 using magazyn.Forms;
 using magazyn.Forms.Base;
 using System.Data.SqlClient;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Forms.Filters;
 using magazyn.Forms.Utils;
 using magazyn.Logika.Misc;
-using magazyn.Logika.Reporting;
-using magazyn.Logika.BusinessObjects.WarehouseLocations;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
 {

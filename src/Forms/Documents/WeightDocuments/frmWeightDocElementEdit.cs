@@ -1,4 +1,3 @@
-using magazyn.Commons.Entities;
 using magazyn.Commons.Utils;
 using magazyn.Controls;
 using magazyn.HintTextBoxNS;

@@ -5,7 +5,6 @@ using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar.UI;
-using magazyn.Logika.Constants;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Exceptions;

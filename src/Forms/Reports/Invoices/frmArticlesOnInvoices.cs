@@ -1,7 +1,5 @@
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
-using magazyn.Forms.Reports.Chronology;
-using magazyn.HintTextBoxNS.Model.DomainObjects;
 using magazyn.Logika.Helpers;
 using System;
 using System.Collections.Generic;

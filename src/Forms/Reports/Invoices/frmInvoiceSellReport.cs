@@ -14,16 +14,11 @@ using magazyn.GridToolbar;
 using magazyn.HintTextBoxNS;
 using magazyn.HintTextBoxNS.Model;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Drukowanie;
-using magazyn.Logika.Drukowanie.PrintClicked;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.LoGeneratorKoduFV;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Model;
-using magazyn.Resources;
 using magazyn.Commons.Events;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Settings;
 using static magazyn.Logika.Helpers.DocHlpr;
 
 #endregion

@@ -7,7 +7,6 @@ using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
 using magazyn.HintTextBoxNS.Model.DAO;
 using magazyn.Logika;
-using magazyn.Logika.Ustawienia;
 using magazyn.Properties;
 
 namespace magazyn.Forms.Reports.Items

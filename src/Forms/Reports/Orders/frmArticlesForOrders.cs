@@ -1,17 +1,14 @@
 using magazyn.Commons.Events;
-using magazyn.Commons.UI;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Logika.Entities.Documents;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using magazyn.Commons.Utils;
-using magazyn.Logika.Structs;
 
 namespace magazyn.Forms.Reports.Orders
 {

@@ -12,9 +12,6 @@ using magazyn.GridToolbar.UI;
 using magazyn.HintTextBoxNS;
 using magazyn.Logika;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Logika.DAO.Enum;
-using magazyn.Logika.Objects.Documents;
-using magazyn.Logika.Utils;
 
 namespace magazyn.Forms.Reports.Orders
 {

@@ -9,7 +9,6 @@ using magazyn.GridToolbar.UI;
 using magazyn.Logika;
 using magazyn.Logika.Binding;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Localization;
 using magazyn.Logika.Managers;
 using magazyn.Properties;
 

@@ -4,10 +4,8 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using magazyn.Commons.Events;
 using magazyn.Forms.Base;
-using magazyn.Forms.Others.FormConstruction;
 using magazyn.Logika.Binding;
 using magazyn.Commons.Utils;
-using magazyn.CommonAs.Binding;
 using magazyn.Logika.Helpers;
 
 namespace magazyn.Forms.Reports.Relations

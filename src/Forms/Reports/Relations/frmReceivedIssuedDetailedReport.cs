@@ -3,15 +3,10 @@ using magazyn.Controls.TreeDateSelectors;
 using magazyn.Forms.Base;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using magazyn.Documents;
-using magazyn.GridFilterSort;
 using magazyn.GridToolbar;
-using magazyn.Commons.Messages;
 using magazyn.Commons.Events;
-using magazyn.Commons.Setting;
 using magazyn.HintTextBoxNS;
 using magazyn.Commons.Utils;
-using magazyn.Trans;
 
 namespace magazyn.Forms.Reports.Relations
 {

@@ -8,7 +8,6 @@ using magazyn.Forms.Articles;
 using magazyn.Forms.Base;
 using magazyn.Forms.Settings;
 using magazyn.GridToolbar.UI;
-using magazyn.Magazyny;
 
 namespace magazyn.Forms.Reports.RentalReports {
     public partial class frmOnStockRentalReport : SelvaRioReportForm {

@@ -9,8 +9,6 @@ using magazyn.Forms.Base;
 using magazyn.GridToolbar;
 using magazyn.HintTextBoxNS;
 using magazyn.DalnoZa.Utils;
-using magazyn.Logika.Models.UserModule;
-using magazyn.TranslationModule;
 
 namespace magazyn.Forms.Reports.RentalReports
 {

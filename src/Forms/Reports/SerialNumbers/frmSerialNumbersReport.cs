@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
-using magazyn.Forms.Warehouse.RuchMagazynowy;
 using magazyn.HintTextBoxNS;
 using magazyn.HintTextBoxNS.Model.DAO;
 using magazyn.Logika.Modules;

@@ -3,7 +3,6 @@ using magazyn.Logika.DocumentEvents;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Exceptions.SerialNumbers;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;
-using magazyn.Logika.Utils;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -14,7 +13,6 @@ using System.Diagnostics;
 
 using magazyn.Logika.Model.Elements;
 using System.Collections.Generic;
-using magazyn.Logika.Enums;
 using magazyn.Logika.Model.Documents;
 
 namespace magazyn.Logika.DAO.Documents

@@ -1,5 +1,4 @@
 using magazyn.Commons.Enums;
-using magazyn.Commons.Helpers;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;

@@ -11,7 +11,6 @@ using magazyn.Logika.Model.Elements;
 
 
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Utils;
 using magazyn.Commons.Utils;
 
 namespace magazyn.Logika.DAO.Documents

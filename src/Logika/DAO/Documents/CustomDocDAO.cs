@@ -185,7 +185,7 @@ namespace magazyn.Logika.DAO.Documents
     /// </summary>
     public int GetCompanyID(int docID)
     {
-      return magazyn.Logika.ContractorDAO.Instance.GetMainCompanyAccountID();
+      return magazyn.Logika.DAO.ContractorDAO.Instance.GetMainCompanyAccountID();
     }
 
     [Obsolete]

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using magazyn.Commons.DAO;
 using System.Diagnostics;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Exceptions;
@@ -12,12 +11,10 @@ using magazyn.MIRALIO.Model.DAO;
 using magazyn.Logika.DocumentEvents;
 using magazyn.Commons.Enums;
 using magazyn.Logika.Model.Currencies;
-using magazyn.Logika.Model.Articles;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.ComposedItem;
 using magazyn.Logika.DocumentEvents.EventArg;
-using magazyn.Logika.DAO.Articles;
 using magazyn.Commons.Utils;
 
 namespace magazyn.Logika.DAO.Documents
@@ -939,7 +936,7 @@ namespace magazyn.Logika.DAO.Documents
                         docs = new StringBuilder(docs.ToString().TrimEnd(new char[] { ' ', ',' }));
                     }
 
-                    throw new Exceptions.EmissionsException(T.R("Towar") + " " + articleName + " " +
+                    throw new Logika.Exceptions.EmissionsException(T.R("Towar") + " " + articleName + " " +
                         T.R("z dostawy") + " " + i.DocumentNumber + "[" + i.AvailableAmount.ToString(Fmt.FormatIlosci()) + " " + articleMeasure + "] " +
                         T.R("został nadmiarowo wydany na dokumentach") + ": " + docs.ToString());
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using magazyn.Logika.DAO.Currencies;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Documents.Invoices;
 using magazyn.Logika.Model.Elements;
@@ -19,7 +18,6 @@ using magazyn.Commons.Enums;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model.Currencies;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;
-using magazyn.Logika.Model.KSeF;
 using magazyn.Forms.Utils;
 
 namespace magazyn.Logika.DAO.Documents
@@ -149,7 +147,7 @@ namespace magazyn.Logika.DAO.Documents
 			// than Netto maps to Brutto.
 			if (val == -1)
 			{
-				if (Helpers.Ustawienia.PricesMode != PricesModes.Netto)
+				if (Ustawienia.PricesMode != PricesModes.Netto)
 					return InvoiceAlgorithms.Brutto;
 				else
 					return InvoiceAlgorithms.Netto;
@@ -230,7 +228,7 @@ namespace magazyn.Logika.DAO.Documents
 
 			// The configured algorithm depends on whether the type is a sales record; the Brutto
 			// default above is only a placeholder overwritten here.
-			alg = Helpers.Ustawienia.GetInvoiceAlgorithm(docType.IsSalesRecord());
+			alg = Ustawienia.GetInvoiceAlgorithm(docType.IsSalesRecord());
 
 			// paragony i faktury zaliczkowe - kwota brutto zawsze jest zgodna z kwotą na dokumencie,
 			// więc nie będzie wyliczania brutto na podstawie netto
@@ -493,7 +491,7 @@ namespace magazyn.Logika.DAO.Documents
 					if (!db.SqlNonQuery("ElementuRuchuMagazynowego.SynchronizePZ.sql",
 										new SqlParameter("@InvoiceID", corrFV),
 										new SqlParameter("@PzID", corrWZ),
-										new SqlParameter("@IsNetPricesMode", (Helpers.Ustawienia.PricesMode == PricesModes.Netto))))
+										new SqlParameter("@IsNetPricesMode", (Ustawienia.PricesMode == PricesModes.Netto))))
 					{
 						Trace.TraceWarning("Synchronizacja PZ " + corrWZ + " z fakturą " + corrFV + " nie powiodła się: " + db.LastError);
 						Helpers.MsgBox.ShowWarning("Synchronizacja nie powiodła się. Towar z dokumentu @1 mógł zostać już wydany.", wzDAO.GetNumber(corrWZ));
@@ -546,7 +544,7 @@ namespace magazyn.Logika.DAO.Documents
 			// -1 is the helper's error marker, so a line total of exactly -1 would also be treated
 			// as an error.
 			if (val == -1)
-				Exceptions.ExceptionHelper.ThrowLMExceptionSoft(db.LastError);
+				Logika.Exceptions.ExceptionHelper.ThrowLMExceptionSoft(db.LastError);
 
 			return val;
 		}
@@ -802,7 +800,7 @@ namespace magazyn.Logika.DAO.Documents
 				new SqlParameter("@ForeignCurrencyPriceNet", invElement.ForeignCurrencyPriceNet),
 				new SqlParameter("@ForeignCurrencyPriceGross", invElement.ForeignCurrencyPriceGross),
 				new SqlParameter("@Remarks", invElement.Comment),
-				new SqlParameter("@IDUser", Helpers.Ustawienia.IdUzytkownika),
+				new SqlParameter("@IDUser", Ustawienia.IdUzytkownika),
 				db.Par("@Discount", invElement.Discount),
 				db.Par("@DiscountID", SqlUtils.Nullable(invElement.DiscountID)));
 
@@ -822,7 +820,7 @@ namespace magazyn.Logika.DAO.Documents
 			string guid = null; string elementsGuid = null;
 			try
 			{
-				InvoiceAlgorithms alg = Helpers.Ustawienia.GetInvoiceAlgorithm(invoiceType.IsSalesRecord());
+				InvoiceAlgorithms alg = Ustawienia.GetInvoiceAlgorithm(invoiceType.IsSalesRecord());
 				// With the Question setting the user picks the algorithm; cancelling returns -1
 				// and creates nothing.
 				if (alg == InvoiceAlgorithms.Question)
@@ -856,7 +854,7 @@ namespace magazyn.Logika.DAO.Documents
 				if (elements != null && elements.Length > 0)
 					elementsGuid = CopyParametersToDB(elements);
 
-				bool useCurrencies = Helpers.Ustawienia.UseCurrenciesOnInvoicesAndOrders;
+				bool useCurrencies = Ustawienia.UseCurrenciesOnInvoicesAndOrders;
 				// Receipts are always in the base currency, whatever the currency setting says.
 				if (DocHlpr.IsReceiptType(invoiceType))
 					useCurrencies = false;
@@ -914,7 +912,7 @@ namespace magazyn.Logika.DAO.Documents
 
 		internal int GenerateInvoiceFromWT(int srcDocID, RRM srcDocType, RRM invoiceType, int warehouseID, int userID)
 		{
-			InvoiceAlgorithms alg = Helpers.Ustawienia.GetInvoiceAlgorithm(invoiceType.IsSalesRecord());
+			InvoiceAlgorithms alg = Ustawienia.GetInvoiceAlgorithm(invoiceType.IsSalesRecord());
 			if (alg == InvoiceAlgorithms.Question)
 			{
 				Forms.Utils.frmSelectFVAlgorithm frm = new Forms.Utils.frmSelectFVAlgorithm();
@@ -1321,7 +1319,7 @@ namespace magazyn.Logika.DAO.Documents
 		{
 			return db.SqlInt("Invoices.RelatedReceiptID.sql",
 				db.Par("@InvElID", elementID),
-				db.Par("@IsPricesModeNet", Helpers.Ustawienia.PricesMode == PricesModes.Netto));
+				db.Par("@IsPricesModeNet", Ustawienia.PricesMode == PricesModes.Netto));
 		}
 
 		internal void UpdateInvoiceTemplateID(int docID, int templateID)
@@ -1446,7 +1444,7 @@ namespace magazyn.Logika.DAO.Documents
 					new SqlParameter("@InvoicesGUID", docGuid),
 					new SqlParameter("@DocumentNumber", docNumber),
 					new SqlParameter("@InvoiceType", dstInvType),
-					new SqlParameter("@UserID", Helpers.Ustawienia.IdUzytkownika),
+					new SqlParameter("@UserID", Ustawienia.IdUzytkownika),
 					new SqlParameter("@InvAlg", alg),
 					newDocIDPar))
 				{
@@ -1479,7 +1477,7 @@ namespace magazyn.Logika.DAO.Documents
 			int val = db.SqlIntQ("SELECT IdCurrency FROM Invoices WHERE IDInvoice = @ID", new SqlParameter("@ID", invoiceID));
 			// An invoice with no currency set counts as the program's default currency.
 			if (val == -1)
-				val = Helpers.Ustawienia.DefaultCurrency.ID;
+				val = Ustawienia.DefaultCurrency.ID;
 			return val;
 		}
 
@@ -1508,11 +1506,11 @@ namespace magazyn.Logika.DAO.Documents
 			// used as is. For example a 4.00 rate into the base currency gives a multiplier of
 			// 0.25. A rate that does not involve both the base currency and the document currency
 			// is rejected.
-			if (currRate.DstCurrencyID == Helpers.Ustawienia.DefaultCurrency.ID && currRate.SrcCurrencyID == docCurrID)
+			if (currRate.DstCurrencyID == Ustawienia.DefaultCurrency.ID && currRate.SrcCurrencyID == docCurrID)
 			{
 				rate = 1/currRate.Rate;
 			}
-			else if (currRate.SrcCurrencyID == Helpers.Ustawienia.DefaultCurrency.ID && currRate.DstCurrencyID == docCurrID)
+			else if (currRate.SrcCurrencyID == Ustawienia.DefaultCurrency.ID && currRate.DstCurrencyID == docCurrID)
 			{
 				rate = currRate.Rate;
 			}
@@ -1526,7 +1524,7 @@ namespace magazyn.Logika.DAO.Documents
 				if (!db.SqlNonQuery("Invoices.RecalculateCurrencyPricesBaseToForeign.sql",
 								new SqlParameter("@DocID", docID),
 								new SqlParameter("@rate", rate),
-								new SqlParameter("@Prec", Helpers.Ustawienia.InvoicePrecision))
+								new SqlParameter("@Prec", Ustawienia.InvoicePrecision))
 								)
 					throw new Exception(db.LastError);
 			}
@@ -1535,7 +1533,7 @@ namespace magazyn.Logika.DAO.Documents
 				if (!db.SqlNonQuery("Invoices.RecalculateCurrencyPricesForeignToBase.sql",
 								new SqlParameter("@DocID", docID),
 								new SqlParameter("@rate", rate),
-								new SqlParameter("@Prec", Helpers.Ustawienia.InvoicePrecision))
+								new SqlParameter("@Prec", Ustawienia.InvoicePrecision))
 								)
 					throw new Exception(db.LastError);
 			}
@@ -1635,7 +1633,7 @@ namespace magazyn.Logika.DAO.Documents
 				var cid = db.SqlIntQ("SELECT IDCurrency FROM Invoices WHERE IDInvoice = @ID", new SqlParameter("@ID", invoiceID));
 				// NetValueForRate returns -1 on error, so a line total of exactly -1 is
 				// indistinguishable from a failure.
-				if (cid != -1 && cid != Helpers.Ustawienia.DefaultCurrency.ID)
+				if (cid != -1 && cid != Ustawienia.DefaultCurrency.ID)
 					invForeignCurr = true;
 			}
 
@@ -1692,7 +1690,7 @@ namespace magazyn.Logika.DAO.Documents
 			if (!forceBaseCurrency)
 			{
 				var cid = db.SqlIntQ("SELECT IDCurrency FROM Invoices WHERE IDInvoice = @ID", new SqlParameter("@ID", invoiceID));
-				if (cid != -1 && cid != Helpers.Ustawienia.DefaultCurrency.ID)
+				if (cid != -1 && cid != Ustawienia.DefaultCurrency.ID)
 					invForeignCurr = true;
 			}
 
@@ -1796,7 +1794,7 @@ namespace magazyn.Logika.DAO.Documents
 		{
 			List<int> ids = new List<int>();
 
-			using (var dbRead = new DataBase.dbReader("Invoices.AdvanceInvoicesIDs.sql",
+			using (var dbRead = new dbReader("Invoices.AdvanceInvoicesIDs.sql",
 				new SqlParameter("@IDInvoice", invoiceID)))
 			{
 				while (dbRead.Read())
@@ -1821,7 +1819,7 @@ namespace magazyn.Logika.DAO.Documents
 		{
 			List<int> ids = new List<int>();
 
-			using (var dbRead = new DataBase.dbReader("Invoices.PreviousAdvanceInvoicesIDs.sql",
+			using (var dbRead = new dbReader("Invoices.PreviousAdvanceInvoicesIDs.sql",
 				new SqlParameter("@IDInvoice", invoiceID)))
 			{
 				while (dbRead.Read())
@@ -2024,7 +2022,7 @@ namespace magazyn.Logika.DAO.Documents
 
 			bool invForeignCurr = false;
 
-			if (inv.CurrencyID != -1 && Helpers.Ustawienia.DefaultCurrency.ID != inv.CurrencyID)
+			if (inv.CurrencyID != -1 && Ustawienia.DefaultCurrency.ID != inv.CurrencyID)
 				invForeignCurr = true;
 
 			decimal rate = 1;
@@ -2034,7 +2032,7 @@ namespace magazyn.Logika.DAO.Documents
 				if (rateDetailed == null)
 					throw new Exception(T.R("Brak kursu waluty dla dokumentu."));
 
-				if (rateDetailed.DstCurrencyID == Helpers.Ustawienia.DefaultCurrency.ID)
+				if (rateDetailed.DstCurrencyID == Ustawienia.DefaultCurrency.ID)
 					rate = rateDetailed.Rate;
 				else
 					rate = 1/rateDetailed.Rate;
@@ -2065,7 +2063,7 @@ namespace magazyn.Logika.DAO.Documents
 			string query = R("Invoices.NumbersForAccounts.sql").Replace("@IDs", accounts.ToString(","));
 
 
-			using (var dbRead = new DataBase.dbReader(dbReaderTypes.Query,
+			using (var dbRead = new dbReader(dbReaderTypes.Query,
 				query))
 			{
 				while (dbRead.Read())
@@ -2286,7 +2284,7 @@ namespace magazyn.Logika.DAO.Documents
 		internal List<ComboItem> GetStatusValuesAsComboItems()
 		{
 			List<ComboItem> result = new List<ComboItem>();
-			using (var dbRead = new DataBase.dbReader("SELECT * FROM [dbo].[InvoiceStatus]"))
+			using (var dbRead = new dbReader("SELECT * FROM [dbo].[InvoiceStatus]"))
 			{
 				while (dbRead.Read())
 				{
@@ -2323,7 +2321,7 @@ namespace magazyn.Logika.DAO.Documents
 		internal List<string> GetProformaBlockingItemDocuments(int itemID, int excludeElementID)
 		{
 			var ret = new List<string>();
-			using (var dbRead = new DataBase.dbReader("Invoices.GetProformaBlockingItemDocuments.sql",
+			using (var dbRead = new dbReader("Invoices.GetProformaBlockingItemDocuments.sql",
 				new SqlParameter("@ItemID", itemID),
 				new SqlParameter("@ExcludeID", excludeElementID)))
 			{
@@ -2395,7 +2393,7 @@ namespace magazyn.Logika.DAO.Documents
 									, new SqlParameter("@PriceGross", priceGross)
 									, new SqlParameter("@VatID", vatID)
 									, new SqlParameter("@Remarks", remarks)
-									, new SqlParameter("@UserID", Helpers.Ustawienia.IdUzytkownika)
+									, new SqlParameter("@UserID", Ustawienia.IdUzytkownika)
 									, new SqlParameter("@InvoiceID", DocID)
 									, new SqlParameter("@FCPriceNet", fcPriceNet)
 									, new SqlParameter("@FCPriceGross", fcPriceGross)
@@ -2417,7 +2415,7 @@ namespace magazyn.Logika.DAO.Documents
 
 		private decimal GetLastPrice(string query, int itemID, Invoice invoice, PricesModes mode)
 		{
-			using (var dbRead = new DataBase.dbReader(query
+			using (var dbRead = new dbReader(query
 				, new SqlParameter("@Type", invoice.Type)
 				, new SqlParameter("@Date", invoice.Date)
 				, new SqlParameter("@ItemID", itemID)
@@ -2594,7 +2592,7 @@ namespace magazyn.Logika.DAO.Documents
 		internal void UpdateRelatedWZ(int invID, int wzID)
 		{
 			if (!db.SqlNonQuery("Invoices.UpdateRelatedWZ.sql",
-				db.Par("@UserID", Helpers.Ustawienia.IdUzytkownika),
+				db.Par("@UserID", Ustawienia.IdUzytkownika),
 				db.Par("@WzID", wzID),
 				db.Par("@InvoiceID", invID)))
 				ExceptionHelper.ThrowLMExceptionSoft(db.LastError);
@@ -2681,7 +2679,7 @@ namespace magazyn.Logika.DAO.Documents
 			var lst = new List<DocumentElement>();
 			// The local reader named db hides the field, so this.db is used for parameters inside
 			// this block.
-			using (var db = new DataBase.dbReader("Invoices.GetNewElementsInv_Wz.sql", 
+			using (var db = new dbReader("Invoices.GetNewElementsInv_Wz.sql", 
 				this.db.Par("@WzID", wzID), 
 				this.db.Par("@InvoiceID", invID)))
 			{

@@ -5,10 +5,8 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Inteligence;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Elements;
-using magazyn.Model;
 using magazyn.Logika.DAO.Documents.Exceptions;
 
 namespace magazyn.Logika.DAO.Documents {

@@ -11,7 +11,6 @@ namespace magazyn.Logika.DAO.Documents
     using magazyn.Logika.Model.Prices;
     using magazyn.Logika.Modules;
     using magazyn.Logika.NumberGenerators.DocumentNumeration;
-    using magazyn.Logika.MIRALIO.Model.DAO;
     using magazyn.MIRALIO.Model.DAO;
     using System;
     using System.Collections.Generic;

@@ -14,9 +14,7 @@ using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Logika.Model.Documents.Invoices;
 using System.Globalization;
-using magazyn.Logika.DataImport.Xml;
 using magazyn.Commons.Utils;
-using magazyn.Logika.DAO.Documents.Invoices;
 using System.Diagnostics;
 
 namespace magazyn.Logika.DataExport.Optima

@@ -1,5 +1,3 @@
-using magazyn.Commons.WinForms;
-using magazyn.Logika.BankAnalysis;
 using magazyn.Logika.DataImport.Payments.Exceptions;
 using magazyn.Logika.DataImport.Payments.Model;
 using magazyn.Logika.Exceptions;
@@ -8,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using magazyn.Logika.App;
 
 using System.Globalization;
 using System.IO;

@@ -1,4 +1,5 @@
 using magazyn.Logika.Model.Elements;
+using magazyn.Logika.Model.Documents;
 
 namespace magazyn.Logika.DocumentEvents.EventArg
 {

@@ -1,7 +1,6 @@
 using System;
 using magazyn.Commons.Utils;
 using magazyn.Logika.FiscalPrinters.Commons.Exceptions;
-using magazyn.Logika.FiscalPrinters.Commons.Protocols;
 using magazyn.Logika.Model;
 using System.Data.SqlClient;
 using magazyn.Logika.Managers;
@@ -9,7 +8,6 @@ using magazyn.Logika.Helpers;
 using magazyn.Logika.Exceptions;
 using magazyn.Commons;
 using System.Globalization;
-using magazyn.Reports;
 
 namespace magazyn.Logika.FiscalPrinters.Thermal
 {

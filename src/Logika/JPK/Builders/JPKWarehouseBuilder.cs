@@ -36,7 +36,7 @@ namespace magazyn.Logika.JPK.Builders
             DocumentDAO daoRelatedDocument = new DocumentDAO();
             InvoiceDAO daoInvoice = new InvoiceDAO();
             var pzDocuments = new Dictionary<int, JPKPZPZWartosc>();
-            using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("RuchMagazynowy.DokumentyData.sql",
+            using (var dbReader = new magazyn.dbReader("RuchMagazynowy.DokumentyData.sql",
                 new SqlParameter("@IDMagazynu", warehouseID),
                 new SqlParameter("@RodzajRuchu", RRM.Dostawa),
                 new SqlParameter("@DateFrom", m_jpk.Naglowek.DataOd),
@@ -109,7 +109,7 @@ namespace magazyn.Logika.JPK.Builders
                 // values above.
                 foreach (var id in pzDocuments.Keys)
                 {
-                    using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("ElementuRuchuMagazynowego.ElementyDokumentu.sql",
+                    using (var dbReader = new magazyn.dbReader("ElementuRuchuMagazynowego.ElementyDokumentu.sql",
                         new SqlParameter("@RuchMagazynowy", id),
                         new SqlParameter("@IDMagazynu", warehouseID),
                         new SqlParameter("@BaseCurr", Ustawienia.DefaultCurrency.ShortName),
@@ -143,7 +143,7 @@ namespace magazyn.Logika.JPK.Builders
 
             decimal wzSum = 0;
             var wzDocuments = new Dictionary<int, JPKWZWZWartosc>();
-            using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("RuchMagazynowy.DokumentyData.sql",
+            using (var dbReader = new magazyn.dbReader("RuchMagazynowy.DokumentyData.sql",
                 new SqlParameter("@IDMagazynu", warehouseID),
                 new SqlParameter("@RodzajRuchu", RRM.Sprzedaz),
                 new SqlParameter("@DateFrom", m_jpk.Naglowek.DataOd),
@@ -207,7 +207,7 @@ namespace magazyn.Logika.JPK.Builders
                 List<JPKWZWZWiersz> wzRows = new List<JPKWZWZWiersz>();
                 foreach (var id in wzDocuments.Keys)
                 {
-                    using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("ElementuRuchuMagazynowego.ElementyDokumentu.sql",
+                    using (var dbReader = new magazyn.dbReader("ElementuRuchuMagazynowego.ElementyDokumentu.sql",
                         new SqlParameter("@RuchMagazynowy", id),
                         new SqlParameter("@IDMagazynu", warehouseID),
                         new SqlParameter("@BaseCurr", Ustawienia.DefaultCurrency.ShortName),
@@ -235,7 +235,7 @@ namespace magazyn.Logika.JPK.Builders
 
             decimal rwSum = 0;
             var rwDocuments = new Dictionary<int, JPKRWRWWartosc>();
-            using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("RuchMagazynowy.DokumentyData.sql",
+            using (var dbReader = new magazyn.dbReader("RuchMagazynowy.DokumentyData.sql",
                 new SqlParameter("@IDMagazynu", warehouseID),
                 new SqlParameter("@RodzajRuchu", RRM.RozchodWewnetrzny),
                 new SqlParameter("@DateFrom", m_jpk.Naglowek.DataOd),
@@ -269,7 +269,7 @@ namespace magazyn.Logika.JPK.Builders
                 List<JPKRWRWWiersz> rwRows = new List<JPKRWRWWiersz>();
                 foreach (var id in rwDocuments.Keys)
                 {
-                    using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("ElementuRuchuMagazynowego.ElementyDokumentu.sql",
+                    using (var dbReader = new magazyn.dbReader("ElementuRuchuMagazynowego.ElementyDokumentu.sql",
                         new SqlParameter("@RuchMagazynowy", id),
                         new SqlParameter("@IDMagazynu", warehouseID),
                         new SqlParameter("@BaseCurr", Ustawienia.DefaultCurrency.ShortName),
@@ -309,7 +309,7 @@ namespace magazyn.Logika.JPK.Builders
             var mmRows = new List<JPKMMMMWiersz>();
             var mmDocumentIDs = new List<int>();
 
-            using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("RuchMagazynowy.MMIDsForWarehouse.sql",
+            using (var dbReader = new magazyn.dbReader("RuchMagazynowy.MMIDsForWarehouse.sql",
                         new SqlParameter("@MagID", warehouseID),
                         new SqlParameter("@DateFrom", m_jpk.Naglowek.DataOd),
                         new SqlParameter("@DateTo", m_jpk.Naglowek.DataDo))
@@ -331,7 +331,7 @@ namespace magazyn.Logika.JPK.Builders
 
                 // A single MM document can list several (source, destination) warehouse pairs.
                 // Each pair becomes a separate MM entry.
-                using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("RuchMagazynowy.WarehousePairsForMM.sql",
+                using (var dbReader = new magazyn.dbReader("RuchMagazynowy.WarehousePairsForMM.sql",
                             new SqlParameter("@MagID", warehouseID),
                             new SqlParameter("@DocID", mmID)))
                 {
@@ -374,7 +374,7 @@ namespace magazyn.Logika.JPK.Builders
                     mm.DokadMM = warDstName;
                     mm.NumerMM = mmNumber;
 
-                    using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("RuchMagazynowy.DokumentJPK.sql",
+                    using (var dbReader = new magazyn.dbReader("RuchMagazynowy.DokumentJPK.sql",
                         new SqlParameter("@ID", mmID)))
                     {
                         // When DokumentJPK returns no row, DataMM and DataWydaniaMM stay at their
@@ -389,7 +389,7 @@ namespace magazyn.Logika.JPK.Builders
 
                     decimal mmLocalSum = 0;
 
-                    using (var dbReader = new magazyn.Logika.JPK.Utils.dbReader("RuchMagazynowy.ListMMElementsForWarehousePair.sql",
+                    using (var dbReader = new magazyn.dbReader("RuchMagazynowy.ListMMElementsForWarehousePair.sql",
                         new SqlParameter("@SrcMagID", warSrc),
                         new SqlParameter("@DstMagID", warDst),
                         new SqlParameter("@DocID", mmID)

@@ -3,20 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using magazyn.Logika.Common;
 using magazyn.Commons.Utils;
 
 using magazyn.Logika.JPK.Model.Interfaces;
 
 using magazyn.Logika.Model;
 using magazyn.Logika.DAO;
-using magazyn.Logika.R;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Helpers.Documents;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Common.Protectors;
 using System.Diagnostics;
 using magazyn.Logika.DataImport;
 

@@ -1,7 +1,6 @@
 using System;
 using magazyn.Logika.JPK.Utils;
 using magazyn.Logika.JPK.Model.Enums.v2_0;
-using magazyn.Logika.JPK.Exceptions;
 using magazyn.Logika.JPK.Model.Invoices.v3_0;
 using magazyn.Commons.Utils;
 using System.ServiceModel;

@@ -13,13 +13,9 @@ using magazyn.Logika.Model.Libraries;
 using magazyn.Logika.Accelerators;
 using System.Data;
 using magazyn.Commons.Enums;
-using magazyn.Logika.Model.Resources;
 using Str = magazyn.Commons.Utils.Str;
-using magazyn.Logika.Model.Parameters.Values;
 using System.Data.SqlClient;
 using System.Diagnostics;
-using magazyn.Commons.Parameters;
-using DocPolymorphism = magazyn.Logika.Model.DocPolymorphism;
 
 namespace magazyn.Logika.Managers.Documents
 {

@@ -65,14 +65,14 @@ namespace magazyn.Logika.Managers.Documents
             }
         }
 
-        public virtual MIRALIO.TemplateType GetTemplateType()
+        public virtual MIRALIO.UI.Dialogs.TemplateType GetTemplateType()
         {
             if (m_docType == RRM.Kompletacja)
             {
-                return MIRALIO.TemplateType.Kompletacja;
+                return MIRALIO.UI.Dialogs.TemplateType.Kompletacja;
             }
 
-            return MIRALIO.TemplateType.Dokumenty;
+            return MIRALIO.UI.Dialogs.TemplateType.Dokumenty;
         }
 
         public virtual bool IsDocumentAccepted(int docID, RRM docType)

@@ -9,7 +9,6 @@ using System.Linq;
 #nullable enable
 using magazyn.Logika.Model.Libraries;
 using magazyn.Properties;
-using magazyn.Setup;
 
 using System.Windows.Forms;
 using magazyn.Logika.Exceptions;

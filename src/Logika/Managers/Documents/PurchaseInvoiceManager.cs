@@ -8,11 +8,9 @@ using magazyn.Commons.Utils;
 using magazyn.Logika.Accelerators;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Documents.Invoices;
-using magazyn.Commons.Exceptions;
 using System.Data.SqlClient;
 using magazyn.Commons.Enums;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Logika.Helpers.Invoice;
 using magazyn.Logika.Model.Items;
 
 namespace magazyn.Logika.Managers.Documents

@@ -4,11 +4,6 @@ using magazyn.Logika.Exceptions;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Model.Items;
-using magazyn.Logika.Model.Parameters;
-using magazyn.Logika.Model.Parameters.Values;
-using magazyn.Logika.Model.Resources;
-using magazyn.Commons.Parameters;
-using magazyn.Logika.DAO.ExceptionHandler;
 
 namespace magazyn.Logika.Managers.Documents
 {

@@ -1,5 +1,4 @@
 using magazyn.Commons.Enums;
-using magazyn.Commons.Exceptions;
 using magazyn.Logika.Model.Documents;
 
 namespace magazyn.Logika.Model.DedicatedColumns

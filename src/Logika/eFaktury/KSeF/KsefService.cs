@@ -5,7 +5,6 @@ using magazyn.Logika.eFaktury.KSeF.Adapters.v_2;
 using magazyn.Logika.eFaktury.KSeF.Clients;
 using magazyn.Logika.eFaktury.KSeF.Exceptions;
 using magazyn.Logika.eFaktury.KSeF.Mapping;
-using magazyn.Logika.eFaktury.KSeF.Session;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Documents.Invoices;
 using Newtonsoft.Json;
@@ -24,6 +23,7 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using static magazyn.Commons.Utils.Str;
 using magazyn.Logika.eFaktury.KSeF.Model;
+using magazyn.Logika.VatServices;
 
 namespace magazyn.Logika.eFaktury.KSeF
 {

@@ -1,4 +1,3 @@
-using magazyn.Kolizje;
 
 namespace magazyn.MIRALIO.Model.Items
 {

@@ -1,6 +1,4 @@
 using magazyn.Commons.Utils;
-using magazyn.Commons.Utils.SQLTableColumnCollectors;
-using magazyn.Commons.Utils.SQLTableColumnCollectors.CCollectors;
 using magazyn.Logika.Exceptions;
 using magazyn.MIRALIO.Model.Attributes;
 using magazyn.MIRALIO.Model.DAO;
@@ -8,7 +6,6 @@ using magazyn.MIRALIO.Model.Print;
 using magazyn.MIRALIO.Model.Serializers;
 using magazyn.MIRALIO.UI;
 using magazyn.MIRALIO.UI.Controls.PropertyGrid;
-using magazyn.MIRALIO.UI.Forms.ReportEditor;
 using magazyn.MIRALIO.Utils;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,6 @@ using System.Xml;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
 using magazyn.Logika.Helpers;
-using magazyn.MIRALIO.Base;
 using magazyn.MIRALIO.Model;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.Model.History;

@@ -4,7 +4,6 @@ using System.IO.Ports;
 
 using magazyn.Logika.FiscalPrinters.Commons.Exceptions;
 using magazyn.Logika.FiscalPrinters.Commons.Messages;
-using magazyn.Logika.FiscalPrinters.Commons.Protocols;
 
 namespace magazyn.Logika.FiscalPrinters.Commons.Connections
 {

@@ -2,7 +2,6 @@ using System.Text;
 
 using magazyn.Logika.FiscalPrinters.Commons.Exceptions;
 using magazyn.Logika.FiscalPrinters.Commons.Messages;
-using magazyn.Logika.FiscalPrinters.Commons.Protocols;
 
 namespace magazyn.Logika.FiscalPrinters.Commons.Connections
 {

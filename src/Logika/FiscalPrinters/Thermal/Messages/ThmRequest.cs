@@ -4,7 +4,6 @@ using System.Text;
 
 using magazyn.Logika.FiscalPrinters.Commons.Messages;
 using magazyn.Logika.FiscalPrinters.Commons.Connections;
-using magazyn.Logika.FiscalPrinters.Commons.Protocols;
 
 namespace magazyn.Logika.FiscalPrinters.Thermal.Messages
 {

@@ -2,7 +2,6 @@ using magazyn.Commons.Utils;
 using magazyn.Controls.MappingGrid.Model;
 using magazyn.Logika.JPK.Builders.Vat;
 using magazyn.Logika.JPK.Model.Vat.Base;
-using magazyn.Logika.JPK.Model.Vat.v2_0;
 using magazyn.Logika.JPK.Utils;
 using magazyn.Logika.Model.Documents.Invoices;
 using System;

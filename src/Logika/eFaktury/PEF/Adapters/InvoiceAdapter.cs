@@ -656,7 +656,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
                     Value = m_dao.GetVatValue(m_invoice.ID, false, false),
                     currencyID = m_currency.ShortName}}};
 
-            List<Model.VatRate> vatrates = m_dao.GetDocumentVatRates(m_invoice.ID);
+            List<Logika.Model.VatRate> vatrates = m_dao.GetDocumentVatRates(m_invoice.ID);
             // One subtotal is written for each VAT rate used on the document, with the category
             // taken from TaxCategoryForRate.
             ubl.TaxTotal[0].TaxSubtotal = new TaxSubtotalType[vatrates.Count];

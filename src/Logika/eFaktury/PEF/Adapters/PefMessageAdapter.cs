@@ -2,10 +2,9 @@ using System;
 using magazyn.Logika.eFaktury.PEF.Model;
 using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
-using magazyn.Logika.eFaktury.PEF.RestMethods.RestGetMessage;
+using magazyn.Logika.eFaktury.PEF.RestMethods;
 using magazyn.Logika.eFaktury.PEF.Exceptions;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Logika.eFaktury.PEF.Services;
 
 namespace magazyn.Logika.eFaktury.PEF.Adapters
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using magazyn.MIRALIO.Model.Items;
-using magazyn.MIRALIO.UI.Dialogs.GS1;
 using magazyn.MIRALIO.UI.Dialogs;
 using System.Windows.Forms;
 using System.Diagnostics;

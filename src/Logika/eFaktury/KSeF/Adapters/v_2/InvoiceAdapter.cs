@@ -1,12 +1,10 @@
 using magazyn.Logika.Model.Documents.Invoices;
-using magazyn.Logika.JPK.Helpers;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DAO;
 using magazyn.Commons.Utils;
 using System;
-using magazyn.Logika.eFaktury.KSeF.Model.v_2;
 using magazyn.Logika.eFaktury.KSeF.Mapping;
 using magazyn.Logika.Model;
 using System.Xml.Serialization;
@@ -24,7 +22,6 @@ using System.Diagnostics;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.JPK.Builders;
-using magazyn.Logika.Helpers.Documents;
 
 namespace magazyn.Logika.eFaktury.KSeF.Adapters.v_2
 {
