@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using magazyn.Logika;
+using magazyn.Logika.Mail;
 
 namespace magazyn.Forms
 {

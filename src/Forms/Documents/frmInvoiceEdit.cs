@@ -16,6 +16,8 @@ using magazyn.Logika.Modules;
 using magazyn.Logika.Binding.Exceptions;
 using magazyn.Serials.Queries;
 using magazyn.Forms.Documents.WarehouseTransfer;
+using magazyn.Logika.Model.Documents.Invoices;
+using magazyn.Logika.DataImport;
 
 namespace magazyn.Forms.Documents
 {

@@ -289,6 +289,59 @@ namespace magazyn.Logika.Mail
       return SendMessage(recipients, dw, udw, messageSubject, messageContent, new string[] { attachment }, docID, docTypeID, logoPath, saveMail, false, -1);
     }
 
+    /// <summary>
+    /// Sends one message with a single attachment to the given recipients (separated by ',' or ';'),
+    /// without copies, logo or saving the message in the database.
+    /// </summary>
+    public static bool SendMessage(string recipients, string messageSubject, string messageContent, string attachment)
+    {
+      try
+      {
+        string sender = Ustawienia.WczytajUstawienie("EmailSender");
+        string sServer = Ustawienia.WczytajUstawienie("EmailServer");
+        string sLogin = Ustawienia.WczytajUstawienie("EmailLogin");
+        string sPasswd = Ustawienia.WczytajUstawienie("EmailPassword");
+        int port = int.Parse(Ustawienia.WczytajUstawienie("EmailPort", "25"));
+        bool ssl = Ustawienia.WczytajUstawienie("EmailSSL", "Nie") == "Tak";
+
+        if (recipients == "" || sServer == "")
+          return false;
+
+        // Trailing separators are removed first so "a@x;b@x;" does not yield an empty address.
+        recipients = recipients.TrimEnd(',', ';');
+        string[] rr = recipients.Split(',', ';');
+
+        MailMessage m = new MailMessage();
+        foreach (string r in rr)
+          m.To.Add(r.Trim());
+        // The body is sent as HTML, so carriage returns are turned into <br/> to keep the line
+        // breaks.
+        messageContent = messageContent.Replace("\r", "<br/>");
+        m.Body = messageContent;
+        m.Subject = messageSubject;
+        // An attachment path is required here; a missing file throws and the method returns false.
+        m.Attachments.Add(new Attachment(attachment));
+        m.IsBodyHtml = true;
+        m.From = new MailAddress(sender);
+        m.ReplyTo = new MailAddress(sender);
+        m.Sender = new MailAddress(sender);
+
+        SmtpClient client = new SmtpClient();
+        client.Host = sServer;
+        client.Port = port;
+        client.EnableSsl = ssl;
+        client.Credentials = new System.Net.NetworkCredential(sLogin, sPasswd);
+
+        client.Send(m);
+        return true;
+      }
+      catch (Exception ex)
+      {
+        MsgBox.ShowError(ex, "Nie udało się wysłać wiadomości: @1", ex.Message);
+        return false;
+      }
+    }
+
     public static bool SendMessage(string recipients, string dw, string udw, string messageSubject, string messageContent, string attachment, int docID, int docTypeID, string logoPath)
     {
       return SendMessage(recipients, dw, udw, messageSubject, messageContent, new string[] { attachment }, docID, docTypeID, logoPath, true, false, -1);

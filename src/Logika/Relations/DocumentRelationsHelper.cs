@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using DRDirection = magazyn.Controls.DRDirection;
 
 namespace magazyn.Logika.Relations
 {
