@@ -100,7 +100,7 @@ namespace magazyn
 
                 //Sprawdzamy licencję poza trybem lokalnym
                 if ((aktualnyMagazyn != null) && 
-                    UstawieniaSieci.GetNetworkSettingsMode() != UstawieniaSieci.NetworkSettingsMode.Local)
+                    UstawieniaSieci.GetNetworkSettingsMode() != NetworkSettingsModes.LocalDB)
                 {
                     if (!KA.UruchomLicencje())
                     {
@@ -162,6 +162,30 @@ namespace magazyn
         public static void WczytajUstawienia()
         {
             DocumentTypeManager.Instance.ReloadDocumentTypes();
+        }
+
+        /// <summary>
+        /// Rodzaje ruchów magazynowych z ich nazwą, skrótem, nazwą w bazie i wzorcem numeracji,
+        /// wg typów dokumentów wczytanych z bazy (DocumentTypeManager). Zbudowane na nowo przy
+        /// każdym odczycie, więc zawsze zgodne z ostatnio wczytanymi typami.
+        /// </summary>
+        public static Dictionary<RodzajRuchowMagazynowych, Logika.Model.Documents.DocumentTemplate> RuchyMagazynowe
+        {
+            get
+            {
+                var ruchy = new Dictionary<RodzajRuchowMagazynowych, Logika.Model.Documents.DocumentTemplate>();
+                foreach (Logika.Model.Documents.DocumentType type in DocumentTypeManager.Instance.Types)
+                {
+                    if (!Enum.IsDefined(typeof(RodzajRuchowMagazynowych), type.Id))
+                        continue;
+                    var rodzaj = (RodzajRuchowMagazynowych)type.Id;
+                    ruchy[rodzaj] = new Logika.Model.Documents.DocumentTemplate(rodzaj, type.Name, type.ShortName, type.Id, type.DbName)
+                    {
+                        NameTemplate = type.NumberTemplate
+                    };
+                }
+                return ruchy;
+            }
         }
 
         #region Metody

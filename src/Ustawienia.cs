@@ -262,6 +262,8 @@ namespace magazyn
         private static bool m_itemBarcodeUniqueness = false;
         private static string m_synchronizedDbName;
         private static bool m_isMPI = false;
+        private static bool m_isTelrifen = false;
+        private static bool m_innova = false;
         /// <summary>
         /// Each read queries the database, so this property is never cached.
         /// </summary>
@@ -1259,6 +1261,24 @@ namespace magazyn
             set => m_isMPI = value;
         }
 
+        /// <summary>
+        /// Funkcje dedykowane TELRIFEN (włączane z menu ukrytych opcji, zapisywane jako "IsTelrifen").
+        /// </summary>
+        public static bool IsTelrifen
+        {
+            get => m_isTelrifen;
+            set => m_isTelrifen = value;
+        }
+
+        /// <summary>
+        /// Obsługa drukarek INNOVA (włączana z menu ukrytych opcji, zapisywana jako "Innova").
+        /// </summary>
+        public static bool Innova
+        {
+            get => m_innova;
+            set => m_innova = value;
+        }
+
         public static bool FiscalUseSysNumber
         {
             get => m_fiscalUseSysNumber;
@@ -1843,6 +1863,8 @@ namespace magazyn
                 m_itemBarcodeUniqueness = cachedReader.GetStrBool("ItemBarcodeUniqueness", false);
                 m_synchronizedDbName = cachedReader.GetString("SynchronizedDbName");
                 m_isMPI = cachedReader.GetStrBool("IsMPI", false);
+                m_isTelrifen = cachedReader.GetStrBool("IsTelrifen", false);
+                m_innova = cachedReader.GetStrBool("Innova", false);
                 m_allowCurrencyChangeOnlyOnNewDocs =
                     cachedReader.GetStrBool("AllowCurrencyChangeOnlyOnNewDocs", false);
                 m_blockItemsOnProformaInvoices =

@@ -41,28 +41,6 @@ namespace magazyn
         /// </summary>
         public static event EventHandler<EventArgs> ConnectionStringChanged = null;
 
-        /// <summary>
-        /// Opisuje w jakim trybie pracuje program - czy jako server, czy jako klient
-        /// </summary>
-        public enum NetworkSettingsModes
-        {
-            /// <summary>
-            /// Wykrywana kiedy połączenie jest do lokalnej, jednostanowiskowej bazy danych
-            /// </summary>
-            LocalDB,
-            /// <summary>
-            /// Program pracuje jako jednostanowiskowy lub jako klient bazy danych
-            /// </summary>
-            Client,
-            /// <summary>
-            /// Program pracuje jako server bazy danych
-            /// </summary>
-            Server,
-            /// <summary>
-            /// Informacje o rodzaju pracy programu nie zostały odczytane
-            /// </summary>
-            Unknown
-        };        
 
         /// <summary>
         /// Przeprowadza odczyt aktualnych ustawień sieciowych

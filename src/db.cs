@@ -1058,6 +1058,26 @@ namespace magazyn
         }
 
         /// <summary>
+        /// Sprawdza, czy aktywne pola zawierają liczby (jak je czyta ToSQLString(TextBox)). Przy
+        /// pierwszym niepoprawnym pokazuje ostrzeżenie, ustawia na nim fokus i zwraca false.
+        /// Pola wyłączone są pomijane.
+        /// </summary>
+        public static bool ChceckDecimals(params TextBox[] pola)
+        {
+            foreach (TextBox t in pola)
+            {
+                decimal d;
+                if (t == null || !t.Enabled || Decimal.TryParse(t.Text, out d))
+                    continue;
+                MessageBox.Show(Str.Fmt(T.R("Niepoprawna wartość liczbowa: @1"), t.Text), T.R("Uwaga"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                t.Focus();
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Numeric text is normalised to invariant digits without grouping. Any other text is
         /// returned as-is.
         /// </summary>

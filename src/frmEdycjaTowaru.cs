@@ -572,7 +572,7 @@ namespace magazyn
 
         private void btnGeneruj_Click(object sender, System.EventArgs e)
         {
-            txtKod.Text = ArticlesDAO.Instance.GenerateBarcode(chkIsProduct.Checked ? Trilean.TRUE : Trilean.FALSE,
+            txtKod.Text = ArticlesDAO.Instance.GenerateBarcode(chkIsProduct.Checked ? Trilean.True : Trilean.False,
                                                                ComboHelper.GetSelectedValueInt(cmbGrupa));
 
         }

@@ -395,7 +395,7 @@ namespace magazyn
         /// </summary>
         private void btnOpenMdfFolder_Click(object sender, EventArgs e)
         {
-            if (UstawieniaSieci.GetNetworkSettingsMode() != UstawieniaSieci.NetworkSettingsMode.Single)
+            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkSettingsModes.LocalDB)
                 return;
 
             //wyznaczam ścieżkę folderu, w którym znajduje się mdf

@@ -604,7 +604,7 @@ namespace magazyn
 
             chkShowPrintDlgBeforePrintout.Checked = Ustawienia.ShowPrintDlgBeforePrintout;
             chkAutoRefreshSearchForm.Checked = Ustawienia.AutoRefreshSearchForm;
-            chkAutoRefreshSearchForm.Visible = UstawieniaSieci.GetNetworkSettingsMode() != UstawieniaSieci.NetworkSettingsMode.SingleUser;
+            chkAutoRefreshSearchForm.Visible = UstawieniaSieci.GetNetworkSettingsMode() != NetworkSettingsModes.LocalDB;
 
             // -1 means optimisation is turned off; the numeric value is only set for a real day
             // count. The handler is called to match the enabled state.

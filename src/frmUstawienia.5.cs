@@ -237,9 +237,9 @@ namespace magazyn
 			int iNoweUstawienie = 0;
 
 			// The last checked radio button wins; with none checked the value stays 0.
-			if (rdoSingle.Checked) iNoweUstawienie = (int)UstawieniaSieci.Konfiguracja.SingleTerminal;
-			if (rdoClient.Checked) iNoweUstawienie = (int)UstawieniaSieci.Konfiguracja.Client;
-			if (rdoServer.Checked) iNoweUstawienie = (int)UstawieniaSieci.Konfiguracja.Server;
+			if (rdoSingle.Checked) iNoweUstawienie = (int)NetworkSettingsModes.LocalDB;
+			if (rdoClient.Checked) iNoweUstawienie = (int)NetworkSettingsModes.Client;
+			if (rdoServer.Checked) iNoweUstawienie = (int)NetworkSettingsModes.Server;
 
 			// Flaga informuje o tym, czy program działał ze stabilną konfiguracją sieciową.
 			bool previousConnectionOk = UstawieniaSieci.IsConnectedToDB;
@@ -291,7 +291,7 @@ namespace magazyn
 						// FireConnectionStringChanged still run.
 						switch (iNoweUstawienie)
 						{
-							case (int)UstawieniaSieci.Konfiguracja.SingleTerminal:
+							case (int)NetworkSettingsModes.LocalDB:
 								{
 									try
 									{
@@ -321,7 +321,7 @@ namespace magazyn
 								}
 								break;
 
-							case (int)UstawieniaSieci.Konfiguracja.Client:
+							case (int)NetworkSettingsModes.Client:
 								{
 									try
 									{
@@ -374,7 +374,7 @@ namespace magazyn
 								}
 								break;
 
-							case (int)UstawieniaSieci.Konfiguracja.Server:
+							case (int)NetworkSettingsModes.Server:
 								{
 									try
 									{

@@ -1595,7 +1595,7 @@ namespace magazyn.MIRALIO
 
                     string templateName = GetTemaplateName(templateID);
 
-                    if (DocumentTypeManager.Instance.ExistsType(docTypeID) && Str.IsNotEmpty(templateName))
+                    if (DocumentTypeManager.Instance.ExistsType(docTypeID) && !Str.IsEmpty(templateName))
                     {
                         res.Add(new AccountSpecificTemplateSettingsRowData(
                             DocumentTypeManager.Instance[docTypeID],

@@ -53,7 +53,7 @@ namespace magazyn.Forms.Articles
         {
             get
             {
-                if (Ustawienia.PricesMode == Ustawienia.PricesModes.Netto)
+                if (Ustawienia.PricesMode == PricesModes.Netto)
                     return txtSellPriceNet.DecValue;
                 else
                     return txtSellPriceGross.DecValue;
@@ -64,7 +64,7 @@ namespace magazyn.Forms.Articles
         {
             get
             {
-                if (Ustawienia.PricesMode == Ustawienia.PricesModes.Netto)
+                if (Ustawienia.PricesMode == PricesModes.Netto)
                     return txtPurchasePriceNet.DecValue;
                 else
                     return txtPurchasePriceGross.DecValue;
@@ -114,7 +114,7 @@ namespace magazyn.Forms.Articles
 
                     // The stored column is taken as gross or net by the current prices mode. The
                     // other box is derived, so changing the mode reinterprets existing rows.
-                    if (Ustawienia.PricesMode == Ustawienia.PricesModes.Brutto)
+                    if (Ustawienia.PricesMode == PricesModes.Brutto)
                     {
                         txtPurchasePriceGross.Value = reader.ColumnDec("PurchasePrice");
                         txtPurchasePriceNet.Value = VatHelper.Instance.ToNettoByIDAcc(txtPurchasePriceGross.DecValue, m_vatID);

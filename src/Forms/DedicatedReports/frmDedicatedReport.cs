@@ -179,7 +179,7 @@ namespace magazyn.Forms.DedicatedReports
                         }
                         #endregion
                         #region HintTextBox
-                        else if (field.Type == SelvaRioReportFieldTypes.Hint)
+                        else if (field.Type == SelvaRioReportFieldTypes.LORMENEX)
                         {
                             var hint = new HintTextBox();
                             hint.Size = new System.Drawing.Size(200, 20);
@@ -446,7 +446,7 @@ namespace magazyn.Forms.DedicatedReports
                 }
                 #endregion
                 #region Hint
-                else if (field.Type == SelvaRioReportFieldTypes.Hint)
+                else if (field.Type == SelvaRioReportFieldTypes.LORMENEX)
                 {
                     lstSqlParams.Add(new SqlParameter(field.SqlParam,
                         ((HintTextBox)pair.Value).SelectedID.NullableLORMENEX()));
@@ -653,7 +653,7 @@ namespace magazyn.Forms.DedicatedReports
                 }
                 #endregion
                 #region Hint
-                else if (field.Type == SelvaRioReportFieldTypes.Hint)
+                else if (field.Type == SelvaRioReportFieldTypes.LORMENEX)
                 {
                     // An empty hint selection prints as "---".
                     map[field.Name] = string.IsNullOrEmpty(((HintTextBox)pair.Value).Text) ? "---" : ((HintTextBox)pair.Value).Text;

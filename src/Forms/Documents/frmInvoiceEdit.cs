@@ -123,7 +123,7 @@ namespace magazyn.Forms.Documents
                         new SqlParameter("@IDInvoiceType", m_docType),
                         new SqlParameter("@IDUser", Ustawienia.IdUzytkownika),
                         new SqlParameter("@IDWarehouse", Magazyny.AktualnyMagazyn.Id),
-                        new SqlParameter("@Algorithm", Ustawienia.InvoiceAlgorithm));
+                        new SqlParameter("@Algorithm", Ustawienia.SellInvoiceAlgorithm));
                     if (m_docID == -1)
                     {
                         throw new Exception(T.R("Nie udało się utworzyć dokumentu") + ": " + db.LastError);

@@ -136,7 +136,7 @@ namespace magazyn.Forms.Mails {
             this.InitializeComponent();
             T.Translate(this, this.toolTip1);
 
-            if (Ustawienia.SendingMailsDefaultAction == SendingMailsDefaultActions.None) {
+            if (Ustawienia.SendingMailsDefaultAction == SendingMailsDefaultActions.ContractorMail) {
                 // The trailing comma lets the user type further recipients straight after the
                 // prefilled one.
                 if (recipient != "") {

@@ -196,8 +196,8 @@ namespace magazyn.Logika.DAO
 
         private List<DedicatedColumnLimitation> GetColumnLimitations(DedicatedColumn col) {
             int srcColumnId = col.Id;
-            if(col.Table == DedicatedColumnTables.ASSEMBLY_LINES) {
-                int elemRuchuColID = GetComplementaryColumn(col.Name, DedicatedColumnTables.ELEMENT_RUCHU_MAGAZYNOWEGO);
+            if(col.Table == DedicatedColumnTables.AssemblyLines) {
+                int elemRuchuColID = GetComplementaryColumn(col.Name, DedicatedColumnTables.ElementRuchuMagazynowego);
                 if(elemRuchuColID != -1) {
                     srcColumnId = elemRuchuColID;
                 }
@@ -372,13 +372,13 @@ namespace magazyn.Logika.DAO
         }
 
         private void SaveAssemblyLinesDedicatedColumn(DedicatedColumn srcCol, string oldName) {
-            if(srcCol.Table != DedicatedColumnTables.ELEMENT_RUCHU_MAGAZYNOWEGO) {
+            if(srcCol.Table != DedicatedColumnTables.ElementRuchuMagazynowego) {
                 return;
             }
 
             var col = srcCol.Clone();
-            col.Table = DedicatedColumnTables.ASSEMBLY_LINES;
-            col.Id = GetComplementaryColumn(oldName, DedicatedColumnTables.ASSEMBLY_LINES);
+            col.Table = DedicatedColumnTables.AssemblyLines;
+            col.Id = GetComplementaryColumn(oldName, DedicatedColumnTables.AssemblyLines);
 
             if(col.Id == -1) {
                 return;
@@ -389,8 +389,8 @@ namespace magazyn.Logika.DAO
             }
             catch(Exception e) {
                 Trace.TraceWarning("Nie udało się skopiować zmian kolumny dedykowanej " + srcCol.Name +
-                    " tabeli " + DedicatedColumnTables.ELEMENT_RUCHU_MAGAZYNOWEGO + " do " +
-                    DedicatedColumnTables.ASSEMBLY_LINES + ": " + e?.ToString());
+                    " tabeli " + DedicatedColumnTables.ElementRuchuMagazynowego + " do " +
+                    DedicatedColumnTables.AssemblyLines + ": " + e?.ToString());
             }
         }
 
@@ -420,8 +420,8 @@ namespace magazyn.Logika.DAO
                 }
             }
             else if(column.Type == DedicatedColumnTypes.ComboDef) {
-                if(table == DedicatedColumnTables.ASSEMBLY_LINES) {
-                    table = DedicatedColumnTables.ELEMENT_RUCHU_MAGAZYNOWEGO;
+                if(table == DedicatedColumnTables.AssemblyLines) {
+                    table = DedicatedColumnTables.ElementRuchuMagazynowego;
                 }
                 using(dbReader r = new dbReader("DedicatedComboDict.Select.sql", 
                     new SqlParameter("@ColName", column.Name),

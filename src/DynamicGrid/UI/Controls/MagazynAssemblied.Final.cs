@@ -2551,7 +2551,7 @@ namespace magazyn.DynamicGrid.UI.Controls
 			if (!AllowAutoRefresh)
 				return false;
 
-			if (UstawieniaSieci.GetNetworkSettingsMode() == UstawieniaSieci.Mode.Disabled)
+			if (UstawieniaSieci.GetNetworkSettingsMode() == NetworkSettingsModes.LocalDB)
 				return false;
 
 			if (Ustawienia.AutoRefreshSearchForm && m_dbWatchers.Count == 0) {

@@ -23,7 +23,7 @@ namespace magazyn.Forms.Reports.RentalReports {
             InitializeComponent();
             T.Translate(this);
             db.BindComboAll(cmbGrupa, "GrupyTowarow.Combo.sql", "IDGrupyTowarow", "Nazwa",
-                " " + T.R("Wszystkie grupy"), new SqlParameter("@IDMagazynu", Magazyny.Magazyny.AktualnyMagazyn.Id));
+                " " + T.R("Wszystkie grupy"), new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id));
 
             db.BindComboAll(cmbJednostka, "JednostkaMiary.Combo.sql", "IDJednostkiMiary", "Nazwa", " " + T.R("Wszystkie jednostki"));
 
@@ -115,13 +115,13 @@ namespace magazyn.Forms.Reports.RentalReports {
                 // A group or unit value of "0" is the "all" entry added by BindComboAll and is
                 // passed to the query as is.
                 grdResults.BindFromFile("Raporty.OnStockRentalReport.sql", "IDTowaru",
-                    new SqlParameter("@IDMagazynu", Magazyny.Magazyny.AktualnyMagazyn.Id),
+                    new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id),
                     new SqlParameter("@IDGrupyTowarow", cmbGrupa.SelectedValue),
                     new SqlParameter("@IDJednostkiMiary", cmbJednostka.SelectedValue),
                     new SqlParameter("@DataMax", m_data));
 
                 Text = T.R("Stan magazynu z uwzględnieniem wypożyczeń na dzień") + " " + m_data.ToShortDateString();
-                Tag = T.R("Magazyn:") + Magazyny.Magazyny.AktualnyMagazyn.Nazwa;
+                Tag = T.R("Magazyn:") + Magazyny.AktualnyMagazyn.Nazwa;
                 // The Tag names the group and unit only when a specific one is chosen, not the
                 // "all" entry.
                 if (cmbGrupa.SelectedValue.ToString() != "0")
@@ -144,7 +144,7 @@ namespace magazyn.Forms.Reports.RentalReports {
             {
                { T.R("Grupa"), cmbGrupa.Text },
                { T.R("Jednostka"), cmbJednostka.Text },
-               { T.R("Magazyn"), Magazyny.Magazyny.AktualnyMagazyn.Nazwa },
+               { T.R("Magazyn"), Magazyny.AktualnyMagazyn.Nazwa },
                { T.R("Data"), m_data.ToShortDateString() },
             };
         }

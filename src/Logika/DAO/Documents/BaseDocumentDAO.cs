@@ -454,7 +454,7 @@ namespace magazyn.Logika.DAO.Documents
                 return dt;
             }
 
-            if (DocumentTypeManager.Instance[docType].BlockadeType == BlockadeDocumentTypes.DaysAgo)
+            if (DocumentTypeManager.Instance[docType].BlockadeType == BlockadeDocumentTypes.Days)
             {
                 DateTime dt = DateTime.Now;
                 // Counts back from the current time, not from midnight, so the cutoff moves during

@@ -1276,7 +1276,7 @@ namespace magazyn.Logika.DAO.Documents
             // The column name is placed in the text instead of passed as a parameter, because SQL
             // parameters cannot name columns. Only the two fixed names are ever inserted.
             string qry = "SELECT @Price FROM OrderLines WHERE IDOrderLine = @ID";
-            if (mode == PricesModes.Net)
+            if (mode == PricesModes.Netto)
                 qry = qry.Replace("@Price", "PriceNet");
             else
                 qry = qry.Replace("@Price", "PriceGross");
@@ -1519,7 +1519,7 @@ namespace magazyn.Logika.DAO.Documents
             {
                 if (dr.Read())
                 {
-                    if (mode == PricesModes.Net)
+                    if (mode == PricesModes.Netto)
                         return dr.ColumnDec("PriceGross");
                     else
                         return dr.ColumnDec("PriceNet");

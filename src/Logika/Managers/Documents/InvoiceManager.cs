@@ -958,7 +958,7 @@ namespace magazyn.Logika.Managers.Documents
 			// equals the gross value.
 			if (amount > 0)
 			{
-				action = (amount == InvDAO.GetGrossValue(invoiceID, InvoiceValueTypes.Diff, false)) ? InvoiceStatusSetUpActions.FireIfFullyPaid : InvoiceStatusSetUpActions.FireIfPartiallyPaid;
+				action = (amount == InvDAO.GetGrossValue(invoiceID, InvoiceValueTypes.Diff, false)) ? InvoiceStatusSetUpActions.FireIfFullyPaid : InvoiceStatusSetUpActions.FireIfPartialyPaid;
 			}
 			else if (amount == 0)
 			{

@@ -126,7 +126,7 @@ namespace magazyn.Logika.Model.Discounts
         /// </summary>
         public decimal CalculatePriceDiscounted(decimal amount, decimal priceNet)
         {
-            if (ValueType == DiscountValueTypes.Percentage)
+            if (ValueType == DiscountValueTypes.Percent)
             {
                 // 100% is special-cased so that exactly 0 is returned.
                 if (Value == 100)
@@ -158,7 +158,7 @@ namespace magazyn.Logika.Model.Discounts
                     {
                         if (t.Floor <= amount)
                         {
-                            if (t.ValueType == DiscountValueTypes.Percentage)
+                            if (t.ValueType == DiscountValueTypes.Percent)
                             {
                                 if (t.Value == 100)
                                 {
@@ -201,7 +201,7 @@ namespace magazyn.Logika.Model.Discounts
         /// </summary>
         internal object CalculatePriceNet(decimal amount, decimal priceNetDiscounted, decimal oldPriceNet)
         {
-            if (ValueType == DiscountValueTypes.Percentage)
+            if (ValueType == DiscountValueTypes.Percent)
             {
                 // At 100% the discounted price is 0 and the division would be by zero, so the
                 // previous net price is kept.
@@ -231,7 +231,7 @@ namespace magazyn.Logika.Model.Discounts
                     {
                         if (t.Floor <= amount)
                         {
-                            if (t.ValueType == DiscountValueTypes.Percentage)
+                            if (t.ValueType == DiscountValueTypes.Percent)
                             {
                                 if (t.Value == 100)
                                 {

@@ -14,6 +14,11 @@ namespace magazyn.Logika.Model.Documents
         /// </summary>
         public static DocumentID None = new DocumentID(-1, RRM.ArkuszSpisowy);
 
+        /// <summary>
+        /// ID of no document or line (the -1 that ID starts at).
+        /// </summary>
+        public const int INVALID_ID = -1;
+
         private int m_ID = -1;
         private RRM m_type;
 
