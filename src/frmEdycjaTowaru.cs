@@ -24,6 +24,7 @@ using ZXing;
 using ZXing.Common;
 using magazyn.Forms.PriceLists;
 using magazyn.MIRALIO;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn
 {

@@ -12,6 +12,7 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
+using magazyn.DynamicGrid.UI.Controls;
 #endregion
 
 namespace magazyn

@@ -37,6 +37,7 @@ using System.Text;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Modules;
 using magazyn.Logika.Exceptions;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn
 {

@@ -7,6 +7,7 @@ using magazyn.Forms;
 using magazyn.Logika.Helpers;
 using magazyn.Controls;
 using magazyn.Forms.Base;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn
 {

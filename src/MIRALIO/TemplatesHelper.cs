@@ -29,6 +29,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DocumentType = magazyn.Logika.Model.Documents.DocumentType;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.MIRALIO
 {

@@ -13,6 +13,7 @@ using magazyn.Logika.DAO;
 using magazyn.MIRALIO;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.UI.Forms;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Articles
 {

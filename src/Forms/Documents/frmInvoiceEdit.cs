@@ -18,6 +18,7 @@ using magazyn.Serials.Queries;
 using magazyn.Forms.Documents.WarehouseTransfer;
 using magazyn.Logika.Model.Documents.Invoices;
 using magazyn.Logika.DataImport;
+using magazyn.Forms.Mails;
 
 namespace magazyn.Forms.Documents
 {

@@ -21,6 +21,7 @@ using magazyn.Forms.Utils;
 using magazyn.GridToolbar.UI;
 using magazyn.Forms.Base;
 using magazyn.Forms.Import;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Libraries {
     public class frmLibraryEdit : SelvaRioForm {

@@ -126,6 +126,13 @@ namespace magazyn.Forms.Mails {
             this.Text = T.R("Wiadomość e-mail");
         }
 
+        /// <summary>
+        /// A message with one attachment that belongs to no document (-1 as document and type, as
+        /// for vindication letters).
+        /// </summary>
+        public frmSendEmail(string fileName, string recipient) : this(fileName, recipient, -1, -1) {
+        }
+
         public frmSendEmail(string fileName, string recipient, int docID, int docTypeID) {
             this.m_docID = docID;
             this.m_docTypeID = docTypeID;

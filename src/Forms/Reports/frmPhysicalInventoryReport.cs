@@ -7,6 +7,7 @@ using magazyn.Forms.Base;
 using magazyn.DalnoZa.Utils;
 using magazyn.MIRALIO;
 using magazyn.Commons.Events;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Reports
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Linq;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Logika.Managers
 {

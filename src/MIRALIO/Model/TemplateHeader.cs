@@ -1,3 +1,4 @@
+using magazyn.MIRALIO.UI.Dialogs;
 namespace magazyn.MIRALIO.Model
 {
     /// <summary>

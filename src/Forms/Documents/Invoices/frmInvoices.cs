@@ -43,6 +43,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Documents.Invoices
 {

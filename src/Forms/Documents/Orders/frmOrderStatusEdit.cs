@@ -8,6 +8,7 @@ using magazyn.Controls;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Binding;
+using magazyn.Logika.Model.Documents;
 
 namespace magazyn.Forms.Documents.Orders
 {

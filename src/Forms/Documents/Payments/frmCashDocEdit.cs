@@ -33,6 +33,7 @@ using magazyn.Logika.NumberGenerators.DocumentNumeration;
 using magazyn.MIRALIO;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.UI.Forms;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Documents.Payments
 {

@@ -22,6 +22,7 @@ using magazyn.MIRALIO;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.UI.Forms;
 using DataTable = System.Data.DataTable;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Documents.Payments
 {

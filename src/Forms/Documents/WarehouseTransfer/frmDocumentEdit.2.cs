@@ -20,6 +20,7 @@ using magazyn.MIRALIO;
 using magazyn.MIRALIO.Model;
 using magazyn.MIRALIO.UI;
 using magazyn.MIRALIO.UI.Forms;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
 {

@@ -23,6 +23,7 @@ using magazyn.MIRALIO;
 using Label=System.Windows.Forms.Label;
 using Button=System.Windows.Forms.Button;
 using magazyn.Logika.Accelerators;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
 {

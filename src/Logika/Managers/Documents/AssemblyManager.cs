@@ -16,6 +16,7 @@ using magazyn.Commons.Enums;
 using Str = magazyn.Commons.Utils.Str;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using magazyn.Logika.NumberGenerators.DocumentNumeration;
 
 namespace magazyn.Logika.Managers.Documents
 {

@@ -20,6 +20,7 @@ using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.Model;
 using Exception = System.Exception;
 using magazyn.Logika.DocumentEvents;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Logika.Managers.Documents
 {

@@ -9,6 +9,7 @@ using magazyn.Logika.Model.Prices;
 using magazyn.MIRALIO;
 using System;
 using System.Collections.Generic;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Logika.Managers.Documents
 {

@@ -2,6 +2,7 @@ using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
 using magazyn.MIRALIO;
 using System;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Logika.Model.Documents
 {

@@ -10,6 +10,7 @@ using magazyn.MIRALIO.UI.Controls.PropertyGrid;
 using magazyn.Logika.AmountToText;
 using magazyn.Commons.Utils;
 using magazyn.Logika;
+using magazyn.MIRALIO.Utils;
 
 namespace magazyn.MIRALIO.Model.Items
 {

@@ -9,6 +9,7 @@ using magazyn.MIRALIO.Model.Print;
 using magazyn.Commons.GraphicsAdapters;
 using System.ComponentModel;
 using magazyn.MIRALIO.UI.Controls.PropertyGrid;
+using magazyn.MIRALIO.Utils;
 
 namespace magazyn.MIRALIO.Model.Items
 {
