@@ -43,6 +43,14 @@ namespace magazyn
             }
         }
 
+        /// <summary>
+        /// Change of movements of one kind with no rows named (all three arrays are null).
+        /// </summary>
+        public ZmodyfikowanoDaneRuchowEventArgs(RRM r)
+            : this(r, null, null, null)
+        {
+        }
+
         public ZmodyfikowanoDaneRuchowEventArgs(RRM r, int[] _idZmodyfikowanychWierszy, int[] _idDodanychWierszy, int[] _idUsunietychWierszy)
         {
             this.rodzajRuchu = r;

@@ -22,6 +22,28 @@ namespace magazyn.Commons.Utils
             return FindControl<T>(form.Controls);            
         }
 
+        /// <summary>
+        /// Finds every control of type <code>T</code> among <code>controls</code> and all their
+        /// child controls, at any depth.
+        /// </summary>
+        internal static List<T> FindControl<T>(Control.ControlCollection controls)
+        {
+            List<T> result = new List<T>();
+            MultiStack<Control> stack = new MultiStack<Control>(controls);
+
+            while (!stack.IsEmpty)
+            {
+                Control current = stack.Pop();
+                if (current is T)
+                    result.Add((T)(object)current);
+
+                if (current.Controls.Count > 0)
+                    stack.Push(current.Controls);
+            }
+
+            return result;
+        }
+
         internal static bool ContainsControl(Control ctrl, Control.ControlCollection controls)
         {
             MultiStack<Control> stack = new MultiStack<Control>(controls);
