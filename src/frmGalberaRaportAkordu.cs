@@ -52,22 +52,22 @@ namespace magazyn
         public frmGalberaRaportAkordu()
         {
             this.InitializeComponent();
-            this.T.Translate(this);
-            this.db.BindComboT(this.cmbDocumentTypes, "RodzajuRuchuMagazynowego.ComboRMNull.sql", "IDRodzajuRuchuMagazynowego", "Nazwa");
+            T.Translate(this);
+            db.BindComboT(this.cmbDocumentTypes, "RodzajuRuchuMagazynowego.ComboRMNull.sql", "IDRodzajuRuchuMagazynowego", "Nazwa");
             ModuleManager.SetUpDocumentsComboBox(this.cmbDocumentTypes);
             // Preselects the internal receipt document type; the report opens on that type, not on
             // "all".
             ComboHelper.SelectItemWithValue(this.cmbDocumentTypes, (int)RRM.PrzychodWewnetrzny);
-            this.db.BindComboAll(this.cmbWarehouses, "Magazyn.Combo.sql", "IDMagazynu", "Nazwa", " " + this.T.R("Wszystkie magazyny"), new SqlParameter("IDUzytkownika", (object)Ustawienia.IdUzytkownika));
+            db.BindComboAll(this.cmbWarehouses, "Magazyn.Combo.sql", "IDMagazynu", "Nazwa", " " + T.R("Wszystkie magazyny"), new SqlParameter("IDUzytkownika", (object)Ustawienia.IdUzytkownika));
             ComboHelper.SelectItemWithValue((ComboBox)this.cmbWarehouses, Magazyny.AktualnyMagazyn.Id);
-            this.db.BindComboAll(this.cmbGrupyKosztow, "GrupyKosztow.Combo.sql", "IDGrupyKosztow", "Nazwa", " " + this.T.R("Wszystkie koszty"), new SqlParameter("@IDMagazynu", (object)Magazyny.AktualnyMagazyn.Id));
-            this.db.BindComboAll((ComboBox)this.cmbGrupa, "GrupyTowarow.ComboNazwa.sql", "NazwaGrupy", "NazwaGrupy", " " + this.T.R("Wszystkie grupy"));
+            db.BindComboAll(this.cmbGrupyKosztow, "GrupyKosztow.Combo.sql", "IDGrupyKosztow", "Nazwa", " " + T.R("Wszystkie koszty"), new SqlParameter("@IDMagazynu", (object)Magazyny.AktualnyMagazyn.Id));
+            db.BindComboAll((ComboBox)this.cmbGrupa, "GrupyTowarow.ComboNazwa.sql", "NazwaGrupy", "NazwaGrupy", " " + T.R("Wszystkie grupy"));
             // The "all groups" entry is the translated text with a leading space, so the same
             // string must be rebuilt wherever this choice is tested.
-            this.cmbGrupa.SelectedValue = (object)(" " + this.T.R("Wszystkie grupy"));
-            this.lormenexItem.BindFromFile("Towar.LORMENEXComboNazwa.sql", "IDTowaru", "Nazwa", new SqlParameter("@Lang", (object)this.T.Language), new SqlParameter("@Pracownik", (object)true), new SqlParameter("@Odbiorca", (object)true), new SqlParameter("@Dostawca", (object)true));
-            this.lormenexTapicer.BindFromFile("Raporty.Galbera.SelectWorkersForType.sql", "IDKontrahenta", "Nazwa", new SqlParameter("@Lang", (object)this.T.Language), new SqlParameter("@Type", (object)"TAPICER"));
-            this.lormenexKrawcowa.BindFromFile("Raporty.Galbera.SelectWorkersForType.sql", "IDKontrahenta", "Nazwa", new SqlParameter("@Lang", (object)this.T.Language), new SqlParameter("@Type", (object)"KRAWCOWA"));
+            this.cmbGrupa.SelectedValue = (object)(" " + T.R("Wszystkie grupy"));
+            this.lormenexItem.BindFromFile("Towar.LORMENEXComboNazwa.sql", "IDTowaru", "Nazwa", new SqlParameter("@Lang", (object)T.Language), new SqlParameter("@Pracownik", (object)true), new SqlParameter("@Odbiorca", (object)true), new SqlParameter("@Dostawca", (object)true));
+            this.lormenexTapicer.BindFromFile("Raporty.Galbera.SelectWorkersForType.sql", "IDKontrahenta", "Nazwa", new SqlParameter("@Lang", (object)T.Language), new SqlParameter("@Type", (object)"TAPICER"));
+            this.lormenexKrawcowa.BindFromFile("Raporty.Galbera.SelectWorkersForType.sql", "IDKontrahenta", "Nazwa", new SqlParameter("@Lang", (object)T.Language), new SqlParameter("@Type", (object)"KRAWCOWA"));
         }
 
         private void frmGalberaRaportAkordu_Load(object sender, EventArgs e)
@@ -110,7 +110,7 @@ namespace magazyn
             if (!row.ContainsKey("ID"))
                 return;
             int num = (int)row["ID"];
-            int rrmid = this.db.SqlIntQ("SELECT IDRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @IDElementu", new SqlParameter("@IDElementu", (object)num));
+            int rrmid = db.SqlIntQ("SELECT IDRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @IDElementu", new SqlParameter("@IDElementu", (object)num));
             // A negative result is treated as no document found, and nothing is opened.
             if (rrmid < 0)
                 return;
@@ -124,8 +124,8 @@ namespace magazyn
             // Summed columns and the item hint box are set on every refresh, not once, just before
             // the grid is rebound.
             this.mnuResults.ShowHintTextBox("Towar", 100);
-            this.grdResults.AddSummedColumn("Ilość (pon. - pt.)", this.T.R("Ilość pon. - pt. razem:"));
-            this.grdResults.AddSummedColumn("Ilość (sob.)", this.T.R("Ilość sob. razem:"));
+            this.grdResults.AddSummedColumn("Ilość (pon. - pt.)", T.R("Ilość pon. - pt. razem:"));
+            this.grdResults.AddSummedColumn("Ilość (sob.)", T.R("Ilość sob. razem:"));
             object obj1 = (object)DBNull.Value;
             // int.MinValue is the picker's "nothing selected" value; then DBNull goes to the query
             // and the worker filter is off.
@@ -151,17 +151,17 @@ namespace magazyn
             // Warehouse value "0" is taken as the "all warehouses" entry and left out of the
             // caption.
             if (this.cmbWarehouses.SelectedValue.ToString() != "0")
-                this.Tag = (object)(this.Tag?.ToString() + "   " + this.T.R("Magazyn:") + this.cmbWarehouses.Text);
+                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Magazyn:") + this.cmbWarehouses.Text);
             if ((this.cmbDocumentTypes.SelectedItem as ComboItem).Value.ToString() != "0")
-                this.Tag = (object)(this.Tag?.ToString() + "   " + this.T.R("Typ dokumentu:") + this.cmbDocumentTypes.Text);
+                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Typ dokumentu:") + this.cmbDocumentTypes.Text);
             // Compared against the same space-prefixed translated text used when the combo was
             // bound.
-            if (this.cmbGrupa.SelectedValue.ToString() != " " + this.T.R("Wszystkie grupy"))
-                this.Tag = (object)(this.Tag?.ToString() + "   " + this.T.R("Grupa:") + this.cmbGrupa.Text);
+            if (this.cmbGrupa.SelectedValue.ToString() != " " + T.R("Wszystkie grupy"))
+                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Grupa:") + this.cmbGrupa.Text);
             if (this.lormenexItem.SelectedID != int.MinValue)
-                this.Tag = (object)(this.Tag?.ToString() + "   " + this.T.R("Towar:") + this.lormenexItem.Text);
+                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Towar:") + this.lormenexItem.Text);
             if (this.txtIndex.Text != "")
-                this.Tag = (object)(this.Tag?.ToString() + "   " + this.T.R("Kod Kreskowy:") + this.txtIndex.Text);
+                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Kod Kreskowy:") + this.txtIndex.Text);
             // Lot number and expiry date columns are hidden when lot tracking is switched off in
             // settings.
             if (!Ustawienia.Serie)
@@ -182,35 +182,35 @@ namespace magazyn
         protected override Dictionary<string, string> GenerateFieldsMap() => new Dictionary<string, string>()
     {
       {
-        this.T.R("Kod Kreskowy"),
+        T.R("Kod Kreskowy"),
         this.txtIndex.Text
       },
       {
-        this.T.R("Towar"),
-        string.IsNullOrEmpty(this.lormenexItem.Text) ? this.T.R("Wszystkie towary") : this.lormenexItem.Text
+        T.R("Towar"),
+        string.IsNullOrEmpty(this.lormenexItem.Text) ? T.R("Wszystkie towary") : this.lormenexItem.Text
       },
       {
-        this.T.R("Grupa"),
+        T.R("Grupa"),
         this.cmbGrupa.Text
       },
       {
-        this.T.R("Kontrahent"),
-        string.IsNullOrEmpty(this.lormenexTapicer.Text) ? this.T.R("Wszyscy kontrahenci") : this.lormenexTapicer.Text
+        T.R("Kontrahent"),
+        string.IsNullOrEmpty(this.lormenexTapicer.Text) ? T.R("Wszyscy kontrahenci") : this.lormenexTapicer.Text
       },
       {
-        this.T.R("Typ dokumentu"),
+        T.R("Typ dokumentu"),
         this.cmbDocumentTypes.Text
       },
       {
-        this.T.R("Magazyn"),
+        T.R("Magazyn"),
         this.cmbWarehouses.Text
       },
       {
-        this.T.R("Data od"),
+        T.R("Data od"),
         this.treDaty.DataOd.ToShortDateString()
       },
       {
-        this.T.R("Data do"),
+        T.R("Data do"),
         this.treDaty.DataDo.ToShortDateString()
       }
     };

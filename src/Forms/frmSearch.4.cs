@@ -738,7 +738,7 @@ namespace magazyn.Forms
             prms.Add(new SqlParameter("@DocDateTo", DBNull.Value));
             prms.Add(new SqlParameter("@DocID", SqlUtils.NullableLORMENEX(lormenexDlvDocuments.SelectedID)));
             prms.Add(new SqlParameter("@Series", SqlUtils.Nullable(txtDlvSeries.Text)));
-            prms.Add(this.db.Par("@AllWarehouses",this.chkDlvAllWarehouse.Checked));
+            prms.Add(db.Par("@AllWarehouses",this.chkDlvAllWarehouse.Checked));
 
             return prms.ToArray();
         }

@@ -191,7 +191,7 @@ namespace magazyn.Forms.Documents.Orders
                 value |= (int)OrderStatusFlags.Paid;
 
             if (chkBlockingFlag.Checked)
-                value |= (int)OrderStatusFlags.IsBlocked;
+                value |= (int)OrderStatusFlags.BlockOrder;
 
             return value;
         }
@@ -201,7 +201,7 @@ namespace magazyn.Forms.Documents.Orders
             // Flags bits come from OrderStatusFlags, not from the Tag values of chkPaid and
             // chkBlockingFlag.
             chkPaid.Checked = (flags & (int)OrderStatusFlags.Paid) > 0;
-            chkBlockingFlag.Checked = (flags & (int)OrderStatusFlags.IsBlocked) > 0;
+            chkBlockingFlag.Checked = (flags & (int)OrderStatusFlags.BlockOrder) > 0;
         }
 
 		/// <summary>

@@ -21,12 +21,12 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         {
             if (this.Dao.IsBlockedFlagSet(this.DocID))
             {
-                this.btnBlockade.Text = this.T.R("Aktywna");
+                this.btnBlockade.Text = T.R("Aktywna");
                 this.btnBlockade.Image = global::magazyn.Properties.Resources.stop;
             }
             else
             {
-                this.btnBlockade.Text = this.T.R("Nieaktywna");
+                this.btnBlockade.Text = T.R("Nieaktywna");
                 this.btnBlockade.Image = global::magazyn.Properties.Resources.accepted;
             }
 

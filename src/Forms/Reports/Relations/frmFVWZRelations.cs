@@ -43,7 +43,7 @@ namespace magazyn.Forms.Reports.Relations
             // is selected.
             ComboHelper.SelectItemWithValue(cmbType, (int)RRM.Faktura);
 
-            this.db.BindComboAll(this.cmbWarehouse
+            db.BindComboAll(this.cmbWarehouse
                 , "Magazyn.Combo.sql"
                 , "IDMagazynu"
                 , "Nazwa"

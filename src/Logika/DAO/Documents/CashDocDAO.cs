@@ -167,9 +167,9 @@ namespace magazyn.Logika.DAO.Documents
     {
       // docID is an int, so concatenating it into the query cannot change the SQL text; -1 signals
       // a query error, not a count.
-      int exists = this.db.SqlIntQ( "SELECT COUNT(*) FROM dbo.CashDocuments WHERE IDCashDocument = " + docID );
+      int exists = db.SqlIntQ( "SELECT COUNT(*) FROM dbo.CashDocuments WHERE IDCashDocument = " + docID );
       if( exists == -1 )
-        throw new Exception( this.db.LastError );
+        throw new Exception( db.LastError );
       return exists > 0;
     }
 
@@ -284,14 +284,14 @@ namespace magazyn.Logika.DAO.Documents
     public decimal GetCashStock( DateTime date, int warehouseID, bool isCash )
     {
       decimal stock = db.SqlDec( "CashDocuments.CashStock.sql",
-        this.db.Par("@EndDate", date),
-        this.db.Par("@WarehouseID", warehouseID),
-        this.db.Par("@IsCash", isCash) );
+        db.Par("@EndDate", date),
+        db.Par("@WarehouseID", warehouseID),
+        db.Par("@IsCash", isCash) );
 
       // -1 is the error marker, so a real balance of exactly -1 would also be reported as an
       // error.
       if( stock == -1 )
-        throw new Exception( this.db.LastError );
+        throw new Exception( db.LastError );
       return stock;
     }
 

@@ -78,7 +78,7 @@ namespace magazyn.Logika.DAO.Documents
                 // ID it saved, which is what the method returns.
                 SqlParameter idParameter = new SqlParameter("@ElementID", (object)elementID);
                 idParameter.Direction = System.Data.ParameterDirection.InputOutput;
-                if (!this.db.SqlNonQueryQ("EXECUTE [dbo].[SaveDiscountElementSN] @DocumentID,@ElementID OUTPUT,@Article1ID,@Amount1,@Price1,@Article2ID,@Amount2,@Price2,@Comment,@UserID,@LocationID,@GUID,@SN_GUID", new SqlParameter[13]
+                if (!db.SqlNonQueryQ("EXECUTE [dbo].[SaveDiscountElementSN] @DocumentID,@ElementID OUTPUT,@Article1ID,@Amount1,@Price1,@Article2ID,@Amount2,@Price2,@Comment,@UserID,@LocationID,@GUID,@SN_GUID", new SqlParameter[13]
                 {
           new SqlParameter("@DocumentID", (object) docID),
           new SqlParameter("@Article1ID", (object) srcArticleID),
@@ -94,7 +94,7 @@ namespace magazyn.Logika.DAO.Documents
           new SqlParameter("@SN_GUID", SqlUtils.Nullable(snGUID)),
           idParameter
                 }))
-                    ExceptionHelper.ThrowLMExceptionSoft(T.R("Nie udało się zapisać elementu przeceny") + ": " + this.db.LastError);
+                    ExceptionHelper.ThrowLMExceptionSoft(T.R("Nie udało się zapisać elementu przeceny") + ": " + db.LastError);
                 return SafeConverter.ToInt((object)idParameter.Value);
             }
             finally

@@ -127,7 +127,7 @@ namespace magazyn.Logika.DAO.Documents
 
 		public virtual int GetDocumentWarehouseID(int docID)
 		{
-			return db.SqlIntQ(PrepareQueryQ(R("Invoices.WarehouseID.sql")),
+			return db.SqlIntQ(PrepareQueryQ(db.R("Invoices.WarehouseID.sql")),
 							  new SqlParameter("@IDInvoice", docID));
 		}
 
@@ -1884,7 +1884,7 @@ namespace magazyn.Logika.DAO.Documents
 				types += type.TypeID + ",";
 			types = types.Trim(',');
 
-			return db.SqlIntQ(R("Invoices.FindByNumberAndType.sql").Replace("@Types", types),
+			return db.SqlIntQ(db.R("Invoices.FindByNumberAndType.sql").Replace("@Types", types),
 				new SqlParameter("@DocNr", docNr),
 				new SqlParameter("@MagID", SqlUtils.Nullable(magID))
 				);
@@ -1914,7 +1914,7 @@ namespace magazyn.Logika.DAO.Documents
 			}
 
 			// The delivery-note IDs are spliced into the query text as a comma list.
-			if (db.SqlIntQ(R("ElementuRuchuMagazynowego.WZsGroupable.sql").Replace("@WZs", parameters)) == 1)
+			if (db.SqlIntQ(db.R("ElementuRuchuMagazynowego.WZsGroupable.sql").Replace("@WZs", parameters)) == 1)
 				return true;
 			else
 				return false;
@@ -2060,7 +2060,7 @@ namespace magazyn.Logika.DAO.Documents
 		{
 			List<string> ids = new List<string>();
 
-			string query = R("Invoices.NumbersForAccounts.sql").Replace("@IDs", accounts.ToString(","));
+			string query = db.R("Invoices.NumbersForAccounts.sql").Replace("@IDs", accounts.ToString(","));
 
 
 			using (var dbRead = new dbReader(dbReaderTypes.Query,
@@ -2680,8 +2680,8 @@ namespace magazyn.Logika.DAO.Documents
 			// The local reader named db hides the field, so this.db is used for parameters inside
 			// this block.
 			using (var db = new dbReader("Invoices.GetNewElementsInv_Wz.sql", 
-				this.db.Par("@WzID", wzID), 
-				this.db.Par("@InvoiceID", invID)))
+				magazyn.db.Par("@WzID", wzID), 
+				magazyn.db.Par("@InvoiceID", invID)))
 			{
 				while (db.Read())
 				{
@@ -2759,7 +2759,7 @@ namespace magazyn.Logika.DAO.Documents
 
 			// IDs are spliced into the query text; an empty list returns early, because the
 			// resulting query would be invalid.
-			var query = R("Invoices.GetNotUPOsKsefSessions.sql").Replace("@IDs", ids.ToString());
+			var query = db.R("Invoices.GetNotUPOsKsefSessions.sql").Replace("@IDs", ids.ToString());
 			return db.SelectStringListQ(query, "KsefSessionReferenceNumber");
 		}
 
@@ -2863,7 +2863,7 @@ namespace magazyn.Logika.DAO.Documents
 
 		internal void UpdateElementsPrice(List<int> selectedItems, decimal price, PricesModes mode, bool fc)
 		{
-			string query = R("Invoices.UpdateElementsPrice.sql")
+			string query = db.R("Invoices.UpdateElementsPrice.sql")
 				.Replace("@ElementsIDs", selectedItems.ToString());
 
 			// The foreign-currency flag changes which column names are spliced into the query; the

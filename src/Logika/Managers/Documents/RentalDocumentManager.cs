@@ -133,7 +133,7 @@ namespace magazyn.Logika.Managers.Documents
                     decimal price = RentDAO.CalculateRentalReturnElementPrice( element.ID, PricesModes.Netto );
                     decimal priceGross = RentDAO.CalculateRentalReturnElementPrice( element.ID, PricesModes.Brutto );
 
-                    if (!this.db.SqlNonQueryQ( "UPDATE dbo.RentalDocumentLines SET PriceNet = @PriceNet, PriceGross = @PriceGross WHERE IDRelatedDocumentLine = @ID", 
+                    if (!db.SqlNonQueryQ( "UPDATE dbo.RentalDocumentLines SET PriceNet = @PriceNet, PriceGross = @PriceGross WHERE IDRelatedDocumentLine = @ID", 
                                              new System.Data.SqlClient.SqlParameter( "@PriceNet", price ),
                                              new System.Data.SqlClient.SqlParameter( "@PriceGross", priceGross ),
                                              new System.Data.SqlClient.SqlParameter( "@ID", element.ID ) ))
