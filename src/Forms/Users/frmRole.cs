@@ -18,6 +18,7 @@ using magazyn.Commons.Utils;
 using magazyn.Logika.Model.Permissions;
 
 using System.Reflection;
+using Assembly = System.Reflection.Assembly;
 
 namespace magazyn.Forms.Users
 {
