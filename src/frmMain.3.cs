@@ -26,7 +26,6 @@ using magazyn.Logika.DocumentEvents;
 using System.Drawing;
 using magazyn.Controls.MDITab;
 using magazyn.Properties;
-using frmInvoiceEdit = magazyn.Forms.Documents.frmInvoiceEdit;
 
 namespace magazyn {
 	public partial class frmMain: SelvaRioForm {

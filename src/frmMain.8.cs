@@ -27,7 +27,6 @@ using System.Windows.Forms;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Modules;
 using NetworkSettingsModes = magazyn.NetworkSettingsModes;
-using frmInvoiceEdit = magazyn.Forms.Documents.frmInvoiceEdit;
 
 namespace magazyn
 {

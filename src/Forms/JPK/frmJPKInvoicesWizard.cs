@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using magazyn.Logika.DAO.Documents;
 using System.Collections.Generic;
 using magazyn.Logika.Helpers;
-using magazyn.Forms.DocumentsForms;
 using magazyn.Logika.Model.Documents.Invoices;
 using System.Diagnostics;
 using magazyn.Logika.JPK.Builders;
@@ -91,7 +90,7 @@ namespace magazyn.Forms.JPK
 			}
 
 			//Ustaw domyślny katalog JPK
-			string sJPKDir = ObslugaPlikow.ZnajdzKatalogGlownyProgramu();
+			string sJPKDir = FileUtils.ZnajdzKatalogGlownyProgramu();
 			// Trailing slashes are removed before "\JPK" is appended, so the result never holds a
 			// doubled separator. An empty program folder leaves the field empty.
 			sJPKDir = sJPKDir.TrimEnd(new char[] { '/', '\\' });

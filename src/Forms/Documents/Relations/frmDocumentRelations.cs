@@ -10,9 +10,11 @@ using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers;
 using magazyn.DalnoZa.Utils;
 
+using magazyn.Commons.Controls;
 using magazyn.Commons.Utils;
 using magazyn.GridToolbar.UI;
 using magazyn.DynamicGrid.UI.Controls;
+using RRM = magazyn.RRM;
 
 namespace magazyn.Forms.Documents.Relations
 {

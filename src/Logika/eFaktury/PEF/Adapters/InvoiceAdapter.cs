@@ -5,6 +5,7 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.eFaktury.PEF.Exceptions;
 using magazyn.Logika.eFaktury.PEF.Model.Ubl;
+using ValueType = magazyn.Logika.eFaktury.PEF.Model.Ubl.ValueType;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model;
@@ -127,7 +128,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
                             if (warehouseIDOfOriginal != target.WarehouseID)
                             {
                                 MsgBox.ShowInfo("Uwaga: dokument zostanie utworzony w magazynie @1, gdyż powiązana faktura istnieje w tym magazynie.",
-                                    DAO.SelvaRioDAO.Instance.GetWarehouseName(warehouseIDOfOriginal));
+                                    Logika.DAO.SelvaRioDAO.Instance.GetWarehouseName(warehouseIDOfOriginal));
                                 target.WarehouseID = warehouseIDOfOriginal;
                             }
                         }
@@ -148,7 +149,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
             // already.
             if (!ContractorDAO.Instance.IsSupplier(target.ContractorID))
             {
-                DAO.ContractorDAO.Instance.SetSupplier(target.ContractorID, true);
+                Logika.DAO.ContractorDAO.Instance.SetSupplier(target.ContractorID, true);
             }
 
             if (m_ublInvoice.PaymentMeans != null)

@@ -2,7 +2,7 @@ using System;
 using magazyn.Logika.eFaktury.PEF.Model;
 using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
-using magazyn.Logika.eFaktury.PEF.RestMethods;
+using static magazyn.Logika.eFaktury.PEF.RestMethods.RestGetMessage;
 using magazyn.Logika.eFaktury.PEF.Exceptions;
 using magazyn.Logika.DAO.Documents;
 
