@@ -17,7 +17,6 @@ using magazyn.Controls;
 using magazyn.Logika.Model.Libraries;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.GS1;
-using magazyn.Controls.Events;
 using magazyn.Locations;
 using magazyn.Logika.Modules;
 using magazyn.Properties;
@@ -29,7 +28,6 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Forms.SerialNumbers;
 using magazyn.Forms;
-using magazyn.Commons.Config;
 using magazyn.Logika.DAO.Provider;
 
 using RestrictionRaport_DokumentyMagazynowe = magazyn.RRM;

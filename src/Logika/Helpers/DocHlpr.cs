@@ -766,7 +766,7 @@ namespace magazyn.Logika.Helpers
 
 					//umieszczenie w tym dokumencie towaru wskazanego w atrybutach bieżącego ImportDataRow'a
 					string errorLog = "";
-					ImportManager.Instance.ImportRowWithSerials(dao, docType, documentDate, dstWarehouseID, curDataRow, ref errorLog, ctx);
+					ImportManager.Instance.ImportRowWithSerials(newDocID, docType, documentDate, dstWarehouseID, curDataRow, ref errorLog, ctx);
 				}
 			}
 			catch

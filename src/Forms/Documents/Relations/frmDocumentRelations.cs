@@ -10,7 +10,6 @@ using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers;
 using magazyn.DalnoZa.Utils;
 
-using magazyn.Commons.Controls;
 using magazyn.Commons.Utils;
 using magazyn.GridToolbar.UI;
 using magazyn.DynamicGrid.UI.Controls;

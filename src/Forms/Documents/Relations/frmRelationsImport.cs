@@ -1,4 +1,3 @@
-using magazyn.Commons.Controls;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Import;
 using magazyn.Logika.DAO.Documents;

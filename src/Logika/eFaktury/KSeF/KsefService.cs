@@ -23,7 +23,6 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using static magazyn.Commons.Utils.Str;
 using magazyn.Logika.eFaktury.KSeF.Model;
-using magazyn.Logika.VatServices;
 
 namespace magazyn.Logika.eFaktury.KSeF
 {
