@@ -15,6 +15,7 @@ using magazyn.Logika.Binding;
 using magazyn.Logika.Linq;
 using magazyn.Forms;
 using magazyn.DynamicGrid.UI.Controls;
+using magazyn.HintTextBoxNS.UI;
 
 namespace magazyn.HintTextBoxNS
 {

@@ -14,6 +14,7 @@ using magazyn.Commons.Utils;
 using magazyn.Controls.MappingGrid.Model;
 using magazyn.Logika.JPK.Utils;
 using System.Text.RegularExpressions;
+using magazyn.Logika.JPK.Model.Enums.v4_0;
 
 namespace magazyn.Forms.JPK
 {

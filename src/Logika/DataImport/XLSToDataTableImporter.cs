@@ -8,6 +8,7 @@ using magazyn.Commons.Utils;
 using System.Data.OleDb;
 using ExcelDataReader;
 using System.Diagnostics;
+using magazyn.Forms.Utils.Import;
 
 namespace magazyn.Logika.DataImport {
     public class XLSToDataTableImporter {

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Windows.Forms;
+using magazyn.GUS.BIR;
 
 namespace magazyn.Logika.GUS
 {

@@ -16,6 +16,7 @@ using System.Threading;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using magazyn.Commons.Utils;
+using magazyn.Logika.eFaktury.PEF.Model.EventArgs;
 
 namespace magazyn.Logika.PEF
 {

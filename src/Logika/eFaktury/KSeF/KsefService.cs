@@ -23,6 +23,7 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using static magazyn.Commons.Utils.Str;
 using magazyn.Logika.eFaktury.KSeF.Model;
+using magazyn.Logika.eFaktury.KSeF.Session;
 
 namespace magazyn.Logika.eFaktury.KSeF
 {

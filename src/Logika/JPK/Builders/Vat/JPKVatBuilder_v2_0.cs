@@ -7,6 +7,7 @@ using magazyn.Logika.Model.Documents.Invoices;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using magazyn.Logika.JPK.Model.Vat.v2_0;
 
 namespace magazyn.Logika.JPK.Builders.Vat
 { 

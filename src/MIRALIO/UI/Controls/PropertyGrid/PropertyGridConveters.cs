@@ -8,6 +8,7 @@ using System.Diagnostics;
 using System.Drawing.Design;
 using System.IO;
 using magazyn.MIRALIO.Model;
+using magazyn.MIRALIO.UI.Dialogs.GS1;
 
 namespace magazyn.MIRALIO.UI.Controls.PropertyGrid
 {

@@ -22,6 +22,7 @@ using System.Diagnostics;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.JPK.Builders;
+using magazyn.Logika.eFaktury.KSeF.Model.v_2;
 
 namespace magazyn.Logika.eFaktury.KSeF.Adapters.v_2
 {
