@@ -12,7 +12,6 @@ using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
 using magazyn.Logika.DAO;
 using magazyn.Logika.GS1;
-using magazyn.Logika.GS1.Model;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
@@ -25,18 +24,13 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Forms.Documents;
-using magazyn.Commons.Utils.ResourcesUtils;
-using magazyn.Logika.Managers.Prints;
 using magazyn.Commons.Utils.TranslationUtils;
-using magazyn.Commons.Exceptions;
-using magazyn.Logika.Helpers.ArticleHexes;
 using magazyn.Logika.DocumentEvents;
 using magazyn.Logika.Model.Elements;
-using magazyn.Logika.Helpers.OrdersLockHelpers;
 using magazyn.Logika.Model.Libraries;
 using magazyn.Logika.Model.Prices;
-using magazyn.Logika.Model.Currency;
 using magazyn.Logika.Modules;
+using magazyn.Forms;
 
 namespace magazyn
 {
@@ -862,7 +856,7 @@ namespace magazyn
                 // not on later item changes.
                 var pricelistChoiceMode = loadingForm && !m_czyNowy;
 
-                PriceListHelper.BindCombo(cmbPriceList, m_documentDAO, m_document, m_IDTowaru, currentPrice, pricelistChoiceMode, PriceListTypes.SellPrice);
+                PriceListHelper.BindCombo(cmbPriceList, m_documentDAO, m_document, m_IDTowaru, currentPrice, pricelistChoiceMode, PriceListTypes.Warehouse_Sell);
                 // The group is shown only when the combo holds more than one entry.
                 grpPriceLists.Visible = cmbPriceList.Items.Count > 1;
             }

@@ -19,9 +19,9 @@ using magazyn.Forms.Articles;
 using magazyn.Locations;
 using magazyn.Forms.Utils;
 using magazyn.GridToolbar.UI;
-using magazyn.Reports;
 using magazyn.Forms.Base;
 using magazyn.Forms.Import;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Libraries {
     public class frmLibraryEdit : SelvaRioForm {

@@ -1,11 +1,11 @@
 using magazyn.Forms.Utils;
-using magazyn.GUS.BIR;
 using magazyn.Logika.Model;
 using System;
 using System.Diagnostics;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Windows.Forms;
+using magazyn.GUS.BIR;
 
 namespace magazyn.Logika.GUS
 {

@@ -1,4 +1,3 @@
-using magazyn.GUS.BIR;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Items;
@@ -8,6 +7,7 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
+using magazyn.GUS.BIR;
 
 namespace magazyn.Logika.Helpers
 {

@@ -11,12 +11,12 @@ using magazyn.Logika.Model.Documents.Invoices;
 using magazyn.Commons.Enums;
 using System.Collections.Generic;
 using magazyn.Logika.eFaktury.PEF.Model;
-using magazyn.Logika.eFaktury.PEF.Model.EventArgs;
 using magazyn.Logika.eFaktury.PEF.DAO;
 using System.Threading;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using magazyn.Commons.Utils;
+using magazyn.Logika.eFaktury.PEF.Model.EventArgs;
 
 namespace magazyn.Logika.PEF
 {

@@ -5,16 +5,6 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
     partial class frmDocumentEdit
     {
         /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        private StatusStrip strpDocStatusBar;
-        private ToolStripDropDownButton btnBlockade;
-        private ToolStripMenuItem mnuUnblock;
-        private ToolStripMenuItem mnuBlock;
-
-        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
@@ -31,12 +21,12 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         {
             if (this.Dao.IsBlockedFlagSet(this.DocID))
             {
-                this.btnBlockade.Text = this.T.R("Aktywna");
+                this.btnBlockade.Text = T.R("Aktywna");
                 this.btnBlockade.Image = global::magazyn.Properties.Resources.stop;
             }
             else
             {
-                this.btnBlockade.Text = this.T.R("Nieaktywna");
+                this.btnBlockade.Text = T.R("Nieaktywna");
                 this.btnBlockade.Image = global::magazyn.Properties.Resources.accepted;
             }
 
@@ -46,7 +36,5 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             this.btnBlockade.Enabled = Logika.DAO.UserDAO.Instance.IsAdminRole(Ustawienia.CurrentUser.RoleID) || uID == Ustawienia.IdUzytkownika;
             this.strpDocStatusBar.Visible = this.btnBlockade.Enabled;
         }
-
-        public Logika.DAO.Documents.DocumentDAO Dao { get; set; }
     }
 }

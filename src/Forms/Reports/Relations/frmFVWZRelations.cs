@@ -9,7 +9,6 @@ using magazyn.GridToolbar.UI;
 using magazyn.Logika;
 using magazyn.Logika.Binding;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Localization;
 using magazyn.Logika.Managers;
 using magazyn.Properties;
 
@@ -44,7 +43,7 @@ namespace magazyn.Forms.Reports.Relations
             // is selected.
             ComboHelper.SelectItemWithValue(cmbType, (int)RRM.Faktura);
 
-            this.db.BindComboAll(this.cmbWarehouse
+            db.BindComboAll(this.cmbWarehouse
                 , "Magazyn.Combo.sql"
                 , "IDMagazynu"
                 , "Nazwa"

@@ -5,7 +5,6 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DAO;
 using magazyn.Commons.Utils;
 using System;
-using magazyn.Logika.eFaktury.KSeF.Model.v_2;
 using magazyn.Logika.eFaktury.KSeF.Mapping;
 using magazyn.Logika.Model;
 using System.Xml.Serialization;
@@ -23,6 +22,7 @@ using System.Diagnostics;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.JPK.Builders;
+using magazyn.Logika.eFaktury.KSeF.Model.v_2;
 
 namespace magazyn.Logika.eFaktury.KSeF.Adapters.v_2
 {
