@@ -681,7 +681,7 @@ namespace magazyn
                 // before the assignment below.
                 if (m_currentUser != null && idUzytkownika != value)
                 {
-                    if (Program.g_FormaGlowna == null || Program.g_FormaGlowna.KontrolaWersji.LastResult == KontrolaWersji.KontrolaWersjiResult.Success)
+                    if (Program.g_FormaGlowna == null || Program.g_FormaGlowna.KontrolaWersji.LastResult == KontrolaWersji.AktualizujBazeDanychResults.OK)
                         UserDAO.Instance.SaveUserSettings(m_currentUser.UserSettings, idUzytkownika);
                 }
                 idUzytkownika = value;

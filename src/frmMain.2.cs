@@ -353,7 +353,7 @@ namespace magazyn
             T.LanguageChanged -= new EventHandler<EventArgs>(T_LanguageChanged);
 
 
-            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkMode.Local)
+            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkSettingsModes.LocalDB)
             {
                 // The licence is released here only outside local mode; the refresh timer follows
                 // the same rule.
@@ -484,7 +484,7 @@ namespace magazyn
 
         private void tmrOdswierzanieLicencji_Tick(object sender, EventArgs e)
         {
-            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkMode.Local)
+            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkSettingsModes.LocalDB)
             {
                 KA.OdswiezLicencje();
             }

@@ -444,7 +444,7 @@ namespace magazyn
 
         private void btnAssembly_Click(object sender, EventArgs e)
         {
-            OtworzFormeMDI(new frmAssembly());
+            OtworzFormeMDI(new frmAssembly(RRM.Kompletacja));
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace magazyn
         /// </summary>
         private void btnUstawienia_Click(object sender, EventArgs e)
         {
-            frmUstawienia frmUstawienia = new frmUstawienia();
+            frmUstawienia frmUstawienia = new frmUstawienia(false);
             frmUstawienia.ShowDialog();
         }
 
@@ -616,7 +616,7 @@ namespace magazyn
         {
             try
             {
-                UstawieniaSieci.CheckDBConnection();
+                UstawieniaSieci.CheckDBConnection(false);
             }
             catch (Exception ex)
             {
@@ -680,7 +680,7 @@ namespace magazyn
         {
             try
             {
-                UstawieniaSieci.CheckDBConnection();
+                UstawieniaSieci.CheckDBConnection(false);
             }
             catch (Exception ex)
             {
@@ -689,7 +689,7 @@ namespace magazyn
             }
 
             //aktualizacja struktury bazy danych
-            if (m_kontrolaWersji.AktualizujBazeDanych() != DialogResult.None)
+            if (m_kontrolaWersji.AktualizujBazeDanych() != Logika.DbUtils.KontrolaWersji.AktualizujBazeDanychResults.OK)
                 return false;
 
             Program.CloseSplashScreen();

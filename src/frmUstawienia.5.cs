@@ -319,7 +319,7 @@ namespace magazyn
 									// The connection is checked after either path of the instance
 									// handling, so an automatically chosen instance is also
 									// verified before the license is removed.
-									UstawieniaSieci.CheckDBConnection();
+									UstawieniaSieci.CheckDBConnection(false);
 
 									KA.UsunLicencje();
 								}
@@ -333,7 +333,7 @@ namespace magazyn
 										UstawieniaSieci.UstawJakoKlient(newConnectionString);
 
 										// Sprawdzenie połączenia z bazą danych.
-										UstawieniaSieci.CheckDBConnection();
+										UstawieniaSieci.CheckDBConnection(false);
 									}
 									catch (NoInitialCatalogSqlException nice)
 									{
@@ -346,7 +346,7 @@ namespace magazyn
 										{
 											UstawieniaSieci.CreateInitialCatalog(newConnectionString, txtDbName.Text);
 											UstawieniaSieci.UstawJakoKlient(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -367,7 +367,7 @@ namespace magazyn
 											txtSqlPass.Text = "<OLD_SQL_PASSWORD>";
 											newConnectionString = PrepareConnectionString();
 											UstawieniaSieci.UstawJakoKlient(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -386,7 +386,7 @@ namespace magazyn
 
 
 										// Sprawdzenie połączenia z bazą danych.
-										UstawieniaSieci.CheckDBConnection();
+										UstawieniaSieci.CheckDBConnection(false);
 									}
 									catch (LoginFailedSqlException e)
 									{
@@ -400,7 +400,7 @@ namespace magazyn
 											txtSqlPass.Text = "<OLD_SQL_PASSWORD>";
 											newConnectionString = PrepareConnectionString();
 											UstawieniaSieci.UstawJakoSerwer(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -437,7 +437,7 @@ namespace magazyn
 						if (previousConnectionOk)
 						{
 							UstawieniaSieci.UstawConnectionString(baseConnectionString);
-							UstawieniaSieci.CheckDBConnection();
+							UstawieniaSieci.CheckDBConnection(false);
 
 							//ustawianie operatora tak jak przed próbą nowego połączenia
 							Ustawienia.IdUzytkownika = idOpe;

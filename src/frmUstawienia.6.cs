@@ -461,7 +461,7 @@ public partial class frmUstawienia : Form {
 		SqlConnectionStringBuilder sb;
 
 		if (this.rdoSingle.Checked) {		// program lokalny
-			cs = db.RBase("ConnectionStringLokalny.sql");
+			cs = db.RBase("ConnectionStringLokalny.sql", "SQL");
 			// The instance is swapped only if the template contains exactly `Data
 			// Source=.\SQLEXPRESS`.
 			if (!string.IsNullOrEmpty(m_locadbInstanceName)) {
@@ -480,7 +480,7 @@ public partial class frmUstawienia : Form {
 				else								// komputer + nazwa instancji
 					serverName = txtComputerName.Text + @"\" + txtComputerInstance.Text;
 
-				cs = db.RBase("ConnectionStringSerwer.sql").Replace("@AdresSerwera", serverName);
+				cs = db.RBase("ConnectionStringSerwer.sql", "SQL").Replace("@AdresSerwera", serverName);
 			}
 			else if (rdoClient.Checked) {	// klient
 				string srv = txtServer.Text;
@@ -493,7 +493,7 @@ public partial class frmUstawienia : Form {
 				else								// komputer + nazwa instancji
 					serverName = srv + @"\" + txtServerInst.Text;
 
-				cs = db.RBase("ConnectionStringKlient.sql").Replace("@AdresSerwera", serverName);
+				cs = db.RBase("ConnectionStringKlient.sql", "SQL").Replace("@AdresSerwera", serverName);
 			}
 		}
 

@@ -101,7 +101,7 @@ namespace magazyn.Forms
             {
                 // In CLIENT mode, a wrong instance name is retried once after switching to
                 // single-station settings. A second failure, or any other mode, is reported.
-                if (UstawieniaSieci.GetNetworkSettingsMode() == UstawieniaSieciMode.CLIENT)
+                if (UstawieniaSieci.GetNetworkSettingsMode() == NetworkSettingsModes.Client)
                 {// Przy pierwszym uruchomieniu, podczas weryfikacji połączenia następuje bład, ponieważ instalator tworzy inną bazę niż nazywa się instancja SQL SERVER.
                     // ta pętla korekcji ustawień bazy danych pozwala wyeliminować ten problem.
                     try
