@@ -299,7 +299,7 @@ namespace magazyn
 								{
 									try
 									{
-										UstawieniaSieci.UstawJakoJednoStanowisko(newConnectionString);
+										UstawieniaSieci.UstawJakoJednoStanowisko(newConnectionString, false);
 									}
 									catch (WrongInstanceNameSqlException)
 									{
