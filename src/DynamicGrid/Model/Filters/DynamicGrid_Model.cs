@@ -530,7 +530,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                 string str = "";
                 // A null ValueMode is treated as a literal value, which covers items created
                 // without a mode.
-                if (this.m_subFilterItems[i].ValueMode == null || this.m_subFilterItems[i].ValueMode.ValueModeType == ValueModeType.Value)
+                if (this.m_subFilterItems[i].ValueMode == null || this.m_subFilterItems[i].ValueMode.ValueModeType == magazyn.Controls.DynamicGrid.Model.Filters.ValueModeTypes.Value)
                 {
                     if (this.m_subFilterItems[i].Value == null)
                     {
@@ -651,7 +651,7 @@ namespace magazyn.DynamicGrid.Model.Filters
             for (int i = 0; i < this.m_subFilterItems.Count; i++)
             {
                 text += " ( ";
-                if (this.m_subFilterItems[i].ValueMode == null || this.m_subFilterItems[i].ValueMode.ValueModeType == ValueModeType.Value)
+                if (this.m_subFilterItems[i].ValueMode == null || this.m_subFilterItems[i].ValueMode.ValueModeType == magazyn.Controls.DynamicGrid.Model.Filters.ValueModeTypes.Value)
                 {
                     bool flag = false;
                     // The item index is the suffix, so names are unique inside one SubFilter. Two

@@ -7,7 +7,7 @@ using System.Drawing.Design;
 using System.Xml.Serialization;
 using magazyn.MIRALIO.Model.Attributes;
 using magazyn.MIRALIO.UI.Controls.PropertyGrid;
-using magazyn.MIRALIO.Model.Tasks;
+using magazyn.MIRALIO.Utils;
 using magazyn.Commons.GraphicsAdapters;
 using magazyn.MIRALIO.Model.Print;
 
@@ -751,7 +751,7 @@ namespace magazyn.MIRALIO.Model.Items
         {
             // When a bar code coding is set, the label is handed to the text item as its value and
             // drawn by the base class instead.
-            if (CodingType != MIRALIOBarCodingType.NONE)
+            if (CodingType != BARCODETYPE.UNSPECIFIED)
             {
                 Value = label;
                 base.DrawItem(graphics, context);

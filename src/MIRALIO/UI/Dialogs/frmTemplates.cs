@@ -144,14 +144,14 @@ namespace magazyn.MIRALIO.UI.Dialogs
             foreach (var t in TemplatesHelper.GetDocumentsTypesByTemplateType(m_type))
                 cmbDocType.Items.Add(new ComboItem(DocumentTypeManager.Instance[t].Name, (int)t));
 
-            DocumentTypeEnum? selectedDocType = null;
+            RRM selectedDocType = null;
 
             // Only a positive ID refers to an existing template. The constructor default of -1
             // means none.
             if (m_templateID > 0)
                 selectedDocType = TemplatesHelper.GetTemplateDocumentType(m_templateID);
 
-            if (!selectedDocType.HasValue)
+            if (selectedDocType == null)
             {
                 chkDocType.Checked = false;
                 cmbDocType.SelectedIndex = -1;
@@ -159,7 +159,7 @@ namespace magazyn.MIRALIO.UI.Dialogs
             else
             {
                 chkDocType.Checked = true;
-                ComboHelper.SelectItemWithValue(cmbDocType, (int)selectedDocType.Value);                
+                ComboHelper.SelectItemWithValue(cmbDocType, (int)selectedDocType);                
             }
         }
 

@@ -109,7 +109,7 @@ namespace magazyn.Controls.DynamicGrid.Model.Alarms
 			{
 				bool itemResult = false;
 				SubFilterItem currentCond = SubFilterItems[i];
-				if (currentCond.ValueMode.ValueModeType == ValueModeType.ColumnValue)
+				if (currentCond.ValueMode.ValueModeType == magazyn.Controls.DynamicGrid.Model.Filters.ValueModeTypes.Column)
 				{
 					// A fixed value of null or DBNull means the condition is skipped and does not
 					// affect the result, unlike a null cell.
