@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.Model.Persistence;
 using magazyn.DynamicGrid.Model.DAO;
-using magazyn.CoolPrintPreview;
 using System.Drawing;
 using magazyn.Commons;
 using magazyn.Commons.Utils;
