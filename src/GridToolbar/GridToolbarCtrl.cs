@@ -21,6 +21,7 @@ using System.Data.SqlClient;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.DAO;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.GridToolbar
 {

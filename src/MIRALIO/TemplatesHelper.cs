@@ -19,6 +19,7 @@ using magazyn.MIRALIO.Model.Items;
 using magazyn.MIRALIO.Model.Print;
 using magazyn.MIRALIO.Model.Serializers;
 using magazyn.MIRALIO.Utils;
+using magazyn.MIRALIO.UI.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

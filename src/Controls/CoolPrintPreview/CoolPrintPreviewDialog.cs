@@ -26,7 +26,7 @@ namespace magazyn.Controls.CoolPrintPreview
         /// <summary>
         /// Użytkownik wybrał eksport do PDF.
         /// </summary>
-        public event EventHandler PrintToPDFEventHandler;
+        public event EventHandler<EventArgs> PrintToPDFEventHandler;
 
         /// <summary>
         /// Dokument został już wyrenderowany przez podgląd (PreviewPrintController dokumentu):

@@ -450,7 +450,7 @@ namespace magazyn.Forms.Base
         /// <param name="cmbTemplate">Combo z szablonami</param>
         /// <param name="templateID">Domyślnie wybrany wzorzec</param>
         /// <param name="templateType">typ dokumentu (RW,WZ itp)</param>
-        protected void ReloadTemplates(ComboBox cmbTemplate, int templateID, MIRALIO.TemplateType templateType)
+        protected void ReloadTemplates(ComboBox cmbTemplate, int templateID, MIRALIO.UI.Dialogs.TemplateType templateType)
         {
             this.CmbTemplates = cmbTemplate;
             var language = T.Language;
@@ -636,7 +636,7 @@ namespace magazyn.Forms.Base
         #region Template methods
 
         /// <summary>Otworz edytor wydruków</summary>
-        protected bool ShowMiralioSettingsWindow(MIRALIO.TemplateType templateType, int templateID)
+        protected bool ShowMiralioSettingsWindow(MIRALIO.UI.Dialogs.TemplateType templateType, int templateID)
         {
             // Every template operation saves first because the template queries read the stored
             // document, not the form.
@@ -678,7 +678,7 @@ namespace magazyn.Forms.Base
         }
 
         /// <summary>Drukuj szablon docelowy</summary>
-        protected bool PrintMiralioTemplate(MIRALIO.TemplateType templateType, int templateID)
+        protected bool PrintMiralioTemplate(MIRALIO.UI.Dialogs.TemplateType templateType, int templateID)
         {
             if (!SaveData(false, false))
             {
@@ -709,7 +709,7 @@ namespace magazyn.Forms.Base
         }
 
         /// <summary>Utwórz PDF do szablonu docelowego</summary>
-        protected bool ExportToPdfMiralioTemplate(MIRALIO.TemplateType templateType, int templateID)
+        protected bool ExportToPdfMiralioTemplate(MIRALIO.UI.Dialogs.TemplateType templateType, int templateID)
         {
             if (!SaveData(false, false))
             {
@@ -741,7 +741,7 @@ namespace magazyn.Forms.Base
         }
 
         /// <summary>Utwórz PDF do szablonu docelowego i wyślij dokument mailem</summary>
-        protected bool ExportToPdfAndSendByEmail(MIRALIO.TemplateType templateType, int templateID)
+        protected bool ExportToPdfAndSendByEmail(MIRALIO.UI.Dialogs.TemplateType templateType, int templateID)
         {
             if (!SaveData(false, false))
             {

@@ -103,7 +103,7 @@ namespace magazyn.Forms.Base
 
                     List<MIRALIO.Model.DAO.SubQuery> additionalQueries = new List<MIRALIO.Model.DAO.SubQuery>();
                     MIRALIO.Model.DAO.MIRALIOParameter additionalParameter = null;
-                    MIRALIO.TemplateType templateType = MIRALIO.TemplateType.Dokumenty;
+                    MIRALIO.UI.Dialogs.TemplateType templateType = MIRALIO.UI.Dialogs.TemplateType.Dokumenty;
                     // tSettings is passed by reference and reused for every document. That is how
                     // the shared PdfDocument set before the loop reaches each export.
                     string query = MIRALIO.TemplatesHelper.PrepareTemplate(docID, docType, ref additionalQueries, ref additionalParameter, ref templateType, ref template, ref tSettings);

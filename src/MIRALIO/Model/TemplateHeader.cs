@@ -1,3 +1,5 @@
+using magazyn.MIRALIO.UI.Dialogs;
+
 namespace magazyn.MIRALIO.Model
 {
     /// <summary>

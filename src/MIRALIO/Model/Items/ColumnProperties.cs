@@ -148,7 +148,7 @@ namespace magazyn.MIRALIO.Model.Items
         /// <summary>
         /// NONE means the cell is printed as text rather than a barcode.
         /// </summary>
-        private BARCODETYPE m_codingType = BARCODETYPE.NONE;
+        private BARCODETYPE m_codingType = BARCODETYPE.UNSPECIFIED;
 
         
         /// <summary>

@@ -5,6 +5,7 @@ using System.Drawing;
 using magazyn;
 using magazyn.MIRALIO.Model.Attributes;
 using magazyn.MIRALIO.Model.Print;
+using magazyn.MIRALIO.Utils;
 using magazyn.Commons.GraphicsAdapters;
 using magazyn.MIRALIO.UI.Controls.PropertyGrid;
 using magazyn.Logika.AmountToText;
@@ -125,7 +126,7 @@ namespace magazyn.MIRALIO.Model.Items
 
             // Barcode columns are drawn entirely by the base class; the text path below is
             // skipped.
-            if (CodingType != BARCODETYPE.NONE)
+            if (CodingType != BARCODETYPE.UNSPECIFIED)
             {
                 base.DrawItem(graphics, context);
                 return;

@@ -6,6 +6,7 @@ using magazyn;
 using magazyn.MIRALIO.Model.Serializers;
 using magazyn.MIRALIO.Model.Attributes;
 using magazyn.MIRALIO.Model.Print;
+using magazyn.MIRALIO.Utils;
 using magazyn.Commons.GraphicsAdapters;
 using System.ComponentModel;
 using magazyn.MIRALIO.UI.Controls.PropertyGrid;
@@ -290,7 +291,7 @@ namespace magazyn.MIRALIO.Model.Items
         {
             PrepareBrush();
 
-            if (CodingType != BARCODETYPE.NONE)
+            if (CodingType != BARCODETYPE.UNSPECIFIED)
             {
                 base.DrawItem(graphics, context);
                 return;

@@ -238,8 +238,8 @@ namespace magazyn.MIRALIO.UI.Controls.PropertyGrid
             {
                 loadFromFile = true;
             }
-            Forms.Utils.frmChoice choices = 
-                new Forms.Utils.frmChoice(T.R("Proszę wybrać źródło obrazu"));
+            magazyn.Forms.Utils.frmChoice choices = 
+                new magazyn.Forms.Utils.frmChoice(T.R("Proszę wybrać źródło obrazu"));
 
             choices.AddOption(T.R("Obraz z dysku"), 1, loadFromFile);
             choices.AddOption(T.R("Obraz z bazy danych"), 2, !loadFromFile);
@@ -249,7 +249,7 @@ namespace magazyn.MIRALIO.UI.Controls.PropertyGrid
                 if (choices.Result == 2)
                 {
                     // DB
-                    Forms.Utils.frmDBImages dbImages = new Forms.Utils.frmDBImages();
+                    magazyn.Forms.Utils.frmDBImages dbImages = new magazyn.Forms.Utils.frmDBImages();
                     if (dbImages.ShowDialog() == DialogResult.OK)
                     {
                         return dbImages.ImagePath;
@@ -335,8 +335,8 @@ namespace magazyn.MIRALIO.UI.Controls.PropertyGrid
             string label = T.R("Tekst");
             string prompt = T.R("Tekst");
             string contents = value?.ToString() ?? "";
-            Forms.Utils.frmTextInput txtForm =
-                new Forms.Utils.frmTextInput(label, prompt + ":", contents, -1);
+            magazyn.Forms.Utils.frmTextInput txtForm =
+                new magazyn.Forms.Utils.frmTextInput(label, prompt + ":", contents, -1);
 
             txtForm.Multiline = true;
             if (edSvc.ShowDialog(txtForm) == DialogResult.OK)
