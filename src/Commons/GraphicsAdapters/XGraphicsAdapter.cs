@@ -48,12 +48,12 @@ namespace magazyn.Commons.GraphicsAdapters
 
         public void DrawRectangle(Pen pen, float x, float y, float w, float h)
         {
-            m_xGraphics.DrawRectangle(pen, new RectangleF(x, y, w, h));
+            m_xGraphics.DrawRectangle(XGraphicsUtils.ToXPen(pen), XGraphicsUtils.ToXRect(new RectangleF(x, y, w, h)));
         }
 
         public void FillRectangle(Brush brush, Rectangle rect)
         {
-            m_xGraphics.DrawRectangle(brush, rect);
+            m_xGraphics.DrawRectangle(XGraphicsUtils.ToXBrush(brush), XGraphicsUtils.ToXRect(rect));
         }
 
         public void DrawString(String text, Font font, Brush brush, RectangleF rect)
@@ -215,7 +215,7 @@ namespace magazyn.Commons.GraphicsAdapters
 
                     // The baseline of line i sits (i+1) line heights below the top, less one
                     // descent.
-                    m_xGraphics.DrawString(lines[i], xFont, brush, xAdjusted, yAdjusted + (i + 1) * xFont.GetHeight(m_xGraphics));
+                    m_xGraphics.DrawString(lines[i], xFont, XGraphicsUtils.ToXBrush(brush), xAdjusted, yAdjusted + (i + 1) * xFont.GetHeight(m_xGraphics));
                     // The line that first crosses the bottom is still drawn, and then drawing
                     // stops, so at most one line overflows the box.
                     if ((i + 1) * xFont.GetHeight(m_xGraphics) > height)
@@ -300,13 +300,13 @@ namespace magazyn.Commons.GraphicsAdapters
                 double currentY = y + ascent;
                 foreach (string line in lines)
                 {
-                    m_xGraphics.DrawString(line, xFont, brush, new Point(x, (int)currentY));
+                    m_xGraphics.DrawString(line, xFont, XGraphicsUtils.ToXBrush(brush), XGraphicsUtils.ToXPoint(new Point(x, (int)currentY)));
                     currentY += lineHeight;
                 }
             }
             else
             {
-                m_xGraphics.DrawString(text, xFont, brush, new Point(x, (int)(y + ascent)));
+                m_xGraphics.DrawString(text, xFont, XGraphicsUtils.ToXBrush(brush), XGraphicsUtils.ToXPoint(new Point(x, (int)(y + ascent))));
             }
 
             if (xGraphicsState != null)
@@ -318,8 +318,8 @@ namespace magazyn.Commons.GraphicsAdapters
         public void DrawImage(Bitmap bitmap, int x, int y)
         {
             // The bitmap is converted through Image into a PdfSharp image.
-            XImage xImage = (XImage)(Image)bitmap;
-            m_xGraphics.DrawImage(xImage, new Point(x, y));
+            XImage xImage = XGraphicsUtils.ToXImage(bitmap);
+            m_xGraphics.DrawImage(xImage, XGraphicsUtils.ToXPoint(new Point(x, y)));
         }
 
         public void DrawImage(Image image, int x, int y, int w, int h)
@@ -329,10 +329,10 @@ namespace magazyn.Commons.GraphicsAdapters
 
         public void DrawImage(Image image, RectangleF rect)
         {
-            XImage xImage = (XImage)image;
+            XImage xImage = XGraphicsUtils.ToXImage(image);
             // Turns smoothing off so scaled bitmaps keep hard pixel edges in the PDF.
             xImage.Interpolate = false;
-            m_xGraphics.DrawImage(xImage, rect);
+            m_xGraphics.DrawImage(xImage, XGraphicsUtils.ToXRect(rect));
         }
         
 
@@ -343,7 +343,7 @@ namespace magazyn.Commons.GraphicsAdapters
 
         public void DrawLine(Pen pen, Point p1, Point p2)
         {
-            m_xGraphics.DrawLine(pen, p1, p2);
+            m_xGraphics.DrawLine(XGraphicsUtils.ToXPen(pen), XGraphicsUtils.ToXPoint(p1), XGraphicsUtils.ToXPoint(p2));
         }
 
         public SizeF MeasureString(string text, Font font, int width)
@@ -384,7 +384,7 @@ namespace magazyn.Commons.GraphicsAdapters
 
         public void SetClip(Rectangle rect)
         {
-            m_xGraphics.IntersectClip(rect);
+            m_xGraphics.IntersectClip(XGraphicsUtils.ToXRect(rect));
         }
 
         public void TranslateTransform(float x, float y)

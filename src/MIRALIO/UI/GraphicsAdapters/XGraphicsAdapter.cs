@@ -5,6 +5,7 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 	using System.Collections.Generic;
 	using System.Drawing;
 	using PdfSharp.Drawing;
+	using magazyn.Commons.Utils;
 
 	/// <summary>
 	/// Implements a graphics adapter based on the XGraphics class
@@ -86,7 +87,7 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 		/// <param name="h">Rectangle eight</param>
 		public void DrawRectangle(Pen pen, float x, float y, float w, float h)
 		{
-			m_xGraphics.DrawRectangle(pen, new RectangleF(x, y, w, h));
+			m_xGraphics.DrawRectangle(XGraphicsUtils.ToXPen(pen), XGraphicsUtils.ToXRect(new RectangleF(x, y, w, h)));
 		}
 
 
@@ -98,7 +99,7 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 		public void FillRectangle(Brush brush, Rectangle rect)
 		{
 			// The brush overload fills the rectangle with no outline.
-			m_xGraphics.DrawRectangle(brush, rect);
+			m_xGraphics.DrawRectangle(XGraphicsUtils.ToXBrush(brush), XGraphicsUtils.ToXRect(rect));
 		}
 
 		/// <summary>
@@ -170,7 +171,7 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 				}
 				// The point is taken as the baseline, so line i is drawn at the bottom of slot i +
 				// 1.
-				m_xGraphics.DrawString(lineStrings[i], xFont, brush, x, (y + (i+1) * xFont.GetHeight(m_xGraphics)));
+				m_xGraphics.DrawString(lineStrings[i], xFont, XGraphicsUtils.ToXBrush(brush), x, (y + (i+1) * xFont.GetHeight(m_xGraphics)));
 
 				//We assume it's a Center aligned so just break 
 				if ((i + 1) * xFont.GetHeight(m_xGraphics) > rect.Height)
@@ -213,12 +214,12 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 				foreach (string str in lineStrings)
 				{
 					// Positions are cut to whole units before drawing. A yLoc of 12.9 draws at 12.
-					m_xGraphics.DrawString(str, xFont, brush, (PointF)new Point (x, (int)(yLoc)));
+					m_xGraphics.DrawString(str, xFont, XGraphicsUtils.ToXBrush(brush), XGraphicsUtils.ToXPoint(new Point (x, (int)(yLoc))));
 					yLoc += height;
 				}
 			} 
 			else 
-				m_xGraphics.DrawString(text, xFont, brush, (PointF)new Point(x, (int)(y + iLeading)));
+				m_xGraphics.DrawString(text, xFont, XGraphicsUtils.ToXBrush(brush), XGraphicsUtils.ToXPoint(new Point(x, (int)(y + iLeading))));
 		}
 
 
@@ -231,8 +232,8 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 		public void DrawImage(System.Drawing.Bitmap bitmap, int x, int y) 
 		{
 			// Create an xImage object which can be used in conjuction with XGraphics
-			XImage xImage = bitmap;
-			m_xGraphics.DrawImage(xImage, new Point(x, y));
+			XImage xImage = XGraphicsUtils.ToXImage(bitmap);
+			m_xGraphics.DrawImage(xImage, XGraphicsUtils.ToXPoint(new Point(x, y)));
 		}
 
 
@@ -258,11 +259,11 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 		public void DrawImage(Image image, RectangleF rect) 
 		{
 			// Create an xImage object which can be used in conjuction with XGraphics
-			XImage xImage = image; 
+			XImage xImage = XGraphicsUtils.ToXImage(image); 
 			// Turning interpolation off keeps bitmap pixels hard-edged when the image is stretched
 			// to the rectangle and scaled by RATIO.
 			xImage.Interpolate = false;
-			m_xGraphics.DrawImage(xImage, rect);
+			m_xGraphics.DrawImage(xImage, XGraphicsUtils.ToXRect(rect));
 		}
 
 
@@ -288,7 +289,7 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 		/// <param name="p2">Second line point</param>
 		public void DrawLine(Pen pen, Point p1, Point p2)
 		{
-			m_xGraphics.DrawLine(pen, p1, p2);
+			m_xGraphics.DrawLine(XGraphicsUtils.ToXPen(pen), XGraphicsUtils.ToXPoint(p1), XGraphicsUtils.ToXPoint(p2));
 		}
 
 
@@ -347,7 +348,7 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 		{
 			// Clipping only narrows the current area, and only Restore can widen it again. Call
 			// Save first if the clip must be undone.
-			m_xGraphics.IntersectClip(rect);
+			m_xGraphics.IntersectClip(XGraphicsUtils.ToXRect(rect));
 		}
 
 
@@ -461,7 +462,7 @@ namespace magazyn.MIRALIO.UI.GraphicsAdapters
 			XPdfFontOptions options = new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode);
 			// Dividing by RATIO cancels the page scale from the constructor. Without it, text
 			// would come out 0.72 times its requested size.
-			XFont xFont = new XFont(font.FontFamily.Name, font.Size / RATIO, font.Style, options);
+			XFont xFont = new XFont(font.FontFamily.Name, font.Size / RATIO, XGraphicsUtils.ToXFontStyle(font.Style), options);
 
 			return xFont;
 		}
