@@ -5,6 +5,13 @@ namespace magazyn.MIRALIO.Model.Items
     /// </summary>
     public enum ComplexColumnLayouts
     {
+        /// <summary>
+        /// Treść kolumny wypisywana jako zwykły tekst.
+        /// </summary>
+        PlainText,
+        /// <summary>
+        /// Linie treści jako wiersze dwukolumnowej tabelki (podział na tabulatorze, TabStop).
+        /// </summary>
         Table
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using magazyn.MIRALIO.UI.Controls.PropertyGrid;
 using magazyn.MIRALIO.Model.Attributes;
 using magazyn.MIRALIO.Model.Print;
+using magazyn.MIRALIO.Utils;
 using magazyn.Commons.GraphicsAdapters;
 using System.ComponentModel;
 
