@@ -186,7 +186,7 @@ namespace magazyn.MIRALIO
                 }
 
                 // Inicjalizacja pobierania danych
-                DataManager.Instance.Initialize(db.GetConnection(), sqlQuery);
+                DataManager.Instance.Initialize(db.GetConnection(), false, sqlQuery);
                 DataManager.Instance.InitializeDataFromDB();
 
                 Model.TemplateSettings settings2 = new Model.TemplateSettings(serializer.Language);
@@ -290,7 +290,7 @@ namespace magazyn.MIRALIO
                 }
 
                 // Inicjalizacja pobierania danych
-                DataManager.Instance.Initialize(db.GetConnection(), sqlQuery);
+                DataManager.Instance.Initialize(db.GetConnection(), false, sqlQuery);
                 DataManager.Instance.InitializeDataFromDB();
 
                 Model.TemplateSettings templateSettings = new Model.TemplateSettings(serializer.Language);
@@ -425,7 +425,7 @@ namespace magazyn.MIRALIO
                 }
                 
                 // Inicjalizacja pobierania danych
-                DataManager.Instance.Initialize(db.GetConnection(), sqlQuery, subQuery, miralioParam);
+                DataManager.Instance.Initialize(db.GetConnection(), false, sqlQuery, subQuery, miralioParam);
 
                 DataManager.Instance.InitializeDataFromDB();
 
@@ -559,7 +559,7 @@ namespace magazyn.MIRALIO
                 }
 
                 // Inicjalizacja pobierania danych
-                DataManager.Instance.Initialize(db.GetConnection(), sqlQuery, subQuery, miralioParam);
+                DataManager.Instance.Initialize(db.GetConnection(), false, sqlQuery, subQuery, miralioParam);
 
                 DataManager.Instance.InitializeDataFromDB();
 

@@ -13,7 +13,6 @@ using magazyn.MIRALIO.Model.Print;
 using magazyn.MIRALIO.UI.Dialogs;
 using magazyn.MIRALIO.Model;
 using magazyn.Commons.Utils;
-using magazyn.Commons.Utils.Csharp;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.Logika.DAO;
 using System.Diagnostics;

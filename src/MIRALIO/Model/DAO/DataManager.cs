@@ -316,7 +316,7 @@ namespace magazyn.MIRALIO.Model.DAO
             {
                 // A parameter with an empty name presumably yields a single value, so the query
                 // runs once without substitution. Its Values are not shown.
-                m_miralioParameter = new MIRALIOParameter("", "");
+                m_miralioParameter = new MIRALIOParameter("", new object[] { "" });
             }
 
             foreach (object val in m_miralioParameter.Values)

@@ -194,7 +194,7 @@ namespace magazyn.MIRALIO.Model.Items
                 }
             }
 
-            if (this.Rotation != MIRALIOItemRotations.Rotate0 && m_image != null)
+            if (this.Rotation != MIRALIOItemRotations.None && m_image != null)
             {
                 if (Rotation == MIRALIOItemRotations.Rotate90)
                 {

@@ -34,7 +34,7 @@ namespace magazyn.MIRALIO.Model.Items
         /// Format etykiety: np: "@1 z @2"
         /// </summary>
         [LocalizedDisplayName("Format")]
-        [LocalizedDescription("@1 - nr kopii, @2 - łączna liczba kopii")]
+        [Commons.Attributes.LocalizedDescription("@1 - nr kopii, @2 - łączna liczba kopii")]
         public string Format { get; set; }
 
         public MIRALIOCopyNrItem()

@@ -77,7 +77,7 @@ namespace magazyn.MIRALIO.Model.Items
                     int heigth = (int)(resizeRatio * image.Height);
                     int posX = m_point.X + ((m_size.Width - width) / 2);
                     int posY = m_point.Y + ((m_size.Height - heigth) / 2);
-                    if (Rotation != MIRALIOItemRotations.Rotate0)
+                    if (Rotation != MIRALIOItemRotations.None)
                     {
                         if (Rotation == MIRALIOItemRotations.Rotate90)
                         {

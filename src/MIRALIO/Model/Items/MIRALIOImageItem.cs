@@ -128,7 +128,7 @@ namespace magazyn.MIRALIO.Model.Items
                 lock (m_image)
                 {
                     Image img = m_image;
-                    if (this.Rotation != MIRALIOItemRotations.Rotate0)
+                    if (this.Rotation != MIRALIOItemRotations.None)
                     {
                         img =(Image) m_image.Clone();
                         if (Rotation == MIRALIOItemRotations.Rotate90)

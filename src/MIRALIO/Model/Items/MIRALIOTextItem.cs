@@ -33,7 +33,7 @@ namespace magazyn.MIRALIO.Model.Items
                 if (value == true)
                     m_allowedResizeDirections = MIRALIOItemBase.ETCEdges.None;
                 else
-                    m_allowedResizeDirections = MIRALIOItemBase.ETCEdges.Top | MIRALIOItemBase.ETCEdges.Right | MIRALIOItemBase.ETCEdges.Bottom | MIRALIOItemBase.ETCEdges.Left;
+                    m_allowedResizeDirections = MIRALIOItemBase.ETCEdges.North | MIRALIOItemBase.ETCEdges.East | MIRALIOItemBase.ETCEdges.South | MIRALIOItemBase.ETCEdges.West;
 
                 m_fitToText = value; 
             }
