@@ -825,7 +825,7 @@ namespace magazyn.HintTextBoxNS
 
             // Empty text without popAllData does not query the database when the mode is
             // JustClear. TextBoxCleared fires only if the previous text was not empty.
-            if (popAllData == false && string.IsNullOrEmpty(m_textBox.Text) && m_hintTextBoxOnEmptyOperation == HintTextBoxOnEmptyOperations.JustClear)
+            if (popAllData == false && string.IsNullOrEmpty(m_textBox.Text) && m_hintTextBoxOnEmptyOperation == HintTextBoxOnEmptyOperations.ShowNone)
             {
                 if (m_manageDynamicGrid)
                     m_dynamicGrid.Hide();
@@ -1019,7 +1019,7 @@ namespace magazyn.HintTextBoxNS
         {
             m_textBox.Location = new Point(0, 0);
             
-            if (m_hintTextBoxMode == HintTextBoxModes.TextBox)
+            if (m_hintTextBoxMode == HintTextBoxModes.Normal)
             {
                 m_textBox.Width = this.Width;
                 m_dropDownButton.Visible = false;

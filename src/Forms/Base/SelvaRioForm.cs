@@ -396,7 +396,7 @@ namespace magazyn.Forms.Base
                         // The range check applies only to Dec and Int fields, and the bounds are
                         // compared with DecValue. A format error is reported before the range is
                         // checked.
-                        if (tb.ValueType == ValueTypes.Dec || tb.ValueType == ValueTypes.Int)
+                        if (tb.ValueType == ValueTypes.Decimal || tb.ValueType == ValueTypes.Int)
                         {
                             if (tb.MinValue > tb.DecValue)
                             {

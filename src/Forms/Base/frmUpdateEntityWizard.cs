@@ -229,7 +229,7 @@ namespace magazyn.Forms.Base
                 // scratch, so no panel from an earlier choice stays in the sequence.
                 ucWizard1.Panel3 = ucWizard1.Panel4 = ucWizard1.Panel5 = ucWizard1.Panel6 = ucWizard1.Panel7 = ucWizard1.Panel8 = null;
                 EntityColumn col = (EntityColumn)lbColumns.CheckedItems[0];
-                if (col.Type == EntityColumnTypes.Bit || col.Type == EntityColumnTypes.Service || col.Type == EntityColumnTypes.UseSerialNumbers)
+                if (col.Type == EntityColumnTypes.Bool || col.Type == EntityColumnTypes.Service || col.Type == EntityColumnTypes.UseSerialNumbers)
                 {
                     ucWizard1.Panel3 = pnlModifyBool;
                 }
