@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 
 using magazyn.DynamicGrid.Common;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.db;
 using System.Windows.Forms;
 
 namespace magazyn.Controls.DocUtils

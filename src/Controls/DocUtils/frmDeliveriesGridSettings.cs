@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using magazyn.Forms.Base;
 
-using magazyn.db;
 
 namespace magazyn.Controls.DocUtils
 {
