@@ -363,7 +363,7 @@ namespace magazyn.MIRALIO.UI.Dialogs
                         m_columnProperties[i] = new ColumnProperties();
                         m_columnProperties[i].ColumnOutputName = m_columnProperties[i].ColumnName = data.Columns[i];
                         m_columnProperties[i].Hidden = false;
-                        m_columnProperties[i].Precision = MIRALIO.UI.Dialogs.TemplatePrinting.DefaultPrecision;
+                        m_columnProperties[i].Precision = MIRALIO.TemplatePrinting.DefaultPrecision;
                         m_columnProperties[i].Summed = false;
                         m_columnProperties[i].WidthWeight = 10;
                         // The column type sets the defaults. Float columns get precision, a sum
