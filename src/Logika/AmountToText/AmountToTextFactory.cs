@@ -29,7 +29,7 @@ namespace magazyn.Logika.AmountToText
                 case AmountToTextLanguages.LV:
                     return new AmountToTextLV(code);
                 default:
-                    return new AmountToTextPL(code);
+                    return new AmountToTextPL(code, currency);
             }
         }
     }
@@ -46,7 +46,7 @@ namespace magazyn.Logika.AmountToText
             m_currency = (currency ?? "").Trim().ToUpperInvariant();
         }
 
-        public string ToText(decimal amount)
+        public virtual string ToText(decimal amount)
         {
             bool negative = amount < 0;
             amount = Math.Round(Math.Abs(amount), 2, MidpointRounding.AwayFromZero);
@@ -77,8 +77,14 @@ namespace magazyn.Logika.AmountToText
         }
     }
 
+    /// <summary>
+    /// Po polsku. Gdy waluta ma odmianę nazwy (mianownik, liczba mnoga, dopełniacz) i nazwy
+    /// części, grosze też są słownie: "sto dwadzieścia trzy złote czterdzieści pięć groszy".
+    /// </summary>
     internal class AmountToTextPL : AmountToTextBase
     {
+        private readonly Currency m_currencyForms;
+
         private static readonly string[] Units = { "", "jeden", "dwa", "trzy", "cztery", "pięć", "sześć", "siedem", "osiem", "dziewięć" };
         private static readonly string[] Teens = { "dziesięć", "jedenaście", "dwanaście", "trzynaście", "czternaście", "piętnaście", "szesnaście", "siedemnaście", "osiemnaście", "dziewiętnaście" };
         private static readonly string[] Tens = { "", "", "dwadzieścia", "trzydzieści", "czterdzieści", "pięćdziesiąt", "sześćdziesiąt", "siedemdziesiąt", "osiemdziesiąt", "dziewięćdziesiąt" };
@@ -92,7 +98,29 @@ namespace magazyn.Logika.AmountToText
             new[] { "bilion", "biliony", "bilionów" }
         };
 
-        public AmountToTextPL(string currency) : base(currency) { }
+        public AmountToTextPL(string currency, Currency currencyForms) : base(currency)
+        {
+            if (currencyForms != null && !string.IsNullOrEmpty(currencyForms.NameNominative))
+                m_currencyForms = currencyForms;
+        }
+
+        public override string ToText(decimal amount)
+        {
+            if (m_currencyForms == null)
+                return base.ToText(amount);
+
+            bool negative = amount < 0;
+            amount = Math.Round(Math.Abs(amount), 2, MidpointRounding.AwayFromZero);
+            long whole = (long)Math.Truncate(amount);
+            int cents = (int)((amount - whole) * 100);
+            Currency c = m_currencyForms;
+            string result = NumberToWords(whole) + " " + Form(whole, c.NameNominative, c.NamePluralNominative, c.NamePluralGenitive);
+            if (!string.IsNullOrEmpty(c.PartName))
+                result += " " + NumberToWords(cents) + " " + Form(cents, c.PartName, c.PartNamePluralNominative, c.PartNamePluralGenitive);
+            else
+                result += " " + cents.ToString("00") + "/100";
+            return negative ? MinusWord + " " + result : result;
+        }
 
         protected override string MinusWord { get { return "minus"; } }
 
