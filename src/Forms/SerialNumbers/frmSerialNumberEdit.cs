@@ -16,7 +16,6 @@ namespace magazyn.Forms.SerialNumbers
         private readonly int m_articleID;
         private readonly DataGridViewTextBoxColumn m_colName = new DataGridViewTextBoxColumn();
         private readonly DataGridViewTextBoxColumn m_colValue = new DataGridViewTextBoxColumn();
-        private readonly Dictionary<Logika.Model.DedicatedColumns.DedicatedColumn, object> m_values;
 
         public frmSerialNumberEdit(string number, int articleID)
         {
@@ -31,12 +30,11 @@ namespace magazyn.Forms.SerialNumbers
             m_colValue.HeaderText = T.R("Wartość");
             dgvFields.Columns.AddRange(new DataGridViewColumn[] { m_colName, m_colValue });
 
-            m_values = SerialNumbersDAO.Instance.GetMapDcToValueForSerialNumber(number, articleID);
-            var values = m_values;
+            var values = SerialNumbersDAO.Instance.GetMapDcToValueForSerialNumber(number, articleID);
             foreach (var field in values)
             {
                 int index = dgvFields.Rows.Add(field.Key.Name, field.Value == null || field.Value == DBNull.Value ? "" : field.Value.ToString());
-                dgvFields.Rows[index].Tag = field.Key;
+                dgvFields.Rows[index].Tag = field.Key.Column;
             }
             if (values.Count == 0)
             {
@@ -50,10 +48,10 @@ namespace magazyn.Forms.SerialNumbers
         private void btnOK_Click(object sender, EventArgs e)
         {
             dgvFields.EndEdit();
-            var values = m_values;
+            var values = SerialNumbersDAO.Instance.GetMapDcToValueForSerialNumber(m_number, m_articleID);
             foreach (DataGridViewRow row in dgvFields.Rows)
             {
-                var column = values.Keys.FirstOrDefault(k => ReferenceEquals(k, row.Tag));
+                var column = values.Keys.FirstOrDefault(k => k.Column == (string)row.Tag);
                 if (column == null) continue;
                 string text = row.Cells[1].Value as string;
                 values[column] = string.IsNullOrEmpty(text) ? null : text;
