@@ -6,6 +6,13 @@ namespace magazyn.Commons.Utils {
 		/// Sizes are divided by this value, so a 9 pt font becomes 12.5 in the PDF.
 		/// </summary>
 		const double RATIO = .72;
+
+		/// <summary>
+		/// PDFsharp 6 needs a font source before the first XFont is made; every font conversion goes through here.
+		/// </summary>
+		static XGraphicsUtils() {
+			magazyn.Commons.GraphicsAdapters.SystemFontResolver.Install();
+		}
 		/// <summary>
 		/// Alignments with no matching case keep the XStringFormat defaults.
 		/// </summary>
