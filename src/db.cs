@@ -16,13 +16,9 @@ using System.Threading;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
 using magazyn.Controls;
-using magazyn.Logika.Archive;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Documents;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Managers;
-using magazyn.Logika.LogikaObjects;
-using magazyn.Reports.v8.r_Core;
 
 namespace magazyn
 {
@@ -1060,6 +1056,26 @@ namespace magazyn
             if (o == null)
                 return 0;
             return Convert.ToInt32(o.ToString());
+        }
+
+        /// <summary>
+        /// Sprawdza, czy aktywne pola zawierają liczby (jak je czyta ToSQLString(TextBox)). Przy
+        /// pierwszym niepoprawnym pokazuje ostrzeżenie, ustawia na nim fokus i zwraca false.
+        /// Pola wyłączone są pomijane.
+        /// </summary>
+        public static bool ChceckDecimals(params TextBox[] pola)
+        {
+            foreach (TextBox t in pola)
+            {
+                decimal d;
+                if (t == null || !t.Enabled || Decimal.TryParse(t.Text, out d))
+                    continue;
+                MessageBox.Show(Str.Fmt(T.R("Niepoprawna wartość liczbowa: @1"), t.Text), T.R("Uwaga"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                t.Focus();
+                return false;
+            }
+            return true;
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using magazyn.Logika;
-using magazyn.Modules;
+using magazyn.Logika.Mail;
 
 namespace magazyn.Forms
 {

@@ -12,7 +12,6 @@ using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Documents.Invoices;
-using magazyn.Logika.Model.Documents.MoneyFlow;
 using magazyn.MIRALIO.Model;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.Model.Items;
@@ -30,6 +29,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DocumentType = magazyn.Logika.Model.Documents.DocumentType;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.MIRALIO
 {
@@ -1596,7 +1596,7 @@ namespace magazyn.MIRALIO
 
                     string templateName = GetTemaplateName(templateID);
 
-                    if (DocumentTypeManager.Instance.ExistsType(docTypeID) && Str.IsNotEmpty(templateName))
+                    if (DocumentTypeManager.Instance.ExistsType(docTypeID) && !Str.IsEmpty(templateName))
                     {
                         res.Add(new AccountSpecificTemplateSettingsRowData(
                             DocumentTypeManager.Instance[docTypeID],

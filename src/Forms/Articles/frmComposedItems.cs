@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using magazyn.Code.Forms;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar;
@@ -14,6 +13,7 @@ using magazyn.Logika.DAO;
 using magazyn.MIRALIO;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.UI.Forms;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Articles
 {

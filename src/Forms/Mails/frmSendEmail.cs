@@ -126,6 +126,13 @@ namespace magazyn.Forms.Mails {
             this.Text = T.R("Wiadomość e-mail");
         }
 
+        /// <summary>
+        /// A message with one attachment that belongs to no document (-1 as document and type, as
+        /// for vindication letters).
+        /// </summary>
+        public frmSendEmail(string fileName, string recipient) : this(fileName, recipient, -1, -1) {
+        }
+
         public frmSendEmail(string fileName, string recipient, int docID, int docTypeID) {
             this.m_docID = docID;
             this.m_docTypeID = docTypeID;
@@ -136,7 +143,7 @@ namespace magazyn.Forms.Mails {
             this.InitializeComponent();
             T.Translate(this, this.toolTip1);
 
-            if (Ustawienia.SendingMailsDefaultAction == SendingMailsDefaultActions.None) {
+            if (Ustawienia.SendingMailsDefaultAction == SendingMailsDefaultActions.ContractorMail) {
                 // The trailing comma lets the user type further recipients straight after the
                 // prefilled one.
                 if (recipient != "") {

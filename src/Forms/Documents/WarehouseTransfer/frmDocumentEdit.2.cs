@@ -5,10 +5,8 @@ using magazyn.Commons.Utils;
 using magazyn.Commons.Events;
 using magazyn.Forms.Base;
 using magazyn.Forms.Articles;
-using magazyn.Forms.Contractors;
 using magazyn.DalnoZa.Utils;
 using magazyn.Forms.Documents.WarehouseTransfer;
-using magazyn.Forms.Documents.Common.Printing;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.DAO.Documents;
@@ -22,8 +20,7 @@ using magazyn.MIRALIO;
 using magazyn.MIRALIO.Model;
 using magazyn.MIRALIO.UI;
 using magazyn.MIRALIO.UI.Forms;
-using magazyn.MIRALIO.TemplateLanguage;
-using magazyn.Forms.Documents.Generic;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
 {
