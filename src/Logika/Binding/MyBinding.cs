@@ -273,7 +273,7 @@ namespace magazyn.Logika.Binding
                             if (c is LMComboBox)
                             {
                                 LMComboBox cb = (LMComboBox)c;
-                                if (cb.ComboValueType == ComboValueTypes.AutoDetect)
+                                if (cb.ComboValueType == ComboValueTypes.String)
                                 {
                                     if (!ComboHelper.SelectItemWithValue(cb, v2))
                                     {
@@ -490,7 +490,7 @@ namespace magazyn.Logika.Binding
                         {
                             var cbb = c as LMComboBox;
 
-                            if (cbb.ComboValueType == ComboValueTypes.AutoDetect)
+                            if (cbb.ComboValueType == ComboValueTypes.String)
                             {
                                 string val = ComboHelper.GetSelectedComboItemValue<string>(c as ComboBox);
 
@@ -728,7 +728,7 @@ namespace magazyn.Logika.Binding
                         else if (c is LMComboBox)
                         {
                             LMComboBox cb = (LMComboBox)c;
-                            if ((c as LMComboBox).ComboValueType == ComboValueTypes.AutoDetect)
+                            if ((c as LMComboBox).ComboValueType == ComboValueTypes.String)
                             {    
                                 string val = ComboHelper.GetSelectedComboItemValue<string>(cb);
 

@@ -175,7 +175,7 @@ namespace magazyn.Logika.DAO
             }
             foreach(var col in m_dedicatedColumns) {
                 if(table == null || Str.EqualsNoCase(col.Table, table)) {
-                    if(visible == Trilean.Unset || visible.Compare(col.Visible)) {
+                    if(visible == Trilean.Unset || TypeUtils.Compare(visible, col.Visible)) {
                         result.Add(col);
                     }
                 }

@@ -126,7 +126,7 @@ namespace magazyn.Logika.DAO
                 // Runs after all inserts so the database-side assertion sees the complete set for
                 // the element; if it fails, the catch removes the inserted rows.
                 AssertSN(elementID);
-                LogsDAO.Instance.AddLog(DateTime.Now, Ustawienia.IdUzytkownika, Magazyny.AktualnyMagazyn.Id, "SerialNumbers", LogOperationTypes.Create, elementID, ArticlesDAO.Instance.GetArticleName(ItemId), serialNumbers.Count.ToString() ?? "");
+                LogsDAO.Instance.AddLog(DateTime.Now, Ustawienia.IdUzytkownika, Magazyny.AktualnyMagazyn.Id, "SerialNumbers", LogOperationTypes.Create, elementID, ArticlesDAO.Instance.GetArticleName(ItemId), serialNumbers.Count.ToString() ?? "", null, null, null);
             }
             catch (Exception e)
             {
@@ -191,7 +191,7 @@ namespace magazyn.Logika.DAO
             {
                 db.SqlNonQuery("SerialNumbers.Delete.sql", new SqlParameter("@IDSerialNumber", id));
             }
-            LogsDAO.Instance.AddLog(DateTime.Now, Ustawienia.IdUzytkownika, Magazyny.AktualnyMagazyn.Id, "SerialNumbers", LogOperationTypes.Delete, elementID, ArticlesDAO.Instance.GetArticleName(db.SqlIntQ($"SELECT IDTowaru FROM dbo.ElementRuchuMagazynowego WHERE  IDElementuRuchuMagazynowego = {elementID}")), ids.Count.ToString() ?? "");
+            LogsDAO.Instance.AddLog(DateTime.Now, Ustawienia.IdUzytkownika, Magazyny.AktualnyMagazyn.Id, "SerialNumbers", LogOperationTypes.Delete, elementID, ArticlesDAO.Instance.GetArticleName(db.SqlIntQ($"SELECT IDTowaru FROM dbo.ElementRuchuMagazynowego WHERE  IDElementuRuchuMagazynowego = {elementID}")), ids.Count.ToString() ?? "", null, null, null);
         }
 
         /// <summary>

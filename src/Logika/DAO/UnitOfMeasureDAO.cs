@@ -58,7 +58,7 @@ namespace magazyn.Logika.DAO
 
         internal bool IsWholeNumber(int unitID)
         {
-            return SelectBool(tableName: "JednostkaMiary", columnName: "IsWholeNumber", idColumnName: "IDJednostkiMiary", id: unitID);
+            return SelectBool("JednostkaMiary", "IsWholeNumber", "IDJednostkiMiary", unitID);
         }
     }
 }

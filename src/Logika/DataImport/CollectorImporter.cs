@@ -428,7 +428,7 @@ namespace magazyn.Logika.DataImport {
 
                         // Only successful rows count. IgnoreAll stops the remaining rows; any
                         // other status just skips the row.
-                        if (status == ImportManager.ImportRowStatus.Success) {
+                        if (status == ImportManager.ImportRowStatus.Done) {
                             importedCount++;
                             if (this.ImportStep != null) {
                                 this.ImportStep(this, new CollectorImportEventArgs(importedCount, ls.Count, T.R("Dodawanie towarów do dokumentu:")));

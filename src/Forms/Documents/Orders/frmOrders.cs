@@ -831,7 +831,7 @@ namespace magazyn.Forms.Documents.Orders
 			try
 			{
 				foreach (var id in dgDocuments.GetSelectedRowsIDsInt())
-					m_dao.UpdateOrderStatusInternal(new DocumentID(id, m_documentType), OrderDAO.UpdateOrderStatusFlags.UpdateOrderItems | OrderDAO.UpdateOrderStatusFlags.UpdateRealizations);
+					m_dao.UpdateOrderStatusInternal(new DocumentID(id, m_documentType), OrderDAO.UpdateOrderStatusFlags.UpdateGenerations | OrderDAO.UpdateOrderStatusFlags.UpdateRealizations);
 				dgDocuments.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
 			}
 			catch (Exception exc)

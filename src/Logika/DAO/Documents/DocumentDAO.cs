@@ -13,7 +13,6 @@ using magazyn.Commons.Enums;
 using magazyn.Logika.Model.Currencies;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.ComposedItem;
 using magazyn.Logika.DocumentEvents.EventArg;
 using magazyn.Commons.Utils;
 
@@ -364,8 +363,8 @@ namespace magazyn.Logika.DAO.Documents
                             // Order statuses are recalculated without the deleted document.
                             // Failures here are only traced, because the document itself is
                             // already deleted.
-                            orderDAO.UpdateOrderStatus(orderID, OrderDAO.UpdateOrderStatusFlags.MarkWarehouseTransfersAsNull
-                                | OrderDAO.UpdateOrderStatusFlags.CommitStatusChange
+                            orderDAO.UpdateOrderStatus(orderID, OrderDAO.UpdateOrderStatusFlags.UpdateRealizations
+                                | OrderDAO.UpdateOrderStatusFlags.UpdateGenerations
                                 );
                         }
                     }
@@ -507,7 +506,7 @@ namespace magazyn.Logika.DAO.Documents
                 // identified by the returned keys. A null key means nothing was copied, and the
                 // SQL parameter becomes NULL.
                 paramID = CopyParametersToDB(deliveries);
-                serialParamID = serials.CopyParametersToDB();
+                serialParamID = SqlUtils.CopyParametersToDB(serials);
 
                 SqlParameter outElementID = new SqlParameter("@ElementID", elementID);
                 // InputOutput passes the existing element ID in (or the caller's value for a new
@@ -1247,7 +1246,7 @@ namespace magazyn.Logika.DAO.Documents
         internal int AccountCntForDocuments(int[] docs)
         {
             return db.SqlIntQ(db.R("RuchMagazynowy.DocumentsAccounts.sql")
-                .Replace("@IDs", new List<int>(docs).ToString<int>()));
+                .Replace("@IDs", ListHelper.ToString<int>(new List<int>(docs))));
         }
 
         public virtual void DeleteStatus(int statusID)
@@ -1369,7 +1368,7 @@ namespace magazyn.Logika.DAO.Documents
             }
 
             int result = db.SqlIntQ(db.R("RuchMagazynowy.VerifyNumberDuplicate.sql")
-                .Replace("@DocID", new List<string>(docList.ToArray()).ToString<string>()),
+                .Replace("@DocID", ListHelper.ToString<string>(new List<string>(docList.ToArray()))),
                 new SqlParameter("@Number", docNr));
 
             if (result == -1)
@@ -1478,10 +1477,10 @@ namespace magazyn.Logika.DAO.Documents
                 throw new ArgumentNullException("emissionTypes");
 
             int result = db.SqlIntQ(db.R("ElementuRuchuMagazynowego.ExistEmissions.sql")
-                .Replace("@Types", new List<int>(Array.ConvertAll<RRM, int>(emissionTypes, delegate(RRM value)
+                .Replace("@Types", ListHelper.ToString<int>(new List<int>(Array.ConvertAll<RRM, int>(emissionTypes, delegate(RRM value)
                 {
                     return (int)value;
-                })).ToString<int>()),
+                })))),
                 new SqlParameter("@PZElementID", elementID));
 
             if (result == -1)
@@ -1821,7 +1820,7 @@ namespace magazyn.Logika.DAO.Documents
 
             int result = db.SqlIntQ(
                 db.R("ElementuRuchuMagazynowego.ExistDocumentsWithItem.sql")
-                .Replace("@IDS", typesIDs.ToString<int>()),
+                .Replace("@IDS", ListHelper.ToString<int>(typesIDs)),
                 new SqlParameter("@ItemID", itemID));
 
             if(result == -1)
@@ -2058,7 +2057,7 @@ namespace magazyn.Logika.DAO.Documents
             if (docs == null || docs.Count == 1)
                 return true;
             return db.ThrowIf(db.SqlIntQ(@"select count(distinct isnull(IDKontrahenta, 0)) from ruchmagazynowy where IDRuchuMagazynowego in (@IDs)"
-                .Replace("@IDs", docs.ToString<int>()))) 
+                .Replace("@IDs", ListHelper.ToString<int>(docs)))) 
                     == 1;
         }
 

@@ -9,7 +9,6 @@ using magazyn.Logika.Helpers;
 using System.Data.SqlClient;
 using System.Data;
 using magazyn.Logika.Model;
-using magazyn.Logika.Model.Dictionaries;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Exceptions;
 using System.Windows.Forms;
@@ -479,7 +478,7 @@ namespace magazyn.Logika.DAO.Documents
             {
                 var invMgr = ((InvoiceManager)DocumentManagerFactory.CreateManager(RRM.Faktura));
                 foreach(var d in downstreams)
-                    invMgr.UpdateStatus(d.ID, InvoiceManager.UpdateInvoiceStatusTypes.DocumentDeletion);
+                    invMgr.UpdateStatus(d.ID, InvoiceManager.UpdateInvoiceStatusTypes.DocumentGeneration);
             }
 
 			// jeżeli usunięto korektę faktury zakupowej, należy zaproponować synchronizację  ilosci PZ z fakturą
@@ -514,7 +513,7 @@ namespace magazyn.Logika.DAO.Documents
 		#region Advance invoices
 		internal Decimal GetAdvance(int invID)
 		{
-			return SelectDec("Advance", invID).IsNull(Decimal.Zero);
+			return GetColumnValue(invID, "Advance").ToDec();
 		}
 		#endregion
 		#region Dates
@@ -746,7 +745,7 @@ namespace magazyn.Logika.DAO.Documents
 					element.UserID = dbRead.ColumnInt("IDUser");
 					element.VatRateID = dbRead.ColumnInt("IDVat");
 					// One article lookup per line, so the cost grows with the line count.
-					element.Measure = Commonss.ArticlesDAO.Instance.GetArticleUnit(element.ArticleID);
+					element.Measure = ArticlesDAO.Instance.GetArticleUnit(element.ArticleID);
 
 					elements.Add(element);
 				}
@@ -2060,7 +2059,7 @@ namespace magazyn.Logika.DAO.Documents
 		{
 			List<string> ids = new List<string>();
 
-			string query = db.R("Invoices.NumbersForAccounts.sql").Replace("@IDs", accounts.ToString(","));
+			string query = db.R("Invoices.NumbersForAccounts.sql").Replace("@IDs", ListHelper.ToString(accounts, ","));
 
 
 			using (var dbRead = new dbReader(dbReaderTypes.Query,
@@ -2357,7 +2356,7 @@ namespace magazyn.Logika.DAO.Documents
 		internal void UpdateElementsVatRate(int invoiceID, List<int> elements, int vatID)
 		{
 			// Element IDs are spliced into the query text as a comma list.
-			if (!db.SqlNonQueryQ(this.R("Invoices.UpdateElementsVatRate.sql").Replace("@ElementsIDs", elements.ToString(", "))
+			if (!db.SqlNonQueryQ(db.R("Invoices.UpdateElementsVatRate.sql").Replace("@ElementsIDs", ListHelper.ToString(elements, ", "))
 									, new SqlParameter("@VatID", vatID)
 									, new SqlParameter("@InvoiceID", invoiceID)
 							 ))
@@ -2386,7 +2385,7 @@ namespace magazyn.Logika.DAO.Documents
 
 		internal int JoinElements(List<int> elements, int itemID, int vatID, decimal qty, decimal priceNet, decimal priceGross, decimal fcPriceNet, decimal fcPriceGross, string remarks, int DocID, RRM DocType)
 		{
-			int ret = db.SqlIntQ(this.R("Invoices.JoinElements.sql").Replace("@IDS", elements.ToString())
+			int ret = db.SqlIntQ(db.R("Invoices.JoinElements.sql").Replace("@IDS", ListHelper.ToString(elements))
 									, new SqlParameter("@ItemID", itemID)
 									, new SqlParameter("@Qty", qty)
 									, new SqlParameter("@PriceNet", priceNet)
@@ -2465,7 +2464,7 @@ namespace magazyn.Logika.DAO.Documents
 
 		internal void LinkWithRentalReturnDoc(int invoiceID, int rentalReturnID, int warehouseID, int userID)
 		{
-			int baseService = Commonss.ArticlesDAO.Instance.GetDefaultRentalServiceName(Magazyny.AktualnyMagazyn.Id);
+			int baseService = ArticlesDAO.Instance.GetDefaultRentalServiceName(Magazyny.AktualnyMagazyn.Id);
 			if (!db.SqlNonQueryQ("EXECUTE [dbo].[LinkInvoiceWithRentalReturnDoc] @InvoiceID,@RRID,@BaseServiceItemID,@WarehouseID,@UserID",
 								new SqlParameter("@InvoiceID", invoiceID),
 								new SqlParameter("@RRID", rentalReturnID),
@@ -2520,7 +2519,7 @@ namespace magazyn.Logika.DAO.Documents
 		{
 			foreach (var el in GetElements(docID))
 			{
-				if (Commonss.ArticlesDAO.Instance.IsService(el.ArticleID))
+				if (ArticlesDAO.Instance.IsService(el.ArticleID))
 					return true;
 			}
 			return false;
@@ -2849,6 +2848,13 @@ namespace magazyn.Logika.DAO.Documents
         public void UpdateDocumentStatus(int docID, string status)
         {
             this.Update(docID, "InvoiceStatus", status);
+        }
+
+        public decimal GetItemQtyFromRelatedDocuments(int articleID, int docID, RRM docType, RRM relatedType, int excludeDocID)
+        {
+            return db.ThrowIf(db.SqlDec("Invoices.ItemQtyFromRelatedDocuments.sql",
+                db.Pars("@DocID", docID, "@DocType", docType, "@RelatedDocType", relatedType,
+                "@ItemID", articleID, "@ExclDocID", excludeDocID)));
         }
         #endregion
 

@@ -1694,6 +1694,35 @@ namespace magazyn.Logika.DAO.Documents
             return db.ThrowIf(db.SqlInt("Orders.GetNotReservedLinesCount.sql", db.Par("@ID", docID)));
         }
 
+        /// <summary>
+        /// Order lines are the lines orders are realized against, so an order line cannot point
+        /// at another order line.
+        /// </summary>
+        public void UpdateOrderLineID(int elementID, int orderLineID)
+        {
+            throw new NotSupportedException(T.R("Pozycje zamówień nie są powiązywane z pozycjami innych zamówień"));
+        }
+
+        /// <summary>
+        /// The status comes as its name (as the other documents take it); the order gets the
+        /// status of that name from OrderStatus.
+        /// </summary>
+        public void UpdateDocumentStatus(int docID, string status)
+        {
+            int statusID = db.SqlIntQ("SELECT ISNULL((SELECT TOP 1 IDOrderStatus FROM OrderStatus WHERE Name = @Name), -1)",
+                new SqlParameter("@Name", status));
+            if (statusID == -1)
+                throw new LMException(Str.Fmt(T.R("Nie znaleziono statusu zamówienia: @1"), status));
+            SetOrderStatus(docID, statusID);
+        }
+
+        public decimal GetItemQtyFromRelatedDocuments(int articleID, int docID, RRM docType, RRM relatedType, int excludeDocID)
+        {
+            return db.ThrowIf(db.SqlDec("Orders.ItemQtyFromRelatedDocuments.sql",
+                db.Pars("@DocID", docID, "@DocType", docType, "@RelatedDocType", relatedType,
+                "@ItemID", articleID, "@ExclDocID", excludeDocID)));
+        }
+
         internal decimal GetElementDiscount(int elementID)
         {
             return db.SqlDecQ("select isnull(discount, 0) from orderlines where IDOrderLine = @ID", db.Par("@ID", elementID));
@@ -1712,14 +1741,14 @@ namespace magazyn.Logika.DAO.Documents
 
         public enum GenerateOrderFromOrderFlags
         {
-            None = 0,
+            UseOfferPrices = 0,
             UseCurrentSellPrice = 1,
         }
 
         internal enum GenerateWZfromOrdersFlags
         {
-            SrcQuantities = 0,
-            NotRealizedQuantities = 1,
+            CopyAllQtys = 0,
+            CopyOnlyQtysToRealize = 1,
         }
 
         /// <summary>

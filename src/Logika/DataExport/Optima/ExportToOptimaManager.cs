@@ -312,7 +312,7 @@ namespace magazyn.Logika.DataExport.Optima
                         // The name is split into 50-character parts within 250 characters. Only
                         // the first three parts fill NAZWA1 to NAZWA3, and any further part is not
                         // written.
-                        string[] arr = Str.SplitIntoArrayOfString(contractorAddr, 50, 50, 250);
+                        string[] arr = Str.SplitIntoArrayOfString(contractorAddr, new[] { 50, 50, 50, 50, 50 });
 
                         xml.WriteStartElement("NAZWA1");
                         if (arr.Length > 0) xml.WriteString(arr[0]);
@@ -645,7 +645,7 @@ namespace magazyn.Logika.DataExport.Optima
 
                             AddNode(xml, "STATUS", "aktualny");
 
-                            string[] arr = Str.SplitIntoArrayOfString(c.Name, 50, 50, 250);
+                            string[] arr = Str.SplitIntoArrayOfString(c.Name, new[] { 50, 50, 50, 50, 50 });
 
                             xml.WriteStartElement("NAZWA1");
                             if (arr.Length > 0) xml.WriteString(arr[0]);

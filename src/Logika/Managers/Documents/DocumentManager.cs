@@ -268,7 +268,7 @@ namespace magazyn.Logika.Managers.Documents
                 AssemblyManager.MaterialsCheckData matCheckData;
                 // A false result sends the product to assembly; a true result fills matCheckData
                 // and lists the product as not assemblable.
-                if (assemblyMng.AreProductMaterialsOnStock(el.ArticleID, amountToAutoAssembly + amountInContainer, assemblyDate, out matCheckData) == false)
+                if (assemblyMng.AreProductMaterialsOnStock(el.ArticleID, amountToAutoAssembly + amountInContainer, assemblyDate, out matCheckData) == AssemblyManager.MaterialsCheck.OK)
                 {
                     productsNameAmountToAssemble[el.ArticleID] = amountToAutoAssembly + amountInContainer;
                     productNamesToAssemble.Add(DAO.ArticlesDAO.Instance.GetArticleName(el.ArticleID));

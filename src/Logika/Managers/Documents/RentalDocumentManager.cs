@@ -68,7 +68,7 @@ namespace magazyn.Logika.Managers.Documents
             foreach (var itemID in serialNumbersByItem.Keys)
             {
                 // Rentals need the serials in stock. Returns need them to be currently rented.
-                SerialNumbersDAO.Instance.VerifySerialNumbersPresence( -1, itemID, serialNumbersByItem[itemID], (DocType == RRM.Wypozyczenie ? SerialNumberStockRelation.Present : SerialNumberStockRelation.Rented), srcWarehouse, docDate );
+                SerialNumbersDAO.Instance.VerifySerialNumbersPresence( -1, itemID, serialNumbersByItem[itemID], (DocType == RRM.Wypozyczenie ? SerialNumberStockRelation.Present : SerialNumberStockRelation.NotPresent), srcWarehouse, docDate );
 
                 Article article = ArticlesDAO.Instance.GetArticle( itemID );
                 Dictionary<int, decimal> deliveriesMap = new Dictionary<int, decimal>();
