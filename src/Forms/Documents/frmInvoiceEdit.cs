@@ -199,7 +199,7 @@ namespace magazyn.Forms.Documents.Invoices
                 if (m_docType == RRM.KorektaFaktury && m_docID > 0)
                 {
                     m_relatedInvoiceID = db.SqlInt("Invoices.RelatedInvoice.sql", new SqlParameter("@CorrectionID", m_docID));
-                    txtSrcInvoice.Text = m_dao.GetDocumentName(m_relatedInvoiceID);
+                    txtSrcInvoice.Text = m_dao.GetNumber(m_relatedInvoiceID);
                 }
 
                 List<ComboItem<InvoicePrintoutTypes>> pot;
@@ -728,7 +728,7 @@ namespace magazyn.Forms.Documents.Invoices
                                 }
                                 if (serialStyka.Count > 0)
                                 {
-                                    MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetDocumentName(wzID));
+                                    MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetNumber(wzID));
                                 }
 
                                 Program.g_FormaGlowna.OtworzDokument(wzID, RRM.Sprzedaz);
@@ -753,13 +753,13 @@ namespace magazyn.Forms.Documents.Invoices
                         {
                             if (m_dao.FindRelatedDocument(invoiceID, RRM.Faktura, RRM.Sprzedaz) != -1)
                             {
-                                if (!m_dao.IsCorrectionTheSame(invoiceID, m_docID))
+                                if (!m_dao.IsCorrectionTheSame(invoiceID, m_docID, out _, out _))
                                 {
                                     if (MsgBox.ShowQuestion("Czy chcesz utworzyć dokument Korekta Stanu Magazynu dla tego dokumentu?") == DialogResult.Yes)
                                     {
                                         try
                                         {
-                                            int corrID = m_dao.GenerateCorrFromInvCorr(m_docID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+                                            int corrID = m_dao.GenerateCorrFromInvCorr(RRM.Korekta, m_docID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, null);
 
                                             List<string> styka = new List<string>();
                                             using (dbReader dr = new dbReader($"SELECT IDTowaru FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = {corrID}"))
@@ -775,7 +775,7 @@ namespace magazyn.Forms.Documents.Invoices
                                             }
                                             if (styka.Count > 0)
                                             {
-                                                MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetDocumentName(corrID));
+                                                MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetNumber(corrID));
                                             }
 
                                             Program.g_FormaGlowna.OtworzDokument(corrID, RRM.Korekta);
@@ -1285,14 +1285,14 @@ namespace magazyn.Forms.Documents.Invoices
                 int invoiceID = m_dao.FindRelatedDocument(m_docID, RRM.FakturaProforma, RRM.Faktura);
                 if (invoiceID != -1)
                 {
-                    if (MsgBox.ShowQuestion("Dokument Faktura wygenerowany na podstawie niniejszego dokumentu już istnieje: @1. Czy chcesz go otworzyć?", m_dao.GetDocumentName(invoiceID)) == DialogResult.Yes)
+                    if (MsgBox.ShowQuestion("Dokument Faktura wygenerowany na podstawie niniejszego dokumentu już istnieje: @1. Czy chcesz go otworzyć?", m_dao.GetNumber(invoiceID)) == DialogResult.Yes)
                     {
                         Program.g_FormaGlowna.OtworzDokument(invoiceID, RRM.Faktura);
                     }
                     return;
                 }
 
-                invoiceID = m_dao.GenerateInvoiceFromProforma(m_docID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+                invoiceID = m_dao.GenerateInvoiceFromProforma(m_docID, RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
 
                 Program.g_FormaGlowna.OtworzDokument(invoiceID, RRM.Faktura, true);
             }

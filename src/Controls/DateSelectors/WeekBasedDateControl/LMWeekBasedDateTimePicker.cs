@@ -107,7 +107,7 @@ namespace magazyn.Controls.DateSelectors.WeekBasedDateControl {
         }
 
         #region Bindowanie
-        private Logika.Binding.BindingModes m_bindingMode = Logika.Binding.BindingModes.NormalValue;
+        private Logika.Binding.BindingModes m_bindingMode = Logika.Binding.BindingModes.ReadAndWrite;
         public Logika.Binding.BindingModes BindingMode {
             get {
                 return m_bindingMode;
