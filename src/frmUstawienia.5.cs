@@ -295,7 +295,7 @@ namespace magazyn
 								{
 									try
 									{
-										UstawieniaSieci.UstawJakoJednoStanowisko(newConnectionString);
+										UstawieniaSieci.UstawJakoJednoStanowisko(newConnectionString, false);
 									}
 									catch (WrongInstanceNameSqlException)
 									{
@@ -315,7 +315,7 @@ namespace magazyn
 									// The connection is checked after either path of the instance
 									// handling, so an automatically chosen instance is also
 									// verified before the license is removed.
-									UstawieniaSieci.CheckDBConnection();
+									UstawieniaSieci.CheckDBConnection(false);
 
 									KA.UsunLicencje();
 								}
@@ -329,7 +329,7 @@ namespace magazyn
 										UstawieniaSieci.UstawJakoKlient(newConnectionString);
 
 										// Sprawdzenie połączenia z bazą danych.
-										UstawieniaSieci.CheckDBConnection();
+										UstawieniaSieci.CheckDBConnection(false);
 									}
 									catch (NoInitialCatalogSqlException nice)
 									{
@@ -342,7 +342,7 @@ namespace magazyn
 										{
 											UstawieniaSieci.CreateInitialCatalog(newConnectionString, txtDbName.Text);
 											UstawieniaSieci.UstawJakoKlient(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -363,7 +363,7 @@ namespace magazyn
 											txtSqlPass.Text = "<OLD_SQL_PASSWORD>";
 											newConnectionString = PrepareConnectionString();
 											UstawieniaSieci.UstawJakoKlient(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -382,7 +382,7 @@ namespace magazyn
 
 
 										// Sprawdzenie połączenia z bazą danych.
-										UstawieniaSieci.CheckDBConnection();
+										UstawieniaSieci.CheckDBConnection(false);
 									}
 									catch (LoginFailedSqlException e)
 									{
@@ -396,7 +396,7 @@ namespace magazyn
 											txtSqlPass.Text = "<OLD_SQL_PASSWORD>";
 											newConnectionString = PrepareConnectionString();
 											UstawieniaSieci.UstawJakoSerwer(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -433,7 +433,7 @@ namespace magazyn
 						if (previousConnectionOk)
 						{
 							UstawieniaSieci.UstawConnectionString(baseConnectionString);
-							UstawieniaSieci.CheckDBConnection();
+							UstawieniaSieci.CheckDBConnection(false);
 
 							//ustawianie operatora tak jak przed próbą nowego połączenia
 							Ustawienia.IdUzytkownika = idOpe;
