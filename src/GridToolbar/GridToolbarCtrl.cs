@@ -11,7 +11,6 @@ using System.Threading;
 using magazyn.MIRALIO.UI.Forms;
 using magazyn.MIRALIO;
 using System.IO;
-using magazyn.GridToolbar.UI.Dialogs;
 using System.Drawing.Printing;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar.Generators;
@@ -21,6 +20,7 @@ using System.Data.SqlClient;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.DAO;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.GridToolbar
 {

@@ -6,7 +6,6 @@ using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.Forms.Documents.Import;
-using magazyn.Forms.EDI;
 using magazyn.Forms.Mails;
 using magazyn.Forms.Utils;
 using magazyn.GridToolbar;
@@ -44,6 +43,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Documents.Invoices
 {

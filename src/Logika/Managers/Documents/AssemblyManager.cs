@@ -13,13 +13,10 @@ using magazyn.Logika.Model.Libraries;
 using magazyn.Logika.Accelerators;
 using System.Data;
 using magazyn.Commons.Enums;
-using magazyn.Logika.Model.Resources;
 using Str = magazyn.Commons.Utils.Str;
-using magazyn.Logika.Model.Parameters.Values;
 using System.Data.SqlClient;
 using System.Diagnostics;
-using magazyn.Commons.Parameters;
-using DocPolymorphism = magazyn.Logika.Model.DocPolymorphism;
+using magazyn.Logika.NumberGenerators.DocumentNumeration;
 
 namespace magazyn.Logika.Managers.Documents
 {

@@ -20,6 +20,7 @@ using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.Model;
 using Exception = System.Exception;
 using magazyn.Logika.DocumentEvents;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Logika.Managers.Documents
 {
@@ -958,7 +959,7 @@ namespace magazyn.Logika.Managers.Documents
 			// equals the gross value.
 			if (amount > 0)
 			{
-				action = (amount == InvDAO.GetGrossValue(invoiceID, InvoiceValueTypes.Diff, false)) ? InvoiceStatusSetUpActions.FireIfFullyPaid : InvoiceStatusSetUpActions.FireIfPartiallyPaid;
+				action = (amount == InvDAO.GetGrossValue(invoiceID, InvoiceValueTypes.Diff, false)) ? InvoiceStatusSetUpActions.FireIfFullyPaid : InvoiceStatusSetUpActions.FireIfPartialyPaid;
 			}
 			else if (amount == 0)
 			{

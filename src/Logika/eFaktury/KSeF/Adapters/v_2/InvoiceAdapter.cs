@@ -5,7 +5,6 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DAO;
 using magazyn.Commons.Utils;
 using System;
-using magazyn.Logika.eFaktury.KSeF.Model.v_2;
 using magazyn.Logika.eFaktury.KSeF.Mapping;
 using magazyn.Logika.Model;
 using System.Xml.Serialization;
