@@ -1,4 +1,4 @@
-namespace magazyn
+namespace magazyn.Locations
 {
     partial class frmWarehouseLocations
     {

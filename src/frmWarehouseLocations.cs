@@ -3,7 +3,7 @@ using magazyn.DynamicGrid.UI.Controls;
 using magazyn.GridToolbar.UI;
 using System.Data.SqlClient;
 
-namespace magazyn
+namespace magazyn.Locations
 {
     public partial class frmWarehouseLocations : Forms.Base.SelvaRioForm
     {
@@ -16,6 +16,22 @@ namespace magazyn
             mnuLocations.ShowHintTextBox("Kod lokalizacji", 100);
         }
 
+        private bool m_selectMode = false;
+
+        /// <summary>
+        /// -1 until a location is picked in select mode.
+        /// </summary>
+        public int SelectedLocationID { get; private set; } = -1;
+
+        /// <summary>
+        /// In select mode editing a row picks it and closes the window with OK.
+        /// </summary>
+        public frmWarehouseLocations(bool selectMode)
+            : this()
+        {
+            m_selectMode = selectMode;
+        }
+
         private void mnuLocations_BtnAddRowClicked(object sender, GridToolbarEventArgs e)
         {
             new frmWarehouseLocationsAdd().ShowDialog();
@@ -26,6 +42,13 @@ namespace magazyn
 
         private void mnuLocations_BtnEditRowClicked(object sender, GridToolbarEventArgs e)
         {
+            if (m_selectMode)
+            {
+                SelectedLocationID = e.SelectedRowID;
+                DialogResult = DialogResult.OK;
+                Close();
+                return;
+            }
             new frmWarehouseLocationsAdd(e.SelectedRowID).ShowDialog();
             dgcLocations.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
         }

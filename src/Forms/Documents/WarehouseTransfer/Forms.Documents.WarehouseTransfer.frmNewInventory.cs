@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.DAO.Documents.Exceptions;
-using magazyn.Logika.Misc;
 using magazyn.Forms.Utils;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
@@ -79,9 +78,9 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
                 Replace("@Years", magazyn.Logika.Helpers.ListHelper.ToString(selectedYears));
             db.BindListQ(clbArticlesSheets, q, "IDRuchuMagazynowego", "NrDokumentu"
                 , new SqlParameter("@LimitYears", limitYears)
-                , new SqlParameter("@IDMagazynu", magazyn.Logika.Misc.Magazyny.AktualnyMagazyn.Id)
+                , new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id)
                 , new SqlParameter("@ShowUserDocsOnly", PermissionsDAO.Instance.ShowUserDocsOnly)
-                , new SqlParameter("@_UserID", magazyn.Logika.Misc.Ustawienia.IdUzytkownika)
+                , new SqlParameter("@_UserID", Ustawienia.IdUzytkownika)
                 );
 
 			// Once disabled for an empty list, the sheet option is not re-enabled by later reloads

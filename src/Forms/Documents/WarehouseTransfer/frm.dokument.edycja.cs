@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using magazyn.Logika;
 using magazyn.Logika.DAO;
-using magazyn.Logika.Misc;
 using magazyn.Logika.Model;
 using magazyn.Forms;
 using magazyn.Forms.Base;

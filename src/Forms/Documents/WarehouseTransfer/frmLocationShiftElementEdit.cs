@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Forms.Utils;
-using magazyn.Logika.Misc;
 
 namespace magazyn.Forms.Documents.WarehouseTransfer
 {

@@ -47,7 +47,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer.Helpers {
                     // The button's result is (int)Result.OK, but confirming happens in
                     // OnCustomButtonClicked, which closes with OK only after the document is
                     // accepted.
-                    var btnOk = AddCustomButton(T.R("Potwierdź"), (int)DialogResult.OK);
+                    var btnOk = AddCustomButton(T.R("Potwierdź"), (int)System.Windows.Forms.DialogResult.OK);
                     // The button is still added without the "Edytuj MM" permission, only disabled,
                     // so users can see that confirmation is pending.
                     btnOk.Enabled = PermissionsDAO.Instance.IsOperationAllowed("Edytuj MM", Ustawienia.IdUzytkownika);
@@ -80,7 +80,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer.Helpers {
 
                 // The acceptance commits on its own, so the success message and closing happen
                 // only after the stock change is saved; a failure leaves the dialog open.
-                m_dao.AcceptDocument(m_docID, m_docType, autoCommit: true);
+                m_dao.AcceptDocument(m_docID, m_docType);
                 MsgBox.ShowInfo("Towary zostały poprawnie wprowadzone na stan magazynowy.");
                 DialogResult = System.Windows.Forms.DialogResult.OK;
                 Close();
