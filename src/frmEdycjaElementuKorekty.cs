@@ -821,7 +821,7 @@ namespace magazyn
 			// sprawdzane.
 			if (newSerials != null)
 				m_serialsDAO.VerifySerialNumbersPresence(m_elementID, m_element.ArticleID, newSerials,
-					checkSerials ? SerialNumberStockRelation.Present : SerialNumberStockRelation.AbsentLasted,
+					checkSerials ? SerialNumberStockRelation.Present : SerialNumberStockRelation.NotPresent,
 					Magazyny.AktualnyMagazyn.Id, m_documentDate);
 			if (oldSerials != null)
 				m_serialsDAO.VerifySerialNumbersPresence(m_elementID, m_element.ArticleID, oldSerials,

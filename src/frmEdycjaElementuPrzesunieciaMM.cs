@@ -28,7 +28,6 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Forms.SerialNumbers;
 using magazyn.Forms;
-using magazyn.Logika.DAO.Provider;
 
 using RestrictionRaport_DokumentyMagazynowe = magazyn.RRM;
 
@@ -1644,7 +1643,7 @@ namespace magazyn
                 }
             }
 
-            this.uxDeliveries.Recalculate(amount, dict);
+            this.uxDeliveries.Recalculate(amount, dict, "");
 
             m_blockReloading = false;
         }

@@ -24,7 +24,6 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Model.DedicatedColumns;
 using magazyn.Forms.Documents;
-using magazyn.Commons.Utils.TranslationUtils;
 using magazyn.Logika.DocumentEvents;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Model.Libraries;

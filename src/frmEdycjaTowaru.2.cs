@@ -4,7 +4,6 @@ using magazyn.Logika.Binding;
 using magazyn.Logika.Binding.Exceptions;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Help;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Modules;

@@ -34,6 +34,11 @@ namespace magazyn.Forms.SerialNumbers
         private Label lblTitle;
         private ImageList imageList;
 
+        /// <summary>
+        /// Tab icons by their index in imageList (ok.ico, cancel.ico).
+        /// </summary>
+        private enum pb { ok, cancel }
+
         public Dictionary<int, List<string>> SerialNumbers
         {
             get

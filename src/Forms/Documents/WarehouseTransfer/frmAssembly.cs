@@ -321,7 +321,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             DocType = docType;
             
             Dao = DocumentDAOFactory.CreateDAO(DocType, IsArchive);
-            Manager = DocumentManagerFactory.CreateManager(DocType);
+            Manager = (AssemblyManager)DocumentManagerFactory.CreateManager(DocType);
 
             InitializeComponent();
 
@@ -587,7 +587,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         {
             if (!DesignMode && dgcElements.IsBinded)
             {
-                dgcElements.ReloadData();
+                dgcElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
 
@@ -1318,12 +1318,12 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         {
             if (dgcElements.IsBinded)
             {
-                dgcElements.ReloadData();
+                dgcElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
             }
 
             if (dgProducts.IsBinded)
             {
-                dgProducts.ReloadData();
+                dgProducts.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
 
@@ -1662,7 +1662,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             if (DocDAO.GetProductsCount(m_assembly) > 0)
             {
                 DocDAO.RecalculateProductsPrices(m_assembly, CheckIfRecalculateIssuesFlag());
-                dgProducts.ReloadData();
+                dgProducts.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
 
@@ -1759,7 +1759,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             if (Ustawienia.AutoCalculateProductsPriceOnAssembly && DocDAO.GetProductsCount(m_assembly) > 0)
             {
                 DocDAO.RecalculateProductsPrices(m_assembly, CheckIfRecalculateIssuesFlag());
-                dgProducts.ReloadData();
+                dgProducts.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
 
@@ -1829,7 +1829,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             magazyn.Forms.Articles.frmUpdateArticlesWizard f = new magazyn.Forms.Articles.frmUpdateArticlesWizard(ids);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                dgProducts.ReloadData();
+                dgProducts.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
 
@@ -1844,7 +1844,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             magazyn.Forms.Articles.frmUpdateArticlesWizard f = new magazyn.Forms.Articles.frmUpdateArticlesWizard(ids);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                dgcElements.ReloadData();
+                dgcElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
 

@@ -571,7 +571,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         {
             // A product enters stock here, so its serial numbers must not exist in stock yet. A
             // material leaves stock, so its numbers must be in stock.
-            SerialNumberStockRelation relationToStock = m_isProduct ? SerialNumberStockRelation.OutOfStock : SerialNumberStockRelation.InStock;
+            SerialNumberStockRelation relationToStock = m_isProduct ? SerialNumberStockRelation.NotPresent : SerialNumberStockRelation.Present;
 
             // weryfikacja numerów seryjnych
             if (snInfo != null)

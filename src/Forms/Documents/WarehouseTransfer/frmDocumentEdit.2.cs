@@ -467,7 +467,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             this.ReloadData();
             SuggestReceiptOrInvoiceGenerationBasedOnDocValue();
 
-            OnFieldChanged(EventArg.DocumentFields.Account, this.DocumentID);
+            OnFieldChanged(Logika.DocumentEvents.EventArg.DocumentFields.Account, this.DocumentID);
         }
 
         private void dgElements_SelvaRioExceptionEventHandler(object sender, SelvaRioExceptionEventArgs e)

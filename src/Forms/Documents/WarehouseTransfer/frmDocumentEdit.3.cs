@@ -22,7 +22,6 @@ using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
-using magazyn.Logika.Model.EDeklaracje;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.Model.Items;
 using magazyn.Logika.Model.Prices;
@@ -60,7 +59,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 						}
 						else
 						{
-							GenerateFVZ();
+							GenerateFVZ(false);
 						}
 					}
 					else if (DocHlpr.In(rRM, RRM.RozchodWewnetrzny, RRM.Sprzedaz))
@@ -95,7 +94,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 		{
 			if (SaveData(true, false))
 			{
-				GenerateFV(RRM.Faktura, true);
+				GenerateFV(RRM.Faktura, true, false);
 			}
 		}
 

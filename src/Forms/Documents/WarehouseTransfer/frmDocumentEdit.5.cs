@@ -263,7 +263,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
                 // czy łączna wartość brutto dokumentu jest większa niż ustawiona w Ustawieniach wartość graniczna.
                 // jeśli tak, to wybieramy generację FV, w przeciwnym wypadku - generacja PAR
 
-                if (Accelerators.acc.IsB2B(this.cmbContractor.SelectedID))
+                if (Logika.Accelerators.acc.IsB2B(this.cmbContractor.SelectedID))
                 {
                     // The comparison is strict: with a limit of 15000, a gross value of exactly
                     // 15000 suggests a receipt, while 15000.01 suggests an invoice.
@@ -293,7 +293,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             {
                 // Saving first gives the DAO the current document state. A failed or refused save
                 // stops the approval before any question is asked.
-                if (!SaveData(true))
+                if (!SaveData(true, false))
                 {
                     return;
                 }
@@ -391,7 +391,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             try
             {
                 // The document is saved before withdrawing, just as it is before approving.
-                if (!SaveData(true))
+                if (!SaveData(true, false))
                 {
                     return;
                 }
@@ -424,7 +424,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         private void GenerateOrder(RRM dstDocType)
         {
             // zapisujemy
-            if (!SaveData(true))
+            if (!SaveData(true, false))
             {
                 return;
             }
@@ -481,7 +481,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         private void GenerateRWWZ(int srcDocID, RRM dstDocType, DocumentDAO.GenerateWTFromWTDocumentFlags flags)
         {
             // zapisujemy
-            if (!SaveData(true))
+            if (!SaveData(true, false))
             {
                 return;
             }
@@ -574,7 +574,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 
                 // Passing null instead of the selected row IDs generates the invoice from all rows
                 // of the document.
-                var newID = Dao.GenerateInvoiceFromWarehouseTransfer(this.DocID, DocType, RRM.FakturaZakupowa, num, Ustawienia.GetInvoiceAlgorithm(), selectedRows ? dgElements.GetSelectedRowsIDsInt() : null );
+                var newID = Dao.GenerateInvoiceFromWarehouseTransfer(this.DocID, DocType, RRM.FakturaZakupowa, num, Ustawienia.GetInvoiceAlgorithm(false), selectedRows ? dgElements.GetSelectedRowsIDsInt() : null );
 
                 Program.g_FormaGlowna.OtworzDokument(newID, RRM.FakturaZakupowa, frmMain.OpenDocumentFlags.DeleteIfCancel);
             }
@@ -595,7 +595,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         /// </summary>
         private void GenerateFV(RRM dstDoc, bool useRaisedPrices, bool selectedRows)
         {
-            if (!SaveData(true))
+            if (!SaveData(true, false))
             {
                 return;
             }
@@ -834,8 +834,8 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 
                             // The report is opened modeless with both IDs, so it can show the
                             // stocktake next to the correction it produced.
-                            var form = new magazyn.Forms.Reports.frmInventoryReport(DocID, correctionID);
-                            form.Show(this);
+                            var reportForm = new magazyn.Forms.Reports.frmInventoryReport(DocID, correctionID);
+                            reportForm.Show(this);
                         }
                         catch (StockException ex)
                         {

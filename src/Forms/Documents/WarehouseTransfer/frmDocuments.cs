@@ -484,7 +484,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
       if(!dgDocuments.IsBinded)
         return;
       
-      if(e.Mode == RefreshViewModes.OnlyIfPaging && dgDocuments.PagingMode || e.Mode == RefreshViewModes.Always)
+      if(e.Mode == RefreshViewModes.OnlyIfPaging && dgDocuments.PagingMode || e.Mode == RefreshViewModes.Force)
         dgDocuments.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
     }
 
