@@ -378,7 +378,7 @@ namespace magazyn
             {
                 // Re-entering the current article's barcode leaves the selection as it is.
                 if (!lormenexArticles.NothingSelected
-                    && Accelerators.art.Barcode(lormenexArticles.SelectedID) == code)
+                    && Logika.Accelerators.art.Barcode(lormenexArticles.SelectedID) == code)
                 {
                     return false;
                 }
