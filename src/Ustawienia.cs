@@ -159,6 +159,15 @@ namespace magazyn
 
         public static InvoiceAlgorithms SellInvoiceAlgorithm { get; set; } = InvoiceAlgorithms.Netto;
         public static InvoiceAlgorithms PurchaseInvoiceAlgorithm { get; set; } = InvoiceAlgorithms.Netto;
+
+        /// <summary>
+        /// The stored "InvoiceAlgorithm" setting (SettingType.InvoiceAlgorithm), which is read into
+        /// SellInvoiceAlgorithm.
+        /// </summary>
+        public static InvoiceAlgorithms InvoiceAlgorithm
+        {
+            get { return SellInvoiceAlgorithm; }
+        }
         private static int m_invoicePrecision = 2;
         private static bool m_useDiscounts = true;
         private static bool m_selectBestDiscount = false;
