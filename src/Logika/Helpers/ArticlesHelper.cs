@@ -121,7 +121,7 @@ namespace magazyn.Logika.Helpers
         {
             return db.ThrowIf(db.SqlDec("Towar.IloscDoWydania.sql",
                 new SqlParameter("@IDTowaru", id),
-                new SqlParameter("@DocType", docType)));
+                new SqlParameter("@DocType", (int)docType)));
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using magazyn.Commons.Utils;
-using magazyn.Forms.Utils;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model;
 using System;
