@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using magazyn.Logika.DAO.Documents;
 using System.Collections.Generic;
 using magazyn.Logika.Helpers;
-using magazyn.Forms.DocumentsForms;
 using magazyn.Logika.Model.Documents.Invoices;
 using System.Diagnostics;
 using magazyn.Logika.JPK.Builders;
@@ -15,7 +14,6 @@ using magazyn.Logika.JPK.Model.Enums.v4_0;
 using magazyn.Commons.Utils;
 using magazyn.Controls.MappingGrid.Model;
 using magazyn.Logika.JPK.Utils;
-using magazyn.Logika.Utils;
 using System.Text.RegularExpressions;
 
 namespace magazyn.Forms.JPK

@@ -5,6 +5,7 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.eFaktury.PEF.Exceptions;
 using magazyn.Logika.eFaktury.PEF.Model.Ubl;
+using ValueType = magazyn.Logika.eFaktury.PEF.Model.Ubl.ValueType;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model;
@@ -127,7 +128,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
                             if (warehouseIDOfOriginal != target.WarehouseID)
                             {
                                 MsgBox.ShowInfo("Uwaga: dokument zostanie utworzony w magazynie @1, gdyż powiązana faktura istnieje w tym magazynie.",
-                                    DAO.SelvaRioDAO.Instance.GetWarehouseName(warehouseIDOfOriginal));
+                                    Logika.DAO.SelvaRioDAO.Instance.GetWarehouseName(warehouseIDOfOriginal));
                                 target.WarehouseID = warehouseIDOfOriginal;
                             }
                         }
@@ -148,7 +149,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
             // already.
             if (!ContractorDAO.Instance.IsSupplier(target.ContractorID))
             {
-                DAO.ContractorDAO.Instance.SetSupplier(target.ContractorID, true);
+                Logika.DAO.ContractorDAO.Instance.SetSupplier(target.ContractorID, true);
             }
 
             if (m_ublInvoice.PaymentMeans != null)
@@ -656,7 +657,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
                     Value = m_dao.GetVatValue(m_invoice.ID, false, false),
                     currencyID = m_currency.ShortName}}};
 
-            List<Model.VatRate> vatrates = m_dao.GetDocumentVatRates(m_invoice.ID);
+            List<Logika.Model.VatRate> vatrates = m_dao.GetDocumentVatRates(m_invoice.ID);
             // One subtotal is written for each VAT rate used on the document, with the category
             // taken from TaxCategoryForRate.
             ubl.TaxTotal[0].TaxSubtotal = new TaxSubtotalType[vatrates.Count];
