@@ -862,7 +862,7 @@ namespace magazyn
                 // not on later item changes.
                 var pricelistChoiceMode = loadingForm && !m_czyNowy;
 
-                PriceListHelper.BindCombo(cmbPriceList, m_documentDAO, m_document, m_IDTowaru, currentPrice, pricelistChoiceMode, PriceListTypes.SellPrice);
+                PriceListHelper.BindCombo(cmbPriceList, m_documentDAO, m_document, m_IDTowaru, currentPrice, pricelistChoiceMode, PriceListTypes.Warehouse_Sell);
                 // The group is shown only when the combo holds more than one entry.
                 grpPriceLists.Visible = cmbPriceList.Items.Count > 1;
             }

@@ -226,7 +226,7 @@ namespace magazyn.Logika.Helpers
             if (Str.IsEmpty(name))
                 name = id.ToString();
 
-            string dir = Path.Combine(Path.GetTempPath(), "SelvaRioAttachments", id.ToString());
+            string dir = Path.Combine(Path.GetTempPath(), "magazyn_zalaczniki", id.ToString());
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, name);
             File.WriteAllBytes(path, data);

@@ -147,7 +147,7 @@ namespace magazyn.Logika.Mail
             if (Path.GetExtension(fileName).Length == 0)
                 fileName += ImageExtension(image);
 
-            string dir = Path.Combine(Path.GetTempPath(), "SelvaRioMailLogo");
+            string dir = Path.Combine(Path.GetTempPath(), "magazyn_logo");
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, fileName);
             File.WriteAllBytes(path, image);
