@@ -271,6 +271,8 @@ namespace magazyn
         private static bool m_itemBarcodeUniqueness = false;
         private static string m_synchronizedDbName;
         private static bool m_isMPI = false;
+        private static bool m_isTelrifen = false;
+        private static bool m_innova = false;
         /// <summary>
         /// Each read queries the database, so this property is never cached.
         /// </summary>
@@ -690,7 +692,7 @@ namespace magazyn
                 // before the assignment below.
                 if (m_currentUser != null && idUzytkownika != value)
                 {
-                    if (Program.g_FormaGlowna == null || Program.g_FormaGlowna.KontrolaWersji.LastResult == KontrolaWersji.KontrolaWersjiResult.Success)
+                    if (Program.g_FormaGlowna == null || Program.g_FormaGlowna.KontrolaWersji.LastResult == KontrolaWersji.AktualizujBazeDanychResults.OK)
                         UserDAO.Instance.SaveUserSettings(m_currentUser.UserSettings, idUzytkownika);
                 }
                 idUzytkownika = value;
@@ -1266,6 +1268,24 @@ namespace magazyn
         {
             get => m_isMPI;
             set => m_isMPI = value;
+        }
+
+        /// <summary>
+        /// Funkcje dedykowane TELRIFEN (włączane z menu ukrytych opcji, zapisywane jako "IsTelrifen").
+        /// </summary>
+        public static bool IsTelrifen
+        {
+            get => m_isTelrifen;
+            set => m_isTelrifen = value;
+        }
+
+        /// <summary>
+        /// Obsługa drukarek INNOVA (włączana z menu ukrytych opcji, zapisywana jako "Innova").
+        /// </summary>
+        public static bool Innova
+        {
+            get => m_innova;
+            set => m_innova = value;
         }
 
         public static bool FiscalUseSysNumber
@@ -1852,6 +1872,8 @@ namespace magazyn
                 m_itemBarcodeUniqueness = cachedReader.GetStrBool("ItemBarcodeUniqueness", false);
                 m_synchronizedDbName = cachedReader.GetString("SynchronizedDbName");
                 m_isMPI = cachedReader.GetStrBool("IsMPI", false);
+                m_isTelrifen = cachedReader.GetStrBool("IsTelrifen", false);
+                m_innova = cachedReader.GetStrBool("Innova", false);
                 m_allowCurrencyChangeOnlyOnNewDocs =
                     cachedReader.GetStrBool("AllowCurrencyChangeOnlyOnNewDocs", false);
                 m_blockItemsOnProformaInvoices =

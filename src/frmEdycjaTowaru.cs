@@ -7,10 +7,8 @@ using PdfSharp.Pdf.IO;
 using magazyn.Controls;
 using magazyn.Commons;
 using magazyn.Commons.Enums;
-using magazyn.DaneInfo;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Discounts;
-using magazyn.Forms.Infos;
 using magazyn.Forms.Utils;
 using magazyn.Forms.VatRates;
 using magazyn.GridToolbar;
@@ -20,15 +18,13 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Services;
 using magazyn.Logika.Synchronization;
 using magazyn.Properties;
 using ZXing;
 using ZXing.Common;
-using Util = magazyn.Logika.Util;
 using magazyn.Forms.PriceLists;
-using magazyn.DaneInfo.Tables;
 using magazyn.MIRALIO;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn
 {
@@ -63,7 +59,6 @@ namespace magazyn
 
         #region Controls
 
-        private System.ComponentModel.IContainer components;
         private ComboBox cmbOpakowanie;
         private Label lblOpakowanie;
         private TextBox txtStanMinimalny;
@@ -578,7 +573,7 @@ namespace magazyn
 
         private void btnGeneruj_Click(object sender, System.EventArgs e)
         {
-            txtKod.Text = ArticlesDAO.Instance.GenerateBarcode(chkIsProduct.Checked ? Trilean.TRUE : Trilean.FALSE,
+            txtKod.Text = ArticlesDAO.Instance.GenerateBarcode(chkIsProduct.Checked ? Trilean.True : Trilean.False,
                                                                ComboHelper.GetSelectedValueInt(cmbGrupa));
 
         }

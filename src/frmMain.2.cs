@@ -2,7 +2,6 @@ using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
 using magazyn.Forms.DedicatedReports;
-using magazyn.Forms.Dedicated.Entalpia;
 using magazyn.Forms.Documents.Invoices;
 using magazyn.Forms.Documents.WarehouseTransfer;
 using magazyn.Forms.Utils;
@@ -353,7 +352,7 @@ namespace magazyn
             T.LanguageChanged -= new EventHandler<EventArgs>(T_LanguageChanged);
 
 
-            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkMode.Local)
+            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkSettingsModes.LocalDB)
             {
                 // The licence is released here only outside local mode; the refresh timer follows
                 // the same rule.
@@ -484,7 +483,7 @@ namespace magazyn
 
         private void tmrOdswierzanieLicencji_Tick(object sender, EventArgs e)
         {
-            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkMode.Local)
+            if (UstawieniaSieci.GetNetworkSettingsMode() != NetworkSettingsModes.LocalDB)
             {
                 KA.OdswiezLicencje();
             }

@@ -1,6 +1,4 @@
-using magazyn.Commons.Converters;
 using magazyn.Commons.Enums;
-using magazyn.Commons.NotOptimizedFunctions;
 using magazyn.Commons.Utils;
 using magazyn.Dedicated.Commons;
 using magazyn.Forms;
@@ -10,9 +8,7 @@ using magazyn.Forms.Documents.Orders;
 using magazyn.Forms.Documents.RentalDocuments;
 using magazyn.Forms.Documents.WarehouseTransfer;
 using magazyn.Forms.Mails;
-using magazyn.Forms.QualityControl;
 using magazyn.Forms.Reports;
-using magazyn.Forms.Services;
 using magazyn.Forms.Settings;
 using magazyn.Forms.Users;
 using magazyn.Forms.Utils;
@@ -22,20 +18,15 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Managers.Common;
-using magazyn.Logika.Managers.Helpers;
-using magazyn.Logika.Managers.ReportGenerators;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
 using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Windows.Forms;
-using magazyn.Logika.ReportProviders;
-using magazyn.Commons.Interfaces;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Styles;
-using NetworkSettingsModes = magazyn.Logika.Model.NetworkSettingsModes;
+using NetworkSettingsModes = magazyn.NetworkSettingsModes;
 
 namespace magazyn
 {
@@ -444,7 +435,7 @@ namespace magazyn
 
         private void btnAssembly_Click(object sender, EventArgs e)
         {
-            OtworzFormeMDI(new frmAssembly());
+            OtworzFormeMDI(new frmAssembly(RRM.Kompletacja));
         }
 
         /// <summary>
@@ -452,7 +443,7 @@ namespace magazyn
         /// </summary>
         private void btnUstawienia_Click(object sender, EventArgs e)
         {
-            frmUstawienia frmUstawienia = new frmUstawienia();
+            frmUstawienia frmUstawienia = new frmUstawienia(false);
             frmUstawienia.ShowDialog();
         }
 
@@ -616,7 +607,7 @@ namespace magazyn
         {
             try
             {
-                UstawieniaSieci.CheckDBConnection();
+                UstawieniaSieci.CheckDBConnection(false);
             }
             catch (Exception ex)
             {
@@ -680,7 +671,7 @@ namespace magazyn
         {
             try
             {
-                UstawieniaSieci.CheckDBConnection();
+                UstawieniaSieci.CheckDBConnection(false);
             }
             catch (Exception ex)
             {
@@ -689,7 +680,7 @@ namespace magazyn
             }
 
             //aktualizacja struktury bazy danych
-            if (m_kontrolaWersji.AktualizujBazeDanych() != DialogResult.None)
+            if (m_kontrolaWersji.AktualizujBazeDanych() != Logika.DbUtils.KontrolaWersji.AktualizujBazeDanychResults.OK)
                 return false;
 
             Program.CloseSplashScreen();

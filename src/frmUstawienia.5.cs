@@ -1,16 +1,12 @@
-using DynamicGrid;
 using magazyn.Commons;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.Kasa;
 using magazyn.Logika;
-using magazyn.Logika.Calc;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DbUtils;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Logika.WindowsService;
 using magazyn.Properties;
 using magazyn.MIRALIO;
 using System;
@@ -241,9 +237,9 @@ namespace magazyn
 			int iNoweUstawienie = 0;
 
 			// The last checked radio button wins; with none checked the value stays 0.
-			if (rdoSingle.Checked) iNoweUstawienie = (int)UstawieniaSieci.Konfiguracja.SingleTerminal;
-			if (rdoClient.Checked) iNoweUstawienie = (int)UstawieniaSieci.Konfiguracja.Client;
-			if (rdoServer.Checked) iNoweUstawienie = (int)UstawieniaSieci.Konfiguracja.Server;
+			if (rdoSingle.Checked) iNoweUstawienie = (int)NetworkSettingsModes.LocalDB;
+			if (rdoClient.Checked) iNoweUstawienie = (int)NetworkSettingsModes.Client;
+			if (rdoServer.Checked) iNoweUstawienie = (int)NetworkSettingsModes.Server;
 
 			// Flaga informuje o tym, czy program działał ze stabilną konfiguracją sieciową.
 			bool previousConnectionOk = UstawieniaSieci.IsConnectedToDB;
@@ -295,11 +291,11 @@ namespace magazyn
 						// FireConnectionStringChanged still run.
 						switch (iNoweUstawienie)
 						{
-							case (int)UstawieniaSieci.Konfiguracja.SingleTerminal:
+							case (int)NetworkSettingsModes.LocalDB:
 								{
 									try
 									{
-										UstawieniaSieci.UstawJakoJednoStanowisko(newConnectionString);
+										UstawieniaSieci.UstawJakoJednoStanowisko(newConnectionString, false);
 									}
 									catch (WrongInstanceNameSqlException)
 									{
@@ -319,13 +315,13 @@ namespace magazyn
 									// The connection is checked after either path of the instance
 									// handling, so an automatically chosen instance is also
 									// verified before the license is removed.
-									UstawieniaSieci.CheckDBConnection();
+									UstawieniaSieci.CheckDBConnection(false);
 
 									KA.UsunLicencje();
 								}
 								break;
 
-							case (int)UstawieniaSieci.Konfiguracja.Client:
+							case (int)NetworkSettingsModes.Client:
 								{
 									try
 									{
@@ -333,7 +329,7 @@ namespace magazyn
 										UstawieniaSieci.UstawJakoKlient(newConnectionString);
 
 										// Sprawdzenie połączenia z bazą danych.
-										UstawieniaSieci.CheckDBConnection();
+										UstawieniaSieci.CheckDBConnection(false);
 									}
 									catch (NoInitialCatalogSqlException nice)
 									{
@@ -346,7 +342,7 @@ namespace magazyn
 										{
 											UstawieniaSieci.CreateInitialCatalog(newConnectionString, txtDbName.Text);
 											UstawieniaSieci.UstawJakoKlient(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -367,7 +363,7 @@ namespace magazyn
 											txtSqlPass.Text = "<OLD_SQL_PASSWORD>";
 											newConnectionString = PrepareConnectionString();
 											UstawieniaSieci.UstawJakoKlient(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -378,7 +374,7 @@ namespace magazyn
 								}
 								break;
 
-							case (int)UstawieniaSieci.Konfiguracja.Server:
+							case (int)NetworkSettingsModes.Server:
 								{
 									try
 									{
@@ -386,7 +382,7 @@ namespace magazyn
 
 
 										// Sprawdzenie połączenia z bazą danych.
-										UstawieniaSieci.CheckDBConnection();
+										UstawieniaSieci.CheckDBConnection(false);
 									}
 									catch (LoginFailedSqlException e)
 									{
@@ -400,7 +396,7 @@ namespace magazyn
 											txtSqlPass.Text = "<OLD_SQL_PASSWORD>";
 											newConnectionString = PrepareConnectionString();
 											UstawieniaSieci.UstawJakoSerwer(newConnectionString);
-											UstawieniaSieci.CheckDBConnection();
+											UstawieniaSieci.CheckDBConnection(false);
 										}
 										else
 										{
@@ -437,7 +433,7 @@ namespace magazyn
 						if (previousConnectionOk)
 						{
 							UstawieniaSieci.UstawConnectionString(baseConnectionString);
-							UstawieniaSieci.CheckDBConnection();
+							UstawieniaSieci.CheckDBConnection(false);
 
 							//ustawianie operatora tak jak przed próbą nowego połączenia
 							Ustawienia.IdUzytkownika = idOpe;

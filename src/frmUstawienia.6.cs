@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using magazyn.Logika;
 using magazyn.Logika.Model;
-using magazyn.Logika.Model.Contractors;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Smo.Wmi;
 using magazyn.Logika.Model.DedicatedColumns;
@@ -11,46 +10,20 @@ using magazyn.Logika.DAO;
 using magazyn.Commons.Utils;
 using magazyn.Forms;
 using System.Data.SqlClient;
-using magazyn.Logika.Model.PriceLists;
 using System.IO.Pipes;
 using System.IO;
 using magazyn.Logika.Synchronization;
-using magazyn.Logika.Ksiegowosc;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using magazyn.Forms.BasePrinting.PrintTools;
-using magazyn.Forms.BasePrinting.BaseDocTypes;
-using magazyn.Logika.BasePrinting.DataProviders;
 using magazyn.Forms.Utils;
-using magazyn.Logika.ExternalIntegration.DeX;
-using magazyn.Forms.OnlineSales;
-using magazyn.Logika.OnlineSales;
-using magazyn.Logika.Model.Unit;
-using magazyn.Forms.Unit;
-using magazyn.Database.StoredProcedures;
-using magazyn.Database.FunctionsFts;
-using magazyn.Forms.BasePrinting.Interfaces;
-using magazyn.Forms.BasePrinting;
-using magazyn.Logika.Model.BasePrinting;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Account.Cameras;
-using magazyn.Logika.Ini;
-using magazyn.Logika.Position.PositionPrinter;
 using magazyn.Forms.Base;
-using magazyn.Logika.ControlCount;
-using magazyn.Database.Tables.ControlCount;
-using magazyn.Forms.ControlCount;
 using System.Diagnostics.Eventing.Reader;
 using magazyn.Forms.FiscalPrinters;
-using magazyn.Forms.Account.Cameras;
-using magazyn.Database.StoredOthers;
 using magazyn.Logika.FiscalPrinters;
-using magazyn.Forms.N8N;
 using magazyn.Logika.Model.Currencies;
 using magazyn.Logika.DbUtils;
 using DatabaseManager = magazyn.Logika.DbUtils.DatabaseManager;
-using HardwareLevel = magazyn.Logika.DAO.HardwareLevel;
-using ConnectionTypes = magazyn.Logika.DbUtils.ConnectionTypes;
 using magazyn.Forms.Documents;
 
 
@@ -461,7 +434,7 @@ public partial class frmUstawienia : Form {
 		SqlConnectionStringBuilder sb;
 
 		if (this.rdoSingle.Checked) {		// program lokalny
-			cs = db.RBase("ConnectionStringLokalny.sql");
+			cs = db.RBase("ConnectionStringLokalny.sql", "SQL");
 			// The instance is swapped only if the template contains exactly `Data
 			// Source=.\SQLEXPRESS`.
 			if (!string.IsNullOrEmpty(m_locadbInstanceName)) {
@@ -480,7 +453,7 @@ public partial class frmUstawienia : Form {
 				else								// komputer + nazwa instancji
 					serverName = txtComputerName.Text + @"\" + txtComputerInstance.Text;
 
-				cs = db.RBase("ConnectionStringSerwer.sql").Replace("@AdresSerwera", serverName);
+				cs = db.RBase("ConnectionStringSerwer.sql", "SQL").Replace("@AdresSerwera", serverName);
 			}
 			else if (rdoClient.Checked) {	// klient
 				string srv = txtServer.Text;
@@ -493,7 +466,7 @@ public partial class frmUstawienia : Form {
 				else								// komputer + nazwa instancji
 					serverName = srv + @"\" + txtServerInst.Text;
 
-				cs = db.RBase("ConnectionStringKlient.sql").Replace("@AdresSerwera", serverName);
+				cs = db.RBase("ConnectionStringKlient.sql", "SQL").Replace("@AdresSerwera", serverName);
 			}
 		}
 

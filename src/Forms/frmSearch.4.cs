@@ -10,16 +10,13 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DbUtils;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Object;
-using magazyn.Constant;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Base;
-using magazyn.Logika.Enums;
 using magazyn.DynamicGrid.UI.Controls;
 using System.Data.SqlClient;
-using magazyn.Constants;
 using magazyn.Forms.Accounts;
 using magazyn.Forms.Articles;
+using magazyn.Logika.Model.Documents;
 
 namespace magazyn.Forms
 {
@@ -741,7 +738,7 @@ namespace magazyn.Forms
             prms.Add(new SqlParameter("@DocDateTo", DBNull.Value));
             prms.Add(new SqlParameter("@DocID", SqlUtils.NullableLORMENEX(lormenexDlvDocuments.SelectedID)));
             prms.Add(new SqlParameter("@Series", SqlUtils.Nullable(txtDlvSeries.Text)));
-            prms.Add(this.db.Par("@AllWarehouses",this.chkDlvAllWarehouse.Checked));
+            prms.Add(db.Par("@AllWarehouses",this.chkDlvAllWarehouse.Checked));
 
             return prms.ToArray();
         }

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using magazyn.HintTextBoxNS.Model.DAO;
-using magazyn.HintTextBoxNS.UI;
 using magazyn.HintTextBoxNS.Model;
 using magazyn.DalnoZa.DAO;
 using System.Data.SqlClient;
@@ -16,6 +15,7 @@ using magazyn.Logika.Binding;
 using magazyn.Logika.Linq;
 using magazyn.Forms;
 using magazyn.DynamicGrid.UI.Controls;
+using magazyn.HintTextBoxNS.UI;
 
 namespace magazyn.HintTextBoxNS
 {

@@ -12,16 +12,13 @@ using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.HelperForms.Database;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Modules;
-using magazyn.Logika.Helpers.ImportManager;
 using magazyn.Logika.Binding.Exceptions;
-using magazyn.Logika.Data;
-using magazyn.Logika.Helpers.ImportManager.Templates;
-using magazyn.Logika.BusinessLogic.Invoices.DocumentTemplates;
-using magazyn.DataAccess.Entities;
 using magazyn.Serials.Queries;
+using magazyn.Logika.DataImport;
+using magazyn.Forms.Mails;
+using magazyn.Logika.Model.Documents.Invoices;
 
 namespace magazyn.Forms.Documents.Invoices
 {
@@ -138,7 +135,7 @@ namespace magazyn.Forms.Documents.Invoices
                         new SqlParameter("@IDInvoiceType", m_docType),
                         new SqlParameter("@IDUser", Ustawienia.IdUzytkownika),
                         new SqlParameter("@IDWarehouse", Magazyny.AktualnyMagazyn.Id),
-                        new SqlParameter("@Algorithm", Ustawienia.InvoiceAlgorithm));
+                        new SqlParameter("@Algorithm", Ustawienia.SellInvoiceAlgorithm));
                     if (m_docID == -1)
                     {
                         throw new Exception(T.R("Nie udało się utworzyć dokumentu") + ": " + db.LastError);

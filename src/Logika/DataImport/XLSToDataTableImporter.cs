@@ -5,10 +5,10 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
-using magazyn.Forms.Utils.Import;
 using System.Data.OleDb;
 using ExcelDataReader;
 using System.Diagnostics;
+using magazyn.Forms.Utils.Import;
 
 namespace magazyn.Logika.DataImport {
     public class XLSToDataTableImporter {

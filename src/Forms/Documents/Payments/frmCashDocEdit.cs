@@ -10,14 +10,12 @@ using magazyn.Commons.Utils;
 using magazyn.Controls;
 using magazyn.Controls.DateSelectors.WeekBasedDateControl;
 using magazyn.DynamicGrid.UI.Controls;
-using magazyn.DynamicGrid.UI.Events;
 using magazyn.Forms.Base;
 using magazyn.Forms.Mails;
 using magazyn.GridToolbar;
 using magazyn.GridToolbar.UI;
 using magazyn.HintTextBoxNS;
 using magazyn.HintTextBoxNS.Model.DAO;
-using magazyn.HintTextBoxNS.Model.Events;
 using magazyn.Logika;
 using magazyn.Logika.Accelerators;
 using magazyn.Logika.Binding;
@@ -25,7 +23,6 @@ using magazyn.Logika.Binding.Exceptions;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DocumentEvents;
-using magazyn.Logika.DocumentEvents.DGEvents;
 using magazyn.Logika.DocumentEvents.EventArg;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
@@ -33,10 +30,10 @@ using magazyn.Logika.Managers;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.NumberGenerators.DocumentNumeration;
-using magazyn.Logika.Properties;
 using magazyn.MIRALIO;
 using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.UI.Forms;
+using magazyn.MIRALIO.UI.Dialogs;
 
 namespace magazyn.Forms.Documents.Payments
 {

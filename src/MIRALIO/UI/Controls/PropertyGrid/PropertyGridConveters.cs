@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using magazyn.MIRALIO.Model.Items;
-using magazyn.MIRALIO.UI.Dialogs.GS1;
 using magazyn.MIRALIO.UI.Dialogs;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing.Design;
 using System.IO;
 using magazyn.MIRALIO.Model;
+using magazyn.MIRALIO.UI.Dialogs.GS1;
 
 namespace magazyn.MIRALIO.UI.Controls.PropertyGrid
 {
