@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Drawing;
@@ -34,9 +35,11 @@ namespace magazyn.Forms.Documents.Invoices
         private bool m_isNew;
         private RRM m_docType;
         private InvoiceDAO m_dao;
+        /// <summary>The invoice as read on load; derived editors compare the number and the correction link with it.</summary>
+        protected magazyn.Logika.Model.Documents.Invoices.Invoice m_invoice;
         private bool m_skipCloseEvent;
         private bool m_isSaved;
-        private bool m_initialized;
+        protected bool m_initialized;
 
         private bool m_guiLikeNew;
         /// <summary>
@@ -47,6 +50,26 @@ namespace magazyn.Forms.Documents.Invoices
         {
             get { return m_guiLikeNew; }
             set { m_guiLikeNew = value; }
+        }
+
+        /// <summary>DAO of the edited invoice, for derived editors.</summary>
+        protected InvoiceDAO InvDao
+        {
+            get { return m_dao; }
+        }
+
+        /// <summary>Sell date shown on the form (the purchase date on a purchase invoice).</summary>
+        protected DateTime DtpSellDateValue
+        {
+            get { return dtpSellDate.Value; }
+            set { dtpSellDate.Value = value; }
+        }
+
+        /// <summary>Issue date shown on the form.</summary>
+        protected DateTime DtpIssuedDateValue
+        {
+            get { return dtpIssuedDate.Value; }
+            set { dtpIssuedDate.Value = value; }
         }
 
         /// <summary>
@@ -116,6 +139,10 @@ namespace magazyn.Forms.Documents.Invoices
             m_isNew = isNew;
             m_isSaved = !isNew;
             m_dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(docType);
+            DocID = docID;
+            DocType = docType;
+            IsNew = isNew;
+            Dao = m_dao;
 
             InitializeComponent();
         }
@@ -143,6 +170,7 @@ namespace magazyn.Forms.Documents.Invoices
                     {
                         throw new Exception(T.R("Nie udało się utworzyć dokumentu") + ": " + db.LastError);
                     }
+                    DocID = m_docID;
                 }
 
                 Text = (m_isNew ? T.R("Nowy dokument:") + " " : T.R("Edycja dokumentu:") + " ") + T.R(Magazyny.RuchyMagazynowe[m_docType].Name);
@@ -178,20 +206,7 @@ namespace magazyn.Forms.Documents.Invoices
                 // the same query when no valid template is selected.
                 cmbTemplate.SelectedValue = db.SqlInt("RodzajuRuchuMagazynowego.IDSzablonu.sql", new SqlParameter("@IDRodzajuRuchuMagazynowego", (int)m_docType));
 
-                if (Ustawienia.KontrahenciOdbiorcy)
-                {
-                    // Only buyers are listed: the recipients flag is true in this branch, while
-                    // suppliers and employees are off.
-                    lormenexAccount.SearchAlgorithm = magazyn.HintTextBoxNS.Model.DAO.LORMENEXSearchAlgorithms.OnlyLike;
-                    lormenexAccount.BindFromFile("Kontrahent.ComboTyp.sql", "IDKontrahenta", "Nazwa",
-                        new SqlParameter("@Odbiorcy", Ustawienia.KontrahenciOdbiorcy),
-                        new SqlParameter("@Dostawcy", false),
-                        new SqlParameter("@Pracownicy", false));
-                }
-                else
-                {
-                    pnlAccount.Visible = false;
-                }
+                LoadContractors();
 
                 db.BindCombo(cmbPayment, "PaymentTypes.Payments.sql", "IDPaymentType", "Name");
                 db.BindCombo(cmbStatus, "Invoices.Statuses.sql", "IDInvoiceStatus", "Name");
@@ -202,30 +217,14 @@ namespace magazyn.Forms.Documents.Invoices
                 if (m_docType == RRM.KorektaFaktury && m_docID > 0)
                 {
                     m_relatedInvoiceID = db.SqlInt("Invoices.RelatedInvoice.sql", new SqlParameter("@CorrectionID", m_docID));
-                    txtSrcInvoice.Text = m_dao.GetDocumentName(m_relatedInvoiceID);
+                    txtSrcInvoice.Text = m_dao.GetNumber(m_relatedInvoiceID);
                 }
 
-                List<ComboItem<InvoicePrintoutTypes>> pot;
-                // Bills have no original/copy choice, so the printing code passes no @OriginalCopy
-                // parameter for them.
-                if (m_docType != RRM.Paragon)
-                {
-                    pot = new List<ComboItem<InvoicePrintoutTypes>>();
-                    pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Oryginał"), InvoicePrintoutTypes.Original));
-                    pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Kopia"), InvoicePrintoutTypes.Copy));
-                    pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Oryginał i kopia"), InvoicePrintoutTypes.OriginalAndCopy));
-                    pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Duplikat"), InvoicePrintoutTypes.Duplicate));
-                    cmbPrintoutType.DisplayMember = "Text";
-                    cmbPrintoutType.ValueMember = "Value";
-                    cmbPrintoutType.DataSource = pot;
-                    cmbPrintoutType.SelectedValue = InvoicePrintoutTypes.Original;
-                }
-                else
-                {
-                    cmbPrintoutType.Visible = lblPrintout.Visible = false;
-                }
+                LoadPrintoutTypes();
 
-                btnGenerate.Visible = m_docType == RRM.FakturaProforma;
+                btnGenerate.Visible = false;
+                LoadGenerateButton();
+                pbtnGenerate.Visible = ctxMenuGenerate.Items.Count > 0;
 
                 dgElements.Session.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Predefined;
                 // The document type is appended to the session key, so grid settings are kept
@@ -254,6 +253,7 @@ namespace magazyn.Forms.Documents.Invoices
                 }
 
                 MyBinding.Read(this, "IDInvoice=" + m_docID.ToString());
+                m_invoice = (magazyn.Logika.Model.Documents.Invoices.Invoice)m_dao.GetDocument(new DocumentID(m_docID, m_docType));
 
                 // Applied after MyBinding.Read so these defaults replace whatever the freshly
                 // created row held.
@@ -284,6 +284,109 @@ namespace magazyn.Forms.Documents.Invoices
                 // the payment date in every case.
                 m_initialized = true;
             }
+        }
+
+        /// <summary>
+        /// Binds the contractor box; only buyers are offered, and with buyers switched off the
+        /// account panel is hidden.
+        /// </summary>
+        protected virtual void LoadContractors()
+        {
+            if (Ustawienia.KontrahenciOdbiorcy)
+            {
+                // Only buyers are listed: the recipients flag is true in this branch, while
+                // suppliers and employees are off.
+                lormenexAccount.SearchAlgorithm = magazyn.HintTextBoxNS.Model.DAO.LORMENEXSearchAlgorithms.OnlyLike;
+                lormenexAccount.BindFromFile("Kontrahent.ComboTyp.sql", "IDKontrahenta", "Nazwa",
+                    new SqlParameter("@Odbiorcy", Ustawienia.KontrahenciOdbiorcy),
+                    new SqlParameter("@Dostawcy", false),
+                    new SqlParameter("@Pracownicy", false));
+            }
+            else
+            {
+                pnlAccount.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Fills the printout type combo (original, copy, ...); bills have none.
+        /// </summary>
+        protected virtual void LoadPrintoutTypes()
+        {
+            List<ComboItem<InvoicePrintoutTypes>> pot;
+            // Bills have no original/copy choice, so the printing code passes no @OriginalCopy
+            // parameter for them.
+            if (m_docType != RRM.Paragon)
+            {
+                pot = new List<ComboItem<InvoicePrintoutTypes>>();
+                pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Oryginał"), InvoicePrintoutTypes.Original));
+                pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Kopia"), InvoicePrintoutTypes.Copy));
+                pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Oryginał i kopia"), InvoicePrintoutTypes.OriginalAndCopy));
+                pot.Add(new ComboItem<InvoicePrintoutTypes>(T.R("Duplikat"), InvoicePrintoutTypes.Duplicate));
+                cmbPrintoutType.DisplayMember = "Text";
+                cmbPrintoutType.ValueMember = "Value";
+                cmbPrintoutType.DataSource = pot;
+                cmbPrintoutType.SelectedValue = InvoicePrintoutTypes.Original;
+            }
+            else
+            {
+                cmbPrintoutType.Visible = lblPrintout.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Only a pro-forma offers generating an invoice, through btnGenerate; derived editors fill
+        /// ctxMenuGenerate instead, and pbtnGenerate is shown when it has items.
+        /// </summary>
+        protected virtual void LoadGenerateButton()
+        {
+            btnGenerate.Visible = m_docType == RRM.FakturaProforma;
+        }
+
+        /// <summary>
+        /// Line editor for a new line (-1) or an existing one.
+        /// </summary>
+        protected virtual frmInvoiceElementEdit GetElementEditForm(int elementID)
+        {
+            if (elementID == -1)
+                return new frmInvoiceElementEdit(m_docType, m_docID, dtpSellDate.Value);
+            else
+                return new frmInvoiceElementEdit(m_docType, m_docID, dtpSellDate.Value, elementID);
+        }
+
+        /// <summary>
+        /// Lines of an archived document are not changed.
+        /// </summary>
+        protected virtual bool CanModifyElements()
+        {
+            return !IsArchive;
+        }
+
+        /// <summary>
+        /// Runs after lines were added, edited or deleted. element holds the line as it was before
+        /// the change; null after an add, where every line above prevTopElementID is new.
+        /// </summary>
+        protected virtual void PostSaveElement(InvoiceElement element, PostSaveElementModes mode, int prevTopElementID)
+        {
+            dgElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
+        }
+
+        /// <summary>
+        /// Highest line ID of the document, -1 with no lines.
+        /// </summary>
+        private int GetTopElementID()
+        {
+            List<int> ids = m_dao.GetElementsIDs(m_docID);
+            return ids.Count > 0 ? ids.Max() : -1;
+        }
+
+        /// <summary>
+        /// The payment date follows the sell date once Load has finished.
+        /// </summary>
+        protected virtual void OnDtpSellDateValueChanged(object sender, EventArgs e)
+        {
+            if (m_initialized)
+                EstimatePaymentDate();
         }
 
         /// <summary>
@@ -350,6 +453,14 @@ namespace magazyn.Forms.Documents.Invoices
         }
 
         private void lormenexAccount_FocusLeave(object sender, EventArgs e)
+        {
+            OnLormenexAccountFocusLeave(lormenexAccount, false, Ustawienia.KontrahenciOdbiorcy, false);
+        }
+
+        /// <summary>
+        /// The contractor kinds the editor offers for a new contractor are passed in.
+        /// </summary>
+        protected virtual void OnLormenexAccountFocusLeave(magazyn.HintTextBoxNS.HintTextBox lormenexAccount, bool supplier, bool receiver, bool worker)
         {   // Kontrahent nie wybrany
             // int.MinValue with text present means the typed name matched no contractor. The text
             // is cleared before asking, so declining or cancelling the editor leaves the field
@@ -360,7 +471,7 @@ namespace magazyn.Forms.Documents.Invoices
                 lormenexAccount.Text = "";
                 if (MsgBox.ShowQuestion("Kontrahent o nazwie @1 nie istnieje. Czy chcesz go teraz utworzyć?", accountName) == DialogResult.Yes)
                 {
-                    frmEdytujKontrahenta f = new frmEdytujKontrahenta(false, Ustawienia.KontrahenciOdbiorcy, false);
+                    frmEdytujKontrahenta f = new frmEdytujKontrahenta(supplier, receiver, worker);
                     f.AccountName = accountName;
                     if (f.ShowDialog() == DialogResult.OK)
                         lormenexAccount.SelectedID = f.m_idKontrahenta;
@@ -683,6 +794,16 @@ namespace magazyn.Forms.Documents.Invoices
             if (!SaveData(true, true))
                 return;
 
+            PostSaveGenerateDocuments();
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>
+        /// After a successful save: offers the stock documents that follow from the invoice.
+        /// </summary>
+        protected virtual void PostSaveGenerateDocuments()
+        {
             if (ModuleManager.IsActive(ModuleCodes.Warehouse))
             {
                 // A WZ is offered only for a newly created invoice that has no linked Sprzedaz
@@ -731,7 +852,7 @@ namespace magazyn.Forms.Documents.Invoices
                                 }
                                 if (serialStyka.Count > 0)
                                 {
-                                    MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetDocumentName(wzID));
+                                    MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetNumber(wzID));
                                 }
 
                                 Program.g_FormaGlowna.OtworzDokument(wzID, RRM.Sprzedaz);
@@ -756,13 +877,14 @@ namespace magazyn.Forms.Documents.Invoices
                         {
                             if (m_dao.FindRelatedDocument(invoiceID, RRM.Faktura, RRM.Sprzedaz) != -1)
                             {
-                                if (!m_dao.IsCorrectionTheSame(invoiceID, m_docID))
+                                bool hasInPlusElements, hasInMinusElements;
+                                if (!m_dao.IsCorrectionTheSame(invoiceID, m_docID, out hasInPlusElements, out hasInMinusElements))
                                 {
                                     if (MsgBox.ShowQuestion("Czy chcesz utworzyć dokument Korekta Stanu Magazynu dla tego dokumentu?") == DialogResult.Yes)
                                     {
                                         try
                                         {
-                                            int corrID = m_dao.GenerateCorrFromInvCorr(m_docID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+                                            int corrID = m_dao.GenerateCorrFromInvCorr(RRM.Korekta, m_docID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, null);
 
                                             List<string> styka = new List<string>();
                                             using (dbReader dr = new dbReader($"SELECT IDTowaru FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = {corrID}"))
@@ -778,7 +900,7 @@ namespace magazyn.Forms.Documents.Invoices
                                             }
                                             if (styka.Count > 0)
                                             {
-                                                MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetDocumentName(corrID));
+                                                MsgBox.ShowWarning("W wygenerowanym dokumencie towary wymagające podania numerów seryjnych zostały dodane z ilością '0'. Aby dodać numery seryjne dla tych towarów, edytuj dokument @1.", m_dao.GetNumber(corrID));
                                             }
 
                                             Program.g_FormaGlowna.OtworzDokument(corrID, RRM.Korekta);
@@ -794,9 +916,6 @@ namespace magazyn.Forms.Documents.Invoices
                     }
                 }
             }
-
-            DialogResult = DialogResult.OK;
-            Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -817,9 +936,13 @@ namespace magazyn.Forms.Documents.Invoices
         /// </summary>
         private void gridToolbar_BtnAddRowClicked(object sender, magazyn.GridToolbar.UI.GridToolbarEventArgs e)
         {
+            if (!CanModifyElements())
+                return;
             SaveData(false, false);
-            DocumentElementEdit.frmInvoiceElementEdit f = new DocumentElementEdit.frmInvoiceElementEdit(m_docType, m_docID, dtpSellDate.Value);
+            int prevTopElementID = GetTopElementID();
+            frmInvoiceElementEdit f = GetElementEditForm(-1);
             DialogResult result = f.ShowDialog();
+            bool added = result == DialogResult.OK;
             if (result == DialogResult.OK)
                 SaveData(false, false);
             // With OtworzOknoDodawania set, the add window reopens after each OK and the grid is
@@ -827,18 +950,22 @@ namespace magazyn.Forms.Documents.Invoices
             // setting off, a single reload follows below.
             while (result == DialogResult.OK && Ustawienia.OtworzOknoDodawania)
             {
-                f = new DocumentElementEdit.frmInvoiceElementEdit(m_docType, m_docID, dtpSellDate.Value);
+                f = GetElementEditForm(-1);
                 dgElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
                 result = f.ShowDialog();
             }
             if (!Ustawienia.OtworzOknoDodawania)
                 dgElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
+            if (added)
+                PostSaveElement(null, PostSaveElementModes.New, prevTopElementID);
         }
 
         private void gridToolbar_BtnDeleteRowClicked(object sender, magazyn.GridToolbar.UI.GridToolbarEventArgs e)
         {
             List<object> selectedRows = dgElements.GetSelectedRowsIDs();
             if (selectedRows == null || selectedRows.Count == 0)
+                return;
+            if (!CanModifyElements())
                 return;
             if (MsgBox.ShowQuestion("Czy na pewno chcesz usunąć zaznaczone wiersze?") != DialogResult.Yes)
                 return;
@@ -849,7 +976,9 @@ namespace magazyn.Forms.Documents.Invoices
                 // rows already deleted stay deleted, and the grid is reloaded in either case.
                 foreach (int id in selectedRows)
                 {
+                    InvoiceElement element = (InvoiceElement)m_dao.GetElement(id);
                     m_dao.DeleteElement(id);
+                    PostSaveElement(element, PostSaveElementModes.Delete, -1);
                 }
             }
             catch (Exception ex)
@@ -869,9 +998,12 @@ namespace magazyn.Forms.Documents.Invoices
             if (rowID == int.MinValue)
                 return;
 
-            DocumentElementEdit.frmInvoiceElementEdit f = new DocumentElementEdit.frmInvoiceElementEdit(m_docType, m_docID, dtpSellDate.Value, rowID);
+            if (!CanModifyElements())
+                return;
+            InvoiceElement element = (InvoiceElement)m_dao.GetElement(rowID);
+            frmInvoiceElementEdit f = GetElementEditForm(rowID);
             if (f.ShowDialog() == DialogResult.OK)
-                dgElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
+                PostSaveElement(element, PostSaveElementModes.Edit, -1);
         }
 
         private void btnStatuses_Click(object sender, EventArgs e)
@@ -919,7 +1051,18 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void btnAddContractor_Click(object sender, EventArgs e)
         {
+            OnAddContractor(null);
+        }
+
+        /// <summary>
+        /// Opens the contractor editor, prefilled with defaultName when given, and selects the new
+        /// contractor.
+        /// </summary>
+        protected virtual void OnAddContractor(String defaultName)
+        {
             frmEdytujKontrahenta f = new frmEdytujKontrahenta(false, Ustawienia.KontrahenciOdbiorcy, false);
+            if (defaultName != null)
+                f.AccountName = defaultName;
             if (f.ShowDialog() == DialogResult.OK)
             {
                 lormenexAccount.SelectedID = f.m_idKontrahenta;
@@ -1096,7 +1239,7 @@ namespace magazyn.Forms.Documents.Invoices
         /// Binding errors are marked on the offending control through errorProvider rather than
         /// shown in a dialog, and any other exception is shown as a message.
         /// </summary>
-        private bool SaveData(bool CheckElements, bool reloadDocuments)
+        protected override bool SaveData(bool CheckElements, bool reloadDocuments)
         {
             errorProvider.Clear();
             if (!VerifyDocumentNr())
@@ -1183,7 +1326,7 @@ namespace magazyn.Forms.Documents.Invoices
         /// fetches the next number from the numbering pattern without checking it again, and No
         /// keeps the clashing number. Either way the method returns true and the save goes on.
         /// </summary>
-        private bool VerifyDocumentNr()
+        protected virtual bool VerifyDocumentNr()
         {
             if (m_isSaved)
                 return true;
@@ -1288,16 +1431,16 @@ namespace magazyn.Forms.Documents.Invoices
                 int invoiceID = m_dao.FindRelatedDocument(m_docID, RRM.FakturaProforma, RRM.Faktura);
                 if (invoiceID != -1)
                 {
-                    if (MsgBox.ShowQuestion("Dokument Faktura wygenerowany na podstawie niniejszego dokumentu już istnieje: @1. Czy chcesz go otworzyć?", m_dao.GetDocumentName(invoiceID)) == DialogResult.Yes)
+                    if (MsgBox.ShowQuestion("Dokument Faktura wygenerowany na podstawie niniejszego dokumentu już istnieje: @1. Czy chcesz go otworzyć?", m_dao.GetNumber(invoiceID)) == DialogResult.Yes)
                     {
                         Program.g_FormaGlowna.OtworzDokument(invoiceID, RRM.Faktura);
                     }
                     return;
                 }
 
-                invoiceID = m_dao.GenerateInvoiceFromProforma(m_docID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+                invoiceID = m_dao.GenerateInvoiceFromProforma(m_docID, RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
 
-                Program.g_FormaGlowna.OtworzDokument(invoiceID, RRM.Faktura, true);
+                Program.g_FormaGlowna.OtworzDokument(invoiceID, RRM.Faktura, frmMain.OpenDocumentFlags.DeleteIfCancel);
             }
             catch (Exception ex)
             {
@@ -1330,16 +1473,16 @@ namespace magazyn.Forms.Documents.Invoices
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private magazyn.GridToolbar.GridToolbarCtrl gridToolbar;
-        private magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl dgElements;
-        private System.Windows.Forms.Panel pnlAccount;
+        protected magazyn.GridToolbar.GridToolbarCtrl gridToolbar;
+        protected magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl dgElements;
+        protected System.Windows.Forms.Panel pnlAccount;
         private System.Windows.Forms.Button btnLabel;
-        private magazyn.HintTextBoxNS.HintTextBox lormenexAccount;
+        protected magazyn.HintTextBoxNS.HintTextBox lormenexAccount;
         private System.Windows.Forms.Button btnAddContractor;
         private System.Windows.Forms.Label lblContractor;
         private System.Windows.Forms.Panel pnlDate;
-        private System.Windows.Forms.ComboBox cmbTemplate;
-        private System.Windows.Forms.Label lblTemplate;
+        protected System.Windows.Forms.ComboBox cmbTemplate;
+        protected System.Windows.Forms.Label lblTemplate;
         private System.Windows.Forms.DateTimePicker dtpSellDate;
         private System.Windows.Forms.Panel pnlTransport;
         private System.Windows.Forms.Label lblTransportNumber;
@@ -1351,14 +1494,14 @@ namespace magazyn.Forms.Documents.Invoices
         private System.Windows.Forms.Panel pnlRemarks;
         private System.Windows.Forms.TextBox txtComment;
         private System.Windows.Forms.Panel pnlButtons;
-        private System.Windows.Forms.Button btnEmail;
+        protected System.Windows.Forms.Button btnEmail;
         private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Button btnSettings;
+        protected System.Windows.Forms.Button btnSettings;
         private System.Windows.Forms.Button btnSave;
-        private System.Windows.Forms.Button btnPDF;
-        private System.Windows.Forms.Button btnPrint;
-        private magazyn.Controls.LMTextBox txtNumber;
-        private System.Windows.Forms.ErrorProvider errorProvider;
+        protected System.Windows.Forms.Button btnPDF;
+        protected System.Windows.Forms.Button btnPrint;
+        protected magazyn.Controls.LMTextBox txtNumber;
+        protected System.Windows.Forms.ErrorProvider errorProvider;
         private System.Windows.Forms.ToolStripButton tsbImport;
         private System.Windows.Forms.ToolStripButton tsbCollector;
         private System.Windows.Forms.Panel pnlElements;
@@ -1375,13 +1518,17 @@ namespace magazyn.Forms.Documents.Invoices
         private System.Windows.Forms.Button btnOpenSrcInvoice;
         private magazyn.Controls.LMTextBox txtSrcInvoice;
         private System.Windows.Forms.Label lblSrcInvoice;
-        private System.Windows.Forms.ComboBox cmbPrintoutType;
-        private System.Windows.Forms.Label lblPrintout;
+        protected System.Windows.Forms.ComboBox cmbPrintoutType;
+        protected System.Windows.Forms.Label lblPrintout;
         private magazyn.Controls.DedicatedColumns.ucDedicatedFields uxDedicatedFields;
         private System.Windows.Forms.ToolStripButton btnDocumentRelations;
         private System.Windows.Forms.ToolStripButton btnLinkToWZ;
         private System.Windows.Forms.Button btnGenerate;
         private System.Windows.Forms.ToolTip toolTip1;
+        protected System.Windows.Forms.Label lblSellDate;
+        protected System.Windows.Forms.Panel pnlValue;
+        protected System.Windows.Forms.ContextMenuStrip ctxMenuGenerate;
+        protected magazyn.Controls.PopupButton pbtnGenerate;
 
         /// <summary>
         /// The layout is one column of eight rows, and only the last row, holding the lines grid,
@@ -1391,7 +1538,6 @@ namespace magazyn.Forms.Documents.Invoices
         {
             this.components = new System.ComponentModel.Container();
             System.Windows.Forms.Label lblNumber;
-            System.Windows.Forms.Label lblSellDate;
             System.Windows.Forms.Label lblComment;
             System.Windows.Forms.Label lblIssuedDate;
             System.Windows.Forms.Label lblPaymentDate;
@@ -1451,7 +1597,10 @@ namespace magazyn.Forms.Documents.Invoices
             this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             lblNumber = new System.Windows.Forms.Label();
-            lblSellDate = new System.Windows.Forms.Label();
+            this.lblSellDate = new System.Windows.Forms.Label();
+            this.pnlValue = new System.Windows.Forms.Panel();
+            this.ctxMenuGenerate = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.pbtnGenerate = new magazyn.Controls.PopupButton();
             lblComment = new System.Windows.Forms.Label();
             lblIssuedDate = new System.Windows.Forms.Label();
             lblPaymentDate = new System.Windows.Forms.Label();
@@ -1478,12 +1627,12 @@ namespace magazyn.Forms.Documents.Invoices
             // 
             // lblSellDate
             // 
-            lblSellDate.Location = new System.Drawing.Point(3, 33);
-            lblSellDate.Name = "lblSellDate";
-            lblSellDate.Size = new System.Drawing.Size(102, 13);
-            lblSellDate.TabIndex = 73;
-            lblSellDate.Text = "Data sprzedaży";
-            lblSellDate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblSellDate.Location = new System.Drawing.Point(3, 33);
+            this.lblSellDate.Name = "lblSellDate";
+            this.lblSellDate.Size = new System.Drawing.Size(102, 13);
+            this.lblSellDate.TabIndex = 73;
+            this.lblSellDate.Text = "Data sprzedaży";
+            this.lblSellDate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // lblComment
             // 
@@ -1732,8 +1881,9 @@ namespace magazyn.Forms.Documents.Invoices
             this.pnlDate.Controls.Add(this.cmbTemplate);
             this.pnlDate.Controls.Add(this.lblTemplate);
             this.pnlDate.Controls.Add(lblNumber);
-            this.pnlDate.Controls.Add(lblSellDate);
+            this.pnlDate.Controls.Add(this.lblSellDate);
             this.pnlDate.Controls.Add(this.dtpSellDate);
+            this.pnlDate.Controls.Add(this.pnlValue);
             this.pnlDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlDate.Location = new System.Drawing.Point(3, 37);
             this.pnlDate.Name = "pnlDate";
@@ -1923,6 +2073,15 @@ namespace magazyn.Forms.Documents.Invoices
             this.dtpSellDate.TabIndex = 1;
             this.dtpSellDate.Tag = "InvoiceDate";
             this.dtpSellDate.Value = new System.DateTime(2008, 3, 7, 0, 0, 0, 0);
+            this.dtpSellDate.ValueChanged += new System.EventHandler(this.OnDtpSellDateValueChanged);
+            // 
+            // pnlValue
+            // 
+            this.pnlValue.Location = new System.Drawing.Point(3, 78);
+            this.pnlValue.Name = "pnlValue";
+            this.pnlValue.Size = new System.Drawing.Size(290, 20);
+            this.pnlValue.TabIndex = 90;
+            this.pnlValue.Visible = false;
             // 
             // pnlTransport
             // 
@@ -2018,6 +2177,7 @@ namespace magazyn.Forms.Documents.Invoices
             // pnlButtons
             // 
             this.pnlButtons.Controls.Add(this.btnGenerate);
+            this.pnlButtons.Controls.Add(this.pbtnGenerate);
             this.pnlButtons.Controls.Add(this.btnEmail);
             this.pnlButtons.Controls.Add(this.btnCancel);
             this.pnlButtons.Controls.Add(this.btnSettings);
@@ -2029,6 +2189,21 @@ namespace magazyn.Forms.Documents.Invoices
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.Size = new System.Drawing.Size(796, 28);
             this.pnlButtons.TabIndex = 6;
+            // 
+            // pbtnGenerate
+            // 
+            this.pbtnGenerate.ButtonText = "Generuj";
+            this.pbtnGenerate.ContextMenuStrip = this.ctxMenuGenerate;
+            this.pbtnGenerate.IsTextVisible = true;
+            this.pbtnGenerate.Location = new System.Drawing.Point(410, 2);
+            this.pbtnGenerate.Name = "pbtnGenerate";
+            this.pbtnGenerate.Size = new System.Drawing.Size(128, 24);
+            this.pbtnGenerate.TabIndex = 184;
+            this.pbtnGenerate.Visible = false;
+            // 
+            // ctxMenuGenerate
+            // 
+            this.ctxMenuGenerate.Name = "ctxMenuGenerate";
             // 
             // btnGenerate
             // 

@@ -94,7 +94,7 @@ namespace magazyn.Forms.Documents.Invoices
         protected override void LoadPrintoutTypes()
         {
             // Wyłączam drukowanie.
-            this.btnTemplates.Visible = this.lblPrintout.Visible = this.cmbPrintoutType.Visible = false;
+            this.btnSettings.Visible = this.lblPrintout.Visible = this.cmbPrintoutType.Visible = false;
         }
 
         /// <summary>
@@ -501,7 +501,7 @@ namespace magazyn.Forms.Documents.Invoices
 
             // Sprawdzam, czy numer dokumentu nie pojawił się już w tabeli dokumenty.
             // Sprawdzam, tylko jeżeli zmienił się numer dokumentu.
-            if (string.Compare(m_invoice.Number, docNumber) != 0 && InvDao.ExistsDocWithNumber(docNumber, DocID))
+            if (string.Compare(m_invoice.Number, docNumber) != 0 && InvDao.FindDocumentByNameExcludeID(docNumber, DocID) != -1)
             {
                 if (MsgBox.ShowQuestion(
                     "Dokument o numerze @1 już istnieje. Czy na pewno chcesz zapisać fakturę z tym numerem?",
