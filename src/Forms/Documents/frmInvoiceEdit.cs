@@ -366,7 +366,7 @@ namespace magazyn.Forms.Documents.Invoices
         /// Runs after lines were added, edited or deleted. element holds the line as it was before
         /// the change; null after an add, where every line above prevTopElementID is new.
         /// </summary>
-        protected virtual void PostSaveElement(InvoiceElement element, PostSaveElementModes mode, int prevTopElementID)
+        protected virtual void PostSaveElement(magazyn.Logika.Model.Elements.InvoiceElement element, PostSaveElementModes mode, int prevTopElementID)
         {
             dgElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
         }
@@ -976,7 +976,7 @@ namespace magazyn.Forms.Documents.Invoices
                 // rows already deleted stay deleted, and the grid is reloaded in either case.
                 foreach (int id in selectedRows)
                 {
-                    InvoiceElement element = (InvoiceElement)m_dao.GetElement(id);
+                    magazyn.Logika.Model.Elements.InvoiceElement element = (magazyn.Logika.Model.Elements.InvoiceElement)m_dao.GetElement(id);
                     m_dao.DeleteElement(id);
                     PostSaveElement(element, PostSaveElementModes.Delete, -1);
                 }
@@ -1000,7 +1000,7 @@ namespace magazyn.Forms.Documents.Invoices
 
             if (!CanModifyElements())
                 return;
-            InvoiceElement element = (InvoiceElement)m_dao.GetElement(rowID);
+            magazyn.Logika.Model.Elements.InvoiceElement element = (magazyn.Logika.Model.Elements.InvoiceElement)m_dao.GetElement(rowID);
             frmInvoiceElementEdit f = GetElementEditForm(rowID);
             if (f.ShowDialog() == DialogResult.OK)
                 PostSaveElement(element, PostSaveElementModes.Edit, -1);
@@ -1104,7 +1104,7 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void btnDocumentRelations_Click(object sender, EventArgs e)
         {
-            frmRelationsVisualization f = new frmRelationsVisualization(m_docID, m_docType);
+            Relations.frmRelationsVisualization f = new Relations.frmRelationsVisualization(m_docID, m_docType);
             Program.g_FormaGlowna.OtworzFormeMDI(f);
         }
 
@@ -1127,7 +1127,7 @@ namespace magazyn.Forms.Documents.Invoices
                     // one, so an already chosen contractor is never replaced.
                     if (lormenexAccount.SelectedID == int.MinValue)
                     {
-                        DocumentDAO dao = DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
+                        DocumentDAO dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
                         Document doc = new Document();
                         doc.ID = f.SelectedID;
                         dao.FillDocument(doc);
@@ -1178,13 +1178,13 @@ namespace magazyn.Forms.Documents.Invoices
             MetaDane meta = SzablonyImportu.Faktury();
             frmImportDokumentow f = new frmImportDokumentow(meta, m_docID, m_docType, ArticleValueForAmount);
             f.ImportAsSerials = false;
-            f.DocumentLoadedEventHandler += new EventHandler<EventArgs>(importer_DocumentLoadedEventHandler);
+            f.DocumentLoadedEventHandler += new EventHandler<magazyn.Logika.DataImport.ImportDocumentEventArgs>(importer_DocumentLoadedEventHandler);
             // Opened as an MDI child, not modally, so the grid is refreshed only when the import
             // form raises DocumentLoadedEventHandler.
             Program.g_FormaGlowna.OtworzFormeMDI(f);
         }
 
-        private void importer_DocumentLoadedEventHandler(object sender, EventArgs e)
+        private void importer_DocumentLoadedEventHandler(object sender, magazyn.Logika.DataImport.ImportDocumentEventArgs e)
         {
             dgElements.ReloadData(ReloadDataType.LoadFirstPage);
         }
@@ -1457,7 +1457,7 @@ namespace magazyn.Forms.Documents.Invoices
             ReloadElements();
         }
 
-        private void frmInvoiceEdit_RefreshView(object sender, EventArgs e)
+        private void frmInvoiceEdit_RefreshView(object sender, RefreshViewEventArgs e)
         {
             ReloadElements();
         }
@@ -2347,7 +2347,7 @@ namespace magazyn.Forms.Documents.Invoices
             this.Name = "frmInvoiceEdit";
             this.Tag = "Invoices";
             this.Load += new System.EventHandler(this.frmInvoiceEdit_Load);
-            this.RefreshView += new System.EventHandler<System.EventArgs>(this.frmInvoiceEdit_RefreshView);
+            this.RefreshView += new System.EventHandler<RefreshViewEventArgs>(this.frmInvoiceEdit_RefreshView);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmInvoiceEdit_FormClosing);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using magazyn.Commons.Utils;
 using magazyn.Forms.Documents.DocumentElementEdit;
 using magazyn.Logika.Binding;
+using magazyn.Logika.Binding.Exceptions;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Elements;
