@@ -6,6 +6,7 @@ using magazyn.Forms.Base;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DataImport.Payments;
+using magazyn.Logika.DataImport.Payments.Model;
 using magazyn.Logika.Model.Documents;
 
 namespace magazyn.Forms.Documents.Orders
