@@ -7,6 +7,8 @@ using magazyn.Commons.Enums;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Currencies;
+// The column type constants are read here as GenericCellEditor.DedicatedColumnTypes.
+using GenericCellEditor = magazyn.Logika.Model.DedicatedColumns;
 
 namespace magazyn
 {

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 
 using magazyn.Commons.Events;
 using magazyn.DynamicGrid;
-using magazyn.DynamicGrid.Models;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Base;
 using magazyn.GridToolbar;
@@ -341,7 +340,7 @@ namespace magazyn.Forms.Articles
             if (frm.ShowDialog(this) != DialogResult.OK)
                 return;
 
-            if (frm.ArticleLabelsMode == ArticleLabelsModes.Items)
+            if (frm.ArticleLabelsMode == ArticleLabelsModes.OnStock)
             {
                 String query = db.R("Szablony.1.Towary.sql").Replace("@WHERE_ID", idsStr);
                 // Item labels print in the grid's current sort order.

@@ -16,7 +16,7 @@ namespace magazyn.Forms.Articles
         public frmCopyArticles()
         {
             InitializeComponent();
-            this.Translate();
+            T.Translate(this);
         }
 
         private void frmKopiujTowary_Load(object sender, EventArgs e)

@@ -251,7 +251,7 @@ namespace magazyn.Forms.Currencies
                 // Lets the wait cursor repaint before the download blocks the UI thread.
                 Application.DoEvents();
                 NBPproxy px = new NBPproxy();
-                List<CurrencyRate> rates = px.GetAllCurrencyRates(Ustawienia.DefaultCurrency.ID, selectedCurrency, (int)inputForm.Result, out skipped);
+                CurrencyRate[] rates = px.GetAllCurrencyRates(Ustawienia.DefaultCurrency.ID, selectedCurrency, (int)inputForm.Result, out skipped);
 
                 foreach (CurrencyRate rate in rates)
                 {

@@ -327,7 +327,7 @@ namespace magazyn.Forms.DedicatedColumns
                 return false;
             }
 
-            if (DBAction.SqlIntQ("SELECT COUNT(*) FROM " + this.m_table) == 0)
+            if (db.SqlIntQ("SELECT COUNT(*) FROM " + this.m_table) == 0)
             {
                 MsgBox.ShowWarning("Brak wierszy w bazie danych. Aby móc zweryfikować poprawność wyrażenia, utwórz przynajmniej jeden element tabeli @1",
                     T.R(this.m_table));
@@ -336,7 +336,7 @@ namespace magazyn.Forms.DedicatedColumns
 
             string query = "SELECT TOP 1 CONVERT(DECIMAL, (" + this.Expression + ")) FROM " + this.m_table;
             db.LastError = "";
-            var verify = DBAction.SqlObjectQ(query);
+            var verify = db.SqlObjectQ(query);
             if (db.LastError != "")
             {
                 this.errorProvider.SetError(this.txtExpression, db.LastError);

@@ -2,7 +2,6 @@ using magazyn.DynamicGrid.UI.Controls;
 using magazyn.GridToolbar.UI;
 using magazyn.HintTextBoxNS;
 using magazyn.Logika;
-using magazyn.Logika.BIZ.Contractors;
 using magazyn.Logika.DAO;
 using System;
 using System.Data.SqlClient;

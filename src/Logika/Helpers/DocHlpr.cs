@@ -425,7 +425,7 @@ namespace magazyn.Logika.Helpers
 		}
 
 		public static void FillCreateDocumentDropDownMenuForItems(ToolStripDropDownButton button, 
-			MenuItemClickedDelegate menuClicked, RRM[] docTypes)
+			MenuItemClickedDelegate menuClicked, params RRM[] docTypes)
 		{
 			button.DropDownItems.Clear();
 			foreach (RRM t in docTypes)
