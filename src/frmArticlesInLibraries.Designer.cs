@@ -126,7 +126,7 @@ namespace magazyn
             this.dgcResults.PagingModeSwithingEnabled = true;
             this.dgcResults.ResizeAllRows = true;
             session1.Key = "_DynamicGridCtrl";
-            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Standard;
+            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Strong;
             session1.UserID = -1;
             this.dgcResults.Session = session1;
             this.dgcResults.ShowCloseButton = false;
@@ -147,7 +147,7 @@ namespace magazyn
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmArticlesInLibraries";
             this.Text = "Powiązania towarów z bibliotekami";
-            this.RefreshView += new System.EventHandler<System.EventArgs>(this.frmArticlesInLibraries_RefreshView);
+            this.RefreshView += new System.EventHandler<magazyn.Forms.Base.RefreshViewEventArgs>(this.frmArticlesInLibraries_RefreshView);
             this.tblMain.ResumeLayout(false);
             this.pnlTop.ResumeLayout(false);
             this.pnlTop.PerformLayout();

@@ -133,7 +133,7 @@ namespace magazyn
             this.grdResults.ResizeAllRows = true;
             session4.Key = "_DynamicGridCtrl";
             session4.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Strong;
-            session4.UserID = ((long)(-1));
+            session4.UserID = -1;
             this.grdResults.Session = session4;
             this.grdResults.SettingsLoaded = false;
             this.grdResults.ShowCloseButton = false;

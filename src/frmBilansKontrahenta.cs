@@ -62,7 +62,7 @@ namespace magazyn {
 		private void grdResults_Resize(object sender, System.EventArgs e) {
 			// Before Load binds the grid there is nothing to reload.
 			if (grdResults.IsBinded) {
-				grdResults.ReloadData(DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
+				grdResults.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
 			}
 		}
 

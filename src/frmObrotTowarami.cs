@@ -75,7 +75,7 @@ namespace magazyn
             // current page and selection.
             if (grdResults.IsBinded)
             {
-                grdResults.ReloadData(DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
+                grdResults.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
 

@@ -77,7 +77,7 @@ namespace magazyn
         private void grdResults_Resize(object sender, EventArgs e)
         {
             if (grdResults.IsBinded)
-                grdResults.ReloadData(DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
+                grdResults.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
         }
         private void OdswiezWyniki()
         {

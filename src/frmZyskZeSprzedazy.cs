@@ -67,7 +67,7 @@ namespace magazyn
             // is bound. Reloading keeps the current page and selection.
             if(grdResults.IsBinded)
             {
-                grdResults.ReloadData(DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
+                grdResults.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
         void OdswiezWyniki()

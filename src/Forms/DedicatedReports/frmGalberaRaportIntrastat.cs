@@ -13,7 +13,7 @@ namespace magazyn.Forms.DedicatedReports
         public frmGalberaRaportIntrastat()
         {
             InitializeComponent();
-            Templates.T.Translate(this);
+            T.Translate(this);
         }
 
         private void frmGalberaRaportIntrastat_Load(object sender, EventArgs e)

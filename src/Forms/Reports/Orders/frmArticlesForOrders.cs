@@ -17,7 +17,7 @@ namespace magazyn.Forms.Reports.Orders
         public frmArticlesForOrders()
         {
             InitializeComponent();
-            this.Translate();
+            T.Translate(this);
 
             #region Waluta
 

@@ -69,7 +69,7 @@ namespace magazyn.Forms.Reports.SerialNumbers
 		{
 			PreparePrintoutButtons(this.mnuSerialNumbersReport);
 
-			this.dynamicGrid.ConnectionString = SqlUtils.DecryptPasswordInConnectionString(Settings.Default.firmaConnectionString);
+			this.dynamicGrid.ConnectionString = SqlUtils.DecryptPasswordInConnectionString(Properties.Settings.Default.firmaConnectionString);
 			this.dynamicGrid.UserID = Ustawienia.IdUzytkownika;
 			// Column hiding and the sort column are set before BindFromFile, so the first load
 			// already reflects them.
@@ -88,17 +88,17 @@ namespace magazyn.Forms.Reports.SerialNumbers
 			// This first bind sets IsBinded, which enables ReloadData from the filter events.
 			this.dynamicGrid.BindFromFile("Raporty.SerialNumbersDetailed.sql", "ID", GetSqlParams());
 
-			lormenexSerials.SqlConnectionString = SqlUtils.DecryptPasswordInConnectionString(Settings.Default.firmaConnectionString);
+			lormenexSerials.SqlConnectionString = SqlUtils.DecryptPasswordInConnectionString(Properties.Settings.Default.firmaConnectionString);
 			lormenexSerials.UserID = Ustawienia.IdUzytkownika;
 			lormenexSerials.HintTextBoxMode = HintTextBoxModes.ComboBox;
 			lormenexSerials.BindFromFile("SerialNumbers.SelectDistinct.sql", "ID", "number");
 
-			lormenexArticles.SqlConnectionString = SqlUtils.DecryptPasswordInConnectionString(Settings.Default.firmaConnectionString);
+			lormenexArticles.SqlConnectionString = SqlUtils.DecryptPasswordInConnectionString(Properties.Settings.Default.firmaConnectionString);
 			lormenexArticles.UserID = Ustawienia.IdUzytkownika;
 			lormenexArticles.HintTextBoxMode = HintTextBoxModes.ComboBox;
 			lormenexArticles.Bind("SELECT max(IDTowaru) AS ID, Nazwa FROM Towar group by Nazwa", "ID", "Nazwa");
 
-			lormenexCustomers.SqlConnectionString = SqlUtils.DecryptPasswordInConnectionString(Settings.Default.firmaConnectionString);
+			lormenexCustomers.SqlConnectionString = SqlUtils.DecryptPasswordInConnectionString(Properties.Settings.Default.firmaConnectionString);
 			lormenexCustomers.UserID = Ustawienia.IdUzytkownika;
 			lormenexCustomers.HintTextBoxMode = HintTextBoxModes.ComboBox;
 			lormenexCustomers.BindFromFile("Kontrahent.LORMENEXDocContractors.sql", "IDKontrahenta", "Nazwa");
