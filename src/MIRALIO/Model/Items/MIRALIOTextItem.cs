@@ -6,6 +6,7 @@ using magazyn;
 using magazyn.MIRALIO.Model.Serializers;
 using magazyn.MIRALIO.Model.Attributes;
 using magazyn.MIRALIO.Model.Print;
+using magazyn.MIRALIO.Utils;
 using magazyn.Commons.GraphicsAdapters;
 using System.ComponentModel;
 using magazyn.MIRALIO.UI.Controls.PropertyGrid;
@@ -33,7 +34,7 @@ namespace magazyn.MIRALIO.Model.Items
                 if (value == true)
                     m_allowedResizeDirections = MIRALIOItemBase.ETCEdges.None;
                 else
-                    m_allowedResizeDirections = MIRALIOItemBase.ETCEdges.Top | MIRALIOItemBase.ETCEdges.Right | MIRALIOItemBase.ETCEdges.Bottom | MIRALIOItemBase.ETCEdges.Left;
+                    m_allowedResizeDirections = MIRALIOItemBase.ETCEdges.North | MIRALIOItemBase.ETCEdges.East | MIRALIOItemBase.ETCEdges.South | MIRALIOItemBase.ETCEdges.West;
 
                 m_fitToText = value; 
             }
@@ -291,7 +292,7 @@ namespace magazyn.MIRALIO.Model.Items
         {
             PrepareBrush();
 
-            if (CodingType != BARCODETYPE.NONE)
+            if (CodingType != BARCODETYPE.UNSPECIFIED)
             {
                 base.DrawItem(graphics, context);
                 return;
