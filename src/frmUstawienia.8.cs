@@ -12,7 +12,6 @@ using magazyn.Forms.Mails;
 using magazyn.Forms.Utils;
 using magazyn.GridToolbar.UI;
 using magazyn.Logika.DAO;
-using magazyn.Logika.DTO;
 using magazyn.Logika.eFaktury.KSeF;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Mail;

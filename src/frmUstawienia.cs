@@ -24,6 +24,10 @@ namespace magazyn
     {
         public const int MaxBlockDocumentDays = 365;
 
+        // Jednostki blokady dokumentów w cmbBlockDocumentDays; Value to BlockadeDocumentTypes.
+        private readonly ComboItem ComboItemDays = new ComboItem(T.R("dni"), (int)BlockadeDocumentTypes.Days);
+        private readonly ComboItem ComboItemDayOfMonth = new ComboItem(T.R("dzień miesiąca"), (int)BlockadeDocumentTypes.DayOfMonth);
+
         private Logika.DbUtils.DbCachedWriter m_dbWriter;
         private int wyborSieci = 0;
         private bool czyZmienionoUstawieniaSieci;

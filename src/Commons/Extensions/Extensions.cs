@@ -215,6 +215,14 @@ namespace magazyn
             return ListHelper.ContainsNoCase(listOfStrings, str);
         }
 
+        /// <summary>
+        /// Elementy listy połączone podanym separatorem.
+        /// </summary>
+        public static string ToString(this List<string> listOfStrings, string separator)
+        {
+            return String.Join(separator, listOfStrings);
+        }
+
         #endregion
 
         #region SqlCommand

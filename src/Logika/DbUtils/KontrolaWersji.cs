@@ -55,13 +55,6 @@ namespace magazyn.Logika.DbUtils
 
         private AktualizujBazeDanychResults Aktualizuj()
         {
-            // Baza master nigdy nie jest bazą programu: nie wolno w niej tworzyć tabel.
-            if (UstawieniaSieci.IsMasterConnection())
-            {
-                Trace.TraceWarning("KontrolaWersji: połączenie wskazuje na bazę master, aktualizacja pominięta.");
-                return AktualizujBazeDanychResults.DBUpdateFailure;
-            }
-
             Version wersjaBazy;
             try
             {
