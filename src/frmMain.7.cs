@@ -12,7 +12,6 @@ using System.Management;
 using Newtonsoft.Json.Linq;
 using magazyn.Forms;
 using magazyn.Forms.Base;
-using magazyn.Forms.Pozycje;
 using magazyn.Forms.Settings;
 using magazyn.Forms.Users;
 using magazyn.Forms.Utils;

@@ -17,7 +17,6 @@ using magazyn.Logika;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Managers;
-using magazyn.Logika.Managers.Common;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
 using System;
