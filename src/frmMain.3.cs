@@ -145,7 +145,12 @@ namespace magazyn {
 			ViewMode = 2,
 			IsArchive = 4,
 			Modal = 8,
-			RaiseCurrencyRateDirtyFlag = 16
+			RaiseCurrencyRateDirtyFlag = 16,
+			OpenForEdit = 32,
+			LockId = 64,
+			DocumentIdToRessurect = 128,
+			AskForPreviewIfCancel = 256,
+			NewDocument = 512
 		}
 
 		#region Metody otwierające okna formularzy

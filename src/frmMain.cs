@@ -352,7 +352,7 @@ namespace magazyn
                     int id = dao.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
                     dao.SetDocumentDate(id, d);
                     dao.SetDocumentRemarks(id, rem);
-                    var num = DocumentNumeration.DocumentNumberManager.Instance.GenerateNumberMCA(RRM.Sprzedaz);
+                    var num = Logika.NumberGenerators.DocumentNumeration.DocumentNumberManager.Instance.GenerateNumberMCA(RRM.Sprzedaz);
                     dao.SetDocumentNumber(id, num);
 
                     // The main company account is looked up again for every row. A result of -1

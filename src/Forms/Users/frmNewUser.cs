@@ -67,7 +67,7 @@ namespace magazyn.Forms.Users
                     int idJezyka = int.Parse(this.cmbLanguage.SelectedValue.ToString());
                     // The user row must exist before ZapiszUprawnienia, because each rights row
                     // needs the id returned here.
-                    var idUzytkownika = UserDAO.Instance.CreateUser((int)cmbRola.SelectedValue, txtNazwa.Text, txtLogin.Text, sHasloZak, true, idJezyka);
+                    var idUzytkownika = UserDAO.Instance.CreateUser(new Logika.Model.User { RoleID = (int)cmbRola.SelectedValue, Name = txtNazwa.Text, Login = txtLogin.Text, Password = sHasloZak, Active = true, LanguageID = idJezyka });
                     if (czyLogowacOdRazu)
                         Ustawienia.IdUzytkownika = idUzytkownika;
 

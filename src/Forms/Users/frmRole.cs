@@ -436,7 +436,7 @@ namespace magazyn.Forms.Users
             {
                 try
                 {
-                    DocType? docType = GetDocTypeFromCondition(mdo.Condition);
+                    RRM docType = GetDocTypeFromCondition(mdo.Condition);
 
                     Assembly assembly = Assembly.GetExecutingAssembly();
                     // First throws when no type in this assembly has the simple name FormName, and
@@ -501,7 +501,7 @@ namespace magazyn.Forms.Users
 
         //----------------------------------------------------------------------
 
-        private DocType? GetDocTypeFromCondition(string condition)
+        private RRM GetDocTypeFromCondition(string condition)
         {
             // An empty condition means the form is created without a document type.
             if (Str.IsEmpty(condition))
@@ -517,7 +517,7 @@ namespace magazyn.Forms.Users
                 int id;
                 // zakładamy, że podane id odpowiada typowi dokumentu
                 if (Int32.TryParse(condition, out id) && DocumentTypeManager.Instance.ExistsType(id))
-                    return (DocType)id;
+                    return (RRM)id;
 
                 // próbujemy odzyskać z formularza odpowiedni typ dokumentu
                 return DocumentTypeManager.Instance.Types.First(

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Net.Mail;
 using System.Windows.Forms;
 using magazyn.Logika.DbUtils;
 using magazyn.Logika.Mail;

@@ -274,7 +274,7 @@ namespace magazyn.Forms.Documents.Orders
 			// Documents opened from the archive view get the Archive flag, so they are read from
 			// archived data.
 			if (e.SelectedRowID >= 0)
-				Program.g_FormaGlowna.OtworzDokument(e.SelectedRowID, m_documentType, chkArchive.Checked ? frmMain.OpenDocumentFlags.Archive : 0);
+				Program.g_FormaGlowna.OtworzDokument(e.SelectedRowID, m_documentType, chkArchive.Checked ? frmMain.OpenDocumentFlags.IsArchive : 0);
 		}
 
 		// usuwanie dokumentu
