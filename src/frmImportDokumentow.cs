@@ -23,7 +23,6 @@ using magazyn.Logika.DocumentEvents;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Logika.Model.Logs;
 using magazyn.Properties;
 using magazyn.Forms.Settings;
 
@@ -1160,7 +1159,7 @@ public class frmImportDokumentow : SelvaRioForm
 					status = ImportManager.Instance.ImportRow(document.ID, document.Type, m_dstMagID, importedRow, new ImportManager.PriceCalculatorDelegate(PriceCalculator), context);
 				}
 				Trace.TraceInformation("Import towaru " + importedRow.ArticleID + " zakończony po czasie: " + DateTime.Now.Subtract(period2).TotalSeconds + " [s]");
-				if (status == ImportManager.ImportRowStatus.OK)
+				if (status == ImportManager.ImportRowStatus.Done)
 				{
 					m_itemsAdded++;
 					progressImportu.Value = j++ + 1;

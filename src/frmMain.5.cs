@@ -15,7 +15,6 @@ using System.Diagnostics;
 using magazyn.Forms.Documents;
 using magazyn.Forms.BatchNumbers;
 using magazyn.Forms.VatRates;
-using magazyn.Forms.LocationsTemplate;
 using magazyn.Forms.Currencies;
 using magazyn.Forms.Discounts;
 using magazyn.Locations;
