@@ -23,7 +23,6 @@ using magazyn.Logika.DocumentEvents;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.DedicatedColumns;
-using magazyn.Logika.Model.Logs;
 using magazyn.Properties;
 using magazyn.Forms.Settings;
 
