@@ -224,6 +224,18 @@ namespace magazyn.Tests.Base
             }
         }
 
+        public int AddArticle(string baseName, decimal amount, decimal price)
+        {
+            return AddArticle(baseName, amount, price, false, false, null);
+        }
+        public int AddArticle(string baseName, decimal amount, decimal price, bool service)
+        {
+            return AddArticle(baseName, amount, price, service, false, null);
+        }
+        public int AddArticle(string baseName, decimal amount, decimal price, bool service, bool product)
+        {
+            return AddArticle(baseName, amount, price, service, product, null);
+        }
         public int AddArticle(string baseName, decimal amount, decimal price, bool service, IEnumerable<string> serials)
         {
             return AddArticle(baseName, amount, price, service, false, serials);
@@ -326,6 +338,11 @@ namespace magazyn.Tests.Base
             }
         }
 
+        public int AddDocumentElement(int docID, int articleID, decimal amount, decimal price)
+        {
+            return AddDocumentElement(docID, articleID, amount, price, null, null);
+        }
+
         public int AddDocumentElement(int docID, int articleID, decimal amount, decimal price,
             IEnumerable<string> serials)
         {
@@ -353,6 +370,11 @@ namespace magazyn.Tests.Base
             // Unlike the overload that takes a document type, this one does not record the
             // document for deletion, since it edits an existing document.
             return m_frmDocEdit.DocumentID.ID;
+        }
+
+        public int AddDocumentElement(RRM docType, int articleID, decimal amount, decimal price)
+        {
+            return AddDocumentElement(docType, articleID, amount, price, null, null);
         }
 
         public int AddDocumentElement(RRM docType, int articleID, decimal amount, decimal price,
@@ -1184,6 +1206,11 @@ namespace magazyn.Tests.Base
             if (value != desiredValue)
                 throw new Exception("Niewłaściwa wartość dokumentu. Oczekiwana: " + desiredValue +
                    ", Aktualna: " + value);
+        }
+
+        protected void CheckSerials(int articleID, params string[] serialNumbers)
+        {
+            CheckSerials(articleID, (IEnumerable<string>)serialNumbers);
         }
 
         protected void CheckSerials(int articleID, IEnumerable<string> serialNumbers)

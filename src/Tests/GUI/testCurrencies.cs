@@ -55,7 +55,7 @@ namespace magazyn.Tests.GUI
 
 
             m_rateID = db.SqlIntQ(@"INSERT INTO dbo.CurrencyRates(IDSrcCurrency, IDDstCurrency, Rate) VALUES " +
-                                @"(@BaseCurrID, @CurrID, @Rate) SELECT CAST(SCOPE_IDENTITY() AS INT)", new SqlParameter("@BaseCurrID", magazyn.Model.Ustawienia.DefaultCurrency.ID),
+                                @"(@BaseCurrID, @CurrID, @Rate) SELECT CAST(SCOPE_IDENTITY() AS INT)", new SqlParameter("@BaseCurrID", magazyn.Ustawienia.DefaultCurrency.ID),
                 new SqlParameter("@CurrID", m_currID), new SqlParameter("@Rate", rate));
             if (m_rateID == -1)
                 throw new Exception("Nie udało się utworzyć testowego kursu walut: " + db.LastError);
