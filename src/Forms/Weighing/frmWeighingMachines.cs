@@ -69,7 +69,7 @@ namespace magazyn.Forms.Weighing
 
             {
 
-                this.dgElements.SelectRowWithID(frmWeighingMachineEdit.Id, false);
+                this.dgElements.SelectRowWithID(frmWeighingMachineEdit.Id);
 
             }
 
@@ -129,7 +129,7 @@ namespace magazyn.Forms.Weighing
 
         {
 
-            int selectedRowID = this.dgElements.GetSelectedRowID(true);
+            int selectedRowID = this.dgElements.GetSelectedRowID();
 
             // -1 means no row is selected, and the edit dialog is not opened.
             if (selectedRowID != -1)

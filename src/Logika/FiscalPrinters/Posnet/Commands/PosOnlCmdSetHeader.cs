@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using magazyn.Logika.FiscalPrinters.Posnet.Messages;
+using magazyn.Logika.FiscalPrinters.Posnet.Utils;
 using magazyn.Logika.FiscalPrinters.Commons.Connections;
 using magazyn.Commons.Utils;
 
@@ -21,12 +22,12 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Commands
         {
             // Header lines are separated by LF. The firm name is cut to 256 characters, and the
             // city and street to 70 each.
-            string header = "&c&1" + Str.TrimLength(firmName, 256) + "&1" + (char)PosConstants.ASCII_LF;
+            string header = "&c&1" + Str.TrimLength(firmName, 256) + "&1" + PosCommons.LF;
             // The postal code is checked before the rest is built, so a bad code is reported
             // through ExceptionHelper before any command is sent.
             if (!magazyn.Logika.Helpers.ContractorsHelper.Instance.VerifyPostalCode(postCode))
                 magazyn.Logika.Exceptions.ExceptionHelper.ThrowLMExceptionSoft("Niepoprawny kod pocztowy firmy. Proszę ustawić poprawną wartość w ustawieniach programu - 'Dane firmy'");
-            header += "&c&2" + postCode + "&2" + " " + "&3" + Str.TrimLength(city, 70) + "&3" + (char)PosConstants.ASCII_LF + "&c&5" + Str.TrimLength(streetAddr, 70) + "&5";
+            header += "&c&2" + postCode + "&2" + " " + "&3" + Str.TrimLength(city, 70) + "&3" + PosCommons.LF + "&c&5" + Str.TrimLength(streetAddr, 70) + "&5";
 
             return header;
         }

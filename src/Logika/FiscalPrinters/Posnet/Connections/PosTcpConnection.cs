@@ -104,9 +104,9 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Connections
                         cur = buf[0];
                     else
                         isStop = true;
-                    if (cur == PosConstants.STX)
+                    if (cur == PosCommons.STX)
                         startStore = true;
-                    else if (cur == PosConstants.ETX)
+                    else if (cur == PosCommons.ETX)
                         isStop = true;
                     if (startStore)
                         lst.Add((Byte)cur);
