@@ -797,7 +797,7 @@ namespace magazyn.GridToolbar
             AddDateFilterPeriods(label, column, TIME_PERIODS);
         }
 
-        public void AddDateFilterPeriods(String label, String column, String[] periods)
+        public void AddDateFilterPeriods(String label, String column, params String[] periods)
         {
             if (m_dynamicGrid == null)
                 throw new Exception("Field DynamicGrid not set!");

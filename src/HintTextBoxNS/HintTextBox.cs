@@ -12,7 +12,6 @@ using magazyn.DalnoZa.DAO;
 using System.Data.SqlClient;
 using magazyn.Forms.Base;
 using magazyn.Logika.Binding;
-using magazyn.Logika.Linq;
 using magazyn.Forms;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.HintTextBoxNS.UI;

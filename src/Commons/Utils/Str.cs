@@ -123,7 +123,7 @@ namespace magazyn.Commons.Utils
         /// <summary>
         /// Each piece uses the next limit in turn; text beyond the sum of limits is dropped.
         /// </summary>
-        public static string[] SplitIntoArrayOfString(string text, int[] limitArray)
+        public static string[] SplitIntoArrayOfString(string text, params int[] limitArray)
         {
             List<string> lst = new List<string>();
             string remaining = text;

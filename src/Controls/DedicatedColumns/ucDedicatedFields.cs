@@ -19,7 +19,6 @@ using magazyn.Logika.Binding.Exceptions;
 using System.IO;
 using System.Diagnostics;
 using magazyn.Commons.Enums;
-using magazyn.Logika.DataAccess;
 using magazyn.Logika.GS1;
 using magazyn.HintTextBoxNS;
 
@@ -347,7 +346,7 @@ namespace magazyn.Controls.DedicatedColumns
                 DedicatedColumn column = (DedicatedColumn)linkLabel.Tag;
 
                 //okno wyboru towaru
-                frmSearch form = new frmSearch(Program.g_FormaGlowna, (column.Type == "ItemLink" ? SearchFormSelectModes.Artykuly_z_poziomem_dostepu : SearchFormSelectModes.Documents));
+                frmSearch form = new frmSearch(Program.g_FormaGlowna, (column.Type == "ItemLink" ? SearchFormSelectModes.Items : SearchFormSelectModes.Documents));
                 form.Multiselect = false;
                 if (form.ShowDialog() == DialogResult.OK)
                 {

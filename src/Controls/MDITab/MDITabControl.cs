@@ -212,7 +212,7 @@ namespace magazyn.Controls.MDITab {
             if(MsgBox.ShowQuestion("Czy na pewno chcesz wyłączyć pasek zakładek?") != DialogResult.Yes) {
                 return;
             }
-            if(Logika.Commons.Ustawienia.CurrentUser != null) {
+            if(Ustawienia.CurrentUser != null) {
                 Ustawienia.CurrentUser.UserSettings.ShowTabBar = Trilean.False;
                 Ustawienia.CurrentUser.UserSettings.ModifiedFlag = true;
             }

@@ -13,7 +13,6 @@ using magazyn.Forms.Mails;
 using magazyn.Logika;
 using magazyn.Logika.Exceptions;
 using magazyn.Logika.Helpers;
-using magazyn.Logika.Interfaces;
 using magazyn.Logika.Managers;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Modules;

@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.GridToolbar;
+using magazyn.MIRALIO;
+using magazyn.MIRALIO.Model.DAO;
 using magazyn.MIRALIO.UI.Dialogs;
+using magazyn.MIRALIO.UI.Forms;
 
 namespace magazyn.Forms.Base
 {
@@ -94,6 +98,68 @@ namespace magazyn.Forms.Base
                 fields += " , '" + SqlUtils.SecureString(field.Value ?? "") + "' AS [" + SqlUtils.SecureString(field.Key) + "]";
             }
             return "SELECT " + fields;
+        }
+
+        /// <summary>
+        /// Otwiera projektant MIRALIO dla szablonu raportu (-1: nowy szablon): nagłówek z pól
+        /// raportu, elementy z bieżącego zapytania siatki.
+        /// </summary>
+        protected void PerformDedicatedMIRALIODesign(DynamicGridCtrl grid, int templateId)
+        {
+            if (grid == null || !grid.IsBinded)
+                return;
+
+            using (db.GetConnection())
+            {
+                Cursor = Cursors.WaitCursor;
+                MIRALIOMainForm form = new MIRALIOMainForm();
+                form.Initialize(ReportTemplateType, db.GetConnection(), PrepareSqlQuery(GenerateFieldsMap()), new SubQuery[] { PrepareSubQuery(grid) });
+                if (templateId != -1)
+                {
+                    form.Open(templateId);
+                }
+                Cursor = Cursors.Default;
+                form.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Drukuje raport według własnego szablonu MIRALIO.
+        /// </summary>
+        protected void PerformDedicatedPrintout(DynamicGridCtrl grid, int templateId)
+        {
+            if (grid == null || !grid.IsBinded)
+                return;
+
+            try
+            {
+                Cursor = Cursors.WaitCursor;
+                String result = new TemplatePrinting().PrintTemplate(templateId, PrepareSqlQuery(GenerateFieldsMap()), new SubQuery[] { PrepareSubQuery(grid) }, -1);
+                if (result != "")
+                {
+                    MsgBox.ShowError("Wystąpił błąd podczas wydruku: @1", result);
+                }
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+        }
+
+        /// <summary>
+        /// Elementy wydruku: zapytanie siatki z jej parametrami.
+        /// </summary>
+        private SubQuery PrepareSubQuery(DynamicGridCtrl grid)
+        {
+            SqlParameter[] sqlParameters = null;
+            String query = grid.PreparePureSqlStatement(out sqlParameters);
+            if (String.IsNullOrEmpty(query))
+                return null;
+
+            List<SqlParameter> l = new List<SqlParameter>();
+            l.AddRange(grid.DAO.SqlParameters);
+            l.AddRange(sqlParameters);
+            return new SubQuery(T.R("Elementy"), query, l.ToArray());
         }
 
         public override string GetPrintoutTitle()

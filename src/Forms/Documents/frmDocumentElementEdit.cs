@@ -120,7 +120,7 @@ namespace magazyn.Forms.Documents
 
             // A PositiveNumber LMTextBox supplies its parsed value; any other box is parsed with
             // decimal.Parse, which throws on empty or non-numeric text.
-            if (txtQty is Controls.LMTextBox && (((Controls.LMTextBox)txtQty).ValueType == Controls.ValueTypes.Decimal))
+            if (txtQty is Controls.LMTextBox && (((Controls.LMTextBox)txtQty).ValueType == magazyn.Controls.ValueTypes.Decimal))
                 qty = ((Controls.LMTextBox)txtQty).DecValue;
             else
                 qty = decimal.Parse(txtQty.Text);

@@ -16,7 +16,6 @@ using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Modules;
 using magazyn.Logika.Binding.Exceptions;
-using magazyn.Serials.Queries;
 using magazyn.Logika.DataImport;
 using magazyn.Forms.Mails;
 using magazyn.Logika.Model.Documents.Invoices;
@@ -1118,14 +1117,14 @@ namespace magazyn.Forms.Documents.Invoices
                 f.SqlParameters.Add(new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id));
                 if (f.ShowDialog() == DialogResult.OK)
                 {
-                    m_dao.LinkWithWZ(m_docID, f.SelectedID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+                    m_dao.LinkWithWZ(m_docID, f.SelectedIDs[0], Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
                     // The WZ's contractor is taken only when none is chosen yet and the WZ has
                     // one, so an already chosen contractor is never replaced.
                     if (lormenexAccount.SelectedID == int.MinValue)
                     {
                         DocumentDAO dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
                         Document doc = new Document();
-                        doc.ID = f.SelectedID;
+                        doc.ID = f.SelectedIDs[0];
                         dao.FillDocument(doc);
                         if (doc.ContractorID > 0)
                             lormenexAccount.SelectedID = doc.ContractorID;
@@ -1737,7 +1736,7 @@ namespace magazyn.Forms.Documents.Invoices
             this.dgElements.PagingModeSwithingEnabled = true;
             this.dgElements.ResizeAllRows = true;
             session1.Key = "_DynamicGridCtrl";
-            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Standard;
+            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Weak;
             session1.UserID = -1;
             this.dgElements.Session = session1;
             this.dgElements.ShowCloseButton = false;

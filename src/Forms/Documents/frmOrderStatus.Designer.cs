@@ -90,7 +90,7 @@ namespace magazyn.Forms.Documents
             this.dgElements.PagingModeSwithingEnabled = true;
             this.dgElements.ResizeAllRows = true;
             session1.Key = "_DynamicGridCtrl";
-            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Standard;
+            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Weak;
             session1.UserID = -1;
             this.dgElements.Session = session1;
             this.dgElements.ShowCloseButton = false;

@@ -77,7 +77,7 @@ namespace magazyn.Forms.JPK
 			}
 
 			//domyślny katalog JPK
-			string sJPKDir = ObslugaPlikow.ZnajdzKatalogGlownyProgramu();
+			string sJPKDir = FileUtils.ZnajdzKatalogGlownyProgramu();
 			sJPKDir = sJPKDir.TrimEnd(new char[] { '/', '\\' });
 			if (!string.IsNullOrEmpty(sJPKDir))
 				sJPKDir += "\\JPK";

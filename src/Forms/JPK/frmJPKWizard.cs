@@ -75,7 +75,7 @@ namespace magazyn.Forms.JPK
 				this.cmbWarehouse.SelectedIndex = 0;
 
 			//domyślny katalog JPK
-			string sJPKDir = ObslugaPlikow.ZnajdzKatalogGlownyProgramu();
+			string sJPKDir = FileUtils.ZnajdzKatalogGlownyProgramu();
 			sJPKDir = sJPKDir.TrimEnd(new char[] { '/', '\\' });
 			if (!string.IsNullOrEmpty(sJPKDir))
 				sJPKDir += "\\JPK";

@@ -526,7 +526,7 @@ namespace magazyn.GridToolbar.Generators
                 }
             }
 
-            ExportToExcel.AddPayload(worksheet, payloadCount);
+            ExportToExcel.AddPayload(worksheet, (int)payloadCount);
             workbook.Worksheets.Add(worksheet);
             workbook.Save(m_fileName);
         }

@@ -14,7 +14,6 @@ using System.Security.Principal;
 using magazyn.Forms.Utils;
 using magazyn.Logika.Model.DedicatedColumns;
 using System.Management;
-using magazyn.Logika.GlobalDefs;
 
 namespace magazyn.Logika.DbUtils
 {

@@ -5,7 +5,6 @@ using magazyn.Logika.DAO;
 using System.Data.SqlClient;
 using magazyn.Logika.Model.DedicatedColumns;
 using System.Text.RegularExpressions;
-using magazyn.Logika.GlobalDefs;
 
 namespace magazyn.Logika.DbUtils
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
-using magazyn.Forms.Documents.DocumentElementEdit;
 using magazyn.Logika.Binding;
 using magazyn.Logika.Binding.Exceptions;
 

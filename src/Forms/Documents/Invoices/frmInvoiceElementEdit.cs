@@ -2,11 +2,11 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
-using magazyn.Forms.Documents.DocumentElementEdit;
 using magazyn.Logika.Binding;
 using magazyn.Logika.Binding.Exceptions;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Helpers;
+using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model.Elements;
 
 namespace magazyn.Forms.Documents.Invoices
@@ -61,6 +61,12 @@ namespace magazyn.Forms.Documents.Invoices
         protected bool IsForeignCurrencyInvoice
         {
             get { return m_dao.IsForeignCurrencyDocument(m_documentID, m_docType); }
+        }
+
+        /// <summary>Manager of the invoice's document type, for derived editors' checks.</summary>
+        protected InvoiceManager InvManager
+        {
+            get { return (InvoiceManager)DocumentManagerFactory.CreateManager(m_docType); }
         }
 
         /// <summary>Price lists can be chosen for this document type.</summary>

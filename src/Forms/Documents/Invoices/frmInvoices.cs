@@ -895,7 +895,7 @@ namespace magazyn.Forms.Documents.Invoices
             if (!dgDocuments.IsBinded)
                 return;
 
-            if ((e.Mode == RefreshViewModes.OnlyIfPaging && dgDocuments.PagingMode) || (e.Mode == RefreshViewModes.Always))
+            if ((e.Mode == RefreshViewModes.OnlyIfPaging && dgDocuments.PagingMode) || (e.Mode == RefreshViewModes.Force))
             {
                 dgDocuments.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
             }

@@ -1,5 +1,4 @@
 using magazyn.Commons.Utils;
-using magazyn.Forms.Customers;
 using magazyn.Forms.SerialNumbers;
 using magazyn.HintTextBoxNS;
 using magazyn.HintTextBoxNS.Model;

@@ -28,7 +28,6 @@ using magazyn.Forms.Base;
 using magazyn.Forms.Documents.Invoices;
 using magazyn.Logika.FiscalPrinters.Commons.Exceptions;
 using magazyn.Logika.Exceptions;
-using magazyn.Logika.Model.Tags;
 
 namespace magazyn.Forms.Documents.Orders
 {

@@ -226,7 +226,7 @@ namespace magazyn.Forms.Documents.Payments
             // OnlyIfPaging refreshes only a paged grid. Everytime always refreshes. Any other mode
             // does nothing.
             if ((e.Mode == RefreshViewModes.OnlyIfPaging && dgDocuments.PagingMode) ||
-                (e.Mode == RefreshViewModes.Everytime))
+                (e.Mode == RefreshViewModes.Force))
             {
                 dgDocuments.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
             }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model;
-using magazyn.Logika.Printer.Templates;
 using magazyn.Commons.DataStructures;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Accelerators;

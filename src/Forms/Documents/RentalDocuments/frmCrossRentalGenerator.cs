@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Model;
-using magazyn.Logika.Printer.Templates;
 using magazyn.Commons.DataStructures;
 using magazyn.Commons.Utils;
 using magazyn.Logika.Accelerators;

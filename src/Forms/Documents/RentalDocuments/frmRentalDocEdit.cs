@@ -43,7 +43,6 @@ using magazyn.Properties;
 using magazyn.GridToolbar.UI;
 using magazyn.Forms.Documents.Import;
 using magazyn.Commons.Enums;
-using magazyn.Forms.Utils.SQLEditor;
 using System.Linq;
 using System.IO;
 using magazyn.DynamicGrid.UI.Controls;

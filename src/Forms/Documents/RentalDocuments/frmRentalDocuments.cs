@@ -97,8 +97,8 @@ namespace magazyn.Forms.Documents.RentalDocuments {
                         new System.Data.SqlClient.SqlParameter("@WarehouseID", magazyn.Magazyny.AktualnyMagazyn.Id),
                         new System.Data.SqlClient.SqlParameter("@IsNet", magazyn.Ustawienia.PricesMode == magazyn.PricesModes.Netto),
                         new System.Data.SqlClient.SqlParameter("@ShowUserDocsOnly", magazyn.Logika.DAO.PermissionsDAO.Instance.ShowUserDocsOnly),
-                        magazyn.Logika.Database.db.Par("@ShowNotRelatedOnly", NotRelatedTo != ((RRM)(null))),
-                        magazyn.Logika.Database.db.Par("@RelatedDocumentType", magazyn.Commons.Utils.SqlUtils.NullableObj(NotRelatedTo))});
+                        magazyn.db.Par("@ShowNotRelatedOnly", NotRelatedTo != ((RRM)(null))),
+                        magazyn.db.Par("@RelatedDocumentType", magazyn.Commons.Utils.SqlUtils.NullableObj(NotRelatedTo))});
             // Select mode hides add, edit and delete and disables PDF, leaving selection and OK.
             if (m_selectMode) {
                 this.Text = T.R(m_documentTemplate.Name) + " - " + T.R("wybierz dokument") + ".";
@@ -145,7 +145,7 @@ namespace magazyn.Forms.Documents.RentalDocuments {
                             // A false result means the database refused the delete, so the error
                             // shown comes from db.LastError, not from an exception.
                             if (!m_dao.DeleteDocument(((int)(cellValue)))) {
-                                MsgBox.ShowError("Nie można usunąć dokumentu, ze względu na zależności w bazie. Szczegóły błędu: @1", magazyn.Logika.Database.db.LastError);
+                                MsgBox.ShowError("Nie można usunąć dokumentu, ze względu na zależności w bazie. Szczegóły błędu: @1", magazyn.db.LastError);
                             }
                         }
                         catch (magazyn.Logika.Exceptions.LMException ex) {
@@ -199,7 +199,7 @@ namespace magazyn.Forms.Documents.RentalDocuments {
             // With OnlyIfPaging, reload only in paging mode; AnyTime always reloads.
             if (((e.Mode == magazyn.Forms.Base.RefreshViewModes.OnlyIfPaging)
                         && dgDocuments.PagingMode)
-                        || (e.Mode == magazyn.Forms.Base.RefreshViewModes.AnyTime)) {
+                        || (e.Mode == magazyn.Forms.Base.RefreshViewModes.Force)) {
                 dgDocuments.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
             }
         }
