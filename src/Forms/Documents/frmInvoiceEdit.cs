@@ -148,7 +148,7 @@ namespace magazyn.Forms.Documents.Invoices
             try
             {
                 T.Translate(this);
-                Icon = (Icon)ResourcesUtils.GetLocalizedObject(GetType().Assembly, "magazyn.Properties.Resources", Magazyny.RuchyMagazynowe[m_docType].ShortName);
+                Icon = (Icon)ResourcesUtils.GetLocalizedObject(GetType().Assembly, "magazyn.Properties.Resources", Magazyny.RuchyMagazynowe[(RodzajRuchowMagazynowych)(int)m_docType].ShortName);
                 if (m_isNew)
                 {   // Tworzenie nowego dokumentu                
                     // The invoice row is created in the database as soon as the form opens, before
@@ -169,7 +169,7 @@ namespace magazyn.Forms.Documents.Invoices
                     DocID = m_docID;
                 }
 
-                Text = (m_isNew ? T.R("Nowy dokument:") + " " : T.R("Edycja dokumentu:") + " ") + T.R(Magazyny.RuchyMagazynowe[m_docType].Name);
+                Text = (m_isNew ? T.R("Nowy dokument:") + " " : T.R("Edycja dokumentu:") + " ") + T.R(Magazyny.RuchyMagazynowe[(RodzajRuchowMagazynowych)(int)m_docType].Name);
                 // The trailing asterisk marks documents stored with the Simple invoice algorithm.
                 if (m_dao.GetInvoiceAlgorithm(m_docID) == InvoiceAlgorithm.Simple)
                 {
@@ -266,7 +266,7 @@ namespace magazyn.Forms.Documents.Invoices
                 WidocznoscKontrolek.UstawDlaObiektu(this);
                 // The second pass is keyed by the type's database name plus "&True" or "&False",
                 // so visibility rules can differ between new and edited documents of one type.
-                WidocznoscKontrolek.UstawDlaObiektu(this, Magazyny.RuchyMagazynowe[m_docType].DbName + "&" + (m_isNew || (GuiLikeNew == true)).ToString());
+                WidocznoscKontrolek.UstawDlaObiektu(this, m_docType, m_isNew || (GuiLikeNew == true));
             }
             catch (Exception ex)
             {
