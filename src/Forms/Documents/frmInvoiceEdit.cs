@@ -16,7 +16,6 @@ using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Logika.Helpers;
 using magazyn.Logika.Modules;
 using magazyn.Logika.Binding.Exceptions;
-using magazyn.Serials.Queries;
 using magazyn.Logika.DataImport;
 using magazyn.Forms.Mails;
 using magazyn.Logika.Model.Documents.Invoices;
@@ -149,7 +148,7 @@ namespace magazyn.Forms.Documents.Invoices
             try
             {
                 T.Translate(this);
-                Icon = (Icon)ResourcesUtils.GetLocalizedObject(GetType().Assembly, "magazyn.Properties.Resources", Magazyny.RuchyMagazynowe[m_docType].ShortName);
+                Icon = (Icon)ResourcesUtils.GetLocalizedObject(GetType().Assembly, "magazyn.Properties.Resources", Magazyny.RuchyMagazynowe[(RodzajRuchowMagazynowych)(int)m_docType].ShortName);
                 if (m_isNew)
                 {   // Tworzenie nowego dokumentu                
                     // The invoice row is created in the database as soon as the form opens, before
@@ -170,7 +169,7 @@ namespace magazyn.Forms.Documents.Invoices
                     DocID = m_docID;
                 }
 
-                Text = (m_isNew ? T.R("Nowy dokument:") + " " : T.R("Edycja dokumentu:") + " ") + T.R(Magazyny.RuchyMagazynowe[m_docType].Name);
+                Text = (m_isNew ? T.R("Nowy dokument:") + " " : T.R("Edycja dokumentu:") + " ") + T.R(Magazyny.RuchyMagazynowe[(RodzajRuchowMagazynowych)(int)m_docType].Name);
                 // The trailing asterisk marks documents stored with the Simple invoice algorithm.
                 if (m_dao.GetInvoiceAlgorithm(m_docID) == InvoiceAlgorithm.Simple)
                 {
@@ -267,7 +266,7 @@ namespace magazyn.Forms.Documents.Invoices
                 WidocznoscKontrolek.UstawDlaObiektu(this);
                 // The second pass is keyed by the type's database name plus "&True" or "&False",
                 // so visibility rules can differ between new and edited documents of one type.
-                WidocznoscKontrolek.UstawDlaObiektu(this, Magazyny.RuchyMagazynowe[m_docType].DbName + "&" + (m_isNew || (GuiLikeNew == true)).ToString());
+                WidocznoscKontrolek.UstawDlaObiektu(this, m_docType, m_isNew || (GuiLikeNew == true));
             }
             catch (Exception ex)
             {
@@ -1118,14 +1117,14 @@ namespace magazyn.Forms.Documents.Invoices
                 f.SqlParameters.Add(new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id));
                 if (f.ShowDialog() == DialogResult.OK)
                 {
-                    m_dao.LinkWithWZ(m_docID, f.SelectedID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+                    m_dao.LinkWithWZ(m_docID, f.SelectedIDs[0], Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
                     // The WZ's contractor is taken only when none is chosen yet and the WZ has
                     // one, so an already chosen contractor is never replaced.
                     if (lormenexAccount.SelectedID == int.MinValue)
                     {
                         DocumentDAO dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
                         Document doc = new Document();
-                        doc.ID = f.SelectedID;
+                        doc.ID = f.SelectedIDs[0];
                         dao.FillDocument(doc);
                         if (doc.ContractorID > 0)
                             lormenexAccount.SelectedID = doc.ContractorID;
@@ -1737,7 +1736,7 @@ namespace magazyn.Forms.Documents.Invoices
             this.dgElements.PagingModeSwithingEnabled = true;
             this.dgElements.ResizeAllRows = true;
             session1.Key = "_DynamicGridCtrl";
-            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Standard;
+            session1.KeyMode = magazyn.DalnoZa.Utils.SessionKeyModes.Weak;
             session1.UserID = -1;
             this.dgElements.Session = session1;
             this.dgElements.ShowCloseButton = false;
