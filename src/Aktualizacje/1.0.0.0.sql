@@ -522,6 +522,7 @@ CREATE TABLE [dbo].[CurrencyRates] (
     [IDDstCurrency] int NULL,
     [IDSrcCurrency] int NULL,
     [Rate] decimal(18,4) NULL,
+    [Date] datetime NULL,
     CONSTRAINT [PK_CurrencyRates] PRIMARY KEY ([IDCurrencyRate])
 );
 
@@ -865,6 +866,7 @@ CREATE TABLE [dbo].[InvoiceLines] (
     [PriceNet] decimal(18,4) NULL,
     [Quantity] decimal(18,4) NULL,
     [Remarks] nvarchar(max) NULL,
+    [IDOrderLine] int NULL,
     CONSTRAINT [PK_InvoiceLines] PRIMARY KEY ([IDInvoiceLine])
 );
 
@@ -1233,7 +1235,7 @@ CREATE TABLE [dbo].[Orders] (
 CREATE TABLE [dbo].[OrderStatus] (
     [IDOrderStatus] int IDENTITY(1,1) NOT NULL,
     [Name] nvarchar(255) NULL,
-    [SetUpAction] nvarchar(255) NULL,
+    [SetUpAction] int NULL,
     [UseOnZO] bit NULL DEFAULT (0),
     [UseOnOF] bit NULL DEFAULT (0),
     [UseOnZD] bit NULL DEFAULT (0),
@@ -1357,7 +1359,7 @@ CREATE TABLE [dbo].[RentalElementsRelations] (
 CREATE TABLE [dbo].[RentalStatus] (
     [IDRentalStatus] int IDENTITY(1,1) NOT NULL,
     [Name] nvarchar(255) NULL,
-    [SetUpAction] nvarchar(255) NULL,
+    [SetUpAction] int NULL,
     [Action] nvarchar(255) NULL,
     CONSTRAINT [PK_RentalStatus] PRIMARY KEY ([IDRentalStatus])
 );
@@ -1379,6 +1381,7 @@ CREATE TABLE [dbo].[ReservationLines] (
     [IDItem] int NULL,
     [Quantity] decimal(18,4) NULL,
     [Remarks] nvarchar(max) NULL,
+    [IDOrderLine] int NULL,
     CONSTRAINT [PK_ReservationLines] PRIMARY KEY ([IDReservationLine])
 );
 
@@ -1867,4 +1870,70 @@ INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'UseVAT', N'Tak');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'PricesMode', N'Netto');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'InvoiceAlgorithm', N'Netto');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'Logging', N'Tak');
+-- Orders, rental, reservations, weight and custom documents (functions and procedures)
+-- Quantity of an order line realized so far: the larger of what warehouse documents and what
+-- invoices linked to the line carry (a WZ made from an invoice links both to the same line).
+EXEC (N'CREATE FUNCTION [dbo].[OrderLineRealization] (@IDOrderLine int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Wh decimal(18,4), @Inv decimal(18,4);
+    SELECT @Wh = ISNULL(SUM(ABS(ISNULL([Ilosc], 0))), 0) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDOrderLine] = @IDOrderLine;
+    SELECT @Inv = ISNULL(SUM(ISNULL([Quantity], 0)), 0) FROM [dbo].[InvoiceLines] WHERE [IDOrderLine] = @IDOrderLine;
+    RETURN CASE WHEN @Inv > @Wh THEN @Inv ELSE @Wh END;
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[OrderLineToBeRealised] (@IDOrderLine int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Qty decimal(18,4);
+    SELECT @Qty = ISNULL([Quantity], 0) - [dbo].[OrderLineRealization]([IDOrderLine])
+    FROM [dbo].[OrderLines] WHERE [IDOrderLine] = @IDOrderLine AND [IDItem] IS NOT NULL;
+    RETURN CASE WHEN ISNULL(@Qty, 0) > 0 THEN @Qty ELSE 0 END;
+END');
+
+-- Net value of an order; @BaseCurrency = 0 gives it in the order''s own currency.
+EXEC (N'CREATE FUNCTION [dbo].[OrderValue] (@IDOrder int, @BaseCurrency bit)
+RETURNS decimal(18,2)
+AS
+BEGIN
+    DECLARE @Foreign bit = 0;
+    IF @BaseCurrency = 0 AND EXISTS (SELECT 1 FROM [dbo].[Orders] WHERE [IDOrder] = @IDOrder AND [IDCurrency] IS NOT NULL
+        AND [IDCurrency] <> ISNULL((SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency''), [IDCurrency]))
+        SET @Foreign = 1;
+    RETURN (SELECT ISNULL(SUM(ROUND(ISNULL([Quantity], 0) * ISNULL(CASE WHEN @Foreign = 1 THEN [ForeignCurrencyPriceNet] ELSE [PriceNet] END, 0), 2)), 0)
+        FROM [dbo].[OrderLines] WHERE [IDOrder] = @IDOrder AND [IDItem] IS NOT NULL);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[OrderGrossValue] (@IDOrder int, @BaseCurrency bit)
+RETURNS decimal(18,2)
+AS
+BEGIN
+    DECLARE @Foreign bit = 0;
+    IF @BaseCurrency = 0 AND EXISTS (SELECT 1 FROM [dbo].[Orders] WHERE [IDOrder] = @IDOrder AND [IDCurrency] IS NOT NULL
+        AND [IDCurrency] <> ISNULL((SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency''), [IDCurrency]))
+        SET @Foreign = 1;
+    RETURN (SELECT ISNULL(SUM(ROUND(ISNULL([Quantity], 0) * ISNULL(CASE WHEN @Foreign = 1 THEN [ForeignCurrencyPriceGross] ELSE [PriceGross] END, 0), 2)), 0)
+        FROM [dbo].[OrderLines] WHERE [IDOrder] = @IDOrder AND [IDItem] IS NOT NULL);
+END');
+
+-- Quantity of an item still to come on open orders of one type, counting as realization the
+-- warehouse documents of the two given types (0 = none) made from the order lines.
+EXEC (N'CREATE FUNCTION [dbo].[GetNotRealizedOrdersQuantities] (@ItemID int, @OrderType int, @RealizationType1 int, @RealizationType2 int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN (SELECT ISNULL(SUM(CASE WHEN ISNULL(l.[Quantity], 0) > ISNULL(x.[Qty], 0) THEN ISNULL(l.[Quantity], 0) - ISNULL(x.[Qty], 0) ELSE 0 END), 0)
+        FROM [dbo].[OrderLines] l
+        JOIN [dbo].[Orders] o ON o.[IDOrder] = l.[IDOrder]
+        LEFT JOIN [dbo].[OrderStatus] s ON s.[IDOrderStatus] = o.[IDOrderStatus]
+        OUTER APPLY (SELECT SUM(ABS(ISNULL(e.[Ilosc], 0))) AS [Qty]
+            FROM [dbo].[ElementRuchuMagazynowego] e
+            JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+            WHERE e.[IDOrderLine] = l.[IDOrderLine] AND r.[IDRodzajuRuchuMagazynowego] IN (@RealizationType1, @RealizationType2)) x
+        WHERE l.[IDItem] = @ItemID AND o.[IDOrderType] = @OrderType
+          AND ISNULL(s.[IsArchive], 0) = 0 AND (ISNULL(s.[SetUpAction], 0) & 256) = 0);
+END');
+
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')

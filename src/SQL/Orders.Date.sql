@@ -1,0 +1,1 @@
+SELECT [Date] FROM [dbo].[Orders] WHERE [IDOrder] = @IDOrder

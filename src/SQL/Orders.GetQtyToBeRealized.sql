@@ -1,0 +1,1 @@
+SELECT CAST(ISNULL([dbo].[OrderLineToBeRealised](@OrderLineID), 0) AS decimal(18,4))

@@ -1,0 +1,8 @@
+SELECT CAST(ISNULL(SUM(l.[Quantity]), 0) AS decimal(18,4))
+FROM [dbo].[OrderLines] l
+JOIN [dbo].[Orders] o ON o.[IDOrder] = l.[IDOrder]
+WHERE l.[IDItem] = @ItemID AND o.[IDOrderType] = @RelatedDocType AND o.[IDOrder] <> @ExclDocID
+  AND o.[IDOrder] IN (
+    SELECT r.[ID2] FROM [dbo].[DocumentRelations] r WHERE r.[ID1] = @DocID AND r.[IDType1] = @DocType AND r.[IDType2] = @RelatedDocType
+    UNION
+    SELECT r.[ID1] FROM [dbo].[DocumentRelations] r WHERE r.[ID2] = @DocID AND r.[IDType2] = @DocType AND r.[IDType1] = @RelatedDocType)

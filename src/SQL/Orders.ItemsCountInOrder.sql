@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[OrderLines] WHERE [IDOrder] = @IDOrder AND [IDItem] = @IDItem

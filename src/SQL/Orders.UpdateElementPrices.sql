@@ -1,0 +1,3 @@
+UPDATE [dbo].[OrderLines] SET [PriceNet] = @PriceNet, [PriceGross] = @PriceGross,
+    [ForeignCurrencyPriceNet] = @ForeignCurrencyPriceNet, [ForeignCurrencyPriceGross] = @ForeignCurrencyPriceGross, [Modified] = GETDATE()
+WHERE [IDOrderLine] = @ID

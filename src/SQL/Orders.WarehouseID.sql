@@ -1,0 +1,1 @@
+SELECT [IDWarehouse] FROM [dbo].[Orders] WHERE [IDOrder] = @IDOrder
