@@ -1,0 +1,1 @@
+SELECT TOP 1 [IDOrder] FROM [dbo].[Orders] WHERE [IDOrderType] = @DocType ORDER BY [IDOrder] DESC
