@@ -1352,7 +1352,7 @@ CREATE TABLE [dbo].[RentalElementsRelations] (
     [IDRentElement] int NULL,
     [IDReturnElement] int NULL,
     [Amount] decimal(18,4) NULL,
-    [DeclaredUnitsCount] int NULL,
+    [DeclaredUnitsCount] decimal(18,4) NULL,
     CONSTRAINT [PK_RentalElementsRelations] PRIMARY KEY ([IDRelation])
 );
 

@@ -1,0 +1,1 @@
+SELECT [IDRentalUnit], [Name] FROM [dbo].[RentalUnits] ORDER BY [Name]

@@ -1,0 +1,2 @@
+UPDATE [dbo].[RentalElementsRelations] SET [DeclaredUnitsCount] = @Val
+WHERE [IDReturnElement] = @RetElementID AND [IDRentElement] = @RentElementID

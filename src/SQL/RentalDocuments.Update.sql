@@ -1,0 +1,2 @@
+UPDATE [dbo].[RentalDocuments] SET [DateFrom] = @DateFrom, [DateTo] = @DateTo, [IDStatus] = @IDStatus, [IssuedDate] = @IssuedDate
+WHERE [IDRentalDocument] = @ID

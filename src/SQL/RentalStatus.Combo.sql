@@ -1,0 +1,1 @@
+SELECT [IDRentalStatus], [Name] FROM [dbo].[RentalStatus] ORDER BY [Name]

@@ -1,0 +1,1 @@
+SELECT ISNULL((SELECT [Name] FROM [dbo].[RentalStatus] WHERE [IDRentalStatus] = @ID), N'')
