@@ -543,6 +543,14 @@ CREATE TABLE [dbo].[CustomDocuments] (
     [PatternToEndLen] nvarchar(255) NULL,
     [ShowUserDocsOnly] bit NULL DEFAULT (0),
     [WarehouseID] int NULL,
+    [IDCustomDocumentType] int NULL,
+    [IDWarehouse] int NULL,
+    [IDAccount] int NULL,
+    [IDUser] int NULL,
+    [IDCompany] int NULL,
+    [Date] datetime NULL,
+    [Number] nvarchar(255) NULL,
+    [Remarks] nvarchar(max) NULL,
     CONSTRAINT [PK_CustomDocuments] PRIMARY KEY ([IDCustomDocument])
 );
 
@@ -1395,7 +1403,7 @@ CREATE TABLE [dbo].[Reservations] (
     [IDType] int NULL,
     [IDUser] int NULL,
     [IDWarehouse] int NULL,
-    [Number] int NULL,
+    [Number] nvarchar(255) NULL,
     [Operator] int NULL,
     [Remarks] nvarchar(max) NULL,
     CONSTRAINT [PK_Reservations] PRIMARY KEY ([IDReservation])
@@ -1713,6 +1721,8 @@ CREATE TABLE [dbo].[WeighingMachines] (
     [Host] nvarchar(255) NULL,
     [LivePort] int NULL,
     [Port] int NULL,
+    [Name] nvarchar(255) NULL,
+    [IDUnit] int NULL,
     CONSTRAINT [PK_WeighingMachines] PRIMARY KEY ([IDWeighingMachine])
 );
 
@@ -1738,11 +1748,12 @@ CREATE TABLE [dbo].[WeightDocuments] (
     [IDWarehouse] int NULL,
     [LeaveDate] datetime NULL,
     [Mode] int NULL,
-    [Number] int NULL,
+    [Number] nvarchar(255) NULL,
     [Remarks] nvarchar(max) NULL,
     [TransportNumber] nvarchar(255) NULL,
     [WeightGross] decimal(18,4) NULL,
     [WeightTare] decimal(18,4) NULL,
+    [LastWeight] decimal(18,4) NULL,
     CONSTRAINT [PK_WeightDocuments] PRIMARY KEY ([IDWeightDocument])
 );
 

@@ -1,0 +1,2 @@
+INSERT INTO [dbo].[ReservationsDeliveriesRelations] ([IDReservationLine], [IDDeliveryLine], [Quantity])
+VALUES (@ReservationLineID, @DeliveryLineID, @Quantity)

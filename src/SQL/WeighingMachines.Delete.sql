@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[WeighingMachines] WHERE [IDWeighingMachine] = @ID;

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocumentLine] = @ID
