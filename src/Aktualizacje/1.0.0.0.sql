@@ -1947,4 +1947,14 @@ BEGIN
           AND ISNULL(s.[IsArchive], 0) = 0 AND (ISNULL(s.[SetUpAction], 0) & 256) = 0);
 END');
 
+-- Net weight of a weight ticket: the lines' net weights, or gross less tare while it has none.
+EXEC (N'CREATE FUNCTION [dbo].[CalculateWeightNet] (@IDWeightDocument int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    IF EXISTS (SELECT 1 FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocument] = @IDWeightDocument)
+        RETURN (SELECT ISNULL(SUM(ISNULL([WeightNet], 0)), 0) FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocument] = @IDWeightDocument);
+    RETURN (SELECT ISNULL([WeightGross], 0) - ISNULL([WeightTare], 0) FROM [dbo].[WeightDocuments] WHERE [IDWeightDocument] = @IDWeightDocument);
+END');
+
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
