@@ -1935,16 +1935,19 @@ EXEC (N'CREATE FUNCTION [dbo].[GetNotRealizedOrdersQuantities] (@ItemID int, @Or
 RETURNS decimal(18,4)
 AS
 BEGIN
-    RETURN (SELECT ISNULL(SUM(CASE WHEN ISNULL(l.[Quantity], 0) > ISNULL(x.[Qty], 0) THEN ISNULL(l.[Quantity], 0) - ISNULL(x.[Qty], 0) ELSE 0 END), 0)
+    DECLARE @Result decimal(18,4);
+    SELECT @Result = ISNULL(SUM(CASE WHEN x.[Qty] > x.[Done] THEN x.[Qty] - x.[Done] ELSE 0 END), 0)
+    FROM (SELECT ISNULL(l.[Quantity], 0) AS [Qty],
+            ISNULL((SELECT SUM(ABS(ISNULL(e.[Ilosc], 0)))
+                FROM [dbo].[ElementRuchuMagazynowego] e
+                JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                WHERE e.[IDOrderLine] = l.[IDOrderLine] AND r.[IDRodzajuRuchuMagazynowego] IN (@RealizationType1, @RealizationType2)), 0) AS [Done]
         FROM [dbo].[OrderLines] l
         JOIN [dbo].[Orders] o ON o.[IDOrder] = l.[IDOrder]
         LEFT JOIN [dbo].[OrderStatus] s ON s.[IDOrderStatus] = o.[IDOrderStatus]
-        OUTER APPLY (SELECT SUM(ABS(ISNULL(e.[Ilosc], 0))) AS [Qty]
-            FROM [dbo].[ElementRuchuMagazynowego] e
-            JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-            WHERE e.[IDOrderLine] = l.[IDOrderLine] AND r.[IDRodzajuRuchuMagazynowego] IN (@RealizationType1, @RealizationType2)) x
         WHERE l.[IDItem] = @ItemID AND o.[IDOrderType] = @OrderType
-          AND ISNULL(s.[IsArchive], 0) = 0 AND (ISNULL(s.[SetUpAction], 0) & 256) = 0);
+          AND ISNULL(s.[IsArchive], 0) = 0 AND (ISNULL(s.[SetUpAction], 0) & 256) = 0) x;
+    RETURN @Result;
 END');
 
 -- Net weight of a weight ticket: the lines' net weights, or gross less tare while it has none.
