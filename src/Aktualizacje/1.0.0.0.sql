@@ -477,7 +477,8 @@ CREATE TABLE [dbo].[CashDocuments] (
     [IDInvoice] int NULL,
     [IDType] int NULL,
     [IDUser] int NULL,
-    [Number] int NULL,
+    [IDWarehouse] int NULL,
+    [Number] nvarchar(255) NULL,
     [Remarks] nvarchar(max) NULL,
     CONSTRAINT [PK_CashDocuments] PRIMARY KEY ([IDCashDocument])
 );
@@ -889,6 +890,7 @@ CREATE TABLE [dbo].[Invoices] (
     [ForeignCurrencyPriceNet] decimal(18,4) NULL,
     [GrossValue] decimal(18,4) NULL,
     [IDAccount] int NULL,
+    [IDCompany] int NULL,
     [IDCorrection] int NULL,
     [IDCostType] int NULL,
     [IDCurrency] int NULL,
@@ -929,7 +931,7 @@ CREATE TABLE [dbo].[Invoices] (
     [Paid] int NULL,
     [PaymentDate] datetime NULL,
     [PefDate] datetime NULL,
-    [PefDocumentID] int NULL,
+    [PefDocumentID] nvarchar(255) NULL,
     [PefReceived] bit NULL DEFAULT (0),
     [PefStatus] nvarchar(255) NULL,
     [PefUserID] int NULL,
@@ -950,6 +952,7 @@ CREATE TABLE [dbo].[InvoiceStatus] (
     [Flags] int NULL,
     [Name] nvarchar(255) NULL,
     [SetUpAction] nvarchar(255) NULL,
+    [IsDefault] bit NULL DEFAULT (0),
     CONSTRAINT [PK_InvoiceStatus] PRIMARY KEY ([IDInvoiceStatus])
 );
 
@@ -1256,6 +1259,7 @@ CREATE TABLE [dbo].[PaymentRelations] (
     [IDPaymentRelation] int IDENTITY(1,1) NOT NULL,
     [IDCashDocument] int NULL,
     [IDInvoice] int NULL,
+    [Amount] decimal(18,4) NULL,
     CONSTRAINT [PK_PaymentRelations] PRIMARY KEY ([IDPaymentRelation])
 );
 
@@ -1273,6 +1277,9 @@ CREATE TABLE [dbo].[PefMessages] (
     [Date] datetime NULL,
     [Message] nvarchar(max) NULL,
     [IsConsumed] bit NULL DEFAULT (0),
+    [MessageType] int NULL,
+    [PefMessageID] nvarchar(255) NULL,
+    [PefDocumentID] nvarchar(255) NULL,
     CONSTRAINT [PK_PefMessages] PRIMARY KEY ([IDPefMessage])
 );
 
@@ -1791,6 +1798,198 @@ BEGIN
     ELSE
         INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc])
         VALUES (@IDRodzica, @Nazwa, @Klasa, @Zmienna, @WartoscTrue, @WartoscFalse, @Warunek, @Widocznosc);
+END');
+
+-- Invoices, payments, currencies and VAT (invoice values, corrections, advances, invoice generation)
+-- Line values: net algorithm (Algorithm 0) rounds (PriceNet - Discount) * Quantity, brutto algorithm (1) rounds
+-- the gross price less the discount grossed up; VAT of a rate is worked out from the rate's total, as on the
+-- printed invoice. Foreign currency prices are used when the invoice is in a currency other than the default
+-- and the caller does not force the base currency. The last bit argument is @ForceBaseCurrency everywhere.
+EXEC (N'CREATE FUNCTION [dbo].[IsForeignCurrencyInvoice] (@InvID int, @DefaultCurrencyID int)
+RETURNS bit
+AS
+BEGIN
+    DECLARE @r bit = 0;
+    IF EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvID AND [IDCurrency] IS NOT NULL AND [IDCurrency] <> ISNULL(@DefaultCurrencyID, 0))
+        SET @r = 1;
+    RETURN @r;
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceForeignPrices] (@InvID int, @ForceBaseCurrency bit)
+RETURNS bit
+AS
+BEGIN
+    DECLARE @r bit = 0;
+    DECLARE @def int;
+    IF ISNULL(@ForceBaseCurrency, 0) = 0
+    BEGIN
+        SELECT @def = CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency'';
+        SET @r = [dbo].[IsForeignCurrencyInvoice](@InvID, ISNULL(@def, 1));
+    END
+    RETURN @r;
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceGrossValueForIDVat] (@InvID int, @VatID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @alg int, @rate decimal(18,4), @foreign bit, @sum decimal(18,4);
+    SELECT @alg = ISNULL([Algorithm], 0) FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvID;
+    SELECT @rate = ISNULL([Rate], 0) FROM [dbo].[VatRates] WHERE [IDVatRate] = @VatID;
+    SET @rate = ISNULL(@rate, 0);
+    SET @foreign = [dbo].[InvoiceForeignPrices](@InvID, @ForceBaseCurrency);
+    IF @alg = 1
+        SELECT @sum = SUM(ROUND((CASE WHEN @foreign = 1 THEN ISNULL(l.[ForeignCurrencyPriceGross], 0) ELSE ISNULL(l.[PriceGross], 0) END
+                                 - ISNULL(l.[Discount], 0) * (100 + @rate) / 100) * ISNULL(l.[Quantity], 0), 2))
+        FROM [dbo].[InvoiceLines] l WHERE l.[IDInvoice] = @InvID AND ISNULL(l.[IDVat], -1) = ISNULL(@VatID, -1);
+    ELSE
+    BEGIN
+        SELECT @sum = SUM(ROUND((CASE WHEN @foreign = 1 THEN ISNULL(l.[ForeignCurrencyPriceNet], 0) ELSE ISNULL(l.[PriceNet], 0) END
+                                 - ISNULL(l.[Discount], 0)) * ISNULL(l.[Quantity], 0), 2))
+        FROM [dbo].[InvoiceLines] l WHERE l.[IDInvoice] = @InvID AND ISNULL(l.[IDVat], -1) = ISNULL(@VatID, -1);
+        SET @sum = ISNULL(@sum, 0) + ROUND(ISNULL(@sum, 0) * @rate / 100, 2);
+    END
+    RETURN ISNULL(@sum, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceNetValueForIDVat] (@InvID int, @VatID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @alg int, @rate decimal(18,4), @foreign bit, @sum decimal(18,4);
+    SELECT @alg = ISNULL([Algorithm], 0) FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvID;
+    SELECT @rate = ISNULL([Rate], 0) FROM [dbo].[VatRates] WHERE [IDVatRate] = @VatID;
+    SET @rate = ISNULL(@rate, 0);
+    SET @foreign = [dbo].[InvoiceForeignPrices](@InvID, @ForceBaseCurrency);
+    IF @alg = 1
+    BEGIN
+        SET @sum = [dbo].[InvoiceGrossValueForIDVat](@InvID, @VatID, @ForceBaseCurrency);
+        SET @sum = @sum - ROUND(@sum * @rate / (100 + @rate), 2);
+    END
+    ELSE
+        SELECT @sum = SUM(ROUND((CASE WHEN @foreign = 1 THEN ISNULL(l.[ForeignCurrencyPriceNet], 0) ELSE ISNULL(l.[PriceNet], 0) END
+                                 - ISNULL(l.[Discount], 0)) * ISNULL(l.[Quantity], 0), 2))
+        FROM [dbo].[InvoiceLines] l WHERE l.[IDInvoice] = @InvID AND ISNULL(l.[IDVat], -1) = ISNULL(@VatID, -1);
+    RETURN ISNULL(@sum, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceVATValueForIDVat] (@InvID int, @VatID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN [dbo].[InvoiceGrossValueForIDVat](@InvID, @VatID, @ForceBaseCurrency) - [dbo].[InvoiceNetValueForIDVat](@InvID, @VatID, @ForceBaseCurrency);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceValue] (@InvID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @sum decimal(18,4);
+    IF EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvID AND [BlockValueCalc] = 1 AND [NetValue] IS NOT NULL)
+        SELECT @sum = [NetValue] FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvID;
+    ELSE
+        SELECT @sum = SUM([dbo].[InvoiceNetValueForIDVat](@InvID, v.[IDVat], @ForceBaseCurrency))
+        FROM (SELECT DISTINCT [IDVat] FROM [dbo].[InvoiceLines] WHERE [IDInvoice] = @InvID) v;
+    RETURN ISNULL(@sum, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceGrossValue] (@InvID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @sum decimal(18,4);
+    IF EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvID AND [BlockValueCalc] = 1 AND [GrossValue] IS NOT NULL)
+        SELECT @sum = [GrossValue] FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvID;
+    ELSE
+        SELECT @sum = SUM([dbo].[InvoiceGrossValueForIDVat](@InvID, v.[IDVat], @ForceBaseCurrency))
+        FROM (SELECT DISTINCT [IDVat] FROM [dbo].[InvoiceLines] WHERE [IDInvoice] = @InvID) v;
+    RETURN ISNULL(@sum, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceVatValue] (@InvID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN [dbo].[InvoiceGrossValue](@InvID, @ForceBaseCurrency) - [dbo].[InvoiceValue](@InvID, @ForceBaseCurrency);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceElementGrossValue] (@ID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @inv int, @alg int, @rate decimal(18,4), @foreign bit, @r decimal(18,4);
+    SELECT @inv = l.[IDInvoice], @rate = ISNULL(v.[Rate], 0) FROM [dbo].[InvoiceLines] l LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat] WHERE l.[IDInvoiceLine] = @ID;
+    SELECT @alg = ISNULL([Algorithm], 0) FROM [dbo].[Invoices] WHERE [IDInvoice] = @inv;
+    SET @foreign = [dbo].[InvoiceForeignPrices](@inv, @ForceBaseCurrency);
+    SET @rate = ISNULL(@rate, 0);
+    IF @alg = 1
+        SELECT @r = ROUND((CASE WHEN @foreign = 1 THEN ISNULL([ForeignCurrencyPriceGross], 0) ELSE ISNULL([PriceGross], 0) END - ISNULL([Discount], 0) * (100 + @rate) / 100) * ISNULL([Quantity], 0), 2)
+        FROM [dbo].[InvoiceLines] WHERE [IDInvoiceLine] = @ID;
+    ELSE
+    BEGIN
+        SELECT @r = ROUND((CASE WHEN @foreign = 1 THEN ISNULL([ForeignCurrencyPriceNet], 0) ELSE ISNULL([PriceNet], 0) END - ISNULL([Discount], 0)) * ISNULL([Quantity], 0), 2)
+        FROM [dbo].[InvoiceLines] WHERE [IDInvoiceLine] = @ID;
+        SET @r = ISNULL(@r, 0) + ROUND(ISNULL(@r, 0) * @rate / 100, 2);
+    END
+    RETURN ISNULL(@r, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceElementNetValue] (@ID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @inv int, @alg int, @rate decimal(18,4), @foreign bit, @r decimal(18,4);
+    SELECT @inv = l.[IDInvoice], @rate = ISNULL(v.[Rate], 0) FROM [dbo].[InvoiceLines] l LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat] WHERE l.[IDInvoiceLine] = @ID;
+    SELECT @alg = ISNULL([Algorithm], 0) FROM [dbo].[Invoices] WHERE [IDInvoice] = @inv;
+    SET @foreign = [dbo].[InvoiceForeignPrices](@inv, @ForceBaseCurrency);
+    SET @rate = ISNULL(@rate, 0);
+    IF @alg = 1
+    BEGIN
+        SET @r = [dbo].[InvoiceElementGrossValue](@ID, @ForceBaseCurrency);
+        SET @r = @r - ROUND(@r * @rate / (100 + @rate), 2);
+    END
+    ELSE
+        SELECT @r = ROUND((CASE WHEN @foreign = 1 THEN ISNULL([ForeignCurrencyPriceNet], 0) ELSE ISNULL([PriceNet], 0) END - ISNULL([Discount], 0)) * ISNULL([Quantity], 0), 2)
+        FROM [dbo].[InvoiceLines] WHERE [IDInvoiceLine] = @ID;
+    RETURN ISNULL(@r, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[InvoiceElementVatValue] (@ID int, @ForceBaseCurrency bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN [dbo].[InvoiceElementGrossValue](@ID, @ForceBaseCurrency) - [dbo].[InvoiceElementNetValue](@ID, @ForceBaseCurrency);
+END');
+
+-- The invoice a correction (of a correction ...) corrects in the first place: a corrected invoice keeps the
+-- ID of its correction in IDCorrection.
+EXEC (N'CREATE FUNCTION [dbo].[GetPrimaryCorrectedInvoice] (@InvoiceID int, @InvoiceType int)
+RETURNS int
+AS
+BEGIN
+    DECLARE @cur int = @InvoiceID, @src int, @n int = 0;
+    WHILE @n < 100
+    BEGIN
+        SET @src = NULL;
+        SELECT TOP 1 @src = [IDInvoice] FROM [dbo].[Invoices] WHERE [IDCorrection] = @cur AND [IDInvoice] <> @cur;
+        IF @src IS NULL BREAK;
+        SET @cur = @src;
+        SET @n = @n + 1;
+    END
+    IF @cur = @InvoiceID RETURN -1;
+    RETURN @cur;
+END');
+
+-- Gross value, in the base currency, still to be paid on the account's sales invoices.
+EXEC (N'CREATE FUNCTION [dbo].[GetUnpaidInvoicesGrossValue] (@AccountID int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @sum decimal(18,4);
+    SELECT @sum = SUM([dbo].[InvoiceGrossValue](i.[IDInvoice], 1) - ISNULL((SELECT SUM(c.[Amount]) FROM [dbo].[CashDocuments] c WHERE c.[IDInvoice] = i.[IDInvoice]), 0))
+    FROM [dbo].[Invoices] i
+    WHERE i.[IDAccount] = @AccountID AND i.[IDInvoiceType] IN (17, 19, 22, 23) AND ISNULL(i.[Paid], 0) = 0;
+    RETURN ISNULL(@sum, 0);
 END');
 
 -- Seed rows

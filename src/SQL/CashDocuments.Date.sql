@@ -1,0 +1,1 @@
+SELECT [Date] FROM [dbo].[CashDocuments] WHERE [IDCashDocument] = @ID

@@ -1,0 +1,1 @@
+SELECT TOP 1 [IDCashDocument] FROM [dbo].[CashDocuments] WHERE [Number] = @DocNr ORDER BY [IDCashDocument] DESC

@@ -1,0 +1,1 @@
+SELECT [InvoiceDate] FROM [dbo].[Invoices] WHERE [IDInvoice] = @ID

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[InvoiceLines] WHERE [IDInvoiceLine] = @ID

@@ -1,0 +1,1 @@
+SELECT [IDInvoiceStatus], [Name] FROM [dbo].[InvoiceStatus] ORDER BY [Name]

@@ -1,0 +1,1 @@
+SELECT [IDWarehouse] FROM [dbo].[Invoices] WHERE [IDInvoice] = @IDInvoice
