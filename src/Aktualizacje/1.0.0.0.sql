@@ -856,6 +856,7 @@ CREATE TABLE [dbo].[InvoiceLines] (
     [IDDiscount] int NULL,
     [IDInvoice] int NULL,
     [IDItem] int NULL,
+    [IDOrderLine] int NULL,
     [IDUser] int NULL,
     [IDVat] int NULL,
     [IDVatRate] int NULL,
@@ -929,6 +930,7 @@ CREATE TABLE [dbo].[Invoices] (
     [Nr] int NULL,
     [Number] nvarchar(255) NULL,
     [Paid] int NULL,
+    [PaidDate] datetime NULL,
     [PaymentDate] datetime NULL,
     [PefDate] datetime NULL,
     [PefDocumentID] nvarchar(255) NULL,
@@ -942,6 +944,7 @@ CREATE TABLE [dbo].[Invoices] (
     [Quantity] decimal(18,4) NULL,
     [Remarks] nvarchar(max) NULL,
     [Status] int NULL,
+    [TransportNumber] nvarchar(255) NULL,
     [Upo] nvarchar(max) NULL,
     [VatValue] decimal(18,4) NULL,
     CONSTRAINT [PK_Invoices] PRIMARY KEY ([IDInvoice])
@@ -951,7 +954,7 @@ CREATE TABLE [dbo].[InvoiceStatus] (
     [IDInvoiceStatus] int IDENTITY(1,1) NOT NULL,
     [Flags] int NULL,
     [Name] nvarchar(255) NULL,
-    [SetUpAction] nvarchar(255) NULL,
+    [SetUpAction] int NULL,
     [IsDefault] bit NULL DEFAULT (0),
     CONSTRAINT [PK_InvoiceStatus] PRIMARY KEY ([IDInvoiceStatus])
 );

@@ -1,0 +1,4 @@
+-- All advance invoices of the sequence of the given invoice, oldest first.
+SELECT i.[IDInvoice] FROM [dbo].[Invoices] i
+WHERE i.[AdvanceID] = (SELECT s.[AdvanceID] FROM [dbo].[Invoices] s WHERE s.[IDInvoice] = @IDInvoice) AND i.[IDInvoiceType] IN (22, 23)
+ORDER BY i.[IDInvoice]

@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[Invoices] WHERE [AdvanceID] = @AdvanceID AND [IDInvoiceType] IN (22, 23)

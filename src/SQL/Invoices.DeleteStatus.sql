@@ -1,0 +1,2 @@
+UPDATE [dbo].[Invoices] SET [InvoiceStatus] = NULL WHERE [InvoiceStatus] = @ID;
+DELETE FROM [dbo].[InvoiceStatus] WHERE [IDInvoiceStatus] = @ID

@@ -1,0 +1,1 @@
+SELECT TOP 1 [InvoiceDate] FROM [dbo].[Invoices] WHERE [AdvanceID] = @AdvanceID AND [IDInvoiceType] = 23 ORDER BY [IDInvoice] DESC

@@ -1,0 +1,1 @@
+SELECT [Upo] FROM [dbo].[Invoices] WHERE [IDInvoice] = @ID

@@ -1,0 +1,5 @@
+-- Prices of the item on the latest earlier invoice of the type for the account.
+SELECT TOP 1 l.[PriceNet], l.[PriceGross]
+FROM [dbo].[InvoiceLines] l JOIN [dbo].[Invoices] i ON i.[IDInvoice] = l.[IDInvoice]
+WHERE l.[IDItem] = @ItemID AND i.[IDInvoiceType] = @Type AND i.[IDAccount] = @AccountID AND i.[InvoiceDate] <= @Date
+ORDER BY i.[InvoiceDate] DESC, i.[IDInvoice] DESC, l.[IDInvoiceLine] DESC

@@ -1,0 +1,1 @@
+SELECT [Number] FROM [dbo].[Invoices] WHERE [IDAccount] IN (@IDs) ORDER BY [Number]

@@ -1,0 +1,1 @@
+UPDATE [dbo].[Invoices] SET [Upo] = @Upo WHERE [KsefSessionReferenceNumber] = @KsefSessionRefNr

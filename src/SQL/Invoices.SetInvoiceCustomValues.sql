@@ -1,0 +1,2 @@
+UPDATE [dbo].[Invoices] SET [GrossValue] = @GrossValue, [NetValue] = @NetValue, [VatValue] = @VatValue, [BlockValueCalc] = @BlockFlag
+WHERE [IDInvoice] = @ID

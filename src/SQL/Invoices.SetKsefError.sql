@@ -1,0 +1,1 @@
+UPDATE [dbo].[Invoices] SET [KsefError] = @Error, [KsefStatus] = @Status WHERE [IDInvoice] = @ID

@@ -1,0 +1,3 @@
+UPDATE [dbo].[Invoices] SET [PefDocumentID] = @PefDocumentID, [PefReceived] = @PefReceived, [PefDate] = @PefDate, [PefUserID] = @PefUserID
+WHERE [IDInvoice] = @ID;
+SELECT CASE WHEN @@ROWCOUNT > 0 THEN 1 ELSE 0 END
