@@ -523,6 +523,7 @@ CREATE TABLE [dbo].[CurrencyRates] (
     [IDDstCurrency] int NULL,
     [IDSrcCurrency] int NULL,
     [Rate] decimal(18,4) NULL,
+    [Date] datetime NULL,
     CONSTRAINT [PK_CurrencyRates] PRIMARY KEY ([IDCurrencyRate])
 );
 

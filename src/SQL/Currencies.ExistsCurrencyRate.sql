@@ -1,0 +1,4 @@
+SELECT TOP 1 [IDCurrencyRate] FROM [dbo].[CurrencyRates]
+WHERE [IDSrcCurrency] = @SrcCurrID AND [IDDstCurrency] = @DstCurrID
+  AND CONVERT(varchar(10), [Date], 120) = CONVERT(varchar(10), @Date, 120)
+ORDER BY [IDCurrencyRate] DESC

@@ -1,0 +1,1 @@
+SELECT [IDCurrencyRate], [IDSrcCurrency], [IDDstCurrency], [Rate], [Date] FROM [dbo].[CurrencyRates] WHERE [IDCurrencyRate] = @RateID

@@ -1,0 +1,1 @@
+SELECT [IDCurrency], [ShortName], [Name] FROM [dbo].[Currencies] WHERE [IDCurrency] <> @ID ORDER BY [ShortName]

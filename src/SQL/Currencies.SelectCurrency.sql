@@ -1,0 +1,2 @@
+SELECT [IDCurrency], [Name], [ShortName], [NamePluralGenitive], [NamePluralNominative], [PartName], [PartNamePluralGenitive], [PartNamePluralNominative], [NameNominative], [Symbol]
+FROM [dbo].[Currencies] WHERE [IDCurrency] = @ID

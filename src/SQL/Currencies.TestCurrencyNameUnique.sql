@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[Currencies] WHERE [Name] = @Name AND [IDCurrency] <> ISNULL(@ID, -1)

@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[Currencies] WHERE [ShortName] = @ShortName AND [IDCurrency] <> ISNULL(@ID, -1)

@@ -1,0 +1,1 @@
+SELECT ISNULL([Days], 0) FROM [dbo].[PaymentTypes] WHERE [IDPaymentType] = @ID

@@ -1,0 +1,1 @@
+SELECT [IDPaymentType], [Name] FROM [dbo].[PaymentTypes] ORDER BY [Name]

@@ -1,0 +1,1 @@
+UPDATE [dbo].[VatRates] SET [IsDefault] = 0

@@ -1,0 +1,1 @@
+SELECT ISNULL([Rate], 0) FROM [dbo].[VatRates] WHERE [IDVatRate] = @ID

@@ -1,0 +1,1 @@
+SELECT [IDVatRate], [Name] FROM [dbo].[VatRates] ORDER BY [Rate] DESC, [Name]

@@ -1,0 +1,1 @@
+SELECT TOP 1 [IDVatRate] FROM [dbo].[VatRates] WHERE [Name] = @Name ORDER BY [IDVatRate]
