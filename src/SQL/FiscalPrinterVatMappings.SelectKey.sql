@@ -1,0 +1,1 @@
+SELECT TOP 1 [Key] FROM [dbo].[FiscalPrinterVatMappings] WHERE [PrinterID] = @PrinterID AND [VatID] = @VatID ORDER BY [IDFiscalPrinterVatMapping]

@@ -1,0 +1,1 @@
+SELECT ISNULL([PointOfSaleName], [Name]) FROM [dbo].[FiscalPrinters] WHERE [IDFiscalPrinter] = @ID

@@ -1,0 +1,1 @@
+UPDATE [dbo].[PefMessages] SET [IsConsumed] = 1 WHERE [IDPefMessage] = @ID
