@@ -441,6 +441,16 @@ CREATE TABLE [dbo].[AssemblyState] (
     CONSTRAINT [PK_AssemblyState] PRIMARY KEY ([IDAssemblyState])
 );
 
+CREATE TABLE [dbo].[Attachments] (
+    [IDAttachment] int IDENTITY(1,1) NOT NULL,
+    [FileName] nvarchar(255) NULL,
+    [Data] varbinary(max) NULL,
+    [TableName] nvarchar(255) NULL,
+    [ColumnName] nvarchar(255) NULL,
+    [IDUser] int NULL,
+    [Created] datetime NULL DEFAULT (GETDATE()),
+    CONSTRAINT [PK_Attachments] PRIMARY KEY ([IDAttachment])
+);
 CREATE TABLE [dbo].[BatchNumbersDC] (
     [IDBatchNumberDC] int IDENTITY(1,1) NOT NULL,
     [IDDocumentElement] int NULL,
@@ -743,6 +753,8 @@ CREATE TABLE [dbo].[EMailTemplates] (
     [Logo] nvarchar(255) NULL,
     [Name] nvarchar(255) NULL,
     [Subject] nvarchar(255) NULL,
+    [CC] nvarchar(max) NULL,
+    [BCC] nvarchar(max) NULL,
     CONSTRAINT [PK_EMailTemplates] PRIMARY KEY ([IDeMailTemplate])
 );
 
@@ -1621,6 +1633,9 @@ CREATE TABLE [dbo].[Towar] (
     [cena] decimal(18,4) NULL,
     [ilosc] decimal(18,4) NULL,
     [kod] nvarchar(255) NULL,
+    [Zdjecie] varbinary(max) NULL,
+    [IDWarehouseLocation] int NULL,
+    [BlockProductPriceCalculation] bit NULL DEFAULT (0),
     CONSTRAINT [PK_Towar] PRIMARY KEY ([IDTowaru])
 );
 
@@ -1791,6 +1806,168 @@ BEGIN
     ELSE
         INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc])
         VALUES (@IDRodzica, @Nazwa, @Klasa, @Zmienna, @WartoscTrue, @WartoscFalse, @Warunek, @Widocznosc);
+END');
+
+-- Items, contractors, warehouses, libraries, dedicated columns (SQL scripts of issue 20).
+-- Stock of an item: the sum of its document lines, each signed by its document type's Operator
+-- (1 receipt, -1 issue, 0 no stock change), over the documents dated in [@DataOd, @DataDo] of the
+-- warehouse @IDMagazynu (NULL: any date / any warehouse).
+EXEC (N'CREATE FUNCTION [dbo].[IloscTowaru] (@IDTowaru int, @DataOd datetime, @DataDo datetime, @IDMagazynu int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Ilosc decimal(18,4);
+    SELECT @Ilosc = SUM(e.[Ilosc] * k.[Operator])
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = r.[IDRodzajuRuchuMagazynowego]
+    WHERE e.[IDTowaru] = @IDTowaru AND k.[Operator] <> 0
+      AND (@DataOd IS NULL OR r.[Data] >= @DataOd) AND (@DataDo IS NULL OR r.[Data] <= @DataDo)
+      AND (@IDMagazynu IS NULL OR r.[IDMagazynu] = @IDMagazynu);
+    RETURN ISNULL(@Ilosc, 0);
+END');
+
+-- Average purchase price of an item: its receipts (Operator 1) weighted by quantity, else the card price.
+EXEC (N'CREATE FUNCTION [dbo].[ItemAvgPurchasePrice] (@ItemID int, @DataDo datetime)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Cena decimal(18,4);
+    SELECT @Cena = SUM(e.[Ilosc] * e.[CenaJednostkowa]) / NULLIF(SUM(e.[Ilosc]), 0)
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = r.[IDRodzajuRuchuMagazynowego]
+    WHERE e.[IDTowaru] = @ItemID AND k.[Operator] = 1 AND (@DataDo IS NULL OR r.[Data] <= @DataDo);
+    IF @Cena IS NULL
+        SELECT @Cena = [CenaZakupu] FROM [dbo].[Towar] WHERE [IDTowaru] = @ItemID;
+    RETURN ISNULL(@Cena, 0);
+END');
+
+-- Value of the stock of an item in [@DataOd, @DataDo]: quantity times the average purchase price.
+EXEC (N'CREATE FUNCTION [dbo].[WartoscTowaru] (@IDTowaru int, @DataOd datetime, @DataDo datetime, @IDMagazynu int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN [dbo].[IloscTowaru](@IDTowaru, @DataOd, @DataDo, @IDMagazynu) * [dbo].[ItemAvgPurchasePrice](@IDTowaru, @DataDo);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[ItemOnStock] (@ItemID int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN [dbo].[IloscTowaru](@ItemID, NULL, NULL, NULL);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[ItemOnStockValue] (@ItemID int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN [dbo].[WartoscTowaru](@ItemID, NULL, NULL, NULL);
+END');
+
+-- Highest unit price of the item on documents of type @DocType from the last @Months months.
+EXEC (N'CREATE FUNCTION [dbo].[ItemMaxPrice] (@ItemID int, @DocType int, @Months int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Cena decimal(18,4);
+    SELECT @Cena = MAX(e.[CenaJednostkowa])
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE e.[IDTowaru] = @ItemID AND r.[IDRodzajuRuchuMagazynowego] = @DocType AND r.[Data] >= DATEADD(month, -@Months, GETDATE());
+    RETURN ISNULL(@Cena, 0);
+END');
+
+-- Quantity of the item on documents of type @DocType from the last @Days days.
+EXEC (N'CREATE FUNCTION [dbo].[ItemQuantityForDocType1] (@ItemID int, @DocType int, @Days int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Ilosc decimal(18,4);
+    SELECT @Ilosc = SUM(e.[Ilosc])
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE e.[IDTowaru] = @ItemID AND r.[IDRodzajuRuchuMagazynowego] = @DocType AND r.[Data] >= DATEADD(day, -@Days, GETDATE());
+    RETURN ISNULL(@Ilosc, 0);
+END');
+
+-- Stock of every item on a day: IDTowaru, Ilosc, Wartosc.
+EXEC (N'CREATE FUNCTION [dbo].[StanyWDniu] (@Data datetime)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT t.[IDTowaru], t.[IDMagazynu],
+        [dbo].[IloscTowaru](t.[IDTowaru], NULL, @Data, NULL) AS [Ilosc],
+        [dbo].[WartoscTowaru](t.[IDTowaru], NULL, @Data, NULL) AS [Wartosc]
+    FROM [dbo].[Towar] t
+)');
+
+-- Quantity of the item held by reservations whose period meets [@Date, @EndDate] (@EndDate NULL: open end).
+EXEC (N'CREATE FUNCTION [dbo].[ItemReservedAmount] (@ItemID int, @Date datetime, @EndDate datetime)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Ilosc decimal(18,4);
+    SELECT @Ilosc = SUM(l.[Quantity])
+    FROM [dbo].[ReservationLines] l JOIN [dbo].[Reservations] r ON r.[IDReservation] = l.[IDReservation]
+    WHERE l.[IDItem] = @ItemID AND (@EndDate IS NULL OR r.[Date] <= @EndDate) AND (r.[EndDate] IS NULL OR r.[EndDate] >= @Date);
+    RETURN ISNULL(@Ilosc, 0);
+END');
+
+-- Quantity of the item on customer orders (ZO, type 15).
+EXEC (N'CREATE FUNCTION [dbo].[ItemOrderedAmount] (@ItemID int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Ilosc decimal(18,4);
+    SELECT @Ilosc = SUM(l.[Quantity])
+    FROM [dbo].[OrderLines] l JOIN [dbo].[Orders] o ON o.[IDOrder] = l.[IDOrder]
+    WHERE l.[IDItem] = @ItemID AND o.[IDOrderType] = 15;
+    RETURN ISNULL(@Ilosc, 0);
+END');
+
+-- Libraries (sets of items): how many whole sets the stock of their items makes, and their prices.
+EXEC (N'CREATE FUNCTION [dbo].[LibAmountOnStock] (@LibID int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Ilosc decimal(18,4);
+    SELECT @Ilosc = MIN(FLOOR([dbo].[ItemOnStock](eb.[IDTowaru]) / eb.[Ilosc]))
+    FROM [dbo].[ElementBiblioteki] eb WHERE eb.[IDBiblioteki] = @LibID AND eb.[Ilosc] > 0;
+    IF @Ilosc < 0 SET @Ilosc = 0;
+    RETURN ISNULL(@Ilosc, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[LibPurchasePrice] (@LibID int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Cena decimal(18,4);
+    SELECT @Cena = SUM(eb.[Ilosc] * ISNULL(eb.[CenaZakupu], t.[CenaZakupu]))
+    FROM [dbo].[ElementBiblioteki] eb JOIN [dbo].[Towar] t ON t.[IDTowaru] = eb.[IDTowaru]
+    WHERE eb.[IDBiblioteki] = @LibID;
+    RETURN ISNULL(@Cena, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[LibSellPrice] (@LibID int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Cena decimal(18,4);
+    SELECT @Cena = SUM(eb.[Ilosc] * ISNULL(eb.[Cena], t.[CenaSprzedazy]))
+    FROM [dbo].[ElementBiblioteki] eb JOIN [dbo].[Towar] t ON t.[IDTowaru] = eb.[IDTowaru]
+    WHERE eb.[IDBiblioteki] = @LibID;
+    RETURN ISNULL(@Cena, 0);
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[LibValue] (@LibID int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Wartosc decimal(18,4);
+    SELECT @Wartosc = SUM(eb.[Ilosc] * [dbo].[ItemAvgPurchasePrice](eb.[IDTowaru], NULL))
+    FROM [dbo].[ElementBiblioteki] eb WHERE eb.[IDBiblioteki] = @LibID;
+    RETURN ISNULL(@Wartosc, 0);
 END');
 
 -- Seed rows

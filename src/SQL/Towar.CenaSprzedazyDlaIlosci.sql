@@ -1,0 +1,1 @@
+SELECT ISNULL((SELECT [CenaSprzedazy] FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru), 0)

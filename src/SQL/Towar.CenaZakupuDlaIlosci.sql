@@ -1,0 +1,1 @@
+SELECT [dbo].[ItemAvgPurchasePrice](@IDTowaru, NULL)

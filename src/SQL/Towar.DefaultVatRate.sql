@@ -1,0 +1,1 @@
+SELECT ISNULL((SELECT [IDVatRate] FROM [dbo].[Towar] WHERE [IDTowaru] = @ItemID), -1)

@@ -1,0 +1,14 @@
+DECLARE @LibID int;
+SELECT @LibID = [IDMaterialLibrary] FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru;
+DELETE FROM [dbo].[ItemPrices] WHERE [IDItem] = @IDTowaru;
+DELETE FROM [dbo].[ItemComponents] WHERE [IDItem] = @IDTowaru OR [IDComponent] = @IDTowaru;
+DELETE FROM [dbo].[DiscountItems] WHERE [IDItem] = @IDTowaru;
+DELETE FROM [dbo].[PriceListItems] WHERE [IDItem] = @IDTowaru;
+DELETE FROM [dbo].[LibReplacements] WHERE [IDItem] = @IDTowaru;
+DELETE FROM [dbo].[ElementBiblioteki] WHERE [IDTowaru] = @IDTowaru;
+IF @DeleteMaterialLibrary = 1 AND @LibID IS NOT NULL
+BEGIN
+    DELETE FROM [dbo].[ElementBiblioteki] WHERE [IDBiblioteki] = @LibID;
+    DELETE FROM [dbo].[Biblioteka] WHERE [IDBiblioteki] = @LibID;
+END
+DELETE FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru;

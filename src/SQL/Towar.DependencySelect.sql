@@ -1,0 +1,1 @@
+SELECT [IDTowaru], [Nazwa], [KodKreskowy], [CenaSprzedazy], [Archiwalny] FROM [dbo].[Towar] WHERE [IDMagazynu] = @MagID

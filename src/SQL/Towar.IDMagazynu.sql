@@ -1,0 +1,1 @@
+SELECT [IDMagazynu] FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru

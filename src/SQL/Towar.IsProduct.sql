@@ -1,0 +1,1 @@
+SELECT ISNULL([Produkt], 0) FROM [dbo].[Towar] WHERE [IDTowaru] = @ArticleID

@@ -1,0 +1,1 @@
+SELECT [KodKreskowy] FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru

@@ -1,0 +1,1 @@
+SELECT [Nazwa] FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru

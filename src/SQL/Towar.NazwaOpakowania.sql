@@ -1,0 +1,1 @@
+SELECT o.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[Towar] o ON o.[IDTowaru] = t.[IDOpakowania] WHERE t.[IDTowaru] = @IDTowaru

@@ -1,0 +1,2 @@
+UPDATE [dbo].[Towar] SET [CenaSprzedazy] = ISNULL([CenaZakupu], 0) * (100 + ISNULL([DomyslnaMarza], 0)) / 100
+WHERE [IDTowaru] = @ID

@@ -1,0 +1,1 @@
+SELECT [dbo].[ItemReservedAmount](@ItemID, @Date, @EndDate)

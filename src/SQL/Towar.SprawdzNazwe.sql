@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[Towar] WHERE [Nazwa] = @Nazwa AND [IDTowaru] <> @ExcludeID AND [IDMagazynu] = @IdMagazynu

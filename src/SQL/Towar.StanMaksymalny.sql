@@ -1,0 +1,1 @@
+SELECT ISNULL((SELECT [StanMaksymalny] FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru), -1)

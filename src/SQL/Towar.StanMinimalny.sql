@@ -1,0 +1,1 @@
+SELECT ISNULL((SELECT [StanMinimalny] FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru), -1)

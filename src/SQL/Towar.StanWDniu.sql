@@ -1,0 +1,1 @@
+SELECT [dbo].[IloscTowaru](@IDTowaru, NULL, @DataMax, NULL)

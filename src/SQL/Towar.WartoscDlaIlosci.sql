@@ -1,0 +1,1 @@
+SELECT ISNULL(@Ilosc, 0) * [dbo].[ItemAvgPurchasePrice](@IDTowaru, @DataMax)
