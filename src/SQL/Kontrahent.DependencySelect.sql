@@ -1,0 +1,1 @@
+SELECT [IDKontrahenta], [Nazwa], [NIP], [Archiwalny] FROM [dbo].[Kontrahent]

@@ -1,0 +1,1 @@
+SELECT ISNULL((SELECT [Email] FROM [dbo].[Kontrahent] WHERE [IDKontrahenta] = @IDKontrahenta), '')

@@ -1,0 +1,3 @@
+SELECT k.[IDKontrahenta], k.[Nazwa], k.[NIP], k.[Miejscowosc] AS [Miejscowość], k.[UlicaLokal] AS [Ulica]
+FROM [dbo].[Kontrahent] k
+WHERE ISNULL(k.[CzyFirma], 0) = 0

@@ -1,0 +1,1 @@
+SELECT [Nazwa] FROM [dbo].[Kontrahent] WHERE [IDKontrahenta] = @IDKontrahenta

@@ -1,0 +1,3 @@
+SELECT k.[IDKontrahenta], k.[Nazwa] FROM [dbo].[Kontrahent] k
+WHERE ISNULL(k.[CzyFirma], 0) = 0 AND ISNULL(k.[Archiwalny], 0) = 0 AND k.[Dostawca] = 1
+ORDER BY k.[Nazwa]

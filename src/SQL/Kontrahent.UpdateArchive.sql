@@ -1,0 +1,1 @@
+UPDATE [dbo].[Kontrahent] SET [Archiwalny] = @IsArchive WHERE [IDKontrahenta] = @AccountID

@@ -1,0 +1,1 @@
+UPDATE [dbo].[Kontrahent] SET [IDPriceList] = @PriceListID WHERE [IDKontrahenta] = @AccountID
