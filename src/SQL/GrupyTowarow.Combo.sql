@@ -1,0 +1,1 @@
+SELECT [IDGrupyTowarow], [Nazwa] FROM [dbo].[GrupyTowarow] WHERE [IDMagazynu] = @IDMagazynu ORDER BY [Nazwa]

@@ -1,0 +1,1 @@
+SELECT DISTINCT [Nazwa] AS [NazwaGrupy] FROM [dbo].[GrupyTowarow] ORDER BY [Nazwa]

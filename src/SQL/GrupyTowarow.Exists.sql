@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[GrupyTowarow] WHERE [Nazwa] = @Nazwa AND [IDMagazynu] = @IDMagazynu

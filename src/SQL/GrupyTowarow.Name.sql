@@ -1,0 +1,1 @@
+SELECT [Nazwa] FROM [dbo].[GrupyTowarow] WHERE [IDGrupyTowarow] = @ID

@@ -1,0 +1,1 @@
+UPDATE [dbo].[Magazyn] SET [Hidden] = @Hidden WHERE [IDMagazynu] = @MagID

@@ -1,0 +1,1 @@
+SELECT [Nazwa] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @IDMagazynu

@@ -1,0 +1,1 @@
+SELECT [IDMagazynu], [Nazwa], [Symbol], [Hidden], [NegativeStock] FROM [dbo].[Magazyn]

@@ -1,0 +1,1 @@
+SELECT [IDMagazynu], [Nazwa], [Symbol] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @IDMagazynu

@@ -1,0 +1,1 @@
+SELECT [Symbol] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @IDMagazynu

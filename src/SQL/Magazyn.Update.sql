@@ -1,0 +1,1 @@
+UPDATE [dbo].[Magazyn] SET [Nazwa] = @Name, [Symbol] = @Symbol WHERE [IDMagazynu] = @MagID

@@ -1,0 +1,2 @@
+SELECT m.[IDMagazynu] FROM [dbo].[Magazyn] m
+JOIN [dbo].[UprawnieniaDoMagazynow] u ON u.[IDMagazynu] = m.[IDMagazynu] AND u.[IDUzytkownika] = @IDUzytkownika AND u.[Uprawniony] = 1
