@@ -838,6 +838,7 @@ CREATE TABLE [dbo].[GrupyKosztow] (
     [IDGrupyKosztow] int IDENTITY(1,1) NOT NULL,
     [IDMagazynu] int NULL,
     [WarehouseID] int NULL,
+    [Nazwa] nvarchar(255) NULL,
     CONSTRAINT [PK_GrupyKosztow] PRIMARY KEY ([IDGrupyKosztow])
 );
 

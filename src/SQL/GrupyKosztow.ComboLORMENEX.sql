@@ -1,0 +1,1 @@
+SELECT [IDGrupyKosztow], [Nazwa] FROM [dbo].[GrupyKosztow] WHERE [IDMagazynu] = @IDMagazynu

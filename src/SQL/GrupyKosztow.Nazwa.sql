@@ -1,0 +1,1 @@
+SELECT [Nazwa] FROM [dbo].[GrupyKosztow] WHERE [IDGrupyKosztow] = @ID

@@ -1,0 +1,1 @@
+SELECT [IDJednostkiMiary], [Nazwa] FROM [dbo].[JednostkaMiary] ORDER BY [Nazwa]

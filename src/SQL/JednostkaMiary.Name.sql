@@ -1,0 +1,1 @@
+SELECT [Nazwa] FROM [dbo].[JednostkaMiary] WHERE [IDJednostkiMiary] = @ID

@@ -1,0 +1,1 @@
+SELECT [IDJednostkiMiary], [Nazwa], [CzyDomyslna] FROM [dbo].[JednostkaMiary] ORDER BY [Nazwa]

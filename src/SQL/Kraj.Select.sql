@@ -1,0 +1,1 @@
+SELECT [IDKraju], [Nazwa], [Kod] FROM [dbo].[Kraj] ORDER BY [Nazwa]

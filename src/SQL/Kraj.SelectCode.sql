@@ -1,0 +1,1 @@
+SELECT [Kod] FROM [dbo].[Kraj] WHERE [IDKraju] = @ID

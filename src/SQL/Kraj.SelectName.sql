@@ -1,0 +1,1 @@
+SELECT [Nazwa] FROM [dbo].[Kraj] WHERE [IDKraju] = @ID

@@ -1,0 +1,1 @@
+SELECT [IDRodzajuTransportu], [Nazwa] FROM [dbo].[RodzajTransportu] ORDER BY [Nazwa]

@@ -1,0 +1,1 @@
+SELECT [Nazwa] FROM [dbo].[RodzajTransportu] WHERE [IDRodzajuTransportu] = @IDRodzajuTransportu
