@@ -29,7 +29,7 @@ CREATE TABLE [dbo].[AccountTemplatesSettings] (
 CREATE TABLE [dbo].[ActivationData] (
     [IDActivationData] int IDENTITY(1,1) NOT NULL,
     [Licence] nvarchar(255) NULL,
-    [Data] nvarchar(max) NULL,
+    [Data] varbinary(max) NULL,
     CONSTRAINT [PK_ActivationData] PRIMARY KEY ([IDActivationData])
 );
 
@@ -38,7 +38,7 @@ CREATE TABLE [dbo].[AktywnaLicencja] (
     [IDUzytkownika] int NULL,
     [NazwaKomputera] nvarchar(255) NULL,
     [Data] datetime NULL,
-    [IDPolaczenia] int NULL,
+    [IDPolaczenia] uniqueidentifier NULL,
     [IPKomputera] nvarchar(255) NULL,
     [NazwaUzytkownika] nvarchar(255) NULL,
     CONSTRAINT [PK_AktywnaLicencja] PRIMARY KEY ([IDAktywnejLicencji])
@@ -801,6 +801,7 @@ CREATE TABLE [dbo].[FormPermissions] (
 
 CREATE TABLE [dbo].[FormSettings] (
     [IDFormSetting] int IDENTITY(1,1) NOT NULL,
+    [UserID] int NULL,
     [FormName] nvarchar(255) NULL,
     [Height] int NULL,
     [LocationX] int NULL,
@@ -1064,10 +1065,10 @@ CREATE TABLE [dbo].[Locks] (
 
 CREATE TABLE [dbo].[Logs] (
     [IDLog] int IDENTITY(1,1) NOT NULL,
-    [ContextInfo] nvarchar(max) NULL,
+    [ContextInfo] varbinary(128) NULL,
     [Date] datetime NULL,
     [DateFrom] datetime NULL,
-    [Operation] nvarchar(255) NULL,
+    [Operation] int NULL,
     [Param1] nvarchar(255) NULL,
     [Param2] nvarchar(255) NULL,
     [Param3] nvarchar(255) NULL,
@@ -1280,6 +1281,7 @@ CREATE TABLE [dbo].[Plugins] (
     [IDPlugin] int IDENTITY(1,1) NOT NULL,
     [Name] nvarchar(255) NULL,
     [Version] nvarchar(255) NULL,
+    [Data] varbinary(max) NULL,
     CONSTRAINT [PK_Plugins] PRIMARY KEY ([IDPlugin])
 );
 
@@ -1637,9 +1639,9 @@ CREATE TABLE [dbo].[UprawnienieRoli] (
     [IDUprawnieniaRoli] int IDENTITY(1,1) NOT NULL,
     [IDRoli] int NULL,
     [IDMenu] int NULL,
-    [Wartosc] nvarchar(255) NULL,
+    [Wartosc] bit NULL DEFAULT (0),
     [Condition] nvarchar(255) NULL,
-    [DedicatedPermissions] nvarchar(255) NULL,
+    [DedicatedPermissions] bit NULL DEFAULT (0),
     [FormName] nvarchar(255) NULL,
     [RoleID] int NULL,
     CONSTRAINT [PK_UprawnienieRoli] PRIMARY KEY ([IDUprawnieniaRoli])
@@ -1867,4 +1869,31 @@ INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'UseVAT', N'Tak');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'PricesMode', N'Netto');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'InvoiceAlgorithm', N'Netto');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'Logging', N'Tak');
+-- Users, roles and rights, menu, settings, logs (SQL scripts of this area)
+-- Table written by the program's own transaction tests (Tests.insert.sql, Tests.longInsert.sql).
+CREATE TABLE [dbo].[Tests] (
+    [IDTest] int IDENTITY(1,1) NOT NULL,
+    [Text] nvarchar(max) NULL,
+    [Date] datetime NULL,
+    CONSTRAINT [PK_Tests] PRIMARY KEY ([IDTest])
+);
+
+-- A role's right to a menu entry (frmRole): the stored row is updated, or added when missing.
+EXEC (N'CREATE PROCEDURE [dbo].[UaktualnijUprawnienieRoli]
+    @IDMenu int, @IDRoli int, @Wartosc bit
+AS
+BEGIN
+    IF EXISTS (SELECT 1 FROM [dbo].[UprawnienieRoli] WHERE [IDMenu] = @IDMenu AND [IDRoli] = @IDRoli)
+        UPDATE [dbo].[UprawnienieRoli] SET [Wartosc] = @Wartosc WHERE [IDMenu] = @IDMenu AND [IDRoli] = @IDRoli;
+    ELSE
+        INSERT INTO [dbo].[UprawnienieRoli] ([IDRoli], [IDMenu], [Wartosc], [DedicatedPermissions])
+        VALUES (@IDRoli, @IDMenu, @Wartosc, 0);
+END');
+
+-- Keyboard events that can carry a shortcut (MenuDataObject.EventRefreshView etc.); type 3 =
+-- ActiveEvenIfNotVisible, Keys.F5 = 116.
+INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc], [TypSkrotu], [Skrot]) VALUES (NULL, N'Odśwież widok', N'Events', N'EVENT.RefreshView', N'', N'', N'', 1, 3, 116);
+INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc], [TypSkrotu], [Skrot]) VALUES (NULL, N'Akcja domyślna okna', N'Events', N'EVENT.DefaultAction', N'', N'', N'', 1, 3, 0);
+INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc], [TypSkrotu], [Skrot]) VALUES (NULL, N'Druga akcja domyślna okna', N'Events', N'EVENT.DefaultAction2', N'', N'', N'', 1, 3, 0);
+
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')

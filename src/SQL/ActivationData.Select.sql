@@ -1,0 +1,1 @@
+SELECT TOP 1 [Data] FROM [dbo].[ActivationData] WHERE [Licence] = @Licence ORDER BY [IDActivationData] DESC

@@ -1,0 +1,2 @@
+INSERT INTO [dbo].[AktywnaLicencja] ([IDPolaczenia], [NazwaKomputera], [IPKomputera], [IDUzytkownika], [NazwaUzytkownika], [Data])
+VALUES (@IDPolaczenia, @NazwaKomputera, @IPKomputera, @IDUzytkownika, @NazwaUzytkownika, GETDATE());

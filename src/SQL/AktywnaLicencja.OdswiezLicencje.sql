@@ -1,0 +1,1 @@
+UPDATE [dbo].[AktywnaLicencja] SET [Data] = GETDATE() WHERE [IDPolaczenia] = @IDPolaczenia

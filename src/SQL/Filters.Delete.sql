@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[Filters] WHERE [name] = @name AND [userID] = @user AND [key] = @key

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[FormPermissions] WHERE [RoleID] = @RoleID AND [MenuID] = @MenuID;

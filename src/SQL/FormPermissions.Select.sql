@@ -1,0 +1,1 @@
+SELECT [DisabledUIControl] FROM [dbo].[FormPermissions] WHERE [RoleID] = @RoleID AND [MenuID] = @MenuID

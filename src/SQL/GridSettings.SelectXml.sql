@@ -1,0 +1,4 @@
+SELECT TOP 1 [xml] FROM [dbo].[GridSettings]
+WHERE [key] = @Key AND [userID] = @UserID AND ISNULL([GridType], 0) = 0
+  AND (([WarehouseID] IS NULL AND @WarehouseID IS NULL) OR [WarehouseID] = @WarehouseID)
+ORDER BY [id] DESC

@@ -1,0 +1,1 @@
+UPDATE [dbo].[GridSettings] SET [xml] = @xml WHERE [id] = @ID

@@ -1,0 +1,1 @@
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [dbo].[Languages] WHERE [Code] = @Lang) THEN 1 ELSE 0 END

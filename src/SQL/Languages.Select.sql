@@ -1,0 +1,1 @@
+SELECT [IDLanguage], [Description], [Code] FROM [dbo].[Languages] ORDER BY [IDLanguage]

@@ -1,0 +1,1 @@
+SELECT TOP 1 [Table] FROM [dbo].[Logs] WHERE [IDLog] = @ID

@@ -1,0 +1,1 @@
+UPDATE [dbo].[Menu] SET [Skrot] = @Shortcut WHERE [Nazwa] = @Name

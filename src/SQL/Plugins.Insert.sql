@@ -1,0 +1,2 @@
+INSERT INTO [dbo].[Plugins] ([Name], [Version], [Data]) VALUES (@Name, @Ver, @Data);
+SELECT CAST(SCOPE_IDENTITY() AS int)

@@ -1,0 +1,1 @@
+SELECT [IDPlugin], [Name], [Version], [Data] FROM [dbo].[Plugins] WHERE [Name] = @Name ORDER BY [IDPlugin]

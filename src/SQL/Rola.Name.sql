@@ -1,0 +1,1 @@
+SELECT TOP 1 [NazwaRoli] FROM [dbo].[Rola] WHERE [IDRoli] = @RoleID

@@ -1,0 +1,3 @@
+SELECT [IDRoli], [NazwaRoli] AS [Nazwa Roli]
+FROM [dbo].[Rola]
+ORDER BY [IDRoli]

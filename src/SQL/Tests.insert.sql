@@ -1,0 +1,1 @@
+INSERT INTO [dbo].[Tests] ([Text], [Date]) VALUES (@Text, GETDATE())

@@ -1,0 +1,4 @@
+IF EXISTS (SELECT 1 FROM [dbo].[UprawnieniaDoMagazynow] WHERE [IDUzytkownika] = @IdUzytkownika AND [IDMagazynu] = @IdMagazynu)
+    UPDATE [dbo].[UprawnieniaDoMagazynow] SET [Uprawniony] = @Uprawniony WHERE [IDUzytkownika] = @IdUzytkownika AND [IDMagazynu] = @IdMagazynu;
+ELSE
+    INSERT INTO [dbo].[UprawnieniaDoMagazynow] ([IDUzytkownika], [IDMagazynu], [Uprawniony]) VALUES (@IdUzytkownika, @IdMagazynu, @Uprawniony);

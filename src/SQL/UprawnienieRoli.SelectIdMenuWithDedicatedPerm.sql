@@ -1,0 +1,1 @@
+SELECT [IDMenu] FROM [dbo].[UprawnienieRoli] WHERE [IDRoli] = @RoleID AND [DedicatedPermissions] = 1

@@ -1,0 +1,3 @@
+SELECT [IDUzytkownika], [NazwaUzytkownika]
+FROM [dbo].[Uzytkownik]
+ORDER BY [NazwaUzytkownika]

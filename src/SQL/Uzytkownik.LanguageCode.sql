@@ -1,0 +1,1 @@
+SELECT TOP 1 [Code] FROM [dbo].[Languages] WHERE [IDLanguage] = @LangID

@@ -1,0 +1,1 @@
+SELECT TOP 1 [NazwaUzytkownika] FROM [dbo].[Uzytkownik] WHERE [IDUzytkownika] = @IdUzytkownika

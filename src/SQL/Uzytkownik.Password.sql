@@ -1,0 +1,1 @@
+SELECT TOP 1 [Haslo] FROM [dbo].[Uzytkownik] WHERE [IDUzytkownika] = @UserID

@@ -1,0 +1,1 @@
+UPDATE [dbo].[Uzytkownik] SET [IDLanguage] = @LangID WHERE [IDUzytkownika] = @UserID

@@ -1,0 +1,1 @@
+UPDATE [dbo].[Uzytkownik] SET [Settings] = @Xml WHERE [IDUzytkownika] = @UserID
