@@ -365,7 +365,7 @@ CREATE TABLE [dbo].[Archived_RuchMagazynowy] (
     [Uwagi] nvarchar(max) NULL,
     [NrDokumentu] nvarchar(255) NULL,
     [TransportNumber] nvarchar(255) NULL,
-    [Operator] nvarchar(255) NULL,
+    [Operator] int NULL,
     [AcceptedDate] datetime NULL,
     [CenaJednostkowa] decimal(18,4) NULL,
     [Comment] nvarchar(255) NULL,
@@ -1249,6 +1249,7 @@ CREATE TABLE [dbo].[Parameters] (
     [GUID] nvarchar(50) NULL,
     [IntParam] int NULL,
     [DecParam] decimal(18,6) NULL,
+    [StringParam] nvarchar(255) NULL,
     CONSTRAINT [PK_Parameters] PRIMARY KEY ([IDParameter])
 );
 
@@ -1409,7 +1410,7 @@ CREATE TABLE [dbo].[ReservationsDeliveriesRelations] (
 CREATE TABLE [dbo].[ReservedSerialNumbers] (
     [IDReservedSerialNumber] int IDENTITY(1,1) NOT NULL,
     [IDReservationLine] int NULL,
-    [Number] int NULL,
+    [Number] nvarchar(255) NULL,
     CONSTRAINT [PK_ReservedSerialNumbers] PRIMARY KEY ([IDReservedSerialNumber])
 );
 
@@ -1479,7 +1480,7 @@ CREATE TABLE [dbo].[RuchMagazynowy] (
     [Uwagi] nvarchar(max) NULL,
     [NrDokumentu] nvarchar(255) NULL,
     [TransportNumber] nvarchar(255) NULL,
-    [Operator] nvarchar(255) NULL,
+    [Operator] int NULL,
     [AcceptedDate] datetime NULL,
     [CenaJednostkowa] decimal(18,4) NULL,
     [Comment] nvarchar(255) NULL,
@@ -1523,7 +1524,7 @@ CREATE TABLE [dbo].[SerialNumbers] (
     [Ilosc] decimal(18,4) NULL,
     [Nazwa] nvarchar(255) NULL,
     [NrDokumentu] nvarchar(255) NULL,
-    [Number] int NULL,
+    [Number] nvarchar(255) NULL,
     [NumerSerii] nvarchar(255) NULL,
     [Znak] decimal(18,4) NULL,
     CONSTRAINT [PK_SerialNumbers] PRIMARY KEY ([IDSerialNumber])
@@ -1532,7 +1533,7 @@ CREATE TABLE [dbo].[SerialNumbers] (
 CREATE TABLE [dbo].[SerialNumbersDC] (
     [IDSerialNumberDC] int IDENTITY(1,1) NOT NULL,
     [IDItem] int NULL,
-    [Number] int NULL,
+    [Number] nvarchar(255) NULL,
     CONSTRAINT [PK_SerialNumbersDC] PRIMARY KEY ([IDSerialNumberDC])
 );
 
@@ -1867,4 +1868,136 @@ INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'UseVAT', N'Tak');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'PricesMode', N'Netto');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'InvoiceAlgorithm', N'Netto');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'Logging', N'Tak');
+-- Warehouse documents, stock, serial numbers, assembly, locations (issue 17)
+EXEC (N'CREATE FUNCTION [dbo].[DeliveryRemaining] (@IDElementuPZ int, @DataMax datetime)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT e.[Ilosc] FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDElementuRuchuMagazynowego] = @IDElementuPZ), 0)
+         - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z
+                   JOIN [dbo].[ElementRuchuMagazynowego] w ON w.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = w.[IDRuchuMagazynowego]
+                   WHERE z.[IDElementuPZ] = @IDElementuPZ AND m.[Data] <= @DataMax), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[IloscTowaru] (@IDTowaru int, @DataMin datetime, @DataMax datetime, @IDMagazynu int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   WHERE e.[IDTowaru] = @IDTowaru AND m.[Data] >= @DataMin AND m.[Data] <= @DataMax
+                     AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[WartoscTowaru] (@IDTowaru int, @DataMax datetime, @IDMagazynu int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) FROM [dbo].[ElementRuchuMagazynowego] e
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   WHERE e.[IDTowaru] = @IDTowaru AND m.[Data] <= @DataMax
+                     AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[ItemOnStock] (@IDTowaru int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   WHERE e.[IDTowaru] = @IDTowaru), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[ItemOnStockValue] (@IDTowaru int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) FROM [dbo].[ElementRuchuMagazynowego] e
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   WHERE e.[IDTowaru] = @IDTowaru), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[StanyWDniu] (@DataMax datetime)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT e.[IDTowaru], m.[IDMagazynu], SUM(e.[Ilosc] * m.[Operator]) AS [ilosc]
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0
+    GROUP BY e.[IDTowaru], m.[IDMagazynu]
+    HAVING SUM(e.[Ilosc] * m.[Operator]) > 0
+)');
+
+EXEC (N'CREATE FUNCTION [dbo].[StanySzczegolowo] (@DataMax datetime)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT d.[IDElementuRuchuMagazynowego] AS [IDElementuPZ], d.[IDTowaru], m.[IDMagazynu], m.[NrDokumentu], m.[Data] AS [DataDokumentu],
+           d.[NumerSerii], d.[DataWaznosci], d.[CenaJednostkowa], d.[IDWarehouseLocation],
+           d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z
+                               JOIN [dbo].[ElementRuchuMagazynowego] w ON w.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
+                               JOIN [dbo].[RuchMagazynowy] wm ON wm.[IDRuchuMagazynowego] = w.[IDRuchuMagazynowego]
+                               WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND wm.[Data] <= @DataMax), 0) AS [ilosc]
+    FROM [dbo].[ElementRuchuMagazynowego] d
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+    WHERE m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax
+)');
+
+-- Links an issuing line (WZ, RW, MM source, negative correction/assembly line) to the deliveries it
+-- takes its goods from: the deliveries given in dbo.Parameters under @ParamGUID (IntParam = delivery
+-- line, DecParam = quantity), or else the oldest deliveries first. Without enough stock it raises
+-- state 64 with the item's ID unless the warehouse allows negative stock.
+EXEC (N'CREATE PROCEDURE [dbo].[AllocateIssueElement] @ElementID int, @ParamGUID nvarchar(50) = NULL
+AS
+BEGIN
+    DECLARE @ItemID int, @Qty decimal(18,4), @WarID int, @Date datetime, @LocID int, @Left decimal(18,4), @Dlv int, @Avail decimal(18,4), @Neg bit, @Service int;
+    SELECT @ItemID = e.[IDTowaru], @Qty = ABS(ISNULL(e.[Ilosc], 0)), @WarID = m.[IDMagazynu], @Date = m.[Data], @LocID = e.[IDWarehouseLocation]
+    FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE e.[IDElementuRuchuMagazynowego] = @ElementID;
+    DELETE FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @ElementID;
+    SELECT @Service = ISNULL([Usluga], 0) FROM [dbo].[Towar] WHERE [IDTowaru] = @ItemID;
+    IF ISNULL(@Service, 0) <> 0 RETURN;
+    IF @ParamGUID IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Parameters] WHERE [GUID] = @ParamGUID)
+    BEGIN
+        INSERT INTO [dbo].[ZaleznosciPZWZ] ([IDElementuPZ], [IDElementuWZ], [Ilosc])
+        SELECT [IntParam], @ElementID, [DecParam] FROM [dbo].[Parameters] WHERE [GUID] = @ParamGUID AND [DecParam] > 0;
+        SET @Left = 0;
+    END
+    ELSE
+    BEGIN
+        SET @Left = @Qty;
+        WHILE @Left > 0
+        BEGIN
+            SET @Dlv = NULL;
+            SELECT TOP 1 @Dlv = d.[IDElementuRuchuMagazynowego],
+                   @Avail = d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0)
+            FROM [dbo].[ElementRuchuMagazynowego] d
+            JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+            WHERE d.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @WarID AND m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @Date
+              AND d.[IDElementuRuchuMagazynowego] <> @ElementID
+              AND (@LocID IS NULL OR d.[IDWarehouseLocation] = @LocID)
+              AND d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0) > 0
+            ORDER BY m.[Data], d.[IDElementuRuchuMagazynowego];
+            IF @Dlv IS NULL BREAK;
+            IF @Avail > @Left SET @Avail = @Left;
+            INSERT INTO [dbo].[ZaleznosciPZWZ] ([IDElementuPZ], [IDElementuWZ], [Ilosc]) VALUES (@Dlv, @ElementID, @Avail);
+            SET @Left = @Left - @Avail;
+        END
+    END
+    SELECT @Neg = ISNULL([NegativeStock], 0) FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @WarID;
+    IF @Left > 0 AND ISNULL(@Neg, 0) = 0
+    BEGIN
+        DECLARE @Msg nvarchar(50);
+        SET @Msg = CAST(@ItemID AS nvarchar(50));
+        RAISERROR(@Msg, 12, 64);
+        RETURN;
+    END
+    UPDATE d SET [Wydano] = ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0)
+    FROM [dbo].[ElementRuchuMagazynowego] d
+    WHERE d.[IDElementuRuchuMagazynowego] IN (SELECT [IDElementuPZ] FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @ElementID);
+END');
+
+-- end of issue 17 objects
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')

@@ -1,0 +1,1 @@
+SELECT ISNULL(SUM([Ilosc]), 0) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @DocID AND [IDTowaru] = @ItemID

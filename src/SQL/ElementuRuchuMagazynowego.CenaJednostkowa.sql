@@ -1,0 +1,1 @@
+SELECT ISNULL([CenaJednostkowa], 0) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @ElementID

@@ -1,0 +1,1 @@
+SELECT [IDRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @ID

@@ -1,0 +1,1 @@
+UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDRodzic] = @IDRodzic WHERE [IDElementuRuchuMagazynowego] = @IDElementuRuchuMagazynowego

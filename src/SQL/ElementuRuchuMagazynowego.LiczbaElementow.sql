@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego

@@ -1,0 +1,4 @@
+SELECT TOP 1 e.[IDElementuRuchuMagazynowego]
+FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+WHERE m.[IDRodzajuRuchuMagazynowego] = 12 AND e.[IDTowaru] = @ArticleID AND m.[IDMagazynu] = @MagazineID
+ORDER BY m.[Operator] DESC, m.[Data], e.[IDElementuRuchuMagazynowego]

@@ -1,0 +1,1 @@
+UPDATE [dbo].[ElementRuchuMagazynowego] SET [CurrencyPrice] = NULL WHERE [IDRuchuMagazynowego] = @DocID

@@ -1,0 +1,1 @@
+SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @DocID ORDER BY [IDElementuRuchuMagazynowego]

@@ -1,0 +1,1 @@
+UPDATE [dbo].[ElementRuchuMagazynowego] SET [CurrencyPrice] = @Price, [Zmodyfikowano] = GETDATE() WHERE [IDElementuRuchuMagazynowego] = @IDElementu

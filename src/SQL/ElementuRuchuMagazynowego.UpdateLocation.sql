@@ -1,0 +1,1 @@
+UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDWarehouseLocation] = @IDWarehouseLocation, [Zmodyfikowano] = GETDATE() WHERE [IDElementuRuchuMagazynowego] = @IDElementu

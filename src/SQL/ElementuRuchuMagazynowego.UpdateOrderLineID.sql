@@ -1,0 +1,1 @@
+UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDOrderLine] = @OrderLineID WHERE [IDElementuRuchuMagazynowego] = @IDElementu

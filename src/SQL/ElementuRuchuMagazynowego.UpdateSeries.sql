@@ -1,0 +1,1 @@
+UPDATE [dbo].[ElementRuchuMagazynowego] SET [NumerSerii] = @Series, [Zmodyfikowano] = GETDATE() WHERE [IDElementuRuchuMagazynowego] = @IDElementu

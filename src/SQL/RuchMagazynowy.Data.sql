@@ -1,0 +1,1 @@
+SELECT [Data] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego

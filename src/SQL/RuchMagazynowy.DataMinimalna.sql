@@ -1,0 +1,1 @@
+SELECT MIN([Data]) FROM [dbo].[RuchMagazynowy]

@@ -1,0 +1,1 @@
+SELECT COUNT(DISTINCT [IDKontrahenta]) FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] IN (@IDs)

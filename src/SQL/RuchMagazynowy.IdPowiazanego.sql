@@ -1,0 +1,1 @@
+SELECT TOP 1 [IDRuchuMagazynowegoDo] FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoZ] = @IDRuchuMagazynowegoZ

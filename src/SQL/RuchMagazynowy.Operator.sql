@@ -1,0 +1,1 @@
+SELECT [Operator] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocumentID

@@ -1,0 +1,3 @@
+UPDATE [dbo].[RuchMagazynowy]
+SET [StartTime] = @StartTime, [EndTime] = @EndTime, [StateID] = @StateID, [IDModifyingUser] = @UserID, [Zmodyfikowano] = GETDATE()
+WHERE [IDRuchuMagazynowego] = @DocumentID

@@ -1,0 +1,1 @@
+UPDATE [dbo].[RuchMagazynowy] SET [Data] = @Date, [Zmodyfikowano] = GETDATE() WHERE [IDRuchuMagazynowego] = @DocumentID

@@ -1,0 +1,1 @@
+SELECT TOP 1 [IDRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRodzajuRuchuMagazynowego] = @DocType
