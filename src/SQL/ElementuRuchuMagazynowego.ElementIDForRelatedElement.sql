@@ -1,0 +1,1 @@
+SELECT TOP 1 [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRodzic] = @RelatedElement
