@@ -1059,6 +1059,9 @@ CREATE TABLE [dbo].[Locks] (
     [Delay] nvarchar(255) NULL,
     [IDUser] int NULL,
     [LockType] int NULL,
+    [ID] int NULL,
+    [Created] datetime NULL,
+    [Refreshed] datetime NULL,
     CONSTRAINT [PK_Locks] PRIMARY KEY ([IDLock])
 );
 

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[Locks] WHERE [Refreshed] IS NULL OR [Refreshed] < DATEADD(minute, -@Delay, GETDATE())

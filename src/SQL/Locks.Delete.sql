@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[Locks] WHERE [IDLock] = @ID

@@ -1,0 +1,1 @@
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [dbo].[Locks] WHERE [LockType] = @LockType AND [ID] = @ID) THEN 1 ELSE 0 END

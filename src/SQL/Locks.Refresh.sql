@@ -1,0 +1,2 @@
+UPDATE [dbo].[Locks] SET [Refreshed] = GETDATE()
+WHERE [LockType] = @LockType AND [ID] = @ID AND [IDUser] = @UserID AND [ComputerName] = @ComputerName

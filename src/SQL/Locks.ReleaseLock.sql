@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[Locks] WHERE [LockType] = @LockType AND [ID] = @ID AND [IDUser] = @UserID AND [ComputerName] = @ComputerName

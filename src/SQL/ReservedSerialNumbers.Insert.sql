@@ -1,0 +1,1 @@
+INSERT INTO [dbo].[ReservedSerialNumbers] ([IDReservationLine], [Number]) VALUES (@ID, @SN)

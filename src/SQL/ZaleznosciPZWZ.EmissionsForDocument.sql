@@ -1,0 +1,6 @@
+SELECT z.[Ilosc], m.[NrDokumentu], z.[IDElementuWZ], z.[IDElementuPZ]
+FROM [dbo].[ZaleznosciPZWZ] z
+JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+JOIN [dbo].[ElementRuchuMagazynowego] w ON w.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
+JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = w.[IDRuchuMagazynowego]
+WHERE d.[IDRuchuMagazynowego] = @DocumentID AND d.[IDTowaru] = @ArticleID AND m.[Data] >= @Date

@@ -1,0 +1,4 @@
+SELECT MIN(m.[Data]) FROM [dbo].[ZaleznosciPZWZ] z
+JOIN [dbo].[ElementRuchuMagazynowego] w ON w.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
+JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = w.[IDRuchuMagazynowego]
+WHERE z.[IDElementuPZ] = @ElementID

@@ -1,0 +1,6 @@
+SELECT DISTINCT m.[IDRuchuMagazynowego] AS [DocumentID], m.[IDRodzajuRuchuMagazynowego] AS [DocumentType]
+FROM [dbo].[ZaleznosciPZWZ] z
+JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+JOIN [dbo].[ElementRuchuMagazynowego] w ON w.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
+JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+WHERE w.[IDRuchuMagazynowego] = @ID AND m.[IDRuchuMagazynowego] <> @ID
