@@ -2002,5 +2002,22 @@ BEGIN
     WHERE d.[IDElementuRuchuMagazynowego] IN (SELECT [IDElementuPZ] FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @ElementID);
 END');
 
+-- Serial numbers on stock: per number, item and warehouse, +1 for each line that brings the number in
+-- and -1 for each line that takes it out, up to @MaxDate.
+EXEC (N'CREATE FUNCTION [dbo].[SNStock] (@MaxDate datetime)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT s.[Number], e.[IDTowaru], m.[IDMagazynu],
+           SUM(CASE WHEN e.[Ilosc] * m.[Operator] > 0 THEN 1 WHEN e.[Ilosc] * m.[Operator] < 0 THEN -1 ELSE 0 END) AS [Cnt],
+           MAX(CASE WHEN e.[Ilosc] * m.[Operator] > 0 THEN e.[IDElementuRuchuMagazynowego] END) AS [IDElementuPZ],
+           MAX(s.[IDSerialNumber]) AS [IDSerialNumber]
+    FROM [dbo].[SerialNumbers] s
+    JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE m.[Data] <= @MaxDate
+    GROUP BY s.[Number], e.[IDTowaru], m.[IDMagazynu]
+)');
+
 -- end of issue 17 objects
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')

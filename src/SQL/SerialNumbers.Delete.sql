@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[SerialNumbers] WHERE [IDSerialNumber] = @IDSerialNumber

@@ -1,0 +1,1 @@
+SELECT [IDSerialNumber], [IDElementuRuchuMagazynowego], [Number] FROM [dbo].[SerialNumbers]

@@ -1,0 +1,1 @@
+SELECT s.[IDSerialNumber], s.[Number] AS [Numer seryjny], s.[IDElementuPZ] FROM [dbo].[SNStock](@MaxDate) s WHERE s.[IDTowaru] = @IDTowaru AND s.[Cnt] > 0

@@ -1,0 +1,1 @@
+SELECT [IDSerialNumber], [Number] FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] = @IDElementuRuchuMagazynowego ORDER BY [IDSerialNumber]

@@ -1,0 +1,1 @@
+UPDATE [dbo].[SerialNumbersDC] SET [IDItem] = @ItemID WHERE [IDSerialNumberDC] = @ID
