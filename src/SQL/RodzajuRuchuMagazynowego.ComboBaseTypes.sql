@@ -1,0 +1,1 @@
+SELECT [IDRodzajuRuchuMagazynowego], [Nazwa] FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] IN (@Types) ORDER BY [Nazwa]

@@ -1,0 +1,1 @@
+SELECT [IDRodzajuRuchuMagazynowego], [Nazwa] FROM [dbo].[RodzajRuchuMagazynowego] WHERE [Operator] = -1 ORDER BY [Nazwa]

@@ -1,0 +1,3 @@
+SELECT NULL AS [IDRodzajuRuchuMagazynowego], N' ' AS [Nazwa]
+UNION ALL
+SELECT [IDRodzajuRuchuMagazynowego], [Nazwa] FROM [dbo].[RodzajRuchuMagazynowego] WHERE [TemplateTypeID] IN (3, 4)

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @ID

@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [Nazwa] = @Name AND [IDRodzajuRuchuMagazynowego] <> @ID

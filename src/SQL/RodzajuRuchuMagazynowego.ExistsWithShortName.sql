@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [ShortName] = @ShortName AND [IDRodzajuRuchuMagazynowego] <> @ID

@@ -1,0 +1,1 @@
+SELECT [IDSzablonu] FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @IDRodzajuRuchuMagazynowego

@@ -1,0 +1,1 @@
+SELECT CAST(ISNULL([IsAccountMandatory], 0) AS bit) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @ID

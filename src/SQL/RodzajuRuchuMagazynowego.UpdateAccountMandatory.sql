@@ -1,0 +1,1 @@
+UPDATE [dbo].[RodzajRuchuMagazynowego] SET [IsAccountMandatory] = @Mandatory WHERE [IDRodzajuRuchuMagazynowego] = @IDRodzajuRuchuMagazynowego

@@ -1,0 +1,1 @@
+UPDATE [dbo].[RodzajRuchuMagazynowego] SET [NumberTemplate] = @NumberTemplate WHERE [IDRodzajuRuchuMagazynowego] = @IDRodzajuRuchuMagazynowego

@@ -1,0 +1,1 @@
+SELECT [LocationCode] FROM [dbo].[WarehouseLocations] WHERE [IDWarehouseLocation] = @IDWarehouseLocation

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[WarehouseLocations] WHERE [IDWarehouseLocation] = @IDWarehouseLocation

@@ -1,0 +1,3 @@
+SELECT [IDWarehouseLocation], [LocationCode] AS [Kod], [LocationName] AS [Nazwa], [LocationCode], [LocationName], [Prio] AS [Priorytet]
+FROM [dbo].[WarehouseLocations]
+WHERE [IDMagazynu] = @IDMagazynu AND ISNULL([IsArchive], 0) = @IsArchive

@@ -1,0 +1,1 @@
+UPDATE [dbo].[WarehouseLocations] SET [LocationName] = @Name, [Prio] = @Prio WHERE [IDWarehouseLocation] = @ID
