@@ -438,6 +438,8 @@ CREATE TABLE [dbo].[AssemblyState] (
     [IDAssemblyState] int IDENTITY(1,1) NOT NULL,
     [IsBlocking] bit NULL DEFAULT (0),
     [IsFinishState] bit NULL DEFAULT (0),
+    [Status] nvarchar(255) NULL,
+    [IsDefault] bit NULL DEFAULT (0),
     CONSTRAINT [PK_AssemblyState] PRIMARY KEY ([IDAssemblyState])
 );
 
@@ -1798,6 +1800,8 @@ BEGIN
 END');
 
 -- Seed rows
+INSERT INTO [dbo].[AssemblyState] ([Status], [IsBlocking], [IsFinishState], [IsDefault]) VALUES (N'W trakcie', 0, 0, 1);
+INSERT INTO [dbo].[AssemblyState] ([Status], [IsBlocking], [IsFinishState], [IsDefault]) VALUES (N'Zakończona', 1, 1, 0);
 INSERT INTO [dbo].[Languages] ([Code], [Description]) VALUES (N'PL', N'Polski');
 INSERT INTO [dbo].[Languages] ([Code], [Description]) VALUES (N'EN', N'English');
 INSERT INTO [dbo].[Rola] ([NazwaRoli]) VALUES (N'Administrator');

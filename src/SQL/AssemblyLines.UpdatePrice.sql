@@ -1,0 +1,1 @@
+UPDATE [dbo].[AssemblyLines] SET [Price] = @Price, [Modified] = GETDATE() WHERE [IDAssemblyLine] = @IDElementu

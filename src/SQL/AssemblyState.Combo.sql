@@ -1,0 +1,1 @@
+SELECT [IDAssemblyState], [Status] FROM [dbo].[AssemblyState] ORDER BY [IDAssemblyState]

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[ItemComponents] WHERE [IDItemComponent] = @ID

@@ -1,0 +1,1 @@
+SELECT [IDItemComponent], [IDComponent], [Amount] FROM [dbo].[ItemComponents] WHERE [IDItem] = @ID
