@@ -1,0 +1,11 @@
+ALTER FUNCTION [dbo].[StanyWDniu] (@DataMax datetime)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT e.[IDTowaru], m.[IDMagazynu], SUM(e.[Ilosc] * m.[Operator]) AS [ilosc]
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0
+    GROUP BY e.[IDTowaru], m.[IDMagazynu]
+    HAVING SUM(e.[Ilosc] * m.[Operator]) > 0
+)
