@@ -365,7 +365,7 @@ CREATE TABLE [dbo].[Archived_RuchMagazynowy] (
     [Uwagi] nvarchar(max) NULL,
     [NrDokumentu] nvarchar(255) NULL,
     [TransportNumber] nvarchar(255) NULL,
-    [Operator] nvarchar(255) NULL,
+    [Operator] int NULL,
     [AcceptedDate] datetime NULL,
     [CenaJednostkowa] decimal(18,4) NULL,
     [Comment] nvarchar(255) NULL,
@@ -438,6 +438,8 @@ CREATE TABLE [dbo].[AssemblyState] (
     [IDAssemblyState] int IDENTITY(1,1) NOT NULL,
     [IsBlocking] bit NULL DEFAULT (0),
     [IsFinishState] bit NULL DEFAULT (0),
+    [Status] nvarchar(255) NULL,
+    [IsDefault] bit NULL DEFAULT (0),
     CONSTRAINT [PK_AssemblyState] PRIMARY KEY ([IDAssemblyState])
 );
 
@@ -890,7 +892,6 @@ CREATE TABLE [dbo].[InvoiceLines] (
     [PriceNet] decimal(18,4) NULL,
     [Quantity] decimal(18,4) NULL,
     [Remarks] nvarchar(max) NULL,
-    [IDOrderLine] int NULL,
     CONSTRAINT [PK_InvoiceLines] PRIMARY KEY ([IDInvoiceLine])
 );
 
@@ -1089,6 +1090,9 @@ CREATE TABLE [dbo].[Locks] (
     [Delay] nvarchar(255) NULL,
     [IDUser] int NULL,
     [LockType] int NULL,
+    [ID] int NULL,
+    [Created] datetime NULL,
+    [Refreshed] datetime NULL,
     CONSTRAINT [PK_Locks] PRIMARY KEY ([IDLock])
 );
 
@@ -1279,6 +1283,7 @@ CREATE TABLE [dbo].[Parameters] (
     [GUID] nvarchar(50) NULL,
     [IntParam] int NULL,
     [DecParam] decimal(18,6) NULL,
+    [StringParam] nvarchar(255) NULL,
     CONSTRAINT [PK_Parameters] PRIMARY KEY ([IDParameter])
 );
 
@@ -1445,7 +1450,7 @@ CREATE TABLE [dbo].[ReservationsDeliveriesRelations] (
 CREATE TABLE [dbo].[ReservedSerialNumbers] (
     [IDReservedSerialNumber] int IDENTITY(1,1) NOT NULL,
     [IDReservationLine] int NULL,
-    [Number] int NULL,
+    [Number] nvarchar(255) NULL,
     CONSTRAINT [PK_ReservedSerialNumbers] PRIMARY KEY ([IDReservedSerialNumber])
 );
 
@@ -1515,7 +1520,7 @@ CREATE TABLE [dbo].[RuchMagazynowy] (
     [Uwagi] nvarchar(max) NULL,
     [NrDokumentu] nvarchar(255) NULL,
     [TransportNumber] nvarchar(255) NULL,
-    [Operator] nvarchar(255) NULL,
+    [Operator] int NULL,
     [AcceptedDate] datetime NULL,
     [CenaJednostkowa] decimal(18,4) NULL,
     [Comment] nvarchar(255) NULL,
@@ -1559,7 +1564,7 @@ CREATE TABLE [dbo].[SerialNumbers] (
     [Ilosc] decimal(18,4) NULL,
     [Nazwa] nvarchar(255) NULL,
     [NrDokumentu] nvarchar(255) NULL,
-    [Number] int NULL,
+    [Number] nvarchar(255) NULL,
     [NumerSerii] nvarchar(255) NULL,
     [Znak] decimal(18,4) NULL,
     CONSTRAINT [PK_SerialNumbers] PRIMARY KEY ([IDSerialNumber])
@@ -1568,7 +1573,7 @@ CREATE TABLE [dbo].[SerialNumbers] (
 CREATE TABLE [dbo].[SerialNumbersDC] (
     [IDSerialNumberDC] int IDENTITY(1,1) NOT NULL,
     [IDItem] int NULL,
-    [Number] int NULL,
+    [Number] nvarchar(255) NULL,
     CONSTRAINT [PK_SerialNumbersDC] PRIMARY KEY ([IDSerialNumberDC])
 );
 
@@ -2025,24 +2030,9 @@ BEGIN
     FROM [dbo].[Invoices] i
     WHERE i.[IDAccount] = @AccountID AND i.[IDInvoiceType] IN (17, 19, 22, 23) AND ISNULL(i.[Paid], 0) = 0;
     RETURN ISNULL(@sum, 0);
--- Items, contractors, warehouses, libraries, dedicated columns (SQL scripts of issue 20).
--- Stock of an item: the sum of its document lines, each signed by its document type's Operator
--- (1 receipt, -1 issue, 0 no stock change), over the documents dated in [@DataOd, @DataDo] of the
--- warehouse @IDMagazynu (NULL: any date / any warehouse).
-EXEC (N'CREATE FUNCTION [dbo].[IloscTowaru] (@IDTowaru int, @DataOd datetime, @DataDo datetime, @IDMagazynu int)
-RETURNS decimal(18,4)
-AS
-BEGIN
-    DECLARE @Ilosc decimal(18,4);
-    SELECT @Ilosc = SUM(e.[Ilosc] * k.[Operator])
-    FROM [dbo].[ElementRuchuMagazynowego] e
-    JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-    JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = r.[IDRodzajuRuchuMagazynowego]
-    WHERE e.[IDTowaru] = @IDTowaru AND k.[Operator] <> 0
-      AND (@DataOd IS NULL OR r.[Data] >= @DataOd) AND (@DataDo IS NULL OR r.[Data] <= @DataDo)
-      AND (@IDMagazynu IS NULL OR r.[IDMagazynu] = @IDMagazynu);
-    RETURN ISNULL(@Ilosc, 0);
 END');
+
+-- Items, contractors, warehouses, libraries, dedicated columns (SQL scripts of issue 20).
 
 -- Average purchase price of an item: its receipts (Operator 1) weighted by quantity, else the card price.
 EXEC (N'CREATE FUNCTION [dbo].[ItemAvgPurchasePrice] (@ItemID int, @DataDo datetime)
@@ -2060,27 +2050,8 @@ BEGIN
     RETURN ISNULL(@Cena, 0);
 END');
 
--- Value of the stock of an item in [@DataOd, @DataDo]: quantity times the average purchase price.
-EXEC (N'CREATE FUNCTION [dbo].[WartoscTowaru] (@IDTowaru int, @DataOd datetime, @DataDo datetime, @IDMagazynu int)
-RETURNS decimal(18,4)
-AS
-BEGIN
-    RETURN [dbo].[IloscTowaru](@IDTowaru, @DataOd, @DataDo, @IDMagazynu) * [dbo].[ItemAvgPurchasePrice](@IDTowaru, @DataDo);
-END');
 
-EXEC (N'CREATE FUNCTION [dbo].[ItemOnStock] (@ItemID int)
-RETURNS decimal(18,4)
-AS
-BEGIN
-    RETURN [dbo].[IloscTowaru](@ItemID, NULL, NULL, NULL);
-END');
 
-EXEC (N'CREATE FUNCTION [dbo].[ItemOnStockValue] (@ItemID int)
-RETURNS decimal(18,4)
-AS
-BEGIN
-    RETURN [dbo].[WartoscTowaru](@ItemID, NULL, NULL, NULL);
-END');
 
 -- Highest unit price of the item on documents of type @DocType from the last @Months months.
 EXEC (N'CREATE FUNCTION [dbo].[ItemMaxPrice] (@ItemID int, @DocType int, @Months int)
@@ -2108,16 +2079,6 @@ BEGIN
     RETURN ISNULL(@Ilosc, 0);
 END');
 
--- Stock of every item on a day: IDTowaru, Ilosc, Wartosc.
-EXEC (N'CREATE FUNCTION [dbo].[StanyWDniu] (@Data datetime)
-RETURNS TABLE
-AS
-RETURN (
-    SELECT t.[IDTowaru], t.[IDMagazynu],
-        [dbo].[IloscTowaru](t.[IDTowaru], NULL, @Data, NULL) AS [Ilosc],
-        [dbo].[WartoscTowaru](t.[IDTowaru], NULL, @Data, NULL) AS [Wartosc]
-    FROM [dbo].[Towar] t
-)');
 
 -- Quantity of the item held by reservations whose period meets [@Date, @EndDate] (@EndDate NULL: open end).
 EXEC (N'CREATE FUNCTION [dbo].[ItemReservedAmount] (@ItemID int, @Date datetime, @EndDate datetime)
@@ -2188,6 +2149,8 @@ BEGIN
 END');
 
 -- Seed rows
+INSERT INTO [dbo].[AssemblyState] ([Status], [IsBlocking], [IsFinishState], [IsDefault]) VALUES (N'W trakcie', 0, 0, 1);
+INSERT INTO [dbo].[AssemblyState] ([Status], [IsBlocking], [IsFinishState], [IsDefault]) VALUES (N'Zakończona', 1, 1, 0);
 INSERT INTO [dbo].[Languages] ([Code], [Description]) VALUES (N'PL', N'Polski');
 INSERT INTO [dbo].[Languages] ([Code], [Description]) VALUES (N'EN', N'English');
 INSERT INTO [dbo].[Rola] ([NazwaRoli]) VALUES (N'Administrator');
@@ -2579,4 +2542,154 @@ INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue
 INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) SELECT (SELECT TOP 1 [IDMenu] FROM [dbo].[Menu] WHERE [Klasa] = N'frmMain' AND [Zmienna] = N'mainToolbar.Visible' ORDER BY [IDMenu]), N'Wyniki', N'frmMain', N'btnZysk.Visible', N'true', N'false', N'', 1;
 INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) SELECT (SELECT TOP 1 [IDMenu] FROM [dbo].[Menu] WHERE [Klasa] = N'frmMain' AND [Zmienna] = N'mainToolbar.Visible' ORDER BY [IDMenu]), N'Ustawienia', N'frmMain', N'btnUstawienia.Visible', N'true', N'false', N'', 1;
 
+-- Warehouse documents, stock, serial numbers, assembly, locations (issue 17)
+EXEC (N'CREATE FUNCTION [dbo].[DeliveryRemaining] (@IDElementuPZ int, @DataMax datetime)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT e.[Ilosc] FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDElementuRuchuMagazynowego] = @IDElementuPZ), 0)
+         - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z
+                   JOIN [dbo].[ElementRuchuMagazynowego] w ON w.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = w.[IDRuchuMagazynowego]
+                   WHERE z.[IDElementuPZ] = @IDElementuPZ AND m.[Data] <= @DataMax), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[IloscTowaru] (@IDTowaru int, @DataMin datetime, @DataMax datetime, @IDMagazynu int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   WHERE e.[IDTowaru] = @IDTowaru AND (@DataMin IS NULL OR m.[Data] >= @DataMin) AND (@DataMax IS NULL OR m.[Data] <= @DataMax)
+                     AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[WartoscTowaru] (@IDTowaru int, @DataMax datetime, @IDMagazynu int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) FROM [dbo].[ElementRuchuMagazynowego] e
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   WHERE e.[IDTowaru] = @IDTowaru AND (@DataMax IS NULL OR m.[Data] <= @DataMax)
+                     AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[ItemOnStock] (@IDTowaru int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   WHERE e.[IDTowaru] = @IDTowaru), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[ItemOnStockValue] (@IDTowaru int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) FROM [dbo].[ElementRuchuMagazynowego] e
+                   JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   WHERE e.[IDTowaru] = @IDTowaru), 0)
+END');
+
+EXEC (N'CREATE FUNCTION [dbo].[StanyWDniu] (@DataMax datetime)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT e.[IDTowaru], m.[IDMagazynu], SUM(e.[Ilosc] * m.[Operator]) AS [ilosc],
+           SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) AS [wartosc]
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0
+    GROUP BY e.[IDTowaru], m.[IDMagazynu]
+    HAVING SUM(e.[Ilosc] * m.[Operator]) > 0
+)');
+
+EXEC (N'CREATE FUNCTION [dbo].[StanySzczegolowo] (@DataMax datetime)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT d.[IDElementuRuchuMagazynowego] AS [IDElementuPZ], d.[IDTowaru], m.[IDMagazynu], m.[NrDokumentu], m.[Data] AS [DataDokumentu],
+           d.[NumerSerii], d.[DataWaznosci], d.[CenaJednostkowa], d.[IDWarehouseLocation],
+           d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z
+                               JOIN [dbo].[ElementRuchuMagazynowego] w ON w.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
+                               JOIN [dbo].[RuchMagazynowy] wm ON wm.[IDRuchuMagazynowego] = w.[IDRuchuMagazynowego]
+                               WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND wm.[Data] <= @DataMax), 0) AS [ilosc]
+    FROM [dbo].[ElementRuchuMagazynowego] d
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+    WHERE m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax
+)');
+
+-- Links an issuing line (WZ, RW, MM source, negative correction/assembly line) to the deliveries it
+-- takes its goods from: the deliveries given in dbo.Parameters under @ParamGUID (IntParam = delivery
+-- line, DecParam = quantity), or else the oldest deliveries first. Without enough stock it raises
+-- state 64 with the item's ID unless the warehouse allows negative stock.
+EXEC (N'CREATE PROCEDURE [dbo].[AllocateIssueElement] @ElementID int, @ParamGUID nvarchar(50) = NULL
+AS
+BEGIN
+    DECLARE @ItemID int, @Qty decimal(18,4), @WarID int, @Date datetime, @LocID int, @Left decimal(18,4), @Dlv int, @Avail decimal(18,4), @Neg bit, @Service int;
+    SELECT @ItemID = e.[IDTowaru], @Qty = ABS(ISNULL(e.[Ilosc], 0)), @WarID = m.[IDMagazynu], @Date = m.[Data], @LocID = e.[IDWarehouseLocation]
+    FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE e.[IDElementuRuchuMagazynowego] = @ElementID;
+    DELETE FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @ElementID;
+    SELECT @Service = ISNULL([Usluga], 0) FROM [dbo].[Towar] WHERE [IDTowaru] = @ItemID;
+    IF ISNULL(@Service, 0) <> 0 RETURN;
+    IF @ParamGUID IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Parameters] WHERE [GUID] = @ParamGUID)
+    BEGIN
+        INSERT INTO [dbo].[ZaleznosciPZWZ] ([IDElementuPZ], [IDElementuWZ], [Ilosc])
+        SELECT [IntParam], @ElementID, [DecParam] FROM [dbo].[Parameters] WHERE [GUID] = @ParamGUID AND [DecParam] > 0;
+        SET @Left = 0;
+    END
+    ELSE
+    BEGIN
+        SET @Left = @Qty;
+        WHILE @Left > 0
+        BEGIN
+            SET @Dlv = NULL;
+            SELECT TOP 1 @Dlv = d.[IDElementuRuchuMagazynowego],
+                   @Avail = d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0)
+            FROM [dbo].[ElementRuchuMagazynowego] d
+            JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+            WHERE d.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @WarID AND m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @Date
+              AND d.[IDElementuRuchuMagazynowego] <> @ElementID
+              AND (@LocID IS NULL OR d.[IDWarehouseLocation] = @LocID)
+              AND d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0) > 0
+            ORDER BY m.[Data], d.[IDElementuRuchuMagazynowego];
+            IF @Dlv IS NULL BREAK;
+            IF @Avail > @Left SET @Avail = @Left;
+            INSERT INTO [dbo].[ZaleznosciPZWZ] ([IDElementuPZ], [IDElementuWZ], [Ilosc]) VALUES (@Dlv, @ElementID, @Avail);
+            SET @Left = @Left - @Avail;
+        END
+    END
+    SELECT @Neg = ISNULL([NegativeStock], 0) FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @WarID;
+    IF @Left > 0 AND ISNULL(@Neg, 0) = 0
+    BEGIN
+        DECLARE @Msg nvarchar(50);
+        SET @Msg = CAST(@ItemID AS nvarchar(50));
+        RAISERROR(@Msg, 12, 64);
+        RETURN;
+    END
+    UPDATE d SET [Wydano] = ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0)
+    FROM [dbo].[ElementRuchuMagazynowego] d
+    WHERE d.[IDElementuRuchuMagazynowego] IN (SELECT [IDElementuPZ] FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @ElementID);
+END');
+
+-- Serial numbers on stock: per number, item and warehouse, +1 for each line that brings the number in
+-- and -1 for each line that takes it out, up to @MaxDate.
+EXEC (N'CREATE FUNCTION [dbo].[SNStock] (@MaxDate datetime)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT s.[Number], e.[IDTowaru], m.[IDMagazynu],
+           SUM(CASE WHEN e.[Ilosc] * m.[Operator] > 0 THEN 1 WHEN e.[Ilosc] * m.[Operator] < 0 THEN -1 ELSE 0 END) AS [Cnt],
+           MAX(CASE WHEN e.[Ilosc] * m.[Operator] > 0 THEN e.[IDElementuRuchuMagazynowego] END) AS [IDElementuPZ],
+           MAX(s.[IDSerialNumber]) AS [IDSerialNumber]
+    FROM [dbo].[SerialNumbers] s
+    JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE m.[Data] <= @MaxDate
+    GROUP BY s.[Number], e.[IDTowaru], m.[IDMagazynu]
+)');
+
+-- end of issue 17 objects
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
