@@ -219,7 +219,7 @@ namespace magazyn
                             MsgBox.ShowInfo("Opcja 'Eksportowanie danych do Optima' włączona.");
                             break;
                         case "glimport":
-                            ImportGreenLogisticsXml();
+                            ImportBrareRelXml();
                             break;
                         case "usuń MM":
                             DeleteZombieMM();

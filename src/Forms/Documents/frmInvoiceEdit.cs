@@ -170,8 +170,8 @@ namespace magazyn.Forms.Documents.Invoices
                 }
 
                 Text = (m_isNew ? T.R("Nowy dokument:") + " " : T.R("Edycja dokumentu:") + " ") + T.R(Magazyny.RuchyMagazynowe[(RodzajRuchowMagazynowych)(int)m_docType].Name);
-                // The trailing asterisk marks documents stored with the Simple invoice algorithm.
-                if (m_dao.GetInvoiceAlgorithm(m_docID) == InvoiceAlgorithm.Simple)
+                // The trailing asterisk marks documents stored with algorithm 1 ("v1" in SettingType.InvoiceAlgorithm).
+                if (m_dao.GetInvoiceAlgorithm(m_docID) == InvoiceAlgorithms.Brutto)
                 {
                     Text += " *";
                 }
