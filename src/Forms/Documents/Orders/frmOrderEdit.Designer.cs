@@ -329,7 +329,6 @@ namespace magazyn.Forms.Documents.Orders
 			this.Tag = "Orders";
 			this.Toolbar = this.gridToolbar;
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler( this.frmOrderEdit_FormClosing );
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler( this.frmOrderEdit_FormClosed );
 			this.Load += new System.EventHandler( this.frmOrderEdit_Load );
 			this.pnlHeader.ResumeLayout( false );
 			this.pnlHeader.PerformLayout( );

@@ -436,6 +436,7 @@ namespace magazyn.Forms.Documents.Orders
 
 		/// <summary>
 		/// Closing by the window's X: a document with lines is saved, an empty one is deleted.
+		/// The lock is released by SelvaRioDocForm.OnFormClosing once the close goes ahead.
 		/// </summary>
 		private void frmOrderEdit_FormClosing( object sender, FormClosingEventArgs e )
 		{
@@ -445,12 +446,6 @@ namespace magazyn.Forms.Documents.Orders
 				e.Cancel = !SaveData( true, true );
 			else
 				e.Cancel = !DeleteNewDocument( );
-		}
-
-		private void frmOrderEdit_FormClosed( object sender, FormClosedEventArgs e )
-		{
-			if( Locked )
-				LocksDAO.Instance.ReleaseLock( DocType, DocID );
 		}
 
 		#endregion

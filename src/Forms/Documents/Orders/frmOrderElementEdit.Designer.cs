@@ -53,7 +53,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // lblAmount
             // 
-            this.lblAmount.Location = new System.Drawing.Point(12, 68);
+            this.lblAmount.Location = new System.Drawing.Point(12, 42);
             this.lblAmount.Name = "lblAmount";
             this.lblAmount.Size = new System.Drawing.Size(110, 13);
             this.lblAmount.Text = "Ilość";
@@ -61,7 +61,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // txtAmount
             // 
-            this.txtAmount.Location = new System.Drawing.Point(128, 65);
+            this.txtAmount.Location = new System.Drawing.Point(128, 39);
             this.txtAmount.Name = "txtAmount";
             this.txtAmount.PrecisionType = magazyn.Controls.PrecisionTypes.Amount;
             this.txtAmount.Size = new System.Drawing.Size(120, 20);
@@ -71,7 +71,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // lblVat
             // 
-            this.lblVat.Location = new System.Drawing.Point(12, 94);
+            this.lblVat.Location = new System.Drawing.Point(12, 68);
             this.lblVat.Name = "lblVat";
             this.lblVat.Size = new System.Drawing.Size(110, 13);
             this.lblVat.Text = "Stawka VAT";
@@ -80,7 +80,7 @@ namespace magazyn.Forms.Documents.Orders
             // cmbVat
             // 
             this.cmbVat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbVat.Location = new System.Drawing.Point(128, 91);
+            this.cmbVat.Location = new System.Drawing.Point(128, 65);
             this.cmbVat.Name = "cmbVat";
             this.cmbVat.Size = new System.Drawing.Size(120, 21);
             this.cmbVat.TabIndex = 3;
@@ -89,7 +89,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // lblPriceNet
             // 
-            this.lblPriceNet.Location = new System.Drawing.Point(12, 121);
+            this.lblPriceNet.Location = new System.Drawing.Point(12, 95);
             this.lblPriceNet.Name = "lblPriceNet";
             this.lblPriceNet.Size = new System.Drawing.Size(110, 13);
             this.lblPriceNet.Text = "Cena netto";
@@ -97,7 +97,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // txtPriceNet
             // 
-            this.txtPriceNet.Location = new System.Drawing.Point(128, 118);
+            this.txtPriceNet.Location = new System.Drawing.Point(128, 92);
             this.txtPriceNet.Name = "txtPriceNet";
             this.txtPriceNet.PrecisionType = magazyn.Controls.PrecisionTypes.Price;
             this.txtPriceNet.Size = new System.Drawing.Size(120, 20);
@@ -108,7 +108,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // lblPriceGross
             // 
-            this.lblPriceGross.Location = new System.Drawing.Point(12, 147);
+            this.lblPriceGross.Location = new System.Drawing.Point(12, 121);
             this.lblPriceGross.Name = "lblPriceGross";
             this.lblPriceGross.Size = new System.Drawing.Size(110, 13);
             this.lblPriceGross.Text = "Cena brutto";
@@ -116,7 +116,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // txtPriceGross
             // 
-            this.txtPriceGross.Location = new System.Drawing.Point(128, 144);
+            this.txtPriceGross.Location = new System.Drawing.Point(128, 118);
             this.txtPriceGross.Name = "txtPriceGross";
             this.txtPriceGross.PrecisionType = magazyn.Controls.PrecisionTypes.Price;
             this.txtPriceGross.Size = new System.Drawing.Size(120, 20);
@@ -127,7 +127,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // lblComment
             // 
-            this.lblComment.Location = new System.Drawing.Point(12, 173);
+            this.lblComment.Location = new System.Drawing.Point(12, 147);
             this.lblComment.Name = "lblComment";
             this.lblComment.Size = new System.Drawing.Size(110, 13);
             this.lblComment.Text = "Uwagi";
@@ -135,7 +135,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // txtComment
             // 
-            this.txtComment.Location = new System.Drawing.Point(128, 170);
+            this.txtComment.Location = new System.Drawing.Point(128, 144);
             this.txtComment.Multiline = true;
             this.txtComment.Name = "txtComment";
             this.txtComment.Size = new System.Drawing.Size(300, 46);
@@ -144,7 +144,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // btnOK
             // 
-            this.btnOK.Location = new System.Drawing.Point(272, 226);
+            this.btnOK.Location = new System.Drawing.Point(272, 200);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 7;
@@ -153,7 +153,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(353, 226);
+            this.btnCancel.Location = new System.Drawing.Point(353, 200);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 8;
@@ -168,7 +168,7 @@ namespace magazyn.Forms.Documents.Orders
             // 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(444, 261);
+            this.ClientSize = new System.Drawing.Size(444, 235);
             this.Controls.Add(this.lblArticle);
             this.Controls.Add(this.lormenexArticles);
             this.Controls.Add(this.lblAmount);
