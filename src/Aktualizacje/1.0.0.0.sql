@@ -1597,7 +1597,7 @@ CREATE TABLE [dbo].[Szablony] (
     [Dane] nvarchar(max) NULL,
     [Domyslny] bit NULL DEFAULT (0),
     [CzyZlozony] bit NULL DEFAULT (0),
-    [SubType] int NULL,
+    [SubType] nvarchar(255) NULL,
     [ChildTemplate] nvarchar(255) NULL,
     [ComplexTemplate] nvarchar(255) NULL,
     [DocType] int NULL,

@@ -1,0 +1,1 @@
+INSERT INTO [dbo].[ComplexTemplates] ([IDTemplate], [IDChildTemplate]) VALUES (@ComplexTemplate, @ChildTemplate)

@@ -1,0 +1,1 @@
+SELECT TOP 1 [IDSzablonu] FROM [dbo].[Szablony] WHERE [NazwaSzablonu] = @Name ORDER BY [IDSzablonu]

@@ -1,0 +1,4 @@
+SELECT [IDSzablonu], [NazwaSzablonu], [IDTypuSzablonu]
+FROM [dbo].[Szablony]
+WHERE [IDTypuSzablonu] IN (@Types)
+ORDER BY [NazwaSzablonu]

@@ -1,0 +1,1 @@
+SELECT [IDTypuSzablonu] FROM [dbo].[Szablony] WHERE [IDSzablonu] = @IDSzablonu

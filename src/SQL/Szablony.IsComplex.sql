@@ -1,0 +1,1 @@
+SELECT CAST(ISNULL([CzyZlozony], 0) AS bit) FROM [dbo].[Szablony] WHERE [IDSzablonu] = @ID

@@ -1,0 +1,4 @@
+SELECT CASE WHEN COALESCE(NULLIF([Lang], N''),
+	CASE WHEN CHARINDEX(N'<Language>', [Dane]) > 0 THEN SUBSTRING([Dane], CHARINDEX(N'<Language>', [Dane]) + 10, 2) ELSE N'PL' END) = N'EN' THEN 1 ELSE 0 END
+FROM [dbo].[Szablony]
+WHERE [IDSzablonu] = @TemplateID

@@ -1,0 +1,1 @@
+SELECT [NazwaSzablonu] FROM [dbo].[Szablony] WHERE [IDSzablonu] = @IDSzablonu

@@ -1,0 +1,1 @@
+SELECT [Dane] FROM [dbo].[Szablony] WHERE [IDSzablonu] = @IDSzablonu

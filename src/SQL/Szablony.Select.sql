@@ -1,0 +1,4 @@
+SELECT [IDSzablonu], [NazwaSzablonu], [Dane], ISNULL([CzyZlozony], 0) AS [CzyZlozony], [SubType]
+FROM [dbo].[Szablony]
+WHERE [IDTypuSzablonu] = @IDTypuSzablonu
+ORDER BY [NazwaSzablonu]

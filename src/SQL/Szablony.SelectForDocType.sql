@@ -1,0 +1,4 @@
+SELECT [IDSzablonu], [NazwaSzablonu]
+FROM [dbo].[Szablony]
+WHERE [IDTypuSzablonu] = @IDTypuSzablonu AND ([IDDocumentType] IS NULL OR [IDDocumentType] = @DocTypeID)
+ORDER BY [NazwaSzablonu]

@@ -1,0 +1,1 @@
+UPDATE [dbo].[Szablony] SET [IDDocumentType] = @DocType WHERE [IDSzablonu] = @IDSzablonu
