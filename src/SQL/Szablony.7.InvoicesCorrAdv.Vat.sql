@@ -1,0 +1,10 @@
+SELECT
+	ISNULL(vr.[Name], N'') AS [Stawka VAT],
+	SUM(ROUND(l.[Quantity] * l.[PriceNet], 2)) AS [Wartość netto],
+	SUM(ROUND(l.[Quantity] * l.[PriceGross], 2)) - SUM(ROUND(l.[Quantity] * l.[PriceNet], 2)) AS [Wartość VAT],
+	SUM(ROUND(l.[Quantity] * l.[PriceGross], 2)) AS [Wartość brutto]
+FROM [dbo].[InvoiceLines] l
+LEFT JOIN [dbo].[VatRates] vr ON vr.[IDVatRate] = l.[IDVat]
+WHERE l.[IDInvoice] IN (@IDs)
+GROUP BY vr.[Name]
+ORDER BY [Stawka VAT]

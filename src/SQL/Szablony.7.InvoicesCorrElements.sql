@@ -1,0 +1,21 @@
+SELECT
+	ROW_NUMBER() OVER (ORDER BY l.[IDInvoiceLine]) AS [Nr],
+	l.[IDItem] AS [IDTowaru],
+	COALESCE(NULLIF(l.[ItemName], N''), t.[Nazwa]) AS [Nazwa towaru],
+	ISNULL(t.[KodKreskowy], N'') AS [Kod kreskowy],
+	ISNULL(j.[Nazwa], N'') AS [Jednostka miary],
+	l.[Quantity] AS [Ilość],
+	l.[PriceNet] AS [Cena netto],
+	l.[PriceGross] AS [Cena brutto],
+	ISNULL(l.[Discount], 0) AS [Rabat],
+	ISNULL(vr.[Name], N'') AS [Stawka VAT],
+	ROUND(l.[Quantity] * l.[PriceNet], 2) AS [Wartość netto],
+	ROUND(l.[Quantity] * l.[PriceGross], 2) - ROUND(l.[Quantity] * l.[PriceNet], 2) AS [Wartość VAT],
+	ROUND(l.[Quantity] * l.[PriceGross], 2) AS [Wartość brutto],
+	ISNULL(l.[Remarks], N'') AS [Uwagi]
+FROM [dbo].[InvoiceLines] l
+LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
+LEFT JOIN [dbo].[VatRates] vr ON vr.[IDVatRate] = l.[IDVat]
+WHERE l.[IDInvoice] = (SELECT TOP 1 o.[IDInvoice] FROM [dbo].[Invoices] o WHERE o.[IDCorrection] = @ID)
+Order by Nr
