@@ -1,0 +1,16 @@
+-- Deliveries an issue line of the item can take its goods from: what is left of each receipt up to the
+-- document date (not counting this line), and in [Edycja] what this line already takes from it.
+SELECT d.[IDElementuRuchuMagazynowego] AS [ID],
+    CAST(ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] = @IDElementuRuchuMagazynowego), 0) AS decimal(18,4)) AS [Edycja],
+    CAST(d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] <> @IDElementuRuchuMagazynowego), 0) AS decimal(18,4)) AS [Ilość],
+    CAST(ISNULL(d.[CenaJednostkowa], 0) AS decimal(18,4)) AS [Cena],
+    d.[NumerSerii] AS [Numer serii], d.[DataWaznosci] AS [Data ważności],
+    l.[LocationCode] AS [Kod lokalizacji], l.[LocationName] AS [Nazwa lokalizacji], l.[Prio] AS [Priorytet lokalizacji],
+    m.[NrDokumentu] AS [Nr Dokumentu], m.[Data] AS [Data Dokumentu],
+    CAST(ISNULL((SELECT SUM(rd.[Quantity]) FROM [dbo].[ReservationsDeliveriesRelations] rd WHERE rd.[IDDeliveryLine] = d.[IDElementuRuchuMagazynowego]), 0) AS decimal(18,4)) AS [Rezerwacje dostaw]
+FROM [dbo].[ElementRuchuMagazynowego] d
+JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+LEFT JOIN [dbo].[WarehouseLocations] l ON l.[IDWarehouseLocation] = d.[IDWarehouseLocation]
+WHERE d.[IDTowaru] = @IDTowaru AND m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax
+  AND (d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] <> @IDElementuRuchuMagazynowego), 0) > 0 OR ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] = @IDElementuRuchuMagazynowego), 0) > 0)
+ORDER BY m.[Data], d.[IDElementuRuchuMagazynowego]
