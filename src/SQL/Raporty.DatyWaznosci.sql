@@ -1,0 +1,16 @@
+-- Deliveries on stock in the user's warehouses whose expiry date falls before @Expiration.
+SELECT m.[IDRuchuMagazynowego], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], mg.[Nazwa] AS [Magazyn],
+    s.[NrDokumentu] AS [Nr dokumentu], s.[DataDokumentu] AS [Data dokumentu], s.[NumerSerii] AS [Numer serii], s.[DataWaznosci] AS [Data ważności],
+    l.[LocationName] AS [Nazwa lokalizacji], l.[LocationCode] AS [Kod lokalizacji],
+    CAST(s.[ilosc] AS decimal(18,4)) AS [Stan], s.[CenaJednostkowa] AS [Cena jednostkowa],
+    CAST(s.[ilosc] * ISNULL(s.[CenaJednostkowa], 0) AS decimal(18,2)) AS [Wartość]
+FROM [dbo].[StanySzczegolowo](GETDATE()) s
+JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuPZ]
+JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+JOIN [dbo].[Towar] t ON t.[IDTowaru] = s.[IDTowaru]
+JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = s.[IDMagazynu]
+JOIN [dbo].[UprawnieniaDoMagazynow] ud ON ud.[IDMagazynu] = s.[IDMagazynu] AND ud.[IDUzytkownika] = @IDUzytkownika AND ud.[Uprawniony] = 1
+LEFT JOIN [dbo].[GrupyTowarow] g ON g.[IDGrupyTowarow] = t.[IDGrupyTowarow]
+LEFT JOIN [dbo].[WarehouseLocations] l ON l.[IDWarehouseLocation] = s.[IDWarehouseLocation]
+WHERE s.[ilosc] > 0 AND s.[DataWaznosci] IS NOT NULL AND s.[DataWaznosci] <= @Expiration
+  AND (ISNULL(@IDGrupyTowarow, 0) = 0 OR t.[IDGrupyTowarow] = @IDGrupyTowarow)
