@@ -2692,4 +2692,36 @@ RETURN (
 )');
 
 -- end of issue 17 objects
+-- Reports, dedicated reports, repairs and migration (issue 21)
+-- Copies an item to another warehouse (the warehouse comparison report offers it for items missing there):
+-- an item of the same name, code and unit already there is kept, else a copy is made with the group of the
+-- same name in that warehouse and the item's prices; returns the target item's ID.
+EXEC (N'CREATE PROCEDURE [dbo].[KopiujTowar] @IDTowaru int, @IDMagazynu int
+AS
+BEGIN
+    DECLARE @ID int;
+    SELECT TOP 1 @ID = d.[IDTowaru] FROM [dbo].[Towar] s JOIN [dbo].[Towar] d ON d.[Nazwa] = s.[Nazwa] AND ISNULL(d.[KodKreskowy], '''') = ISNULL(s.[KodKreskowy], '''')
+        AND d.[IDJednostkiMiary] = s.[IDJednostkiMiary] AND d.[IDMagazynu] = @IDMagazynu
+    WHERE s.[IDTowaru] = @IDTowaru AND ISNULL(d.[Archiwalny], 0) = 0;
+    IF @ID IS NULL
+    BEGIN
+        INSERT INTO [dbo].[Towar] ([IDJednostkiMiary], [IDMagazynu], [IDGrupyTowarow], [IDVatRate], [IDDostawcy], [RentUnitID], [Nazwa], [KodKreskowy],
+            [CenaZakupu], [CenaSprzedazy], [DomyslnaMarza], [StanMinimalny], [StanMaksymalny], [StanPoczatkowy], [CenaPoczatkowa], [Usluga], [Archiwalny],
+            [Produkt], [OkresPrzydatnosci], [MinimalnaCenaSprzedazy], [Uwagi], [RentPriceNet], [RentPriceGross], [RentDepositNet], [RentDepositGross],
+            [RentServiceName], [AllowItemBlocking], [UseSerialNumbers], [Zdjecie])
+        SELECT s.[IDJednostkiMiary], @IDMagazynu,
+            (SELECT TOP 1 g2.[IDGrupyTowarow] FROM [dbo].[GrupyTowarow] g1 JOIN [dbo].[GrupyTowarow] g2 ON g2.[Nazwa] = g1.[Nazwa] AND g2.[IDMagazynu] = @IDMagazynu WHERE g1.[IDGrupyTowarow] = s.[IDGrupyTowarow]),
+            s.[IDVatRate], s.[IDDostawcy], s.[RentUnitID], s.[Nazwa], s.[KodKreskowy],
+            s.[CenaZakupu], s.[CenaSprzedazy], s.[DomyslnaMarza], s.[StanMinimalny], s.[StanMaksymalny], 0, 0, s.[Usluga], 0,
+            s.[Produkt], s.[OkresPrzydatnosci], s.[MinimalnaCenaSprzedazy], s.[Uwagi], s.[RentPriceNet], s.[RentPriceGross], s.[RentDepositNet], s.[RentDepositGross],
+            s.[RentServiceName], s.[AllowItemBlocking], s.[UseSerialNumbers], s.[Zdjecie]
+        FROM [dbo].[Towar] s WHERE s.[IDTowaru] = @IDTowaru;
+        SET @ID = SCOPE_IDENTITY();
+        INSERT INTO [dbo].[ItemPrices] ([IDItem], [IDCurrency], [PurchasePrice], [SellPrice])
+        SELECT @ID, [IDCurrency], [PurchasePrice], [SellPrice] FROM [dbo].[ItemPrices] WHERE [IDItem] = @IDTowaru;
+    END
+    RETURN ISNULL(@ID, -1);
+END');
+
+-- end of issue 21 objects
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
