@@ -573,21 +573,15 @@ CREATE TABLE [dbo].[DedicatedColumnLimitations] (
     [IDDocumentType] int NULL,
     [IsProduct] bit NULL DEFAULT (0),
     [ItemGroupName] nvarchar(255) NULL,
-    [Nazwa] nvarchar(255) NULL,
-    [NewValue] nvarchar(max) NULL,
-    [OldValue] nvarchar(max) NULL,
     CONSTRAINT [PK_DedicatedColumnLimitations] PRIMARY KEY ([IDDedicatedColumnLimitation])
 );
 
 CREATE TABLE [dbo].[DedicatedComboDict] (
     [IDDedicatedComboDict] int IDENTITY(1,1) NOT NULL,
-    [ColName] nvarchar(255) NULL,
     [ColumnName] nvarchar(255) NULL,
-    [Def] nvarchar(255) NULL,
-    [IgnoreID] int NULL,
     [IsDefault] bit NULL DEFAULT (0),
     [Table] nvarchar(255) NULL,
-    [Val] nvarchar(255) NULL,
+    [Wartosc] nvarchar(255) NULL,
     CONSTRAINT [PK_DedicatedComboDict] PRIMARY KEY ([IDDedicatedComboDict])
 );
 
@@ -2147,6 +2141,109 @@ BEGIN
     FROM [dbo].[ElementBiblioteki] eb WHERE eb.[IDBiblioteki] = @LibID;
     RETURN ISNULL(@Wartosc, 0);
 END');
+
+-- Dedicated columns: a new column gets a DedykowanaKolumna row and a real column named
+-- _<table>Temp<type><n> (n: next free number); Expression columns are computed columns. A column of
+-- document lines (ElementRuchuMagazynowego) gets its copy in AssemblyLines under the same name.
+EXEC (N'CREATE PROCEDURE [dbo].[AddDedicatedColumn]
+    @TableName nvarchar(128), @Type nvarchar(50), @Name nvarchar(255), @Expression nvarchar(max) = NULL,
+    @Precision int = 2, @MaxLength int = NULL, @IDDC int OUTPUT
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @Column nvarchar(128), @SqlType nvarchar(200), @Nr int, @Sql nvarchar(max), @Seq int, @CompID int;
+    SET @IDDC = -1;
+    SET @Name = LTRIM(RTRIM(@Name));
+    IF ISNULL(@Name, N'''') = N''''
+    BEGIN
+        RAISERROR(N''Nazwa kolumny dedykowanej nie może być pusta.'', 16, 1);
+        RETURN 1;
+    END
+    IF OBJECT_ID(N''[dbo].'' + QUOTENAME(@TableName), N''U'') IS NULL
+    BEGIN
+        RAISERROR(N''Nieznana tabela kolumny dedykowanej: %s'', 16, 1, @TableName);
+        RETURN 1;
+    END
+    IF EXISTS (SELECT 1 FROM [dbo].[DedykowanaKolumna] WHERE [Tabela] = @TableName AND [Nazwa] = @Name)
+    BEGIN
+        RAISERROR(N''Kolumna dedykowana o nazwie "%s" już istnieje.'', 16, 1, @Name);
+        RETURN 1;
+    END
+    IF @Precision IS NULL OR @Precision < 0 SET @Precision = 2;
+    IF @Precision > 10 SET @Precision = 10;
+    SET @SqlType = CASE @Type
+        WHEN N''String'' THEN N''nvarchar('' + CASE WHEN @MaxLength > 0 AND @MaxLength <= 4000 THEN CAST(@MaxLength AS nvarchar(10)) ELSE N''max'' END + N'')''
+        WHEN N''Decimal'' THEN N''decimal(18, '' + CAST(@Precision AS nvarchar(10)) + N'')''
+        WHEN N''Bool'' THEN N''bit''
+        WHEN N''Date'' THEN N''datetime''
+        WHEN N''Combo'' THEN N''nvarchar(255)''
+        WHEN N''ComboDef'' THEN N''nvarchar(255)''
+        WHEN N''Link'' THEN N''nvarchar(1000)''
+        WHEN N''ItemLink'' THEN N''nvarchar(1000)''
+        WHEN N''AccountLink'' THEN N''nvarchar(1000)''
+        WHEN N''DocLink'' THEN N''nvarchar(1000)''
+        WHEN N''Attachment'' THEN N''nvarchar(1000)''
+        ELSE NULL END;
+    IF @SqlType IS NULL AND (@Type <> N''Expression'' OR ISNULL(@Expression, N'''') = N'''')
+    BEGIN
+        RAISERROR(N''Nieobsługiwany typ kolumny dedykowanej: %s'', 16, 1, @Type);
+        RETURN 1;
+    END
+    SET @Nr = 1;
+    WHILE EXISTS (SELECT 1 FROM [dbo].[DedykowanaKolumna] WHERE [Kolumna] = N''_'' + @TableName + N''Temp'' + @Type + CAST(@Nr AS nvarchar(10)))
+          OR COL_LENGTH(N''[dbo].'' + QUOTENAME(@TableName), N''_'' + @TableName + N''Temp'' + @Type + CAST(@Nr AS nvarchar(10))) IS NOT NULL
+        SET @Nr = @Nr + 1;
+    SET @Column = N''_'' + @TableName + N''Temp'' + @Type + CAST(@Nr AS nvarchar(10));
+    IF @Type = N''Expression''
+        SET @Sql = N''ALTER TABLE [dbo].'' + QUOTENAME(@TableName) + N'' ADD '' + QUOTENAME(@Column) + N'' AS ('' + @Expression + N'')'';
+    ELSE
+        SET @Sql = N''ALTER TABLE [dbo].'' + QUOTENAME(@TableName) + N'' ADD '' + QUOTENAME(@Column) + N'' '' + @SqlType + N'' NULL'';
+    EXEC (@Sql);
+    SELECT @Seq = ISNULL(MAX([Sequence]), 0) + 1 FROM [dbo].[DedykowanaKolumna] WHERE [Tabela] = @TableName;
+    INSERT INTO [dbo].[DedykowanaKolumna] ([Kolumna], [Nazwa], [Typ], [Tabela], [Widocznosc], [Sequence], [Mandatory], [IsUnique], [IsLimited],
+        [Precision], [MaxLength], [Flags])
+    VALUES (@Column, @Name, @Type, @TableName, 1, @Seq, 0, 0, 0,
+        CASE WHEN @Type = N''Decimal'' THEN @Precision ELSE NULL END,
+        CASE WHEN @Type = N''String'' AND @MaxLength > 0 THEN @MaxLength ELSE NULL END, 0);
+    SET @IDDC = CAST(SCOPE_IDENTITY() AS int);
+    IF @TableName = N''ElementRuchuMagazynowego'' AND @Type <> N''Expression''
+        AND NOT EXISTS (SELECT 1 FROM [dbo].[DedykowanaKolumna] WHERE [Tabela] = N''AssemblyLines'' AND [Nazwa] = @Name)
+        EXEC [dbo].[AddDedicatedColumn] N''AssemblyLines'', @Type, @Name, NULL, @Precision, @MaxLength, @CompID OUTPUT;
+    RETURN 0;
+END');
+
+-- Copies the values of the dedicated columns one row shares with another (same name and type) from the
+-- source row to the target row; the tables may differ.
+EXEC (N'CREATE PROCEDURE [dbo].[CopyDedicatedFields]
+    @SrcTable nvarchar(128), @SrcTableIDColumn nvarchar(128), @SrcDocID int,
+    @DstTable nvarchar(128), @DstTableIDColumn nvarchar(128), @DstDocID int
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @LastID int, @DstCol nvarchar(128), @SrcCol nvarchar(128), @Set nvarchar(max), @Sql nvarchar(max);
+    SET @LastID = 0;
+    SET @Set = N'''';
+    WHILE 1 = 1
+    BEGIN
+        SET @DstCol = NULL;
+        SELECT TOP 1 @LastID = d.[ID], @DstCol = d.[Kolumna], @SrcCol = s.[Kolumna]
+        FROM [dbo].[DedykowanaKolumna] d
+        JOIN [dbo].[DedykowanaKolumna] s ON s.[Tabela] = @SrcTable AND s.[Nazwa] = d.[Nazwa] AND s.[Typ] = d.[Typ]
+        WHERE d.[Tabela] = @DstTable AND d.[Typ] <> N''Expression'' AND d.[ID] > @LastID
+        ORDER BY d.[ID];
+        IF @DstCol IS NULL BREAK;
+        SET @Set = @Set + CASE WHEN @Set = N'''' THEN N'''' ELSE N'', '' END
+            + QUOTENAME(@DstCol) + N'' = (SELECT s.'' + QUOTENAME(@SrcCol) + N'' FROM [dbo].'' + QUOTENAME(@SrcTable)
+            + N'' s WHERE s.'' + QUOTENAME(@SrcTableIDColumn) + N'' = @SrcID)'';
+    END
+    IF @Set <> N''''
+    BEGIN
+        SET @Sql = N''UPDATE [dbo].'' + QUOTENAME(@DstTable) + N'' SET '' + @Set + N'' WHERE '' + QUOTENAME(@DstTableIDColumn) + N'' = @DstID'';
+        EXEC sp_executesql @Sql, N''@SrcID int, @DstID int'', @SrcDocID, @DstDocID;
+    END
+END');
+
+-- end of issue 20 objects (dedicated columns, libraries, discounts, joins)
 
 -- Seed rows
 INSERT INTO [dbo].[AssemblyState] ([Status], [IsBlocking], [IsFinishState], [IsDefault]) VALUES (N'W trakcie', 0, 0, 1);

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[Attachments] WHERE [IDAttachment] = @ID;

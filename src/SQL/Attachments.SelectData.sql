@@ -1,0 +1,1 @@
+SELECT [Data] FROM [dbo].[Attachments] WHERE [IDAttachment] = @ID;

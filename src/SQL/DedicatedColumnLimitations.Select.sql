@@ -1,0 +1,2 @@
+SELECT [IDDedicatedColumnLimitation], [IDDedicatedColumn], [IDDocumentType], [IsProduct], [ItemGroupName]
+FROM [dbo].[DedicatedColumnLimitations] WHERE [IDDedicatedColumn] = @ID;

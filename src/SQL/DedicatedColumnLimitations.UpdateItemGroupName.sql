@@ -1,0 +1,1 @@
+UPDATE [dbo].[DedicatedColumnLimitations] SET [ItemGroupName] = @NewValue WHERE [ItemGroupName] = @OldValue;

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[DedicatedComboDict] WHERE [IDDedicatedComboDict] = @ID;

@@ -1,0 +1,1 @@
+ALTER TABLE [dbo].[@Table] ADD CONSTRAINT [DF_@Table_@Column] DEFAULT (@DefaultValue) FOR [@Column];

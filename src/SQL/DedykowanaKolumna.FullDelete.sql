@@ -1,0 +1,3 @@
+ALTER TABLE [dbo].[@Table] DROP COLUMN [@Column];
+DELETE FROM [dbo].[DedicatedColumnLimitations] WHERE [IDDedicatedColumn] = @ID;
+DELETE FROM [dbo].[DedykowanaKolumna] WHERE [ID] = @ID;

@@ -1,0 +1,1 @@
+SELECT * FROM [dbo].[DedykowanaKolumna] WHERE [Tabela] = @Tabela ORDER BY [Sequence], [ID];

@@ -1,0 +1,1 @@
+SELECT * FROM [dbo].[DedykowanaKolumna] WHERE [Tabela] = @Tabela AND [Widocznosc] = 1 ORDER BY [Sequence], [ID];

@@ -1,0 +1,11 @@
+BEGIN TRY
+    BEGIN TRANSACTION;
+    ALTER TABLE [dbo].[@Table] DROP COLUMN [@Column];
+    ALTER TABLE [dbo].[@Table] ADD [@Column] AS (@Expression);
+    COMMIT TRANSACTION;
+END TRY
+BEGIN CATCH
+    IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+    DECLARE @ErrMsg nvarchar(2048) = ERROR_MESSAGE();
+    RAISERROR(@ErrMsg, 16, 1);
+END CATCH

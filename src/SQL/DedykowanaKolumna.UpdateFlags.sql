@@ -1,0 +1,1 @@
+UPDATE [dbo].[DedykowanaKolumna] SET [Flags] = @Flags WHERE [ID] = @ID;
