@@ -1,0 +1,1 @@
+SELECT [KodBiblioteki] FROM [dbo].[Biblioteka] WHERE [IDBiblioteki] = @LibraryID;

@@ -1,0 +1,2 @@
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [dbo].[Biblioteka]
+                         WHERE [NazwaBiblioteki] = @Name AND [IDMagazynu] = @MagID AND [IDBiblioteki] <> @ID) THEN 1 ELSE 0 END;

@@ -1,0 +1,10 @@
+SELECT b.[IDBiblioteki], b.[NazwaBiblioteki] AS [Nazwa biblioteki], b.[KodBiblioteki] AS [Kod biblioteki],
+       [dbo].[LibAmountOnStock](b.[IDBiblioteki]) AS [Ilość na stanie],
+       [dbo].[LibPurchasePrice](b.[IDBiblioteki]) AS [Cena zakupu],
+       [dbo].[LibSellPrice](b.[IDBiblioteki]) AS [Cena sprzedaży],
+       ISNULL((SELECT SUM(eb.[Ilosc] * ISNULL(eb.[Cena], 0)) FROM [dbo].[ElementBiblioteki] eb WHERE eb.[IDBiblioteki] = b.[IDBiblioteki]), 0) AS [Wartość razem],
+       wl.[LocationCode] AS [Kod lokalizacji], wl.[LocationName] AS [Nazwa lokalizacji] @DEDICATED_Biblioteka_ALL_b 
+FROM [dbo].[Biblioteka] b
+LEFT JOIN [dbo].[WarehouseLocations] wl ON wl.[IDWarehouseLocation] = b.[IDWarehouseLocation]
+WHERE b.[IDMagazynu] = @IDMagazynu AND ISNULL(b.[Archiwum], 0) = @Archive
+ORDER BY b.[NazwaBiblioteki]

@@ -1,0 +1,1 @@
+SELECT [IDElementuBiblioteki] FROM [dbo].[ElementBiblioteki] WHERE [IDBiblioteki] = @IDBiblioteki ORDER BY [IDElementuBiblioteki];

@@ -1,0 +1,1 @@
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [dbo].[ElementBiblioteki] WHERE [IDTowaru] = @ItemID) THEN 1 ELSE 0 END;

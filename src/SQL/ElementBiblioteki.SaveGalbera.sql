@@ -1,0 +1,13 @@
+IF EXISTS (SELECT 1 FROM [dbo].[ElementBiblioteki] WHERE [IDElementuBiblioteki] = @ElementID)
+BEGIN
+    UPDATE [dbo].[ElementBiblioteki]
+    SET [IDBiblioteki] = @LibID, [IDTowaru] = @ArticleID, [Ilosc] = @Amount, [Cena] = @Price, [CenaZakupu] = @PurchasePrice
+    WHERE [IDElementuBiblioteki] = @ElementID;
+    SELECT @ElementID;
+END
+ELSE
+BEGIN
+    INSERT INTO [dbo].[ElementBiblioteki] ([IDBiblioteki], [IDTowaru], [Ilosc], [Cena], [CenaZakupu])
+    VALUES (@LibID, @ArticleID, @Amount, @Price, @PurchasePrice);
+    SELECT CAST(SCOPE_IDENTITY() AS int);
+END

@@ -1,0 +1,1 @@
+UPDATE [dbo].[ElementBiblioteki] SET [IDTowaru] = @DstItemID WHERE [IDBiblioteki] = @LibID AND [IDTowaru] = @SrcItemID;
