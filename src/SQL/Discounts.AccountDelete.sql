@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[DiscountAccounts] WHERE [IDDiscount] = @IDDiscount AND [IDAccount] = @IDAccount;

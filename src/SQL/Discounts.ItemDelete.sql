@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[DiscountItems] WHERE [IDDiscount] = @IDDiscount AND [IDItem] = @IDItem;

@@ -1,0 +1,1 @@
+SELECT COUNT(*) FROM [dbo].[DiscountThresholds] WHERE [IDDiscount] = @IDDiscount;

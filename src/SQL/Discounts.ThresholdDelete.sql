@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[DiscountThresholds] WHERE [IDDiscountThreshold] = @IDDiscountThreshold;
