@@ -1323,21 +1323,23 @@ CREATE TABLE [dbo].[PriceListItems] (
     [IDItem] int NULL,
     [PriceNet] decimal(18,4) NULL,
     [PriceGross] decimal(18,4) NULL,
+    [IsItemGroup] bit NULL DEFAULT (0),
+    [IDItemGroup] int NULL,
+    [Price] decimal(18,4) NULL,
+    [Discount] decimal(18,4) NULL,
+    [PriceAsDiscount] bit NULL DEFAULT (0),
+    [Remarks] nvarchar(max) NULL,
+    [IDUser] int NULL,
     CONSTRAINT [PK_PriceListItems] PRIMARY KEY ([IDPriceListItem])
 );
 
 CREATE TABLE [dbo].[PriceLists] (
     [IDPriceList] int IDENTITY(1,1) NOT NULL,
-    [Discount] decimal(18,4) NULL,
     [IDCurrency] int NULL,
-    [IDItem] int NULL,
     [IDUser] int NULL,
     [IsNet] bit NULL DEFAULT (0),
-    [IsPriceAsDiscount] bit NULL DEFAULT (0),
     [Name] nvarchar(255) NULL,
-    [Price] decimal(18,4) NULL,
-    [Remarks] nvarchar(max) NULL,
-    [Type] int NULL,
+    [PricesType] int NULL DEFAULT (0),
     CONSTRAINT [PK_PriceLists] PRIMARY KEY ([IDPriceList])
 );
 

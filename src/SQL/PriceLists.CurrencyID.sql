@@ -1,0 +1,1 @@
+SELECT [IDCurrency] FROM [dbo].[PriceLists] WHERE [IDPriceList] = @ID;

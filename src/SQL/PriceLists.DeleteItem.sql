@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[PriceListItems] WHERE [IDPriceListItem] = @ID;

@@ -1,0 +1,1 @@
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [dbo].[PriceLists] WHERE [Name] = @Name) THEN 1 ELSE 0 END;

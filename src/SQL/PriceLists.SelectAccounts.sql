@@ -1,0 +1,1 @@
+SELECT [IDKontrahenta], [Nazwa] FROM [dbo].[Kontrahent] WHERE [IDPriceList] = @ID ORDER BY [Nazwa];
