@@ -2245,6 +2245,127 @@ BEGIN
     END
 END');
 
+-- Joins item @SrcItemID into @DstItemID: every document line, stock, library, price and discount entry
+-- of the source item passes to the target item, then the source item is deleted. Items that are
+-- components of one composite item (state 10), or a composite item and its component (state 11),
+-- cannot be joined.
+EXEC (N'CREATE PROCEDURE [dbo].[JoinItems] @SrcItemID int, @DstItemID int
+AS
+BEGIN
+    SET NOCOUNT ON;
+    IF @SrcItemID = @DstItemID RETURN 0;
+    IF EXISTS (SELECT 1 FROM [dbo].[ItemComponents] a JOIN [dbo].[ItemComponents] b ON b.[IDItem] = a.[IDItem]
+               WHERE a.[IDComponent] = @SrcItemID AND b.[IDComponent] = @DstItemID)
+    BEGIN
+        RAISERROR(N''Nie można łączyć towarów należących do tego samego towaru złożonego.'', 16, 10);
+        RETURN 1;
+    END
+    IF EXISTS (SELECT 1 FROM [dbo].[ItemComponents]
+               WHERE ([IDItem] = @SrcItemID AND [IDComponent] = @DstItemID) OR ([IDItem] = @DstItemID AND [IDComponent] = @SrcItemID))
+    BEGIN
+        RAISERROR(N''Nie można łączyć towarów z których jeden jest towarem złożonym, a drugi jego składową.'', 16, 11);
+        RETURN 1;
+    END
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDTowaru] = @DstItemID WHERE [IDTowaru] = @SrcItemID;
+        UPDATE [dbo].[SerialNumbers] SET [IDTowaru] = @DstItemID WHERE [IDTowaru] = @SrcItemID;
+        UPDATE [dbo].[SerialNumbersDC] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[LotNrValues] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[InvoiceLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[OrderLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[ReservationLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[AssemblyLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[CustomDocumentLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[WeightDocumentLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        -- a library holding both items keeps one element with both quantities
+        UPDATE d SET d.[Ilosc] = ISNULL(d.[Ilosc], 0) + ISNULL(s.[Ilosc], 0)
+        FROM [dbo].[ElementBiblioteki] d JOIN [dbo].[ElementBiblioteki] s ON s.[IDBiblioteki] = d.[IDBiblioteki]
+        WHERE d.[IDTowaru] = @DstItemID AND s.[IDTowaru] = @SrcItemID;
+        DELETE FROM [dbo].[LibReplacements] WHERE [IDLibraryElement] IN (
+            SELECT s.[IDElementuBiblioteki] FROM [dbo].[ElementBiblioteki] s
+            WHERE s.[IDTowaru] = @SrcItemID AND EXISTS (SELECT 1 FROM [dbo].[ElementBiblioteki] d WHERE d.[IDBiblioteki] = s.[IDBiblioteki] AND d.[IDTowaru] = @DstItemID));
+        DELETE s FROM [dbo].[ElementBiblioteki] s
+        WHERE s.[IDTowaru] = @SrcItemID AND EXISTS (SELECT 1 FROM [dbo].[ElementBiblioteki] d WHERE d.[IDBiblioteki] = s.[IDBiblioteki] AND d.[IDTowaru] = @DstItemID);
+        UPDATE [dbo].[ElementBiblioteki] SET [IDTowaru] = @DstItemID WHERE [IDTowaru] = @SrcItemID;
+        DELETE FROM [dbo].[LibReplacements] WHERE [IDItem] = @SrcItemID
+            AND [IDLibraryElement] IN (SELECT [IDLibraryElement] FROM [dbo].[LibReplacements] WHERE [IDItem] = @DstItemID);
+        UPDATE [dbo].[LibReplacements] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        DELETE FROM [dbo].[LibReplacements] WHERE [IDItem] = @DstItemID
+            AND [IDLibraryElement] IN (SELECT [IDElementuBiblioteki] FROM [dbo].[ElementBiblioteki] WHERE [IDTowaru] = @DstItemID);
+        UPDATE [dbo].[ItemComponents] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[ItemComponents] SET [IDComponent] = @DstItemID WHERE [IDComponent] = @SrcItemID;
+        DELETE FROM [dbo].[DiscountItems] WHERE [IDItem] = @SrcItemID
+            AND [IDDiscount] IN (SELECT [IDDiscount] FROM [dbo].[DiscountItems] WHERE [IDItem] = @DstItemID);
+        UPDATE [dbo].[DiscountItems] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        DELETE FROM [dbo].[PriceListItems] WHERE [IDItem] = @SrcItemID
+            AND [IDPriceList] IN (SELECT [IDPriceList] FROM [dbo].[PriceListItems] WHERE [IDItem] = @DstItemID);
+        UPDATE [dbo].[PriceListItems] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        DELETE FROM [dbo].[ItemPrices] WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[Towar] SET [IDMaterialLibrary] = (SELECT [IDMaterialLibrary] FROM [dbo].[Towar] WHERE [IDTowaru] = @SrcItemID)
+        WHERE [IDTowaru] = @DstItemID AND [IDMaterialLibrary] IS NULL;
+        DELETE FROM [dbo].[Towar] WHERE [IDTowaru] = @SrcItemID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        DECLARE @Msg nvarchar(2048);
+        SET @Msg = ERROR_MESSAGE();
+        RAISERROR(@Msg, 16, 1);
+        RETURN 1;
+    END CATCH
+    RETURN 0;
+END');
+
+-- Joins the accounts listed in dbo.Parameters under @Guid (IntParam) into @DstAccountID: their
+-- documents, discounts, delivery addresses and supplied items pass to the target account, then the
+-- joined accounts are deleted. The main company cannot be joined into another account.
+EXEC (N'CREATE PROCEDURE [dbo].[JoinAccounts] @Guid nvarchar(50), @DstAccountID int
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @Src TABLE ([ID] int PRIMARY KEY);
+    INSERT INTO @Src ([ID]) SELECT DISTINCT [IntParam] FROM [dbo].[Parameters]
+    WHERE [GUID] = @Guid AND [IntParam] IS NOT NULL AND [IntParam] <> @DstAccountID;
+    IF NOT EXISTS (SELECT 1 FROM [dbo].[Kontrahent] WHERE [IDKontrahenta] = @DstAccountID)
+    BEGIN
+        RAISERROR(N''Kontrahent docelowy nie istnieje.'', 16, 1);
+        RETURN 1;
+    END
+    IF EXISTS (SELECT 1 FROM [dbo].[Kontrahent] k JOIN @Src s ON s.[ID] = k.[IDKontrahenta] WHERE k.[CzyGlownaFirma] = 1)
+    BEGIN
+        RAISERROR(N''Nie można dołączyć głównej firmy do innego kontrahenta.'', 16, 2);
+        RETURN 1;
+    END
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        UPDATE [dbo].[RuchMagazynowy] SET [IDKontrahenta] = @DstAccountID WHERE [IDKontrahenta] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Invoices] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Orders] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Reservations] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[CashDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[CustomDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[WeightDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[SupplyAddress] SET [IDKontrahenta] = @DstAccountID WHERE [IDKontrahenta] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Towar] SET [IDDostawcy] = @DstAccountID WHERE [IDDostawcy] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Kontrahent] SET [IDPlatnikaVat] = @DstAccountID WHERE [IDPlatnikaVat] IN (SELECT [ID] FROM @Src);
+        DELETE FROM [dbo].[DiscountAccounts] WHERE [IDAccount] IN (SELECT [ID] FROM @Src)
+            AND [IDDiscount] IN (SELECT [IDDiscount] FROM [dbo].[DiscountAccounts] WHERE [IDAccount] = @DstAccountID);
+        UPDATE [dbo].[DiscountAccounts] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        DELETE FROM [dbo].[AccountTemplatesSettings] WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        DELETE FROM [dbo].[Kontrahent] WHERE [IDKontrahenta] IN (SELECT [ID] FROM @Src);
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        DECLARE @Msg nvarchar(2048);
+        SET @Msg = ERROR_MESSAGE();
+        RAISERROR(@Msg, 16, 1);
+        RETURN 1;
+    END CATCH
+    RETURN 0;
+END');
+
 -- end of issue 20 objects (dedicated columns, libraries, discounts, joins)
 
 -- Seed rows
