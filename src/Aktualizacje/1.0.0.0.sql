@@ -17,12 +17,9 @@ CREATE TABLE [dbo].[AccountBlockades] (
 
 CREATE TABLE [dbo].[AccountTemplatesSettings] (
     [IDAccountTemplatesSetting] int IDENTITY(1,1) NOT NULL,
-    [AccountID] int NULL,
-    [DocTypeID] int NULL,
     [IDAccount] int NULL,
     [IDDocumentType] int NULL,
     [IDTemplate] int NULL,
-    [TemplateID] int NULL,
     CONSTRAINT [PK_AccountTemplatesSettings] PRIMARY KEY ([IDAccountTemplatesSetting])
 );
 
@@ -1134,10 +1131,11 @@ CREATE TABLE [dbo].[MailMessages] (
     [IDDocument] int NULL,
     [IDUser] int NULL,
     [IDWarehouse] int NULL,
-    [IsVindication] bit NULL DEFAULT (0),
+    [IDAccount] int NULL,
+    [Vindication] bit NULL DEFAULT (0),
     [MessageBody] nvarchar(max) NULL,
     [MessageSubject] nvarchar(max) NULL,
-    [Recipents] nvarchar(255) NULL,
+    [Recipents] nvarchar(max) NULL,
     [Sender] nvarchar(255) NULL,
     [ServerName] nvarchar(255) NULL,
     CONSTRAINT [PK_MailMessages] PRIMARY KEY ([IDMailMessage])
@@ -1180,7 +1178,7 @@ CREATE TABLE [dbo].[Notifications] (
     [IDDocumentType] int NULL,
     [IDWarehouse] int NULL,
     [ItemGroup] nvarchar(255) NULL,
-    [LimitItemColumn] decimal(18,4) NULL,
+    [LimitItemColumn] nvarchar(255) NULL,
     [MessageBodyFields] nvarchar(max) NULL,
     [Recipients] nvarchar(255) NULL,
     [SendOnce] bit NULL DEFAULT (0),
@@ -1575,14 +1573,14 @@ CREATE TABLE [dbo].[SerialNumbersDC] (
 
 CREATE TABLE [dbo].[SupplyAddress] (
     [IDSupplyAddress] int IDENTITY(1,1) NOT NULL,
-    [IDKontrahenta] int NULL,
-    [Nazwa] nvarchar(255) NULL,
-    [Adres] nvarchar(255) NULL,
-    [Ulica] nvarchar(255) NULL,
-    [KodPocztowy] nvarchar(255) NULL,
-    [Miejscowosc] nvarchar(255) NULL,
+    [IDAccount] int NULL,
+    [Name] nvarchar(255) NULL,
+    [ContactPerson] nvarchar(255) NULL,
+    [Phone] nvarchar(255) NULL,
+    [StreetAddr] nvarchar(255) NULL,
+    [City] nvarchar(255) NULL,
+    [PostalCode] nvarchar(255) NULL,
     [IsDefault] bit NULL DEFAULT (0),
-    [AccID] int NULL,
     CONSTRAINT [PK_SupplyAddress] PRIMARY KEY ([IDSupplyAddress])
 );
 
@@ -1607,8 +1605,9 @@ CREATE TABLE [dbo].[Szablony] (
 
 CREATE TABLE [dbo].[TerminalFields] (
     [IDTerminalField] int IDENTITY(1,1) NOT NULL,
-    [Field] nvarchar(255) NULL,
-    [Position] nvarchar(255) NULL,
+    [FieldCode] nvarchar(50) NULL,
+    [FieldName] nvarchar(255) NULL,
+    [FieldNameEN] nvarchar(255) NULL,
     CONSTRAINT [PK_TerminalFields] PRIMARY KEY ([IDTerminalField])
 );
 
@@ -2346,7 +2345,7 @@ BEGIN
         UPDATE [dbo].[CashDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
         UPDATE [dbo].[CustomDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
         UPDATE [dbo].[WeightDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
-        UPDATE [dbo].[SupplyAddress] SET [IDKontrahenta] = @DstAccountID WHERE [IDKontrahenta] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[SupplyAddress] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
         UPDATE [dbo].[Towar] SET [IDDostawcy] = @DstAccountID WHERE [IDDostawcy] IN (SELECT [ID] FROM @Src);
         UPDATE [dbo].[Kontrahent] SET [IDPlatnikaVat] = @DstAccountID WHERE [IDPlatnikaVat] IN (SELECT [ID] FROM @Src);
         DELETE FROM [dbo].[DiscountAccounts] WHERE [IDAccount] IN (SELECT [ID] FROM @Src)
@@ -2432,6 +2431,13 @@ INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazw
 INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (-17, N'Faktura zakupowa', N'FVZ', N'Faktura zakupowa', 0, 6, 2, N'FVZ/{NR}/{RRRR}', -1, -1, 0, 1);
 INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (-18, N'Korekta faktury zakupowej', N'FKZ', N'Korekta faktury zakupowej', 0, 7, 2, N'FKZ/{NR}/{RRRR}', -1, -1, 0, 1);
 SET IDENTITY_INSERT [dbo].[RodzajRuchuMagazynowego] OFF;
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'EMPTY', N'(brak)', N'(none)');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'CODE', N'Kod kreskowy', N'Barcode');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'NAME', N'Nazwa towaru', N'Item name');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'QTY', N'Ilość', N'Quantity');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'PRICE', N'Cena', N'Price');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'LOCATION', N'Lokalizacja', N'Location');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'EXPIRY', N'Data ważności', N'Expiry date');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'RunWithWizard', N'Tak');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'MiejscaCeny', N'2');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'MiejscaSumy', N'2');

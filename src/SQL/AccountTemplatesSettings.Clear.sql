@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[AccountTemplatesSettings] WHERE [IDAccount] = @AccountID;

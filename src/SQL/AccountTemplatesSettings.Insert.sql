@@ -1,0 +1,1 @@
+INSERT INTO [dbo].[AccountTemplatesSettings] ([IDAccount], [IDDocumentType], [IDTemplate]) VALUES (@AccountID, @DocTypeID, @TemplateID);

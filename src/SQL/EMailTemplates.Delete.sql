@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[EMailTemplates] WHERE [IDeMailTemplate] = @ID;

@@ -1,0 +1,1 @@
+SELECT [Attachment] FROM [dbo].[MailMessages] WHERE [IDMailMessage] = @MailID;

@@ -1,0 +1,1 @@
+SELECT [MessageBody] FROM [dbo].[MailMessages] WHERE [IDMailMessage] = @MailID;

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[MailMessages] WHERE [IDMailMessage] = @MailID;

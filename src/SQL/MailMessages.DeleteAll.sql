@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[MailMessages] WHERE [IDUser] = @UserID;

@@ -1,0 +1,1 @@
+SELECT [Recipents] FROM [dbo].[MailMessages] WHERE [IDMailMessage] = @MailID;

@@ -1,0 +1,1 @@
+SELECT [MessageSubject] FROM [dbo].[MailMessages] WHERE [IDMailMessage] = @MailID;

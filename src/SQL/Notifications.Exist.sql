@@ -1,0 +1,1 @@
+SELECT CAST(CASE WHEN EXISTS (SELECT 1 FROM [dbo].[Notifications]) THEN 1 ELSE 0 END AS bit);

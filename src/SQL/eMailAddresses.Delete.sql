@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[eMailAddresses] WHERE [IDeMailAddress] = @ID;
