@@ -584,7 +584,7 @@ CREATE TABLE [dbo].[DedicatedComboDict] (
 
 CREATE TABLE [dbo].[DedicatedReports] (
     [IDDedicatedReport] int IDENTITY(1,1) NOT NULL,
-    [Data] datetime NULL,
+    [Data] nvarchar(max) NULL,
     [MenuItemName] nvarchar(255) NULL,
     [Name] nvarchar(255) NULL,
     CONSTRAINT [PK_DedicatedReports] PRIMARY KEY ([IDDedicatedReport])

@@ -1,0 +1,11 @@
+SELECT l.[IDInvoiceLine], i.[IDInvoice], i.[IDWarehouse] AS [IDMagazynu], t.[IDTowaru],
+       i.[Number] AS [Numer faktury], i.[InvoiceDate] AS [Data wystawienia], k.[Nazwa] AS [Kontrahent],
+       ISNULL(l.[ItemName], t.[Nazwa]) AS [Nazwa towaru], t.[KodKreskowy] AS [Kod kreskowy], l.[Quantity] AS [Ilość], j.[Nazwa] AS [Jednostka],
+       l.[PriceNet] AS [Cena netto], l.[PriceGross] AS [Cena brutto], l.[Discount] AS [Rabat],
+       [dbo].[InvoiceElementNetValue](l.[IDInvoiceLine], 0) AS [Wartość netto],
+       [dbo].[InvoiceElementGrossValue](l.[IDInvoiceLine], 0) AS [Wartość brutto], l.[Remarks] AS [Uwagi] @DEDICATED_InvoiceLines_ALL_l 
+FROM [dbo].[InvoiceLines] l
+JOIN [dbo].[Invoices] i ON i.[IDInvoice] = l.[IDInvoice]
+LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
+LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]

@@ -1,0 +1,2 @@
+IF OBJECT_ID(N'@Fun') IS NOT NULL
+    DROP FUNCTION @Fun;

@@ -1,0 +1,1 @@
+DELETE FROM [dbo].[DedicatedReports] WHERE [IDDedicatedReport] = @ID OR [Name] = @Name;

@@ -1,0 +1,1 @@
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [dbo].[DedicatedReports] WHERE [Name] = @Name) THEN 1 ELSE 0 END;

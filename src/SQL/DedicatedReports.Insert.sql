@@ -1,0 +1,1 @@
+INSERT INTO [dbo].[DedicatedReports] ([Name], [Data], [MenuItemName]) VALUES (@Name, @Data, @MenuItemName);

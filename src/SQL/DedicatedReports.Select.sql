@@ -1,0 +1,1 @@
+SELECT [IDDedicatedReport], [Name], [Data], [MenuItemName] FROM [dbo].[DedicatedReports] WHERE [Name] = @Name;
