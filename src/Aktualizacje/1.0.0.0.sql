@@ -17,12 +17,9 @@ CREATE TABLE [dbo].[AccountBlockades] (
 
 CREATE TABLE [dbo].[AccountTemplatesSettings] (
     [IDAccountTemplatesSetting] int IDENTITY(1,1) NOT NULL,
-    [AccountID] int NULL,
-    [DocTypeID] int NULL,
     [IDAccount] int NULL,
     [IDDocumentType] int NULL,
     [IDTemplate] int NULL,
-    [TemplateID] int NULL,
     CONSTRAINT [PK_AccountTemplatesSettings] PRIMARY KEY ([IDAccountTemplatesSetting])
 );
 
@@ -573,21 +570,15 @@ CREATE TABLE [dbo].[DedicatedColumnLimitations] (
     [IDDocumentType] int NULL,
     [IsProduct] bit NULL DEFAULT (0),
     [ItemGroupName] nvarchar(255) NULL,
-    [Nazwa] nvarchar(255) NULL,
-    [NewValue] nvarchar(max) NULL,
-    [OldValue] nvarchar(max) NULL,
     CONSTRAINT [PK_DedicatedColumnLimitations] PRIMARY KEY ([IDDedicatedColumnLimitation])
 );
 
 CREATE TABLE [dbo].[DedicatedComboDict] (
     [IDDedicatedComboDict] int IDENTITY(1,1) NOT NULL,
-    [ColName] nvarchar(255) NULL,
     [ColumnName] nvarchar(255) NULL,
-    [Def] nvarchar(255) NULL,
-    [IgnoreID] int NULL,
     [IsDefault] bit NULL DEFAULT (0),
     [Table] nvarchar(255) NULL,
-    [Val] nvarchar(255) NULL,
+    [Wartosc] nvarchar(255) NULL,
     CONSTRAINT [PK_DedicatedComboDict] PRIMARY KEY ([IDDedicatedComboDict])
 );
 
@@ -1140,10 +1131,11 @@ CREATE TABLE [dbo].[MailMessages] (
     [IDDocument] int NULL,
     [IDUser] int NULL,
     [IDWarehouse] int NULL,
-    [IsVindication] bit NULL DEFAULT (0),
+    [IDAccount] int NULL,
+    [Vindication] bit NULL DEFAULT (0),
     [MessageBody] nvarchar(max) NULL,
     [MessageSubject] nvarchar(max) NULL,
-    [Recipents] nvarchar(255) NULL,
+    [Recipents] nvarchar(max) NULL,
     [Sender] nvarchar(255) NULL,
     [ServerName] nvarchar(255) NULL,
     CONSTRAINT [PK_MailMessages] PRIMARY KEY ([IDMailMessage])
@@ -1186,7 +1178,7 @@ CREATE TABLE [dbo].[Notifications] (
     [IDDocumentType] int NULL,
     [IDWarehouse] int NULL,
     [ItemGroup] nvarchar(255) NULL,
-    [LimitItemColumn] decimal(18,4) NULL,
+    [LimitItemColumn] nvarchar(255) NULL,
     [MessageBodyFields] nvarchar(max) NULL,
     [Recipients] nvarchar(255) NULL,
     [SendOnce] bit NULL DEFAULT (0),
@@ -1329,21 +1321,23 @@ CREATE TABLE [dbo].[PriceListItems] (
     [IDItem] int NULL,
     [PriceNet] decimal(18,4) NULL,
     [PriceGross] decimal(18,4) NULL,
+    [IsItemGroup] bit NULL DEFAULT (0),
+    [IDItemGroup] int NULL,
+    [Price] decimal(18,4) NULL,
+    [Discount] decimal(18,4) NULL,
+    [PriceAsDiscount] bit NULL DEFAULT (0),
+    [Remarks] nvarchar(max) NULL,
+    [IDUser] int NULL,
     CONSTRAINT [PK_PriceListItems] PRIMARY KEY ([IDPriceListItem])
 );
 
 CREATE TABLE [dbo].[PriceLists] (
     [IDPriceList] int IDENTITY(1,1) NOT NULL,
-    [Discount] decimal(18,4) NULL,
     [IDCurrency] int NULL,
-    [IDItem] int NULL,
     [IDUser] int NULL,
     [IsNet] bit NULL DEFAULT (0),
-    [IsPriceAsDiscount] bit NULL DEFAULT (0),
     [Name] nvarchar(255) NULL,
-    [Price] decimal(18,4) NULL,
-    [Remarks] nvarchar(max) NULL,
-    [Type] int NULL,
+    [PricesType] int NULL DEFAULT (0),
     CONSTRAINT [PK_PriceLists] PRIMARY KEY ([IDPriceList])
 );
 
@@ -1579,14 +1573,14 @@ CREATE TABLE [dbo].[SerialNumbersDC] (
 
 CREATE TABLE [dbo].[SupplyAddress] (
     [IDSupplyAddress] int IDENTITY(1,1) NOT NULL,
-    [IDKontrahenta] int NULL,
-    [Nazwa] nvarchar(255) NULL,
-    [Adres] nvarchar(255) NULL,
-    [Ulica] nvarchar(255) NULL,
-    [KodPocztowy] nvarchar(255) NULL,
-    [Miejscowosc] nvarchar(255) NULL,
+    [IDAccount] int NULL,
+    [Name] nvarchar(255) NULL,
+    [ContactPerson] nvarchar(255) NULL,
+    [Phone] nvarchar(255) NULL,
+    [StreetAddr] nvarchar(255) NULL,
+    [City] nvarchar(255) NULL,
+    [PostalCode] nvarchar(255) NULL,
     [IsDefault] bit NULL DEFAULT (0),
-    [AccID] int NULL,
     CONSTRAINT [PK_SupplyAddress] PRIMARY KEY ([IDSupplyAddress])
 );
 
@@ -1611,8 +1605,9 @@ CREATE TABLE [dbo].[Szablony] (
 
 CREATE TABLE [dbo].[TerminalFields] (
     [IDTerminalField] int IDENTITY(1,1) NOT NULL,
-    [Field] nvarchar(255) NULL,
-    [Position] nvarchar(255) NULL,
+    [FieldCode] nvarchar(50) NULL,
+    [FieldName] nvarchar(255) NULL,
+    [FieldNameEN] nvarchar(255) NULL,
     CONSTRAINT [PK_TerminalFields] PRIMARY KEY ([IDTerminalField])
 );
 
@@ -2148,6 +2143,230 @@ BEGIN
     RETURN ISNULL(@Wartosc, 0);
 END');
 
+-- Dedicated columns: a new column gets a DedykowanaKolumna row and a real column named
+-- _<table>Temp<type><n> (n: next free number); Expression columns are computed columns. A column of
+-- document lines (ElementRuchuMagazynowego) gets its copy in AssemblyLines under the same name.
+EXEC (N'CREATE PROCEDURE [dbo].[AddDedicatedColumn]
+    @TableName nvarchar(128), @Type nvarchar(50), @Name nvarchar(255), @Expression nvarchar(max) = NULL,
+    @Precision int = 2, @MaxLength int = NULL, @IDDC int OUTPUT
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @Column nvarchar(128), @SqlType nvarchar(200), @Nr int, @Sql nvarchar(max), @Seq int, @CompID int;
+    SET @IDDC = -1;
+    SET @Name = LTRIM(RTRIM(@Name));
+    IF ISNULL(@Name, N'''') = N''''
+    BEGIN
+        RAISERROR(N''Nazwa kolumny dedykowanej nie może być pusta.'', 16, 1);
+        RETURN 1;
+    END
+    IF OBJECT_ID(N''[dbo].'' + QUOTENAME(@TableName), N''U'') IS NULL
+    BEGIN
+        RAISERROR(N''Nieznana tabela kolumny dedykowanej: %s'', 16, 1, @TableName);
+        RETURN 1;
+    END
+    IF EXISTS (SELECT 1 FROM [dbo].[DedykowanaKolumna] WHERE [Tabela] = @TableName AND [Nazwa] = @Name)
+    BEGIN
+        RAISERROR(N''Kolumna dedykowana o nazwie "%s" już istnieje.'', 16, 1, @Name);
+        RETURN 1;
+    END
+    IF @Precision IS NULL OR @Precision < 0 SET @Precision = 2;
+    IF @Precision > 10 SET @Precision = 10;
+    SET @SqlType = CASE @Type
+        WHEN N''String'' THEN N''nvarchar('' + CASE WHEN @MaxLength > 0 AND @MaxLength <= 4000 THEN CAST(@MaxLength AS nvarchar(10)) ELSE N''max'' END + N'')''
+        WHEN N''Decimal'' THEN N''decimal(18, '' + CAST(@Precision AS nvarchar(10)) + N'')''
+        WHEN N''Bool'' THEN N''bit''
+        WHEN N''Date'' THEN N''datetime''
+        WHEN N''Combo'' THEN N''nvarchar(255)''
+        WHEN N''ComboDef'' THEN N''nvarchar(255)''
+        WHEN N''Link'' THEN N''nvarchar(1000)''
+        WHEN N''ItemLink'' THEN N''nvarchar(1000)''
+        WHEN N''AccountLink'' THEN N''nvarchar(1000)''
+        WHEN N''DocLink'' THEN N''nvarchar(1000)''
+        WHEN N''Attachment'' THEN N''nvarchar(1000)''
+        ELSE NULL END;
+    IF @SqlType IS NULL AND (@Type <> N''Expression'' OR ISNULL(@Expression, N'''') = N'''')
+    BEGIN
+        RAISERROR(N''Nieobsługiwany typ kolumny dedykowanej: %s'', 16, 1, @Type);
+        RETURN 1;
+    END
+    SET @Nr = 1;
+    WHILE EXISTS (SELECT 1 FROM [dbo].[DedykowanaKolumna] WHERE [Kolumna] = N''_'' + @TableName + N''Temp'' + @Type + CAST(@Nr AS nvarchar(10)))
+          OR COL_LENGTH(N''[dbo].'' + QUOTENAME(@TableName), N''_'' + @TableName + N''Temp'' + @Type + CAST(@Nr AS nvarchar(10))) IS NOT NULL
+        SET @Nr = @Nr + 1;
+    SET @Column = N''_'' + @TableName + N''Temp'' + @Type + CAST(@Nr AS nvarchar(10));
+    IF @Type = N''Expression''
+        SET @Sql = N''ALTER TABLE [dbo].'' + QUOTENAME(@TableName) + N'' ADD '' + QUOTENAME(@Column) + N'' AS ('' + @Expression + N'')'';
+    ELSE
+        SET @Sql = N''ALTER TABLE [dbo].'' + QUOTENAME(@TableName) + N'' ADD '' + QUOTENAME(@Column) + N'' '' + @SqlType + N'' NULL'';
+    EXEC (@Sql);
+    SELECT @Seq = ISNULL(MAX([Sequence]), 0) + 1 FROM [dbo].[DedykowanaKolumna] WHERE [Tabela] = @TableName;
+    INSERT INTO [dbo].[DedykowanaKolumna] ([Kolumna], [Nazwa], [Typ], [Tabela], [Widocznosc], [Sequence], [Mandatory], [IsUnique], [IsLimited],
+        [Precision], [MaxLength], [Flags])
+    VALUES (@Column, @Name, @Type, @TableName, 1, @Seq, 0, 0, 0,
+        CASE WHEN @Type = N''Decimal'' THEN @Precision ELSE NULL END,
+        CASE WHEN @Type = N''String'' AND @MaxLength > 0 THEN @MaxLength ELSE NULL END, 0);
+    SET @IDDC = CAST(SCOPE_IDENTITY() AS int);
+    IF @TableName = N''ElementRuchuMagazynowego'' AND @Type <> N''Expression''
+        AND NOT EXISTS (SELECT 1 FROM [dbo].[DedykowanaKolumna] WHERE [Tabela] = N''AssemblyLines'' AND [Nazwa] = @Name)
+        EXEC [dbo].[AddDedicatedColumn] N''AssemblyLines'', @Type, @Name, NULL, @Precision, @MaxLength, @CompID OUTPUT;
+    RETURN 0;
+END');
+
+-- Copies the values of the dedicated columns one row shares with another (same name and type) from the
+-- source row to the target row; the tables may differ.
+EXEC (N'CREATE PROCEDURE [dbo].[CopyDedicatedFields]
+    @SrcTable nvarchar(128), @SrcTableIDColumn nvarchar(128), @SrcDocID int,
+    @DstTable nvarchar(128), @DstTableIDColumn nvarchar(128), @DstDocID int
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @LastID int, @DstCol nvarchar(128), @SrcCol nvarchar(128), @Set nvarchar(max), @Sql nvarchar(max);
+    SET @LastID = 0;
+    SET @Set = N'''';
+    WHILE 1 = 1
+    BEGIN
+        SET @DstCol = NULL;
+        SELECT TOP 1 @LastID = d.[ID], @DstCol = d.[Kolumna], @SrcCol = s.[Kolumna]
+        FROM [dbo].[DedykowanaKolumna] d
+        JOIN [dbo].[DedykowanaKolumna] s ON s.[Tabela] = @SrcTable AND s.[Nazwa] = d.[Nazwa] AND s.[Typ] = d.[Typ]
+        WHERE d.[Tabela] = @DstTable AND d.[Typ] <> N''Expression'' AND d.[ID] > @LastID
+        ORDER BY d.[ID];
+        IF @DstCol IS NULL BREAK;
+        SET @Set = @Set + CASE WHEN @Set = N'''' THEN N'''' ELSE N'', '' END
+            + QUOTENAME(@DstCol) + N'' = (SELECT s.'' + QUOTENAME(@SrcCol) + N'' FROM [dbo].'' + QUOTENAME(@SrcTable)
+            + N'' s WHERE s.'' + QUOTENAME(@SrcTableIDColumn) + N'' = @SrcID)'';
+    END
+    IF @Set <> N''''
+    BEGIN
+        SET @Sql = N''UPDATE [dbo].'' + QUOTENAME(@DstTable) + N'' SET '' + @Set + N'' WHERE '' + QUOTENAME(@DstTableIDColumn) + N'' = @DstID'';
+        EXEC sp_executesql @Sql, N''@SrcID int, @DstID int'', @SrcDocID, @DstDocID;
+    END
+END');
+
+-- Joins item @SrcItemID into @DstItemID: every document line, stock, library, price and discount entry
+-- of the source item passes to the target item, then the source item is deleted. Items that are
+-- components of one composite item (state 10), or a composite item and its component (state 11),
+-- cannot be joined.
+EXEC (N'CREATE PROCEDURE [dbo].[JoinItems] @SrcItemID int, @DstItemID int
+AS
+BEGIN
+    SET NOCOUNT ON;
+    IF @SrcItemID = @DstItemID RETURN 0;
+    IF EXISTS (SELECT 1 FROM [dbo].[ItemComponents] a JOIN [dbo].[ItemComponents] b ON b.[IDItem] = a.[IDItem]
+               WHERE a.[IDComponent] = @SrcItemID AND b.[IDComponent] = @DstItemID)
+    BEGIN
+        RAISERROR(N''Nie można łączyć towarów należących do tego samego towaru złożonego.'', 16, 10);
+        RETURN 1;
+    END
+    IF EXISTS (SELECT 1 FROM [dbo].[ItemComponents]
+               WHERE ([IDItem] = @SrcItemID AND [IDComponent] = @DstItemID) OR ([IDItem] = @DstItemID AND [IDComponent] = @SrcItemID))
+    BEGIN
+        RAISERROR(N''Nie można łączyć towarów z których jeden jest towarem złożonym, a drugi jego składową.'', 16, 11);
+        RETURN 1;
+    END
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDTowaru] = @DstItemID WHERE [IDTowaru] = @SrcItemID;
+        UPDATE [dbo].[SerialNumbers] SET [IDTowaru] = @DstItemID WHERE [IDTowaru] = @SrcItemID;
+        UPDATE [dbo].[SerialNumbersDC] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[LotNrValues] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[InvoiceLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[OrderLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[ReservationLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[AssemblyLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[CustomDocumentLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[WeightDocumentLines] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        -- a library holding both items keeps one element with both quantities
+        UPDATE d SET d.[Ilosc] = ISNULL(d.[Ilosc], 0) + ISNULL(s.[Ilosc], 0)
+        FROM [dbo].[ElementBiblioteki] d JOIN [dbo].[ElementBiblioteki] s ON s.[IDBiblioteki] = d.[IDBiblioteki]
+        WHERE d.[IDTowaru] = @DstItemID AND s.[IDTowaru] = @SrcItemID;
+        DELETE FROM [dbo].[LibReplacements] WHERE [IDLibraryElement] IN (
+            SELECT s.[IDElementuBiblioteki] FROM [dbo].[ElementBiblioteki] s
+            WHERE s.[IDTowaru] = @SrcItemID AND EXISTS (SELECT 1 FROM [dbo].[ElementBiblioteki] d WHERE d.[IDBiblioteki] = s.[IDBiblioteki] AND d.[IDTowaru] = @DstItemID));
+        DELETE s FROM [dbo].[ElementBiblioteki] s
+        WHERE s.[IDTowaru] = @SrcItemID AND EXISTS (SELECT 1 FROM [dbo].[ElementBiblioteki] d WHERE d.[IDBiblioteki] = s.[IDBiblioteki] AND d.[IDTowaru] = @DstItemID);
+        UPDATE [dbo].[ElementBiblioteki] SET [IDTowaru] = @DstItemID WHERE [IDTowaru] = @SrcItemID;
+        DELETE FROM [dbo].[LibReplacements] WHERE [IDItem] = @SrcItemID
+            AND [IDLibraryElement] IN (SELECT [IDLibraryElement] FROM [dbo].[LibReplacements] WHERE [IDItem] = @DstItemID);
+        UPDATE [dbo].[LibReplacements] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        DELETE FROM [dbo].[LibReplacements] WHERE [IDItem] = @DstItemID
+            AND [IDLibraryElement] IN (SELECT [IDElementuBiblioteki] FROM [dbo].[ElementBiblioteki] WHERE [IDTowaru] = @DstItemID);
+        UPDATE [dbo].[ItemComponents] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[ItemComponents] SET [IDComponent] = @DstItemID WHERE [IDComponent] = @SrcItemID;
+        DELETE FROM [dbo].[DiscountItems] WHERE [IDItem] = @SrcItemID
+            AND [IDDiscount] IN (SELECT [IDDiscount] FROM [dbo].[DiscountItems] WHERE [IDItem] = @DstItemID);
+        UPDATE [dbo].[DiscountItems] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        DELETE FROM [dbo].[PriceListItems] WHERE [IDItem] = @SrcItemID
+            AND [IDPriceList] IN (SELECT [IDPriceList] FROM [dbo].[PriceListItems] WHERE [IDItem] = @DstItemID);
+        UPDATE [dbo].[PriceListItems] SET [IDItem] = @DstItemID WHERE [IDItem] = @SrcItemID;
+        DELETE FROM [dbo].[ItemPrices] WHERE [IDItem] = @SrcItemID;
+        UPDATE [dbo].[Towar] SET [IDMaterialLibrary] = (SELECT [IDMaterialLibrary] FROM [dbo].[Towar] WHERE [IDTowaru] = @SrcItemID)
+        WHERE [IDTowaru] = @DstItemID AND [IDMaterialLibrary] IS NULL;
+        DELETE FROM [dbo].[Towar] WHERE [IDTowaru] = @SrcItemID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        DECLARE @Msg nvarchar(2048);
+        SET @Msg = ERROR_MESSAGE();
+        RAISERROR(@Msg, 16, 1);
+        RETURN 1;
+    END CATCH
+    RETURN 0;
+END');
+
+-- Joins the accounts listed in dbo.Parameters under @Guid (IntParam) into @DstAccountID: their
+-- documents, discounts, delivery addresses and supplied items pass to the target account, then the
+-- joined accounts are deleted. The main company cannot be joined into another account.
+EXEC (N'CREATE PROCEDURE [dbo].[JoinAccounts] @Guid nvarchar(50), @DstAccountID int
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @Src TABLE ([ID] int PRIMARY KEY);
+    INSERT INTO @Src ([ID]) SELECT DISTINCT [IntParam] FROM [dbo].[Parameters]
+    WHERE [GUID] = @Guid AND [IntParam] IS NOT NULL AND [IntParam] <> @DstAccountID;
+    IF NOT EXISTS (SELECT 1 FROM [dbo].[Kontrahent] WHERE [IDKontrahenta] = @DstAccountID)
+    BEGIN
+        RAISERROR(N''Kontrahent docelowy nie istnieje.'', 16, 1);
+        RETURN 1;
+    END
+    IF EXISTS (SELECT 1 FROM [dbo].[Kontrahent] k JOIN @Src s ON s.[ID] = k.[IDKontrahenta] WHERE k.[CzyGlownaFirma] = 1)
+    BEGIN
+        RAISERROR(N''Nie można dołączyć głównej firmy do innego kontrahenta.'', 16, 2);
+        RETURN 1;
+    END
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        UPDATE [dbo].[RuchMagazynowy] SET [IDKontrahenta] = @DstAccountID WHERE [IDKontrahenta] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Invoices] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Orders] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Reservations] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[CashDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[CustomDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[WeightDocuments] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[SupplyAddress] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Towar] SET [IDDostawcy] = @DstAccountID WHERE [IDDostawcy] IN (SELECT [ID] FROM @Src);
+        UPDATE [dbo].[Kontrahent] SET [IDPlatnikaVat] = @DstAccountID WHERE [IDPlatnikaVat] IN (SELECT [ID] FROM @Src);
+        DELETE FROM [dbo].[DiscountAccounts] WHERE [IDAccount] IN (SELECT [ID] FROM @Src)
+            AND [IDDiscount] IN (SELECT [IDDiscount] FROM [dbo].[DiscountAccounts] WHERE [IDAccount] = @DstAccountID);
+        UPDATE [dbo].[DiscountAccounts] SET [IDAccount] = @DstAccountID WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        DELETE FROM [dbo].[AccountTemplatesSettings] WHERE [IDAccount] IN (SELECT [ID] FROM @Src);
+        DELETE FROM [dbo].[Kontrahent] WHERE [IDKontrahenta] IN (SELECT [ID] FROM @Src);
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        DECLARE @Msg nvarchar(2048);
+        SET @Msg = ERROR_MESSAGE();
+        RAISERROR(@Msg, 16, 1);
+        RETURN 1;
+    END CATCH
+    RETURN 0;
+END');
+
+-- end of issue 20 objects (dedicated columns, libraries, discounts, joins)
+
 -- Seed rows
 INSERT INTO [dbo].[AssemblyState] ([Status], [IsBlocking], [IsFinishState], [IsDefault]) VALUES (N'W trakcie', 0, 0, 1);
 INSERT INTO [dbo].[AssemblyState] ([Status], [IsBlocking], [IsFinishState], [IsDefault]) VALUES (N'Zakończona', 1, 1, 0);
@@ -2212,6 +2431,13 @@ INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazw
 INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (-17, N'Faktura zakupowa', N'FVZ', N'Faktura zakupowa', 0, 6, 2, N'FVZ/{NR}/{RRRR}', -1, -1, 0, 1);
 INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([IDRodzajuRuchuMagazynowego], [Nazwa], [ShortName], [DbName], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate], [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique]) VALUES (-18, N'Korekta faktury zakupowej', N'FKZ', N'Korekta faktury zakupowej', 0, 7, 2, N'FKZ/{NR}/{RRRR}', -1, -1, 0, 1);
 SET IDENTITY_INSERT [dbo].[RodzajRuchuMagazynowego] OFF;
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'EMPTY', N'(brak)', N'(none)');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'CODE', N'Kod kreskowy', N'Barcode');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'NAME', N'Nazwa towaru', N'Item name');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'QTY', N'Ilość', N'Quantity');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'PRICE', N'Cena', N'Price');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'LOCATION', N'Lokalizacja', N'Location');
+INSERT INTO [dbo].[TerminalFields] ([FieldCode], [FieldName], [FieldNameEN]) VALUES (N'EXPIRY', N'Data ważności', N'Expiry date');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'RunWithWizard', N'Tak');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'MiejscaCeny', N'2');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'MiejscaSumy', N'2');
