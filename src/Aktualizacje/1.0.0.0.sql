@@ -2692,4 +2692,550 @@ RETURN (
 )');
 
 -- end of issue 17 objects
+-- Invoices, orders and rental: document creation and generation procedures (issues 18, 19)
+-- New empty document of any type (user-defined types by their base type), in the table its DAO reads:
+-- invoices, payment documents, orders, reservations, weight tickets, user documents, or warehouse
+-- documents (with the rental row of rentals/returns and the assembly row of assemblies). A payment
+-- document for @SrcInvoiceID takes the invoice's account, currency and amount still unpaid.
+EXEC (N'CREATE PROCEDURE [dbo].[CreateDocument] @Date datetime, @Remarks nvarchar(max), @DocTypeID int, @WarehouseID int, @Number nvarchar(255),
+    @AccountID int, @UserID int, @Algorithm int, @SrcInvoiceID int, @ID int OUTPUT
+AS
+BEGIN
+    DECLARE @Base int, @Op int, @Company int, @DefCurr int;
+    SELECT @Base = ISNULL([IDParent], [IDRodzajuRuchuMagazynowego]), @Op = ISNULL([Operator], 0) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @DocTypeID;
+    SET @Base = ISNULL(@Base, @DocTypeID);
+    SELECT @Op = ISNULL([Operator], @Op) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @Base;
+    SELECT @Company = [IDCompany] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @WarehouseID;
+    SELECT TOP 1 @DefCurr = CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency'';
+    SET @Date = ISNULL(@Date, GETDATE());
+    IF @Base IN (17, 18, 19, 20, 22, 23, 31, -17, -18)
+    BEGIN
+        INSERT INTO [dbo].[Invoices] ([IDInvoiceType], [Number], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Algorithm], [Remarks],
+            [InvoiceDate], [IssuedDate], [PaymentDate], [Created], [IDCurrency], [IDPaymentType], [BlockValueCalc])
+        VALUES (@DocTypeID, @Number, @WarehouseID, @UserID, @AccountID, @Company, ISNULL(@Algorithm, 0), @Remarks,
+            @Date, @Date, @Date, GETDATE(), @DefCurr, (SELECT TOP 1 [IDPaymentType] FROM [dbo].[PaymentTypes] WHERE [IsDefault] = 1 ORDER BY [IDPaymentType]), 0);
+        SET @ID = CAST(SCOPE_IDENTITY() AS int);
+        IF @Base = 22
+            UPDATE [dbo].[Invoices] SET [AdvanceID] = @ID WHERE [IDInvoice] = @ID;
+    END
+    ELSE IF @Base IN (21, 24, 29, 30)
+    BEGIN
+        INSERT INTO [dbo].[CashDocuments] ([IDType], [DocType], [IDWarehouse], [IDUser], [Date], [Number], [Remarks], [IDAccount], [IDCurrency], [IDCompany], [IDInvoice], [Amount])
+        SELECT @DocTypeID, @DocTypeID, @WarehouseID, @UserID, @Date, @Number, @Remarks, ISNULL(i.[IDAccount], @AccountID), ISNULL(i.[IDCurrency], @DefCurr),
+            ISNULL(i.[IDCompany], @Company), i.[IDInvoice],
+            CASE WHEN i.[IDInvoice] IS NULL THEN 0
+                 ELSE [dbo].[InvoiceGrossValue](i.[IDInvoice], 0) - ISNULL((SELECT SUM(p.[Amount]) FROM [dbo].[PaymentRelations] p WHERE p.[IDInvoice] = i.[IDInvoice]), 0) END
+        FROM (SELECT 1 AS [x]) d LEFT JOIN [dbo].[Invoices] i ON i.[IDInvoice] = @SrcInvoiceID;
+        SET @ID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    ELSE IF @Base IN (14, 15, 16)
+    BEGIN
+        INSERT INTO [dbo].[Orders] ([IDOrderType], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Date], [Number], [Remarks], [IDCurrency], [IDPaymentType])
+        VALUES (@DocTypeID, @WarehouseID, @UserID, @AccountID, @Company, @Date, @Number, @Remarks, @DefCurr,
+            (SELECT TOP 1 [IDPaymentType] FROM [dbo].[PaymentTypes] WHERE [IsDefault] = 1 ORDER BY [IDPaymentType]));
+        SET @ID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    ELSE IF @Base = 28
+    BEGIN
+        INSERT INTO [dbo].[Reservations] ([IDType], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Date], [Number], [Remarks])
+        VALUES (@DocTypeID, @WarehouseID, @UserID, @AccountID, @Company, @Date, @Number, @Remarks);
+        SET @ID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    ELSE IF @Base = 32
+    BEGIN
+        INSERT INTO [dbo].[WeightDocuments] ([IDType], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Date], [Number], [Remarks], [ArrivalDate])
+        VALUES (@DocTypeID, @WarehouseID, @UserID, @AccountID, @Company, @Date, @Number, @Remarks, @Date);
+        SET @ID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    ELSE IF @Base = 34
+    BEGIN
+        INSERT INTO [dbo].[CustomDocuments] ([IDCustomDocumentType], [DocTypeID], [IDWarehouse], [WarehouseID], [IDUser], [IDAccount], [IDCompany], [Date], [Number], [Remarks])
+        VALUES (@DocTypeID, @DocTypeID, @WarehouseID, @WarehouseID, @UserID, @AccountID, @Company, @Date, @Number, @Remarks);
+        SET @ID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    ELSE
+    BEGIN
+        INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [IDKontrahenta], [IDCompany], [IDCurrency], [Data], [NrDokumentu], [Uwagi],
+            [Operator], [Utworzono], [Zmodyfikowano], [IsFinished], [IsTwoStepAssembly])
+        VALUES (@DocTypeID, @WarehouseID, @UserID, @AccountID, @Company, @DefCurr, @Date, @Number, @Remarks,
+            CASE WHEN @Base = 9 THEN -1 WHEN @Base IN (6, 8, 13, 27, 33) THEN 1 ELSE @Op END, GETDATE(), GETDATE(), 0, 0);
+        SET @ID = CAST(SCOPE_IDENTITY() AS int);
+        IF @Base IN (25, 26)
+            INSERT INTO [dbo].[RentalDocuments] ([IDDocument], [IDRuchuMagazynowego], [IDRodzajuRuchuMagazynowego], [DateFrom], [IssuedDate])
+            VALUES (@ID, @ID, @DocTypeID, @Date, @Date);
+        IF @Base = 13
+        BEGIN
+            INSERT INTO [dbo].[Assembly] ([DocumentID], [DocumentNumber], [DocumentType], [Flags]) VALUES (@ID, @Number, CAST(@DocTypeID AS nvarchar(20)), 0);
+            UPDATE [dbo].[RuchMagazynowy] SET [IDAssembly] = CAST(SCOPE_IDENTITY() AS int),
+                [StateID] = (SELECT TOP 1 [IDAssemblyState] FROM [dbo].[AssemblyState] WHERE [IsDefault] = 1 ORDER BY [IDAssemblyState])
+            WHERE [IDRuchuMagazynowego] = @ID;
+        END
+    END
+END');
+
+-- Line of a generated warehouse document: the item's unit, the serial numbers listed for the item under
+-- @SnGuid (IntParam = item, StringParam = number), links to deliveries for issuing lines (dbo.AllocateIssueElement)
+-- and then, when no @Price is given, the issue's price from those deliveries (receipts: the average purchase price).
+EXEC (N'CREATE PROCEDURE [dbo].[InsertWarehouseElement] @DocID int, @ItemID int, @Qty decimal(18,4), @Price decimal(18,4), @Remarks nvarchar(max), @UserID int,
+    @OrderLineID int, @LocationID int, @SnGuid nvarchar(50), @ElementID int OUTPUT
+AS
+BEGIN
+    DECLARE @Op int, @Date datetime, @Cnt int;
+    SELECT @Op = ISNULL([Operator], 0), @Date = [Data] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocID;
+    IF @Price IS NULL AND NOT (@Op = -1 OR (@Op = 1 AND @Qty < 0))
+        SET @Price = [dbo].[ItemAvgPurchasePrice](@ItemID, @Date);
+    INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Uwagi], [Uzytkownik], [IDUserCreated],
+        [IDWarehouseLocation], [IDOrderLine], [Wydano], [Utworzono], [Zmodyfikowano], [Jednostka])
+    SELECT @DocID, @ItemID, @Qty, @Price, @Remarks, @UserID, @UserID, @LocationID, @OrderLineID, 0, GETDATE(), GETDATE(),
+        (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @ItemID);
+    SET @ElementID = CAST(SCOPE_IDENTITY() AS int);
+    IF @SnGuid IS NOT NULL
+    BEGIN
+        SET @Cnt = CAST(ABS(@Qty) AS int);
+        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+        SELECT TOP (@Cnt) @ElementID, @ItemID, p.[StringParam] FROM [dbo].[Parameters] p
+        WHERE p.[GUID] = @SnGuid AND p.[IntParam] = @ItemID AND p.[StringParam] IS NOT NULL
+          AND NOT EXISTS (SELECT 1 FROM [dbo].[SerialNumbers] s JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+                          WHERE e.[IDRuchuMagazynowego] = @DocID AND s.[Number] = p.[StringParam] AND s.[IDTowaru] = @ItemID)
+        ORDER BY p.[IDParameter];
+    END
+    IF @Op = -1 OR (@Op = 1 AND @Qty < 0)
+    BEGIN
+        EXEC [dbo].[AllocateIssueElement] @ElementID, NULL;
+        IF @Price IS NULL
+            UPDATE [dbo].[ElementRuchuMagazynowego]
+            SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / NULLIF(SUM(z.[Ilosc]), 0)
+                                            FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+                                            WHERE z.[IDElementuWZ] = @ElementID), 0)
+            WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+    END
+END');
+
+-- Advance invoice: without a source (@SrcInvoiceID < 0) a new, first invoice of an advance sequence;
+-- otherwise the next (or final) invoice of the source's sequence, with the source's header and lines.
+-- State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[CreateAdvanceInvoice] @SrcInvoiceID int, @InvoiceType int, @Number nvarchar(255), @WarehouseID int, @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [Number] = @Number AND [IDInvoiceType] = @InvoiceType)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    IF ISNULL(@SrcInvoiceID, -1) < 0 OR NOT EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID)
+    BEGIN
+        EXEC [dbo].[CreateDocument] NULL, N'''', @InvoiceType, @WarehouseID, @Number, NULL, @UserID, 1, NULL, @DocumentID OUTPUT;
+        UPDATE [dbo].[Invoices] SET [AdvanceID] = @DocumentID WHERE [IDInvoice] = @DocumentID;
+        RETURN;
+    END
+    INSERT INTO [dbo].[Invoices] ([IDInvoiceType], [Number], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDTransport], [IDCostType],
+        [IDCurrency], [IdCurrencyRate], [IDVatCurrency], [IDVatCurrencyRate], [IDSupplyAddress], [Remarks], [InvoiceDate], [IssuedDate], [PaymentDate], [Created],
+        [AdvanceID], [BlockValueCalc])
+    SELECT @InvoiceType, @Number, ISNULL(@WarehouseID, [IDWarehouse]), @UserID, [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDTransport], [IDCostType],
+        [IDCurrency], [IdCurrencyRate], [IDVatCurrency], [IDVatCurrencyRate], [IDSupplyAddress], [Remarks], GETDATE(), GETDATE(),
+        DATEADD(day, DATEDIFF(day, [InvoiceDate], [PaymentDate]), GETDATE()), GETDATE(), ISNULL([AdvanceID], [IDInvoice]), 0
+    FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    UPDATE [dbo].[Invoices] SET [AdvanceID] = [IDInvoice] WHERE [IDInvoice] = @SrcInvoiceID AND [AdvanceID] IS NULL;
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], [IDUser], [Discount], [IDDiscount], [IDOrderLine], [Created], [Modified])
+    SELECT @DocumentID, [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], @UserID, [Discount], [IDDiscount], [IDOrderLine], GETDATE(), GETDATE()
+    FROM [dbo].[InvoiceLines] WHERE [IDInvoice] = @SrcInvoiceID ORDER BY [IDInvoiceLine];
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT [IDInvoice], [IDInvoiceType], @DocumentID, @InvoiceType, GETDATE() FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID;
+END');
+
+-- Correction of an invoice (receipt: receipt correction, purchase invoice: purchase correction): the header
+-- and lines of the latest state of the invoice (its last correction, if corrected already), which keeps the
+-- new correction's ID in IDCorrection. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceCorrection] @SrcInvoiceID int, @Number nvarchar(255), @WarehouseID int, @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Src int = @SrcInvoiceID, @Next int, @Base int, @Type int, @n int = 0;
+    WHILE @n < 100
+    BEGIN
+        SET @Next = NULL;
+        SELECT @Next = [IDCorrection] FROM [dbo].[Invoices] WHERE [IDInvoice] = @Src AND [IDCorrection] <> [IDInvoice];
+        IF @Next IS NULL OR NOT EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [IDInvoice] = @Next) BREAK;
+        SET @Src = @Next;
+        SET @n = @n + 1;
+    END
+    SELECT @Base = ISNULL(t.[IDParent], i.[IDInvoiceType]) FROM [dbo].[Invoices] i LEFT JOIN [dbo].[RodzajRuchuMagazynowego] t ON t.[IDRodzajuRuchuMagazynowego] = i.[IDInvoiceType]
+    WHERE i.[IDInvoice] = @SrcInvoiceID;
+    SET @Type = CASE WHEN @Base IN (19, 31) THEN 31 WHEN @Base < 0 THEN -18 ELSE 18 END;
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [Number] = @Number AND [IDInvoiceType] = @Type)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    INSERT INTO [dbo].[Invoices] ([IDInvoiceType], [Number], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDTransport], [IDCostType],
+        [IDCurrency], [IdCurrencyRate], [IDVatCurrency], [IDVatCurrencyRate], [IDSupplyAddress], [Remarks], [InvoiceDate], [IssuedDate], [PaymentDate], [Created],
+        [AdvanceID], [Advance], [BlockValueCalc])
+    SELECT @Type, @Number, ISNULL(@WarehouseID, [IDWarehouse]), @UserID, [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDTransport], [IDCostType],
+        [IDCurrency], [IdCurrencyRate], [IDVatCurrency], [IDVatCurrencyRate], [IDSupplyAddress], [Remarks], GETDATE(), GETDATE(), GETDATE(), GETDATE(),
+        [AdvanceID], [Advance], 0
+    FROM [dbo].[Invoices] WHERE [IDInvoice] = @Src;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], [IDUser], [Discount], [IDDiscount], [IDOrderLine], [Created], [Modified])
+    SELECT @DocumentID, [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], @UserID, [Discount], [IDDiscount], [IDOrderLine], GETDATE(), GETDATE()
+    FROM [dbo].[InvoiceLines] WHERE [IDInvoice] = @Src ORDER BY [IDInvoiceLine];
+    UPDATE [dbo].[Invoices] SET [IDCorrection] = @DocumentID WHERE [IDInvoice] = @Src;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT @DocumentID, @Type, [IDInvoice], [IDInvoiceType], GETDATE() FROM [dbo].[Invoices] WHERE [IDInvoice] = @Src;
+END');
+
+-- Warehouse document for an invoice correction: what the correction changes in the quantities of the
+-- corrected invoice (per item). @CorrTypeID 6 (stock correction) takes every change, signed as it moves
+-- the stock; 4 (customer return) only the goods coming back. Serial numbers: @SnGuid (IntParam = item).
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateCorrFromInvCorr] @InvoiceID int, @Number nvarchar(255), @SnGuid nvarchar(50), @WarehouseID int, @UserID int, @CorrTypeID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Src int, @Sign int, @Base int, @Item int, @Qty decimal(18,4), @Price decimal(18,4), @OL int, @El int;
+    SELECT TOP 1 @Src = [IDInvoice] FROM [dbo].[Invoices] WHERE [IDCorrection] = @InvoiceID AND [IDInvoice] <> @InvoiceID;
+    IF @Src IS NULL
+        SELECT TOP 1 @Src = [ID2] FROM [dbo].[DocumentRelations] WHERE [ID1] = @InvoiceID AND [IDType1] IN (18, 31, -18)
+            AND [ID2] IN (SELECT [IDInvoice] FROM [dbo].[Invoices]);
+    SELECT @Base = ISNULL(t.[IDParent], i.[IDInvoiceType]) FROM [dbo].[Invoices] i LEFT JOIN [dbo].[RodzajRuchuMagazynowego] t ON t.[IDRodzajuRuchuMagazynowego] = i.[IDInvoiceType]
+    WHERE i.[IDInvoice] = @InvoiceID;
+    SET @Sign = CASE WHEN @Base < 0 THEN 1 ELSE -1 END;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', @CorrTypeID, @WarehouseID, @Number, NULL, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        UPDATE m SET [IDKontrahenta] = i.[IDAccount], [IDCurrency] = i.[IDCurrency], [IDCompany] = ISNULL(i.[IDCompany], m.[IDCompany])
+        FROM [dbo].[RuchMagazynowy] m, [dbo].[Invoices] i WHERE m.[IDRuchuMagazynowego] = @DocumentID AND i.[IDInvoice] = @InvoiceID;
+        DECLARE c CURSOR LOCAL FOR
+            SELECT d.[IDItem], SUM(d.[Q]) * @Sign, MAX(d.[P]), MAX(d.[OL])
+            FROM (SELECT l.[IDItem], CASE WHEN l.[IDInvoice] = @InvoiceID THEN l.[Quantity] ELSE -l.[Quantity] END AS [Q],
+                         CASE WHEN l.[IDInvoice] = @InvoiceID THEN ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0) END AS [P], l.[IDOrderLine] AS [OL]
+                  FROM [dbo].[InvoiceLines] l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+                  WHERE l.[IDInvoice] IN (@InvoiceID, ISNULL(@Src, -1)) AND ISNULL(t.[Usluga], 0) = 0) d
+            GROUP BY d.[IDItem]
+            HAVING SUM(d.[Q]) <> 0
+            ORDER BY d.[IDItem];
+        OPEN c;
+        FETCH NEXT FROM c INTO @Item, @Qty, @Price, @OL;
+        WHILE @@FETCH_STATUS = 0
+        BEGIN
+            IF @CorrTypeID = 6 OR @Qty > 0
+            BEGIN
+                IF @Qty < 0 OR @Sign = -1 SET @Price = NULL;
+                EXEC [dbo].[InsertWarehouseElement] @DocumentID, @Item, @Qty, @Price, NULL, @UserID, @OL, NULL, @SnGuid, @El OUTPUT;
+            END
+            FETCH NEXT FROM c INTO @Item, @Qty, @Price, @OL;
+        END
+        CLOSE c;
+        DEALLOCATE c;
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+        SELECT [IDInvoice], [IDInvoiceType], @DocumentID, @CorrTypeID, GETDATE() FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvoiceID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = NULL;
+        THROW;
+    END CATCH
+END');
+
+-- Invoice of another type (invoice from a receipt or pro forma, receipt from an invoice) with the source's
+-- header and lines. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromInvoice] @SrcInvoiceID int, @Number nvarchar(255), @WarehouseID int, @UserID int, @DstInvoiceType int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @DstBase int;
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [Number] = @Number AND [IDInvoiceType] = @DstInvoiceType)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    SELECT @DstBase = ISNULL([IDParent], [IDRodzajuRuchuMagazynowego]) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @DstInvoiceType;
+    INSERT INTO [dbo].[Invoices] ([IDInvoiceType], [Number], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDTransport], [IDCostType],
+        [IDCurrency], [IdCurrencyRate], [IDVatCurrency], [IDVatCurrencyRate], [IDSupplyAddress], [Remarks], [InvoiceDate], [IssuedDate], [PaymentDate], [Created], [BlockValueCalc])
+    SELECT @DstInvoiceType, @Number, ISNULL(@WarehouseID, [IDWarehouse]), @UserID, [IDAccount], [IDCompany], CASE WHEN ISNULL(@DstBase, 0) = 19 THEN 1 ELSE [Algorithm] END,
+        [IDPaymentType], [IDTransport], [IDCostType], [IDCurrency], [IdCurrencyRate], [IDVatCurrency], [IDVatCurrencyRate], [IDSupplyAddress], [Remarks],
+        GETDATE(), GETDATE(), DATEADD(day, DATEDIFF(day, [InvoiceDate], [PaymentDate]), GETDATE()), GETDATE(), 0
+    FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], [IDUser], [Discount], [IDDiscount], [IDOrderLine], [Created], [Modified])
+    SELECT @DocumentID, [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], @UserID, [Discount], [IDDiscount], [IDOrderLine], GETDATE(), GETDATE()
+    FROM [dbo].[InvoiceLines] WHERE [IDInvoice] = @SrcInvoiceID ORDER BY [IDInvoiceLine];
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT [IDInvoice], [IDInvoiceType], @DocumentID, @DstInvoiceType, GETDATE() FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID;
+END');
+
+-- One invoice from several documents (e.g. receipts) listed under @InvoicesGUID (IntParam): the first one's
+-- header, every line. State 3: the documents are of different accounts; state 4: one item at different VAT rates.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromInvoices] @InvoicesGUID nvarchar(50), @UserID int, @InvoiceType int, @DocumentNumber nvarchar(255), @InvAlg int, @InvoiceID int OUTPUT
+AS
+BEGIN
+    DECLARE @First int;
+    SET @InvoiceID = -1;
+    IF (SELECT COUNT(DISTINCT ISNULL(i.[IDAccount], -1)) FROM [dbo].[Invoices] i JOIN [dbo].[Parameters] p ON p.[IntParam] = i.[IDInvoice] WHERE p.[GUID] = @InvoicesGUID) > 1
+    BEGIN
+        RAISERROR (N''Dokumenty źródłowe mają różnych kontrahentów.'', 16, 3);
+        RETURN;
+    END
+    IF EXISTS (SELECT l.[IDItem] FROM [dbo].[InvoiceLines] l JOIN [dbo].[Parameters] p ON p.[IntParam] = l.[IDInvoice]
+               WHERE p.[GUID] = @InvoicesGUID AND l.[IDItem] IS NOT NULL GROUP BY l.[IDItem] HAVING COUNT(DISTINCT ISNULL(l.[IDVat], -1)) > 1)
+    BEGIN
+        RAISERROR (N''Ten sam towar ma różne stawki VAT na dokumentach źródłowych.'', 16, 4);
+        RETURN;
+    END
+    SELECT @First = MIN(i.[IDInvoice]) FROM [dbo].[Invoices] i JOIN [dbo].[Parameters] p ON p.[IntParam] = i.[IDInvoice] WHERE p.[GUID] = @InvoicesGUID;
+    IF @First IS NULL RETURN;
+    INSERT INTO [dbo].[Invoices] ([IDInvoiceType], [Number], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDTransport], [IDCostType],
+        [IDCurrency], [IdCurrencyRate], [IDVatCurrency], [IDVatCurrencyRate], [IDSupplyAddress], [InvoiceDate], [IssuedDate], [PaymentDate], [Created], [BlockValueCalc])
+    SELECT @InvoiceType, @DocumentNumber, [IDWarehouse], @UserID, [IDAccount], [IDCompany], @InvAlg, [IDPaymentType], [IDTransport], [IDCostType],
+        [IDCurrency], [IdCurrencyRate], [IDVatCurrency], [IDVatCurrencyRate], [IDSupplyAddress], GETDATE(), GETDATE(),
+        DATEADD(day, DATEDIFF(day, [InvoiceDate], [PaymentDate]), GETDATE()), GETDATE(), 0
+    FROM [dbo].[Invoices] WHERE [IDInvoice] = @First;
+    SET @InvoiceID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], [IDUser], [Discount], [IDDiscount], [IDOrderLine], [Created], [Modified])
+    SELECT @InvoiceID, l.[IDItem], l.[ItemName], l.[Quantity], l.[PriceNet], l.[PriceGross], l.[IDVat], l.[ForeignCurrencyPriceNet], l.[ForeignCurrencyPriceGross],
+        l.[Remarks], @UserID, l.[Discount], l.[IDDiscount], l.[IDOrderLine], GETDATE(), GETDATE()
+    FROM [dbo].[InvoiceLines] l JOIN [dbo].[Parameters] p ON p.[IntParam] = l.[IDInvoice]
+    WHERE p.[GUID] = @InvoicesGUID ORDER BY l.[IDInvoice], l.[IDInvoiceLine];
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT i.[IDInvoice], i.[IDInvoiceType], @InvoiceID, @InvoiceType, GETDATE()
+    FROM [dbo].[Invoices] i JOIN [dbo].[Parameters] p ON p.[IntParam] = i.[IDInvoice] WHERE p.[GUID] = @InvoicesGUID;
+END');
+
+-- Invoice from warehouse documents listed under @GUID (IntParam; optionally only the lines under @ElementsGUID).
+-- Prices: the order line the warehouse line was made from, else the item's sale price (receipts: their purchase
+-- price); @UseRaisedPrices: the line's warehouse price plus the item's margin. Customer returns go in with minus.
+-- @Uninvoiced: only what the invoices already related to the documents do not hold (per item). @GroupArticles:
+-- one line per item, price and VAT. @UseCurrencies: the first document's currency with the order's foreign prices.
+-- State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromWZ] @InvoiceType int, @Number nvarchar(255), @WarehouseID int, @UserID int, @Algorithm int, @GUID nvarchar(50),
+    @ElementsGUID nvarchar(50), @DocumentID int OUTPUT, @UseCurrencies bit, @GroupArticles bit, @Uninvoiced bit, @UseRaisedPrices bit, @ApplyDiscounts bit
+AS
+BEGIN
+    DECLARE @First int, @DefCurr int;
+    DECLARE @L TABLE ([ItemID] int, [Qty] decimal(18,4), [PriceNet] decimal(18,4), [FPriceNet] decimal(18,4), [VatID] int, [Discount] decimal(18,4),
+        [DiscountID] int, [OrderLineID] int, [Remarks] nvarchar(max), [Ord] int);
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [Number] = @Number AND [IDInvoiceType] = @InvoiceType)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    SELECT TOP 1 @DefCurr = CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency'';
+    SELECT @First = MIN(m.[IDRuchuMagazynowego]) FROM [dbo].[Parameters] p JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = p.[IntParam] WHERE p.[GUID] = @GUID;
+    IF @First IS NULL RETURN;
+    INSERT INTO @L ([ItemID], [Qty], [PriceNet], [FPriceNet], [VatID], [Discount], [DiscountID], [OrderLineID], [Remarks], [Ord])
+    SELECT e.[IDTowaru],
+        ISNULL(e.[Ilosc], 0) * CASE WHEN ISNULL(k.[IDParent], m.[IDRodzajuRuchuMagazynowego]) = 4 THEN -1 ELSE 1 END,
+        CASE WHEN ISNULL(@UseRaisedPrices, 0) = 1 THEN ROUND(ISNULL(e.[CenaJednostkowa], 0) * (100 + ISNULL(t.[DomyslnaMarza], 0)) / 100, 2)
+             WHEN ol.[IDOrderLine] IS NOT NULL THEN ol.[PriceNet]
+             WHEN ISNULL(m.[Operator], 0) = 1 AND ISNULL(k.[IDParent], m.[IDRodzajuRuchuMagazynowego]) <> 4 THEN ISNULL(e.[CenaJednostkowa], 0)
+             ELSE ISNULL(t.[CenaSprzedazy], 0) END,
+        CASE WHEN ISNULL(@UseCurrencies, 0) = 1 THEN ol.[ForeignCurrencyPriceNet] END,
+        ISNULL(ol.[IDVat], t.[IDVatRate]),
+        CASE WHEN ISNULL(@ApplyDiscounts, 0) = 1 THEN ISNULL(ol.[Discount], 0) ELSE 0 END,
+        CASE WHEN ISNULL(@ApplyDiscounts, 0) = 1 THEN ol.[IDDiscount] END,
+        e.[IDOrderLine], e.[Uwagi], e.[IDElementuRuchuMagazynowego]
+    FROM [dbo].[Parameters] p
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = p.[IntParam]
+    JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]
+    JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+    LEFT JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]
+    LEFT JOIN [dbo].[OrderLines] ol ON ol.[IDOrderLine] = e.[IDOrderLine]
+    WHERE p.[GUID] = @GUID AND (@ElementsGUID IS NULL OR e.[IDElementuRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @ElementsGUID));
+    IF ISNULL(@Uninvoiced, 0) = 1 OR ISNULL(@GroupArticles, 0) = 1
+    BEGIN
+        DECLARE @G TABLE ([ItemID] int, [Qty] decimal(18,4), [PriceNet] decimal(18,4), [FPriceNet] decimal(18,4), [VatID] int, [Discount] decimal(18,4),
+            [DiscountID] int, [OrderLineID] int, [Remarks] nvarchar(max), [Ord] int);
+        INSERT INTO @G SELECT [ItemID], SUM([Qty]), [PriceNet], MAX([FPriceNet]), [VatID], [Discount], MAX([DiscountID]),
+            CASE WHEN COUNT(DISTINCT [OrderLineID]) = 1 THEN MAX([OrderLineID]) END, MAX([Remarks]), MIN([Ord])
+        FROM @L GROUP BY [ItemID], [PriceNet], [VatID], [Discount];
+        DELETE FROM @L;
+        INSERT INTO @L SELECT * FROM @G;
+    END
+    IF ISNULL(@Uninvoiced, 0) = 1
+    BEGIN
+        UPDATE @L SET [Qty] = [Qty] - ISNULL((SELECT SUM(il.[Quantity]) FROM [dbo].[InvoiceLines] il
+                WHERE il.[IDItem] = [ItemID] AND il.[IDInvoice] IN (SELECT r.[ID2] FROM [dbo].[DocumentRelations] r JOIN [dbo].[Parameters] p ON p.[IntParam] = r.[ID1]
+                                                                      WHERE p.[GUID] = @GUID AND r.[IDType2] IN (17, 18, 19, 20, 22, 23, 31, -17, -18))), 0);
+        DELETE FROM @L WHERE [Qty] <= 0;
+    END
+    INSERT INTO [dbo].[Invoices] ([IDInvoiceType], [Number], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDCurrency], [IdCurrencyRate],
+        [IDSupplyAddress], [Remarks], [InvoiceDate], [IssuedDate], [PaymentDate], [Created], [BlockValueCalc])
+    SELECT @InvoiceType, @Number, ISNULL(@WarehouseID, m.[IDMagazynu]), @UserID, m.[IDKontrahenta], m.[IDCompany], ISNULL(@Algorithm, 0),
+        ISNULL(m.[IDPaymentType], (SELECT TOP 1 [IDPaymentType] FROM [dbo].[PaymentTypes] WHERE [IsDefault] = 1 ORDER BY [IDPaymentType])),
+        CASE WHEN ISNULL(@UseCurrencies, 0) = 1 THEN ISNULL(m.[IDCurrency], @DefCurr) ELSE @DefCurr END,
+        CASE WHEN ISNULL(@UseCurrencies, 0) = 1 THEN m.[IDCurrencyRate] END,
+        m.[IDSupplyAddress], N'''', GETDATE(), GETDATE(), GETDATE(), GETDATE(), 0
+    FROM [dbo].[RuchMagazynowy] m WHERE m.[IDRuchuMagazynowego] = @First;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], [IDUser], [Discount], [IDDiscount], [IDOrderLine], [Created], [Modified])
+    SELECT @DocumentID, l.[ItemID], t.[Nazwa], l.[Qty], l.[PriceNet], ROUND(l.[PriceNet] * (100 + ISNULL(v.[Rate], 0)) / 100, 2), l.[VatID],
+        l.[FPriceNet], ROUND(l.[FPriceNet] * (100 + ISNULL(v.[Rate], 0)) / 100, 2), l.[Remarks], @UserID, l.[Discount], l.[DiscountID], l.[OrderLineID], GETDATE(), GETDATE()
+    FROM @L l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[ItemID] LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[VatID]
+    ORDER BY l.[Ord];
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT m.[IDRuchuMagazynowego], m.[IDRodzajuRuchuMagazynowego], @DocumentID, @InvoiceType, GETDATE()
+    FROM [dbo].[Parameters] p JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = p.[IntParam] WHERE p.[GUID] = @GUID;
+END');
+
+-- Invoice from one warehouse document (optionally only the lines under @ElementsGUID), priced as
+-- dbo.GenerateInvoiceFromWZ prices them; @Uninvoiced = 1 leaves out what is invoiced already.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromWT] @SrcDocID int, @ElementsGUID nvarchar(50), @Uninvoiced bit, @SrcDocType int, @InvoiceType int, @Number nvarchar(255),
+    @WarehouseID int, @UserID int, @Algorithm int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @G nvarchar(50) = CAST(NEWID() AS nvarchar(50)), @Cur bit;
+    SET @Cur = CASE WHEN EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID AND [IDCurrency] IS NOT NULL
+        AND [IDCurrency] <> ISNULL((SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency''), [IDCurrency])) THEN 1 ELSE 0 END;
+    INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) VALUES (@G, @SrcDocID, 0);
+    EXEC [dbo].[GenerateInvoiceFromWZ] @InvoiceType, @Number, @WarehouseID, @UserID, @Algorithm, @G, @ElementsGUID, @DocumentID OUTPUT, @Cur, 0, @Uninvoiced, 0, 1;
+    DELETE FROM [dbo].[Parameters] WHERE [GUID] = @G;
+END');
+
+-- Warehouse document of type @WZType from an invoice's lines (@Guid: only the listed lines, IntParam = line,
+-- DecParam = quantity), with the invoice's account and relation. Receipts take the line's net price in the
+-- base currency, issues the price of the deliveries they are taken from. @Flags & 1: services left out.
+-- Serial numbers: @SnGuid (IntParam = item). State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWarehouseTransferFromInvoice] @InvoiceID int, @WZType int, @Number nvarchar(255), @WarehouseID int, @UserID int,
+    @Guid nvarchar(50), @SnGuid nvarchar(50), @DocumentID int OUTPUT, @Flags int = 0
+AS
+BEGIN
+    DECLARE @Op int, @Foreign bit, @Item int, @Qty decimal(18,4), @Price decimal(18,4), @OL int, @Rem nvarchar(max), @El int;
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [NrDokumentu] = @Number AND [IDRodzajuRuchuMagazynowego] = @WZType)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    SET @Foreign = [dbo].[InvoiceForeignPrices](@InvoiceID, 0);
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', @WZType, @WarehouseID, @Number, NULL, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        UPDATE m SET [IDKontrahenta] = i.[IDAccount], [IDPaymentType] = i.[IDPaymentType], [IDSupplyAddress] = i.[IDSupplyAddress], [IDCompany] = ISNULL(i.[IDCompany], m.[IDCompany])
+        FROM [dbo].[RuchMagazynowy] m, [dbo].[Invoices] i WHERE m.[IDRuchuMagazynowego] = @DocumentID AND i.[IDInvoice] = @InvoiceID;
+        SELECT @Op = ISNULL([Operator], 0) FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocumentID;
+        DECLARE c CURSOR LOCAL FOR
+            SELECT l.[IDItem], CASE WHEN @Guid IS NULL THEN ABS(ISNULL(l.[Quantity], 0)) ELSE p.[DecParam] END,
+                ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0), l.[IDOrderLine], l.[Remarks]
+            FROM [dbo].[InvoiceLines] l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+            LEFT JOIN [dbo].[Parameters] p ON p.[GUID] = @Guid AND p.[IntParam] = l.[IDInvoiceLine]
+            WHERE l.[IDInvoice] = @InvoiceID AND (@Guid IS NULL OR p.[IDParameter] IS NOT NULL)
+              AND ((ISNULL(@Flags, 0) & 1) = 0 OR ISNULL(t.[Usluga], 0) = 0)
+            ORDER BY l.[IDInvoiceLine];
+        OPEN c;
+        FETCH NEXT FROM c INTO @Item, @Qty, @Price, @OL, @Rem;
+        WHILE @@FETCH_STATUS = 0
+        BEGIN
+            IF @Qty <> 0
+            BEGIN
+                IF @Op <> 1 SET @Price = NULL;
+                EXEC [dbo].[InsertWarehouseElement] @DocumentID, @Item, @Qty, @Price, @Rem, @UserID, @OL, NULL, @SnGuid, @El OUTPUT;
+            END
+            FETCH NEXT FROM c INTO @Item, @Qty, @Price, @OL, @Rem;
+        END
+        CLOSE c;
+        DEALLOCATE c;
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+        SELECT [IDInvoice], [IDInvoiceType], @DocumentID, @WZType, GETDATE() FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvoiceID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = NULL;
+        THROW;
+    END CATCH
+END');
+
+-- WZ (or customer return) from a whole invoice; @Flags & 1 leaves services out.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWZFromInvoice] @InvoiceID int, @WZType int, @Number nvarchar(255), @SnGuid nvarchar(50), @WarehouseID int, @UserID int, @Flags int, @DocumentID int OUTPUT
+AS
+BEGIN
+    EXEC [dbo].[GenerateWarehouseTransferFromInvoice] @InvoiceID, @WZType, @Number, @WarehouseID, @UserID, NULL, @SnGuid, @DocumentID OUTPUT, @Flags;
+END');
+
+-- Receipt for an advance invoice: one line of the advance item, quantity 1, at the advance's gross amount and
+-- the VAT rate of the invoice's lines. State 2: the number is taken; state 4: the lines have different rates.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateReceiptFromAdvance] @SrcInvoiceID int, @DstReceiptType int, @Number nvarchar(255), @Remarks nvarchar(max), @AdvanceItemID int,
+    @_WarehouseID int, @_UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Vat int, @Rate decimal(18,4), @Gross decimal(18,4);
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [Number] = @Number AND [IDInvoiceType] = @DstReceiptType)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    IF (SELECT COUNT(DISTINCT ISNULL([IDVat], -1)) FROM [dbo].[InvoiceLines] WHERE [IDInvoice] = @SrcInvoiceID) > 1
+    BEGIN
+        RAISERROR (N''Różne stawki VAT na dokumencie źródłowym.'', 16, 4);
+        RETURN;
+    END
+    SELECT TOP 1 @Vat = l.[IDVat], @Rate = ISNULL(v.[Rate], 0) FROM [dbo].[InvoiceLines] l LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat] WHERE l.[IDInvoice] = @SrcInvoiceID;
+    IF @Vat IS NULL
+        SELECT @Vat = t.[IDVatRate], @Rate = ISNULL(v.[Rate], 0) FROM [dbo].[Towar] t LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate] WHERE t.[IDTowaru] = @AdvanceItemID;
+    SELECT @Gross = ISNULL([Advance], [dbo].[InvoiceGrossValue]([IDInvoice], 1)) FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID;
+    INSERT INTO [dbo].[Invoices] ([IDInvoiceType], [Number], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDCurrency], [Remarks],
+        [InvoiceDate], [IssuedDate], [PaymentDate], [Created], [BlockValueCalc])
+    SELECT @DstReceiptType, @Number, ISNULL(@_WarehouseID, [IDWarehouse]), @_UserID, [IDAccount], [IDCompany], 1, [IDPaymentType],
+        (SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency''), @Remarks, GETDATE(), GETDATE(), GETDATE(), GETDATE(), 0
+    FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [Remarks], [IDUser], [Discount], [Created], [Modified])
+    SELECT @DocumentID, @AdvanceItemID, t.[Nazwa], 1, ROUND(ISNULL(@Gross, 0) * 100 / (100 + ISNULL(@Rate, 0)), 2), ISNULL(@Gross, 0), @Vat, @Remarks, @_UserID, 0, GETDATE(), GETDATE()
+    FROM (SELECT 1 AS [x]) d LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = @AdvanceItemID;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT [IDInvoice], [IDInvoiceType], @DocumentID, @DstReceiptType, GETDATE() FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID;
+END');
+
+-- Puts a discount on the invoice lines it covers (all items or its items): the unit discount, in the
+-- invoice's prices (foreign prices: amounts divided by @CurrRate), is a percentage of the net price, a fixed
+-- amount, the difference to a fixed price, or for thresholds the step the line's net value falls in.
+EXEC (N'CREATE PROCEDURE [dbo].[ApplyDiscountToInvoice] @InvoiceID int, @DiscountID int, @IsForeignCurr bit, @CurrRate decimal(18,6)
+AS
+BEGIN
+    DECLARE @All bit, @Type int, @Val decimal(18,4);
+    SELECT @All = ISNULL([AllItems], 0), @Type = ISNULL([DiscountValueType], 0), @Val = ISNULL([DiscountValue], ISNULL([Value], 0))
+    FROM [dbo].[Discounts] WHERE [IDDiscount] = @DiscountID;
+    IF @Type IS NULL RETURN;
+    IF ISNULL(@CurrRate, 0) = 0 SET @CurrRate = 1;
+    UPDATE l SET [IDDiscount] = @DiscountID,
+        [Discount] = ROUND(CASE x.[T]
+            WHEN 0 THEN x.[P] * x.[V] / 100
+            WHEN 1 THEN CASE WHEN @IsForeignCurr = 1 THEN x.[V] / @CurrRate ELSE x.[V] END
+            WHEN 2 THEN x.[P] - CASE WHEN @IsForeignCurr = 1 THEN x.[V] / @CurrRate ELSE x.[V] END
+            ELSE 0 END, 2)
+    FROM [dbo].[InvoiceLines] l
+    JOIN (SELECT il.[IDInvoiceLine] AS [ID],
+                 CASE WHEN @IsForeignCurr = 1 THEN ISNULL(il.[ForeignCurrencyPriceNet], 0) ELSE ISNULL(il.[PriceNet], 0) END AS [P],
+                 CASE WHEN @Type = 3 THEN ISNULL(th.[DiscountValueType], 0) ELSE @Type END AS [T],
+                 CASE WHEN @Type = 3 THEN ISNULL(th.[DiscountValue], 0) ELSE @Val END AS [V]
+          FROM [dbo].[InvoiceLines] il
+          LEFT JOIN [dbo].[DiscountThresholds] th ON @Type = 3 AND th.[IDDiscount] = @DiscountID
+               AND ISNULL(il.[PriceNet], 0) * ISNULL(il.[Quantity], 0) >= ISNULL(th.[ThresholdFloor], 0)
+               AND (th.[ThresholdCeil] IS NULL OR ISNULL(il.[PriceNet], 0) * ISNULL(il.[Quantity], 0) < th.[ThresholdCeil])
+          WHERE il.[IDInvoice] = @InvoiceID
+            AND (@All = 1 OR il.[IDItem] IN (SELECT [IDItem] FROM [dbo].[DiscountItems] WHERE [IDDiscount] = @DiscountID))) x ON x.[ID] = l.[IDInvoiceLine];
+    UPDATE [dbo].[InvoiceLines] SET [Discount] = 0 WHERE [IDInvoice] = @InvoiceID AND [IDDiscount] = @DiscountID AND [Discount] < 0;
+END');
+
+-- Relates an invoice with a WZ made without it; the WZ takes the invoice's account when it has none.
+EXEC (N'CREATE PROCEDURE [dbo].[LinkInvoiceWithWZ] @InvoiceID int, @WZID int, @WarehouseID int, @UserID int
+AS
+BEGIN
+    DECLARE @InvType int, @WZType int;
+    SELECT @InvType = [IDInvoiceType] FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvoiceID;
+    SELECT @WZType = [IDRodzajuRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @WZID;
+    IF @InvType IS NULL OR @WZType IS NULL RETURN;
+    IF NOT EXISTS (SELECT 1 FROM [dbo].[DocumentRelations] WHERE ([ID1] = @WZID AND [IDType1] = @WZType AND [ID2] = @InvoiceID AND [IDType2] = @InvType)
+                                                           OR ([ID1] = @InvoiceID AND [IDType1] = @InvType AND [ID2] = @WZID AND [IDType2] = @WZType))
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date]) VALUES (@WZID, @WZType, @InvoiceID, @InvType, GETDATE());
+    UPDATE m SET [IDKontrahenta] = i.[IDAccount], [IDModifyingUser] = @UserID, [Zmodyfikowano] = GETDATE()
+    FROM [dbo].[RuchMagazynowy] m, [dbo].[Invoices] i
+    WHERE m.[IDRuchuMagazynowego] = @WZID AND i.[IDInvoice] = @InvoiceID AND m.[IDKontrahenta] IS NULL;
+END');
+
+-- end of issues 18, 19 procedures
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
