@@ -2906,7 +2906,7 @@ BEGIN
         EXEC [dbo].[CreateDocument] NULL, N'''', @CorrTypeID, @WarehouseID, @Number, NULL, @UserID, NULL, NULL, @DocumentID OUTPUT;
         UPDATE m SET [IDKontrahenta] = i.[IDAccount], [IDCurrency] = i.[IDCurrency], [IDCompany] = ISNULL(i.[IDCompany], m.[IDCompany])
         FROM [dbo].[RuchMagazynowy] m, [dbo].[Invoices] i WHERE m.[IDRuchuMagazynowego] = @DocumentID AND i.[IDInvoice] = @InvoiceID;
-        DECLARE c CURSOR LOCAL FOR
+        DECLARE curGenerateCorrFromInvCorr CURSOR LOCAL FOR
             SELECT d.[IDItem], SUM(d.[Q]) * @Sign, MAX(d.[P]), MAX(d.[OL])
             FROM (SELECT l.[IDItem], CASE WHEN l.[IDInvoice] = @InvoiceID THEN l.[Quantity] ELSE -l.[Quantity] END AS [Q],
                          CASE WHEN l.[IDInvoice] = @InvoiceID THEN ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0) END AS [P], l.[IDOrderLine] AS [OL]
@@ -2915,8 +2915,8 @@ BEGIN
             GROUP BY d.[IDItem]
             HAVING SUM(d.[Q]) <> 0
             ORDER BY d.[IDItem];
-        OPEN c;
-        FETCH NEXT FROM c INTO @Item, @Qty, @Price, @OL;
+        OPEN curGenerateCorrFromInvCorr;
+        FETCH NEXT FROM curGenerateCorrFromInvCorr INTO @Item, @Qty, @Price, @OL;
         WHILE @@FETCH_STATUS = 0
         BEGIN
             IF @CorrTypeID = 6 OR @Qty > 0
@@ -2924,10 +2924,10 @@ BEGIN
                 IF @Qty < 0 OR @Sign = -1 SET @Price = NULL;
                 EXEC [dbo].[InsertWarehouseElement] @DocumentID, @Item, @Qty, @Price, NULL, @UserID, @OL, NULL, @SnGuid, @El OUTPUT;
             END
-            FETCH NEXT FROM c INTO @Item, @Qty, @Price, @OL;
+            FETCH NEXT FROM curGenerateCorrFromInvCorr INTO @Item, @Qty, @Price, @OL;
         END
-        CLOSE c;
-        DEALLOCATE c;
+        CLOSE curGenerateCorrFromInvCorr;
+        DEALLOCATE curGenerateCorrFromInvCorr;
         INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
         SELECT [IDInvoice], [IDInvoiceType], @DocumentID, @CorrTypeID, GETDATE() FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvoiceID;
         COMMIT TRANSACTION;
@@ -3117,7 +3117,7 @@ BEGIN
         UPDATE m SET [IDKontrahenta] = i.[IDAccount], [IDPaymentType] = i.[IDPaymentType], [IDSupplyAddress] = i.[IDSupplyAddress], [IDCompany] = ISNULL(i.[IDCompany], m.[IDCompany])
         FROM [dbo].[RuchMagazynowy] m, [dbo].[Invoices] i WHERE m.[IDRuchuMagazynowego] = @DocumentID AND i.[IDInvoice] = @InvoiceID;
         SELECT @Op = ISNULL([Operator], 0) FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocumentID;
-        DECLARE c CURSOR LOCAL FOR
+        DECLARE curGenerateWarehouseTransferFromInvoice CURSOR LOCAL FOR
             SELECT l.[IDItem], CASE WHEN @Guid IS NULL THEN ABS(ISNULL(l.[Quantity], 0)) ELSE p.[DecParam] END,
                 ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0), l.[IDOrderLine], l.[Remarks]
             FROM [dbo].[InvoiceLines] l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
@@ -3125,8 +3125,8 @@ BEGIN
             WHERE l.[IDInvoice] = @InvoiceID AND (@Guid IS NULL OR p.[IDParameter] IS NOT NULL)
               AND ((ISNULL(@Flags, 0) & 1) = 0 OR ISNULL(t.[Usluga], 0) = 0)
             ORDER BY l.[IDInvoiceLine];
-        OPEN c;
-        FETCH NEXT FROM c INTO @Item, @Qty, @Price, @OL, @Rem;
+        OPEN curGenerateWarehouseTransferFromInvoice;
+        FETCH NEXT FROM curGenerateWarehouseTransferFromInvoice INTO @Item, @Qty, @Price, @OL, @Rem;
         WHILE @@FETCH_STATUS = 0
         BEGIN
             IF @Qty <> 0
@@ -3134,10 +3134,10 @@ BEGIN
                 IF @Op <> 1 SET @Price = NULL;
                 EXEC [dbo].[InsertWarehouseElement] @DocumentID, @Item, @Qty, @Price, @Rem, @UserID, @OL, NULL, @SnGuid, @El OUTPUT;
             END
-            FETCH NEXT FROM c INTO @Item, @Qty, @Price, @OL, @Rem;
+            FETCH NEXT FROM curGenerateWarehouseTransferFromInvoice INTO @Item, @Qty, @Price, @OL, @Rem;
         END
-        CLOSE c;
-        DEALLOCATE c;
+        CLOSE curGenerateWarehouseTransferFromInvoice;
+        DEALLOCATE curGenerateWarehouseTransferFromInvoice;
         INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
         SELECT [IDInvoice], [IDInvoiceType], @DocumentID, @WZType, GETDATE() FROM [dbo].[Invoices] WHERE [IDInvoice] = @InvoiceID;
         COMMIT TRANSACTION;
@@ -3235,6 +3235,664 @@ BEGIN
     UPDATE m SET [IDKontrahenta] = i.[IDAccount], [IDModifyingUser] = @UserID, [Zmodyfikowano] = GETDATE()
     FROM [dbo].[RuchMagazynowy] m, [dbo].[Invoices] i
     WHERE m.[IDRuchuMagazynowego] = @WZID AND i.[IDInvoice] = @InvoiceID AND m.[IDKontrahenta] IS NULL;
+END');
+
+-- Lines of an order (optionally only those under @ElementsGUID, IntParam = order line) added to a warehouse
+-- document, linked to their order lines. @AmountOpts: 0 the ordered quantity, 1 zero quantities, 2 what is
+-- still to be realized (issues: no more than the warehouse holds). Receipts take the order's net price less
+-- discount in the base currency, issues the price of their deliveries. Serial numbers: @SnGuid (IntParam = item).
+EXEC (N'CREATE PROCEDURE [dbo].[AddOrderLinesToWarehouseDoc] @DocID int, @OrderID int, @AmountOpts int, @ElementsGUID nvarchar(50), @SnGuid nvarchar(50), @UserID int
+AS
+BEGIN
+    DECLARE @Op int, @War int, @Line int, @Item int, @Qty decimal(18,4), @Left decimal(18,4), @Stock decimal(18,4), @Price decimal(18,4), @Rem nvarchar(max), @El int;
+    SELECT @Op = ISNULL([Operator], 0), @War = [IDMagazynu] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocID;
+    DECLARE curAddOrderLinesToWarehouseDoc CURSOR LOCAL FOR
+        SELECT l.[IDOrderLine], l.[IDItem], ISNULL(l.[Quantity], 0), [dbo].[OrderLineToBeRealised](l.[IDOrderLine]), ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0), l.[Remarks]
+        FROM [dbo].[OrderLines] l
+        WHERE l.[IDOrder] = @OrderID AND l.[IDItem] IS NOT NULL
+          AND (@ElementsGUID IS NULL OR l.[IDOrderLine] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @ElementsGUID))
+        ORDER BY ISNULL(l.[DisplayIndex], l.[IDOrderLine]), l.[IDOrderLine];
+    OPEN curAddOrderLinesToWarehouseDoc;
+    FETCH NEXT FROM curAddOrderLinesToWarehouseDoc INTO @Line, @Item, @Qty, @Left, @Price, @Rem;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        IF @AmountOpts = 1 SET @Qty = 0;
+        ELSE IF @AmountOpts = 2
+        BEGIN
+            SET @Qty = @Left;
+            IF @Op = -1 AND EXISTS (SELECT 1 FROM [dbo].[Towar] WHERE [IDTowaru] = @Item AND ISNULL([Usluga], 0) = 0)
+            BEGIN
+                SET @Stock = [dbo].[IloscTowaru](@Item, NULL, NULL, @War);
+                IF @Stock < @Qty SET @Qty = CASE WHEN @Stock > 0 THEN @Stock ELSE 0 END;
+            END
+        END
+        IF @AmountOpts = 1 OR @Qty > 0
+        BEGIN
+            IF @Op <> 1 SET @Price = NULL;
+            EXEC [dbo].[InsertWarehouseElement] @DocID, @Item, @Qty, @Price, @Rem, @UserID, @Line, NULL, @SnGuid, @El OUTPUT;
+        END
+        FETCH NEXT FROM curAddOrderLinesToWarehouseDoc INTO @Line, @Item, @Qty, @Left, @Price, @Rem;
+    END
+    CLOSE curAddOrderLinesToWarehouseDoc;
+    DEALLOCATE curAddOrderLinesToWarehouseDoc;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT o.[IDOrder], o.[IDOrderType], @DocID, m.[IDRodzajuRuchuMagazynowego], GETDATE()
+    FROM [dbo].[Orders] o, [dbo].[RuchMagazynowy] m WHERE o.[IDOrder] = @OrderID AND m.[IDRuchuMagazynowego] = @DocID;
+END');
+
+-- Warehouse document of type @DocumentType (PZ, WZ, PW, RW, ...) from an order, in the order's warehouse,
+-- with its account, payment, currency and delivery address. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWarehouseTransferFromOrder] @OrderID int, @DocumentNumber nvarchar(255), @UserID int, @DocumentType int, @SnGuid nvarchar(50),
+    @AmountOpts int, @DocumentID int OUTPUT, @ElementsGUID nvarchar(50) = NULL
+AS
+BEGIN
+    DECLARE @War int;
+    IF @DocumentNumber IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [NrDokumentu] = @DocumentNumber AND [IDRodzajuRuchuMagazynowego] = @DocumentType)
+    BEGIN
+        RAISERROR (@DocumentNumber, 16, 2);
+        RETURN;
+    END
+    SELECT @War = [IDWarehouse] FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', @DocumentType, @War, @DocumentNumber, NULL, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        UPDATE m SET [IDKontrahenta] = o.[IDAccount], [IDPaymentType] = o.[IDPaymentType], [IDCurrency] = ISNULL(o.[IDCurrency], m.[IDCurrency]),
+            [IDCurrencyRate] = o.[IDCurrencyRate], [IDSupplyAddress] = o.[IDSupplyAddress], [IDCompany] = ISNULL(o.[IDCompany], m.[IDCompany]), [TransportNumber] = o.[TransportNumber]
+        FROM [dbo].[RuchMagazynowy] m, [dbo].[Orders] o WHERE m.[IDRuchuMagazynowego] = @DocumentID AND o.[IDOrder] = @OrderID;
+        EXEC [dbo].[AddOrderLinesToWarehouseDoc] @DocumentID, @OrderID, @AmountOpts, @ElementsGUID, @SnGuid, @UserID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = NULL;
+        THROW;
+    END CATCH
+END');
+
+-- WZ from a customer order (optionally only the lines under @ElementsGUID).
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWZfromOrder] @OrderID int, @DocumentNumber nvarchar(255), @DocumentType int, @UserID int, @AmountOpts int, @ElementsGUID nvarchar(50), @DocumentID int OUTPUT
+AS
+BEGIN
+    EXEC [dbo].[GenerateWarehouseTransferFromOrder] @OrderID, @DocumentNumber, @UserID, @DocumentType, NULL, @AmountOpts, @DocumentID OUTPUT, @ElementsGUID;
+END');
+
+-- One WZ from several customer orders (@OrderIDsGUID, IntParam): the first order's header; @AmountFlag 0 the
+-- ordered quantities, 1 only what is still to be realized. State 3: orders of different accounts.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWZfromOrders] @OrderIDsGUID nvarchar(50), @DocumentNumber nvarchar(255), @DocumentType int, @UserID int, @AmountFlag int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @First int, @Ord int, @Opts int;
+    SET @DocumentID = -1;
+    IF (SELECT COUNT(DISTINCT ISNULL(o.[IDAccount], -1)) FROM [dbo].[Orders] o JOIN [dbo].[Parameters] p ON p.[IntParam] = o.[IDOrder] WHERE p.[GUID] = @OrderIDsGUID) > 1
+    BEGIN
+        RAISERROR (N''Zamówienia mają różnych kontrahentów.'', 16, 3);
+        RETURN;
+    END
+    SELECT @First = MIN(o.[IDOrder]) FROM [dbo].[Orders] o JOIN [dbo].[Parameters] p ON p.[IntParam] = o.[IDOrder] WHERE p.[GUID] = @OrderIDsGUID;
+    IF @First IS NULL RETURN;
+    SET @Opts = CASE WHEN ISNULL(@AmountFlag, 0) = 1 THEN 2 ELSE 0 END;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[GenerateWarehouseTransferFromOrder] @First, @DocumentNumber, @UserID, @DocumentType, NULL, @Opts, @DocumentID OUTPUT, NULL;
+        DECLARE curGenerateWZfromOrders CURSOR LOCAL FOR
+            SELECT o.[IDOrder] FROM [dbo].[Orders] o JOIN [dbo].[Parameters] p ON p.[IntParam] = o.[IDOrder]
+            WHERE p.[GUID] = @OrderIDsGUID AND o.[IDOrder] <> @First ORDER BY o.[IDOrder];
+        OPEN curGenerateWZfromOrders;
+        FETCH NEXT FROM curGenerateWZfromOrders INTO @Ord;
+        WHILE @@FETCH_STATUS = 0
+        BEGIN
+            EXEC [dbo].[AddOrderLinesToWarehouseDoc] @DocumentID, @Ord, @Opts, NULL, NULL, @UserID;
+            FETCH NEXT FROM curGenerateWZfromOrders INTO @Ord;
+        END
+        CLOSE curGenerateWZfromOrders;
+        DEALLOCATE curGenerateWZfromOrders;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = -1;
+        THROW;
+    END CATCH
+END');
+
+-- Lines of an order (optionally only those under @ElementsGUID) added to an invoice: what the invoices made
+-- from each line do not hold yet, at the order's prices, VAT and discount (@UseCurrencies: with its foreign prices).
+EXEC (N'CREATE PROCEDURE [dbo].[AddOrderLinesToInvoice] @InvoiceID int, @OrderID int, @UseCurrencies bit, @ElementsGUID nvarchar(50), @UserID int
+AS
+BEGIN
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross],
+        [Remarks], [IDUser], [Discount], [IDDiscount], [IDOrderLine], [Created], [Modified])
+    SELECT @InvoiceID, l.[IDItem], t.[Nazwa],
+        ISNULL(l.[Quantity], 0) - ISNULL((SELECT SUM(il.[Quantity]) FROM [dbo].[InvoiceLines] il WHERE il.[IDOrderLine] = l.[IDOrderLine] AND il.[IDInvoice] <> @InvoiceID), 0),
+        l.[PriceNet], l.[PriceGross], l.[IDVat],
+        CASE WHEN ISNULL(@UseCurrencies, 0) = 1 THEN l.[ForeignCurrencyPriceNet] END, CASE WHEN ISNULL(@UseCurrencies, 0) = 1 THEN l.[ForeignCurrencyPriceGross] END,
+        l.[Remarks], @UserID, ISNULL(l.[Discount], 0), l.[IDDiscount], l.[IDOrderLine], GETDATE(), GETDATE()
+    FROM [dbo].[OrderLines] l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+    WHERE l.[IDOrder] = @OrderID
+      AND (@ElementsGUID IS NULL OR l.[IDOrderLine] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @ElementsGUID))
+      AND ISNULL(l.[Quantity], 0) - ISNULL((SELECT SUM(il.[Quantity]) FROM [dbo].[InvoiceLines] il WHERE il.[IDOrderLine] = l.[IDOrderLine] AND il.[IDInvoice] <> @InvoiceID), 0) > 0
+    ORDER BY ISNULL(l.[DisplayIndex], l.[IDOrderLine]), l.[IDOrderLine];
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT o.[IDOrder], o.[IDOrderType], @InvoiceID, i.[IDInvoiceType], GETDATE()
+    FROM [dbo].[Orders] o, [dbo].[Invoices] i WHERE o.[IDOrder] = @OrderID AND i.[IDInvoice] = @InvoiceID;
+END');
+
+-- Invoice (pro forma, receipt, purchase invoice) from an order: its account, payment, delivery address and,
+-- with @UseCurrencies, its currency; lines as dbo.AddOrderLinesToInvoice gives them. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromOrder] @OrderID int, @UserID int, @InvoiceType int, @InvoiceNumber nvarchar(255), @InvoiceAlgorithm int, @UseCurrencies bit,
+    @ElementsGUID nvarchar(50), @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @DefCurr int;
+    IF @InvoiceNumber IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [Number] = @InvoiceNumber AND [IDInvoiceType] = @InvoiceType)
+    BEGIN
+        RAISERROR (@InvoiceNumber, 16, 2);
+        RETURN;
+    END
+    SELECT TOP 1 @DefCurr = CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency'';
+    INSERT INTO [dbo].[Invoices] ([IDInvoiceType], [Number], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Algorithm], [IDPaymentType], [IDTransport], [IDCostType],
+        [IDCurrency], [IdCurrencyRate], [IDSupplyAddress], [Remarks], [InvoiceDate], [IssuedDate], [PaymentDate], [Created], [BlockValueCalc])
+    SELECT @InvoiceType, @InvoiceNumber, o.[IDWarehouse], @UserID, o.[IDAccount], o.[IDCompany], ISNULL(@InvoiceAlgorithm, 0),
+        ISNULL(o.[IDPaymentType], (SELECT TOP 1 [IDPaymentType] FROM [dbo].[PaymentTypes] WHERE [IsDefault] = 1 ORDER BY [IDPaymentType])), o.[IDTransport], o.[IDCostType],
+        CASE WHEN ISNULL(@UseCurrencies, 0) = 1 THEN ISNULL(o.[IDCurrency], @DefCurr) ELSE @DefCurr END, CASE WHEN ISNULL(@UseCurrencies, 0) = 1 THEN o.[IDCurrencyRate] END,
+        o.[IDSupplyAddress], N'''', GETDATE(), GETDATE(), DATEADD(day, ISNULL(pt.[Days], 0), GETDATE()), GETDATE(), 0
+    FROM [dbo].[Orders] o LEFT JOIN [dbo].[PaymentTypes] pt ON pt.[IDPaymentType] = o.[IDPaymentType] WHERE o.[IDOrder] = @OrderID;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    EXEC [dbo].[AddOrderLinesToInvoice] @DocumentID, @OrderID, @UseCurrencies, @ElementsGUID, @UserID;
+END');
+
+-- One invoice from several orders (@OrdersGUID, IntParam): the first order's header, the lines of all.
+-- State 3: orders of different accounts; state 4: one item at different VAT rates.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromOrders] @OrdersGUID nvarchar(50), @UserID int, @InvoiceType int, @DocumentNumber nvarchar(255), @InvAlg int, @InvoiceID int OUTPUT
+AS
+BEGIN
+    DECLARE @First int, @Ord int;
+    SET @InvoiceID = -1;
+    IF (SELECT COUNT(DISTINCT ISNULL(o.[IDAccount], -1)) FROM [dbo].[Orders] o JOIN [dbo].[Parameters] p ON p.[IntParam] = o.[IDOrder] WHERE p.[GUID] = @OrdersGUID) > 1
+    BEGIN
+        RAISERROR (N''Zamówienia mają różnych kontrahentów.'', 16, 3);
+        RETURN;
+    END
+    IF EXISTS (SELECT l.[IDItem] FROM [dbo].[OrderLines] l JOIN [dbo].[Parameters] p ON p.[IntParam] = l.[IDOrder]
+               WHERE p.[GUID] = @OrdersGUID AND l.[IDItem] IS NOT NULL GROUP BY l.[IDItem] HAVING COUNT(DISTINCT ISNULL(l.[IDVat], -1)) > 1)
+    BEGIN
+        RAISERROR (N''Ten sam towar ma różne stawki VAT w zamówieniach.'', 16, 4);
+        RETURN;
+    END
+    SELECT @First = MIN(o.[IDOrder]) FROM [dbo].[Orders] o JOIN [dbo].[Parameters] p ON p.[IntParam] = o.[IDOrder] WHERE p.[GUID] = @OrdersGUID;
+    IF @First IS NULL RETURN;
+    EXEC [dbo].[GenerateInvoiceFromOrder] @First, @UserID, @InvoiceType, @DocumentNumber, @InvAlg, 0, NULL, @InvoiceID OUTPUT;
+    DECLARE curGenerateInvoiceFromOrders CURSOR LOCAL FOR
+        SELECT o.[IDOrder] FROM [dbo].[Orders] o JOIN [dbo].[Parameters] p ON p.[IntParam] = o.[IDOrder] WHERE p.[GUID] = @OrdersGUID AND o.[IDOrder] <> @First ORDER BY o.[IDOrder];
+    OPEN curGenerateInvoiceFromOrders;
+    FETCH NEXT FROM curGenerateInvoiceFromOrders INTO @Ord;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        EXEC [dbo].[AddOrderLinesToInvoice] @InvoiceID, @Ord, 0, NULL, @UserID;
+        FETCH NEXT FROM curGenerateInvoiceFromOrders INTO @Ord;
+    END
+    CLOSE curGenerateInvoiceFromOrders;
+    DEALLOCATE curGenerateInvoiceFromOrders;
+END');
+
+-- Order of type @OrderType (e.g. customer order from an offer) with the source's header and lines;
+-- @Flags 1: the items' current sale prices instead of the source's. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateOrderFromOrder] @OrderID int, @DocumentNumber nvarchar(255), @UserID int, @OrderType int, @Flags int, @DocumentID int OUTPUT
+AS
+BEGIN
+    IF @DocumentNumber IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Orders] WHERE [Number] = @DocumentNumber AND [IDOrderType] = @OrderType)
+    BEGIN
+        RAISERROR (@DocumentNumber, 16, 2);
+        RETURN;
+    END
+    INSERT INTO [dbo].[Orders] ([IDOrderType], [IDAccount], [IDUser], [IDWarehouse], [IDPaymentType], [IDCurrency], [IDCurrencyRate], [IDCompany], [IDSupplyAddress],
+        [IDTransport], [IDCostType], [Date], [Number], [Remarks], [TransportNumber])
+    SELECT @OrderType, [IDAccount], @UserID, [IDWarehouse], [IDPaymentType], [IDCurrency], [IDCurrencyRate], [IDCompany], [IDSupplyAddress],
+        [IDTransport], [IDCostType], GETDATE(), @DocumentNumber, [Remarks], [TransportNumber]
+    FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[OrderLines] ([IDOrder], [IDItem], [IDVat], [IDUser], [Quantity], [InitialQuantity], [PriceNet], [PriceGross], [Remarks],
+        [ForeignCurrencyPriceNet], [ForeignCurrencyPriceGross], [DisplayIndex], [Discount], [IDDiscount], [Created], [Modified])
+    SELECT @DocumentID, l.[IDItem], l.[IDVat], @UserID, l.[Quantity], l.[Quantity],
+        CASE WHEN ISNULL(@Flags, 0) & 1 = 1 AND l.[IDItem] IS NOT NULL THEN ISNULL(t.[CenaSprzedazy], 0) ELSE l.[PriceNet] END,
+        CASE WHEN ISNULL(@Flags, 0) & 1 = 1 AND l.[IDItem] IS NOT NULL THEN ROUND(ISNULL(t.[CenaSprzedazy], 0) * (100 + ISNULL(v.[Rate], 0)) / 100, 2) ELSE l.[PriceGross] END,
+        l.[Remarks], l.[ForeignCurrencyPriceNet], l.[ForeignCurrencyPriceGross], l.[DisplayIndex],
+        CASE WHEN ISNULL(@Flags, 0) & 1 = 1 THEN 0 ELSE l.[Discount] END, CASE WHEN ISNULL(@Flags, 0) & 1 = 1 THEN NULL ELSE l.[IDDiscount] END, GETDATE(), GETDATE()
+    FROM [dbo].[OrderLines] l LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem] LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat]
+    WHERE l.[IDOrder] = @OrderID ORDER BY ISNULL(l.[DisplayIndex], l.[IDOrderLine]), l.[IDOrderLine];
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT [IDOrder], [IDOrderType], @DocumentID, @OrderType, GETDATE() FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
+END');
+
+-- Supplier order for @SupplierID from customer orders (@OrdersGUID, IntParam): the items whose supplier it is,
+-- one line per item (and remark with @GroupByRemarks), at their purchase price. @AmountsAlogrithm 0: what the
+-- orders still have to realize; otherwise only the part the warehouse stock does not cover.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateOrderFromOrders] @OrderNumber nvarchar(255), @SupplierID int, @OrdersGUID nvarchar(50), @UserID int, @WarehouseID int, @GroupByRemarks bit,
+    @AmountsAlogrithm int, @RoundingColumnID nvarchar(255), @CurrencyID int, @CurrencyRateID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @L TABLE ([ItemID] int, [Remarks] nvarchar(max), [Qty] decimal(18,4));
+    SET @DocumentID = -1;
+    INSERT INTO @L ([ItemID], [Remarks], [Qty])
+    SELECT l.[IDItem], CASE WHEN ISNULL(@GroupByRemarks, 0) = 1 THEN l.[Remarks] END, SUM([dbo].[OrderLineToBeRealised](l.[IDOrderLine]))
+    FROM [dbo].[OrderLines] l JOIN [dbo].[Parameters] p ON p.[IntParam] = l.[IDOrder] JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+    WHERE p.[GUID] = @OrdersGUID AND t.[IDDostawcy] = @SupplierID AND ISNULL(t.[Usluga], 0) = 0
+    GROUP BY l.[IDItem], CASE WHEN ISNULL(@GroupByRemarks, 0) = 1 THEN l.[Remarks] END;
+    IF ISNULL(@AmountsAlogrithm, 0) <> 0
+        UPDATE @L SET [Qty] = [Qty] - CASE WHEN [dbo].[IloscTowaru]([ItemID], NULL, NULL, @WarehouseID) > 0 THEN [dbo].[IloscTowaru]([ItemID], NULL, NULL, @WarehouseID) ELSE 0 END;
+    DELETE FROM @L WHERE [Qty] <= 0;
+    INSERT INTO [dbo].[Orders] ([IDOrderType], [IDAccount], [IDUser], [IDWarehouse], [IDCurrency], [IDCurrencyRate], [IDCompany], [Date], [Number], [IDPaymentType])
+    SELECT 14, @SupplierID, @UserID, @WarehouseID,
+        ISNULL(@CurrencyID, (SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency'')), @CurrencyRateID,
+        (SELECT [IDCompany] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @WarehouseID), GETDATE(), @OrderNumber,
+        ISNULL((SELECT [IDPaymentType] FROM [dbo].[Kontrahent] WHERE [IDKontrahenta] = @SupplierID), (SELECT TOP 1 [IDPaymentType] FROM [dbo].[PaymentTypes] WHERE [IsDefault] = 1 ORDER BY [IDPaymentType]));
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[OrderLines] ([IDOrder], [IDItem], [IDVat], [IDUser], [Quantity], [InitialQuantity], [PriceNet], [PriceGross], [Remarks], [Discount], [Created], [Modified])
+    SELECT @DocumentID, l.[ItemID], t.[IDVatRate], @UserID, l.[Qty], l.[Qty], ISNULL(t.[CenaZakupu], 0), ROUND(ISNULL(t.[CenaZakupu], 0) * (100 + ISNULL(v.[Rate], 0)) / 100, 2),
+        l.[Remarks], 0, GETDATE(), GETDATE()
+    FROM @L l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[ItemID] LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate]
+    ORDER BY t.[Nazwa];
+    UPDATE [dbo].[OrderLines] SET [DisplayIndex] = [IDOrderLine] WHERE [IDOrder] = @DocumentID;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT o.[IDOrder], o.[IDOrderType], @DocumentID, 14, GETDATE() FROM [dbo].[Orders] o JOIN [dbo].[Parameters] p ON p.[IntParam] = o.[IDOrder] WHERE p.[GUID] = @OrdersGUID;
+END');
+
+-- Reservation of what a customer order still has to realize (goods only), linked to the order lines.
+-- State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateReservationFromOrder] @OrderID int, @Number nvarchar(255), @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Reservations] WHERE [Number] = @Number)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    INSERT INTO [dbo].[Reservations] ([IDType], [IDAccount], [IDUser], [IDWarehouse], [IDCompany], [Date], [Number], [Remarks])
+    SELECT 28, [IDAccount], @UserID, [IDWarehouse], [IDCompany], GETDATE(), @Number, [Remarks] FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[ReservationLines] ([IDReservation], [IDItem], [Quantity], [Remarks], [IDOrderLine])
+    SELECT @DocumentID, l.[IDItem], [dbo].[OrderLineToBeRealised](l.[IDOrderLine]), l.[Remarks], l.[IDOrderLine]
+    FROM [dbo].[OrderLines] l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+    WHERE l.[IDOrder] = @OrderID AND ISNULL(t.[Usluga], 0) = 0 AND [dbo].[OrderLineToBeRealised](l.[IDOrderLine]) > 0
+    ORDER BY ISNULL(l.[DisplayIndex], l.[IDOrderLine]), l.[IDOrderLine];
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT [IDOrder], [IDOrderType], @DocumentID, 28, GETDATE() FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
+END');
+
+-- Puts a discount on the order lines it covers, worked out as dbo.ApplyDiscountToInvoice does for invoices.
+EXEC (N'CREATE PROCEDURE [dbo].[ApplyDiscountToOrder] @OrderID int, @DiscountID int, @IsForeignCurr bit, @CurrRate decimal(18,6)
+AS
+BEGIN
+    DECLARE @All bit, @Type int, @Val decimal(18,4);
+    SELECT @All = ISNULL([AllItems], 0), @Type = ISNULL([DiscountValueType], 0), @Val = ISNULL([DiscountValue], ISNULL([Value], 0))
+    FROM [dbo].[Discounts] WHERE [IDDiscount] = @DiscountID;
+    IF @Type IS NULL RETURN;
+    IF ISNULL(@CurrRate, 0) = 0 SET @CurrRate = 1;
+    UPDATE l SET [IDDiscount] = @DiscountID,
+        [Discount] = ROUND(CASE x.[T]
+            WHEN 0 THEN x.[P] * x.[V] / 100
+            WHEN 1 THEN CASE WHEN @IsForeignCurr = 1 THEN x.[V] / @CurrRate ELSE x.[V] END
+            WHEN 2 THEN x.[P] - CASE WHEN @IsForeignCurr = 1 THEN x.[V] / @CurrRate ELSE x.[V] END
+            ELSE 0 END, 2)
+    FROM [dbo].[OrderLines] l
+    JOIN (SELECT ol.[IDOrderLine] AS [ID],
+                 CASE WHEN @IsForeignCurr = 1 THEN ISNULL(ol.[ForeignCurrencyPriceNet], 0) ELSE ISNULL(ol.[PriceNet], 0) END AS [P],
+                 CASE WHEN @Type = 3 THEN ISNULL(th.[DiscountValueType], 0) ELSE @Type END AS [T],
+                 CASE WHEN @Type = 3 THEN ISNULL(th.[DiscountValue], 0) ELSE @Val END AS [V]
+          FROM [dbo].[OrderLines] ol
+          LEFT JOIN [dbo].[DiscountThresholds] th ON @Type = 3 AND th.[IDDiscount] = @DiscountID
+               AND ISNULL(ol.[PriceNet], 0) * ISNULL(ol.[Quantity], 0) >= ISNULL(th.[ThresholdFloor], 0)
+               AND (th.[ThresholdCeil] IS NULL OR ISNULL(ol.[PriceNet], 0) * ISNULL(ol.[Quantity], 0) < th.[ThresholdCeil])
+          WHERE ol.[IDOrder] = @OrderID AND ol.[IDItem] IS NOT NULL
+            AND (@All = 1 OR ol.[IDItem] IN (SELECT [IDItem] FROM [dbo].[DiscountItems] WHERE [IDDiscount] = @DiscountID))) x ON x.[ID] = l.[IDOrderLine];
+    UPDATE [dbo].[OrderLines] SET [Discount] = 0 WHERE [IDOrder] = @OrderID AND [IDDiscount] = @DiscountID AND [Discount] < 0;
+END');
+
+-- Saves a line of a rental (WY) or rental return (ZW): the warehouse line with its serial numbers (@SnGuidParam,
+-- StringParam) and its rental prices, deposit and unit. A rental line is taken from the deliveries under
+-- @DeliveryGuid (or the oldest) and cannot drop below what was returned of it (state 5). A return line takes
+-- back the rental lines under @DeliveryGuid (IntParam = rental line, DecParam = quantity); more than a rental
+-- line still has out raises state 63.
+EXEC (N'CREATE PROCEDURE [dbo].[SaveRentalDocumentElement] @ElementID int OUTPUT, @DocumentID int, @ItemID int, @Amount decimal(18,4), @PriceNet decimal(18,4), @PriceGross decimal(18,4),
+    @VatID int, @Discount decimal(18,4), @DiscountID int, @DepositNet decimal(18,4), @DepositGross decimal(18,4), @RentUnitID int, @Remarks nvarchar(max), @UserID int,
+    @LocationID int, @SnGuidParam nvarchar(50), @DeliveryGuid nvarchar(50)
+AS
+BEGIN
+    DECLARE @Base int, @Msg nvarchar(100);
+    SELECT @Base = ISNULL(k.[IDParent], m.[IDRodzajuRuchuMagazynowego]) FROM [dbo].[RuchMagazynowy] m
+    LEFT JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego] WHERE m.[IDRuchuMagazynowego] = @DocumentID;
+    IF ISNULL(@ElementID, 0) > 0 AND @Base = 25
+       AND @Amount < ISNULL((SELECT SUM([Amount]) FROM [dbo].[RentalElementsRelations] WHERE [IDRentElement] = @ElementID), 0)
+    BEGIN
+        RAISERROR (N''Nie można zmniejszyć ilości. Towar został już zwrócony.'', 16, 5);
+        RETURN;
+    END
+    IF @Base = 26 AND @DeliveryGuid IS NOT NULL AND EXISTS (
+        SELECT 1 FROM [dbo].[Parameters] p JOIN [dbo].[ElementRuchuMagazynowego] r ON r.[IDElementuRuchuMagazynowego] = p.[IntParam]
+        WHERE p.[GUID] = @DeliveryGuid AND p.[DecParam] > ISNULL(r.[Ilosc], 0) - ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x
+                                                                                       WHERE x.[IDRentElement] = r.[IDElementuRuchuMagazynowego] AND x.[IDReturnElement] <> ISNULL(@ElementID, -1)), 0))
+    BEGIN
+        SET @Msg = CAST(@ItemID AS nvarchar(20));
+        RAISERROR (@Msg, 16, 63);
+        RETURN;
+    END
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        IF ISNULL(@ElementID, 0) <= 0
+        BEGIN
+            INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [Uwagi], [Uzytkownik], [IDUserCreated], [IDWarehouseLocation], [Wydano],
+                [Utworzono], [Zmodyfikowano], [Jednostka])
+            SELECT @DocumentID, @ItemID, @Amount, @Remarks, @UserID, @UserID, @LocationID, 0, GETDATE(), GETDATE(),
+                (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @ItemID);
+            SET @ElementID = CAST(SCOPE_IDENTITY() AS int);
+        END
+        ELSE
+            UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDTowaru] = @ItemID, [Ilosc] = @Amount, [Uwagi] = @Remarks, [Uzytkownik] = @UserID,
+                [IDWarehouseLocation] = ISNULL(@LocationID, [IDWarehouseLocation]), [Zmodyfikowano] = GETDATE()
+            WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+        IF @SnGuidParam IS NOT NULL
+        BEGIN
+            DELETE FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+            INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+            SELECT @ElementID, @ItemID, [StringParam] FROM [dbo].[Parameters] WHERE [GUID] = @SnGuidParam AND [StringParam] IS NOT NULL;
+        END
+        IF @Base = 26
+        BEGIN
+            IF @DeliveryGuid IS NOT NULL
+            BEGIN
+                DELETE FROM [dbo].[RentalElementsRelations] WHERE [IDReturnElement] = @ElementID;
+                INSERT INTO [dbo].[RentalElementsRelations] ([IDRentElement], [IDReturnElement], [Amount])
+                SELECT [IntParam], @ElementID, [DecParam] FROM [dbo].[Parameters] WHERE [GUID] = @DeliveryGuid AND [DecParam] > 0;
+            END
+            UPDATE [dbo].[ElementRuchuMagazynowego]
+            SET [CenaJednostkowa] = ISNULL((SELECT SUM(x.[Amount] * ISNULL(r.[CenaJednostkowa], 0)) / NULLIF(SUM(x.[Amount]), 0) FROM [dbo].[RentalElementsRelations] x
+                                            JOIN [dbo].[ElementRuchuMagazynowego] r ON r.[IDElementuRuchuMagazynowego] = x.[IDRentElement] WHERE x.[IDReturnElement] = @ElementID),
+                                           [dbo].[ItemAvgPurchasePrice](@ItemID, NULL))
+            WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+        END
+        ELSE
+        BEGIN
+            EXEC [dbo].[AllocateIssueElement] @ElementID, @DeliveryGuid;
+            UPDATE [dbo].[ElementRuchuMagazynowego]
+            SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / NULLIF(SUM(z.[Ilosc]), 0) FROM [dbo].[ZaleznosciPZWZ] z
+                                            JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ] WHERE z.[IDElementuWZ] = @ElementID), 0)
+            WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+        END
+        IF EXISTS (SELECT 1 FROM [dbo].[RentalDocumentLines] WHERE [IDRelatedDocumentLine] = @ElementID)
+            UPDATE [dbo].[RentalDocumentLines] SET [IDVat] = @VatID, [IDRentalUnit] = @RentUnitID, [PriceNet] = @PriceNet, [PriceGross] = @PriceGross,
+                [DepositNet] = @DepositNet, [DepositGross] = @DepositGross, [Discount] = @Discount, [IDDiscount] = @DiscountID
+            WHERE [IDRelatedDocumentLine] = @ElementID;
+        ELSE
+            INSERT INTO [dbo].[RentalDocumentLines] ([IDRelatedDocumentLine], [IDVat], [IDRentalUnit], [PriceNet], [PriceGross], [DepositNet], [DepositGross], [Discount], [IDDiscount])
+            VALUES (@ElementID, @VatID, @RentUnitID, @PriceNet, @PriceGross, @DepositNet, @DepositGross, @Discount, @DiscountID);
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        THROW;
+    END CATCH
+END');
+
+-- Rental charge per piece of a return line: for each rental line it takes back, the rental's unit price
+-- (net or gross, less discount) times the units from the rental's start to the return (the declared count
+-- when given; whole units when the unit counts only full ones), averaged over the quantities taken back.
+EXEC (N'CREATE FUNCTION [dbo].[CalculateRentalReturnElementPrice] (@ElementID int, @IsNet bit)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @r decimal(18,4), @RetDate datetime;
+    SELECT @RetDate = ISNULL(rd.[DateFrom], m.[Data]) FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    LEFT JOIN [dbo].[RentalDocuments] rd ON rd.[IDDocument] = m.[IDRuchuMagazynowego] WHERE e.[IDElementuRuchuMagazynowego] = @ElementID;
+    SELECT @r = SUM(q.[Amount] * q.[Price] * q.[Units]) / NULLIF(SUM(q.[Amount]), 0)
+    FROM (SELECT x.[Amount],
+                 CASE WHEN @IsNet = 1 THEN ISNULL(rl.[PriceNet], 0) - ISNULL(rl.[Discount], 0)
+                      ELSE ISNULL(rl.[PriceGross], 0) - ISNULL(rl.[Discount], 0) * (100 + ISNULL(v.[Rate], 0)) / 100 END AS [Price],
+                 CASE WHEN x.[DeclaredUnitsCount] IS NOT NULL THEN x.[DeclaredUnitsCount]
+                      WHEN ISNULL(u.[Minutes], 0) <= 0 THEN 1
+                      WHEN ISNULL(u.[FullUnits], 0) <> 0 THEN CAST(DATEDIFF(minute, ISNULL(rd.[DateFrom], m.[Data]), @RetDate) / u.[Minutes] AS decimal(18,4))
+                      ELSE CEILING(CAST(DATEDIFF(minute, ISNULL(rd.[DateFrom], m.[Data]), @RetDate) AS decimal(18,4)) / u.[Minutes]) END AS [Units]
+          FROM [dbo].[RentalElementsRelations] x
+          JOIN [dbo].[ElementRuchuMagazynowego] re ON re.[IDElementuRuchuMagazynowego] = x.[IDRentElement]
+          JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = re.[IDRuchuMagazynowego]
+          LEFT JOIN [dbo].[RentalDocuments] rd ON rd.[IDDocument] = m.[IDRuchuMagazynowego]
+          LEFT JOIN [dbo].[RentalDocumentLines] rl ON rl.[IDRelatedDocumentLine] = re.[IDElementuRuchuMagazynowego]
+          LEFT JOIN [dbo].[RentalUnits] u ON u.[IDRentalUnit] = rl.[IDRentalUnit]
+          LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = rl.[IDVat]
+          WHERE x.[IDReturnElement] = @ElementID) q;
+    RETURN ISNULL(ROUND(@r, 2), 0);
+END');
+
+-- Return (ZW) of everything a rental (WY) still has out, or only of item @ItemID: lines taking back the rental
+-- lines, with their serial numbers, prices and units. State 4: the rental starts after today.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateRentalReturnFromRentalDoc] @RentDocID int, @Number nvarchar(255), @NewDocTypeID int, @ItemID int, @WarehouseID int, @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @War int;
+    IF EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] m LEFT JOIN [dbo].[RentalDocuments] rd ON rd.[IDDocument] = m.[IDRuchuMagazynowego]
+               WHERE m.[IDRuchuMagazynowego] = @RentDocID AND ISNULL(rd.[DateFrom], m.[Data]) > GETDATE())
+    BEGIN
+        RAISERROR (N''Data zwrotu jest wcześniejsza niż data wypożyczenia.'', 16, 4);
+        RETURN;
+    END
+    SELECT @War = [IDMagazynu] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @RentDocID;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', @NewDocTypeID, @War, @Number, NULL, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        UPDATE m SET [IDKontrahenta] = s.[IDKontrahenta], [IDCompany] = s.[IDCompany]
+        FROM [dbo].[RuchMagazynowy] m, [dbo].[RuchMagazynowy] s WHERE m.[IDRuchuMagazynowego] = @DocumentID AND s.[IDRuchuMagazynowego] = @RentDocID;
+        DECLARE @Map TABLE ([RentEl] int, [RetEl] int);
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Uwagi], [Uzytkownik], [IDUserCreated], [IDWarehouseLocation],
+            [IDOrderLine], [IDRodzic], [Wydano], [Utworzono], [Zmodyfikowano], [Jednostka])
+        SELECT @DocumentID, e.[IDTowaru], ISNULL(e.[Ilosc], 0) - ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x WHERE x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0),
+            e.[CenaJednostkowa], e.[Uwagi], @UserID, @UserID, e.[IDWarehouseLocation], e.[IDOrderLine], e.[IDElementuRuchuMagazynowego], 0, GETDATE(), GETDATE(), e.[Jednostka]
+        FROM [dbo].[ElementRuchuMagazynowego] e
+        WHERE e.[IDRuchuMagazynowego] = @RentDocID AND (@ItemID IS NULL OR e.[IDTowaru] = @ItemID)
+          AND ISNULL(e.[Ilosc], 0) > ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x WHERE x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0)
+        ORDER BY e.[IDElementuRuchuMagazynowego];
+        INSERT INTO [dbo].[RentalElementsRelations] ([IDRentElement], [IDReturnElement], [Amount])
+        SELECT [IDRodzic], [IDElementuRuchuMagazynowego], [Ilosc] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @DocumentID;
+        INSERT INTO [dbo].[RentalDocumentLines] ([IDRelatedDocumentLine], [IDVat], [IDRentalUnit], [PriceNet], [PriceGross], [DepositNet], [DepositGross], [Discount], [IDDiscount])
+        SELECT n.[IDElementuRuchuMagazynowego], rl.[IDVat], rl.[IDRentalUnit], rl.[PriceNet], rl.[PriceGross], rl.[DepositNet], rl.[DepositGross], rl.[Discount], rl.[IDDiscount]
+        FROM [dbo].[ElementRuchuMagazynowego] n JOIN [dbo].[RentalDocumentLines] rl ON rl.[IDRelatedDocumentLine] = n.[IDRodzic]
+        WHERE n.[IDRuchuMagazynowego] = @DocumentID;
+        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+        SELECT n.[IDElementuRuchuMagazynowego], s.[IDTowaru], s.[Number]
+        FROM [dbo].[ElementRuchuMagazynowego] n JOIN [dbo].[SerialNumbers] s ON s.[IDElementuRuchuMagazynowego] = n.[IDRodzic]
+        WHERE n.[IDRuchuMagazynowego] = @DocumentID
+          AND NOT EXISTS (SELECT 1 FROM [dbo].[RentalElementsRelations] x JOIN [dbo].[SerialNumbers] s2 ON s2.[IDElementuRuchuMagazynowego] = x.[IDReturnElement]
+                          WHERE x.[IDRentElement] = n.[IDRodzic] AND x.[IDReturnElement] <> n.[IDElementuRuchuMagazynowego] AND s2.[Number] = s.[Number]);
+        UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDRodzic] = NULL WHERE [IDRuchuMagazynowego] = @DocumentID;
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+        SELECT [IDRuchuMagazynowego], [IDRodzajuRuchuMagazynowego], @DocumentID, @NewDocTypeID, GETDATE() FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @RentDocID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = -1;
+        THROW;
+    END CATCH
+END');
+
+-- Rental charges of a return document added to an invoice: per return line the service @ServiceItemID named
+-- after the returned item, at dbo.CalculateRentalReturnElementPrice, with the rental's VAT rate.
+EXEC (N'CREATE PROCEDURE [dbo].[AddRentalReturnLinesToInvoice] @InvoiceID int, @ReturnDocID int, @ServiceItemID int, @UserID int
+AS
+BEGIN
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [Remarks], [IDUser], [Discount], [IDOrderLine], [Created], [Modified])
+    SELECT @InvoiceID, ISNULL(@ServiceItemID, e.[IDTowaru]), ISNULL(s.[Nazwa] + N'' - '', N'''') + t.[Nazwa], e.[Ilosc],
+        [dbo].[CalculateRentalReturnElementPrice](e.[IDElementuRuchuMagazynowego], 1), [dbo].[CalculateRentalReturnElementPrice](e.[IDElementuRuchuMagazynowego], 0),
+        ISNULL(rl.[IDVat], ISNULL(s.[IDVatRate], t.[IDVatRate])), e.[Uwagi], @UserID, 0, e.[IDOrderLine], GETDATE(), GETDATE()
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+    LEFT JOIN [dbo].[Towar] s ON s.[IDTowaru] = @ServiceItemID
+    LEFT JOIN [dbo].[RentalDocumentLines] rl ON rl.[IDRelatedDocumentLine] = e.[IDElementuRuchuMagazynowego]
+    WHERE e.[IDRuchuMagazynowego] = @ReturnDocID AND ISNULL(e.[Ilosc], 0) > 0
+    ORDER BY e.[IDElementuRuchuMagazynowego];
+    IF NOT EXISTS (SELECT 1 FROM [dbo].[DocumentRelations] r JOIN [dbo].[Invoices] i ON i.[IDInvoice] = @InvoiceID
+                   WHERE r.[ID1] = @ReturnDocID AND r.[ID2] = @InvoiceID AND r.[IDType2] = i.[IDInvoiceType])
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+        SELECT m.[IDRuchuMagazynowego], m.[IDRodzajuRuchuMagazynowego], i.[IDInvoice], i.[IDInvoiceType], GETDATE()
+        FROM [dbo].[RuchMagazynowy] m, [dbo].[Invoices] i WHERE m.[IDRuchuMagazynowego] = @ReturnDocID AND i.[IDInvoice] = @InvoiceID;
+END');
+
+-- Adds the rental charges of a return document to an existing invoice and relates the two.
+EXEC (N'CREATE PROCEDURE [dbo].[LinkInvoiceWithRentalReturnDoc] @InvoiceID int, @RRID int, @BaseServiceItemID int, @WarehouseID int, @UserID int
+AS
+BEGIN
+    EXEC [dbo].[AddRentalReturnLinesToInvoice] @InvoiceID, @RRID, @BaseServiceItemID, @UserID;
+END');
+
+-- Invoice for the rental charges of a return document, to the return's account.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromRentReturnDocument] @InvoiceType int, @RentDocID int, @WarehouseID int, @Number nvarchar(255), @UserID int, @Algorithm int,
+    @ItemID int, @InvoiceID int OUTPUT
+AS
+BEGIN
+    DECLARE @Acc int;
+    SELECT @Acc = [IDKontrahenta] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @RentDocID;
+    EXEC [dbo].[CreateDocument] NULL, N'''', @InvoiceType, @WarehouseID, @Number, @Acc, @UserID, @Algorithm, NULL, @InvoiceID OUTPUT;
+    EXEC [dbo].[AddRentalReturnLinesToInvoice] @InvoiceID, @RentDocID, @ItemID, @UserID;
+END');
+
+-- Invoice to @AccountID for rentals (@WyGuid, IntParam = rental document) up to @DateTo: the return documents
+-- of those rentals not invoiced yet, plus for what is still out the rental units from the rental's start to
+-- @DateTo, under the service @BaseServiceItemID (named @DedicatedServiceName when given).
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromRentalDocuments] @InvoiceType int, @Number nvarchar(255), @AccountID int, @DateTo datetime, @Algorithm int, @BaseServiceItemID int,
+    @DedicatedServiceName nvarchar(255), @_WarehouseID int, @_UserID int, @WyGuid nvarchar(50), @InvoiceID int OUTPUT
+AS
+BEGIN
+    DECLARE @Ret int;
+    EXEC [dbo].[CreateDocument] NULL, N'''', @InvoiceType, @_WarehouseID, @Number, @AccountID, @_UserID, @Algorithm, NULL, @InvoiceID OUTPUT;
+    DECLARE curGenerateInvoiceFromRentalDocuments CURSOR LOCAL FOR
+        SELECT DISTINCT re.[IDRuchuMagazynowego]
+        FROM [dbo].[Parameters] p
+        JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDRuchuMagazynowego] = p.[IntParam]
+        JOIN [dbo].[RentalElementsRelations] x ON x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]
+        JOIN [dbo].[ElementRuchuMagazynowego] re ON re.[IDElementuRuchuMagazynowego] = x.[IDReturnElement]
+        JOIN [dbo].[RuchMagazynowy] rm ON rm.[IDRuchuMagazynowego] = re.[IDRuchuMagazynowego]
+        WHERE p.[GUID] = @WyGuid AND rm.[Data] <= @DateTo
+          AND NOT EXISTS (SELECT 1 FROM [dbo].[DocumentRelations] r WHERE r.[ID1] = re.[IDRuchuMagazynowego] AND r.[IDType2] IN (17, 18, 19, 20, 22, 23, 31, -17, -18));
+    OPEN curGenerateInvoiceFromRentalDocuments;
+    FETCH NEXT FROM curGenerateInvoiceFromRentalDocuments INTO @Ret;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        EXEC [dbo].[AddRentalReturnLinesToInvoice] @InvoiceID, @Ret, @BaseServiceItemID, @_UserID;
+        FETCH NEXT FROM curGenerateInvoiceFromRentalDocuments INTO @Ret;
+    END
+    CLOSE curGenerateInvoiceFromRentalDocuments;
+    DEALLOCATE curGenerateInvoiceFromRentalDocuments;
+    INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [IDUser], [Discount], [Created], [Modified])
+    SELECT @InvoiceID, ISNULL(@BaseServiceItemID, e.[IDTowaru]), ISNULL(ISNULL(@DedicatedServiceName, s.[Nazwa]) + N'' - '', N'''') + t.[Nazwa],
+        ISNULL(e.[Ilosc], 0) - ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x WHERE x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0),
+        ROUND((ISNULL(rl.[PriceNet], 0) - ISNULL(rl.[Discount], 0)) * CASE WHEN ISNULL(ru.[Minutes], 0) <= 0 THEN CAST(1 AS decimal(18,4))
+             ELSE CEILING(CAST(DATEDIFF(minute, ISNULL(rd.[DateFrom], m.[Data]), @DateTo) AS decimal(18,4)) / ru.[Minutes]) END, 2),
+        ROUND((ISNULL(rl.[PriceGross], 0) - ISNULL(rl.[Discount], 0) * (100 + ISNULL(v.[Rate], 0)) / 100) * CASE WHEN ISNULL(ru.[Minutes], 0) <= 0 THEN CAST(1 AS decimal(18,4))
+             ELSE CEILING(CAST(DATEDIFF(minute, ISNULL(rd.[DateFrom], m.[Data]), @DateTo) AS decimal(18,4)) / ru.[Minutes]) END, 2),
+        ISNULL(rl.[IDVat], ISNULL(s.[IDVatRate], t.[IDVatRate])), @_UserID, 0, GETDATE(), GETDATE()
+    FROM [dbo].[Parameters] p
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = p.[IntParam]
+    LEFT JOIN [dbo].[RentalDocuments] rd ON rd.[IDDocument] = m.[IDRuchuMagazynowego]
+    JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]
+    JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+    LEFT JOIN [dbo].[Towar] s ON s.[IDTowaru] = @BaseServiceItemID
+    LEFT JOIN [dbo].[RentalDocumentLines] rl ON rl.[IDRelatedDocumentLine] = e.[IDElementuRuchuMagazynowego]
+    LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = rl.[IDVat]
+    LEFT JOIN [dbo].[RentalUnits] ru ON ru.[IDRentalUnit] = rl.[IDRentalUnit]
+    WHERE p.[GUID] = @WyGuid
+      AND ISNULL(e.[Ilosc], 0) > ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x WHERE x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0);
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT m.[IDRuchuMagazynowego], m.[IDRodzajuRuchuMagazynowego], @InvoiceID, @InvoiceType, GETDATE()
+    FROM [dbo].[Parameters] p JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = p.[IntParam] WHERE p.[GUID] = @WyGuid;
+END');
+
+-- Rental (WY) of what an order still has to realize (goods only), at the items' rental prices, deposits and
+-- units, linked to the order lines; serial numbers: @SnGuid (IntParam = item). State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateRentalDocFromOrder] @OrderID int, @Number nvarchar(255), @UserID int, @SnGuid nvarchar(50), @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @War int;
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [NrDokumentu] = @Number AND [IDRodzajuRuchuMagazynowego] = 25)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    SELECT @War = [IDWarehouse] FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', 25, @War, @Number, NULL, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        UPDATE m SET [IDKontrahenta] = o.[IDAccount], [IDCompany] = ISNULL(o.[IDCompany], m.[IDCompany])
+        FROM [dbo].[RuchMagazynowy] m, [dbo].[Orders] o WHERE m.[IDRuchuMagazynowego] = @DocumentID AND o.[IDOrder] = @OrderID;
+        EXEC [dbo].[AddOrderLinesToWarehouseDoc] @DocumentID, @OrderID, 2, NULL, @SnGuid, @UserID;
+        INSERT INTO [dbo].[RentalDocumentLines] ([IDRelatedDocumentLine], [IDVat], [IDRentalUnit], [PriceNet], [PriceGross], [DepositNet], [DepositGross], [Discount])
+        SELECT e.[IDElementuRuchuMagazynowego], t.[IDVatRate], ISNULL(t.[RentUnitID], (SELECT TOP 1 [IDRentalUnit] FROM [dbo].[RentalUnits] WHERE [IsDefault] = 1 ORDER BY [IDRentalUnit])),
+            t.[RentPriceNet], t.[RentPriceGross], t.[RentDepositNet], t.[RentDepositGross], 0
+        FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru] WHERE e.[IDRuchuMagazynowego] = @DocumentID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = -1;
+        THROW;
+    END CATCH
+END');
+
+-- Rental (WY) of a reservation's lines, at the items' rental prices, deposits and units, taken from the
+-- deliveries the reservation holds (ReservationsDeliveriesRelations) or else the oldest. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateRentalDocFromReservation] @ReservationID int, @Number nvarchar(255), @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @War int, @Line int, @Item int, @Qty decimal(18,4), @Rem nvarchar(max), @El int, @G nvarchar(50);
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [NrDokumentu] = @Number AND [IDRodzajuRuchuMagazynowego] = 25)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    SELECT @War = [IDWarehouse] FROM [dbo].[Reservations] WHERE [IDReservation] = @ReservationID;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', 25, @War, @Number, NULL, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        UPDATE m SET [IDKontrahenta] = r.[IDAccount], [IDCompany] = ISNULL(r.[IDCompany], m.[IDCompany])
+        FROM [dbo].[RuchMagazynowy] m, [dbo].[Reservations] r WHERE m.[IDRuchuMagazynowego] = @DocumentID AND r.[IDReservation] = @ReservationID;
+        UPDATE d SET [DateTo] = r.[EndDate] FROM [dbo].[RentalDocuments] d, [dbo].[Reservations] r WHERE d.[IDDocument] = @DocumentID AND r.[IDReservation] = @ReservationID;
+        DECLARE curGenerateRentalDocFromReservation CURSOR LOCAL FOR
+            SELECT [IDReservationLine], [IDItem], ISNULL([Quantity], 0), [Remarks] FROM [dbo].[ReservationLines]
+            WHERE [IDReservation] = @ReservationID AND [IDItem] IS NOT NULL AND ISNULL([Quantity], 0) > 0 ORDER BY [IDReservationLine];
+        OPEN curGenerateRentalDocFromReservation;
+        FETCH NEXT FROM curGenerateRentalDocFromReservation INTO @Line, @Item, @Qty, @Rem;
+        WHILE @@FETCH_STATUS = 0
+        BEGIN
+            SET @G = NULL;
+            IF EXISTS (SELECT 1 FROM [dbo].[ReservationsDeliveriesRelations] WHERE [IDReservationLine] = @Line)
+            BEGIN
+                SET @G = CAST(NEWID() AS nvarchar(50));
+                INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam])
+                SELECT @G, [IDDeliveryLine], [Quantity] FROM [dbo].[ReservationsDeliveriesRelations] WHERE [IDReservationLine] = @Line;
+            END
+            INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [Uwagi], [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano], [Jednostka])
+            SELECT @DocumentID, @Item, @Qty, @Rem, @UserID, @UserID, 0, GETDATE(), GETDATE(),
+                (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @Item);
+            SET @El = CAST(SCOPE_IDENTITY() AS int);
+            EXEC [dbo].[AllocateIssueElement] @El, @G;
+            UPDATE [dbo].[ElementRuchuMagazynowego]
+            SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / NULLIF(SUM(z.[Ilosc]), 0) FROM [dbo].[ZaleznosciPZWZ] z
+                                            JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ] WHERE z.[IDElementuWZ] = @El), 0)
+            WHERE [IDElementuRuchuMagazynowego] = @El;
+            IF @G IS NOT NULL DELETE FROM [dbo].[Parameters] WHERE [GUID] = @G;
+            FETCH NEXT FROM curGenerateRentalDocFromReservation INTO @Line, @Item, @Qty, @Rem;
+        END
+        CLOSE curGenerateRentalDocFromReservation;
+        DEALLOCATE curGenerateRentalDocFromReservation;
+        INSERT INTO [dbo].[RentalDocumentLines] ([IDRelatedDocumentLine], [IDVat], [IDRentalUnit], [PriceNet], [PriceGross], [DepositNet], [DepositGross], [Discount])
+        SELECT e.[IDElementuRuchuMagazynowego], t.[IDVatRate], ISNULL(t.[RentUnitID], (SELECT TOP 1 [IDRentalUnit] FROM [dbo].[RentalUnits] WHERE [IsDefault] = 1 ORDER BY [IDRentalUnit])),
+            t.[RentPriceNet], t.[RentPriceGross], t.[RentDepositNet], t.[RentDepositGross], 0
+        FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru] WHERE e.[IDRuchuMagazynowego] = @DocumentID;
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date]) VALUES (@ReservationID, 28, @DocumentID, 25, GETDATE());
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = -1;
+        THROW;
+    END CATCH
 END');
 
 -- end of issues 18, 19 procedures

@@ -414,6 +414,7 @@ public sealed class Translator
     {
         ColumnReferenceExpression cr when cr.MultiPartIdentifier != null => cr.MultiPartIdentifier.Identifiers.Last().Value.ToLowerInvariant(),
         StringLiteral sl => sl.Value.ToLowerInvariant(),
+        IdentifierLiteral il => il.Value.ToLowerInvariant(),
         _ => "day"
     };
 
