@@ -1,4 +1,3 @@
-<<<<<<< HEAD
 -- Base query of dedicated reports: lines of warehouse documents.
 SELECT e.[IDElementuRuchuMagazynowego], m.[IDRuchuMagazynowego], m.[IDMagazynu], mg.[Nazwa] AS [Magazyn], m.[NrDokumentu] AS [Numer dokumentu], m.[Data],
     r.[Nazwa] AS [Rodzaj dokumentu], k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa],
@@ -9,17 +8,6 @@ FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
 JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]
 LEFT JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = m.[IDMagazynu]
-=======
-SELECT e.[IDElementuRuchuMagazynowego], m.[IDRuchuMagazynowego], m.[IDMagazynu], t.[IDTowaru],
-       m.[NrDokumentu] AS [Numer dokumentu], r.[Nazwa] AS [Rodzaj dokumentu], m.[Data] AS [Data dokumentu],
-       k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Nazwa towaru], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa towarowa],
-       e.[Ilosc] AS [Ilość], j.[Nazwa] AS [Jednostka], e.[CenaJednostkowa] AS [Cena jednostkowa],
-       e.[Ilosc] * ISNULL(e.[CenaJednostkowa], 0) AS [Wartość], e.[NumerSerii] AS [Numer serii], e.[DataWaznosci] AS [Data ważności],
-       e.[Uwagi] @DEDICATED_ElementRuchuMagazynowego_ALL_e 
-FROM [dbo].[ElementRuchuMagazynowego] e
-JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-LEFT JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]
->>>>>>> sql20b
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = m.[IDKontrahenta]
 LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
 LEFT JOIN [dbo].[GrupyTowarow] g ON g.[IDGrupyTowarow] = t.[IDGrupyTowarow]

@@ -1,4 +1,3 @@
-<<<<<<< HEAD
 -- Base query of dedicated reports: lines of invoices.
 SELECT l.[IDInvoiceLine], i.[IDInvoice], i.[IDWarehouse] AS [IDMagazynu], mg.[Nazwa] AS [Magazyn], i.[Number] AS [Numer dokumentu], i.[IssuedDate] AS [Data wystawienia],
     r.[Nazwa] AS [Rodzaj dokumentu], k.[Nazwa] AS [Kontrahent], ISNULL(t.[Nazwa], l.[ItemName]) AS [Towar], t.[KodKreskowy] AS [Kod kreskowy],
@@ -13,16 +12,3 @@ LEFT JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = i.[IDWarehouse]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
 LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
 LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat]
-=======
-SELECT l.[IDInvoiceLine], i.[IDInvoice], i.[IDWarehouse] AS [IDMagazynu], t.[IDTowaru],
-       i.[Number] AS [Numer faktury], i.[InvoiceDate] AS [Data wystawienia], k.[Nazwa] AS [Kontrahent],
-       ISNULL(l.[ItemName], t.[Nazwa]) AS [Nazwa towaru], t.[KodKreskowy] AS [Kod kreskowy], l.[Quantity] AS [Ilość], j.[Nazwa] AS [Jednostka],
-       l.[PriceNet] AS [Cena netto], l.[PriceGross] AS [Cena brutto], l.[Discount] AS [Rabat],
-       [dbo].[InvoiceElementNetValue](l.[IDInvoiceLine], 0) AS [Wartość netto],
-       [dbo].[InvoiceElementGrossValue](l.[IDInvoiceLine], 0) AS [Wartość brutto], l.[Remarks] AS [Uwagi] @DEDICATED_InvoiceLines_ALL_l 
-FROM [dbo].[InvoiceLines] l
-JOIN [dbo].[Invoices] i ON i.[IDInvoice] = l.[IDInvoice]
-LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
-LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
-LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
->>>>>>> sql20b

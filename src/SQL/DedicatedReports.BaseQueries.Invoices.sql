@@ -1,4 +1,3 @@
-<<<<<<< HEAD
 -- Base query of dedicated reports: invoices.
 SELECT i.[IDInvoice], i.[IDWarehouse] AS [IDMagazynu], mg.[Nazwa] AS [Magazyn], i.[Number] AS [Numer dokumentu], i.[IssuedDate] AS [Data wystawienia],
     i.[InvoiceDate] AS [Data sprzedaży], i.[PaymentDate] AS [Termin płatności], r.[Nazwa] AS [Rodzaj dokumentu], s.[Name] AS [Status],
@@ -13,15 +12,4 @@ LEFT JOIN [dbo].[InvoiceStatus] s ON s.[IDInvoiceStatus] = i.[InvoiceStatus]
 LEFT JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = i.[IDWarehouse]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
 LEFT JOIN [dbo].[PaymentTypes] pt ON pt.[IDPaymentType] = i.[IDPaymentType]
-=======
-SELECT i.[IDInvoice], i.[IDWarehouse] AS [IDMagazynu], i.[Number] AS [Numer], r.[Nazwa] AS [Rodzaj faktury],
-       i.[InvoiceDate] AS [Data wystawienia], i.[PaymentDate] AS [Termin płatności], k.[Nazwa] AS [Kontrahent], k.[NIP] AS [NIP kontrahenta],
-       c.[ShortName] AS [Waluta], [dbo].[InvoiceValue](i.[IDInvoice], 0) AS [Wartość netto],
-       [dbo].[InvoiceGrossValue](i.[IDInvoice], 0) AS [Wartość brutto], [dbo].[InvoiceVatValue](i.[IDInvoice], 0) AS [Kwota VAT],
-       ISNULL(i.[Paid], 0) AS [Zapłacona], u.[NazwaUzytkownika] AS [Użytkownik], i.[Remarks] AS [Uwagi] @DEDICATED_Invoices_ALL_i 
-FROM [dbo].[Invoices] i
-LEFT JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = i.[IDInvoiceType]
-LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
-LEFT JOIN [dbo].[Currencies] c ON c.[IDCurrency] = i.[IDCurrency]
->>>>>>> sql20b
 LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = i.[IDUser]

@@ -1,4 +1,3 @@
-<<<<<<< HEAD
 -- Base query of dedicated reports: warehouse documents.
 SELECT m.[IDRuchuMagazynowego], m.[IDMagazynu], mg.[Nazwa] AS [Magazyn], m.[NrDokumentu] AS [Numer dokumentu], m.[Data],
     r.[Nazwa] AS [Rodzaj dokumentu], k.[Nazwa] AS [Kontrahent], k.[NIP],
@@ -8,16 +7,4 @@ FROM [dbo].[RuchMagazynowy] m
 JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]
 LEFT JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = m.[IDMagazynu]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = m.[IDKontrahenta]
-=======
-SELECT m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[NrDokumentu] AS [Numer dokumentu], r.[Nazwa] AS [Rodzaj dokumentu],
-       m.[Data] AS [Data dokumentu], k.[Nazwa] AS [Kontrahent], k.[NIP] AS [NIP kontrahenta], mg.[Nazwa] AS [Magazyn],
-       u.[NazwaUzytkownika] AS [Użytkownik],
-       ISNULL((SELECT SUM(e.[Ilosc] * ISNULL(e.[CenaJednostkowa], 0)) FROM [dbo].[ElementRuchuMagazynowego] e
-               WHERE e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]), 0) AS [Wartość],
-       m.[Uwagi] @DEDICATED_RuchMagazynowy_ALL_m 
-FROM [dbo].[RuchMagazynowy] m
-LEFT JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]
-LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = m.[IDKontrahenta]
-LEFT JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = m.[IDMagazynu]
->>>>>>> sql20b
 LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = m.[IDUzytkownika]

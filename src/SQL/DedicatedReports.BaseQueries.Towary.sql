@@ -1,4 +1,3 @@
-<<<<<<< HEAD
 -- Base query of dedicated reports: items on stock, with their stock and value.
 SELECT t.[IDTowaru], t.[IDMagazynu], mg.[Nazwa] AS [Magazyn], t.[Nazwa] AS [Towar], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa],
     j.[Nazwa] AS [Jednostka], CAST([dbo].[ItemOnStock](t.[IDTowaru]) AS decimal(18,4)) AS [Stan],
@@ -9,15 +8,3 @@ LEFT JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = t.[IDMagazynu]
 LEFT JOIN [dbo].[GrupyTowarow] g ON g.[IDGrupyTowarow] = t.[IDGrupyTowarow]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 WHERE ISNULL(t.[Usluga], 0) = 0 AND [dbo].[ItemOnStock](t.[IDTowaru]) > 0
-=======
-SELECT t.[IDTowaru], t.[IDMagazynu], t.[Nazwa] AS [Nazwa towaru], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa towarowa],
-       j.[Nazwa] AS [Jednostka], [dbo].[ItemOnStock](t.[IDTowaru]) AS [Stan], t.[StanMinimalny] AS [Stan minimalny],
-       t.[CenaZakupu] AS [Cena zakupu], t.[CenaSprzedazy] AS [Cena sprzedaży], [dbo].[ItemOnStockValue](t.[IDTowaru]) AS [Wartość stanu],
-       dst.[Nazwa] AS [Dostawca], mg.[Nazwa] AS [Magazyn], t.[Uwagi] @DEDICATED_Towar_ALL_t 
-FROM [dbo].[Towar] t
-LEFT JOIN [dbo].[GrupyTowarow] g ON g.[IDGrupyTowarow] = t.[IDGrupyTowarow]
-LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
-LEFT JOIN [dbo].[Kontrahent] dst ON dst.[IDKontrahenta] = t.[IDDostawcy]
-LEFT JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = t.[IDMagazynu]
-WHERE ISNULL(t.[Usluga], 0) = 0 AND ISNULL(t.[Archiwalny], 0) = 0 AND [dbo].[ItemOnStock](t.[IDTowaru]) <> 0
->>>>>>> sql20b

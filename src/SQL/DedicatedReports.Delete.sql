@@ -1,4 +1,3 @@
-<<<<<<< HEAD
 -- Deletes a dedicated report with its menu entry (the entry whose variable is the report's menu item) and
 -- the rights hanging on it.
 DELETE FROM [dbo].[UprawnienieRoli]
@@ -6,6 +5,3 @@ WHERE [IDMenu] IN (SELECT m.[IDMenu] FROM [dbo].[Menu] m JOIN [dbo].[DedicatedRe
 DELETE FROM [dbo].[Menu]
 WHERE [Zmienna] IN (SELECT r.[MenuItemName] FROM [dbo].[DedicatedReports] r WHERE r.[IDDedicatedReport] = @ID);
 DELETE FROM [dbo].[DedicatedReports] WHERE [IDDedicatedReport] = @ID OR ([Name] = @Name AND @ID <= 0)
-=======
-DELETE FROM [dbo].[DedicatedReports] WHERE [IDDedicatedReport] = @ID OR [Name] = @Name;
->>>>>>> sql20b

@@ -1,6 +1,2 @@
-<<<<<<< HEAD
 -- Saves a dedicated report (its XML definition and the name of its menu item).
 INSERT INTO [dbo].[DedicatedReports] ([Name], [Data], [MenuItemName]) VALUES (@Name, @Data, @MenuItemName)
-=======
-INSERT INTO [dbo].[DedicatedReports] ([Name], [Data], [MenuItemName]) VALUES (@Name, @Data, @MenuItemName);
->>>>>>> sql20b
