@@ -2691,5 +2691,382 @@ RETURN (
     GROUP BY s.[Number], e.[IDTowaru], m.[IDMagazynu]
 )');
 
+-- Document links, warehouse document acceptance, stocktaking, opening balance, warehouse clearing (issue 17 procedures)
+-- Links two documents (any pair of types); the caller checks first that the link is not there yet.
+EXEC (N'CREATE PROCEDURE [dbo].[CreateRelation] @ID1 int, @IDType1 int, @ID2 int, @IDType2 int
+AS
+BEGIN
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2]) VALUES (@ID1, @IDType1, @ID2, @IDType2);
+END');
+
+-- Removes every link of one document, on either side.
+EXEC (N'CREATE PROCEDURE [dbo].[DropRelation] @ID int, @IDType int
+AS
+BEGIN
+    DELETE FROM [dbo].[DocumentRelations]
+    WHERE ([ID1] = @ID AND [IDType1] = @IDType) OR ([ID2] = @ID AND [IDType2] = @IDType);
+END');
+
+-- Sign a warehouse document carries in RuchMagazynowy.Operator once it is accepted: its base type's
+-- operator, -1 for an MM source and +1 for an MM destination (listed in PrzesunieciaMM), +1 for the
+-- documents with signed quantities (correction, repricing, assembly, location and series change).
+EXEC (N'CREATE FUNCTION [dbo].[WarehouseDocumentSign] (@DocID int, @DocType int)
+RETURNS int
+AS
+BEGIN
+    DECLARE @Base int, @Op int;
+    SELECT @Base = ISNULL([IDParent], [IDRodzajuRuchuMagazynowego]), @Op = ISNULL([Operator], 0)
+    FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @DocType;
+    SET @Base = ISNULL(@Base, @DocType);
+    SELECT @Op = ISNULL([Operator], @Op) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @Base;
+    IF @Base = 9
+        SET @Op = CASE WHEN EXISTS (SELECT 1 FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoDo] = @DocID) THEN 1 ELSE -1 END;
+    ELSE IF @Base IN (6, 8, 13, 27, 33)
+        SET @Op = 1;
+    RETURN ISNULL(@Op, 0);
+END');
+
+-- Older entry point for a new warehouse document (kept for the program''s own tests).
+EXEC (N'CREATE PROCEDURE [dbo].[UtworzRuchMagazynowy] @Data datetime, @Uwagi nvarchar(max), @IDRodzajuRuchuMagazynowego int, @IDMagazynu int,
+    @NrDokumentu nvarchar(255), @IDKontrahenta int, @ID int OUTPUT
+AS
+BEGIN
+    INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDKontrahenta], [IDCompany], [Data], [NrDokumentu], [Uwagi],
+        [Operator], [Utworzono], [Zmodyfikowano], [IsFinished], [IsTwoStepAssembly])
+    SELECT @IDRodzajuRuchuMagazynowego, @IDMagazynu, @IDKontrahenta, (SELECT [IDCompany] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @IDMagazynu),
+        ISNULL(@Data, GETDATE()), @NrDokumentu, @Uwagi, 0, GETDATE(), GETDATE(), 0, 0;
+    SET @ID = CAST(SCOPE_IDENTITY() AS int);
+    UPDATE [dbo].[RuchMagazynowy] SET [Operator] = [dbo].[WarehouseDocumentSign](@ID, @IDRodzajuRuchuMagazynowego) WHERE [IDRuchuMagazynowego] = @ID;
+END');
+
+-- Older entry point for a document line: an issuing line is linked to the oldest deliveries.
+EXEC (N'CREATE PROCEDURE [dbo].[UtworzElement] @IDRuchuMagazynowego int, @IDTowaru int, @Ilosc decimal(18,4), @CenaJednostkowa decimal(18,4),
+    @Uwagi nvarchar(max), @Wydano decimal(18,4), @IDUzytkownika int, @ID int = NULL OUTPUT
+AS
+BEGIN
+    DECLARE @Op int;
+    SELECT @Op = ISNULL([Operator], 0) FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego;
+    INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Uwagi], [Wydano], [Uzytkownik], [IDUserCreated],
+        [Utworzono], [Zmodyfikowano], [Jednostka])
+    SELECT @IDRuchuMagazynowego, @IDTowaru, @Ilosc, @CenaJednostkowa, @Uwagi, ISNULL(@Wydano, 0), @IDUzytkownika, @IDUzytkownika, GETDATE(), GETDATE(),
+        (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @IDTowaru);
+    SET @ID = CAST(SCOPE_IDENTITY() AS int);
+    IF @Op * @Ilosc < 0
+        EXEC [dbo].[AllocateIssueElement] @ID, NULL;
+END');
+
+-- Accepts a warehouse document: it gets its sign (dbo.WarehouseDocumentSign) and its issuing lines not yet
+-- linked to deliveries are linked to the oldest ones; without enough stock nothing changes (state 64).
+-- MM and logged acceptances keep who accepted and when.
+EXEC (N'CREATE PROCEDURE [dbo].[AcceptWarehouseTransfer] @DocID int, @DocType int, @Log bit = 0
+AS
+BEGIN
+    DECLARE @Op int, @Base int, @ElemID int, @Short int, @Neg bit;
+    SET @Op = [dbo].[WarehouseDocumentSign](@DocID, @DocType);
+    SELECT @Base = ISNULL([IDParent], [IDRodzajuRuchuMagazynowego]) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @DocType;
+    BEGIN TRANSACTION;
+    UPDATE [dbo].[RuchMagazynowy]
+    SET [Operator] = @Op, [Zmodyfikowano] = GETDATE(),
+        [AcceptedDate] = CASE WHEN ISNULL(@Log, 0) = 1 OR @Base = 9 THEN GETDATE() ELSE [AcceptedDate] END,
+        [IDUserAccepted] = CASE WHEN ISNULL(@Log, 0) = 1 OR @Base = 9 THEN ISNULL([IDModifyingUser], [IDUzytkownika]) ELSE [IDUserAccepted] END
+    WHERE [IDRuchuMagazynowego] = @DocID;
+    DECLARE cIssues CURSOR LOCAL FAST_FORWARD FOR
+        SELECT e.[IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] e
+        WHERE e.[IDRuchuMagazynowego] = @DocID AND e.[Ilosc] * @Op < 0
+          AND NOT EXISTS (SELECT 1 FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuWZ] = e.[IDElementuRuchuMagazynowego])
+        ORDER BY e.[IDElementuRuchuMagazynowego];
+    OPEN cIssues;
+    FETCH NEXT FROM cIssues INTO @ElemID;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        EXEC [dbo].[AllocateIssueElement] @ElemID, NULL;
+        FETCH NEXT FROM cIssues INTO @ElemID;
+    END
+    CLOSE cIssues;
+    DEALLOCATE cIssues;
+    SELECT @Neg = ISNULL(w.[NegativeStock], 0) FROM [dbo].[RuchMagazynowy] m JOIN [dbo].[Magazyn] w ON w.[IDMagazynu] = m.[IDMagazynu] WHERE m.[IDRuchuMagazynowego] = @DocID;
+    SELECT TOP 1 @Short = e.[IDTowaru] FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+    WHERE e.[IDRuchuMagazynowego] = @DocID AND e.[Ilosc] * @Op < 0 AND ISNULL(t.[Usluga], 0) = 0
+      AND ABS(e.[Ilosc]) > ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuWZ] = e.[IDElementuRuchuMagazynowego]), 0);
+    IF @Short IS NOT NULL AND ISNULL(@Neg, 0) = 0
+    BEGIN
+        ROLLBACK TRANSACTION;
+        RETURN;
+    END
+    COMMIT TRANSACTION;
+END');
+
+-- Withdraws the acceptance of a warehouse document: refused (state 1) while other documents issue goods
+-- from its lines; its own issuing lines are unlinked from their deliveries.
+EXEC (N'CREATE PROCEDURE [dbo].[RollbackWarehouseTransfer] @DocID int, @DocType int
+AS
+BEGIN
+    IF EXISTS (SELECT 1 FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+               WHERE e.[IDRuchuMagazynowego] = @DocID AND ISNULL(z.[Ilosc], 0) <> 0)
+    BEGIN
+        RAISERROR(N''Istnieją wydania z dokumentu.'', 16, 1);
+        RETURN;
+    END
+    DECLARE @Dlv TABLE ([ID] int);
+    INSERT INTO @Dlv ([ID])
+    SELECT DISTINCT z.[IDElementuPZ] FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
+    WHERE e.[IDRuchuMagazynowego] = @DocID;
+    DELETE FROM [dbo].[ZaleznosciPZWZ]
+    WHERE [IDElementuWZ] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @DocID);
+    UPDATE d SET [Wydano] = ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0)
+    FROM [dbo].[ElementRuchuMagazynowego] d WHERE d.[IDElementuRuchuMagazynowego] IN (SELECT [ID] FROM @Dlv);
+    UPDATE [dbo].[RuchMagazynowy] SET [Operator] = 0, [AcceptedDate] = NULL, [IDUserAccepted] = NULL, [Zmodyfikowano] = GETDATE()
+    WHERE [IDRuchuMagazynowego] = @DocID;
+END');
+
+-- Average price of an item's deliveries still on stock in a warehouse on a date, else its purchase price.
+EXEC (N'CREATE FUNCTION [dbo].[ItemAvgStockPrice] (@ItemID int, @WarID int, @Date datetime)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @p decimal(18,4);
+    SELECT @p = ROUND(SUM(s.[ilosc] * ISNULL(s.[CenaJednostkowa], 0)) / NULLIF(SUM(s.[ilosc]), 0), 4)
+    FROM [dbo].[StanySzczegolowo](@Date) s WHERE s.[IDTowaru] = @ItemID AND s.[IDMagazynu] = @WarID AND s.[ilosc] > 0;
+    IF @p IS NULL
+        SELECT @p = ISNULL([CenaZakupu], 0) FROM [dbo].[Towar] WHERE [IDTowaru] = @ItemID;
+    RETURN ISNULL(@p, 0);
+END');
+
+-- Stocktaking from the stock of a warehouse on a date: a new document of @DocumentType (inventory or opening
+-- balance, not yet accepted) holding each item's quantity and average price, or with @SepLines each delivery
+-- still on stock (price, series, expiry date, location).
+EXEC (N'CREATE PROCEDURE [dbo].[CreateActualStateBasedInventory] @WarehouseID int, @Date datetime, @UserID int, @DocumentNr nvarchar(255),
+    @DocumentType int, @SepLines bit, @DocumentID int OUTPUT
+AS
+BEGIN
+    INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [IDCompany], [Data], [NrDokumentu], [Uwagi],
+        [Operator], [Utworzono], [Zmodyfikowano], [IsFinished], [IsTwoStepAssembly])
+    SELECT @DocumentType, @WarehouseID, @UserID, (SELECT [IDCompany] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @WarehouseID), @Date, @DocumentNr, N'''', 0,
+        GETDATE(), GETDATE(), 0, 0;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    IF ISNULL(@SepLines, 0) = 1
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [NumerSerii], [DataWaznosci],
+            [IDWarehouseLocation], [Jednostka], [Uwagi], [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano])
+        SELECT @DocumentID, s.[IDTowaru], s.[ilosc], ISNULL(s.[CenaJednostkowa], 0), s.[NumerSerii], s.[DataWaznosci], s.[IDWarehouseLocation],
+            (SELECT j.[Nazwa] FROM [dbo].[JednostkaMiary] j WHERE j.[IDJednostkiMiary] = t.[IDJednostkiMiary]), N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
+        FROM [dbo].[StanySzczegolowo](@Date) s JOIN [dbo].[Towar] t ON t.[IDTowaru] = s.[IDTowaru]
+        WHERE s.[IDMagazynu] = @WarehouseID AND s.[ilosc] > 0 AND ISNULL(t.[Usluga], 0) = 0
+        ORDER BY s.[IDTowaru], s.[DataDokumentu], s.[IDElementuPZ];
+    ELSE
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Jednostka], [Uwagi],
+            [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano])
+        SELECT @DocumentID, s.[IDTowaru], s.[ilosc], [dbo].[ItemAvgStockPrice](s.[IDTowaru], @WarehouseID, @Date),
+            (SELECT j.[Nazwa] FROM [dbo].[JednostkaMiary] j WHERE j.[IDJednostkiMiary] = t.[IDJednostkiMiary]), N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
+        FROM [dbo].[StanyWDniu](@Date) s JOIN [dbo].[Towar] t ON t.[IDTowaru] = s.[IDTowaru]
+        WHERE s.[IDMagazynu] = @WarehouseID AND ISNULL(t.[Usluga], 0) = 0
+        ORDER BY s.[IDTowaru];
+    INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+    SELECT e.[IDElementuRuchuMagazynowego], e.[IDTowaru], sn.[Number]
+    FROM [dbo].[ElementRuchuMagazynowego] e
+    JOIN [dbo].[SNStock](@Date) sn ON sn.[IDTowaru] = e.[IDTowaru] AND sn.[IDMagazynu] = @WarehouseID AND sn.[Cnt] > 0
+    WHERE e.[IDRuchuMagazynowego] = @DocumentID
+      AND e.[IDElementuRuchuMagazynowego] = (SELECT MIN(x.[IDElementuRuchuMagazynowego]) FROM [dbo].[ElementRuchuMagazynowego] x
+                                             WHERE x.[IDRuchuMagazynowego] = @DocumentID AND x.[IDTowaru] = e.[IDTowaru]);
+END');
+
+-- Approves an inventory: a correction (type 6, same warehouse and date, linked to the inventory) brings each
+-- counted item to its counted quantity; shortages are issued from the oldest deliveries, surpluses come in at
+-- the counted average price.
+EXEC (N'CREATE PROCEDURE [dbo].[ApproveInventory] @DocumentID int, @UserID int, @CorrectionID int OUTPUT
+AS
+BEGIN
+    DECLARE @WarID int, @Date datetime, @Nr nvarchar(255), @Company int, @Item int, @Qty decimal(18,4), @Val decimal(18,4), @Stock decimal(18,4),
+        @ElemID int, @Price decimal(18,4), @DocType int;
+    SELECT @WarID = [IDMagazynu], @Date = [Data], @Nr = [NrDokumentu], @Company = [IDCompany], @DocType = [IDRodzajuRuchuMagazynowego]
+    FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocumentID;
+    INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [IDCompany], [Data], [NrDokumentu], [Uwagi],
+        [Operator], [Utworzono], [Zmodyfikowano], [IsFinished], [IsTwoStepAssembly])
+    VALUES (6, @WarID, @UserID, @Company, @Date, @Nr, N'''', 1, GETDATE(), GETDATE(), 0, 0);
+    SET @CorrectionID = CAST(SCOPE_IDENTITY() AS int);
+    DECLARE cItems CURSOR LOCAL FAST_FORWARD FOR
+        SELECT e.[IDTowaru], SUM(ISNULL(e.[Ilosc], 0)), SUM(ISNULL(e.[Ilosc], 0) * ISNULL(e.[CenaJednostkowa], 0))
+        FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+        WHERE e.[IDRuchuMagazynowego] = @DocumentID AND ISNULL(t.[Usluga], 0) = 0
+        GROUP BY e.[IDTowaru];
+    OPEN cItems;
+    FETCH NEXT FROM cItems INTO @Item, @Qty, @Val;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        SET @Stock = [dbo].[IloscTowaru](@Item, NULL, @Date, @WarID);
+        IF @Qty <> @Stock
+        BEGIN
+            SET @Price = CASE WHEN @Qty <> 0 THEN ROUND(@Val / @Qty, 4) ELSE 0 END;
+            INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Jednostka], [Uwagi],
+                [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano])
+            SELECT @CorrectionID, @Item, @Qty - @Stock, @Price, (SELECT j.[Nazwa] FROM [dbo].[JednostkaMiary] j WHERE j.[IDJednostkiMiary] = t.[IDJednostkiMiary]),
+                N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
+            FROM [dbo].[Towar] t WHERE t.[IDTowaru] = @Item;
+            SET @ElemID = CAST(SCOPE_IDENTITY() AS int);
+            IF @Qty < @Stock
+            BEGIN
+                EXEC [dbo].[AllocateIssueElement] @ElemID, NULL;
+                UPDATE e SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / NULLIF(SUM(z.[Ilosc]), 0)
+                    FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+                    WHERE z.[IDElementuWZ] = @ElemID), e.[CenaJednostkowa])
+                FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDElementuRuchuMagazynowego] = @ElemID;
+            END
+        END
+        FETCH NEXT FROM cItems INTO @Item, @Qty, @Val;
+    END
+    CLOSE cItems;
+    DEALLOCATE cItems;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2]) VALUES (@DocumentID, 5, @CorrectionID, 6);
+    UPDATE [dbo].[RuchMagazynowy] SET [AcceptedDate] = GETDATE(), [IDUserAccepted] = @UserID, [Zmodyfikowano] = GETDATE()
+    WHERE [IDRuchuMagazynowego] = @DocumentID;
+END');
+
+-- Adds to an inventory the items on stock (on its date, in its warehouse) it does not list yet, each with its
+-- quantity on stock and average price; @Mode = 1 adds the items with negative stock as well.
+EXEC (N'CREATE PROCEDURE [dbo].[AddRemainingArticles] @DocumentID int, @Mode bit, @UserID int
+AS
+BEGIN
+    DECLARE @WarID int, @Date datetime;
+    SELECT @WarID = [IDMagazynu], @Date = [Data] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocumentID;
+    INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Jednostka], [Uwagi],
+        [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano])
+    SELECT @DocumentID, s.[IDTowaru], s.[Qty], [dbo].[ItemAvgStockPrice](s.[IDTowaru], @WarID, @Date),
+        (SELECT j.[Nazwa] FROM [dbo].[JednostkaMiary] j WHERE j.[IDJednostkiMiary] = t.[IDJednostkiMiary]), N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
+    FROM (SELECT e.[IDTowaru], SUM(e.[Ilosc] * m.[Operator]) AS [Qty]
+          FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+          WHERE m.[IDMagazynu] = @WarID AND m.[Data] <= @Date AND m.[Operator] <> 0
+          GROUP BY e.[IDTowaru]) s
+    JOIN [dbo].[Towar] t ON t.[IDTowaru] = s.[IDTowaru]
+    WHERE ISNULL(t.[Usluga], 0) = 0 AND (s.[Qty] > 0 OR (ISNULL(@Mode, 0) = 1 AND s.[Qty] < 0))
+      AND s.[IDTowaru] NOT IN (SELECT x.[IDTowaru] FROM [dbo].[ElementRuchuMagazynowego] x WHERE x.[IDRuchuMagazynowego] = @DocumentID AND x.[IDTowaru] IS NOT NULL);
+END');
+
+-- Inventory from count sheets (type 7 documents listed in dbo.Parameters under @SheetsGUID): each item's
+-- counted quantity summed over the sheets, priced at its average stock price (else its purchase price), dated
+-- with the latest sheet. The sheets' serial numbers go with it, each one still on stock in exactly one
+-- delivery: none raises state 10, more than one state 11 (dboMessageNumbers), with the number as message.
+EXEC (N'CREATE PROCEDURE [dbo].[CreateArticlesSheetsBasedInventory] @WarehouseID int, @UserID int, @DocumentNr nvarchar(255), @SheetsGUID nvarchar(50),
+    @DocumentType int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Date datetime, @SN nvarchar(255), @Cnt int;
+    SELECT @Date = MAX(m.[Data]) FROM [dbo].[RuchMagazynowy] m WHERE m.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID);
+    SET @Date = ISNULL(@Date, GETDATE());
+    SET @SN = NULL;
+    SELECT TOP 1 @SN = s.[Number], @Cnt = ISNULL(st.[Cnt], 0)
+    FROM [dbo].[SerialNumbers] s
+    JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+    LEFT JOIN [dbo].[SNStock](@Date) st ON st.[Number] = s.[Number] AND st.[IDTowaru] = e.[IDTowaru] AND st.[IDMagazynu] = @WarehouseID
+    WHERE e.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID)
+      AND ISNULL(st.[Cnt], 0) <> 1
+    ORDER BY s.[IDSerialNumber];
+    IF @SN IS NOT NULL
+    BEGIN
+        IF @Cnt > 1
+            RAISERROR(@SN, 16, 11);
+        ELSE
+            RAISERROR(@SN, 16, 10);
+        RETURN;
+    END
+    INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [IDCompany], [Data], [NrDokumentu], [Uwagi],
+        [Operator], [Utworzono], [Zmodyfikowano], [IsFinished], [IsTwoStepAssembly])
+    SELECT @DocumentType, @WarehouseID, @UserID, (SELECT [IDCompany] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @WarehouseID), @Date, @DocumentNr, N'''', 0,
+        GETDATE(), GETDATE(), 0, 0;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Jednostka], [Uwagi],
+        [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano])
+    SELECT @DocumentID, a.[IDTowaru], a.[Qty],
+        [dbo].[ItemAvgStockPrice](a.[IDTowaru], @WarehouseID, @Date),
+        (SELECT j.[Nazwa] FROM [dbo].[JednostkaMiary] j WHERE j.[IDJednostkiMiary] = t.[IDJednostkiMiary]), N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
+    FROM (SELECT e.[IDTowaru], SUM(ISNULL(e.[Ilosc], 0)) AS [Qty] FROM [dbo].[ElementRuchuMagazynowego] e
+          WHERE e.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID)
+          GROUP BY e.[IDTowaru]) a
+    JOIN [dbo].[Towar] t ON t.[IDTowaru] = a.[IDTowaru]
+    ORDER BY a.[IDTowaru];
+    INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+    SELECT n.[IDElementuRuchuMagazynowego], e.[IDTowaru], s.[Number]
+    FROM [dbo].[SerialNumbers] s
+    JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+    JOIN [dbo].[ElementRuchuMagazynowego] n ON n.[IDRuchuMagazynowego] = @DocumentID AND n.[IDTowaru] = e.[IDTowaru]
+    WHERE e.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID);
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2])
+    SELECT m.[IDRuchuMagazynowego], m.[IDRodzajuRuchuMagazynowego], @DocumentID, @DocumentType
+    FROM [dbo].[RuchMagazynowy] m WHERE m.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID);
+END');
+
+-- Opening balance (type 12, not yet approved) from count sheets: each item's counted quantity summed over the
+-- sheets at its purchase price, with the sheets' serial numbers; the sheets are linked to it.
+EXEC (N'CREATE PROCEDURE [dbo].[CreateArticlesSheetsBasedOpeningBalance] @WarehouseID int, @Date datetime, @UserID int, @DocumentNr nvarchar(255),
+    @SheetsGUID nvarchar(50), @DocumentID int OUTPUT
+AS
+BEGIN
+    INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [IDCompany], [Data], [NrDokumentu], [Uwagi],
+        [Operator], [Utworzono], [Zmodyfikowano], [IsFinished], [IsTwoStepAssembly])
+    SELECT 12, @WarehouseID, @UserID, (SELECT [IDCompany] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @WarehouseID), ISNULL(@Date, GETDATE()), @DocumentNr, N'''', 0,
+        GETDATE(), GETDATE(), 0, 0;
+    SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
+    INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Jednostka], [Uwagi],
+        [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano])
+    SELECT @DocumentID, a.[IDTowaru], a.[Qty], ISNULL(t.[CenaZakupu], 0),
+        (SELECT j.[Nazwa] FROM [dbo].[JednostkaMiary] j WHERE j.[IDJednostkiMiary] = t.[IDJednostkiMiary]), N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
+    FROM (SELECT e.[IDTowaru], SUM(ISNULL(e.[Ilosc], 0)) AS [Qty] FROM [dbo].[ElementRuchuMagazynowego] e
+          WHERE e.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID)
+          GROUP BY e.[IDTowaru]) a
+    JOIN [dbo].[Towar] t ON t.[IDTowaru] = a.[IDTowaru]
+    WHERE ISNULL(t.[Usluga], 0) = 0
+    ORDER BY a.[IDTowaru];
+    INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+    SELECT n.[IDElementuRuchuMagazynowego], e.[IDTowaru], s.[Number]
+    FROM [dbo].[SerialNumbers] s
+    JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+    JOIN [dbo].[ElementRuchuMagazynowego] n ON n.[IDRuchuMagazynowego] = @DocumentID AND n.[IDTowaru] = e.[IDTowaru]
+    WHERE e.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID);
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2])
+    SELECT m.[IDRuchuMagazynowego], m.[IDRodzajuRuchuMagazynowego], @DocumentID, 12
+    FROM [dbo].[RuchMagazynowy] m WHERE m.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID);
+END');
+
+-- Clears a warehouse down to the opening balance @BOID made from its stock: every other document of the
+-- warehouse goes (with its lines, links to deliveries, serial numbers, MM pairs and document links) and the
+-- opening balance becomes the warehouse's stock.
+EXEC (N'CREATE PROCEDURE [dbo].[ClearWarehouse] @MagID int, @BOID int
+AS
+BEGIN
+    DECLARE @Docs TABLE ([ID] int PRIMARY KEY);
+    INSERT INTO @Docs ([ID]) SELECT [IDRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDMagazynu] = @MagID AND [IDRuchuMagazynowego] <> @BOID;
+    DELETE FROM [dbo].[ZaleznosciPZWZ]
+    WHERE [IDElementuWZ] IN (SELECT e.[IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs))
+       OR [IDElementuPZ] IN (SELECT e.[IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs));
+    DELETE FROM [dbo].[SerialNumbers]
+    WHERE [IDElementuRuchuMagazynowego] IN (SELECT e.[IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs));
+    DELETE FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs);
+    DELETE FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoZ] IN (SELECT [ID] FROM @Docs) OR [IDRuchuMagazynowegoDo] IN (SELECT [ID] FROM @Docs);
+    DELETE r FROM [dbo].[DocumentRelations] r JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = r.[ID1] AND m.[IDRodzajuRuchuMagazynowego] = r.[IDType1]
+    WHERE m.[IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs);
+    DELETE r FROM [dbo].[DocumentRelations] r JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = r.[ID2] AND m.[IDRodzajuRuchuMagazynowego] = r.[IDType2]
+    WHERE m.[IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs);
+    DELETE FROM [dbo].[Assembly] WHERE [DocumentID] IN (SELECT [ID] FROM @Docs);
+    DELETE FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs);
+    UPDATE d SET [Wydano] = ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0)
+    FROM [dbo].[ElementRuchuMagazynowego] d WHERE d.[IDRuchuMagazynowego] = @BOID;
+    UPDATE [dbo].[RuchMagazynowy] SET [Operator] = 1, [AcceptedDate] = GETDATE(), [Zmodyfikowano] = GETDATE() WHERE [IDRuchuMagazynowego] = @BOID;
+END');
+
+-- Locations of a delivery line still on stock on a date, as one comma-separated list.
+EXEC (N'CREATE FUNCTION [dbo].[INLLocations] (@ItemID int, @Date datetime)
+RETURNS @r TABLE ([Locations] nvarchar(max))
+AS
+BEGIN
+    DECLARE @s nvarchar(max);
+    SET @s = N'''';
+    SELECT @s = @s + CASE WHEN @s = N'''' THEN N'''' ELSE N'', '' END + l.[LocationCode]
+    FROM (SELECT DISTINCT w.[LocationCode] FROM [dbo].[StanySzczegolowo](@Date) s
+          JOIN [dbo].[WarehouseLocations] w ON w.[IDWarehouseLocation] = s.[IDWarehouseLocation]
+          WHERE s.[IDTowaru] = @ItemID AND s.[ilosc] > 0 AND w.[LocationCode] IS NOT NULL) l
+    ORDER BY l.[LocationCode];
+    INSERT INTO @r ([Locations]) VALUES (@s);
+    RETURN;
+END');
+
+
 -- end of issue 17 objects
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
