@@ -3068,5 +3068,55 @@ BEGIN
 END');
 
 
+-- Carries the price (and with @UpdateBatchNr the series and expiry date) of a delivery line on to the lines
+-- issuing from it: each issue gets the average price of its deliveries (sales only with @IncludeWZ), and an MM
+-- or location change line passes it on to the line it brought in (IDRodzic), and so on down the chain.
+EXEC (N'CREATE PROCEDURE [dbo].[UpdatePriceForIssues] @ElementID int, @IncludeWZ bit = 0, @UpdatePrices bit = 1, @UpdateBatchNr bit = 0
+AS
+BEGIN
+    DECLARE @Work TABLE ([ID] int PRIMARY KEY, [Done] bit);
+    DECLARE @Cur int;
+    INSERT INTO @Work ([ID], [Done]) VALUES (@ElementID, 0);
+    WHILE EXISTS (SELECT 1 FROM @Work WHERE [Done] = 0)
+    BEGIN
+        SELECT TOP 1 @Cur = [ID] FROM @Work WHERE [Done] = 0 ORDER BY [ID];
+        UPDATE @Work SET [Done] = 1 WHERE [ID] = @Cur;
+        IF ISNULL(@UpdatePrices, 0) = 1
+            UPDATE w SET [CenaJednostkowa] = ROUND(x.[Val] / x.[Qty], 4), [Zmodyfikowano] = GETDATE()
+            FROM [dbo].[ElementRuchuMagazynowego] w
+            JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = w.[IDRuchuMagazynowego]
+            JOIN (SELECT z.[IDElementuWZ], SUM(z.[Ilosc]) AS [Qty], SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) AS [Val]
+                  FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+                  GROUP BY z.[IDElementuWZ]) x ON x.[IDElementuWZ] = w.[IDElementuRuchuMagazynowego]
+            WHERE x.[Qty] > 0
+              AND w.[IDElementuRuchuMagazynowego] IN (SELECT [IDElementuWZ] FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuPZ] = @Cur)
+              AND (m.[IDRodzajuRuchuMagazynowego] IN (3, 6, 9, 10, 13, 25, 27, 33) OR (m.[IDRodzajuRuchuMagazynowego] = 2 AND ISNULL(@IncludeWZ, 0) = 1));
+        UPDATE c SET
+            [CenaJednostkowa] = CASE WHEN ISNULL(@UpdatePrices, 0) = 1 THEN p.[CenaJednostkowa] ELSE c.[CenaJednostkowa] END,
+            [NumerSerii] = CASE WHEN ISNULL(@UpdateBatchNr, 0) = 1 THEN d.[NumerSerii] ELSE c.[NumerSerii] END,
+            [DataWaznosci] = CASE WHEN ISNULL(@UpdateBatchNr, 0) = 1 THEN d.[DataWaznosci] ELSE c.[DataWaznosci] END,
+            [Zmodyfikowano] = GETDATE()
+        FROM [dbo].[ElementRuchuMagazynowego] c
+        JOIN [dbo].[ElementRuchuMagazynowego] p ON p.[IDElementuRuchuMagazynowego] = c.[IDRodzic]
+        JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = @Cur
+        WHERE p.[IDElementuRuchuMagazynowego] IN (SELECT [IDElementuWZ] FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuPZ] = @Cur)
+          AND c.[Ilosc] > 0;
+        INSERT INTO @Work ([ID], [Done])
+        SELECT DISTINCT c.[IDElementuRuchuMagazynowego], 0
+        FROM [dbo].[ElementRuchuMagazynowego] c
+        WHERE c.[IDRodzic] IN (SELECT [IDElementuWZ] FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuPZ] = @Cur) AND c.[Ilosc] > 0
+          AND c.[IDElementuRuchuMagazynowego] NOT IN (SELECT [ID] FROM @Work);
+    END
+END');
+
+-- New purchase price of a delivery line, passed on to the lines issuing from it.
+EXEC (N'CREATE PROCEDURE [dbo].[UpdatePurchasePrice] @PZElementID int, @Price decimal(18,4)
+AS
+BEGIN
+    UPDATE [dbo].[ElementRuchuMagazynowego] SET [CenaJednostkowa] = @Price, [Zmodyfikowano] = GETDATE() WHERE [IDElementuRuchuMagazynowego] = @PZElementID;
+    EXEC [dbo].[UpdatePriceForIssues] @PZElementID, 0, 1, 0;
+END');
+
+
 -- end of issue 17 objects
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')

@@ -1,0 +1,1 @@
+EXEC [dbo].[UpdatePriceForIssues] @ElementID, @IncludeWZ, 1, 0
