@@ -382,6 +382,12 @@ namespace magazyn
                             catch (ArgumentException){ }
                         }
                     }
+                    // Mono reads the application-scoped setting from applicationSettings, so the same string goes there too.
+                    if (o.LocalName.ToLower() == "applicationsettings")
+                    {
+                        foreach (XmlNode setting in o.SelectNodes("*/setting[@name='firmaConnectionString']/value"))
+                            setting.InnerText = connectionString;
+                    }
                 }
             }
             catch (Exception ex)

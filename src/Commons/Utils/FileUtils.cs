@@ -91,7 +91,7 @@ namespace magazyn.Commons.Utils
         public static string ZnajdzKatalogGlownyProgramu()
         {
             string katprog = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-            katprog = katprog.Substring(0, katprog.LastIndexOf((char)'\\'));
+            katprog = katprog.Substring(0, katprog.LastIndexOf(Path.DirectorySeparatorChar));
             return katprog;
         }
 
