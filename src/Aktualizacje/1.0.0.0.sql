@@ -2790,11 +2790,29 @@ BEGIN
                      AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)), 0)
 END');
 
+-- Stock value of one document line, signed as it moves the stock: receipts at their own price, issues at
+-- the price of the deliveries they were taken from (ZaleznosciPZWZ); a part not linked to any delivery
+-- keeps the line's own price.
+EXEC (N'CREATE FUNCTION [dbo].[ElementStockValue] (@ElementID int, @Sign int)
+RETURNS decimal(18,4)
+AS
+BEGIN
+    DECLARE @Qty decimal(18,4), @Price decimal(18,4), @LQty decimal(18,4), @LVal decimal(18,4);
+    SELECT @Qty = ISNULL([Ilosc], 0) * @Sign, @Price = ISNULL([CenaJednostkowa], 0)
+    FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+    IF @Qty >= 0
+        RETURN @Qty * @Price;
+    SELECT @LQty = SUM(z.[Ilosc]), @LVal = SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0))
+    FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+    WHERE z.[IDElementuWZ] = @ElementID;
+    RETURN -(ISNULL(@LVal, 0) + (-@Qty - ISNULL(@LQty, 0)) * @Price);
+END');
+
 EXEC (N'CREATE FUNCTION [dbo].[WartoscTowaru] (@IDTowaru int, @DataMax datetime, @IDMagazynu int)
 RETURNS decimal(18,4)
 AS
 BEGIN
-    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) FROM [dbo].[ElementRuchuMagazynowego] e
+    RETURN ISNULL((SELECT SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
                    WHERE e.[IDTowaru] = @IDTowaru AND (@DataMax IS NULL OR m.[Data] <= @DataMax)
                      AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)), 0)
@@ -2813,7 +2831,7 @@ EXEC (N'CREATE FUNCTION [dbo].[ItemOnStockValue] (@IDTowaru int)
 RETURNS decimal(18,4)
 AS
 BEGIN
-    RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) FROM [dbo].[ElementRuchuMagazynowego] e
+    RETURN ISNULL((SELECT SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
                    WHERE e.[IDTowaru] = @IDTowaru), 0)
 END');
@@ -2823,7 +2841,7 @@ RETURNS TABLE
 AS
 RETURN (
     SELECT e.[IDTowaru], m.[IDMagazynu], SUM(e.[Ilosc] * m.[Operator]) AS [ilosc],
-           SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) AS [wartosc]
+           SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) AS [wartosc]
     FROM [dbo].[ElementRuchuMagazynowego] e
     JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
     WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0
@@ -3343,6 +3361,455 @@ BEGIN
     EXEC [dbo].[UpdatePriceForIssues] @PZElementID, 0, 1, 0;
 END');
 
+
+-- Serial numbers, assembly, document generation and type change (issue 17 procedures, continued)
+-- Switches serial numbers on for an item and gives its past documents numbers: each line bringing the item
+-- in gets one generated number per piece, each line taking it out the numbers of the deliveries it was
+-- taken from (else any still on stock). State 1: a document holds a quantity that is not whole.
+EXEC (N'CREATE PROCEDURE [dbo].[EnableSerialNumbers] @ItemID int
+AS
+BEGIN
+    DECLARE @El int, @Qty int, @Sign int, @N int, @Wh int, @Date datetime;
+    IF EXISTS (SELECT 1 FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDTowaru] = @ItemID AND [Ilosc] <> ROUND([Ilosc], 0))
+    BEGIN
+        RAISERROR(N''Istnieją dokumenty na których ilość towaru nie jest liczbą całkowitą.'', 12, 1);
+        RETURN;
+    END
+    UPDATE [dbo].[Towar] SET [UseSerialNumbers] = 1 WHERE [IDTowaru] = @ItemID;
+    SET @El = 0;
+    WHILE 1 = 1
+    BEGIN
+        SET @Qty = NULL;
+        SELECT TOP 1 @El = e.[IDElementuRuchuMagazynowego], @Qty = CAST(ABS(e.[Ilosc]) AS int), @Sign = SIGN(e.[Ilosc] * ISNULL(m.[Operator], 0)),
+               @Wh = m.[IDMagazynu], @Date = m.[Data]
+        FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+        WHERE e.[IDTowaru] = @ItemID AND e.[Ilosc] <> 0
+          AND NOT EXISTS (SELECT 1 FROM [dbo].[SerialNumbers] s WHERE s.[IDElementuRuchuMagazynowego] = e.[IDElementuRuchuMagazynowego])
+          AND (m.[Data] > (SELECT m2.[Data] FROM [dbo].[RuchMagazynowy] m2 JOIN [dbo].[ElementRuchuMagazynowego] e2 ON e2.[IDRuchuMagazynowego] = m2.[IDRuchuMagazynowego] WHERE e2.[IDElementuRuchuMagazynowego] = @El)
+               OR (m.[Data] = (SELECT m2.[Data] FROM [dbo].[RuchMagazynowy] m2 JOIN [dbo].[ElementRuchuMagazynowego] e2 ON e2.[IDRuchuMagazynowego] = m2.[IDRuchuMagazynowego] WHERE e2.[IDElementuRuchuMagazynowego] = @El)
+                   AND e.[IDElementuRuchuMagazynowego] > @El)
+               OR @El = 0)
+        ORDER BY m.[Data], e.[IDElementuRuchuMagazynowego];
+        IF @Qty IS NULL BREAK;
+        IF @Sign >= 0
+        BEGIN
+            SET @N = 1;
+            WHILE @N <= @Qty
+            BEGIN
+                INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+                VALUES (@El, @ItemID, CAST(@ItemID AS nvarchar(20)) + N''-'' + CAST(@El AS nvarchar(20)) + N''-'' + CAST(@N AS nvarchar(20)));
+                SET @N = @N + 1;
+            END
+        END
+        ELSE
+            INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+            SELECT TOP (@Qty) @El, @ItemID, st.[Number] FROM [dbo].[SNStock](@Date) st
+            WHERE st.[IDTowaru] = @ItemID AND st.[IDMagazynu] = @Wh AND st.[Cnt] > 0
+            ORDER BY CASE WHEN st.[IDElementuPZ] IN (SELECT [IDElementuPZ] FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @El) THEN 0 ELSE 1 END, st.[IDElementuPZ], st.[Number];
+    END
+END');
+
+-- Renames a serial number of an item on every line that carries it. State 3: the new number is taken
+-- already (by the item, or with @SNItemUnique = 0 by any item of the warehouse); the message is the ID of
+-- the document that holds it.
+EXEC (N'CREATE PROCEDURE [dbo].[ModifySerialNumber] @ItemID int, @WarehouseID int, @SNItemUnique bit, @OldSN nvarchar(255), @NewSN nvarchar(255), @Flags int = 0
+AS
+BEGIN
+    DECLARE @DocID int, @Msg nvarchar(50);
+    SELECT TOP 1 @DocID = e.[IDRuchuMagazynowego]
+    FROM [dbo].[SerialNumbers] s
+    JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE s.[Number] = @NewSN
+      AND ((ISNULL(@SNItemUnique, 0) = 1 AND e.[IDTowaru] = @ItemID) OR (ISNULL(@SNItemUnique, 0) = 0 AND (m.[IDMagazynu] = @WarehouseID OR e.[IDTowaru] = @ItemID)))
+    ORDER BY m.[Data] DESC, e.[IDRuchuMagazynowego] DESC;
+    IF @DocID IS NOT NULL
+    BEGIN
+        SET @Msg = CAST(@DocID AS nvarchar(50));
+        RAISERROR(@Msg, 12, 3);
+        RETURN;
+    END
+    UPDATE s SET [Number] = @NewSN
+    FROM [dbo].[SerialNumbers] s JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+    WHERE s.[Number] = @OldSN AND e.[IDTowaru] = @ItemID;
+    UPDATE [dbo].[SerialNumbersDC] SET [Number] = @NewSN WHERE [Number] = @OldSN AND [IDItem] = @ItemID;
+END');
+
+-- Checks the serial numbers of one document line: no number twice, no more numbers than pieces; a line
+-- bringing the item in takes only numbers not on stock in its warehouse, a line taking it out only numbers
+-- that are (as of the document date).
+EXEC (N'CREATE PROCEDURE [dbo].[AssertSN] @ID int
+AS
+BEGIN
+    DECLARE @ItemID int, @Qty decimal(18,4), @Sign int, @Wh int, @Date datetime, @SN nvarchar(255), @Msg nvarchar(400);
+    SELECT @ItemID = e.[IDTowaru], @Qty = ABS(ISNULL(e.[Ilosc], 0)), @Sign = SIGN(ISNULL(e.[Ilosc], 0) * ISNULL(m.[Operator], 0)), @Wh = m.[IDMagazynu], @Date = m.[Data]
+    FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    WHERE e.[IDElementuRuchuMagazynowego] = @ID;
+    SELECT TOP 1 @SN = [Number] FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] = @ID GROUP BY [Number] HAVING COUNT(*) > 1;
+    IF @SN IS NOT NULL
+    BEGIN
+        SET @Msg = N''Numer seryjny '' + @SN + N'' występuje na pozycji więcej niż raz.'';
+        RAISERROR(@Msg, 12, 1);
+        RETURN;
+    END
+    IF (SELECT COUNT(*) FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] = @ID) > @Qty
+    BEGIN
+        RAISERROR(N''Liczba numerów seryjnych przekracza ilość na pozycji.'', 12, 2);
+        RETURN;
+    END
+    IF @Sign > 0
+        SELECT TOP 1 @SN = s.[Number] FROM [dbo].[SerialNumbers] s
+        WHERE s.[IDElementuRuchuMagazynowego] = @ID
+          AND (SELECT ISNULL(SUM(SIGN(e.[Ilosc] * ISNULL(m.[Operator], 0))), 0) FROM [dbo].[SerialNumbers] o
+               JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = o.[IDElementuRuchuMagazynowego]
+               JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+               WHERE o.[Number] = s.[Number] AND e.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @Wh AND o.[IDElementuRuchuMagazynowego] <> @ID) > 0;
+    ELSE IF @Sign < 0
+        SELECT TOP 1 @SN = s.[Number] FROM [dbo].[SerialNumbers] s
+        WHERE s.[IDElementuRuchuMagazynowego] = @ID
+          AND (SELECT ISNULL(SUM(SIGN(e.[Ilosc] * ISNULL(m.[Operator], 0))), 0) FROM [dbo].[SerialNumbers] o
+               JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = o.[IDElementuRuchuMagazynowego]
+               JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+               WHERE o.[Number] = s.[Number] AND e.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @Wh AND m.[Data] <= @Date AND o.[IDElementuRuchuMagazynowego] <> @ID) <= 0;
+    IF @SN IS NOT NULL
+    BEGIN
+        IF @Sign > 0
+            SET @Msg = N''Numer seryjny '' + @SN + N'' jest już na stanie magazynu.'';
+        ELSE
+            SET @Msg = N''Numeru seryjnego '' + @SN + N'' nie ma na stanie magazynu.'';
+        RAISERROR(@Msg, 12, 4);
+        RETURN;
+    END
+END');
+
+-- Saves a line of an assembly (new when @ElementID is not a line of the document): materials as negative
+-- lines taken from the deliveries under @GUID (IntParam = delivery line, DecParam = quantity) or the oldest,
+-- products as positive lines with flag 1. The serial numbers under @SNGuid (StringParam) replace the line''s.
+EXEC (N'CREATE PROCEDURE [dbo].[SaveAssemblyElement] @DocumentID int, @ElementID int OUTPUT, @ArticleID int, @Amount decimal(18,4), @Price decimal(18,4),
+    @Series nvarchar(255), @ExpiryDate datetime, @LocationID int, @Comment nvarchar(max), @IsProduct bit, @UserID int, @Flags int, @GUID nvarchar(50), @SNGuid nvarchar(50)
+AS
+BEGIN
+    DECLARE @Qty decimal(18,4);
+    SET @Qty = CASE WHEN @IsProduct = 1 THEN ABS(ISNULL(@Amount, 0)) ELSE -ABS(ISNULL(@Amount, 0)) END;
+    IF ISNULL(@ElementID, 0) > 0 AND EXISTS (SELECT 1 FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @ElementID AND [IDRuchuMagazynowego] = @DocumentID)
+        UPDATE [dbo].[ElementRuchuMagazynowego]
+        SET [IDTowaru] = @ArticleID, [Ilosc] = @Qty, [CenaJednostkowa] = @Price, [NumerSerii] = @Series, [DataWaznosci] = @ExpiryDate,
+            [IDWarehouseLocation] = @LocationID, [Uwagi] = @Comment, [Uzytkownik] = @UserID, [Zmodyfikowano] = GETDATE(),
+            [Flags] = CASE WHEN @IsProduct = 1 THEN ISNULL([Flags], 0) | 1 ELSE ISNULL([Flags], 0) & ~1 END
+        WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+    ELSE
+    BEGIN
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [NumerSerii], [DataWaznosci], [IDWarehouseLocation],
+            [Uwagi], [Uzytkownik], [IDUserCreated], [Wydano], [Flags], [Utworzono], [Zmodyfikowano], [Jednostka])
+        SELECT @DocumentID, @ArticleID, @Qty, @Price, @Series, @ExpiryDate, @LocationID, @Comment, @UserID, @UserID, 0, CASE WHEN @IsProduct = 1 THEN 1 ELSE 0 END,
+            GETDATE(), GETDATE(), (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @ArticleID);
+        SET @ElementID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    IF @SNGuid IS NOT NULL
+    BEGIN
+        DELETE FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+        SELECT @ElementID, @ArticleID, [StringParam] FROM [dbo].[Parameters] WHERE [GUID] = @SNGuid AND [StringParam] IS NOT NULL ORDER BY [IDParameter];
+    END
+    IF @IsProduct = 1
+    BEGIN
+        DELETE FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @ElementID;
+        RETURN;
+    END
+    EXEC [dbo].[AllocateIssueElement] @ElementID, @GUID;
+END');
+
+-- Finishes a two-step assembly: the products waiting in AssemblyLines become product lines (flag 1) of the
+-- document, with the serial numbers under @SN_GUID (IntParam = item, StringParam = number); the document
+-- takes the state @StatusID and is marked finished.
+EXEC (N'CREATE PROCEDURE [dbo].[FinishAssembly] @AssemblyID int, @StatusID int, @UserID int, @SN_GUID nvarchar(50)
+AS
+BEGIN
+    DECLARE @DocID int, @Line int, @ItemID int, @Qty decimal(18,4), @El int, @Cnt int;
+    SELECT @DocID = [DocumentID] FROM [dbo].[Assembly] WHERE [IDAssembly] = @AssemblyID;
+    IF @DocID IS NULL
+        SELECT @DocID = [IDRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDAssembly] = @AssemblyID;
+    SET @Line = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @Line = MIN([IDAssemblyLine]) FROM [dbo].[AssemblyLines] WHERE [IDAssembly] = @AssemblyID AND [IDAssemblyLine] > @Line;
+        IF @Line IS NULL BREAK;
+        SELECT @ItemID = [IDItem], @Qty = ABS(ISNULL([Quantity], 0)) FROM [dbo].[AssemblyLines] WHERE [IDAssemblyLine] = @Line;
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [NumerSerii], [DataWaznosci], [IDWarehouseLocation],
+            [Uwagi], [Uzytkownik], [IDUserCreated], [Wydano], [Flags], [Utworzono], [Zmodyfikowano], [Jednostka])
+        SELECT @DocID, a.[IDItem], @Qty, a.[Price], a.[Series], a.[ExpiryDate], a.[IDWarehouseLocation], a.[Remarks], @UserID, ISNULL(a.[IDUser], @UserID), 0, 1,
+            GETDATE(), GETDATE(), (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = a.[IDItem])
+        FROM [dbo].[AssemblyLines] a WHERE a.[IDAssemblyLine] = @Line;
+        SET @El = CAST(SCOPE_IDENTITY() AS int);
+        IF @SN_GUID IS NOT NULL
+        BEGIN
+            SET @Cnt = CAST(@Qty AS int);
+            INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+            SELECT TOP (@Cnt) @El, @ItemID, p.[StringParam] FROM [dbo].[Parameters] p
+            WHERE p.[GUID] = @SN_GUID AND p.[IntParam] = @ItemID AND p.[StringParam] IS NOT NULL
+              AND NOT EXISTS (SELECT 1 FROM [dbo].[SerialNumbers] s JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+                              WHERE e.[IDRuchuMagazynowego] = @DocID AND s.[IDTowaru] = @ItemID AND s.[Number] = p.[StringParam])
+            ORDER BY p.[IDParameter];
+        END
+    END
+    DELETE FROM [dbo].[AssemblyLines] WHERE [IDAssembly] = @AssemblyID;
+    UPDATE [dbo].[RuchMagazynowy] SET [IsFinished] = 1, [StateID] = ISNULL(@StatusID, [StateID]), [EndTime] = ISNULL([EndTime], GETDATE()),
+        [IDModifyingUser] = @UserID, [Zmodyfikowano] = GETDATE()
+    WHERE [IDRuchuMagazynowego] = @DocID;
+END');
+
+-- Assembly from a warehouse document: @GenerateProducts = 0 takes its lines as materials (issued from the
+-- oldest deliveries), 1 its product items as products at their lines'' prices, NULL makes an empty assembly.
+-- Items with serial numbers come with quantity 0 (their numbers are given on the assembly).
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateAssemblyFromWarehouseTransfer] @SrcDocID int, @DstDocType int, @Number nvarchar(255), @UserID int, @GenerateProducts bit,
+    @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Wh int, @Acc int, @El int, @ItemID int, @Qty decimal(18,4), @Price decimal(18,4), @Loc int, @Rem nvarchar(max), @NewEl int, @Sn bit, @Dummy int;
+    SELECT @Wh = [IDMagazynu], @Acc = [IDKontrahenta] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID;
+    EXEC [dbo].[CreateDocument] NULL, NULL, @DstDocType, @Wh, @Number, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+    UPDATE [dbo].[Assembly] SET [SrcDocID] = @SrcDocID WHERE [DocumentID] = @DocumentID;
+    IF @GenerateProducts IS NULL RETURN;
+    SET @El = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @El = MIN([IDElementuRuchuMagazynowego]) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @SrcDocID AND [IDElementuRuchuMagazynowego] > @El;
+        IF @El IS NULL BREAK;
+        SELECT @ItemID = e.[IDTowaru], @Qty = ABS(ISNULL(e.[Ilosc], 0)), @Price = e.[CenaJednostkowa], @Loc = e.[IDWarehouseLocation], @Rem = e.[Uwagi],
+               @Sn = ISNULL(t.[UseSerialNumbers], 0), @Dummy = CASE WHEN ISNULL(t.[Produkt], 0) = 1 THEN 1 ELSE 0 END
+        FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+        WHERE e.[IDElementuRuchuMagazynowego] = @El;
+        IF @GenerateProducts = 1 AND @Dummy = 0 CONTINUE;
+        IF @Sn = 1 SET @Qty = 0;
+        SET @NewEl = NULL;
+        EXEC [dbo].[SaveAssemblyElement] @DocumentID, @NewEl OUTPUT, @ItemID, @Qty, @Price, NULL, NULL, @Loc, @Rem, @GenerateProducts, @UserID, 0, NULL, NULL;
+        IF @GenerateProducts = 0
+            UPDATE [dbo].[ElementRuchuMagazynowego]
+            SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / NULLIF(SUM(z.[Ilosc]), 0)
+                                            FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+                                            WHERE z.[IDElementuWZ] = @NewEl), [CenaJednostkowa])
+            WHERE [IDElementuRuchuMagazynowego] = @NewEl;
+    END
+END');
+
+-- Operator a new warehouse document of a type gets (as dbo.CreateDocument gives it).
+EXEC (N'CREATE FUNCTION [dbo].[WarehouseTypeOperator] (@DocType int)
+RETURNS int
+AS
+BEGIN
+    DECLARE @Base int, @Op int;
+    SELECT @Base = ISNULL([IDParent], [IDRodzajuRuchuMagazynowego]), @Op = ISNULL([Operator], 0) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @DocType;
+    SET @Base = ISNULL(@Base, @DocType);
+    SELECT @Op = ISNULL([Operator], @Op) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @Base;
+    RETURN CASE WHEN @Base = 9 THEN -1 WHEN @Base IN (6, 8, 13, 27, 33) THEN 1 ELSE ISNULL(@Op, 0) END;
+END');
+
+-- Adds the lines of one source warehouse document to document @DocID (helper of the WT-from-WT generation).
+-- Flags: 1 the items'' sale prices; 2 issues taken only from the source''s own lines; 16 only what documents
+-- of the target type related to the source do not hold yet (per item). Receipts keep the source price,
+-- issues take the price of their deliveries; serial numbers go along. Assemblies take the lines as materials.
+EXEC (N'CREATE PROCEDURE [dbo].[CopyWarehouseLines] @SrcDocID int, @DocID int, @Flags int, @LocationID int, @UserID int
+AS
+BEGIN
+    DECLARE @Op int, @Base int, @El int, @ItemID int, @Qty decimal(18,4), @Price decimal(18,4), @Loc int, @Rem nvarchar(max), @NewEl int, @Done decimal(18,4),
+            @Type int, @Cnt int, @Guid nvarchar(50), @SameWh bit;
+    SELECT @Type = [IDRodzajuRuchuMagazynowego], @Op = ISNULL([Operator], 0) FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocID;
+    SELECT @Base = ISNULL([IDParent], [IDRodzajuRuchuMagazynowego]) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @Type;
+    SET @SameWh = CASE WHEN (SELECT [IDMagazynu] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID)
+                          = (SELECT [IDMagazynu] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocID) THEN 1 ELSE 0 END;
+    SET @El = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @El = MIN([IDElementuRuchuMagazynowego]) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @SrcDocID AND [IDElementuRuchuMagazynowego] > @El;
+        IF @El IS NULL BREAK;
+        SELECT @ItemID = e.[IDTowaru], @Qty = ABS(ISNULL(e.[Ilosc], 0)),
+               @Price = CASE WHEN @Flags & 1 <> 0 THEN t.[CenaSprzedazy] ELSE e.[CenaJednostkowa] END,
+               @Loc = CASE WHEN @LocationID IS NOT NULL THEN @LocationID WHEN @SameWh = 1 THEN e.[IDWarehouseLocation] END, @Rem = e.[Uwagi]
+        FROM [dbo].[ElementRuchuMagazynowego] e LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+        WHERE e.[IDElementuRuchuMagazynowego] = @El;
+        IF @Flags & 16 <> 0
+        BEGIN
+            SELECT @Done = ISNULL(SUM(ABS(d.[Ilosc])), 0) FROM [dbo].[ElementRuchuMagazynowego] d
+            JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+            WHERE d.[IDTowaru] = @ItemID AND m.[IDRodzajuRuchuMagazynowego] = @Type AND m.[IDRuchuMagazynowego] <> @DocID
+              AND EXISTS (SELECT 1 FROM [dbo].[DocumentRelations] r WHERE (r.[ID1] = @SrcDocID AND r.[ID2] = m.[IDRuchuMagazynowego]) OR (r.[ID2] = @SrcDocID AND r.[ID1] = m.[IDRuchuMagazynowego]));
+            SET @Done = @Done - ISNULL((SELECT SUM(ABS(e.[Ilosc])) FROM [dbo].[ElementRuchuMagazynowego] e
+                                        WHERE e.[IDRuchuMagazynowego] = @SrcDocID AND e.[IDTowaru] = @ItemID AND e.[IDElementuRuchuMagazynowego] < @El), 0);
+            IF @Done > 0 SET @Qty = @Qty - @Done;
+            IF @Qty <= 0 CONTINUE;
+        END
+        IF @Base = 13 SET @Qty = -@Qty;
+        IF @Op = -1 OR (@Op = 1 AND @Qty < 0)
+        BEGIN
+            IF @Flags & 1 = 0 SET @Price = NULL;
+            INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Uwagi], [Uzytkownik], [IDUserCreated],
+                [IDWarehouseLocation], [Wydano], [Flags], [Utworzono], [Zmodyfikowano], [Jednostka])
+            SELECT @DocID, @ItemID, @Qty, @Price, @Rem, @UserID, @UserID, @Loc, 0, 0, GETDATE(), GETDATE(),
+                (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @ItemID);
+            SET @NewEl = CAST(SCOPE_IDENTITY() AS int);
+            SET @Guid = NULL;
+            IF @Flags & 2 <> 0
+            BEGIN
+                SET @Guid = CAST(NEWID() AS nvarchar(50));
+                INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam])
+                SELECT @Guid, CASE WHEN (SELECT ISNULL([Operator], 0) FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID) * ISNULL(e.[Ilosc], 0) > 0
+                                   THEN e.[IDElementuRuchuMagazynowego] ELSE z.[IDElementuPZ] END,
+                       CASE WHEN z.[IDElementuPZ] IS NULL THEN ABS(@Qty) ELSE z.[Ilosc] END
+                FROM [dbo].[ElementRuchuMagazynowego] e LEFT JOIN [dbo].[ZaleznosciPZWZ] z ON z.[IDElementuWZ] = e.[IDElementuRuchuMagazynowego]
+                WHERE e.[IDElementuRuchuMagazynowego] = @El;
+            END
+            EXEC [dbo].[AllocateIssueElement] @NewEl, @Guid;
+            IF @Guid IS NOT NULL DELETE FROM [dbo].[Parameters] WHERE [GUID] = @Guid;
+            IF @Price IS NULL
+                UPDATE [dbo].[ElementRuchuMagazynowego]
+                SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / NULLIF(SUM(z.[Ilosc]), 0)
+                                                FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+                                                WHERE z.[IDElementuWZ] = @NewEl), 0)
+                WHERE [IDElementuRuchuMagazynowego] = @NewEl;
+        END
+        ELSE
+            EXEC [dbo].[InsertWarehouseElement] @DocID, @ItemID, @Qty, @Price, @Rem, @UserID, NULL, @Loc, NULL, @NewEl OUTPUT;
+        UPDATE d SET [NumerSerii] = s.[NumerSerii], [DataWaznosci] = s.[DataWaznosci]
+        FROM [dbo].[ElementRuchuMagazynowego] d, [dbo].[ElementRuchuMagazynowego] s
+        WHERE d.[IDElementuRuchuMagazynowego] = @NewEl AND s.[IDElementuRuchuMagazynowego] = @El;
+        SET @Cnt = CAST(ABS(@Qty) AS int);
+        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+        SELECT TOP (@Cnt) @NewEl, @ItemID, s.[Number] FROM [dbo].[SerialNumbers] s WHERE s.[IDElementuRuchuMagazynowego] = @El ORDER BY s.[IDSerialNumber];
+    END
+END');
+
+-- Warehouse document of type @DocumentType from another one (copy, WZ from PZ, assembly from a location
+-- change, ...), in @DstWarehouseID or the source''s warehouse, with its account and remarks; lines as
+-- dbo.CopyWarehouseLines gives them (@DstLocationID: their location). Flags 4: dated as the source, else
+-- today; 8: the source''s dedicated fields are not copied. The caller links the documents itself.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWTFromWT] @SrcDocID int, @DocumentNumber nvarchar(255), @UserID int, @DocumentType int, @DstWarehouseID int,
+    @DstLocationID int, @Flags int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Wh int, @Acc int, @Date datetime, @Rem nvarchar(max);
+    SELECT @Wh = ISNULL(@DstWarehouseID, [IDMagazynu]), @Acc = [IDKontrahenta], @Rem = [Uwagi],
+           @Date = CASE WHEN ISNULL(@Flags, 0) & 4 <> 0 THEN [Data] ELSE GETDATE() END
+    FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID;
+    EXEC [dbo].[CreateDocument] @Date, @Rem, @DocumentType, @Wh, @DocumentNumber, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+    UPDATE d SET [IDCurrency] = s.[IDCurrency], [IDPaymentType] = s.[IDPaymentType], [IDSupplyAddress] = s.[IDSupplyAddress], [TransportNumber] = s.[TransportNumber]
+    FROM [dbo].[RuchMagazynowy] d, [dbo].[RuchMagazynowy] s WHERE d.[IDRuchuMagazynowego] = @DocumentID AND s.[IDRuchuMagazynowego] = @SrcDocID;
+    UPDATE [dbo].[Assembly] SET [SrcDocID] = @SrcDocID WHERE [DocumentID] = @DocumentID;
+    IF ISNULL(@Flags, 0) & 8 = 0
+        EXEC [dbo].[CopyDedicatedFields] N''RuchMagazynowy'', N''IDRuchuMagazynowego'', @SrcDocID, N''RuchMagazynowy'', N''IDRuchuMagazynowego'', @DocumentID;
+    EXEC [dbo].[CopyWarehouseLines] @SrcDocID, @DocumentID, @Flags, @DstLocationID, @UserID;
+END');
+
+-- One warehouse document of type @DocumentType in @WarehouseID from several (@SrcDocGUID, IntParam): the
+-- first one''s account, the lines of all (as dbo.CopyWarehouseLines gives them). Flags 4: dated as the latest
+-- source, else today. The caller links the documents itself.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWTFromMultipleWTs] @SrcDocGUID nvarchar(50), @DocumentNumber nvarchar(255), @UserID int, @DocumentType int, @WarehouseID int,
+    @Flags int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @First int, @Src int, @Acc int, @Date datetime;
+    SELECT @First = MIN(p.[IntParam]) FROM [dbo].[Parameters] p WHERE p.[GUID] = @SrcDocGUID;
+    IF @First IS NULL
+    BEGIN
+        RAISERROR(N''Brak dokumentów źródłowych.'', 12, 1);
+        RETURN;
+    END
+    SELECT @Acc = [IDKontrahenta] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @First;
+    SELECT @Date = CASE WHEN ISNULL(@Flags, 0) & 4 <> 0 THEN MAX(m.[Data]) ELSE GETDATE() END
+    FROM [dbo].[RuchMagazynowy] m WHERE m.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SrcDocGUID);
+    EXEC [dbo].[CreateDocument] @Date, NULL, @DocumentType, @WarehouseID, @DocumentNumber, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+    UPDATE d SET [IDCurrency] = s.[IDCurrency], [IDPaymentType] = s.[IDPaymentType], [IDSupplyAddress] = s.[IDSupplyAddress]
+    FROM [dbo].[RuchMagazynowy] d, [dbo].[RuchMagazynowy] s WHERE d.[IDRuchuMagazynowego] = @DocumentID AND s.[IDRuchuMagazynowego] = @First;
+    SET @Src = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @Src = MIN([IntParam]) FROM [dbo].[Parameters] WHERE [GUID] = @SrcDocGUID AND [IntParam] > @Src;
+        IF @Src IS NULL BREAK;
+        EXEC [dbo].[CopyWarehouseLines] @Src, @DocumentID, @Flags, NULL, @UserID;
+    END
+END');
+
+-- Changes the type (and number) of a warehouse document: it takes the new type''s sign; lines that now issue
+-- goods are taken from the oldest deliveries, lines that no longer do are released. Flags 1: the lines take
+-- the value they were issued at (the price of their deliveries).
+EXEC (N'CREATE PROCEDURE [dbo].[ChangeWarehouseDocumentType] @DocID int, @DocType int, @DstDocType int, @NewDocumentNr nvarchar(255), @Flags int
+AS
+BEGIN
+    DECLARE @OldOp int, @NewOp int, @El int, @Qty decimal(18,4);
+    SELECT @OldOp = ISNULL([Operator], 0) FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocID;
+    SET @NewOp = [dbo].[WarehouseTypeOperator](@DstDocType);
+    IF ISNULL(@Flags, 0) & 1 <> 0
+        UPDATE e SET [CenaJednostkowa] = (SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / SUM(z.[Ilosc])
+                                          FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+                                          WHERE z.[IDElementuWZ] = e.[IDElementuRuchuMagazynowego])
+        FROM [dbo].[ElementRuchuMagazynowego] e
+        WHERE e.[IDRuchuMagazynowego] = @DocID AND EXISTS (SELECT 1 FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuWZ] = e.[IDElementuRuchuMagazynowego] AND z.[Ilosc] > 0);
+    UPDATE [dbo].[RuchMagazynowy] SET [IDRodzajuRuchuMagazynowego] = @DstDocType, [NrDokumentu] = @NewDocumentNr, [Operator] = @NewOp, [Zmodyfikowano] = GETDATE()
+    WHERE [IDRuchuMagazynowego] = @DocID;
+    SET @El = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @El = MIN([IDElementuRuchuMagazynowego]) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @DocID AND [IDElementuRuchuMagazynowego] > @El;
+        IF @El IS NULL BREAK;
+        SELECT @Qty = ISNULL([Ilosc], 0) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @El;
+        IF @Qty * @NewOp < 0
+        BEGIN
+            IF NOT (@Qty * @OldOp < 0)
+                EXEC [dbo].[AllocateIssueElement] @El, NULL;
+        END
+        ELSE IF @Qty * @OldOp < 0
+        BEGIN
+            DELETE FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @El;
+            UPDATE d SET [Wydano] = ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0)
+            FROM [dbo].[ElementRuchuMagazynowego] d WHERE d.[IDTowaru] = (SELECT [IDTowaru] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @El);
+        END
+    END
+END');
+
+-- Joins components on a receipt into composite items: for each composite item under @GuidParam (IntParam =
+-- item, DecParam = how many) the lines of its components (dbo.ItemComponents) give up that many sets, and a
+-- line of the composite item comes in, priced at the value of the components it takes.
+EXEC (N'CREATE PROCEDURE [dbo].[ReplaceDocumentElementsWithComposedItems] @DocID int, @GuidParam nvarchar(50), @UserID int
+AS
+BEGIN
+    DECLARE @Item int, @Sets decimal(18,4), @Comp int, @Need decimal(18,4), @El int, @LQty decimal(18,4), @Take decimal(18,4), @Value decimal(18,4), @NewEl int;
+    SET @Item = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @Item = MIN([IntParam]) FROM [dbo].[Parameters] WHERE [GUID] = @GuidParam AND [IntParam] > @Item;
+        IF @Item IS NULL BREAK;
+        SELECT @Sets = SUM([DecParam]) FROM [dbo].[Parameters] WHERE [GUID] = @GuidParam AND [IntParam] = @Item;
+        IF ISNULL(@Sets, 0) <= 0 CONTINUE;
+        SET @Value = 0;
+        SET @Comp = 0;
+        WHILE 1 = 1
+        BEGIN
+            SELECT @Comp = MIN([IDComponent]) FROM [dbo].[ItemComponents] WHERE [IDItem] = @Item AND [IDComponent] > @Comp;
+            IF @Comp IS NULL BREAK;
+            SELECT @Need = @Sets * ISNULL(SUM([Amount]), 0) FROM [dbo].[ItemComponents] WHERE [IDItem] = @Item AND [IDComponent] = @Comp;
+            WHILE @Need > 0
+            BEGIN
+                SET @El = NULL;
+                SELECT TOP 1 @El = [IDElementuRuchuMagazynowego], @LQty = [Ilosc] FROM [dbo].[ElementRuchuMagazynowego]
+                WHERE [IDRuchuMagazynowego] = @DocID AND [IDTowaru] = @Comp AND [Ilosc] > 0 ORDER BY [IDElementuRuchuMagazynowego];
+                IF @El IS NULL BREAK;
+                SET @Take = CASE WHEN @LQty < @Need THEN @LQty ELSE @Need END;
+                SELECT @Value = @Value + @Take * ISNULL([CenaJednostkowa], 0) FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @El;
+                IF @Take >= @LQty
+                BEGIN
+                    DELETE FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] = @El;
+                    DELETE FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @El;
+                END
+                ELSE
+                    UPDATE [dbo].[ElementRuchuMagazynowego] SET [Ilosc] = [Ilosc] - @Take, [Zmodyfikowano] = GETDATE(), [Uzytkownik] = @UserID
+                    WHERE [IDElementuRuchuMagazynowego] = @El;
+                SET @Need = @Need - @Take;
+            END
+        END
+        SET @NewEl = NULL;
+        EXEC [dbo].[InsertWarehouseElement] @DocID, @Item, @Sets, NULL, NULL, @UserID, NULL, NULL, NULL, @NewEl OUTPUT;
+        UPDATE [dbo].[ElementRuchuMagazynowego] SET [CenaJednostkowa] = ROUND(@Value / @Sets, 4) WHERE [IDElementuRuchuMagazynowego] = @NewEl;
+    END
+END');
 
 -- end of issue 17 objects
 -- Reports, dedicated reports, repairs and migration (issue 21)
