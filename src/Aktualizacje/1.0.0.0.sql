@@ -2021,7 +2021,7 @@ RETURNS decimal(18,4)
 AS
 BEGIN
     DECLARE @sum decimal(18,4);
-    SELECT @sum = SUM([dbo].[InvoiceGrossValue](i.[IDInvoice], 1) - ISNULL((SELECT SUM(c.[Amount]) FROM [dbo].[CashDocuments] c WHERE c.[IDInvoice] = i.[IDInvoice]), 0))
+    SELECT @sum = SUM([dbo].[InvoiceGrossValue](i.[IDInvoice], 1) - ISNULL((SELECT SUM(p.[Amount]) FROM [dbo].[PaymentRelations] p WHERE p.[IDInvoice] = i.[IDInvoice]), 0))
     FROM [dbo].[Invoices] i
     WHERE i.[IDAccount] = @AccountID AND i.[IDInvoiceType] IN (17, 19, 22, 23) AND ISNULL(i.[Paid], 0) = 0;
     RETURN ISNULL(@sum, 0);

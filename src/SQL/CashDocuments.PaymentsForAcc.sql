@@ -1,0 +1,17 @@
+-- Payment documents of the account (@AccountID = 0: documents with no account), optionally of one type
+-- (@DocType NULL = all) and warehouse (@WarehouseID NULL = all).
+SELECT c.[IDCashDocument], c.[Number] AS [Numer Dokumentu], c.[Date] AS [Data], t.[Nazwa] AS [Typ],
+    CAST(c.[Amount] AS decimal(18,2)) AS [Kwota], cu.[ShortName] AS [Waluta],
+    CAST(ISNULL((SELECT SUM(p.[Amount]) FROM [dbo].[PaymentRelations] p WHERE p.[IDCashDocument] = c.[IDCashDocument]), 0) AS decimal(18,2)) AS [Rozliczono],
+    (SELECT TOP 1 i.[Number] FROM [dbo].[PaymentRelations] p JOIN [dbo].[Invoices] i ON i.[IDInvoice] = p.[IDInvoice]
+     WHERE p.[IDCashDocument] = c.[IDCashDocument] ORDER BY p.[IDPaymentRelation]) AS [Faktura],
+    m.[Nazwa] AS [Magazyn], c.[Remarks] AS [Uwagi]
+FROM [dbo].[CashDocuments] c
+LEFT JOIN [dbo].[Currencies] cu ON cu.[IDCurrency] = c.[IDCurrency]
+LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = c.[IDWarehouse]
+LEFT JOIN [dbo].[RodzajRuchuMagazynowego] t ON t.[IDRodzajuRuchuMagazynowego] = ISNULL(c.[IDType], c.[DocType])
+WHERE ((@AccountID = 0 AND c.[IDAccount] IS NULL) OR c.[IDAccount] = @AccountID)
+  AND (@DocType IS NULL OR ISNULL(c.[IDType], c.[DocType]) = @DocType)
+  AND (@WarehouseID IS NULL OR c.[IDWarehouse] = @WarehouseID)
+  AND (@ShowUserDocsOnly = 0 OR c.[IDUser] = @_UserID)
+ORDER BY c.[Date] DESC, c.[IDCashDocument] DESC
