@@ -1,0 +1,1 @@
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [IDCurrency] IS NOT NULL AND [IDCurrency] <> @BaseCurrID) THEN 1 ELSE 0 END

@@ -1,0 +1,1 @@
+SELECT CASE WHEN EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [IDVatCurrency] IS NOT NULL AND [IDVatCurrency] <> @BaseCurrID) THEN 1 ELSE 0 END
