@@ -1,0 +1,1 @@
+SELECT TOP 1 [IDInvoice] FROM [dbo].[Invoices] WHERE [IDInvoiceType] = @DocType ORDER BY [IDInvoice] DESC
