@@ -4580,5 +4580,81 @@ BEGIN
     END CATCH
 END');
 
+-- Invoices, orders and rental (remaining procedures).
+
+-- Interbranch transfer (MM) to @DstWarehouseID, or a location change (to @LocationID), of what a customer
+-- order still has to realize, as far as the stock covers it. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInterbranchTransferFromOrder] @OrderID int, @DocumentNumber nvarchar(255), @DstWarehouseID int, @UserID int,
+    @DocumentType int, @LocationID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    EXEC [dbo].[GenerateWarehouseTransferFromOrder] @OrderID, @DocumentNumber, @UserID, @DocumentType, NULL, 2, @DocumentID OUTPUT, NULL;
+    IF @DocumentID IS NULL RETURN;
+    UPDATE [dbo].[RuchMagazynowy] SET [IDMagazynuZ] = [IDMagazynu], [IDMagazynuDo] = @DstWarehouseID WHERE [IDRuchuMagazynowego] = @DocumentID;
+    IF @LocationID IS NOT NULL
+        UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDWarehouseLocation] = @LocationID WHERE [IDRuchuMagazynowego] = @DocumentID;
+END');
+
+-- Warehouse document of type @DocumentType from a reservation: its lines, in its warehouse, to its account.
+-- State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWarehouseTransferFromReservation] @ReservationID int, @Number nvarchar(255), @DocumentType int, @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @War int, @Acc int, @Item int, @Qty decimal(18,4), @Rem nvarchar(max), @OrderLine int, @El int;
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [NrDokumentu] = @Number AND [IDRodzajuRuchuMagazynowego] = @DocumentType)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    SELECT @War = [IDWarehouse], @Acc = [IDAccount] FROM [dbo].[Reservations] WHERE [IDReservation] = @ReservationID;
+    EXEC [dbo].[CreateDocument] NULL, N'''', @DocumentType, @War, @Number, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+    DECLARE curResLines CURSOR LOCAL FOR
+        SELECT [IDItem], [Quantity], [Remarks], [IDOrderLine] FROM [dbo].[ReservationLines]
+        WHERE [IDReservation] = @ReservationID AND ISNULL([Quantity], 0) > 0 ORDER BY [IDReservationLine];
+    OPEN curResLines;
+    FETCH NEXT FROM curResLines INTO @Item, @Qty, @Rem, @OrderLine;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        EXEC [dbo].[InsertWarehouseElement] @DocumentID, @Item, @Qty, NULL, @Rem, @UserID, @OrderLine, NULL, NULL, @El OUTPUT;
+        FETCH NEXT FROM curResLines INTO @Item, @Qty, @Rem, @OrderLine;
+    END
+    CLOSE curResLines;
+    DEALLOCATE curResLines;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT r.[IDReservation], r.[IDType], @DocumentID, @DocumentType, GETDATE() FROM [dbo].[Reservations] r WHERE r.[IDReservation] = @ReservationID;
+END');
+
+-- Warehouse document of type @DocumentType from a weight ticket: a line per ticket line (its quantity, else its
+-- net weight), in the ticket's warehouse, to its account. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateWarehouseTransferFromWeightDocument] @WeightDocumentID int, @Number nvarchar(255), @DocumentType int, @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @War int, @Acc int, @Item int, @Qty decimal(18,4), @Rem nvarchar(max), @El int;
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [NrDokumentu] = @Number AND [IDRodzajuRuchuMagazynowego] = @DocumentType)
+    BEGIN
+        RAISERROR (@Number, 16, 2);
+        RETURN;
+    END
+    SELECT @War = [IDWarehouse], @Acc = [IDAccount] FROM [dbo].[WeightDocuments] WHERE [IDWeightDocument] = @WeightDocumentID;
+    EXEC [dbo].[CreateDocument] NULL, N'''', @DocumentType, @War, @Number, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+    UPDATE m SET [TransportNumber] = w.[TransportNumber] FROM [dbo].[RuchMagazynowy] m, [dbo].[WeightDocuments] w
+    WHERE m.[IDRuchuMagazynowego] = @DocumentID AND w.[IDWeightDocument] = @WeightDocumentID;
+    DECLARE curWeightLines CURSOR LOCAL FOR
+        SELECT [IDItem], ISNULL(NULLIF([Quantity], 0), [WeightNet]), [Remarks] FROM [dbo].[WeightDocumentLines]
+        WHERE [IDWeightDocument] = @WeightDocumentID AND [IDItem] IS NOT NULL ORDER BY [IDWeightDocumentLine];
+    OPEN curWeightLines;
+    FETCH NEXT FROM curWeightLines INTO @Item, @Qty, @Rem;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        IF ISNULL(@Qty, 0) <> 0
+            EXEC [dbo].[InsertWarehouseElement] @DocumentID, @Item, @Qty, NULL, @Rem, @UserID, NULL, NULL, NULL, @El OUTPUT;
+        FETCH NEXT FROM curWeightLines INTO @Item, @Qty, @Rem;
+    END
+    CLOSE curWeightLines;
+    DEALLOCATE curWeightLines;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT w.[IDWeightDocument], w.[IDType], @DocumentID, @DocumentType, GETDATE() FROM [dbo].[WeightDocuments] w WHERE w.[IDWeightDocument] = @WeightDocumentID;
+END');
+
 -- end of issues 18, 19 procedures
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
