@@ -92,5 +92,19 @@ namespace magazyn.Tests
             Assert.Equal("<p>" + number + " | [Dokument.Inne]</p>",
                 MailUtils.PrepareBody("<p>[Dokument.Numer] |[Kontrahent.Nazwa] [Dokument.Inne]</p>", doc, RRM.Dostawa));
         }
+            [Fact]
+        public void UnusedInvoiceNumbersListTheGap()
+        {
+            int item = ReportTestData.NewItem("Leaks");
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int n = int.Parse(DocumentNumberManager.Instance.GenerateNumberMCA(RRM.Faktura).Split('/')[1]);
+            int year = DateTime.Now.Year;
+            dao.SetDocumentNumber(ReportTestData.NewInvoice(RRM.Faktura, DateTime.Now, 1, (item, 1m, 1m)), "FV/" + n + "/" + year);
+            dao.SetDocumentNumber(ReportTestData.NewInvoice(RRM.Faktura, DateTime.Now, 1, (item, 1m, 1m)), "FV/" + (n + 2) + "/" + year);
+            Assert.True(DocumentNumberManager.Instance.ExistNumerationLeaks(RRM.Faktura, Magazyny.AktualnyMagazyn.Id));
+            var unused = DocumentNumberManager.Instance.GetNotUsedNumbers(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, true);
+            Assert.Contains("FV/" + (n + 1) + "/" + year, unused);
+            Assert.DoesNotContain("FV/" + n + "/" + year, unused);
+        }
     }
 }
