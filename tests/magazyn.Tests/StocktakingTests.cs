@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Model.Documents;
+using magazyn.Logika.Model.Elements;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Stocktaking (jobs.md §3): a stocktake made from the actual stock the way the new-stocktake
+    /// wizard makes it, counted, and approved into a stock correction, in a warehouse of its own.
+    /// </summary>
+    [Collection("Database")]
+    public class StocktakingTests
+    {
+        public StocktakingTests(DatabaseFixture database)
+        {
+            WarehouseSession.Open();
+        }
+
+        [Fact]
+        public void StocktakeFromActualStockApprovedCorrectsTheStock()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("REM-" + symbol, symbol);
+            int item = ArticlesDAO.Instance.AddArticle("REM-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+            DocumentDAO delivery = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            int pz = delivery.CreateDocument(RRM.Dostawa, DateTime.Now.AddDays(-1), warehouse, Ustawienia.IdUzytkownika);
+            delivery.SaveElement(pz, 0, item, 10m, 5m, "", null);
+            InventoryDAO dao = (InventoryDAO)DocumentDAOFactory.CreateDAO(RRM.Remanent);
+
+            int inventory = dao.CreateActualStateBasedInventory(RRM.Remanent, warehouse, DateTime.Now, "REM " + symbol, false, false);
+            List<DocumentElement> lines = dao.GetElements(inventory);
+            Assert.Single(lines);
+            Assert.Equal(10m, lines[0].Amount);
+            dao.SaveElement(inventory, lines[0].ID, item, 6m, 5m, "", null);
+            int correction = dao.ApproveInventory(inventory);
+
+            Assert.Equal(6m, WarehouseSession.Stock(item));
+            Assert.Equal(RRM.Korekta, DocumentDAOFactory.CreateDAO(correction).GetDocumentType(correction));
+            Assert.Equal(correction, dao.GetGeneratedCorrectionID(inventory));
+        }
+    }
+}
