@@ -3910,7 +3910,7 @@ BEGIN
         INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [IDKontrahenta], [IDCompany], [IDCurrency], [Data], [NrDokumentu], [Uwagi],
             [Operator], [Utworzono], [Zmodyfikowano], [IsFinished], [IsTwoStepAssembly])
         VALUES (@DocTypeID, @WarehouseID, @UserID, @AccountID, @Company, @DefCurr, @Date, @Number, @Remarks,
-            CASE WHEN @Base = 9 THEN -1 WHEN @Base IN (6, 8, 13, 27, 33) THEN 1 ELSE @Op END, GETDATE(), GETDATE(), 0, 0);
+            CASE WHEN @Base = 9 THEN -1 WHEN @Base IN (6, 8, 13, 27, 33) THEN 1 WHEN @Base = 12 THEN 0 ELSE @Op END, GETDATE(), GETDATE(), 0, 0);
         SET @ID = CAST(SCOPE_IDENTITY() AS int);
         IF @Base IN (25, 26)
             INSERT INTO [dbo].[RentalDocuments] ([IDDocument], [IDRuchuMagazynowego], [IDRodzajuRuchuMagazynowego], [DateFrom], [IssuedDate])

@@ -42,5 +42,25 @@ namespace magazyn.Tests
             Assert.Equal(RRM.Korekta, DocumentDAOFactory.CreateDAO(correction).GetDocumentType(correction));
             Assert.Equal(correction, dao.GetGeneratedCorrectionID(inventory));
         }
+
+        [Fact]
+        public void OpeningBalanceChangesStockOnlyOnceApproved()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("BO-" + symbol, symbol);
+            int item = ArticlesDAO.Instance.AddArticle("BO-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+            OpeningBalanceDAO dao = (OpeningBalanceDAO)DocumentDAOFactory.CreateDAO(RRM.BilansOtwarcia);
+            int bo = dao.CreateDocument(RRM.BilansOtwarcia, DateTime.Now.AddDays(-1), warehouse, Ustawienia.IdUzytkownika);
+            dao.SaveElement(bo, 0, item, 8m, 3m, "", null);
+            Assert.Equal(0m, WarehouseSession.Stock(item));
+            Document doc = dao.GetDocument(new DocumentID(bo, RRM.BilansOtwarcia));
+            List<string> later;
+            Assert.True(dao.IsApprovable(doc, out later));
+
+            dao.Approve(doc);
+
+            Assert.True(dao.IsApproved(bo));
+            Assert.Equal(8m, WarehouseSession.Stock(item));
+        }
     }
 }
