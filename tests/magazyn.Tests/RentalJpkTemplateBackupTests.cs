@@ -45,6 +45,23 @@ namespace magazyn.Tests
         }
 
         [Fact]
+        public void ReservedItemsReportListsTheReservationLinesOfTheItem()
+        {
+            int item = TestData.Article("Rez");
+            var dao = (ReservationsDAO)DocumentDAOFactory.CreateDAO(RRM.Rezerwacja);
+            int reservation = dao.CreateDocument(RRM.Rezerwacja, 1, 1);
+            dao.SaveElement(new ReservationElement { ID = -1, DocumentID = reservation, ArticleID = item, Amount = 4, Comment = "" });
+
+            DataTable rows = TestData.Report("Raporty.ReservedItemsReport.sql", new SqlParameter("@IsActive", DBNull.Value),
+                new SqlParameter("@ItemID", item), new SqlParameter("@StartDate", DateTime.Today.AddDays(-1)),
+                new SqlParameter("@EndDate", DateTime.Today.AddDays(1)), new SqlParameter("@AccountID", DBNull.Value),
+                new SqlParameter("@Lang", T.Language), new SqlParameter("@FilterStartDate", true));
+            DataRow row = rows.Rows.Cast<DataRow>().Single();
+            Assert.Equal(reservation, (int)row["IDReservation"]);
+            Assert.Equal(4m, (decimal)row["Ilość"]);
+        }
+
+        [Fact]
         public void JpkMagazynHoldsTheReceiptsOfThePeriod()
         {
             int item = TestData.Article("JPK");
