@@ -1,7 +1,7 @@
 DECLARE @ID int;
 SELECT TOP 1 @ID = d.[IDTowaru] FROM [dbo].[Towar] s JOIN [dbo].[Towar] d ON d.[Nazwa] = s.[Nazwa] AND ISNULL(d.[KodKreskowy], '') = ISNULL(s.[KodKreskowy], '')
     AND d.[IDJednostkiMiary] = s.[IDJednostkiMiary] AND d.[IDMagazynu] = @IDMagazynuDocelowego
-WHERE s.[IDTowaru] = @IDStaregoTowaru AND ISNULL(d.[Archiwalny], 0) = 0;
+WHERE s.[IDTowaru] = @IDStaregoTowaru AND s.[IDMagazynu] <> @IDMagazynuDocelowego AND ISNULL(d.[Archiwalny], 0) = 0;
 IF @ID IS NULL
 BEGIN
     INSERT INTO [dbo].[Towar] ([IDJednostkiMiary], [IDMagazynu], [IDGrupyTowarow], [IDVatRate], [IDDostawcy], [RentUnitID], [Nazwa], [KodKreskowy],
