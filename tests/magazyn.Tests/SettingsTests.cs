@@ -1,0 +1,56 @@
+using System;
+using magazyn.Logika.DAO;
+using magazyn.Logika.Model;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>Jobs of jobs.md §18: program settings (frmUstawienia saves through Ustawienia), company data, currencies.</summary>
+    [Collection("Database")]
+    public class SettingsTests
+    {
+        public SettingsTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        [Fact]
+        public void SettingIsSavedAndReadBack()
+        {
+            string name = "Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal("brak", Ustawienia.WczytajUstawienie(name, "brak"));
+            Assert.True(Ustawienia.WczytajUstawienieBool(name, true));
+            Ustawienia.Write(name, false);
+            Assert.False(Ustawienia.WczytajUstawienieBool(name, true));
+            Ustawienia.ZapiszUstawienie(true, name);                // the second save updates the row
+            Assert.True(Ustawienia.ReadBool(name));
+            Ustawienia.Write(name, 42);
+            Assert.Equal(42, Ustawienia.ReadInt(name, 0));
+            Assert.Equal("42", Ustawienia.WczytajUstawienie(name));
+        }
+
+        [Fact]
+        public void CompanyDataIsSavedAsTheFirmRecord()
+        {
+            int id = ContractorDAO.Instance.GetMainCompanyAccountID();
+            Assert.True(id > 0);
+            Contractor firm = ContractorDAO.Instance.GetFirm();
+            Assert.Equal(id, firm.Id);
+            firm.Name = Session.Unique("Firma");
+            firm.Nip = "5260001246";
+            ContractorDAO.Instance.SaveFirm(firm);
+            Assert.Equal(firm.Name, ContractorDAO.Instance.GetFirm().Name);
+            Assert.Equal("5260001246", ContractorDAO.Instance.GetNip(id));
+        }
+
+        [Fact]
+        public void CurrencyNamesMustBeUnique()
+        {
+            int eur = CurrencyDAO.Instance.FindCurrency("EUR");
+            Assert.False(CurrencyDAO.Instance.IsCurrencyShortNameUnique("EUR", -1));
+            Assert.True(CurrencyDAO.Instance.IsCurrencyShortNameUnique("EUR", eur));
+            Assert.True(CurrencyDAO.Instance.IsCurrencyShortNameUnique("XQZ", -1));
+            Assert.Equal("EUR", CurrencyDAO.Instance.GetCurrency(eur).ShortName);
+        }
+    }
+}
