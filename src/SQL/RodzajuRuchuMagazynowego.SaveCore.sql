@@ -8,7 +8,7 @@ ELSE
 BEGIN
     INSERT INTO [dbo].[RodzajRuchuMagazynowego] ([Nazwa], [IDVatRate], [ShortName], [DbName], [IDParent], [Operator], [TemplateTypeID], [AccountType], [NumberTemplate],
         [BlockadeType], [BlockadeValue], [IsAccountMandatory], [IsNumberUnique])
-    SELECT @Name, @VatID, @ShortName, @DbName, @ParentID, p.[Operator], p.[TemplateTypeID], p.[AccountType], @ShortName + N'/{NR}/{RRRR}', -1, -1, 0, 1
+    SELECT @Name, @VatID, @ShortName, @DbName, @ParentID, p.[Operator], p.[TemplateTypeID], p.[AccountType], @ShortName + N'/$/yyyy', -1, -1, 0, 1
     FROM (SELECT 1 AS [x]) d LEFT JOIN [dbo].[RodzajRuchuMagazynowego] p ON p.[IDRodzajuRuchuMagazynowego] = @ParentID;
     SELECT CAST(SCOPE_IDENTITY() AS int);
 END

@@ -246,6 +246,7 @@ namespace magazyn.Forms.Documents.Invoices
                         element.PriceNet = CurrencyHelper.Recalculate(PriceNet, m_currencyID, Ustawienia.DefaultCurrency.ID, m_currencyRate);
                         element.PriceGross = CurrencyHelper.Recalculate(PriceGross, m_currencyID, Ustawienia.DefaultCurrency.ID, m_currencyRate);
                     }
+                    element.Discount = 0;
                     element.Comment = txtComment.Text;
                     m_elementID = m_dao.SaveElement(element);
                 }

@@ -1,0 +1,118 @@
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Managers.Documents;
+using magazyn.Logika.Model.Documents;
+using magazyn.Logika.Model.Documents.Invoices;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>Invoices and receipts (jobs.md §5) through InvoiceDAO / InvoiceManager as the editors call them.</summary>
+    [Collection("Database")]
+    public class InvoiceTests
+    {
+        public InvoiceTests(DatabaseFixture database)
+        {
+            DocumentTestData.Login();
+        }
+
+        private static InvoiceDAO Dao(RRM type)
+        {
+            return (InvoiceDAO)DocumentDAOFactory.CreateDAO(type);
+        }
+
+        /// <summary>A document of the type with one line: 2 x 10.00 net / 12.30 gross at 23%.</summary>
+        private static int NewInvoice(RRM type, InvoiceAlgorithms alg)
+        {
+            InvoiceDAO dao = Dao(type);
+            int id = dao.CreateDocument(type, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, alg);
+            dao.SetDocumentAccount(id, DocumentTestData.NewContractor());
+            DocumentTestData.AddInvoiceLine(dao, id, DocumentTestData.NewArticle(), 2, 10.00m, 12.30m);
+            return id;
+        }
+
+        [Fact]
+        public void SalesInvoiceSumsNetVatAndGrossOfItsLines()
+        {
+            int id = NewInvoice(RRM.Faktura, InvoiceAlgorithms.Netto);
+            var invoice = (Invoice)Dao(RRM.Faktura).GetDocument(id);
+            Assert.Equal(RRM.Faktura, invoice.Type);
+            Assert.Equal(20.00m, invoice.NetValueDC);
+            Assert.Equal(4.60m, invoice.VatValueDC);
+            Assert.Equal(24.60m, invoice.GrossValueDC);
+        }
+
+        [Fact]
+        public void ReceiptTakesItsGrossFromTheLines()
+        {
+            InvoiceDAO dao = Dao(RRM.Paragon);
+            int id = dao.CreateDocument(RRM.Paragon, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Assert.Equal((int)InvoiceAlgorithms.Brutto, ((Invoice)dao.GetDocument(id)).Algorithm);
+            DocumentTestData.AddInvoiceLine(dao, id, DocumentTestData.NewArticle(), 1, 10.00m, 12.30m);
+            Assert.Equal(12.30m, dao.GetGrossValue(id, InvoiceValueTypes.Absolut));
+            Assert.Equal(10.00m, dao.GetNetValue(id));
+        }
+
+        [Fact]
+        public void InvoiceCorrectionStartsFromTheCorrectedInvoice()
+        {
+            int id = NewInvoice(RRM.Faktura, InvoiceAlgorithms.Netto);
+            bool isNew;
+            int corrID = new InvoiceManager(RRM.KorektaFaktury).CreateInvoiceCorrection(id, out isNew);
+            InvoiceDAO dao = Dao(RRM.KorektaFaktury);
+            Assert.True(isNew);
+            Assert.Equal(RRM.KorektaFaktury, dao.GetDocumentType(corrID));
+            Assert.Equal(id, dao.GetRelatedInvoice(corrID));
+            Assert.Single(dao.GetInvoiceElements(corrID));
+            Assert.Equal(24.60m, dao.GetGrossValue(corrID, InvoiceValueTypes.Absolut));
+            Assert.Equal(0m, dao.GetGrossValue(corrID, InvoiceValueTypes.Diff));
+            // the next correction is made from this one
+            Assert.Equal(corrID, dao.FindLastCorrectionForInvoice(id, RRM.Faktura));
+        }
+
+        [Fact]
+        public void ReceiptCorrectionIsAReceiptCorrection()
+        {
+            InvoiceDAO dao = Dao(RRM.Paragon);
+            int id = dao.CreateDocument(RRM.Paragon, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            DocumentTestData.AddInvoiceLine(dao, id, DocumentTestData.NewArticle(), 1, 10.00m, 12.30m);
+            bool isNew;
+            int corrID = new InvoiceManager(RRM.KorektaParagonu).CreateInvoiceCorrection(id, out isNew);
+            Assert.Equal(RRM.KorektaParagonu, dao.GetDocumentType(corrID));
+            Assert.Equal(12.30m, dao.GetGrossValue(corrID, InvoiceValueTypes.Absolut));
+        }
+
+        [Fact]
+        public void ProformaTurnsIntoASalesInvoice()
+        {
+            int id = NewInvoice(RRM.FakturaProforma, InvoiceAlgorithms.Netto);
+            InvoiceDAO dao = Dao(RRM.FakturaProforma);
+            int invID = dao.GenerateInvoiceFromProforma(id, RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Assert.Equal(RRM.Faktura, dao.GetDocumentType(invID));
+            Assert.Equal(dao.GetCompanyID(id), dao.GetCompanyID(invID));
+            Assert.Equal(24.60m, dao.GetGrossValue(invID, InvoiceValueTypes.Absolut));
+        }
+
+        [Fact]
+        public void AdvanceInvoiceStartsAChain()
+        {
+            InvoiceDAO dao = Dao(RRM.FakturaZaliczkowa);
+            int id = dao.CreateAdvanceInvoice(-1, RRM.FakturaZaliczkowa, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Assert.Equal(RRM.FakturaZaliczkowa, dao.GetDocumentType(id));
+            int nextID = dao.CreateAdvanceInvoice(id, RRM.FakturaZaliczkowa, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Assert.Equal(nextID, dao.GetLastAdvanceInvoice(id));
+        }
+
+        [Fact]
+        public void PurchaseInvoiceAndItsCorrection()
+        {
+            int id = NewInvoice(RRM.FakturaZakupowa, InvoiceAlgorithms.Netto);
+            InvoiceDAO dao = Dao(RRM.FakturaZakupowa);
+            Assert.Equal(RRM.FakturaZakupowa, dao.GetDocumentType(id));
+            Assert.Equal(24.60m, dao.GetGrossValue(id, InvoiceValueTypes.Absolut));
+            bool isNew;
+            int corrID = new InvoiceManager(RRM.KorektaFakturyZakupowej).CreateInvoiceCorrection(id, out isNew);
+            Assert.Equal(RRM.KorektaFakturyZakupowej, dao.GetDocumentType(corrID));
+            Assert.Equal(id, dao.GetRelatedInvoice(corrID));
+        }
+    }
+}
