@@ -4616,7 +4616,7 @@ BEGIN
     SELECT [IDOrder], [IDOrderType], @DocumentID, @OrderType, GETDATE() FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
 END');
 
--- Supplier order for @SupplierID from customer orders (@OrdersGUID, IntParam): the items whose supplier it is,
+-- Supplier order for @SupplierID (0: one order for all suppliers) from customer orders (@OrdersGUID, IntParam): the items whose supplier it is,
 -- one line per item (and remark with @GroupByRemarks), at their purchase price. @AmountsAlogrithm 0: what the
 -- orders still have to realize; otherwise only the part the warehouse stock does not cover.
 EXEC (N'CREATE PROCEDURE [dbo].[GenerateOrderFromOrders] @OrderNumber nvarchar(255), @SupplierID int, @OrdersGUID nvarchar(50), @UserID int, @WarehouseID int, @GroupByRemarks bit,
@@ -4628,13 +4628,13 @@ BEGIN
     INSERT INTO @L ([ItemID], [Remarks], [Qty])
     SELECT l.[IDItem], CASE WHEN ISNULL(@GroupByRemarks, 0) = 1 THEN l.[Remarks] END, SUM([dbo].[OrderLineToBeRealised](l.[IDOrderLine]))
     FROM [dbo].[OrderLines] l JOIN [dbo].[Parameters] p ON p.[IntParam] = l.[IDOrder] JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
-    WHERE p.[GUID] = @OrdersGUID AND t.[IDDostawcy] = @SupplierID AND ISNULL(t.[Usluga], 0) = 0
+    WHERE p.[GUID] = @OrdersGUID AND (ISNULL(@SupplierID, 0) = 0 OR t.[IDDostawcy] = @SupplierID) AND ISNULL(t.[Usluga], 0) = 0
     GROUP BY l.[IDItem], CASE WHEN ISNULL(@GroupByRemarks, 0) = 1 THEN l.[Remarks] END;
     IF ISNULL(@AmountsAlogrithm, 0) <> 0
         UPDATE @L SET [Qty] = [Qty] - CASE WHEN [dbo].[IloscTowaru]([ItemID], NULL, NULL, @WarehouseID) > 0 THEN [dbo].[IloscTowaru]([ItemID], NULL, NULL, @WarehouseID) ELSE 0 END;
     DELETE FROM @L WHERE [Qty] <= 0;
     INSERT INTO [dbo].[Orders] ([IDOrderType], [IDAccount], [IDUser], [IDWarehouse], [IDCurrency], [IDCurrencyRate], [IDCompany], [Date], [Number], [IDPaymentType])
-    SELECT 14, @SupplierID, @UserID, @WarehouseID,
+    SELECT 14, NULLIF(@SupplierID, 0), @UserID, @WarehouseID,
         ISNULL(@CurrencyID, (SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency'')), @CurrencyRateID,
         (SELECT [IDCompany] FROM [dbo].[Magazyn] WHERE [IDMagazynu] = @WarehouseID), GETDATE(), @OrderNumber,
         ISNULL((SELECT [IDPaymentType] FROM [dbo].[Kontrahent] WHERE [IDKontrahenta] = @SupplierID), (SELECT TOP 1 [IDPaymentType] FROM [dbo].[PaymentTypes] WHERE [IsDefault] = 1 ORDER BY [IDPaymentType]));

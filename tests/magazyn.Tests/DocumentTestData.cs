@@ -15,6 +15,7 @@ namespace magazyn.Tests
         public static void Login()
         {
             Ustawienia.IdUzytkownika = 1;
+            Ustawienia.WczytajUstawieniaZBazy();
             if (Magazyny.AktualnyMagazyn == null)
                 Magazyny.AktualnyMagazyn = new Magazyn(1, SelvaRioDAO.Instance.GetWarehouseName(1), SelvaRioDAO.Instance.GetWarehouseSymbol(1));
         }

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Model.Documents;
+using magazyn.Logika.Model.Documents.Invoices;
+using magazyn.Logika.Model.Elements;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>Orders and offers (jobs.md §4) through OrderDAO as frmOrderEdit / frmOrders call it.</summary>
+    [Collection("Database")]
+    public class OrderTests
+    {
+        private readonly OrderDAO m_dao = new OrderDAO();
+
+        public OrderTests(DatabaseFixture database)
+        {
+            DocumentTestData.Login();
+        }
+
+        /// <summary>An order of the type for a new contractor with one line: qty x 10.00 net / 12.30 gross.</summary>
+        private int NewOrder(RRM type, int articleID, decimal qty)
+        {
+            int id = m_dao.CreateDocument(type, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            m_dao.SetDocumentAccount(id, DocumentTestData.NewContractor());
+            OrderElement element = (OrderElement)m_dao.CreateDocumentElement();
+            element.DocumentID = id;
+            element.ArticleID = articleID;
+            element.Amount = qty;
+            element.VatRateID = DocumentTestData.Vat23;
+            element.PriceNet = 10.00m;
+            element.PriceGross = 12.30m;
+            element.Comment = "";
+            m_dao.SaveElement(element);
+            return id;
+        }
+
+        [Fact]
+        public void SupplierOrderBecomesADeliveryAndCustomerOrderAWZ()
+        {
+            int article = DocumentTestData.NewArticle();
+            int zd = NewOrder(RRM.ZamowienieDoDostawcy, article, 5);
+            DocumentDAO wtDao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            int pz = m_dao.GenerateDocument(zd, RRM.ZamowienieDoDostawcy, RRM.Dostawa, Ustawienia.IdUzytkownika);
+            Assert.Equal(RRM.Dostawa, wtDao.GetDocumentType(pz));
+            Assert.Equal(1, wtDao.GetElementsCount(pz));
+
+            int zo = NewOrder(RRM.ZamowienieOdOdbiorcy, article, 2);
+            int wz = m_dao.GenerateDocument(zo, RRM.ZamowienieOdOdbiorcy, RRM.Sprzedaz, Ustawienia.IdUzytkownika);
+            Assert.Equal(RRM.Sprzedaz, wtDao.GetDocumentType(wz));
+            Assert.Equal(m_dao.GetAccountID(zo), wtDao.GetAccountID(wz));
+            Assert.Equal(1, wtDao.GetElementsCount(wz));
+        }
+
+        [Fact]
+        public void CustomerOrderBecomesAnInvoice()
+        {
+            int zo = NewOrder(RRM.ZamowienieOdOdbiorcy, DocumentTestData.NewArticle(), 2);
+            int inv = m_dao.GenerateDocument(zo, RRM.ZamowienieOdOdbiorcy, RRM.Faktura, Ustawienia.IdUzytkownika);
+            InvoiceDAO invDao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            Assert.Equal(RRM.Faktura, invDao.GetDocumentType(inv));
+            Assert.Equal(m_dao.GetAccountID(zo), invDao.GetAccountID(inv));
+            Assert.Equal(24.60m, invDao.GetGrossValue(inv, InvoiceValueTypes.Absolut));
+        }
+
+        [Fact]
+        public void OfferBecomesACustomerOrder()
+        {
+            int offer = NewOrder(RRM.Oferta, DocumentTestData.NewArticle(), 3);
+            int zo = m_dao.GenerateDocument(offer, RRM.Oferta, RRM.ZamowienieOdOdbiorcy, Ustawienia.IdUzytkownika);
+            Assert.Equal(RRM.ZamowienieOdOdbiorcy, m_dao.GetDocumentType(zo));
+            List<OrderElement> lines = m_dao.GetOrderElements(zo);
+            Assert.Single(lines);
+            Assert.Equal(3m, lines[0].Amount);
+        }
+
+        [Fact]
+        public void SupplierOrderWizardGathersCustomerOrders()
+        {
+            int article = DocumentTestData.NewArticle();
+            int zo1 = NewOrder(RRM.ZamowienieOdOdbiorcy, article, 2);
+            int zo2 = NewOrder(RRM.ZamowienieOdOdbiorcy, article, 3);
+            // supplier 0: the wizard's one order for all suppliers
+            int zd = m_dao.GenerateZDfromZO(0, new List<int> { zo1, zo2 }, false, 0, null, -1, -1);
+            Assert.Equal(RRM.ZamowienieDoDostawcy, m_dao.GetDocumentType(zd));
+            List<OrderElement> lines = m_dao.GetOrderElements(zd);
+            Assert.Single(lines);
+            Assert.Equal(5m, lines[0].Amount);
+        }
+    }
+}
