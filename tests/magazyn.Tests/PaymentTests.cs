@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
 using System.IO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DataImport.Payments;
@@ -71,9 +74,11 @@ namespace magazyn.Tests
         }
 
         [Fact]
-        public void CashStockFollowsCashInAndOut()
+        public void CashReportShowsCashInAndOutAndTheStock()
         {
+            DateTime from = DateTime.Now.AddSeconds(-1);
             DateTime when = DateTime.Now.AddMinutes(1);
+            var numbers = new List<string>();
             decimal before = m_cashDao.GetCashStock(when, Magazyny.AktualnyMagazyn.Id, true);
             foreach (var entry in new[] { new { Type = RRM.KasaPrzyjmie, Amount = 100m }, new { Type = RRM.KasaWyda, Amount = 30m } })
             {
@@ -86,8 +91,22 @@ namespace magazyn.Tests
                 doc.Remarks = "";
                 doc.Amount = entry.Amount;
                 m_cashDao.SaveDocument(doc);
+                numbers.Add(doc.Number);
             }
             Assert.Equal(before + 70m, m_cashDao.GetCashStock(when, Magazyny.AktualnyMagazyn.Id, true));
+
+            // the report's query as frmCashReport binds it, no points of sale
+            var report = new DataTable();
+            using (SqlConnection connection = db.GetConnection())
+            using (var command = new SqlCommand(db.R("Raporty.CashReport.sql").Replace("@POSIDS", "0"), connection))
+            {
+                command.Parameters.AddRange(new[] { new SqlParameter("@DateFrom", from), new SqlParameter("@DateTo", when),
+                    new SqlParameter("@WarehouseID", Magazyny.AktualnyMagazyn.Id), new SqlParameter("@DefaultCurrencyID", Ustawienia.DefaultCurrency.ID),
+                    new SqlParameter("@IsPointOfSalesActive", false) });
+                new SqlDataAdapter(command).Fill(report);
+            }
+            Assert.Equal(100m, report.Select("[Numer dokumentu] = '" + numbers[0] + "'").Single()["Kwota"]);
+            Assert.Equal(-30m, report.Select("[Numer dokumentu] = '" + numbers[1] + "'").Single()["Kwota"]);
         }
 
         [Fact]
