@@ -1,6 +1,7 @@
--- Sales register: invoices and receipts of the chosen types (@InvTypes) and warehouses (@MagIDs; NULL: all)
--- in the period, by issue or sale date, with net and VAT per rate pivoted into columns (@STAWKI over
--- @LISTA_STAWEK) and totals; receipts already invoiced are left out when asked.
+-- Sales register: invoices and receipts of the chosen types and warehouses (none chosen: all) in the period,
+-- by issue or sale date, with net and VAT per rate pivoted into columns and totals; receipts already
+-- invoiced are left out when asked. The form replaces the type, warehouse and rate-column tokens below
+-- (not named in this comment, as the form's Replace would reach into it).
 SELECT i.[IDInvoice], i.[Number] AS [Numer faktury], i.[IssuedDate] AS [Data wystawienia], i.[InvoiceDate] AS [Data sprzedaży],
     r.[Nazwa] AS [Rodzaj dokumentu], k.[Nazwa] AS [Kontrahent], k.[NIP], c.[ShortName] AS [Waluta],
     @STAWKI

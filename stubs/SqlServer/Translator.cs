@@ -252,7 +252,7 @@ public sealed class Translator
                 }
             case UnqualifiedJoin uj:
                 {
-                    if (uj.UnqualifiedJoinType != UnqualifiedJoinType.CrossJoin) throw new TsqlError(40000, 16, 1, "CROSS/OUTER APPLY is not supported by this server.");
+                    if (uj.UnqualifiedJoinType != UnqualifiedJoinType.CrossJoin) return Apply(uj, scope);
                     return TableRef(uj.FirstTableReference, scope) + " CROSS JOIN " + TableRef(uj.SecondTableReference, scope);
                 }
             case JoinParenthesisTableReference jp:
@@ -289,6 +289,37 @@ public sealed class Translator
                     scope.Sources.Add((alias, () => cols));
                     return "(" + sql + ") AS " + Q(alias);
                 }
+            case PivotedTableReference pv:
+                {
+                    // PIVOT as conditional aggregation: one AGG(CASE WHEN pivot = value THEN valuecol END) per IN
+                    // column, grouped by the source's other columns.
+                    var inner = new Scope(scope);
+                    string src = TableRef(pv.TableReference, inner);
+                    var srcCols = new Dictionary<string, TType>(StringComparer.OrdinalIgnoreCase);
+                    foreach (var (_, c) in inner.Sources) { var d = c(); if (d != null) foreach (var kv in d) srcCols[kv.Key] = kv.Value; }
+                    string pivotName = pv.PivotColumn.MultiPartIdentifier.Identifiers.Last().Value;
+                    var valueNames = pv.ValueColumns.Select(v => v.MultiPartIdentifier.Identifiers.Last().Value).ToList();
+                    var groupCols = srcCols.Keys.Where(k => !k.Equals(pivotName, StringComparison.OrdinalIgnoreCase)
+                        && !valueNames.Any(v => v.Equals(k, StringComparison.OrdinalIgnoreCase))).ToList();
+                    string agg = pv.AggregateFunctionIdentifier.Identifiers.Last().Value.ToLowerInvariant();
+                    string pc = Expr(pv.PivotColumn, inner), vc = Expr(pv.ValueColumns[0], inner);
+                    srcCols.TryGetValue(valueNames[0], out var vt0);
+                    var cols = new Dictionary<string, TType>(StringComparer.OrdinalIgnoreCase);
+                    foreach (var g in groupCols) cols[g] = srcCols[g];
+                    var sel = groupCols.Select(g => Q(g)).ToList();
+                    foreach (var ic in pv.InColumns)
+                    {
+                        string v = ic.Value;
+                        string lit = decimal.TryParse(v, NumberStyles.Number, CultureInfo.InvariantCulture, out _) ? v : Lit(v);
+                        string when = "CASE WHEN " + pc + " = " + lit + " THEN " + vc + " END";
+                        sel.Add((agg is "count" or "count_big" ? "count(" : agg == "avg" ? "avg(" : agg + "(") + when + ") AS " + Q(v));
+                        cols[v] = agg is "count" or "count_big" ? TType.Int : vt0;
+                    }
+                    string alias = pv.Alias?.Value ?? "__pvt";
+                    scope.Sources.Add((alias, () => cols));
+                    return "(SELECT " + string.Join(", ", sel) + " FROM " + src
+                        + (groupCols.Count > 0 ? " GROUP BY " + string.Join(", ", groupCols.Select(Q)) : "") + ") AS " + Q(alias);
+                }
             case VariableTableReference vt:
                 {
                     string alias = vt.Alias?.Value ?? vt.Variable.Name;
@@ -298,6 +329,38 @@ public sealed class Translator
                 }
         }
         throw Unsupported(r);
+    }
+
+    /// <summary>Columns of CROSS/OUTER APPLY derived tables (by alias), each as the scalar subquery that yields it.</summary>
+    readonly Dictionary<string, Dictionary<string, string>> _applyCols = new(StringComparer.OrdinalIgnoreCase);
+
+    // SQLite has no lateral joins, so APPLY is taken where its right side yields at most one row (TOP 1, or
+    // aggregates without GROUP BY): each of its columns becomes a correlated scalar subquery, and CROSS APPLY
+    // keeps only the left rows for which that query returns a row.
+    string Apply(UnqualifiedJoin uj, Scope scope)
+    {
+        string left = TableRef(uj.FirstTableReference, scope);
+        if (uj.SecondTableReference is not QueryDerivedTable dt || dt.QueryExpression is not QuerySpecification qs
+            || !(qs.TopRowFilter is { Percent: false, Expression: IntegerLiteral { Value: "1" } }
+                 || qs.GroupByClause == null && qs.SelectElements.All(e => e is SelectScalarExpression { Expression: FunctionCall fc }
+                    && fc.FunctionName.Value.ToLowerInvariant() is "sum" or "count" or "count_big" or "min" or "max" or "avg")))
+            throw new TsqlError(40000, 16, 1, "CROSS/OUTER APPLY is supported by this server only over a derived table of one row (TOP 1 or aggregates).");
+        string alias = dt.Alias?.Value ?? "__apply";
+        string inner = Query(dt.QueryExpression, scope, false);
+        var types = QueryColumnTypes(dt.QueryExpression, scope);
+        var cols = new Dictionary<string, TType>(StringComparer.OrdinalIgnoreCase);
+        var subs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        for (int i = 0; i < types.Count; i++)
+        {
+            string cn = dt.Columns.Count > i ? dt.Columns[i].Value : types[i].Name;
+            if (cn == null) continue;
+            if (types[i].Type != null) cols[cn] = types[i].Type;
+            subs[cn] = "(SELECT " + (dt.Columns.Count > 0 ? "column" + (i + 1) : Q(cn)) + " FROM (" + (dt.Columns.Count > 0 ? "SELECT * FROM (" + inner + ")" : inner) + "))";
+        }
+        _applyCols[alias] = subs;
+        scope.Sources.Add((alias, () => cols));
+        if (uj.UnqualifiedJoinType == UnqualifiedJoinType.OuterApply) return left;
+        return left + " JOIN (SELECT 1) AS " + Q(alias) + " ON EXISTS(" + inner + ")";
     }
 
     static string RenameToColumnN(string inner, int n) => "SELECT * FROM (" + inner + ")";
@@ -330,6 +393,7 @@ public sealed class Translator
                     var ids = cr.MultiPartIdentifier.Identifiers;
                     if (ids.Count == 1) return Q(ids[0].Value);
                     string q = ids[^2].Value;
+                    if (_applyCols.TryGetValue(q, out var ap) && ap.TryGetValue(ids[^1].Value, out var sub)) return sub;
                     return Q(q) + "." + Q(ids[^1].Value);
                 }
             case ParenthesisExpression pe: return "(" + Expr(pe.Expression, scope) + ")";
