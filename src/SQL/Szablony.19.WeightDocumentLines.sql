@@ -1,0 +1,15 @@
+SELECT
+	CAST(ROW_NUMBER() OVER (ORDER BY l.[IDWeightDocumentLine]) AS int) AS [Nr],
+	l.[IDItem] AS [IDTowaru],
+	t.[Nazwa] AS [Nazwa towaru],
+	ISNULL(t.[KodKreskowy], N'') AS [Kod kreskowy],
+	ISNULL(j.[Nazwa], N'') AS [Jednostka miary],
+	ISNULL(l.[Quantity], 0) AS [Ilość],
+	ISNULL(l.[WeightGross], 0) AS [Waga brutto],
+	ISNULL(l.[WeightNet], 0) AS [Waga netto],
+	ISNULL(l.[Remarks], N'') AS [Uwagi]
+FROM [dbo].[WeightDocumentLines] l
+LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
+WHERE l.[IDWeightDocument] = @ID
+ORDER BY [Nr]

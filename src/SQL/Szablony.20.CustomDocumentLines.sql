@@ -1,0 +1,13 @@
+SELECT
+	CAST(ROW_NUMBER() OVER (ORDER BY l.[IDCustomDocumentLine]) AS int) AS [Nr],
+	l.[IDItem] AS [IDTowaru],
+	t.[Nazwa] AS [Nazwa towaru],
+	ISNULL(t.[KodKreskowy], N'') AS [Kod kreskowy],
+	ISNULL(j.[Nazwa], N'') AS [Jednostka miary],
+	ISNULL(l.[Quantity], 0) AS [Ilość],
+	ISNULL(l.[Remarks], N'') AS [Uwagi]
+FROM [dbo].[CustomDocumentLines] l
+LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
+WHERE l.[IDCustomDocument] = @ID
+ORDER BY [Nr]
