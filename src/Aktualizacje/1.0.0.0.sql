@@ -3517,6 +3517,8 @@ BEGIN
         RETURN;
     END
     EXEC [dbo].[AllocateIssueElement] @ElementID, @GUID;
+    UPDATE [dbo].[ElementRuchuMagazynowego] SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * d.[CenaJednostkowa]) / NULLIF(SUM(z.[Ilosc]), 0) FROM [dbo].[ZaleznosciPZWZ] z
+        JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ] WHERE z.[IDElementuWZ] = @ElementID), [CenaJednostkowa]) WHERE [IDElementuRuchuMagazynowego] = @ElementID;
 END');
 
 -- Finishes a two-step assembly: the products waiting in AssemblyLines become product lines (flag 1) of the

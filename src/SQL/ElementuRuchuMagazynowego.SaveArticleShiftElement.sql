@@ -4,13 +4,13 @@ IF ISNULL(@SrcElementID, 0) <= 0
 BEGIN
     INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [Uwagi], [NumerSerii], [DataWaznosci], [Uzytkownik], [IDUserCreated],
         [IDMagazynuZ], [IDMagazynuDo], [Wydano], [Utworzono], [Zmodyfikowano])
-    SELECT @SrcDocID, @SrcArticleID, @Amount, @Comment, @BatchNumber, @BatchDate, @UserID, @UserID, m.[IDMagazynu], @DstWarID, 0, GETDATE(), GETDATE()
+    SELECT @SrcDocID, @SrcArticleID, CASE WHEN m.[Operator] = 1 THEN -@Amount ELSE @Amount END, @Comment, @BatchNumber, @BatchDate, @UserID, @UserID, m.[IDMagazynu], @DstWarID, 0, GETDATE(), GETDATE()
     FROM [dbo].[RuchMagazynowy] m WHERE m.[IDRuchuMagazynowego] = @SrcDocID;
     SET @SrcElementID = CAST(SCOPE_IDENTITY() AS int);
 END
 ELSE
     UPDATE [dbo].[ElementRuchuMagazynowego]
-    SET [IDTowaru] = @SrcArticleID, [Ilosc] = @Amount, [Uwagi] = @Comment, [NumerSerii] = @BatchNumber, [DataWaznosci] = @BatchDate,
+    SET [IDTowaru] = @SrcArticleID, [Ilosc] = CASE WHEN [Ilosc] < 0 THEN -@Amount ELSE @Amount END, [Uwagi] = @Comment, [NumerSerii] = @BatchNumber, [DataWaznosci] = @BatchDate,
         [Uzytkownik] = @UserID, [IDMagazynuDo] = @DstWarID, [Zmodyfikowano] = GETDATE()
     WHERE [IDElementuRuchuMagazynowego] = @SrcElementID;
 EXEC [dbo].[AllocateIssueElement] @SrcElementID, @GUID;
@@ -25,7 +25,7 @@ IF @DstDocID IS NULL
 BEGIN
     INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [Data], [NrDokumentu], [Uwagi], [Operator],
         [IDMagazynuZ], [IDMagazynuDo], [IDCompany], [Utworzono], [Zmodyfikowano])
-    SELECT 9, @DstWarID, @UserID, s.[Data], s.[NrDokumentu], s.[Uwagi], 1, s.[IDMagazynu], @DstWarID, s.[IDCompany], GETDATE(), GETDATE()
+    SELECT s.[IDRodzajuRuchuMagazynowego], @DstWarID, @UserID, s.[Data], s.[NrDokumentu], s.[Uwagi], 1, s.[IDMagazynu], @DstWarID, s.[IDCompany], GETDATE(), GETDATE()
     FROM [dbo].[RuchMagazynowy] s WHERE s.[IDRuchuMagazynowego] = @SrcDocID;
     SET @DstDocID = CAST(SCOPE_IDENTITY() AS int);
     INSERT INTO [dbo].[PrzesunieciaMM] ([IDRuchuMagazynowegoZ], [IDRuchuMagazynowegoDo]) VALUES (@SrcDocID, @DstDocID);

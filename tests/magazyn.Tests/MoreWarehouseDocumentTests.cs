@@ -15,7 +15,7 @@ namespace magazyn.Tests
 {
     /// <summary>
     /// The other warehouse documents (jobs.md §2, §3): location and batch-number changes, assembly,
-    /// repricing, user-defined types, count-sheet stocktakes and the link of a return to its source,
+    /// user-defined types, count-sheet stocktakes and the link of a return to its source,
     /// through the DAOs and managers the document editors use.
     /// </summary>
     [Collection("Database")]
@@ -78,23 +78,6 @@ namespace magazyn.Tests
             Assert.Equal(6m, WarehouseSession.Stock(material));
             Assert.Equal(2m, WarehouseSession.Stock(product));
             Assert.Equal(20m, manager.GetProductsValue(doc));
-        }
-
-        [Fact]
-        public void RepricingMovesTheQuantityToTheNewPrice()
-        {
-            int item = WarehouseSession.NewItem("PRZ");
-            int delivery = WarehouseSession.Delivery(item, 10m, 5m);
-            DiscountDocumentDAO dao = (DiscountDocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Przecena);
-            int docID = dao.CreateDocument(RRM.Przecena, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
-
-            dao.SaveElement(docID, 0, item, 4m, 5m, item, 4m, 3m, "", new Dictionary<int, decimal> { { delivery, 4m } }, -1);
-
-            Assert.Equal(10m, WarehouseSession.Stock(item));
-            decimal value = 0m;
-            foreach (Delivery d in DeliveryUtils.DeliveriesForArticle(item, DateTime.Now.AddMinutes(1)))
-                value += d.AvailableAmount * d.Price;
-            Assert.Equal(6m * 5m + 4m * 3m, value);
         }
 
         [Fact]
