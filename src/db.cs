@@ -1256,7 +1256,8 @@ namespace magazyn
                             combo.DataSource = ds.Tables[0];
                             combo.DisplayMember = displayMember;
                             combo.ValueMember = valueMember;
-                            combo.SelectedValue = "0";
+                            // typed as the column holds it: Mono matches SelectedValue with Equals
+                            combo.SelectedValue = table.Rows[table.Rows.Count - 1][valueMember];
                             return true;
                         }
                     }
