@@ -1,0 +1,94 @@
+using System;
+using magazyn.Forms.Reports.Relations;
+using magazyn.Logika.DAO.Documents;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Relation reports (jobs.md §12): deliveries behind issues, and invoices linked with WZ documents
+    /// through DocumentDAO.CreateRelation as the relations window links them.
+    /// </summary>
+    [Collection("Database")]
+    public class RelationReportTests
+    {
+        public RelationReportTests(DatabaseFixture database)
+        {
+            ReportTestData.Login();
+        }
+
+        static (int item, int wz, int line) Sale(string prefix)
+        {
+            int item = WarehouseSession.NewItem(prefix);
+            WarehouseSession.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            var dao = (EmissionDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
+            int wz = dao.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            int line = dao.SaveDependiencies(wz, dao.GetDocumentDate(wz), 0, item, 4m, 9m, "", Ustawienia.IdUzytkownika, null);
+            return (item, wz, line);
+        }
+
+        /// <summary>A WZ and a sales invoice linked to it.</summary>
+        static (int wz, int fv) InvoicedSale(string prefix)
+        {
+            var sale = Sale(prefix);
+            int fv = ReportTestData.NewInvoice(RRM.Faktura, DateTime.Now, 1, (sale.item, 4m, 9m));
+            DocumentDAOFactory.CreateDAO(RRM.Faktura).CreateRelation(fv, RRM.Faktura, sale.wz, RRM.Sprzedaz);
+            return (sale.wz, fv);
+        }
+
+        static string Number(RRM type, int id)
+        {
+            return DocumentDAOFactory.CreateDAO(type).GetNumber(id);
+        }
+
+        [Fact]
+        public void IssueListsTheDeliveryItWasTakenFrom()
+        {
+            var sale = Sale("RelPW");
+            using (var form = new frmReceivedIssuedReport())
+            {
+                var t = ProfitReportTests.Run(form, "ReloadElements", "dgElements", "treDates");
+                var row = SalesReportTests.RowWhere(t, "IDElementuRuchuMagazynowego", sale.line);
+                Assert.Equal(20m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Wartość dostarczona")));
+                Assert.Equal(36m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Wartość wydana")));
+            }
+        }
+
+        [Fact]
+        public void DetailedLinksShowDeliveryAndIssueDocuments()
+        {
+            var sale = Sale("RelPWD");
+            using (var form = new frmReceivedIssuedDetailedReport())
+            {
+                var t = ProfitReportTests.Run(form, "ReloadElements", "dgElements", "treDates");
+                var row = SalesReportTests.RowWhere(t, "Wydanie", Number(RRM.Sprzedaz, sale.wz));
+                Assert.Equal(4m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Ilość")));
+                Assert.Equal(20m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Wartość dostawy")));
+            }
+        }
+
+        [Fact]
+        public void InvoiceListsItsWarehouseDocuments()
+        {
+            var s = InvoicedSale("RelFW");
+            using (var form = new frmFVWZRelations())
+            {
+                var t = ProfitReportTests.Run(form, "ReloadData", "dgElements", "treDates");
+                var row = SalesReportTests.RowWhere(t, "IDInvoice", s.fv);
+                Assert.Contains(Number(RRM.Sprzedaz, s.wz), Convert.ToString(SalesReportTests.Cell(t, row, "Dokumenty magazynowe")));
+            }
+        }
+
+        [Fact]
+        public void WarehouseDocumentListsItsInvoices()
+        {
+            var s = InvoicedSale("RelWF");
+            using (var form = new frmWZFVRelations())
+            {
+                var t = ProfitReportTests.Run(form, "ReloadData", "dgElements", "treDates");
+                var row = SalesReportTests.RowWhere(t, "IDRuchuMagazynowego", s.wz);
+                Assert.Equal(Number(RRM.Faktura, s.fv), Convert.ToString(SalesReportTests.Cell(t, row, "Faktury")));
+            }
+        }
+    }
+}
