@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Reflection;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.DocumentEvents.EventArg;
+using magazyn.Logika.DocumentEvents.Triggers.Notifications;
+using magazyn.Logika.Model.Elements;
+using magazyn.Logika.Notifications;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Notification rules (jobs.md §17) as they are checked when a document's lines are saved; the
+    /// e-mail itself is not sent.
+    /// </summary>
+    [Collection("Database")]
+    public class NotificationTests
+    {
+        public NotificationTests(DatabaseFixture database)
+        {
+            ReportTestData.Login();
+        }
+
+        static int ItemWithMinimum(string prefix, decimal minimum)
+        {
+            int item = WarehouseSession.NewItem(prefix);
+            db.SqlNonQueryQ("UPDATE Towar SET StanMinimalny = @M WHERE IDTowaru = @ID",
+                new SqlParameter("@M", minimum), new SqlParameter("@ID", item));
+            WarehouseSession.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            return item;
+        }
+
+        [Fact]
+        public void MinimumStockRuleMatchesOnlyItemsThatFellToTheirMinimum()
+        {
+            int low = ItemWithMinimum("MinLow", 5m);
+            int high = ItemWithMinimum("MinHigh", 1m);
+            var dao = (EmissionDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
+            int wz = dao.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            dao.SaveDependiencies(wz, dao.GetDocumentDate(wz), 0, low, 6m, 9m, "", Ustawienia.IdUzytkownika, null);
+            dao.SaveDependiencies(wz, dao.GetDocumentDate(wz), 0, high, 6m, 9m, "", Ustawienia.IdUzytkownika, null);
+            var trigger = new ItemMinStockReachedNotifyTrigger(new Notification { Recipients = "a@b.c", Subject = "@Towar" });
+
+            Assert.True(trigger.IsMatch(new DocumentChangedEventArgs(wz, RRM.Sprzedaz) { NotifyDocumentLinesSaved = true }));
+            var matched = (List<DocumentElement>)trigger.GetType().GetField("m_minStockElements",
+                BindingFlags.Instance | BindingFlags.NonPublic).GetValue(trigger);
+            Assert.Equal(new[] { low }, matched.ConvertAll(e => e.ArticleID));
+            // a receipt never matches the rule
+            Assert.False(trigger.IsMatch(new DocumentChangedEventArgs(ReportTestData.NewDocument(RRM.Dostawa, DateTime.Now, (low, 1m, 1m)), RRM.Dostawa) { NotifyDocumentLinesSaved = true }));
+        }
+    }
+}
