@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Reflection;
+using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DocumentEvents.EventArg;
 using magazyn.Logika.DocumentEvents.Triggers.Notifications;
@@ -49,6 +50,17 @@ namespace magazyn.Tests
             Assert.Equal(new[] { low }, matched.ConvertAll(e => e.ArticleID));
             // a receipt never matches the rule
             Assert.False(trigger.IsMatch(new DocumentChangedEventArgs(ReportTestData.NewDocument(RRM.Dostawa, DateTime.Now, (low, 1m, 1m)), RRM.Dostawa) { NotifyDocumentLinesSaved = true }));
+        }
+
+        [Fact]
+        public void DailyMinimumStockMailListsItemsBelowTheirMinimum()
+        {
+            int low = ItemWithMinimum("MailLow", 11m);
+            int enough = ItemWithMinimum("MailOk", 9m);
+            // the table frmMain.DedicatedFunctions sends
+            string html = ExportToHTML.CreateHTMLTable(db.R("Raporty.StanyMinimalne.sql"));
+            Assert.Contains(ArticlesDAO.Instance.GetArticleName(low), html);
+            Assert.DoesNotContain(ArticlesDAO.Instance.GetArticleName(enough), html);
         }
     }
 }
