@@ -61,7 +61,7 @@ namespace magazyn.Tests
             using (var form = new frmReceivedIssuedDetailedReport())
             {
                 var t = ProfitReportTests.Run(form, "ReloadElements", "dgElements", "treDates");
-                var row = SalesReportTests.RowWhere(t, "Wydanie", Number(RRM.Sprzedaz, sale.wz));
+                var row = SalesReportTests.RowWhere(t, "Towar", magazyn.Logika.DAO.ArticlesDAO.Instance.GetArticleName(sale.item));
                 Assert.Equal(4m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Ilość")));
                 Assert.Equal(20m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Wartość dostawy")));
             }
