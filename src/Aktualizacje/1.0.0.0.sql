@@ -1107,6 +1107,7 @@ CREATE TABLE [dbo].[LotNrValues] (
     [IDLotNrValue] int IDENTITY(1,1) NOT NULL,
     [IDItem] int NULL,
     [LotNr] int NULL,
+    [LotNrValue] nvarchar(50) NULL,
     CONSTRAINT [PK_LotNrValues] PRIMARY KEY ([IDLotNrValue])
 );
 
