@@ -119,5 +119,33 @@ namespace magazyn.Tests
             Assert.Equal("L-" + item, row["Numer serii"]);
             Assert.Equal(4m, Convert.ToDecimal(row["Na stanie"]));
         }
+
+        [Fact]
+        public void ObrerenSearchMatchesTheFilesMaterialNumbersToItems()
+        {
+            string code = System.Guid.NewGuid().ToString("N").Substring(0, 12);
+            int item = ArticlesDAO.Instance.AddArticle(TestData.Unique("Obreren"), code, false);
+            // what ObrerenImprovedItemSearchDedicatedProcedure.PerformSearch builds from the file
+            var table = new magazyn.Logika.DbUtils.DBTempTable("OBRERENItemSearchTable");
+            table.AddColumn("Material No.", "NVARCHAR(255)");
+            table.AddColumn("Qty", "DECIMAL(18,7)");
+            table.AddColumn("ID_OBRERENItemSearchTable", "INT");
+            table.CreateTable();
+            try
+            {
+                table.Insert(code, 3m, 8);
+                table.Insert("brak-" + code, 1m, 9);
+                string sql = db.R("Towar.OBRERENItemSearchResults.sql").Replace("@OBREREN_TABLE", table.DbTableName);
+                DataTable rows = TestData.Query(magazyn.Logika.DbUtils.DedicatedColumnsInjector.AddDedicatedColumns(sql),
+                    new SqlParameter("@Lang", T.Language), new SqlParameter("@MagID", Magazyny.AktualnyMagazyn.Id));
+                Assert.Equal(2, rows.Rows.Count);
+                Assert.Equal(item, (int)TestData.Row(rows, "ID", 8)["IDTowaru"]);
+                Assert.Equal(DBNull.Value, TestData.Row(rows, "ID", 9)["IDTowaru"]);
+            }
+            finally
+            {
+                Assert.True(table.DeleteTable());
+            }
+        }
     }
 }
