@@ -543,6 +543,9 @@ namespace magazyn
         /// </summary>
         static void UsunZabezpieczeniaFirewalla()
         {
+            // netsh and the Windows firewall exist only on Windows; elsewhere there is nothing to open.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             //masowe otwarcie wszystkich poratów używanych przez sql
             WykonajPolecenie("netsh", "firewall set portopening tcp 1433 SQLServer enable subnet");
             // TCP 1433 is the default engine port and UDP 1434 is the browser that resolves named
