@@ -155,9 +155,11 @@ namespace magazyn.Forms
 
             if (ok)
             {
-                this.DialogResult = DialogResult.OK;
                 Thread.Sleep(1000);
                 m_canClose = true;
+                // Set once closing is allowed: Mono closes a modal form as soon as DialogResult is set,
+                // and a cancelled close puts DialogResult back to None.
+                this.DialogResult = DialogResult.OK;
                 Close();
             }
             else

@@ -1663,6 +1663,14 @@ namespace magazyn.GridToolbar
 
         protected override void Dispose(bool disposing)
         {
+            // From the finalizer (disposing false) the items and their fonts may already be
+            // finalized; laying them out again there fails (under Mono it ends the program).
+            if (!disposing)
+            {
+                base.Dispose(disposing);
+                return;
+            }
+
             if (DynamicGrid != null)
             {
                 // Reloading is blocked before the grid is detached, so grid events raised during
