@@ -102,6 +102,9 @@ namespace magazyn
                 if (Program.g_FormaGlowna != null)
                     Program.g_FormaGlowna.ShowCloseMonit = false;
                 Application.Exit();
+                // Application.Exit only closes the windows; the start that opened this window
+                // (frmMain_Load, OpenWarehouse) would go on to the login and warehouse choice.
+                Environment.Exit(0);
             }
         }
     }
