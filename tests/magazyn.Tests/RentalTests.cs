@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Model.Documents;
+using magazyn.Logika.Model.Elements;
+using magazyn.Logika.StatusManagers;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    [Collection("Database")]
+    public class RentalTests
+    {
+        public RentalTests(DatabaseFixture database)
+        {
+            TestData.LogIn();
+        }
+
+        /// <summary>A rental (WY) of the contractor, started two days ago, with one line billed per day.</summary>
+        private static int Rental(RentalDocDAO dao, int client, int item, decimal amount, int unit, int vat)
+        {
+            int rental = dao.CreateDocument(RRM.Wypozyczenie, DateTime.Now.AddDays(-2), 1, 1);
+            var doc = (RentalDocument)dao.GetDocument(new DocumentID(rental, RRM.Wypozyczenie));
+            doc.ContractorID = client;
+            doc.DateFrom = doc.IssuedDate = DateTime.Now.AddDays(-2);
+            doc.DateTo = DateTime.Now.AddDays(5);
+            dao.SaveDocument(doc);
+            dao.SaveElement(new RentalDocumentElement { ID = -1, DocumentID = rental, ArticleID = item, Amount = amount, RentUnit = unit,
+                RentPriceNet = 10m, RentPriceGross = 12.3m, VatRateID = vat, Comment = "" }, null, null);
+            return rental;
+        }
+
+        [Fact]
+        public void ReturnGeneratedFromARentalTakesBackItsLinesAndIsChargedPerBillingUnit()
+        {
+            int item = TestData.Article("Najem");
+            int client = TestData.Contractor("Najemca");
+            TestData.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, item, 5, 4m);
+            int day = db.SqlIntQ("INSERT INTO dbo.RentalUnits (Name, Minutes, FullUnits, IsDefault) VALUES (@Name, 1440, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                new SqlParameter("@Name", TestData.Unique("Doba")));
+            int vat = db.SqlIntQ("SELECT TOP 1 IDVatRate FROM dbo.VatRates WHERE Rate = 23");
+            var dao = new RentalDocDAO();
+            int rental = Rental(dao, client, item, 2, day, vat);
+
+            int ret = dao.GenerateRentalReturnDocument(rental);
+            Assert.True(dao.IsFullyReturned(rental));
+            Assert.Equal(rental, dao.GetRelatedRentalDocuments(ret, RRM.ZwrotWypozyczenia).Single().ID);
+            int returnLine = db.SqlIntQ("SELECT IDElementuRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", ret));
+            Assert.Equal(2m, dao.GetReturnedQty(db.SqlIntQ("SELECT IDElementuRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", rental))));
+            // two started days at 10 net
+            Assert.Equal(20m, dao.CalculateRentalReturnElementPrice(returnLine, PricesModes.Netto));
+
+            DataRow link = TestData.Report("Raporty.RentalRelations.sql", new SqlParameter("@ItemID", item),
+                new SqlParameter("@DateFrom", DateTime.Today.AddDays(-1)), new SqlParameter("@DateTo", DateTime.Today.AddDays(1)),
+                new SqlParameter("@AccountID", client), new SqlParameter("@WarehouseID", 1)).Rows.Cast<DataRow>().Single();
+            Assert.Equal(dao.GetNumber(ret), link["Zwrot"]);
+            Assert.Equal(2m, (decimal)link["Ilość zwrócona"]);
+
+            DataRow history = TestData.Report("Raporty.RentalHistoryReport.sql", new SqlParameter("@GroupID", DBNull.Value),
+                new SqlParameter("@ItemID", item), new SqlParameter("@AccountID", DBNull.Value), new SqlParameter("@WarehouseID", 1),
+                new SqlParameter("@StatusID", DBNull.Value), new SqlParameter("@IsPricesModeNetto", true)).Rows.Cast<DataRow>().Single();
+            Assert.Equal(2m, (decimal)history["Zwrócono"]);
+            Assert.Equal(10m, (decimal)history["Cena"]);
+
+            DataRow perItem = TestData.Query(db.R("Raporty.ReturnedItemsReport.sql").Replace("@MagIDs", "1"),
+                new SqlParameter("@DateFrom", DateTime.Today), new SqlParameter("@DateTo", DateTime.Today.AddDays(1)),
+                new SqlParameter("@ItemID", item), new SqlParameter("@ItemName", DBNull.Value), new SqlParameter("@ItemCode", DBNull.Value),
+                new SqlParameter("@ItemUnit", DBNull.Value), new SqlParameter("@GroupName", DBNull.Value)).Rows.Cast<DataRow>().Single();
+            Assert.Equal(2m, (decimal)perItem["Ilość zwrócona"]);
+        }
+
+        [Fact]
+        public void FullyReturnedRentalGetsTheStatusSetUpForIt()
+        {
+            int item = TestData.Article("NajemSt");
+            int client = TestData.Contractor("NajemcaSt");
+            TestData.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, item, 5, 4m);
+            var dao = new RentalDocDAO();
+            Func<RentalStatusSetUpActions, int> status = action => dao.GetStatusForAction(action) != -1 ? dao.GetStatusForAction(action)
+                : db.SqlIntQ("INSERT INTO dbo.RentalStatus (Name, SetUpAction) VALUES (@Name, @Action); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                    new SqlParameter("@Name", TestData.Unique("Status")), new SqlParameter("@Action", (int)action));
+            int rented = status(RentalStatusSetUpActions.FireIfRented), returned = status(RentalStatusSetUpActions.FireIfFullyReturned);
+            int rental = Rental(dao, client, item, 1, -1, -1);
+            dao.UpdateDocumentStatus(rental, rented);
+
+            int ret = dao.GenerateRentalReturnDocument(rental);
+            RentalStatusManager.Instance.RentalDocumentChanged(ret, RRM.ZwrotWypozyczenia);
+            Assert.Equal(returned, dao.GetStatus(rental));
+        }
+
+        [Fact]
+        public void InvoiceFromRentalsBillsTheReturnedRentalAndShowsInTheInvoicingDetails()
+        {
+            int item = TestData.Article("NajemFV");
+            int client = TestData.Contractor("NajemcaFV");
+            TestData.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, item, 5, 4m);
+            int vat = db.SqlIntQ("SELECT TOP 1 IDVatRate FROM dbo.VatRates WHERE Rate = 23");
+            var dao = new RentalDocDAO();
+            int rental = Rental(dao, client, item, 3, -1, vat);
+            dao.GenerateRentalReturnDocument(rental);
+
+            int invoice = dao.GenerateInvoiceFromRentalDocuments(RRM.Faktura, client, DateTime.Now, new List<int> { rental }, null);
+            DataTable lines = TestData.Report("Raporty.RentalInvoicingDetailsReport.sql", new SqlParameter("@WarehouseID", 1),
+                new SqlParameter("@DateFrom", DateTime.Today), new SqlParameter("@DateTo", DateTime.Today.AddDays(1).AddMilliseconds(-3)),
+                new SqlParameter("@ItemID", DBNull.Value), new SqlParameter("@AccountID", client));
+            DataRow line = lines.Rows.Cast<DataRow>().First(r => (int)r["IDFaktury"] == invoice);
+            Assert.Contains(dao.GetNumber(rental), (string)line["Dokumenty wypożyczeń"]);
+            Assert.True((decimal)line["Wartość netto"] > 0);
+        }
+    }
+}
