@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
+using magazyn.Commons.Utils;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Elements;
 using magazyn.Logika.StatusManagers;
@@ -67,8 +69,9 @@ namespace magazyn.Tests
 
             DataRow perItem = TestData.Query(db.R("Raporty.ReturnedItemsReport.sql").Replace("@MagIDs", "1"),
                 new SqlParameter("@DateFrom", DateTime.Today), new SqlParameter("@DateTo", DateTime.Today.AddDays(1)),
-                new SqlParameter("@ItemID", item), new SqlParameter("@ItemName", DBNull.Value), new SqlParameter("@ItemCode", DBNull.Value),
-                new SqlParameter("@ItemUnit", DBNull.Value), new SqlParameter("@GroupName", DBNull.Value)).Rows.Cast<DataRow>().Single();
+                new SqlParameter("@ItemID", item), new SqlParameter("@ItemName", ArticlesDAO.Instance.GetArticleName(item)),
+                new SqlParameter("@ItemCode", SqlUtils.Nullable(ArticlesDAO.Instance.GetBarcode(item))),
+                new SqlParameter("@ItemUnit", SqlUtils.Nullable(ArticlesDAO.Instance.GetArticleUnit(item))), new SqlParameter("@GroupName", DBNull.Value)).Rows.Cast<DataRow>().Single();
             Assert.Equal(2m, (decimal)perItem["Ilość zwrócona"]);
         }
 
