@@ -137,7 +137,9 @@ namespace magazyn.Logika.DbUtils
             using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(nazwaZasobu))
             using (StreamReader reader = new StreamReader(stream, Encoding.UTF8, true))
             {
-                return reader.ReadToEnd();
+                // Skrypty instalujące szablony wydruku wstawiają je znacznikiem @XML_TEMPLATE{nazwa}, jak db.RBase.
+                string tresc = reader.ReadToEnd();
+                return tresc.Contains("@XML_TEMPLATE") ? db.InsertTemplates(tresc) : tresc;
             }
         }
     }
