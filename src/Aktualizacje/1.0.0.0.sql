@@ -2768,6 +2768,193 @@ INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue
 INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) SELECT (SELECT TOP 1 [IDMenu] FROM [dbo].[Menu] WHERE [Klasa] = N'frmMain' AND [Zmienna] = N'mainToolbar.Visible' ORDER BY [IDMenu]), N'Wyniki', N'frmMain', N'btnZysk.Visible', N'true', N'false', N'', 1;
 INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) SELECT (SELECT TOP 1 [IDMenu] FROM [dbo].[Menu] WHERE [Klasa] = N'frmMain' AND [Zmienna] = N'mainToolbar.Visible' ORDER BY [IDMenu]), N'Ustawienia', N'frmMain', N'btnUstawienia.Visible', N'true', N'false', N'', 1;
 
+-- Document archiving (issue 23): dbo.DoArchiveData moves documents up to a date into the Archived_* tables.
+-- Rows of @Table whose @KeyColumn is listed under @KeysGUID (Parameters.IntParam) moved to Archived_<@Table>,
+-- tagged with @ArchiveID: every column the two tables share (dedicated columns included) is copied.
+EXEC (N'CREATE PROCEDURE [dbo].[ArchiveRows] @Table nvarchar(128), @KeyColumn nvarchar(128), @KeysGUID nvarchar(50), @ArchiveID int
+AS
+BEGIN
+    DECLARE @Cols nvarchar(max), @Col nvarchar(128), @Sql nvarchar(max);
+    SET @Cols = N'''';
+    DECLARE curArchiveRows CURSOR LOCAL FOR
+        SELECT a.[COLUMN_NAME] FROM [INFORMATION_SCHEMA].[COLUMNS] a
+        WHERE a.[TABLE_NAME] = N''Archived_'' + @Table AND a.[COLUMN_NAME] <> N''IDArchiveData''
+          AND EXISTS (SELECT 1 FROM [INFORMATION_SCHEMA].[COLUMNS] b WHERE b.[TABLE_NAME] = @Table AND b.[COLUMN_NAME] = a.[COLUMN_NAME])
+        ORDER BY a.[ORDINAL_POSITION];
+    OPEN curArchiveRows;
+    FETCH NEXT FROM curArchiveRows INTO @Col;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        SET @Cols = @Cols + CASE WHEN @Cols = N'''' THEN N'''' ELSE N'', '' END + QUOTENAME(@Col);
+        FETCH NEXT FROM curArchiveRows INTO @Col;
+    END
+    CLOSE curArchiveRows;
+    DEALLOCATE curArchiveRows;
+    SET @Sql = N''INSERT INTO [dbo].'' + QUOTENAME(N''Archived_'' + @Table) + N'' ([IDArchiveData], '' + @Cols + N'') SELECT @ArchiveID, '' + @Cols
+        + N'' FROM [dbo].'' + QUOTENAME(@Table) + N'' WHERE '' + QUOTENAME(@KeyColumn) + N'' IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @KeysGUID); ''
+        + N''DELETE FROM [dbo].'' + QUOTENAME(@Table) + N'' WHERE '' + QUOTENAME(@KeyColumn) + N'' IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @KeysGUID);'';
+    EXEC sp_executesql @Sql, N''@ArchiveID int, @KeysGUID nvarchar(50)'', @ArchiveID, @KeysGUID;
+END');
+
+-- Archives the documents dated up to @CutOffDate (the whole day). @Type is a bit mask: 1 warehouse documents,
+-- 2 orders and offers, 4 invoices. Warehouse documents: per warehouse an opening balance (BO, number @BoNumber/<archive>,
+-- dated the next day) takes over what the archived receipts still hold, with their prices, batches, expiry dates,
+-- locations and serial numbers, and the later issues taken from those receipts are pointed at its lines; then the
+-- documents with their lines, rental and assembly rows move to the archive. The relations of archived documents
+-- move to Archived_DocumentRelations. @ArchiveID: the new ArchiveData row.
+EXEC (N'CREATE PROCEDURE [dbo].[DoArchiveData] @Type int, @CutOffDate datetime, @BoNumber nvarchar(255), @UserID int, @ArchiveID int OUTPUT
+AS
+BEGIN
+    DECLARE @End datetime, @Docs nvarchar(50), @Els nvarchar(50), @Keys nvarchar(50), @War int, @BO int, @Dlv int, @Left decimal(18,4), @NewEl int;
+    SET @End = DATEADD(day, DATEDIFF(day, 0, @CutOffDate) + 1, 0);
+    SET @Docs = CAST(NEWID() AS nvarchar(50));
+    SET @Els = CAST(NEWID() AS nvarchar(50));
+    SET @Keys = CAST(NEWID() AS nvarchar(50));
+    DECLARE @Arch TABLE ([ID] int, [Kind] int);
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        INSERT INTO [dbo].[ArchiveData] ([Date], [IDUser], [DateTo]) VALUES (GETDATE(), @UserID, @CutOffDate);
+        SET @ArchiveID = CAST(SCOPE_IDENTITY() AS int);
+
+        IF (@Type & 1) <> 0
+        BEGIN
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam]) SELECT @Docs, [IDRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [Data] < @End;
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam])
+            SELECT @Els, e.[IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] e
+            WHERE e.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Docs);
+            INSERT INTO @Arch ([ID], [Kind]) SELECT [IntParam], 1 FROM [dbo].[Parameters] WHERE [GUID] = @Docs;
+
+            DECLARE curArchiveWarehouses CURSOR LOCAL FOR
+                SELECT DISTINCT m.[IDMagazynu] FROM [dbo].[RuchMagazynowy] m
+                WHERE m.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Docs) AND m.[IDMagazynu] IS NOT NULL;
+            OPEN curArchiveWarehouses;
+            FETCH NEXT FROM curArchiveWarehouses INTO @War;
+            WHILE @@FETCH_STATUS = 0
+            BEGIN
+                SET @BO = NULL;
+                DECLARE curArchiveDeliveries CURSOR LOCAL FOR
+                    SELECT d.[IDElementuRuchuMagazynowego],
+                           ABS(d.[Ilosc]) - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]
+                                                      AND z.[IDElementuWZ] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Els)), 0)
+                    FROM [dbo].[ElementRuchuMagazynowego] d JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+                    WHERE m.[IDMagazynu] = @War AND d.[Ilosc] * m.[Operator] > 0
+                      AND m.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Docs)
+                    ORDER BY m.[Data], d.[IDElementuRuchuMagazynowego];
+                OPEN curArchiveDeliveries;
+                FETCH NEXT FROM curArchiveDeliveries INTO @Dlv, @Left;
+                WHILE @@FETCH_STATUS = 0
+                BEGIN
+                    IF @Left > 0
+                    BEGIN
+                        IF @BO IS NULL
+                        BEGIN
+                            EXEC [dbo].[CreateDocument] @End, NULL, 12, @War, NULL, NULL, @UserID, NULL, NULL, @BO OUTPUT;
+                            UPDATE [dbo].[RuchMagazynowy] SET [NrDokumentu] = @BoNumber + N''/'' + CAST(@ArchiveID AS nvarchar(10)), [Operator] = 1, [AcceptedDate] = GETDATE()
+                            WHERE [IDRuchuMagazynowego] = @BO;
+                        END
+                        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [NumerSerii], [DataWaznosci],
+                            [IDWarehouseLocation], [Jednostka], [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano])
+                        SELECT @BO, d.[IDTowaru], @Left, d.[CenaJednostkowa], d.[NumerSerii], d.[DataWaznosci], d.[IDWarehouseLocation], d.[Jednostka], @UserID, @UserID, 0, GETDATE(), GETDATE()
+                        FROM [dbo].[ElementRuchuMagazynowego] d WHERE d.[IDElementuRuchuMagazynowego] = @Dlv;
+                        SET @NewEl = CAST(SCOPE_IDENTITY() AS int);
+                        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+                        SELECT @NewEl, s.[IDTowaru], s.[Number] FROM [dbo].[SerialNumbers] s
+                        WHERE s.[IDElementuRuchuMagazynowego] = @Dlv
+                          AND (SELECT SUM(CASE WHEN e.[Ilosc] * m.[Operator] > 0 THEN 1 WHEN e.[Ilosc] * m.[Operator] < 0 THEN -1 ELSE 0 END)
+                               FROM [dbo].[SerialNumbers] s2
+                               JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s2.[IDElementuRuchuMagazynowego]
+                               JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                               WHERE s2.[Number] = s.[Number] AND s2.[IDTowaru] = s.[IDTowaru] AND m.[IDMagazynu] = @War
+                                 AND e.[IDElementuRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Els)) > 0;
+                        UPDATE [dbo].[ZaleznosciPZWZ] SET [IDElementuPZ] = @NewEl
+                        WHERE [IDElementuPZ] = @Dlv AND [IDElementuWZ] NOT IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Els);
+                        UPDATE [dbo].[ElementRuchuMagazynowego]
+                        SET [Wydano] = ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = @NewEl), 0)
+                        WHERE [IDElementuRuchuMagazynowego] = @NewEl;
+                    END
+                    FETCH NEXT FROM curArchiveDeliveries INTO @Dlv, @Left;
+                END
+                CLOSE curArchiveDeliveries;
+                DEALLOCATE curArchiveDeliveries;
+                FETCH NEXT FROM curArchiveWarehouses INTO @War;
+            END
+            CLOSE curArchiveWarehouses;
+            DEALLOCATE curArchiveWarehouses;
+
+            DELETE FROM [dbo].[ZaleznosciPZWZ]
+            WHERE [IDElementuWZ] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Els)
+               OR [IDElementuPZ] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Els);
+
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam])
+            SELECT @Keys, [IDRentalDocumentLine] FROM [dbo].[RentalDocumentLines]
+            WHERE [IDRelatedDocumentLine] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Els);
+            EXEC [dbo].[ArchiveRows] N''RentalDocumentLines'', N''IDRentalDocumentLine'', @Keys, @ArchiveID;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] = @Keys;
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam])
+            SELECT @Keys, [IDRentalDocument] FROM [dbo].[RentalDocuments]
+            WHERE [IDDocument] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Docs);
+            EXEC [dbo].[ArchiveRows] N''RentalDocuments'', N''IDRentalDocument'', @Keys, @ArchiveID;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] = @Keys;
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam])
+            SELECT @Keys, l.[IDAssemblyLine] FROM [dbo].[AssemblyLines] l JOIN [dbo].[Assembly] a ON a.[IDAssembly] = l.[IDAssembly]
+            WHERE a.[DocumentID] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Docs);
+            EXEC [dbo].[ArchiveRows] N''AssemblyLines'', N''IDAssemblyLine'', @Keys, @ArchiveID;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] = @Keys;
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam])
+            SELECT @Keys, [IDAssembly] FROM [dbo].[Assembly] WHERE [DocumentID] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Docs);
+            EXEC [dbo].[ArchiveRows] N''Assembly'', N''IDAssembly'', @Keys, @ArchiveID;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] = @Keys;
+            EXEC [dbo].[ArchiveRows] N''ElementRuchuMagazynowego'', N''IDElementuRuchuMagazynowego'', @Els, @ArchiveID;
+            EXEC [dbo].[ArchiveRows] N''RuchMagazynowy'', N''IDRuchuMagazynowego'', @Docs, @ArchiveID;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] IN (@Docs, @Els);
+        END
+
+        IF (@Type & 2) <> 0
+        BEGIN
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam]) SELECT @Docs, [IDOrder] FROM [dbo].[Orders] WHERE [Date] < @End;
+            INSERT INTO @Arch ([ID], [Kind]) SELECT [IntParam], 2 FROM [dbo].[Parameters] WHERE [GUID] = @Docs;
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam])
+            SELECT @Els, [IDOrderLine] FROM [dbo].[OrderLines] WHERE [IDOrder] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Docs);
+            EXEC [dbo].[ArchiveRows] N''OrderLines'', N''IDOrderLine'', @Els, @ArchiveID;
+            EXEC [dbo].[ArchiveRows] N''Orders'', N''IDOrder'', @Docs, @ArchiveID;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] IN (@Docs, @Els);
+        END
+
+        IF (@Type & 4) <> 0
+        BEGIN
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam]) SELECT @Docs, [IDInvoice] FROM [dbo].[Invoices] WHERE [InvoiceDate] < @End;
+            INSERT INTO @Arch ([ID], [Kind]) SELECT [IntParam], 4 FROM [dbo].[Parameters] WHERE [GUID] = @Docs;
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam])
+            SELECT @Els, [IDInvoiceLine] FROM [dbo].[InvoiceLines] WHERE [IDInvoice] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @Docs);
+            EXEC [dbo].[ArchiveRows] N''InvoiceLines'', N''IDInvoiceLine'', @Els, @ArchiveID;
+            EXEC [dbo].[ArchiveRows] N''Invoices'', N''IDInvoice'', @Docs, @ArchiveID;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] IN (@Docs, @Els);
+        END
+
+        INSERT INTO [dbo].[Parameters] ([GUID], [IntParam])
+        SELECT @Keys, r.[ID] FROM [dbo].[DocumentRelations] r
+        LEFT JOIN [dbo].[RodzajRuchuMagazynowego] k1 ON k1.[IDRodzajuRuchuMagazynowego] = r.[IDType1]
+        LEFT JOIN [dbo].[RodzajRuchuMagazynowego] k2 ON k2.[IDRodzajuRuchuMagazynowego] = r.[IDType2]
+        WHERE EXISTS (SELECT 1 FROM @Arch a WHERE a.[ID] = r.[ID1] AND a.[Kind] =
+                        CASE WHEN ISNULL(k1.[IDParent], r.[IDType1]) IN (17, 18, 19, 20, 22, 23, 31, -17, -18) THEN 4
+                             WHEN ISNULL(k1.[IDParent], r.[IDType1]) IN (14, 15, 16) THEN 2
+                             WHEN ISNULL(k1.[IDParent], r.[IDType1]) IN (21, 24, 28, 29, 30, 32, 34) THEN 0 ELSE 1 END)
+           OR EXISTS (SELECT 1 FROM @Arch a WHERE a.[ID] = r.[ID2] AND a.[Kind] =
+                        CASE WHEN ISNULL(k2.[IDParent], r.[IDType2]) IN (17, 18, 19, 20, 22, 23, 31, -17, -18) THEN 4
+                             WHEN ISNULL(k2.[IDParent], r.[IDType2]) IN (14, 15, 16) THEN 2
+                             WHEN ISNULL(k2.[IDParent], r.[IDType2]) IN (21, 24, 28, 29, 30, 32, 34) THEN 0 ELSE 1 END);
+        EXEC [dbo].[ArchiveRows] N''DocumentRelations'', N''ID'', @Keys, @ArchiveID;
+        DELETE FROM [dbo].[Parameters] WHERE [GUID] = @Keys;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @ArchiveID = -1;
+        THROW;
+    END CATCH
+END');
+
+
 -- Warehouse documents, stock, serial numbers, assembly, locations (issue 17)
 EXEC (N'CREATE FUNCTION [dbo].[DeliveryRemaining] (@IDElementuPZ int, @DataMax datetime)
 RETURNS decimal(18,4)
@@ -5122,6 +5309,219 @@ BEGIN
     INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
     SELECT w.[IDWeightDocument], w.[IDType], @DocumentID, @DocumentType, GETDATE() FROM [dbo].[WeightDocuments] w WHERE w.[IDWeightDocument] = @WeightDocumentID;
 END');
+
+-- Orders and rental: assembly from an order, cross rental, rental from a return, invoice for unreturned items
+-- Assembly (KM) from an order, in the order's warehouse, to its account: @GenerateProducts = 0 takes the order's
+-- items as materials (issued from the oldest deliveries, at their prices), 1 its product items as products at the
+-- order's net prices less discount, NULL makes an empty assembly. Items with serial numbers come with quantity 0
+-- (their numbers are given on the assembly). The order and the assembly are related.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateAssemblyFromOrder] @OrderID int, @DstDocType int, @Number nvarchar(255), @UserID int, @GenerateProducts bit,
+    @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Wh int, @Acc int, @Line int, @ItemID int, @Qty decimal(18,4), @Price decimal(18,4), @Rem nvarchar(max), @NewEl int, @Sn bit, @IsProduct int;
+    SELECT @Wh = [IDWarehouse], @Acc = [IDAccount] FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
+    EXEC [dbo].[CreateDocument] NULL, NULL, @DstDocType, @Wh, @Number, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+    SELECT o.[IDOrder], o.[IDOrderType], @DocumentID, @DstDocType, GETDATE() FROM [dbo].[Orders] o WHERE o.[IDOrder] = @OrderID;
+    IF @GenerateProducts IS NULL RETURN;
+    SET @Line = 0;
+    WHILE 1 = 1
+    BEGIN
+        SET @ItemID = NULL;
+        SELECT @Line = MIN(l.[IDOrderLine]) FROM [dbo].[OrderLines] l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+        WHERE l.[IDOrder] = @OrderID AND l.[IDOrderLine] > @Line AND ISNULL(t.[Usluga], 0) = 0;
+        IF @Line IS NULL BREAK;
+        SELECT @ItemID = l.[IDItem], @Qty = ABS(ISNULL(l.[Quantity], 0)), @Price = ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0), @Rem = l.[Remarks],
+               @Sn = ISNULL(t.[UseSerialNumbers], 0), @IsProduct = CASE WHEN ISNULL(t.[Produkt], 0) = 1 THEN 1 ELSE 0 END
+        FROM [dbo].[OrderLines] l JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
+        WHERE l.[IDOrderLine] = @Line;
+        IF @GenerateProducts = 1 AND @IsProduct = 0 CONTINUE;
+        IF @Sn = 1 SET @Qty = 0;
+        IF @GenerateProducts = 0 SET @Price = NULL;
+        SET @NewEl = NULL;
+        EXEC [dbo].[SaveAssemblyElement] @DocumentID, @NewEl OUTPUT, @ItemID, @Qty, @Price, NULL, NULL, NULL, @Rem, @GenerateProducts, @UserID, 0, NULL, NULL;
+        IF @GenerateProducts = 0
+            UPDATE [dbo].[ElementRuchuMagazynowego]
+            SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / NULLIF(SUM(z.[Ilosc]), 0)
+                                            FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
+                                            WHERE z.[IDElementuWZ] = @NewEl), 0)
+            WHERE [IDElementuRuchuMagazynowego] = @NewEl;
+    END
+END');
+
+-- Cross rental: the rental lines under @SrcElementsGUID (IntParam = rental line, DecParam = quantity) come back
+-- on a return (ZW, @ReturnNr, to @ReturnAccountID or none when they come from several accounts, at @ReturnLocationID)
+-- and go straight out on a new rental (WY, @RentNr) to @RentAccountID, taken from those return lines, with the
+-- prices, deposits and units of the rentals they come from. Serial numbers: @SNGUID (IntParam = rental line,
+-- StringParam = number). @RentDocID: the new rental.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateCrossRental] @SrcElementsGUID nvarchar(50), @SNGUID nvarchar(50), @ReturnNr nvarchar(255), @ReturnAccountID int,
+    @ReturnDate datetime, @ReturnRemarks nvarchar(max), @ReturnLocationID int, @RentNr nvarchar(255), @RentAccountID int, @RentDate datetime,
+    @RentRemarks nvarchar(max), @WarehouseID int, @UserID int, @RentDocID int OUTPUT
+AS
+BEGIN
+    DECLARE @RetDocID int, @SrcEl int, @Qty decimal(18,4), @ItemID int, @VatID int, @UnitID int, @PriceNet decimal(18,4), @PriceGross decimal(18,4),
+        @DepNet decimal(18,4), @DepGross decimal(18,4), @Disc decimal(18,4), @DiscID int, @Rem nvarchar(max), @RetEl int, @RentEl int,
+        @SnG nvarchar(50), @DlvG nvarchar(50);
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] @ReturnDate, @ReturnRemarks, 26, @WarehouseID, @ReturnNr, @ReturnAccountID, @UserID, NULL, NULL, @RetDocID OUTPUT;
+        EXEC [dbo].[CreateDocument] @RentDate, @RentRemarks, 25, @WarehouseID, @RentNr, @RentAccountID, @UserID, NULL, NULL, @RentDocID OUTPUT;
+        DECLARE curCrossRental CURSOR LOCAL FOR
+            SELECT p.[IntParam], p.[DecParam], e.[IDTowaru], rl.[IDVat], rl.[IDRentalUnit], rl.[PriceNet], rl.[PriceGross], rl.[DepositNet], rl.[DepositGross],
+                   rl.[Discount], rl.[IDDiscount], e.[Uwagi]
+            FROM [dbo].[Parameters] p
+            JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = p.[IntParam]
+            LEFT JOIN [dbo].[RentalDocumentLines] rl ON rl.[IDRelatedDocumentLine] = e.[IDElementuRuchuMagazynowego]
+            WHERE p.[GUID] = @SrcElementsGUID AND p.[DecParam] > 0
+            ORDER BY p.[IDParameter];
+        OPEN curCrossRental;
+        FETCH NEXT FROM curCrossRental INTO @SrcEl, @Qty, @ItemID, @VatID, @UnitID, @PriceNet, @PriceGross, @DepNet, @DepGross, @Disc, @DiscID, @Rem;
+        WHILE @@FETCH_STATUS = 0
+        BEGIN
+            SET @SnG = NULL;
+            IF EXISTS (SELECT 1 FROM [dbo].[Parameters] WHERE [GUID] = @SNGUID AND [IntParam] = @SrcEl AND [StringParam] IS NOT NULL)
+            BEGIN
+                SET @SnG = CAST(NEWID() AS nvarchar(50));
+                INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [StringParam])
+                SELECT @SnG, @ItemID, [StringParam] FROM [dbo].[Parameters] WHERE [GUID] = @SNGUID AND [IntParam] = @SrcEl AND [StringParam] IS NOT NULL ORDER BY [IDParameter];
+            END
+            SET @DlvG = CAST(NEWID() AS nvarchar(50));
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) VALUES (@DlvG, @SrcEl, @Qty);
+            SET @RetEl = NULL;
+            EXEC [dbo].[SaveRentalDocumentElement] @RetEl OUTPUT, @RetDocID, @ItemID, @Qty, @PriceNet, @PriceGross, @VatID, @Disc, @DiscID, @DepNet, @DepGross,
+                @UnitID, @Rem, @UserID, @ReturnLocationID, @SnG, @DlvG;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] = @DlvG;
+            INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) VALUES (@DlvG, @RetEl, @Qty);
+            SET @RentEl = NULL;
+            EXEC [dbo].[SaveRentalDocumentElement] @RentEl OUTPUT, @RentDocID, @ItemID, @Qty, @PriceNet, @PriceGross, @VatID, @Disc, @DiscID, @DepNet, @DepGross,
+                @UnitID, @Rem, @UserID, @ReturnLocationID, @SnG, @DlvG;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] IN (@DlvG, @SnG);
+            FETCH NEXT FROM curCrossRental INTO @SrcEl, @Qty, @ItemID, @VatID, @UnitID, @PriceNet, @PriceGross, @DepNet, @DepGross, @Disc, @DiscID, @Rem;
+        END
+        CLOSE curCrossRental;
+        DEALLOCATE curCrossRental;
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+        SELECT DISTINCT m.[IDRuchuMagazynowego], m.[IDRodzajuRuchuMagazynowego], @RetDocID, 26, GETDATE()
+        FROM [dbo].[Parameters] p
+        JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = p.[IntParam]
+        JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+        WHERE p.[GUID] = @SrcElementsGUID AND p.[DecParam] > 0;
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date]) VALUES (@RetDocID, 26, @RentDocID, 25, GETDATE());
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @RentDocID = -1;
+        THROW;
+    END CATCH
+END');
+
+-- Rental (WY) of what a rental return (ZW) took back, to the return's account, in @WarehouseID: a line per return
+-- line with its serial numbers and the prices, deposits and units it carries, taken from that return line when it
+-- still holds the quantity in this warehouse (else from the oldest deliveries). State 6: a serial number of the
+-- return is no longer on stock. The return and the new rental are related.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateRentalFromRentalReturn] @RentDocID int, @Number nvarchar(255), @WarehouseID int, @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Acc int, @SrcWar int, @El int, @Qty decimal(18,4), @ItemID int, @VatID int, @UnitID int, @PriceNet decimal(18,4), @PriceGross decimal(18,4),
+        @DepNet decimal(18,4), @DepGross decimal(18,4), @Disc decimal(18,4), @DiscID int, @Rem nvarchar(max), @Loc int, @NewEl int, @SnG nvarchar(50), @DlvG nvarchar(50);
+    SELECT @Acc = [IDKontrahenta], @SrcWar = [IDMagazynu] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @RentDocID;
+    IF EXISTS (SELECT 1 FROM [dbo].[SerialNumbers] s JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+               WHERE e.[IDRuchuMagazynowego] = @RentDocID
+                 AND ISNULL((SELECT SUM(k.[Cnt]) FROM [dbo].[SNStock](GETDATE()) k WHERE k.[Number] = s.[Number] AND k.[IDTowaru] = s.[IDTowaru] AND k.[IDMagazynu] = @WarehouseID), 0) <= 0)
+    BEGIN
+        RAISERROR (N''Brak numerów seryjnych na stanie.'', 16, 6);
+        RETURN;
+    END
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', 25, @WarehouseID, @Number, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        DECLARE curRentalFromReturn CURSOR LOCAL FOR
+            SELECT e.[IDElementuRuchuMagazynowego], ISNULL(e.[Ilosc], 0), e.[IDTowaru], rl.[IDVat], rl.[IDRentalUnit], rl.[PriceNet], rl.[PriceGross], rl.[DepositNet],
+                   rl.[DepositGross], rl.[Discount], rl.[IDDiscount], e.[Uwagi], e.[IDWarehouseLocation]
+            FROM [dbo].[ElementRuchuMagazynowego] e
+            LEFT JOIN [dbo].[RentalDocumentLines] rl ON rl.[IDRelatedDocumentLine] = e.[IDElementuRuchuMagazynowego]
+            WHERE e.[IDRuchuMagazynowego] = @RentDocID AND ISNULL(e.[Ilosc], 0) > 0
+            ORDER BY e.[IDElementuRuchuMagazynowego];
+        OPEN curRentalFromReturn;
+        FETCH NEXT FROM curRentalFromReturn INTO @El, @Qty, @ItemID, @VatID, @UnitID, @PriceNet, @PriceGross, @DepNet, @DepGross, @Disc, @DiscID, @Rem, @Loc;
+        WHILE @@FETCH_STATUS = 0
+        BEGIN
+            SET @SnG = NULL;
+            IF EXISTS (SELECT 1 FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] = @El)
+            BEGIN
+                SET @SnG = CAST(NEWID() AS nvarchar(50));
+                INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [StringParam])
+                SELECT @SnG, @ItemID, [Number] FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] = @El ORDER BY [IDSerialNumber];
+            END
+            SET @DlvG = NULL;
+            IF @SrcWar = @WarehouseID
+               AND @Qty <= ISNULL((SELECT [Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = @El), 0)
+                                   FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @El), 0)
+            BEGIN
+                SET @DlvG = CAST(NEWID() AS nvarchar(50));
+                INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) VALUES (@DlvG, @El, @Qty);
+            END
+            SET @NewEl = NULL;
+            EXEC [dbo].[SaveRentalDocumentElement] @NewEl OUTPUT, @DocumentID, @ItemID, @Qty, @PriceNet, @PriceGross, @VatID, @Disc, @DiscID, @DepNet, @DepGross,
+                @UnitID, @Rem, @UserID, @Loc, @SnG, @DlvG;
+            DELETE FROM [dbo].[Parameters] WHERE [GUID] IN (@DlvG, @SnG);
+            FETCH NEXT FROM curRentalFromReturn INTO @El, @Qty, @ItemID, @VatID, @UnitID, @PriceNet, @PriceGross, @DepNet, @DepGross, @Disc, @DiscID, @Rem, @Loc;
+        END
+        CLOSE curRentalFromReturn;
+        DEALLOCATE curRentalFromReturn;
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+        SELECT [IDRuchuMagazynowego], [IDRodzajuRuchuMagazynowego], @DocumentID, 25, GETDATE() FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @RentDocID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = -1;
+        THROW;
+    END CATCH
+END');
+
+-- Invoice of type @InvoiceType (pro forma) for what a rental (WY) still has out: a line per rental line with the
+-- quantity not returned, at the line's deposit (else the item's selling price), with the rental's VAT rate, to
+-- the rental's account in its warehouse. @InvID = -1 when everything has been returned. The two are related.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceForUnreturnedItems] @RentDocID int, @InvoiceType int, @InvAlg int, @Nr nvarchar(255), @_UserID int, @InvID int OUTPUT
+AS
+BEGIN
+    DECLARE @Acc int, @War int;
+    SET @InvID = -1;
+    IF NOT EXISTS (SELECT 1 FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDRuchuMagazynowego] = @RentDocID
+                   AND ISNULL(e.[Ilosc], 0) > ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x WHERE x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0))
+        RETURN;
+    SELECT @Acc = [IDKontrahenta], @War = [IDMagazynu] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @RentDocID;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', @InvoiceType, @War, @Nr, @Acc, @_UserID, @InvAlg, NULL, @InvID OUTPUT;
+        INSERT INTO [dbo].[InvoiceLines] ([IDInvoice], [IDItem], [ItemName], [Quantity], [PriceNet], [PriceGross], [IDVat], [Remarks], [IDUser], [Discount], [Created], [Modified])
+        SELECT @InvID, e.[IDTowaru], t.[Nazwa],
+            ISNULL(e.[Ilosc], 0) - ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x WHERE x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0),
+            CASE WHEN ISNULL(rl.[DepositNet], 0) > 0 THEN rl.[DepositNet] ELSE ISNULL(t.[CenaSprzedazy], 0) END,
+            CASE WHEN ISNULL(rl.[DepositNet], 0) > 0 THEN ISNULL(rl.[DepositGross], rl.[DepositNet])
+                 ELSE ROUND(ISNULL(t.[CenaSprzedazy], 0) * (100 + ISNULL(v.[Rate], 0)) / 100, 2) END,
+            ISNULL(rl.[IDVat], t.[IDVatRate]), e.[Uwagi], @_UserID, 0, GETDATE(), GETDATE()
+        FROM [dbo].[ElementRuchuMagazynowego] e
+        JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+        LEFT JOIN [dbo].[RentalDocumentLines] rl ON rl.[IDRelatedDocumentLine] = e.[IDElementuRuchuMagazynowego]
+        LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = ISNULL(rl.[IDVat], t.[IDVatRate])
+        WHERE e.[IDRuchuMagazynowego] = @RentDocID
+          AND ISNULL(e.[Ilosc], 0) > ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x WHERE x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0)
+        ORDER BY e.[IDElementuRuchuMagazynowego];
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+        SELECT [IDRuchuMagazynowego], [IDRodzajuRuchuMagazynowego], @InvID, @InvoiceType, GETDATE() FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @RentDocID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @InvID = -1;
+        THROW;
+    END CATCH
+END');
+
 
 -- end of issues 18, 19 procedures
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
