@@ -54,7 +54,7 @@ namespace magazyn.Formy.EdycjaElementów
                 return;
 
             SetSrcArticle(src.ArticleID);
-            txtAmount.Text = src.Amount.ToString();
+            txtAmount.Text = Math.Abs(src.Amount).ToString();
             txtSrcPrice.Text = src.Price.ToString(Fmt.FormatCeny());
             txtComment.Text = src.Comment;
 

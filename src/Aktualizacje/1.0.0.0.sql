@@ -3813,6 +3813,54 @@ BEGIN
     END
 END');
 
+-- Saves a line of a repricing (new when @ElementID is not a line of the document) as two lines: the source line
+-- takes @Amount1 of @Article1ID off stock at the old price @Price1 (a negative line, linked to the deliveries under
+-- @GUID, IntParam = delivery line, DecParam = quantity, or else the oldest), the destination line (IDRodzic = the
+-- source line) brings @Amount2 of @Article2ID in at the new price @Price2. The serial numbers under @SN_GUID
+-- (StringParam) replace those of both lines.
+EXEC (N'CREATE PROCEDURE [dbo].[SaveDiscountElementSN] @DocumentID int, @ElementID int OUTPUT, @Article1ID int, @Amount1 decimal(18,4), @Price1 decimal(18,4),
+    @Article2ID int, @Amount2 decimal(18,4), @Price2 decimal(18,4), @Comment nvarchar(max), @UserID int, @LocationID int, @GUID nvarchar(50), @SN_GUID nvarchar(50)
+AS
+BEGIN
+    DECLARE @DstID int;
+    IF ISNULL(@ElementID, 0) > 0 AND EXISTS (SELECT 1 FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @ElementID AND [IDRuchuMagazynowego] = @DocumentID)
+        UPDATE [dbo].[ElementRuchuMagazynowego]
+        SET [IDTowaru] = @Article1ID, [Ilosc] = -ABS(ISNULL(@Amount1, 0)), [CenaJednostkowa] = @Price1, [IDWarehouseLocation] = @LocationID, [Uwagi] = @Comment,
+            [Uzytkownik] = @UserID, [Zmodyfikowano] = GETDATE()
+        WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+    ELSE
+    BEGIN
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [IDWarehouseLocation], [Uwagi], [Uzytkownik],
+            [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano], [Jednostka])
+        SELECT @DocumentID, @Article1ID, -ABS(ISNULL(@Amount1, 0)), @Price1, @LocationID, @Comment, @UserID, @UserID, 0, GETDATE(), GETDATE(),
+            (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @Article1ID);
+        SET @ElementID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    SELECT @DstID = [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRodzic] = @ElementID;
+    IF @DstID IS NULL
+    BEGIN
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [IDWarehouseLocation], [Uwagi], [IDRodzic],
+            [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano], [Jednostka])
+        SELECT @DocumentID, @Article2ID, ABS(ISNULL(@Amount2, 0)), @Price2, @LocationID, @Comment, @ElementID, @UserID, @UserID, 0, GETDATE(), GETDATE(),
+            (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @Article2ID);
+        SET @DstID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    ELSE
+        UPDATE [dbo].[ElementRuchuMagazynowego]
+        SET [IDTowaru] = @Article2ID, [Ilosc] = ABS(ISNULL(@Amount2, 0)), [CenaJednostkowa] = @Price2, [IDWarehouseLocation] = @LocationID, [Uwagi] = @Comment,
+            [Uzytkownik] = @UserID, [Zmodyfikowano] = GETDATE()
+        WHERE [IDElementuRuchuMagazynowego] = @DstID;
+    IF @SN_GUID IS NOT NULL
+    BEGIN
+        DELETE FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] IN (@ElementID, @DstID);
+        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+        SELECT @ElementID, @Article1ID, [StringParam] FROM [dbo].[Parameters] WHERE [GUID] = @SN_GUID AND [StringParam] IS NOT NULL ORDER BY [IDParameter];
+        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+        SELECT @DstID, @Article2ID, [StringParam] FROM [dbo].[Parameters] WHERE [GUID] = @SN_GUID AND [StringParam] IS NOT NULL ORDER BY [IDParameter];
+    END
+    EXEC [dbo].[AllocateIssueElement] @ElementID, @GUID;
+END');
+
 -- end of issue 17 objects
 -- Reports, dedicated reports, repairs and migration (issue 21)
 -- Copies an item to another warehouse (the warehouse comparison report offers it for items missing there):

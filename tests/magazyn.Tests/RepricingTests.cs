@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Repricing (jobs.md §2, "Przecena"): a line saved through DiscountDocumentDAO as the repricing line
+    /// editor saves it; stock and its value read back with the stock-on-a-date report.
+    /// </summary>
+    [Collection("Database")]
+    public class RepricingTests
+    {
+        public RepricingTests(DatabaseFixture database)
+        {
+            WarehouseSession.Open();
+        }
+
+        [Fact]
+        public void RepricingKeepsTheStockAndChangesItsValue()
+        {
+            int item = WarehouseSession.NewItem("PRZ");
+            WarehouseSession.Delivery(item, 10m, 5m);
+            DiscountDocumentDAO dao = (DiscountDocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Przecena);
+            int docID = dao.CreateDocument(RRM.Przecena, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+
+            int line = dao.SaveElement(docID, -1, item, 4m, 5m, item, 4m, 3m, "", null, -1);
+
+            DataRow stock = TestData.Row(db.SqlSelect("Raporty.StanMagazynuWDniu.sql",
+                new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id), new SqlParameter("@IDGrupyTowarow", 0),
+                new SqlParameter("@IDJednostkiMiary", 0), new SqlParameter("@DataMax", DateTime.Now.AddMinutes(1))), "IDTowaru", item);
+            Assert.Equal(10m, (decimal)stock["Stan"]);
+            Assert.Equal(50m - 8m, (decimal)stock["Wartość"]);
+            Assert.Equal(3m, dao.GetElement(dao.GetElementForParentID(line)).Price);
+        }
+    }
+}
