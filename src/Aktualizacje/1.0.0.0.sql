@@ -1758,9 +1758,8 @@ CREATE TABLE [dbo].[WeightDocumentLines] (
     [IDWeightDocumentLine] int IDENTITY(1,1) NOT NULL,
     [IDWeightDocument] int NULL,
     [IDItem] int NULL,
-    [Quantity] decimal(18,4) NULL,
-    [WeightGross] decimal(18,4) NULL,
-    [WeightNet] decimal(18,4) NULL,
+    [Weight] decimal(18,4) NULL,
+    [IDUser] int NULL,
     [Remarks] nvarchar(max) NULL,
     CONSTRAINT [PK_WeightDocumentLines] PRIMARY KEY ([IDWeightDocumentLine])
 );
@@ -2525,7 +2524,7 @@ RETURNS decimal(18,4)
 AS
 BEGIN
     IF EXISTS (SELECT 1 FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocument] = @IDWeightDocument)
-        RETURN (SELECT ISNULL(SUM(ISNULL([WeightNet], 0)), 0) FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocument] = @IDWeightDocument);
+        RETURN (SELECT ISNULL(SUM(ISNULL([Weight], 0)), 0) FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocument] = @IDWeightDocument);
     RETURN (SELECT ISNULL([WeightGross], 0) - ISNULL([WeightTare], 0) FROM [dbo].[WeightDocuments] WHERE [IDWeightDocument] = @IDWeightDocument);
 END');
 -- Users, roles and rights, menu, settings, logs (SQL scripts of this area)
@@ -5157,7 +5156,7 @@ BEGIN
     UPDATE m SET [TransportNumber] = w.[TransportNumber] FROM [dbo].[RuchMagazynowy] m, [dbo].[WeightDocuments] w
     WHERE m.[IDRuchuMagazynowego] = @DocumentID AND w.[IDWeightDocument] = @WeightDocumentID;
     DECLARE curWeightLines CURSOR LOCAL FOR
-        SELECT [IDItem], ISNULL(NULLIF([Quantity], 0), [WeightNet]), [Remarks] FROM [dbo].[WeightDocumentLines]
+        SELECT [IDItem], [Weight], [Remarks] FROM [dbo].[WeightDocumentLines]
         WHERE [IDWeightDocument] = @WeightDocumentID AND [IDItem] IS NOT NULL ORDER BY [IDWeightDocumentLine];
     OPEN curWeightLines;
     FETCH NEXT FROM curWeightLines INTO @Item, @Qty, @Rem;

@@ -4,9 +4,7 @@ SELECT
 	t.[Nazwa] AS [Nazwa towaru],
 	ISNULL(t.[KodKreskowy], N'') AS [Kod kreskowy],
 	ISNULL(j.[Nazwa], N'') AS [Jednostka miary],
-	ISNULL(l.[Quantity], 0) AS [Ilość],
-	ISNULL(l.[WeightGross], 0) AS [Waga brutto],
-	ISNULL(l.[WeightNet], 0) AS [Waga netto],
+	ISNULL(l.[Weight], 0) AS [Waga],
 	ISNULL(l.[Remarks], N'') AS [Uwagi]
 FROM [dbo].[WeightDocumentLines] l
 LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]

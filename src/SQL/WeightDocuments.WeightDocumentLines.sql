@@ -1,5 +1,5 @@
-SELECT l.[IDWeightDocumentLine], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], l.[Quantity] AS [Ilość], j.[Nazwa] AS [Jednostka],
-    l.[WeightGross] AS [Waga brutto], l.[WeightNet] AS [Waga netto], l.[Remarks] AS [Uwagi]
+SELECT l.[IDWeightDocumentLine], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], l.[Weight] AS [Waga], j.[Nazwa] AS [Jednostka],
+    l.[Remarks] AS [Uwagi]
 FROM [dbo].[WeightDocumentLines] l
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
