@@ -3860,6 +3860,34 @@ BEGIN
     EXEC [dbo].[AllocateIssueElement] @ElementID, @GUID;
 END');
 
+-- Repricing of a delivery: a repricing document (same warehouse and contractor, linked to the delivery) with a
+-- line for each of the delivery's lines still on stock, taking what is left of it at its price and bringing it
+-- back in at the same price, for the new price to be set on the document.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateDiscountFromWT] @SrcDocID int, @DocumentNumber nvarchar(255), @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Wh int, @Acc int, @SrcType int, @El int, @Item int, @Left decimal(18,4), @Price decimal(18,4), @Rem nvarchar(max), @Loc int, @Guid nvarchar(50), @NewEl int;
+    SELECT @Wh = [IDMagazynu], @Acc = [IDKontrahenta], @SrcType = [IDRodzajuRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID;
+    EXEC [dbo].[CreateDocument] NULL, N'''', 8, @Wh, @DocumentNumber, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date]) VALUES (@SrcDocID, @SrcType, @DocumentID, 8, GETDATE());
+    SET @El = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @El = MIN(e.[IDElementuRuchuMagazynowego]) FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+        WHERE e.[IDRuchuMagazynowego] = @SrcDocID AND e.[IDElementuRuchuMagazynowego] > @El AND ISNULL(t.[Usluga], 0) = 0;
+        IF @El IS NULL BREAK;
+        SELECT @Item = [IDTowaru], @Price = ISNULL([CenaJednostkowa], 0), @Rem = [Uwagi], @Loc = [IDWarehouseLocation],
+               @Left = ISNULL([Ilosc], 0) - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = @El), 0)
+        FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @El;
+        IF @Left <= 0 CONTINUE;
+        SET @Guid = CAST(NEWID() AS nvarchar(50));
+        INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) VALUES (@Guid, @El, @Left);
+        SET @NewEl = NULL;
+        EXEC [dbo].[SaveDiscountElementSN] @DocumentID, @NewEl OUTPUT, @Item, @Left, @Price, @Item, @Left, @Price, @Rem, @UserID, @Loc, @Guid, NULL;
+        DELETE FROM [dbo].[Parameters] WHERE [GUID] = @Guid;
+    END
+END');
+
 -- end of issue 17 objects
 -- Reports, dedicated reports, repairs and migration (issue 21)
 -- Copies an item to another warehouse (the warehouse comparison report offers it for items missing there):

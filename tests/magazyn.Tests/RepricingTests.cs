@@ -36,5 +36,25 @@ namespace magazyn.Tests
             Assert.Equal(50m - 8m, (decimal)stock["Wartość"]);
             Assert.Equal(3m, dao.GetElement(dao.GetElementForParentID(line)).Price);
         }
+
+        [Fact]
+        public void RepricingGeneratedFromADeliveryTakesWhatIsLeftOfIt()
+        {
+            int item = WarehouseSession.NewItem("PRZ-PZ");
+            DocumentDAO dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            int pz = dao.CreateDocument(RRM.Dostawa, DateTime.Now.AddMinutes(-1), Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            dao.SaveElement(pz, 0, item, 10m, 5m, "", null);
+            EmissionDAO wz = (EmissionDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
+            int wzID = wz.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            wz.SaveDependiencies(wzID, wz.GetDocumentDate(wzID), 0, item, 3m, 9m, "", Ustawienia.IdUzytkownika, null);
+
+            int docID = dao.GenerateDiscountFromWT(pz, RRM.Dostawa);
+
+            Assert.Equal(docID, dao.FindRelatedDocument(pz, RRM.Dostawa, RRM.Przecena));
+            DiscountDocumentDAO discount = (DiscountDocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Przecena);
+            var lines = discount.GetElements(docID);
+            Assert.Equal(new[] { -7m, 7m }, lines.ConvertAll(l => l.Amount).ToArray());
+            Assert.Equal(7m, WarehouseSession.Stock(item));
+        }
     }
 }
