@@ -1759,9 +1759,8 @@ CREATE TABLE [dbo].[WeightDocumentLines] (
     [IDWeightDocumentLine] int IDENTITY(1,1) NOT NULL,
     [IDWeightDocument] int NULL,
     [IDItem] int NULL,
-    [Quantity] decimal(18,4) NULL,
-    [WeightGross] decimal(18,4) NULL,
-    [WeightNet] decimal(18,4) NULL,
+    [Weight] decimal(18,4) NULL,
+    [IDUser] int NULL,
     [Remarks] nvarchar(max) NULL,
     CONSTRAINT [PK_WeightDocumentLines] PRIMARY KEY ([IDWeightDocumentLine])
 );
@@ -2526,7 +2525,7 @@ RETURNS decimal(18,4)
 AS
 BEGIN
     IF EXISTS (SELECT 1 FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocument] = @IDWeightDocument)
-        RETURN (SELECT ISNULL(SUM(ISNULL([WeightNet], 0)), 0) FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocument] = @IDWeightDocument);
+        RETURN (SELECT ISNULL(SUM(ISNULL([Weight], 0)), 0) FROM [dbo].[WeightDocumentLines] WHERE [IDWeightDocument] = @IDWeightDocument);
     RETURN (SELECT ISNULL([WeightGross], 0) - ISNULL([WeightTare], 0) FROM [dbo].[WeightDocuments] WHERE [IDWeightDocument] = @IDWeightDocument);
 END');
 -- Users, roles and rights, menu, settings, logs (SQL scripts of this area)
@@ -4001,6 +4000,82 @@ BEGIN
     END
 END');
 
+-- Saves a line of a repricing (new when @ElementID is not a line of the document) as two lines: the source line
+-- takes @Amount1 of @Article1ID off stock at the old price @Price1 (a negative line, linked to the deliveries under
+-- @GUID, IntParam = delivery line, DecParam = quantity, or else the oldest), the destination line (IDRodzic = the
+-- source line) brings @Amount2 of @Article2ID in at the new price @Price2. The serial numbers under @SN_GUID
+-- (StringParam) replace those of both lines.
+EXEC (N'CREATE PROCEDURE [dbo].[SaveDiscountElementSN] @DocumentID int, @ElementID int OUTPUT, @Article1ID int, @Amount1 decimal(18,4), @Price1 decimal(18,4),
+    @Article2ID int, @Amount2 decimal(18,4), @Price2 decimal(18,4), @Comment nvarchar(max), @UserID int, @LocationID int, @GUID nvarchar(50), @SN_GUID nvarchar(50)
+AS
+BEGIN
+    DECLARE @DstID int;
+    IF ISNULL(@ElementID, 0) > 0 AND EXISTS (SELECT 1 FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @ElementID AND [IDRuchuMagazynowego] = @DocumentID)
+        UPDATE [dbo].[ElementRuchuMagazynowego]
+        SET [IDTowaru] = @Article1ID, [Ilosc] = -ABS(ISNULL(@Amount1, 0)), [CenaJednostkowa] = @Price1, [IDWarehouseLocation] = @LocationID, [Uwagi] = @Comment,
+            [Uzytkownik] = @UserID, [Zmodyfikowano] = GETDATE()
+        WHERE [IDElementuRuchuMagazynowego] = @ElementID;
+    ELSE
+    BEGIN
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [IDWarehouseLocation], [Uwagi], [Uzytkownik],
+            [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano], [Jednostka])
+        SELECT @DocumentID, @Article1ID, -ABS(ISNULL(@Amount1, 0)), @Price1, @LocationID, @Comment, @UserID, @UserID, 0, GETDATE(), GETDATE(),
+            (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @Article1ID);
+        SET @ElementID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    SELECT @DstID = [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRodzic] = @ElementID;
+    IF @DstID IS NULL
+    BEGIN
+        INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [IDWarehouseLocation], [Uwagi], [IDRodzic],
+            [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano], [Jednostka])
+        SELECT @DocumentID, @Article2ID, ABS(ISNULL(@Amount2, 0)), @Price2, @LocationID, @Comment, @ElementID, @UserID, @UserID, 0, GETDATE(), GETDATE(),
+            (SELECT j.[Nazwa] FROM [dbo].[Towar] t JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary] WHERE t.[IDTowaru] = @Article2ID);
+        SET @DstID = CAST(SCOPE_IDENTITY() AS int);
+    END
+    ELSE
+        UPDATE [dbo].[ElementRuchuMagazynowego]
+        SET [IDTowaru] = @Article2ID, [Ilosc] = ABS(ISNULL(@Amount2, 0)), [CenaJednostkowa] = @Price2, [IDWarehouseLocation] = @LocationID, [Uwagi] = @Comment,
+            [Uzytkownik] = @UserID, [Zmodyfikowano] = GETDATE()
+        WHERE [IDElementuRuchuMagazynowego] = @DstID;
+    IF @SN_GUID IS NOT NULL
+    BEGIN
+        DELETE FROM [dbo].[SerialNumbers] WHERE [IDElementuRuchuMagazynowego] IN (@ElementID, @DstID);
+        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+        SELECT @ElementID, @Article1ID, [StringParam] FROM [dbo].[Parameters] WHERE [GUID] = @SN_GUID AND [StringParam] IS NOT NULL ORDER BY [IDParameter];
+        INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+        SELECT @DstID, @Article2ID, [StringParam] FROM [dbo].[Parameters] WHERE [GUID] = @SN_GUID AND [StringParam] IS NOT NULL ORDER BY [IDParameter];
+    END
+    EXEC [dbo].[AllocateIssueElement] @ElementID, @GUID;
+END');
+
+-- Repricing of a delivery: a repricing document (same warehouse and contractor, linked to the delivery) with a
+-- line for each of the delivery's lines still on stock, taking what is left of it at its price and bringing it
+-- back in at the same price, for the new price to be set on the document.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateDiscountFromWT] @SrcDocID int, @DocumentNumber nvarchar(255), @UserID int, @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @Wh int, @Acc int, @SrcType int, @El int, @Item int, @Left decimal(18,4), @Price decimal(18,4), @Rem nvarchar(max), @Loc int, @Guid nvarchar(50), @NewEl int;
+    SELECT @Wh = [IDMagazynu], @Acc = [IDKontrahenta], @SrcType = [IDRodzajuRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID;
+    EXEC [dbo].[CreateDocument] NULL, N'''', 8, @Wh, @DocumentNumber, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date]) VALUES (@SrcDocID, @SrcType, @DocumentID, 8, GETDATE());
+    SET @El = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @El = MIN(e.[IDElementuRuchuMagazynowego]) FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+        WHERE e.[IDRuchuMagazynowego] = @SrcDocID AND e.[IDElementuRuchuMagazynowego] > @El AND ISNULL(t.[Usluga], 0) = 0;
+        IF @El IS NULL BREAK;
+        SELECT @Item = [IDTowaru], @Price = ISNULL([CenaJednostkowa], 0), @Rem = [Uwagi], @Loc = [IDWarehouseLocation],
+               @Left = ISNULL([Ilosc], 0) - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = @El), 0)
+        FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @El;
+        IF @Left <= 0 CONTINUE;
+        SET @Guid = CAST(NEWID() AS nvarchar(50));
+        INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) VALUES (@Guid, @El, @Left);
+        SET @NewEl = NULL;
+        EXEC [dbo].[SaveDiscountElementSN] @DocumentID, @NewEl OUTPUT, @Item, @Left, @Price, @Item, @Left, @Price, @Rem, @UserID, @Loc, @Guid, NULL;
+        DELETE FROM [dbo].[Parameters] WHERE [GUID] = @Guid;
+    END
+END');
+
 -- end of issue 17 objects
 -- Reports, dedicated reports, repairs and migration (issue 21)
 -- Copies an item to another warehouse (the warehouse comparison report offers it for items missing there):
@@ -5297,7 +5372,7 @@ BEGIN
     UPDATE m SET [TransportNumber] = w.[TransportNumber] FROM [dbo].[RuchMagazynowy] m, [dbo].[WeightDocuments] w
     WHERE m.[IDRuchuMagazynowego] = @DocumentID AND w.[IDWeightDocument] = @WeightDocumentID;
     DECLARE curWeightLines CURSOR LOCAL FOR
-        SELECT [IDItem], ISNULL(NULLIF([Quantity], 0), [WeightNet]), [Remarks] FROM [dbo].[WeightDocumentLines]
+        SELECT [IDItem], [Weight], [Remarks] FROM [dbo].[WeightDocumentLines]
         WHERE [IDWeightDocument] = @WeightDocumentID AND [IDItem] IS NOT NULL ORDER BY [IDWeightDocumentLine];
     OPEN curWeightLines;
     FETCH NEXT FROM curWeightLines INTO @Item, @Qty, @Rem;
