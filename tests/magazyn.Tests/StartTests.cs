@@ -18,7 +18,9 @@ namespace magazyn.Tests
         {
             Assert.Equal(KontrolaWersji.AktualizujBazeDanychResults.OK, m_database.SchemaResult);
             Assert.True(DatabaseManager.ExistSelvaRioTables());
-            Assert.Equal("1.0.0.0", KA.WersjaBazy());
+            // the database has the version of the newest upgrade script built into the program
+            var skrypty = KontrolaWersji.SkryptyNowszeNiz(null);
+            Assert.Equal(skrypty[skrypty.Count - 1].Key.ToString(), KA.WersjaBazy());
             // a second check finds nothing newer to run
             Assert.Equal(KontrolaWersji.AktualizujBazeDanychResults.OK, new KontrolaWersji().AktualizujBazeDanych());
         }
