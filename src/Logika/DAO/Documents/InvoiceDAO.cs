@@ -619,6 +619,7 @@ namespace magazyn.Logika.DAO.Documents
                     invoice.VatValue = dbRead.ColumnDec("VatValue", Decimal.Zero);
 
                     invoice.WarehouseID = dbRead.ColumnInt("IDWarehouse");
+                    invoice.CompanyID = dbRead.ColumnInt("IDCompany");
                     invoice.TemplateID = dbRead.ColumnInt("IDTemplate");
                     invoice.CreateDate = dbRead.ColumnDate("Created");
                     // Paid and the PEF columns depend on the shape of the script's result set, so
