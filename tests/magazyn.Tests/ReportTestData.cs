@@ -57,6 +57,7 @@ namespace magazyn.Tests
                 el.PriceNet = l.net;
                 el.PriceGross = l.net;
                 el.VatRateID = vatRateID;
+                el.Discount = 0;
                 el.Comment = "";
                 dao.SaveElement(el);
             }
