@@ -1,0 +1,60 @@
+using System.Reflection;
+using magazyn.Forms.DedicatedReports;
+using magazyn.DynamicGrid.Model.DAO;
+using magazyn.Logika.Model;
+using magazyn.Logika.DAO;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Dedicated reports (jobs.md §13): a report the wizard saves, read back and run in frmDedicatedReport
+    /// the way the report menu opens it, and the embedded Galbera purchase report.
+    /// </summary>
+    [Collection("Database")]
+    public class DedicatedReportTests
+    {
+        public DedicatedReportTests(DatabaseFixture database)
+        {
+            ReportTestData.Login();
+        }
+
+        /// <summary>frmDedicatedReport's Load without showing the form: controls for the fields, then the first reload.</summary>
+        static DGDataTable Run(SelvaRioReport report)
+        {
+            using (var form = new frmDedicatedReport(report))
+            {
+                const BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+                typeof(frmDedicatedReport).GetMethod("PrepareReport", f).Invoke(form, null);
+                typeof(frmDedicatedReport).GetField("m_isInitialized", f).SetValue(form, true);
+                return SalesReportTests.RunReport(form, "ReloadData");
+            }
+        }
+
+        [Fact]
+        public void SavedReportIsReadBackAndRuns()
+        {
+            int item = ReportTestData.NewItem("Dedykowany");
+            var report = new SelvaRioReport { Name = ReportTestData.Unique("Raport"), Query = new SelvaRioReportQuery
+                { IdColumn = "IDTowaru", Sql = "SELECT IDTowaru, Nazwa FROM Towar WHERE IDTowaru = " + item } };
+            DedicatedReportsDAO.Instance.Save(report);
+            Assert.True(DedicatedReportsDAO.Instance.Exists(report));
+            Assert.Contains(report.Name, DedicatedReportsDAO.Instance.GetNames());
+            var saved = DedicatedReportsDAO.Instance.GetReport(report.Name);
+            var t = Run(saved);
+            Assert.Single(t.Rows);
+            Assert.Equal(item, System.Convert.ToInt32(SalesReportTests.Cell(t, t.Rows[0], "IDTowaru")));
+            DedicatedReportsDAO.Instance.Delete(saved);
+            Assert.False(DedicatedReportsDAO.Instance.Exists(report));
+        }
+
+        [Fact]
+        public void GalberaPurchaseReportLoadsFromItsResourceAndRuns()
+        {
+            // mnuGalberaPurchaseReport_Click
+            var report = SelvaRioReport.FromXML(db.RBase("Galbera.Raport zakupów.plmr", "DedicatedReports"));
+            Assert.False(string.IsNullOrEmpty(report.Name));
+            Assert.NotEmpty(Run(report).ColumnsNames);
+        }
+    }
+}
