@@ -42,6 +42,10 @@ namespace magazyn.Tests
             db.SqlNonQueryQ("INSERT INTO AktywnaLicencja (IDUzytkownika, NazwaKomputera, Data) VALUES (1, @N, GETDATE())", P("@N", ReportTestData.Unique("PC")));
             Assert.True(db.SqlNonQuery("AktywnaLicencja.UsunWszystkieLicencje.sql"));
             Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM AktywnaLicencja"));
+            // the logged-in workstation takes its own licence again at once
+            Assert.True(KA.UruchomLicencje());
+            Assert.Equal(1, db.SqlIntQ("SELECT COUNT(*) FROM AktywnaLicencja"));
+            Assert.Equal(1, KA.IloscPolaczen());
         }
 
         [Fact]
