@@ -4074,6 +4074,60 @@ BEGIN
     END
 END');
 
+-- Warehouse functions called by the program (issue 17, continued)
+-- Most recent opening balance (type 12) of a warehouse dated up to @Date; @ActiveOnly = 1 takes only an
+-- approved one (Operator 1). -1 when there is none.
+EXEC (N'CREATE FUNCTION [dbo].[MostRecentOB] (@Date datetime, @WarehouseID int, @ActiveOnly bit)
+RETURNS int
+AS
+BEGIN
+    DECLARE @ID int;
+    SELECT TOP 1 @ID = [IDRuchuMagazynowego] FROM [dbo].[RuchMagazynowy]
+    WHERE [IDRodzajuRuchuMagazynowego] = 12 AND [IDMagazynu] = @WarehouseID AND [Data] <= @Date
+      AND (ISNULL(@ActiveOnly, 0) = 0 OR [Operator] = 1)
+    ORDER BY [Data] DESC, [IDRuchuMagazynowego] DESC;
+    RETURN ISNULL(@ID, -1);
+END');
+
+-- Gross value of a warehouse document: its lines'' gross values (quantity times price plus the item''s VAT
+-- rate, each rounded to the grosz), as the document''s lines show them.
+EXEC (N'CREATE FUNCTION [dbo].[WartoscDokumentuBrutto] (@ID int)
+RETURNS decimal(18,2)
+AS
+BEGIN
+    RETURN ISNULL((SELECT SUM(ROUND(ISNULL(e.[Ilosc], 0) * ISNULL(e.[CenaJednostkowa], 0) * (100 + ISNULL(v.[Rate], 0)) / 100, 2))
+        FROM [dbo].[ElementRuchuMagazynowego] e
+        LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+        LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate]
+        WHERE e.[IDRuchuMagazynowego] = @ID), 0);
+END');
+
+-- Documents linked to document (@DocID, @DocType) whose type, or base type of a user-defined type, is
+-- @RelatedType; @Indirect = 1 adds those linked to it through one other document.
+EXEC (N'CREATE FUNCTION [dbo].[RelatedDocumentsEx] (@DocID int, @DocType int, @RelatedType int, @Indirect bit)
+RETURNS TABLE
+AS
+RETURN (
+    SELECT DISTINCT r.[ID], r.[TypeID]
+    FROM (
+        SELECT d.[ID2] AS [ID], d.[IDType2] AS [TypeID] FROM [dbo].[DocumentRelations] d WHERE d.[ID1] = @DocID AND d.[IDType1] = @DocType
+        UNION
+        SELECT d.[ID1], d.[IDType1] FROM [dbo].[DocumentRelations] d WHERE d.[ID2] = @DocID AND d.[IDType2] = @DocType
+        UNION
+        SELECT CASE WHEN d2.[ID1] = m.[ID] AND d2.[IDType1] = m.[TypeID] THEN d2.[ID2] ELSE d2.[ID1] END,
+               CASE WHEN d2.[ID1] = m.[ID] AND d2.[IDType1] = m.[TypeID] THEN d2.[IDType2] ELSE d2.[IDType1] END
+        FROM (
+            SELECT d.[ID2] AS [ID], d.[IDType2] AS [TypeID] FROM [dbo].[DocumentRelations] d WHERE d.[ID1] = @DocID AND d.[IDType1] = @DocType
+            UNION
+            SELECT d.[ID1], d.[IDType1] FROM [dbo].[DocumentRelations] d WHERE d.[ID2] = @DocID AND d.[IDType2] = @DocType
+        ) m
+        JOIN [dbo].[DocumentRelations] d2 ON (d2.[ID1] = m.[ID] AND d2.[IDType1] = m.[TypeID]) OR (d2.[ID2] = m.[ID] AND d2.[IDType2] = m.[TypeID])
+        WHERE ISNULL(@Indirect, 0) = 1
+    ) r
+    LEFT JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = r.[TypeID]
+    WHERE (r.[TypeID] = @RelatedType OR k.[IDParent] = @RelatedType) AND NOT (r.[ID] = @DocID AND r.[TypeID] = @DocType)
+)');
+
 -- end of issue 17 objects
 -- Reports, dedicated reports, repairs and migration (issue 21)
 -- Copies an item to another warehouse (the warehouse comparison report offers it for items missing there):
