@@ -5653,5 +5653,54 @@ BEGIN
 END');
 
 
+-- Orders from warehouse documents, composite items on orders
+-- Order of type @OrderType from a warehouse document: its account, warehouse, currency, payment, delivery
+-- address and remarks, a line per document line with the item's VAT rate and card price (supplier orders
+-- the purchase price, other orders the sale price), stored net (@PricesMode 1) or gross (0). The document
+-- and the order are related. State 2: the number is taken.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateOrderFromWarehouseTransfer] @SrcDocID int, @DocumentNumber nvarchar(255), @UserID int, @OrderType int, @PricesMode int,
+    @DocumentID int OUTPUT
+AS
+BEGIN
+    DECLARE @War int, @Acc int, @SrcType int, @Base int;
+    IF @DocumentNumber IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Orders] WHERE [Number] = @DocumentNumber AND [IDOrderType] = @OrderType)
+    BEGIN
+        RAISERROR (@DocumentNumber, 16, 2);
+        RETURN;
+    END
+    SELECT @War = [IDMagazynu], @Acc = [IDKontrahenta], @SrcType = [IDRodzajuRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID;
+    SELECT @Base = ISNULL([IDParent], [IDRodzajuRuchuMagazynowego]) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [IDRodzajuRuchuMagazynowego] = @OrderType;
+    SET @Base = ISNULL(@Base, @OrderType);
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, NULL, @OrderType, @War, @DocumentNumber, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        UPDATE o SET [IDCurrency] = ISNULL(m.[IDCurrency], o.[IDCurrency]), [IDCurrencyRate] = m.[IDCurrencyRate], [IDPaymentType] = ISNULL(m.[IDPaymentType], o.[IDPaymentType]),
+            [IDSupplyAddress] = m.[IDSupplyAddress], [IDCompany] = ISNULL(m.[IDCompany], o.[IDCompany]), [TransportNumber] = m.[TransportNumber], [Remarks] = m.[Uwagi]
+        FROM [dbo].[Orders] o, [dbo].[RuchMagazynowy] m WHERE o.[IDOrder] = @DocumentID AND m.[IDRuchuMagazynowego] = @SrcDocID;
+        INSERT INTO [dbo].[OrderLines] ([IDOrder], [IDItem], [IDVat], [IDUser], [Quantity], [InitialQuantity], [PriceNet], [PriceGross], [Remarks],
+            [Discount], [Created], [Modified])
+        SELECT @DocumentID, p.[IDTowaru], p.[IDVatRate], @UserID, p.[Qty], p.[Qty],
+            CASE WHEN @PricesMode = 0 THEN ROUND(p.[Price] * 100 / (100 + p.[Rate]), 2) ELSE p.[Price] END,
+            CASE WHEN @PricesMode = 0 THEN p.[Price] ELSE ROUND(p.[Price] * (100 + p.[Rate]) / 100, 2) END,
+            p.[Uwagi], 0, GETDATE(), GETDATE()
+        FROM (
+            SELECT e.[IDElementuRuchuMagazynowego], e.[IDTowaru], t.[IDVatRate], ABS(ISNULL(e.[Ilosc], 0)) AS [Qty], e.[Uwagi], ISNULL(v.[Rate], 0) AS [Rate],
+                ISNULL(CASE WHEN @Base = 14 THEN t.[CenaZakupu] ELSE t.[CenaSprzedazy] END, 0) AS [Price]
+            FROM [dbo].[ElementRuchuMagazynowego] e
+            JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
+            LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate]
+            WHERE e.[IDRuchuMagazynowego] = @SrcDocID
+        ) p
+        ORDER BY p.[IDElementuRuchuMagazynowego];
+        EXEC [dbo].[CreateRelation] @SrcDocID, @SrcType, @DocumentID, @OrderType;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = -1;
+        THROW;
+    END CATCH
+END');
+
 -- end of issues 18, 19 procedures
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
