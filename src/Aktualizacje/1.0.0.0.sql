@@ -5702,5 +5702,57 @@ BEGIN
     END CATCH
 END');
 
+-- Joins components on an order into composite items: for each composite item under @GuidParam (IntParam =
+-- item, DecParam = how many sets) the lines of its components (dbo.ItemComponents) give up that many sets;
+-- a line of the composite item already on the order grows by the sets, else a new line comes in priced at the
+-- net value (less discount) of the components it takes, with the item's VAT rate.
+EXEC (N'CREATE PROCEDURE [dbo].[ReplaceOrderElementsWithComposedItems] @DocID int, @GuidParam nvarchar(50), @UserID int
+AS
+BEGIN
+    DECLARE @Item int, @Sets decimal(18,4), @Comp int, @Need decimal(18,4), @Line int, @LQty decimal(18,4), @Take decimal(18,4), @Value decimal(18,4),
+        @Existing int, @Net decimal(18,4);
+    SET @Item = 0;
+    WHILE 1 = 1
+    BEGIN
+        SELECT @Item = MIN([IntParam]) FROM [dbo].[Parameters] WHERE [GUID] = @GuidParam AND [IntParam] > @Item;
+        IF @Item IS NULL BREAK;
+        SELECT @Sets = SUM([DecParam]) FROM [dbo].[Parameters] WHERE [GUID] = @GuidParam AND [IntParam] = @Item;
+        IF ISNULL(@Sets, 0) <= 0 CONTINUE;
+        SET @Value = 0;
+        SET @Comp = 0;
+        WHILE 1 = 1
+        BEGIN
+            SELECT @Comp = MIN([IDComponent]) FROM [dbo].[ItemComponents] WHERE [IDItem] = @Item AND [IDComponent] > @Comp;
+            IF @Comp IS NULL BREAK;
+            SELECT @Need = @Sets * ISNULL(SUM([Amount]), 0) FROM [dbo].[ItemComponents] WHERE [IDItem] = @Item AND [IDComponent] = @Comp;
+            WHILE @Need > 0
+            BEGIN
+                SET @Line = NULL;
+                SELECT TOP 1 @Line = [IDOrderLine], @LQty = [Quantity] FROM [dbo].[OrderLines]
+                WHERE [IDOrder] = @DocID AND [IDItem] = @Comp AND [Quantity] > 0 ORDER BY [IDOrderLine];
+                IF @Line IS NULL BREAK;
+                SET @Take = CASE WHEN @LQty < @Need THEN @LQty ELSE @Need END;
+                SELECT @Value = @Value + @Take * (ISNULL([PriceNet], 0) - ISNULL([Discount], 0)) FROM [dbo].[OrderLines] WHERE [IDOrderLine] = @Line;
+                IF @Take >= @LQty
+                    DELETE FROM [dbo].[OrderLines] WHERE [IDOrderLine] = @Line;
+                ELSE
+                    UPDATE [dbo].[OrderLines] SET [Quantity] = [Quantity] - @Take, [Modified] = GETDATE(), [IDUser] = @UserID WHERE [IDOrderLine] = @Line;
+                SET @Need = @Need - @Take;
+            END
+        END
+        SET @Existing = NULL;
+        SELECT TOP 1 @Existing = [IDOrderLine] FROM [dbo].[OrderLines] WHERE [IDOrder] = @DocID AND [IDItem] = @Item ORDER BY [IDOrderLine];
+        IF @Existing IS NOT NULL
+            UPDATE [dbo].[OrderLines] SET [Quantity] = ISNULL([Quantity], 0) + @Sets, [Modified] = GETDATE(), [IDUser] = @UserID WHERE [IDOrderLine] = @Existing;
+        ELSE
+        BEGIN
+            SET @Net = ROUND(@Value / @Sets, 4);
+            INSERT INTO [dbo].[OrderLines] ([IDOrder], [IDItem], [IDVat], [IDUser], [Quantity], [InitialQuantity], [PriceNet], [PriceGross], [Discount], [Created], [Modified])
+            SELECT @DocID, t.[IDTowaru], t.[IDVatRate], @UserID, @Sets, @Sets, @Net, ROUND(@Net * (100 + ISNULL(v.[Rate], 0)) / 100, 2), 0, GETDATE(), GETDATE()
+            FROM [dbo].[Towar] t LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate] WHERE t.[IDTowaru] = @Item;
+        END
+    END
+END');
+
 -- end of issues 18, 19 procedures
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')
