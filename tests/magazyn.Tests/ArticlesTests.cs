@@ -20,11 +20,6 @@ namespace magazyn.Tests
             Session.Open();
         }
 
-        private static int NewItem(string name)
-        {
-            return ArticlesDAO.Instance.AddArticle(name, "", UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, 1);
-        }
-
         [Fact]
         public void ItemIsAddedFoundRenamedAndItsBarcodeChecked()
         {
@@ -81,7 +76,7 @@ namespace magazyn.Tests
         [Fact]
         public void LibraryHoldsItsElements()
         {
-            int item = NewItem(Session.Unique("Składnik"));
+            int item = Session.Item("Składnik");
             var lib = new Library { ID = -1, Name = Session.Unique("Biblioteka"), Code = Session.Unique("B"), WarehouseID = 1 };
             lib.ID = LibraryDAO.Instance.SaveLibrary(lib);
             var el = new LibraryElement { ID = -1, LibraryID = lib.ID, ArticleID = item, Amount = 2, Price = 5 };
@@ -118,7 +113,7 @@ namespace magazyn.Tests
             Assert.Equal(8m, VatHelper.Instance.GetVatRate(id));
             Assert.Equal(108m, VatHelper.Instance.ToGrossByID(100m, id));
             Assert.Equal(100m, VatHelper.Instance.ToNettoByID(108m, id));
-            int item = NewItem(Session.Unique("Towar"));
+            int item = Session.Item("Towar");
             ArticlesDAO.Instance.SetVateRateID(item, id);
             Assert.Equal(id, ArticlesDAO.Instance.GetVateRateID(item));
         }
@@ -126,7 +121,7 @@ namespace magazyn.Tests
         [Fact]
         public void DiscountAppliesToItsItemInItsPeriod()
         {
-            int item = NewItem(Session.Unique("Towar"));
+            int item = Session.Item("Towar");
             int id = DiscountDAO.Instance.CreateEmptyDiscount();
             var d = new Discount { ID = id, Name = Session.Unique("Rabat"), ValueType = DiscountValueTypes.Percent, Value = 10,
                 StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddDays(1), AllAccounts = true, AllItems = false };
@@ -136,7 +131,7 @@ namespace magazyn.Tests
             Assert.Equal(d.Name, DiscountDAO.Instance.LoadDiscount(id).Name);
             Assert.Contains(DiscountDAO.Instance.FindDiscounts(item, -1, DateTime.Today), x => x.ID == id);
             Assert.DoesNotContain(DiscountDAO.Instance.FindDiscounts(item, -1, DateTime.Today.AddDays(5)), x => x.ID == id);
-            Assert.DoesNotContain(DiscountDAO.Instance.FindDiscounts(NewItem(Session.Unique("Towar")), -1, DateTime.Today), x => x.ID == id);
+            Assert.DoesNotContain(DiscountDAO.Instance.FindDiscounts(Session.Item("Towar"), -1, DateTime.Today), x => x.ID == id);
         }
 
         [Fact]
@@ -156,14 +151,14 @@ namespace magazyn.Tests
         [Fact]
         public void PriceListGivesTheItemsPrice()
         {
-            int item = NewItem(Session.Unique("Towar"));
+            int item = Session.Item("Towar");
             int pl = PriceListsDAO.Instance.Create(CurrencyDAO.Instance.FindCurrency("PLN"), true, 1, 1, PriceListTypes.Warehouse_Sell);
             PriceListsDAO.Instance.Insert(pl, item, 50m, 0m, false, "");
             Assert.True(PriceListsDAO.Instance.ExistsItemOnList(pl, item));
             Price price = PriceListsDAO.Instance.GetPrice(pl, item, false, VatHelper.Instance.GetVatRateID("23%"));
             Assert.Equal(50m, price.Net);
             Assert.Equal(61.5m, price.Gross);
-            Assert.True(PriceListsDAO.Instance.GetPrice(pl, NewItem(Session.Unique("Towar")), false).Net == -1);
+            Assert.True(PriceListsDAO.Instance.GetPrice(pl, Session.Item("Towar"), false).Net == -1);
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace magazyn.Tests
     {
         public DedicatedReportTests(DatabaseFixture database)
         {
-            ReportTestData.Login();
+            Session.Open();
         }
 
         /// <summary>frmDedicatedReport's Load without showing the form: controls for the fields, then the first reload.</summary>
@@ -27,15 +27,15 @@ namespace magazyn.Tests
                 const BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
                 typeof(frmDedicatedReport).GetMethod("PrepareReport", f).Invoke(form, null);
                 typeof(frmDedicatedReport).GetField("m_isInitialized", f).SetValue(form, true);
-                return SalesReportTests.RunReport(form, "ReloadData");
+                return Session.RunForm(form, "ReloadData", dates: null);
             }
         }
 
         [Fact]
         public void SavedReportIsReadBackAndRuns()
         {
-            int item = ReportTestData.NewItem("Dedykowany");
-            var report = new SelvaRioReport { Name = ReportTestData.Unique("Raport"), Query = new SelvaRioReportQuery
+            int item = Session.Item("Dedykowany");
+            var report = new SelvaRioReport { Name = Session.Unique("Raport"), Query = new SelvaRioReportQuery
                 { IdColumn = "IDTowaru", Sql = "SELECT IDTowaru, Nazwa FROM Towar WHERE IDTowaru = " + item } };
             DedicatedReportsDAO.Instance.Save(report);
             Assert.True(DedicatedReportsDAO.Instance.Exists(report));
@@ -43,7 +43,7 @@ namespace magazyn.Tests
             var saved = DedicatedReportsDAO.Instance.GetReport(report.Name);
             var t = Run(saved);
             Assert.Single(t.Rows);
-            Assert.Equal(item, System.Convert.ToInt32(SalesReportTests.Cell(t, t.Rows[0], "IDTowaru")));
+            Assert.Equal(item, System.Convert.ToInt32(Session.Cell(t, t.Rows[0], "IDTowaru")));
             DedicatedReportsDAO.Instance.Delete(saved);
             Assert.False(DedicatedReportsDAO.Instance.Exists(report));
         }

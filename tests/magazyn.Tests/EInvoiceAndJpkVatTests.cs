@@ -32,7 +32,7 @@ namespace magazyn.Tests
     {
         public EInvoiceAndJpkVatTests(DatabaseFixture database)
         {
-            DocumentTestData.Login();
+            Session.Open();
         }
 
         /// <summary>A sales invoice of 2 x 10.00 net at 23% for a contractor with the tax data the e-invoices need, sold by its own company.</summary>
@@ -44,13 +44,13 @@ namespace magazyn.Tests
             int company = Account("1234563218");
             dao.SetCompanyID(id, company);
             dao.SetDocumentNumber(id, magazyn.Logika.NumberGenerators.DocumentNumeration.DocumentNumberManager.Instance.GenerateNumber(RRM.Faktura, company));
-            DocumentTestData.AddInvoiceLine(dao, id, DocumentTestData.NewArticle(), 2, 10.00m, 12.30m);
+            Session.InvoiceLine(dao, id, Session.Item(), 2, 10.00m, 12.30m);
             return (Invoice)dao.GetDocument(id);
         }
 
         private static int Account(string nip)
         {
-            int id = ContractorDAO.Instance.CreateContractor(true, true, false, DocumentTestData.Unique("Firma"), "Kraków", "30-001", "Rynek 1", nip, "123456785", null);
+            int id = ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Firma"), "Kraków", "30-001", "Rynek 1", nip, "123456785", null);
             // the country list is filled the way the contractor import fills it
             db.SqlInt("Kraj.IfNotExists.sql", new System.Data.SqlClient.SqlParameter("@Value", "PL"));
             ContractorDAO.Instance.SetCountryID(id, "PL");
@@ -105,7 +105,7 @@ namespace magazyn.Tests
             Inv.JPK read;
             using (var reader = new StreamReader(Directory.GetFiles(dir, "*.xml").Single()))
                 read = (Inv.JPK)SelvaRioSerializerFactory.Create(typeof(Inv.JPK)).Deserialize(reader);
-            string number = DocumentTestData.Unique("FV JPK");
+            string number = Session.Unique("FV JPK");
             read.Faktura.Single().P_2A = number;
             foreach (var line in read.FakturaWiersz)
                 line.P_2B = number;

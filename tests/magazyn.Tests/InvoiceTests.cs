@@ -12,7 +12,7 @@ namespace magazyn.Tests
     {
         public InvoiceTests(DatabaseFixture database)
         {
-            DocumentTestData.Login();
+            Session.Open();
         }
 
         private static InvoiceDAO Dao(RRM type)
@@ -25,8 +25,8 @@ namespace magazyn.Tests
         {
             InvoiceDAO dao = Dao(type);
             int id = dao.CreateDocument(type, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, alg);
-            dao.SetDocumentAccount(id, DocumentTestData.NewContractor());
-            DocumentTestData.AddInvoiceLine(dao, id, DocumentTestData.NewArticle(), 2, 10.00m, 12.30m);
+            dao.SetDocumentAccount(id, Session.Contractor());
+            Session.InvoiceLine(dao, id, Session.Item(), 2, 10.00m, 12.30m);
             return id;
         }
 
@@ -47,7 +47,7 @@ namespace magazyn.Tests
             InvoiceDAO dao = Dao(RRM.Paragon);
             int id = dao.CreateDocument(RRM.Paragon, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
             Assert.Equal((int)InvoiceAlgorithms.Brutto, ((Invoice)dao.GetDocument(id)).Algorithm);
-            DocumentTestData.AddInvoiceLine(dao, id, DocumentTestData.NewArticle(), 1, 10.00m, 12.30m);
+            Session.InvoiceLine(dao, id, Session.Item(), 1, 10.00m, 12.30m);
             Assert.Equal(12.30m, dao.GetGrossValue(id, InvoiceValueTypes.Absolut));
             Assert.Equal(10.00m, dao.GetNetValue(id));
         }
@@ -74,7 +74,7 @@ namespace magazyn.Tests
         {
             InvoiceDAO dao = Dao(RRM.Paragon);
             int id = dao.CreateDocument(RRM.Paragon, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
-            DocumentTestData.AddInvoiceLine(dao, id, DocumentTestData.NewArticle(), 1, 10.00m, 12.30m);
+            Session.InvoiceLine(dao, id, Session.Item(), 1, 10.00m, 12.30m);
             bool isNew;
             int corrID = new InvoiceManager(RRM.KorektaParagonu).CreateInvoiceCorrection(id, out isNew);
             Assert.Equal(RRM.KorektaParagonu, dao.GetDocumentType(corrID));

@@ -17,15 +17,15 @@ namespace magazyn.Tests
     {
         public JpkInvoicesTests(DatabaseFixture database)
         {
-            TestData.LogIn();
+            Session.Open();
         }
 
         [Fact]
         public void JpkFakturyHoldsTheInvoiceWithItsValues()
         {
-            int item = TestData.Article("JPKFA");
+            int item = Session.Item("JPKFA");
             int vat = db.SqlIntQ("SELECT TOP 1 IDVatRate FROM dbo.VatRates WHERE Rate = 23");
-            int id = ReportTestData.NewInvoice(RRM.Faktura, DateTime.Today, vat, (item, 2m, 50m));
+            int id = Session.Invoice(RRM.Faktura, DateTime.Today, vat, (item, 2m, 50m));
             var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
             var invoice = new Invoice { ID = id, Type = RRM.Faktura };
             dao.FillDocument(invoice);

@@ -12,7 +12,7 @@ namespace magazyn.Tests
     {
         public MaintenanceTests(DatabaseFixture database)
         {
-            TestData.LogIn();
+            Session.Open();
         }
 
         /// <summary>Runs the form's worker method on this thread, without showing the form.</summary>
@@ -26,9 +26,9 @@ namespace magazyn.Tests
         [Fact]
         public void CheckAndRepairLinksIssuesAgainToDeliveriesAndChecksTheDatabase()
         {
-            int item = TestData.Article("Naprawa");
-            TestData.Document(RRM.Dostawa, DateTime.Today.AddDays(-3), 0, item, 5, 2m);
-            int wz = TestData.Document(RRM.Sprzedaz, DateTime.Today.AddDays(-1), 0, item, 3, 0);
+            int item = Session.Item("Naprawa");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-3), 0, (item, 5, 2m));
+            int wz = Session.Document(RRM.Sprzedaz, DateTime.Today.AddDays(-1), 0, (item, 3, 0));
             var line = new SqlParameter("@ID", db.SqlIntQ("SELECT IDElementuRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", wz)));
             Assert.True(db.SqlNonQueryQ("DELETE FROM dbo.ZaleznosciPZWZ WHERE IDElementuWZ = @ID", line), db.LastError);
 

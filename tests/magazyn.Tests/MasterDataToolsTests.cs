@@ -46,8 +46,8 @@ namespace magazyn.Tests
         {
             string name = Session.Unique("Mag");
             int id = SelvaRioDAO.Instance.CreateWarehouse(name);
-            DataTable list = TestData.Report("Magazyn.OpenWarehouse.sql", new SqlParameter("@IDUzytkownika", 1), new SqlParameter("@Prec", Ustawienia.MiejscaCeny));
-            Assert.NotNull(TestData.Row(list, "IDMagazynu", id));
+            DataTable list = Session.Report("Magazyn.OpenWarehouse.sql", new SqlParameter("@IDUzytkownika", 1), new SqlParameter("@Prec", Ustawienia.MiejscaCeny));
+            Assert.NotNull(Session.Row(list, "IDMagazynu", id));
 
             int changes = 0;
             EventHandler counter = (s, e) => changes++;
@@ -138,7 +138,8 @@ namespace magazyn.Tests
         [Fact]
         public void DerivedDocumentTypeIsNumberedByItsTemplate()
         {
-            string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
+            // digits only: a letter of the template's codes (d, m, y, ...) would be read as a date
+            string suffix = Math.Abs(Guid.NewGuid().GetHashCode() % 1000000).ToString("D6");
             var type = new DocumentType();
             type.Id = -1;
             type.Name = "Przyjęcie " + suffix;

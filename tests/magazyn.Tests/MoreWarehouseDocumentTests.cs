@@ -23,14 +23,14 @@ namespace magazyn.Tests
     {
         public MoreWarehouseDocumentTests(DatabaseFixture database)
         {
-            WarehouseSession.Open();
+            Session.Open();
         }
 
         [Fact]
         public void LocationChangeMovesStockToTheLocation()
         {
-            int item = WarehouseSession.NewItem("ZL");
-            WarehouseSession.Delivery(item, 10m, 5m);
+            int item = Session.Item("ZL");
+            Session.Delivery(item, 10m, 5m);
             int location = LocationDAO.Instance.AddLocation("L" + item, "ZL " + item, Magazyny.AktualnyMagazyn.Id);
             ArticleShiftDAO dao = (ArticleShiftDAO)DocumentDAOFactory.CreateDAO(RRM.ZmianaLokalizacji);
             int docID = dao.CreateDocument(RRM.ZmianaLokalizacji, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
@@ -38,7 +38,7 @@ namespace magazyn.Tests
 
             dao.SaveElement(docID, ref srcLine, ref dstLine, item, item, 4m, "", Ustawienia.IdUzytkownika, null, DateTime.MinValue, null, location);
 
-            Assert.Equal(10m, WarehouseSession.Stock(item));
+            Assert.Equal(10m, Session.Stock(item));
             decimal inLocation = 0m;
             foreach (Delivery d in DeliveryUtils.DeliveriesForArticleInLocation(ArticlesDAO.Instance.GetArticle(item), location, DateTime.Now.AddMinutes(1)))
                 inLocation += d.AvailableAmount;
@@ -49,15 +49,15 @@ namespace magazyn.Tests
         [Fact]
         public void BatchNumberChangeGivesTheStockTheNewNumber()
         {
-            int item = WarehouseSession.NewItem("ZNS");
-            WarehouseSession.Delivery(item, 10m, 5m);
+            int item = Session.Item("ZNS");
+            Session.Delivery(item, 10m, 5m);
             ArticleShiftDAO dao = (ArticleShiftDAO)DocumentDAOFactory.CreateDAO(RRM.ZmianaNrSerii);
             int docID = dao.CreateDocument(RRM.ZmianaNrSerii, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
             int srcLine = 0, dstLine = 0;
 
             dao.SaveElement(docID, ref srcLine, ref dstLine, item, item, 3m, "", Ustawienia.IdUzytkownika, "S-NEW", DateTime.Today.AddYears(1), null, -1);
 
-            Assert.Equal(10m, WarehouseSession.Stock(item));
+            Assert.Equal(10m, Session.Stock(item));
             Assert.Equal("S-NEW", dao.GetElement(dstLine).Series);
             Assert.Equal(RRM.ZmianaNrSerii, dao.GetDocumentType(dao.GetDestinationShiftDocument(docID)));
         }
@@ -65,9 +65,9 @@ namespace magazyn.Tests
         [Fact]
         public void AssemblyIssuesMaterialsAndReceivesTheProduct()
         {
-            int material = WarehouseSession.NewItem("KM-M");
-            int product = WarehouseSession.NewItem("KM-P");
-            WarehouseSession.Delivery(material, 10m, 5m);
+            int material = Session.Item("KM-M");
+            int product = Session.Item("KM-P");
+            Session.Delivery(material, 10m, 5m);
             AssemblyManager manager = new AssemblyManager(RRM.Kompletacja);
             int docID = manager.AsmDAO.CreateDocument(RRM.Kompletacja, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
 
@@ -75,8 +75,8 @@ namespace magazyn.Tests
             Assembly doc = (Assembly)manager.AsmDAO.GetDocument(new DocumentID(docID, RRM.Kompletacja));
             manager.AsmDAO.SaveElement(new AssemblyElement { DocumentID = docID, DocumentType = RRM.Kompletacja, ArticleID = product, Amount = 2m, Price = manager.DefaultValueForProduct(doc, -1) / 2m, UserID = Ustawienia.IdUzytkownika }, null, true);
 
-            Assert.Equal(6m, WarehouseSession.Stock(material));
-            Assert.Equal(2m, WarehouseSession.Stock(product));
+            Assert.Equal(6m, Session.Stock(material));
+            Assert.Equal(2m, Session.Stock(product));
             Assert.Equal(20m, manager.GetProductsValue(doc));
         }
 
@@ -87,14 +87,14 @@ namespace magazyn.Tests
             type.Id = DocumentTypeManager.Instance.SaveCore(type);
             DocumentTypeManager.Instance.ReloadDocumentTypes();
             RRM custom = new RRM(type.Id);
-            int item = WarehouseSession.NewItem("USR");
+            int item = Session.Item("USR");
             DocumentDAO dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(custom);
             int docID = dao.CreateDocument(custom, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
 
             dao.SaveElement(docID, 0, item, 5m, 2m, "", null);
 
             Assert.Equal(RRM.Dostawa.TypeID, custom.BaseTypeID);
-            Assert.Equal(5m, WarehouseSession.Stock(item));
+            Assert.Equal(5m, Session.Stock(item));
             Assert.Equal(custom, dao.GetDocumentType(docID));
         }
 
@@ -116,13 +116,13 @@ namespace magazyn.Tests
             List<DocumentElement> lines = dao.GetElements(inventory);
             Assert.Single(lines);
             Assert.Equal(5m, lines[0].Amount);
-            Assert.Equal(0m, WarehouseSession.Stock(item));
+            Assert.Equal(0m, Session.Stock(item));
         }
 
         [Fact]
         public void StocktakeFromSheetWithAnUnknownSerialNumberIsRefused()
         {
-            int item = WarehouseSession.NewItem("ARKSN");
+            int item = Session.Item("ARKSN");
             ArticlesSheetDAO sheets = (ArticlesSheetDAO)DocumentDAOFactory.CreateDAO(RRM.ArkuszSpisowy);
             int sheet = sheets.CreateDocument(RRM.ArkuszSpisowy, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
             sheets.SaveElement(sheet, 0, item, 1m, 0m, "", null, -1, new List<string> { "SN-" + item });
@@ -136,7 +136,7 @@ namespace magazyn.Tests
         [Fact]
         public void ReturnToSupplierIsLinkedToItsDelivery()
         {
-            int item = WarehouseSession.NewItem("KPZ");
+            int item = Session.Item("KPZ");
             DocumentDAO pzDao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
             int pz = pzDao.CreateDocument(RRM.Dostawa, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
             pzDao.SaveElement(pz, 0, item, 10m, 5m, "", null);
@@ -146,7 +146,7 @@ namespace magazyn.Tests
             dao.CreateRelation(kpz, RRM.ZwrotDoDostawcy, pz, RRM.Dostawa);
             dao.SaveDependiencies(kpz, dao.GetDocumentDate(kpz), 0, item, 3m, 5m, "", Ustawienia.IdUzytkownika, null);
 
-            Assert.Equal(7m, WarehouseSession.Stock(item));
+            Assert.Equal(7m, Session.Stock(item));
             Assert.Contains(pzDao.GetNumber(pz), dao.GetRelatedDocumentNumbers(kpz, RRM.ZwrotDoDostawcy, DocumentRelationTypes.FlowRelation));
             Assert.Contains(dao.GetNumber(kpz), pzDao.GetRelatedDocumentNumbers(pz, RRM.Dostawa, DocumentRelationTypes.FlowRelation));
         }

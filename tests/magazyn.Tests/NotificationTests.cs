@@ -21,15 +21,15 @@ namespace magazyn.Tests
     {
         public NotificationTests(DatabaseFixture database)
         {
-            ReportTestData.Login();
+            Session.Open();
         }
 
         static int ItemWithMinimum(string prefix, decimal minimum)
         {
-            int item = WarehouseSession.NewItem(prefix);
+            int item = Session.Item(prefix);
             db.SqlNonQueryQ("UPDATE Towar SET StanMinimalny = @M WHERE IDTowaru = @ID",
                 new SqlParameter("@M", minimum), new SqlParameter("@ID", item));
-            WarehouseSession.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            Session.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
             return item;
         }
 
@@ -49,7 +49,7 @@ namespace magazyn.Tests
                 BindingFlags.Instance | BindingFlags.NonPublic).GetValue(trigger);
             Assert.Equal(new[] { low }, matched.ConvertAll(e => e.ArticleID));
             // a receipt never matches the rule
-            Assert.False(trigger.IsMatch(new DocumentChangedEventArgs(ReportTestData.NewDocument(RRM.Dostawa, DateTime.Now, (low, 1m, 1m)), RRM.Dostawa) { NotifyDocumentLinesSaved = true }));
+            Assert.False(trigger.IsMatch(new DocumentChangedEventArgs(Session.Document(RRM.Dostawa, DateTime.Now, 0, (low, 1m, 1m)), RRM.Dostawa) { NotifyDocumentLinesSaved = true }));
         }
 
         [Fact]

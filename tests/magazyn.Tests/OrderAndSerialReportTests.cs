@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
-using magazyn.Logika.Model.Elements;
 using Xunit;
 
 namespace magazyn.Tests
@@ -19,37 +18,21 @@ namespace magazyn.Tests
     {
         public OrderAndSerialReportTests(DatabaseFixture database)
         {
-            TestData.LogIn();
-        }
-
-        private static int NewOrder(RRM type, int item, decimal qty)
-        {
-            var dao = new OrderDAO();
-            int id = dao.CreateDocument(type, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
-            OrderElement element = (OrderElement)dao.CreateDocumentElement();
-            element.DocumentID = id;
-            element.ArticleID = item;
-            element.Amount = qty;
-            element.VatRateID = DocumentTestData.Vat23;
-            element.PriceNet = 10m;
-            element.PriceGross = 12.3m;
-            element.Comment = "";
-            dao.SaveElement(element);
-            return id;
+            Session.Open();
         }
 
         [Fact]
         public void OrderAnalysisShowsWhatIsLeftToOrder()
         {
-            int item = TestData.Article("ANZ");
-            TestData.Document(RRM.Dostawa, DateTime.Now, 0, item, 1m, 5m);
-            NewOrder(RRM.ZamowienieOdOdbiorcy, item, 5m);
-            NewOrder(RRM.ZamowienieDoDostawcy, item, 2m);
+            int item = Session.Item("ANZ");
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (item, 1m, 5m));
+            Session.Order(RRM.ZamowienieOdOdbiorcy, item, 5m);
+            Session.Order(RRM.ZamowienieDoDostawcy, item, 2m);
 
-            DataTable t = TestData.Query(db.R("Raporty.OrdersAnalysis.sql").Replace("@Warehouses", Magazyny.AktualnyMagazyn.Id.ToString()),
+            DataTable t = Session.Query(db.R("Raporty.OrdersAnalysis.sql").Replace("@Warehouses", Magazyny.AktualnyMagazyn.Id.ToString()),
                 new SqlParameter("@UnitID", 0), new SqlParameter("@DateTo", DateTime.Today.AddDays(1)),
                 new SqlParameter("@DateFrom", DateTime.Today.AddDays(-1)), new SqlParameter("@GroupID", 0));
-            DataRow row = TestData.Row(t, "IDTowaru", item);
+            DataRow row = Session.Row(t, "IDTowaru", item);
             Assert.Equal(5m, row["Zamówienia odbiorców"]);
             Assert.Equal(2m, row["Zamówienia u dostawców"]);
             Assert.Equal(2m, row["Do zamówienia"]);
@@ -58,15 +41,15 @@ namespace magazyn.Tests
         [Fact]
         public void DemandReportShowsTheShortfallOfAnOrder()
         {
-            int item = TestData.Article("ZAP");
-            TestData.Document(RRM.Dostawa, DateTime.Now, 0, item, 1m, 5m);
-            int order = NewOrder(RRM.ZamowienieOdOdbiorcy, item, 5m);
+            int item = Session.Item("ZAP");
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (item, 1m, 5m));
+            int order = Session.Order(RRM.ZamowienieOdOdbiorcy, item, 5m);
 
-            DataTable t = TestData.Report("Raporty.DemandReport.sql", new SqlParameter("@Status", 0),
+            DataTable t = Session.Report("Raporty.DemandReport.sql", new SqlParameter("@Status", 0),
                 new SqlParameter("@IDItem", item), new SqlParameter("@Type", (int)RRM.ZamowienieOdOdbiorcy),
                 new SqlParameter("@DateFrom", DateTime.Today.AddDays(-1)), new SqlParameter("@DateTo", DateTime.Today.AddDays(1)),
                 new SqlParameter("@IDAccount", DBNull.Value), new SqlParameter("@WarehouseID", Magazyny.AktualnyMagazyn.Id));
-            DataRow row = TestData.Row(t, "IDOrder", order);
+            DataRow row = Session.Row(t, "IDOrder", order);
             Assert.Equal(5m, row["Do realizacji"]);
             Assert.Equal(4m, row["Brakuje"]);
         }
@@ -74,8 +57,8 @@ namespace magazyn.Tests
         [Fact]
         public void ItemsOnLocationChangeDocumentsShowTheTargetLocation()
         {
-            int item = TestData.Article("ZLR");
-            TestData.Document(RRM.Dostawa, DateTime.Now, 0, item, 10m, 5m);
+            int item = Session.Item("ZLR");
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (item, 10m, 5m));
             string code = "R" + item;
             int location = LocationDAO.Instance.AddLocation(code, code, Magazyny.AktualnyMagazyn.Id);
             var dao = (ArticleShiftDAO)DocumentDAOFactory.CreateDAO(RRM.ZmianaLokalizacji);
@@ -83,7 +66,7 @@ namespace magazyn.Tests
             int src = 0, dst = 0;
             dao.SaveElement(doc, ref src, ref dst, item, item, 4m, "", Ustawienia.IdUzytkownika, null, DateTime.MinValue, null, location);
 
-            DataTable t = TestData.Report("Raporty.ItemsOnLocatioonShiftDocs.sql",
+            DataTable t = Session.Report("Raporty.ItemsOnLocatioonShiftDocs.sql",
                 db.Par("@WarehouseID", Magazyny.AktualnyMagazyn.Id), db.Par("@DateFrom", DateTime.Today.AddDays(-1)),
                 db.Par("@DateTo", DateTime.Today.AddDays(1)), db.Par("@SrcLocID", DBNull.Value),
                 db.Par("@DstLocID", location), db.Par("@ItemID", item));
@@ -96,13 +79,13 @@ namespace magazyn.Tests
         [Fact]
         public void SerialNumberReportTracesTheNumberToItsDelivery()
         {
-            int item = TestData.Article("SN");
+            int item = Session.Item("SN");
             string serial = "SN-" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var pzDao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
             int pz = pzDao.CreateDocument(RRM.Dostawa, DateTime.Now, 1, 1);
             pzDao.SaveElement(pz, 0, item, 1m, 7.5m, "", null, -1, new List<string> { serial });
 
-            DataTable t = TestData.Report("Raporty.SerialNumbersDetailed.sql",
+            DataTable t = Session.Report("Raporty.SerialNumbersDetailed.sql",
                 new SqlParameter("@DataOd", DateTime.Today.AddDays(-1)), new SqlParameter("@DataDo", DateTime.Today.AddDays(1)),
                 new SqlParameter("@IDMagazynu", 0), new SqlParameter("@IDRodzajuRuchuMagazynowego", DBNull.Value),
                 new SqlParameter("@IDKontrahenta", DBNull.Value), new SqlParameter("@NazwaGrupy", "0"),

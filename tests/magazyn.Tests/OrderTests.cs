@@ -15,37 +15,20 @@ namespace magazyn.Tests
 
         public OrderTests(DatabaseFixture database)
         {
-            DocumentTestData.Login();
-        }
-
-        /// <summary>An order of the type for a new contractor with one line: qty x 10.00 net / 12.30 gross.</summary>
-        private int NewOrder(RRM type, int articleID, decimal qty)
-        {
-            int id = m_dao.CreateDocument(type, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
-            m_dao.SetDocumentAccount(id, DocumentTestData.NewContractor());
-            OrderElement element = (OrderElement)m_dao.CreateDocumentElement();
-            element.DocumentID = id;
-            element.ArticleID = articleID;
-            element.Amount = qty;
-            element.VatRateID = DocumentTestData.Vat23;
-            element.PriceNet = 10.00m;
-            element.PriceGross = 12.30m;
-            element.Comment = "";
-            m_dao.SaveElement(element);
-            return id;
+            Session.Open();
         }
 
         [Fact]
         public void SupplierOrderBecomesADeliveryAndCustomerOrderAWZ()
         {
-            int article = DocumentTestData.NewArticle();
-            int zd = NewOrder(RRM.ZamowienieDoDostawcy, article, 5);
+            int article = Session.Item();
+            int zd = Session.Order(RRM.ZamowienieDoDostawcy, article, 5);
             DocumentDAO wtDao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
             int pz = m_dao.GenerateDocument(zd, RRM.ZamowienieDoDostawcy, RRM.Dostawa, Ustawienia.IdUzytkownika);
             Assert.Equal(RRM.Dostawa, wtDao.GetDocumentType(pz));
             Assert.Equal(1, wtDao.GetElementsCount(pz));
 
-            int zo = NewOrder(RRM.ZamowienieOdOdbiorcy, article, 2);
+            int zo = Session.Order(RRM.ZamowienieOdOdbiorcy, article, 2);
             int wz = m_dao.GenerateDocument(zo, RRM.ZamowienieOdOdbiorcy, RRM.Sprzedaz, Ustawienia.IdUzytkownika);
             Assert.Equal(RRM.Sprzedaz, wtDao.GetDocumentType(wz));
             Assert.Equal(m_dao.GetAccountID(zo), wtDao.GetAccountID(wz));
@@ -55,7 +38,7 @@ namespace magazyn.Tests
         [Fact]
         public void CustomerOrderBecomesAnInvoice()
         {
-            int zo = NewOrder(RRM.ZamowienieOdOdbiorcy, DocumentTestData.NewArticle(), 2);
+            int zo = Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item(), 2);
             int inv = m_dao.GenerateDocument(zo, RRM.ZamowienieOdOdbiorcy, RRM.Faktura, Ustawienia.IdUzytkownika);
             InvoiceDAO invDao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
             Assert.Equal(RRM.Faktura, invDao.GetDocumentType(inv));
@@ -66,7 +49,7 @@ namespace magazyn.Tests
         [Fact]
         public void OfferBecomesACustomerOrder()
         {
-            int offer = NewOrder(RRM.Oferta, DocumentTestData.NewArticle(), 3);
+            int offer = Session.Order(RRM.Oferta, Session.Item(), 3);
             int zo = m_dao.GenerateDocument(offer, RRM.Oferta, RRM.ZamowienieOdOdbiorcy, Ustawienia.IdUzytkownika);
             Assert.Equal(RRM.ZamowienieOdOdbiorcy, m_dao.GetDocumentType(zo));
             List<OrderElement> lines = m_dao.GetOrderElements(zo);
@@ -77,9 +60,9 @@ namespace magazyn.Tests
         [Fact]
         public void SupplierOrderWizardGathersCustomerOrders()
         {
-            int article = DocumentTestData.NewArticle();
-            int zo1 = NewOrder(RRM.ZamowienieOdOdbiorcy, article, 2);
-            int zo2 = NewOrder(RRM.ZamowienieOdOdbiorcy, article, 3);
+            int article = Session.Item();
+            int zo1 = Session.Order(RRM.ZamowienieOdOdbiorcy, article, 2);
+            int zo2 = Session.Order(RRM.ZamowienieOdOdbiorcy, article, 3);
             // supplier 0: the wizard's one order for all suppliers
             int zd = m_dao.GenerateZDfromZO(0, new List<int> { zo1, zo2 }, false, 0, null, -1, -1);
             Assert.Equal(RRM.ZamowienieDoDostawcy, m_dao.GetDocumentType(zd));

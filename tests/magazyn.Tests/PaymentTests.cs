@@ -24,15 +24,15 @@ namespace magazyn.Tests
 
         public PaymentTests(DatabaseFixture database)
         {
-            DocumentTestData.Login();
+            Session.Open();
         }
 
         /// <summary>An invoice of the type for a new contractor, 24.60 gross.</summary>
         private Invoice NewInvoice(RRM type)
         {
             int id = m_invDao.CreateDocument(type, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, InvoiceAlgorithms.Netto);
-            m_invDao.SetDocumentAccount(id, DocumentTestData.NewContractor());
-            DocumentTestData.AddInvoiceLine(m_invDao, id, DocumentTestData.NewArticle(), 2, 10.00m, 12.30m);
+            m_invDao.SetDocumentAccount(id, Session.Contractor());
+            Session.InvoiceLine(m_invDao, id, Session.Item(), 2, 10.00m, 12.30m);
             return (Invoice)m_invDao.GetDocument(id);
         }
 
@@ -133,7 +133,7 @@ namespace magazyn.Tests
             Assert.Equal(-20.00m, transactions[1].AmountWithSign);
             Assert.Equal("PLN", transactions[0].Currency);
 
-            int account = DocumentTestData.NewContractor();
+            int account = Session.Contractor();
             int currency = Ustawienia.DefaultCurrency.ID;
             Assert.False(m_manager.ExistsPaymentForBankTransaction(transactions[0], account, currency));
             int bp = m_manager.ImportBankTransaction(transactions[0], account, currency);

@@ -14,24 +14,14 @@ namespace magazyn.Tests
     {
         public RelationReportTests(DatabaseFixture database)
         {
-            ReportTestData.Login();
-        }
-
-        static (int item, int wz, int line) Sale(string prefix)
-        {
-            int item = WarehouseSession.NewItem(prefix);
-            WarehouseSession.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
-            var dao = (EmissionDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
-            int wz = dao.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
-            int line = dao.SaveDependiencies(wz, dao.GetDocumentDate(wz), 0, item, 4m, 9m, "", Ustawienia.IdUzytkownika, null);
-            return (item, wz, line);
+            Session.Open();
         }
 
         /// <summary>A WZ and a sales invoice linked to it.</summary>
         static (int wz, int fv) InvoicedSale(string prefix)
         {
-            var sale = Sale(prefix);
-            int fv = ReportTestData.NewInvoice(RRM.Faktura, DateTime.Now, 1, (sale.item, 4m, 9m));
+            var sale = Session.Sale(prefix);
+            int fv = Session.Invoice(RRM.Faktura, DateTime.Now, 1, (sale.item, 4m, 9m));
             DocumentDAOFactory.CreateDAO(RRM.Faktura).CreateRelation(fv, RRM.Faktura, sale.wz, RRM.Sprzedaz);
             return (sale.wz, fv);
         }
@@ -44,26 +34,26 @@ namespace magazyn.Tests
         [Fact]
         public void IssueListsTheDeliveryItWasTakenFrom()
         {
-            var sale = Sale("RelPW");
+            var sale = Session.Sale("RelPW");
             using (var form = new frmReceivedIssuedReport())
             {
-                var t = ProfitReportTests.Run(form, "ReloadElements", "dgElements", "treDates");
-                var row = SalesReportTests.RowWhere(t, "IDElementuRuchuMagazynowego", sale.line);
-                Assert.Equal(20m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Wartość dostarczona")));
-                Assert.Equal(36m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Wartość wydana")));
+                var t = Session.RunForm(form, "ReloadElements");
+                var row = Session.RowWhere(t, "IDElementuRuchuMagazynowego", sale.line);
+                Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość dostarczona")));
+                Assert.Equal(36m, Convert.ToDecimal(Session.Cell(t, row, "Wartość wydana")));
             }
         }
 
         [Fact]
         public void DetailedLinksShowDeliveryAndIssueDocuments()
         {
-            var sale = Sale("RelPWD");
+            var sale = Session.Sale("RelPWD");
             using (var form = new frmReceivedIssuedDetailedReport())
             {
-                var t = ProfitReportTests.Run(form, "ReloadElements", "dgElements", "treDates");
-                var row = SalesReportTests.RowWhere(t, "Towar", magazyn.Logika.DAO.ArticlesDAO.Instance.GetArticleName(sale.item));
-                Assert.Equal(4m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Ilość")));
-                Assert.Equal(20m, Convert.ToDecimal(SalesReportTests.Cell(t, row, "Wartość dostawy")));
+                var t = Session.RunForm(form, "ReloadElements");
+                var row = Session.RowWhere(t, "Towar", magazyn.Logika.DAO.ArticlesDAO.Instance.GetArticleName(sale.item));
+                Assert.Equal(4m, Convert.ToDecimal(Session.Cell(t, row, "Ilość")));
+                Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość dostawy")));
             }
         }
 
@@ -73,9 +63,9 @@ namespace magazyn.Tests
             var s = InvoicedSale("RelFW");
             using (var form = new frmFVWZRelations())
             {
-                var t = ProfitReportTests.Run(form, "ReloadData", "dgElements", "treDates");
-                var row = SalesReportTests.RowWhere(t, "IDInvoice", s.fv);
-                Assert.Contains(Number(RRM.Sprzedaz, s.wz), Convert.ToString(SalesReportTests.Cell(t, row, "Dokumenty magazynowe")));
+                var t = Session.RunForm(form, "ReloadData");
+                var row = Session.RowWhere(t, "IDInvoice", s.fv);
+                Assert.Contains(Number(RRM.Sprzedaz, s.wz), Convert.ToString(Session.Cell(t, row, "Dokumenty magazynowe")));
             }
         }
 
@@ -85,9 +75,9 @@ namespace magazyn.Tests
             var s = InvoicedSale("RelWF");
             using (var form = new frmWZFVRelations())
             {
-                var t = ProfitReportTests.Run(form, "ReloadData", "dgElements", "treDates");
-                var row = SalesReportTests.RowWhere(t, "IDRuchuMagazynowego", s.wz);
-                Assert.Equal(Number(RRM.Faktura, s.fv), Convert.ToString(SalesReportTests.Cell(t, row, "Faktury")));
+                var t = Session.RunForm(form, "ReloadData");
+                var row = Session.RowWhere(t, "IDRuchuMagazynowego", s.wz);
+                Assert.Equal(Number(RRM.Faktura, s.fv), Convert.ToString(Session.Cell(t, row, "Faktury")));
             }
         }
     }

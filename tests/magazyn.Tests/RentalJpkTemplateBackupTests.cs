@@ -24,20 +24,20 @@ namespace magazyn.Tests
     {
         public RentalJpkTemplateBackupTests(DatabaseFixture database)
         {
-            TestData.LogIn();
+            Session.Open();
         }
 
         [Fact]
         public void StockIncludingRentalsShowsWhatIsOutOnRental()
         {
-            int item = TestData.Article("Wyp");
-            int client = TestData.Contractor("Najemca");
-            TestData.Document(RRM.Dostawa, DateTime.Today.AddDays(-3), 0, item, 5, 4m);
+            int item = Session.Item("Wyp");
+            int client = Session.Contractor("Najemca");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-3), 0, (item, 5, 4m));
             var dao = new RentalDocDAO();
             int rental = dao.CreateDocument(RRM.Wypozyczenie, DateTime.Today.AddDays(-1), 1, 1);
             dao.SaveElement(new RentalDocumentElement { ID = -1, DocumentID = rental, ArticleID = item, Amount = 2 }, null, null);
 
-            DataRow row = TestData.Row(TestData.Report("Raporty.OnStockRentalReport.sql", new SqlParameter("@IDMagazynu", 1),
+            DataRow row = Session.Row(Session.Report("Raporty.OnStockRentalReport.sql", new SqlParameter("@IDMagazynu", 1),
                 new SqlParameter("@IDGrupyTowarow", 0), new SqlParameter("@IDJednostkiMiary", 0),
                 new SqlParameter("@DataMax", DateTime.Now)), "IDTowaru", item);
             Assert.Equal(2m, (decimal)row["Wypożyczono"]);
@@ -47,12 +47,12 @@ namespace magazyn.Tests
         [Fact]
         public void ReservedItemsReportListsTheReservationLinesOfTheItem()
         {
-            int item = TestData.Article("Rez");
+            int item = Session.Item("Rez");
             var dao = (ReservationsDAO)DocumentDAOFactory.CreateDAO(RRM.Rezerwacja);
             int reservation = dao.CreateDocument(RRM.Rezerwacja, 1, 1);
             dao.SaveElement(new ReservationElement { ID = -1, DocumentID = reservation, ArticleID = item, Amount = 4, Comment = "" });
 
-            DataTable rows = TestData.Report("Raporty.ReservedItemsReport.sql", new SqlParameter("@IsActive", DBNull.Value),
+            DataTable rows = Session.Report("Raporty.ReservedItemsReport.sql", new SqlParameter("@IsActive", DBNull.Value),
                 new SqlParameter("@ItemID", item), new SqlParameter("@StartDate", DateTime.Today.AddDays(-1)),
                 new SqlParameter("@EndDate", DateTime.Today.AddDays(1)), new SqlParameter("@AccountID", DBNull.Value),
                 new SqlParameter("@Lang", T.Language), new SqlParameter("@FilterStartDate", true));
@@ -64,9 +64,9 @@ namespace magazyn.Tests
         [Fact]
         public void JpkMagazynHoldsTheReceiptsOfThePeriod()
         {
-            int item = TestData.Article("JPK");
-            int supplier = TestData.Contractor("DostawcaJPK");
-            int pz = TestData.Document(RRM.Dostawa, DateTime.Today, supplier, item, 3, 10m);
+            int item = Session.Item("JPK");
+            int supplier = Session.Contractor("DostawcaJPK");
+            int pz = Session.Document(RRM.Dostawa, DateTime.Today, supplier, (item, 3, 10m));
             string number = new DocumentDAO().GetNumber(pz);
 
             var jpk = new JPK { Naglowek = new TNaglowek(), Podmiot1 = new JPKPodmiot1(), Magazyn = "Magazyn główny" };
@@ -108,7 +108,7 @@ namespace magazyn.Tests
             string file = Path.Combine(Path.GetTempPath(), name + "_" + Guid.NewGuid().ToString("N") + ".bak");
             Assert.True(db.SqlNonQueryQ("BACKUP DATABASE [" + name + "] TO DISK = @Plik WITH INIT", 3600, db.Par("@Plik", file)), db.LastError);
             Assert.True(File.Exists(file));
-            int contractor = TestData.Contractor("PoKopii");
+            int contractor = Session.Contractor("PoKopii");
 
             var csb = new SqlConnectionStringBuilder(DatabaseManager.WczytajConnectionString()) { InitialCatalog = "master" };
             SqlConnection.ClearAllPools();

@@ -18,7 +18,7 @@ namespace magazyn.Tests
     {
         public RentalTests(DatabaseFixture database)
         {
-            TestData.LogIn();
+            Session.Open();
         }
 
         /// <summary>A rental (WY) of the contractor, started two days ago, with one line billed per day.</summary>
@@ -38,11 +38,11 @@ namespace magazyn.Tests
         [Fact]
         public void ReturnGeneratedFromARentalTakesBackItsLinesAndIsChargedPerBillingUnit()
         {
-            int item = TestData.Article("Najem");
-            int client = TestData.Contractor("Najemca");
-            TestData.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, item, 5, 4m);
+            int item = Session.Item("Najem");
+            int client = Session.Contractor("Najemca");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, (item, 5, 4m));
             int day = db.SqlIntQ("INSERT INTO dbo.RentalUnits (Name, Minutes, FullUnits, IsDefault) VALUES (@Name, 1440, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)",
-                new SqlParameter("@Name", TestData.Unique("Doba")));
+                new SqlParameter("@Name", Session.Unique("Doba")));
             int vat = db.SqlIntQ("SELECT TOP 1 IDVatRate FROM dbo.VatRates WHERE Rate = 23");
             var dao = new RentalDocDAO();
             int rental = Rental(dao, client, item, 2, day, vat);
@@ -55,19 +55,19 @@ namespace magazyn.Tests
             // two started days at 10 net
             Assert.Equal(20m, dao.CalculateRentalReturnElementPrice(returnLine, PricesModes.Netto));
 
-            DataRow link = TestData.Report("Raporty.RentalRelations.sql", new SqlParameter("@ItemID", item),
+            DataRow link = Session.Report("Raporty.RentalRelations.sql", new SqlParameter("@ItemID", item),
                 new SqlParameter("@DateFrom", DateTime.Today.AddDays(-1)), new SqlParameter("@DateTo", DateTime.Today.AddDays(1)),
                 new SqlParameter("@AccountID", client), new SqlParameter("@WarehouseID", 1)).Rows.Cast<DataRow>().Single();
             Assert.Equal(dao.GetNumber(ret), link["Zwrot"]);
             Assert.Equal(2m, (decimal)link["Ilość zwrócona"]);
 
-            DataRow history = TestData.Report("Raporty.RentalHistoryReport.sql", new SqlParameter("@GroupID", DBNull.Value),
+            DataRow history = Session.Report("Raporty.RentalHistoryReport.sql", new SqlParameter("@GroupID", DBNull.Value),
                 new SqlParameter("@ItemID", item), new SqlParameter("@AccountID", DBNull.Value), new SqlParameter("@WarehouseID", 1),
                 new SqlParameter("@StatusID", DBNull.Value), new SqlParameter("@IsPricesModeNetto", true)).Rows.Cast<DataRow>().Single();
             Assert.Equal(2m, (decimal)history["Zwrócono"]);
             Assert.Equal(10m, (decimal)history["Cena"]);
 
-            DataRow perItem = TestData.Query(db.R("Raporty.ReturnedItemsReport.sql").Replace("@MagIDs", "1"),
+            DataRow perItem = Session.Query(db.R("Raporty.ReturnedItemsReport.sql").Replace("@MagIDs", "1"),
                 new SqlParameter("@DateFrom", DateTime.Today), new SqlParameter("@DateTo", DateTime.Today.AddDays(1)),
                 new SqlParameter("@ItemID", item), new SqlParameter("@ItemName", ArticlesDAO.Instance.GetArticleName(item)),
                 new SqlParameter("@ItemCode", SqlUtils.Nullable(ArticlesDAO.Instance.GetBarcode(item))),
@@ -78,13 +78,13 @@ namespace magazyn.Tests
         [Fact]
         public void FullyReturnedRentalGetsTheStatusSetUpForIt()
         {
-            int item = TestData.Article("NajemSt");
-            int client = TestData.Contractor("NajemcaSt");
-            TestData.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, item, 5, 4m);
+            int item = Session.Item("NajemSt");
+            int client = Session.Contractor("NajemcaSt");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, (item, 5, 4m));
             var dao = new RentalDocDAO();
             Func<RentalStatusSetUpActions, int> status = action => dao.GetStatusForAction(action) != -1 ? dao.GetStatusForAction(action)
                 : db.SqlIntQ("INSERT INTO dbo.RentalStatus (Name, SetUpAction) VALUES (@Name, @Action); SELECT CAST(SCOPE_IDENTITY() AS int)",
-                    new SqlParameter("@Name", TestData.Unique("Status")), new SqlParameter("@Action", (int)action));
+                    new SqlParameter("@Name", Session.Unique("Status")), new SqlParameter("@Action", (int)action));
             int rented = status(RentalStatusSetUpActions.FireIfRented), returned = status(RentalStatusSetUpActions.FireIfFullyReturned);
             int rental = Rental(dao, client, item, 1, -1, -1);
             dao.UpdateDocumentStatus(rental, rented);
@@ -97,16 +97,16 @@ namespace magazyn.Tests
         [Fact]
         public void InvoiceFromRentalsBillsTheReturnedRentalAndShowsInTheInvoicingDetails()
         {
-            int item = TestData.Article("NajemFV");
-            int client = TestData.Contractor("NajemcaFV");
-            TestData.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, item, 5, 4m);
+            int item = Session.Item("NajemFV");
+            int client = Session.Contractor("NajemcaFV");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, (item, 5, 4m));
             int vat = db.SqlIntQ("SELECT TOP 1 IDVatRate FROM dbo.VatRates WHERE Rate = 23");
             var dao = new RentalDocDAO();
             int rental = Rental(dao, client, item, 3, -1, vat);
             dao.GenerateRentalReturnDocument(rental);
 
             int invoice = dao.GenerateInvoiceFromRentalDocuments(RRM.Faktura, client, DateTime.Now, new List<int> { rental }, null);
-            DataTable lines = TestData.Report("Raporty.RentalInvoicingDetailsReport.sql", new SqlParameter("@WarehouseID", 1),
+            DataTable lines = Session.Report("Raporty.RentalInvoicingDetailsReport.sql", new SqlParameter("@WarehouseID", 1),
                 new SqlParameter("@DateFrom", DateTime.Today), new SqlParameter("@DateTo", DateTime.Today.AddDays(1).AddMilliseconds(-3)),
                 new SqlParameter("@ItemID", DBNull.Value), new SqlParameter("@AccountID", client));
             DataRow line = lines.Rows.Cast<DataRow>().First(r => (int)r["IDFaktury"] == invoice);

@@ -16,20 +16,20 @@ namespace magazyn.Tests
     {
         public RepricingTests(DatabaseFixture database)
         {
-            WarehouseSession.Open();
+            Session.Open();
         }
 
         [Fact]
         public void RepricingKeepsTheStockAndChangesItsValue()
         {
-            int item = WarehouseSession.NewItem("PRZ");
-            WarehouseSession.Delivery(item, 10m, 5m);
+            int item = Session.Item("PRZ");
+            Session.Delivery(item, 10m, 5m);
             DiscountDocumentDAO dao = (DiscountDocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Przecena);
             int docID = dao.CreateDocument(RRM.Przecena, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
 
             int line = dao.SaveElement(docID, -1, item, 4m, 5m, item, 4m, 3m, "", null, -1);
 
-            DataRow stock = TestData.Row(db.SqlSelect("Raporty.StanMagazynuWDniu.sql",
+            DataRow stock = Session.Row(db.SqlSelect("Raporty.StanMagazynuWDniu.sql",
                 new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id), new SqlParameter("@IDGrupyTowarow", 0),
                 new SqlParameter("@IDJednostkiMiary", 0), new SqlParameter("@DataMax", DateTime.Now.AddMinutes(1))), "IDTowaru", item);
             Assert.Equal(10m, (decimal)stock["Stan"]);
@@ -40,7 +40,7 @@ namespace magazyn.Tests
         [Fact]
         public void RepricingGeneratedFromADeliveryTakesWhatIsLeftOfIt()
         {
-            int item = WarehouseSession.NewItem("PRZ-PZ");
+            int item = Session.Item("PRZ-PZ");
             DocumentDAO dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
             int pz = dao.CreateDocument(RRM.Dostawa, DateTime.Now.AddMinutes(-1), Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
             dao.SaveElement(pz, 0, item, 10m, 5m, "", null);
@@ -54,7 +54,7 @@ namespace magazyn.Tests
             DiscountDocumentDAO discount = (DiscountDocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Przecena);
             var lines = discount.GetElements(docID);
             Assert.Equal(new[] { -7m, 7m }, lines.ConvertAll(l => l.Amount).ToArray());
-            Assert.Equal(7m, WarehouseSession.Stock(item));
+            Assert.Equal(7m, Session.Stock(item));
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using magazyn.Commons.Utils;
-using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using Xunit;
 
@@ -16,7 +15,7 @@ namespace magazyn.Tests
     {
         public ServiceFunctionTests(DatabaseFixture database)
         {
-            ReportTestData.Login();
+            Session.Open();
         }
 
         static SqlParameter P(string name, object value)
@@ -24,22 +23,11 @@ namespace magazyn.Tests
             return new SqlParameter(name, value);
         }
 
-        /// <summary>10 bought at 5, 4 issued at 9 on a WZ that takes them from the delivery; returns the WZ line.</summary>
-        static (int item, int line) IssueOfFourAtNine(string prefix)
-        {
-            int item = WarehouseSession.NewItem(prefix);
-            WarehouseSession.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
-            var dao = (EmissionDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
-            int wz = dao.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
-            dao.SaveDependiencies(wz, dao.GetDocumentDate(wz), 0, item, 4m, 9m, "", Ustawienia.IdUzytkownika, null);
-            return (item, db.SqlIntQ("SELECT MAX(IDElementuRuchuMagazynowego) FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @D", P("@D", wz)));
-        }
-
         [Fact]
         public void LogoutAllUsersRemovesEveryActiveLicence()
         {
             // code "wyloguj" (LogoutAllUsers)
-            db.SqlNonQueryQ("INSERT INTO AktywnaLicencja (IDUzytkownika, NazwaKomputera, Data) VALUES (1, @N, GETDATE())", P("@N", ReportTestData.Unique("PC")));
+            db.SqlNonQueryQ("INSERT INTO AktywnaLicencja (IDUzytkownika, NazwaKomputera, Data) VALUES (1, @N, GETDATE())", P("@N", Session.Unique("PC")));
             Assert.True(db.SqlNonQuery("AktywnaLicencja.UsunWszystkieLicencje.sql"));
             Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM AktywnaLicencja"));
             // the logged-in workstation takes its own licence again at once
@@ -64,7 +52,7 @@ namespace magazyn.Tests
         public void DeleteZombieMMRemovesTransfersOfDeletedWarehouses()
         {
             // code "usuń MM" (DeleteZombieMM): relations, lines of missing items, then MM of missing warehouses
-            int item = WarehouseSession.NewItem("ZombieMM");
+            int item = Session.Item("ZombieMM");
             var dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.PrzesuniecieMM);
             int mm = dao.CreateDocument(RRM.PrzesuniecieMM, DateTime.Now, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
             int kept = dao.CreateDocument(RRM.PrzesuniecieMM, DateTime.Now, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
@@ -84,7 +72,7 @@ namespace magazyn.Tests
         public void IssuePricesBecomePurchasePrices()
         {
             // code "CenyWZ=PZ" (UstawCenyWZnaCenyZakupu)
-            var issue = IssueOfFourAtNine("CenyWZ");
+            var issue = Session.Sale("CenyWZ");
             Assert.True(db.SqlNonQuery("ElementuRuchuMagazynowego.UstawCenyWZnaCenyZakupu.sql", 300));
             Assert.Equal(5m, db.SqlDecQ("SELECT CenaJednostkowa FROM ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @E", P("@E", issue.line)));
         }
@@ -93,23 +81,23 @@ namespace magazyn.Tests
         public void PositiveIssueLinesBecomePlainIssues()
         {
             // code "napraw dodatnie wydania" (FixPositiveIssuesProblem)
-            int item = WarehouseSession.NewItem("DodatnieWZ");
-            WarehouseSession.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
-            int wz = ReportTestData.NewDocument(RRM.Sprzedaz, DateTime.Now, (item, 3m, 7m));
+            int item = Session.Item("DodatnieWZ");
+            Session.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            int wz = Session.Document(RRM.Sprzedaz, DateTime.Now, 0, (item, 3m, 7m));
             db.SqlNonQueryQ("UPDATE ElementRuchuMagazynowego SET Ilosc = -3 WHERE IDRuchuMagazynowego = @D", P("@D", wz));
             string number = DocumentDAOFactory.CreateDAO(RRM.Sprzedaz).GetNumber(wz);
             Assert.Contains(number, db.SelectStringList("Naprawa.FixPositiveIssuesProblem.SelectDocuments.sql", "Dokument"));
             Assert.True(db.SqlNonQuery("Naprawa.FixPositiveIssuesProblem.FixDocuments.sql"));
             Assert.Equal(3m, db.SqlDecQ("SELECT Ilosc FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @D", P("@D", wz)));
             Assert.Equal(3m, db.SqlDecQ("SELECT SUM(z.Ilosc) FROM ZaleznosciPZWZ z JOIN ElementRuchuMagazynowego e ON e.IDElementuRuchuMagazynowego = z.IDElementuWZ WHERE e.IDRuchuMagazynowego = @D", P("@D", wz)));
-            Assert.Equal(7m, WarehouseSession.Stock(item));
+            Assert.Equal(7m, Session.Stock(item));
         }
 
         [Fact]
         public void ItemsOverheadIsRecalculatedFromPrices()
         {
             // code "napraw narzut" (RepairItemsOverhead)
-            int item = WarehouseSession.NewItem("Narzut");
+            int item = Session.Item("Narzut");
             db.SqlNonQueryQ("UPDATE Towar SET CenaZakupu = 5, CenaSprzedazy = 8, DomyslnaMarza = 0 WHERE IDTowaru = @I", P("@I", item));
             Assert.True(db.SqlNonQuery("Towar.RecalculateAllItemsMarkup.sql"));
             Assert.Equal(60m, db.SqlDecQ("SELECT DomyslnaMarza FROM Towar WHERE IDTowaru = @I", P("@I", item)));

@@ -17,7 +17,7 @@ namespace magazyn.Tests
     {
         public StocktakingTests(DatabaseFixture database)
         {
-            WarehouseSession.Open();
+            Session.Open();
         }
 
         [Fact]
@@ -38,7 +38,7 @@ namespace magazyn.Tests
             dao.SaveElement(inventory, lines[0].ID, item, 6m, 5m, "", null);
             int correction = dao.ApproveInventory(inventory);
 
-            Assert.Equal(6m, WarehouseSession.Stock(item));
+            Assert.Equal(6m, Session.Stock(item));
             Assert.Equal(RRM.Korekta, DocumentDAOFactory.CreateDAO(correction).GetDocumentType(correction));
             Assert.Equal(correction, dao.GetGeneratedCorrectionID(inventory));
         }
@@ -52,7 +52,7 @@ namespace magazyn.Tests
             OpeningBalanceDAO dao = (OpeningBalanceDAO)DocumentDAOFactory.CreateDAO(RRM.BilansOtwarcia);
             int bo = dao.CreateDocument(RRM.BilansOtwarcia, DateTime.Now.AddDays(-1), warehouse, Ustawienia.IdUzytkownika);
             dao.SaveElement(bo, 0, item, 8m, 3m, "", null);
-            Assert.Equal(0m, WarehouseSession.Stock(item));
+            Assert.Equal(0m, Session.Stock(item));
             Document doc = dao.GetDocument(new DocumentID(bo, RRM.BilansOtwarcia));
             List<string> later;
             Assert.True(dao.IsApprovable(doc, out later));
@@ -60,7 +60,7 @@ namespace magazyn.Tests
             dao.Approve(doc);
 
             Assert.True(dao.IsApproved(bo));
-            Assert.Equal(8m, WarehouseSession.Stock(item));
+            Assert.Equal(8m, Session.Stock(item));
         }
     }
 }

@@ -16,29 +16,29 @@ namespace magazyn.Tests
     {
         public WarehouseDocumentTests(DatabaseFixture database)
         {
-            WarehouseSession.Open();
+            Session.Open();
         }
 
         [Fact]
         public void DeliveryRaisesStock()
         {
-            int item = WarehouseSession.NewItem("PZ");
-            WarehouseSession.Delivery(item, 10m, 5m);
-            Assert.Equal(10m, WarehouseSession.Stock(item));
+            int item = Session.Item("PZ");
+            Session.Delivery(item, 10m, 5m);
+            Assert.Equal(10m, Session.Stock(item));
         }
 
         [Fact]
         public void SaleLowersStockTakingTheOldestDeliveryFirst()
         {
-            int item = WarehouseSession.NewItem("WZ");
-            int older = WarehouseSession.Delivery(item, 4m, 5m, DateTime.Now.AddDays(-2));
-            int newer = WarehouseSession.Delivery(item, 10m, 7m, DateTime.Now.AddDays(-1));
+            int item = Session.Item("WZ");
+            int older = Session.Delivery(item, 4m, 5m, DateTime.Now.AddDays(-2));
+            int newer = Session.Delivery(item, 10m, 7m, DateTime.Now.AddDays(-1));
             EmissionDAO dao = (EmissionDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
             int docID = dao.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
 
             int line = dao.SaveDependiencies(docID, dao.GetDocumentDate(docID), 0, item, 6m, 9m, "", Ustawienia.IdUzytkownika, null);
 
-            Assert.Equal(8m, WarehouseSession.Stock(item));
+            Assert.Equal(8m, Session.Stock(item));
             Dictionary<int, decimal> taken = dao.GetDeliveriesMap(line);
             Assert.Equal(4m, taken[older]);
             Assert.Equal(2m, taken[newer]);
@@ -47,8 +47,8 @@ namespace magazyn.Tests
         [Fact]
         public void TransferMovesStockToTheOtherWarehouse()
         {
-            int item = WarehouseSession.NewItem("MM");
-            WarehouseSession.Delivery(item, 10m, 5m);
+            int item = Session.Item("MM");
+            Session.Delivery(item, 10m, 5m);
             string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
             int dstWarehouse = SelvaRioDAO.Instance.CreateWarehouse("MM-" + symbol, symbol);
             int dstItem = ArticlesDAO.Instance.CreateCopyInWarehouse(item, dstWarehouse);
@@ -58,61 +58,25 @@ namespace magazyn.Tests
 
             dao.SaveElement(docID, ref srcLine, ref dstLine, item, dstItem, 3m, "", Ustawienia.IdUzytkownika, null, DateTime.MinValue, null, -1);
 
-            Assert.Equal(7m, WarehouseSession.Stock(item));
-            Assert.Equal(3m, WarehouseSession.Stock(dstItem));
+            Assert.Equal(7m, Session.Stock(item));
+            Assert.Equal(3m, Session.Stock(dstItem));
             Assert.Equal(5m, dao.GetElement(dstLine).Price);
         }
 
         [Fact]
         public void CorrectionSetsTheDeliveryToTheCountedQuantity()
         {
-            int item = WarehouseSession.NewItem("KOR");
-            int delivery = WarehouseSession.Delivery(item, 10m, 5m);
+            int item = Session.Item("KOR");
+            int delivery = Session.Delivery(item, 10m, 5m);
             CorrectionDAO dao = (CorrectionDAO)DocumentDAOFactory.CreateDAO(RRM.Korekta);
             int docID = dao.CreateDocument(RRM.Korekta, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
 
             dao.SaveElement(docID, 0, item, 7m, 5m, "", new Dictionary<int, decimal> { { delivery, 7m } });
 
-            Assert.Equal(7m, WarehouseSession.Stock(item));
+            Assert.Equal(7m, Session.Stock(item));
             Assert.True(dao.DeleteDocument(docID));
-            Assert.Equal(10m, WarehouseSession.Stock(item));
+            Assert.Equal(10m, Session.Stock(item));
         }
     }
 
-    /// <summary>What the program sets after login and warehouse choice, and the rows the tests share.</summary>
-    static class WarehouseSession
-    {
-        public static void Open()
-        {
-            if (Magazyny.CurrentWarehouseID == 1)
-                return;
-            Ustawienia.IdUzytkownika = 1;
-            Ustawienia.WczytajUstawieniaZBazy();
-            Magazyny.WczytajUstawienia();
-            Magazyny.AktualnyMagazyn = new Magazyn(1, SelvaRioDAO.Instance.GetWarehouseName(1), SelvaRioDAO.Instance.GetWarehouseSymbol(1));
-        }
-
-        public static int NewItem(string prefix)
-        {
-            string name = prefix + "-" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            return ArticlesDAO.Instance.AddArticle(name, name, false);
-        }
-
-        public static int Delivery(int item, decimal amount, decimal price)
-        {
-            return Delivery(item, amount, price, DateTime.Now);
-        }
-
-        public static int Delivery(int item, decimal amount, decimal price, DateTime date)
-        {
-            DocumentDAO dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
-            int docID = dao.CreateDocument(RRM.Dostawa, date, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
-            return dao.SaveElement(docID, 0, item, amount, price, "", null);
-        }
-
-        public static decimal Stock(int item)
-        {
-            return ArticlesDAO.Instance.OnStock(item, DateTime.Now.AddMinutes(1));
-        }
-    }
 }

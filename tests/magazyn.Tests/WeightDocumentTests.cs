@@ -22,7 +22,7 @@ namespace magazyn.Tests
 
         public WeightDocumentTests(DatabaseFixture database)
         {
-            WarehouseSession.Open();
+            Session.Open();
         }
 
         static T Control<T>(Form form, string name)
@@ -33,7 +33,7 @@ namespace magazyn.Tests
         [Fact]
         public void WeighedLineGivesTheTicketItsNetWeight()
         {
-            int item = WarehouseSession.NewItem("KW");
+            int item = Session.Item("KW");
             WeightDocDAO dao = (WeightDocDAO)DocumentDAOFactory.CreateDAO(RRM.KwitWagowy);
             int docID = dao.CreateDocument(RRM.KwitWagowy, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
             // a loaded vehicle comes in (receive): the ticket editor keeps its gross weight as the last weighing
