@@ -18,7 +18,7 @@ WHERE m.[Data] >= @DataOd AND m.[Data] <= @DataDo
   AND (ISNULL(@IDRodzajuRuchuMagazynowego, 0) = 0 OR m.[IDRodzajuRuchuMagazynowego] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@TapicerIDPhrase IS NULL OR e.[Uwagi] LIKE @TapicerIDPhrase + N'%' OR m.[Uwagi] LIKE @TapicerIDPhrase + N'%')
   AND (@KrawcowaIDPhrase IS NULL OR e.[Uwagi] LIKE @KrawcowaIDPhrase + N'%' OR m.[Uwagi] LIKE @KrawcowaIDPhrase + N'%')
-  AND (@NazwaGrupy IS NULL OR @NazwaGrupy = N'0' OR LTRIM(@NazwaGrupy) = N'' OR g.[Nazwa] = @NazwaGrupy)
+  AND (@NazwaGrupy IS NULL OR @NazwaGrupy = N'0' OR @NazwaGrupy LIKE N' %' OR g.[Nazwa] = @NazwaGrupy)
   AND (@Nazwa IS NULL OR t.[Nazwa] = @Nazwa)
   AND ISNULL(t.[KodKreskowy], N'') LIKE @KodKreskowy
   AND (ISNULL(@IDGrupyKosztow, 0) = 0 OR m.[IDGrupyKosztow] = @IDGrupyKosztow)
