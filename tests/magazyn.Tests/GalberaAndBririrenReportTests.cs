@@ -1,7 +1,10 @@
 using System;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using Galbera.Forms;
+using magazyn.Forms.DedicatedReports;
 using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
 using Xunit;
 
 namespace magazyn.Tests
@@ -42,6 +45,23 @@ namespace magazyn.Tests
             var row = Session.RowWhere(t, "IDRuchuMagazynowego", doc);
             Assert.NotNull(row);
             Assert.Equal(6m, Convert.ToDecimal(Session.Cell(t, row, "Ilość (pon. - pt.)")) + Convert.ToDecimal(Session.Cell(t, row, "Ilość (sob.)")));
+        }
+
+        [Fact]
+        public void GalberaIntrastatListsInvoicesOfForeignContractors()
+        {
+            int contractor = Session.Contractor("ITS");
+            db.SqlInt("Kraj.IfNotExists.sql", new SqlParameter("@Value", "DE")); // as the contractor import adds a country
+            ContractorDAO.Instance.SetCountryID(contractor, "DE");
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item("ITS"), 2m, 10m));
+            ((InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura)).SetDocumentAccount(invoice, contractor);
+
+            var t = Session.RunForm(new frmGalberaRaportIntrastat(), "ReloadData", "dgElements", "uxDates");
+
+            var row = Session.RowWhere(t, "IDInvoice", invoice);
+            Assert.NotNull(row);
+            Assert.Equal("DE", Session.Cell(t, row, "Kod kraju przeznaczenia"));
+            Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość netto")));
         }
 
         [Fact]
