@@ -26,7 +26,7 @@ WHERE m.[Data] >= @DataOd AND m.[Data] <= @DataDo
   AND (ISNULL(@IDMagazynu, 0) = 0 OR m.[IDMagazynu] = @IDMagazynu)
   AND (ISNULL(@IDRodzajuRuchuMagazynowego, 0) = 0 OR m.[IDRodzajuRuchuMagazynowego] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR m.[IDKontrahenta] = @IDKontrahenta)
-  AND (@NazwaGrupy IS NULL OR @NazwaGrupy = N'0' OR g.[Nazwa] = @NazwaGrupy)
+  AND (@NazwaGrupy IS NULL OR @NazwaGrupy = N'0' OR @NazwaGrupy LIKE N' %' OR g.[Nazwa] = @NazwaGrupy)
   AND (@Nazwa IS NULL OR t.[Nazwa] = @Nazwa)
   AND ISNULL(t.[KodKreskowy], N'') LIKE @KodKreskowy
   AND (ISNULL(@IDGrupyKosztow, 0) = 0 OR m.[IDGrupyKosztow] = @IDGrupyKosztow)

@@ -88,7 +88,7 @@ namespace magazyn.Tests
             DataTable t = Session.Report("Raporty.SerialNumbersDetailed.sql",
                 new SqlParameter("@DataOd", DateTime.Today.AddDays(-1)), new SqlParameter("@DataDo", DateTime.Today.AddDays(1)),
                 new SqlParameter("@IDMagazynu", 0), new SqlParameter("@IDRodzajuRuchuMagazynowego", DBNull.Value),
-                new SqlParameter("@IDKontrahenta", DBNull.Value), new SqlParameter("@NazwaGrupy", "0"),
+                new SqlParameter("@IDKontrahenta", DBNull.Value), new SqlParameter("@NazwaGrupy", " " + T.R("Wszystkie grupy")),
                 new SqlParameter("@Nazwa", DBNull.Value), new SqlParameter("@KodKreskowy", "%%"), new SqlParameter("@NrDokumentu", "%%"),
                 new SqlParameter("@IDGrupyKosztow", 0), new SqlParameter("@SerialNumber", serial), new SqlParameter("@Lang", T.Language));
             DataRow row = t.Rows.Cast<DataRow>().Single();

@@ -66,7 +66,7 @@ namespace magazyn.Tests
 
             DataTable rows = Session.Report("Raporty.SzczegolowyRaportPrzesuniec.sql", new SqlParameter("@DataOd", DateTime.Today.AddDays(-3)),
                 new SqlParameter("@DataDo", DateTime.Now), new SqlParameter("@IDMagazynu", 0), new SqlParameter("@IDRodzajuRuchuMagazynowego", 0),
-                new SqlParameter("@IDKontrahenta", DBNull.Value), new SqlParameter("@NazwaGrupy", "0"),
+                new SqlParameter("@IDKontrahenta", DBNull.Value), new SqlParameter("@NazwaGrupy", " " + T.R("Wszystkie grupy")),
                 new SqlParameter("@Nazwa", ArticlesDAO.Instance.GetArticleName(item)), new SqlParameter("@KodKreskowy", "%%"),
                 new SqlParameter("@IDGrupyKosztow", 0), new SqlParameter("@NegativeIssues", true));
             Assert.Equal(2, rows.Rows.Count);
