@@ -179,7 +179,12 @@ namespace magazyn.Tests
             }
             form.GetType().GetField("m_zdarzenia", Any)?.SetValue(form, true);
             form.GetType().GetMethod(reload, Any, null, Type.EmptyTypes, null).Invoke(form, null);
-            return ((DynamicGridCtrl)form.GetType().GetField(grid, Any).GetValue(form)).FetchAllRows();
+            var control = (DynamicGridCtrl)form.GetType().GetField(grid, Any).GetValue(form);
+            // the grid's own fetch runs on a thread: it ends before the form is disposed and the next test
+            // starts (left running, its requests and the next ones now and then ran into each other)
+            object dao = typeof(DynamicGridCtrl).GetField("m_dao", Any).GetValue(control);
+            (typeof(DynamicGridDAO).GetField("m_fetchingThread", Any).GetValue(dao) as System.Threading.Thread)?.Join();
+            return control.FetchAllRows();
         }
 
         public static object Cell(DGDataTable t, object[] row, string column)
