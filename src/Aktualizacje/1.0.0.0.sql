@@ -4551,17 +4551,21 @@ BEGIN
     FROM [dbo].[Parameters] p JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = p.[IntParam] WHERE p.[GUID] = @GUID;
 END');
 
--- Invoice from one warehouse document (optionally only the lines under @ElementsGUID), priced as
--- dbo.GenerateInvoiceFromWZ prices them; @Uninvoiced = 1 leaves out what is invoiced already.
-EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromWT] @SrcDocID int, @ElementsGUID nvarchar(50), @Uninvoiced bit, @SrcDocType int, @InvoiceType int, @Number nvarchar(255),
+-- Invoice from one warehouse document, or from the documents under @SrcDocsGUID (optionally only the lines
+-- under @ElementsGUID), priced as dbo.GenerateInvoiceFromWZ prices them.
+EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromWT] @SrcDocID int, @SrcDocsGUID nvarchar(50), @ElementsGUID nvarchar(50), @SrcDocType int, @InvoiceType int, @Number nvarchar(255),
     @WarehouseID int, @UserID int, @Algorithm int, @DocumentID int OUTPUT
 AS
 BEGIN
     DECLARE @G nvarchar(50) = CAST(NEWID() AS nvarchar(50)), @Cur bit;
+    IF @SrcDocID IS NULL SELECT @SrcDocID = MIN([IntParam]) FROM [dbo].[Parameters] WHERE [GUID] = @SrcDocsGUID;
     SET @Cur = CASE WHEN EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @SrcDocID AND [IDCurrency] IS NOT NULL
         AND [IDCurrency] <> ISNULL((SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency''), [IDCurrency])) THEN 1 ELSE 0 END;
-    INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) VALUES (@G, @SrcDocID, 0);
-    EXEC [dbo].[GenerateInvoiceFromWZ] @InvoiceType, @Number, @WarehouseID, @UserID, @Algorithm, @G, @ElementsGUID, @DocumentID OUTPUT, @Cur, 0, @Uninvoiced, 0, 1;
+    IF @SrcDocsGUID IS NULL
+        INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) VALUES (@G, @SrcDocID, 0);
+    ELSE
+        INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam]) SELECT @G, [IntParam], 0 FROM [dbo].[Parameters] WHERE [GUID] = @SrcDocsGUID;
+    EXEC [dbo].[GenerateInvoiceFromWZ] @InvoiceType, @Number, @WarehouseID, @UserID, @Algorithm, @G, @ElementsGUID, @DocumentID OUTPUT, @Cur, 0, 0, 0, 1;
     DELETE FROM [dbo].[Parameters] WHERE [GUID] = @G;
 END');
 

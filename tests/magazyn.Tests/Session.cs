@@ -197,5 +197,20 @@ namespace magazyn.Tests
             int i = Array.IndexOf(t.ColumnsNames, column);
             return t.Rows.FirstOrDefault(r => Equals(Convert.ToString(r[i]), Convert.ToString(value)));
         }
+
+        /// <summary>The rows of a form's grid once the form has bound it (its fetch thread ended first, as in RunForm).</summary>
+        public static DGDataTable Rows(Form form, string grid)
+        {
+            var control = (DynamicGridCtrl)form.GetType().GetField(grid, Any).GetValue(form);
+            object dao = typeof(DynamicGridCtrl).GetField("m_dao", Any).GetValue(control);
+            (typeof(DynamicGridDAO).GetField("m_fetchingThread", Any).GetValue(dao) as System.Threading.Thread)?.Join();
+            return control.FetchAllRows();
+        }
+
+        /// <summary>Calls a form's (non-public) method, e.g. an event handler, without showing the form.</summary>
+        public static object Call(Form form, string method, params object[] args)
+        {
+            return form.GetType().GetMethod(method, Any).Invoke(form, args);
+        }
     }
 }
