@@ -16,4 +16,3 @@ WHERE EXISTS (SELECT 1 FROM [dbo].[UprawnieniaDoMagazynow] ud WHERE ud.[IDMagazy
   AND (i.[IDInvoiceType] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR i.[IDAccount] = @IDKontrahenta)
   AND i.[Date] >= @dataMin AND i.[Date] <= @dataMax
-ORDER BY i.[Date]

@@ -17,4 +17,3 @@ WHERE EXISTS (SELECT 1 FROM [dbo].[UprawnieniaDoMagazynow] ud WHERE ud.[IDMagazy
   AND (o.[IDOrderType] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR o.[IDAccount] = @IDKontrahenta)
   AND o.[Date] >= @dataMin AND o.[Date] <= @dataMax
-ORDER BY o.[Date]

@@ -24,4 +24,3 @@ WHERE EXISTS (SELECT 1 FROM [dbo].[UprawnieniaDoMagazynow] ud WHERE ud.[IDMagazy
   AND (m.[IDRodzajuRuchuMagazynowego] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR m.[IDKontrahenta] = @IDKontrahenta)
   AND m.[Data] >= @dataMin AND m.[Data] <= @dataMax
-ORDER BY m.[Data]

@@ -1,1 +1,1 @@
-SELECT [IDRentalStatus], [Name] AS [Nazwa] FROM [dbo].[RentalStatus] ORDER BY [Name]
+SELECT [IDRentalStatus], [Name] AS [Nazwa] FROM [dbo].[RentalStatus]
