@@ -9,4 +9,3 @@ FROM [dbo].[ReservationLines] l
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 WHERE l.[IDReservation] = @DocID
-ORDER BY l.[IDReservationLine]

@@ -261,5 +261,48 @@ namespace magazyn.Tests
                 Assert.NotNull(Session.RowWhere(t, "IDRentalStatus", id));
             }
         }
+
+        [Fact]
+        public void ReservationListShowsTheReservationOfItsContractor()
+        {
+            int contractor = Session.Contractor("Rezerwujacy");
+            var dao = (ReservationsDAO)DocumentDAOFactory.CreateDAO(RRM.Rezerwacja);
+            int reservation = dao.CreateDocument(RRM.Rezerwacja, 1, 1);
+            dao.SetDocumentAccount(reservation, contractor);
+            dao.SaveElement(new ReservationElement { ID = -1, DocumentID = reservation, ArticleID = Session.Item("Rezerw"), Amount = 1, Comment = "" });
+            using (var form = new magazyn.Forms.Documents.Reservations.frmReservations(RRM.Rezerwacja))
+            {
+                Call(form, "frmReservations_Load", form, EventArgs.Empty);
+                var t = Session.RunForm(form, "Refresh", "dgDocuments", null);
+                var row = Session.RowWhere(t, "IDReservation", reservation);
+                Assert.Equal(ContractorDAO.Instance.GetContractor(contractor).Name, Session.Cell(t, row, "Kontrahent"));
+            }
+        }
+
+        [Fact]
+        public void DedicatedReportWizardSavesTheReportOfTheChosenColumns()
+        {
+            string name = Session.Unique("Kreator");
+            using (var wizard = new frmDedicatedReportWizard())
+            {
+                Call(wizard, "frmDedicatedReportWizard_Load", wizard, EventArgs.Empty);
+                var queries = Field<ListBox>(wizard, "lbQueries");
+                queries.SelectedItem = queries.Items.Cast<ComboItem<string>>().Single(i => i.Value == "DedicatedReports.BaseQueries.Towary.sql");
+                var steps = Field<magazyn.Forms.Wizard.ucWizard>(wizard, "ucWizard1");
+                Action next = () => Answering(() => Call(wizard, "ucWizard1_NaciscietoPrzyciskDalej", steps, EventArgs.Empty), f => f.DialogResult = DialogResult.OK);
+                next();
+                var columns = Field<CheckedListBox>(wizard, "lbColumns");
+                for (int i = 0; i < columns.Items.Count; i++)
+                    columns.SetItemChecked(i, new[] { "IDTowaru", "Nazwa" }.Contains(((ComboItem<string>)columns.Items[i]).Value));
+                for (int i = 0; i < 5 && steps.ActivePanel != Field<Panel>(wizard, "pnlName"); i++)
+                    next();
+                Field<TextBox>(wizard, "txtName").Text = name;
+                Answering(() => Call(wizard, "ucWizard1_NaciscietoPrzyciskZakoncz", steps, EventArgs.Empty), f => f.DialogResult = DialogResult.OK);
+                Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            }
+            var report = DedicatedReportsDAO.Instance.GetReport(name);
+            Assert.Equal("IDTowaru", report.Query.IdColumn);
+            Assert.Contains("Nazwa", report.Query.Sql);
+        }
     }
 }
