@@ -1399,10 +1399,10 @@ CREATE TABLE [dbo].[RentalUnits] (
     [IDRentalUnit] int IDENTITY(1,1) NOT NULL,
     [Name] nvarchar(255) NULL,
     [Minutes] int NULL,
-    [FullUnits] int NULL,
+    [FullUnits] bit NULL DEFAULT (0),
     [IsDefault] bit NULL DEFAULT (0),
-    [WorkingDaysOnly] nvarchar(255) NULL,
-    [WorkingDaysWithSaturday] nvarchar(255) NULL,
+    [WorkingDaysOnly] bit NULL DEFAULT (0),
+    [WorkingDaysWithSaturday] bit NULL DEFAULT (0),
     CONSTRAINT [PK_RentalUnits] PRIMARY KEY ([IDRentalUnit])
 );
 

@@ -304,5 +304,37 @@ namespace magazyn.Tests
             Assert.Equal("IDTowaru", report.Query.IdColumn);
             Assert.Contains("Nazwa", report.Query.Sql);
         }
+
+        [Fact]
+        public void RentalBillingUnitIsAddedWithItsMinutesAndOneWorkingDaysOption()
+        {
+            string name = Session.Unique("Doba");
+            // as mnuRentalUnits_Click builds it
+            using (var form = new frmComboItemsEdit("Jednostki rozliczeniowe wypożyczalni", "Jednostka rozliczeniowa", "RentalUnits", 100, "IDRentalUnit", "Name", "IsDefault", null, null))
+            {
+                form.AdditionalColumns.Add(new ComboItemsEditColumnData("Minutes", "Liczba Minut", ComboItemsEditColumnDataTypes.Int) { MaxValue = 100000 });
+                form.AdditionalColumns.Add(new ComboItemsEditColumnData("FullUnits", "Tylko pełne jednostki", ComboItemsEditColumnDataTypes.Bool));
+                form.AdditionalColumns.Add(new ComboItemsEditColumnData("WorkingDaysOnly", "Tylko dni robocze (Pn-Pt)", ComboItemsEditColumnDataTypes.Bool, "Dni robocze"));
+                form.AdditionalColumns.Add(new ComboItemsEditColumnData("WorkingDaysWithSaturday", "Tylko dni robocze + soboty (Pn-Sb)", ComboItemsEditColumnDataTypes.Bool, "Dni robocze"));
+                form.Show();
+                Answering(() => Call(form, "btnAdd_Click", form, EventArgs.Empty), f =>
+                {
+                    if (f is frmComboItemsEditDialog dialog)
+                    {
+                        dialog.Value = name;
+                        dialog.DialogResult = DialogResult.OK;
+                    }
+                });
+                var row = Field<DataGridView>(form, "dgvItems").Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["Name"].Value, name));
+                row.Cells["Minutes"].Value = 1440;
+                row.Cells["WorkingDaysOnly"].Value = true;
+                row.Cells["WorkingDaysWithSaturday"].Value = true;
+                form.Hide();
+            }
+            var saved = Session.Query("SELECT Minutes, WorkingDaysOnly, WorkingDaysWithSaturday FROM dbo.RentalUnits WHERE Name = @Name", new SqlParameter("@Name", name)).Rows[0];
+            Assert.Equal(1440, Convert.ToInt32(saved["Minutes"]));
+            Assert.False(Convert.ToBoolean(saved["WorkingDaysOnly"]));
+            Assert.True(Convert.ToBoolean(saved["WorkingDaysWithSaturday"]));
+        }
     }
 }
