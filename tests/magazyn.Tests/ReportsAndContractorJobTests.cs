@@ -249,12 +249,12 @@ namespace magazyn.Tests
             using (var edit = new frmRentalStatusEdit(0))
             {
                 Field<TextBox>(edit, "txtName").Text = name;
-                Field<CheckBox>(edit, "chkRentalPrinted").Checked = true;
+                // an action bit no other test's status uses (each action may belong to one status only)
                 Field<CheckBox>(edit, "chkReturnPrinted").Checked = true;
-                Call(edit, "Save");
+                Answering(() => Call(edit, "Save"), f => f.DialogResult = DialogResult.OK);
                 id = Field<int>(edit, "m_statusID");
             }
-            Assert.Equal(18, db.SqlIntQ("SELECT SetUpAction FROM dbo.RentalStatus WHERE IDRentalStatus = @ID", new SqlParameter("@ID", id)));
+            Assert.Equal(16, db.SqlIntQ("SELECT SetUpAction FROM dbo.RentalStatus WHERE IDRentalStatus = @ID", new SqlParameter("@ID", id)));
             using (var form = new frmComplexStatuses(ComplexStatusTypes.RentalDocument))
             {
                 var t = Session.RunForm(form, "ReloadElements", dates: null);
