@@ -6,4 +6,4 @@ SELECT ISNULL((SELECT TOP 1 t.[IDTowaru] FROM [dbo].[Towar] t
       AND (@Unit IS NULL OR j.[Nazwa] = @Unit)
       AND (@IsProduct IS NULL OR ISNULL(t.[Produkt], 0) = @IsProduct)
       AND (@IsService IS NULL OR (CASE WHEN ISNULL(t.[Usluga], 0) <> 0 THEN 1 ELSE 0 END) = @IsService)
-    ORDER BY ISNULL(t.[Archiwalny], 0), t.[IDTowaru]), 0)
+    ORDER BY ISNULL(t.[Archiwalny], 0), t.[IDTowaru]), -1)

@@ -1,7 +1,7 @@
 DECLARE @IDMagazynu int, @Ilosc decimal(18,4), @Cena decimal(18,4), @IDDok int;
 SELECT @Ilosc = ISNULL([StanPoczatkowy], 0), @Cena = ISNULL([CenaPoczatkowa], 0) FROM [dbo].[Towar] WHERE [IDTowaru] = @ItemID;
-INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [Data], [NrDokumentu], [Utworzono], [Zmodyfikowano])
-VALUES (12, @WrhID, @UserID, GETDATE(), N'BO', GETDATE(), GETDATE());
+INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [Data], [NrDokumentu], [Operator], [Utworzono], [Zmodyfikowano])
+VALUES (12, @WrhID, @UserID, GETDATE(), N'BO', 1, GETDATE(), GETDATE());
 SET @IDDok = SCOPE_IDENTITY();
 INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Wydano], [NumerSerii], [DataWaznosci], [IDUserCreated], [Utworzono], [Zmodyfikowano])
 VALUES (@IDDok, @ItemID, ISNULL(@Ilosc, 0), ISNULL(@Cena, 0), 0, @LotNr, @ValidityDate, @UserID, GETDATE(), GETDATE());

@@ -5,8 +5,8 @@ IF @IDMagazynu IS NULL
     SELECT -1;
 ELSE
 BEGIN
-    INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [Data], [NrDokumentu], [Utworzono], [Zmodyfikowano])
-    VALUES (12, @IDMagazynu, @IDUzytkownika, GETDATE(), N'BO', GETDATE(), GETDATE());
+    INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [Data], [NrDokumentu], [Operator], [Utworzono], [Zmodyfikowano])
+    VALUES (12, @IDMagazynu, @IDUzytkownika, GETDATE(), N'BO', 1, GETDATE(), GETDATE());
     SET @IDDok = SCOPE_IDENTITY();
     INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Wydano], [IDUserCreated], [Utworzono], [Zmodyfikowano])
     VALUES (@IDDok, @ID, @Ilosc, @Cena, 0, @IDUzytkownika, GETDATE(), GETDATE());

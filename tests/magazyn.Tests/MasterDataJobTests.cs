@@ -1,10 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.IO;
+using System.Text;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using magazyn.DynamicGrid.UI.Controls;
+using magazyn.Forms.Articles;
+using magazyn.Forms.Import;
 using magazyn.Forms.Utils;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.DataImport;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model.DedicatedColumns;
 using Xunit;
@@ -85,6 +92,80 @@ namespace magazyn.Tests
             {
                 DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(column);
                 DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            }
+        }
+
+        /// <summary>An import form's two buttons on a CSV file of the given lines: read the file (frmImportBase.OdczytExcela), then "Import".</summary>
+        static List<string> Import(frmImportBase form, params string[] lines)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(file, string.Join("\r\n", lines) + "\r\n", new UTF8Encoding(true));
+            var messages = new List<string>();
+            try
+            {
+                typeof(frmImportBase).GetMethod("OdczytExcela", Any).Invoke(form, new object[] { file, XLSImportTypes.CSV });
+                Timer timer = Answer(messages);
+                typeof(frmImportBase).GetMethod("btnImport_Click", Any).Invoke(form, new object[] { form, EventArgs.Empty });
+                timer.Stop();
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            return messages;
+        }
+
+        /// <summary>Towary › Importuj produkty z surowcami: each row adds its raw material to the product's material library.</summary>
+        [Fact]
+        public void ProductsAreImportedWithTheirRawMaterials()
+        {
+            string product = Session.Unique("Produkt"), code = Guid.NewGuid().ToString("N").Substring(0, 12);
+            string steel = Session.Unique("Stal"), paint = Session.Unique("Farba");
+            List<string> messages;
+            using (var form = new frmImportProductsWithMaterials())
+                messages = Import(form, "NazwaProduktu;KodProduktu;NazwaSurowca;KodSurowca;Ilosc",
+                    product + ";" + code + ";" + steel + ";S" + code + ";2",
+                    product + ";" + code + ";" + paint + ";F" + code + ";3");
+            Assert.Equal(new[] { "Pomyślnie zaimportowano 2 wierszy." }, messages);
+            int id = ArticlesDAO.Instance.FindByBarcode(code);
+            Assert.Equal(product, ArticlesDAO.Instance.GetArticleName(id));
+            var elements = LibraryDAO.Instance.GetLibraryElements(ArticlesDAO.Instance.GetMaterialLibID(id));
+            Assert.Equal(new[] { steel + " 2", paint + " 3" },
+                elements.Select(e => ArticlesDAO.Instance.GetArticleName(e.ArticleID) + " " + e.Amount.ToString("0")));
+        }
+
+        /// <summary>Towary › Importuj towary ze stanami: a new item with its opening stock.</summary>
+        [Fact]
+        public void ItemsAreImportedWithTheirOpeningStock()
+        {
+            string name = Session.Unique("Stan"), code = Guid.NewGuid().ToString("N").Substring(0, 12);
+            List<string> messages;
+            using (var form = new frmImportArticlesWithStock())
+                messages = Import(form, "Nazwa;KodKreskowy;IDJednostkiMiary;StanPoczatkowy;CenaPoczatkowa", name + ";" + code + ";szt;7;4");
+            Assert.Equal(new[] { "Pomyślnie zaimportowano 1 wierszy." }, messages);
+            int id = ArticlesDAO.Instance.FindByBarcode(code);
+            Assert.Equal(name, ArticlesDAO.Instance.GetArticleName(id));
+            Assert.Equal(7m, Session.Stock(id));
+        }
+
+        /// <summary>Towary › Historia numerów seryjnych: typing a number lists the documents it went through.</summary>
+        [Fact]
+        public void SerialHistoryListsTheDocumentsOfTheNumber()
+        {
+            int item = Session.Item("SN");
+            string serial = "SN-" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            int pz = dao.CreateDocument(RRM.Dostawa, DateTime.Now, 1, 1);
+            dao.SaveElement(pz, 0, item, 1m, 7.5m, "", null, -1, new List<string> { serial });
+            using (var form = new frmSerialHistory())
+            {
+                var text = (TextBox)typeof(frmSerialHistory).GetField("txtSerial", Any).GetValue(form);
+                text.Text = serial;
+                typeof(frmSerialHistory).GetMethod("txtSerial_KeyUp", Any).Invoke(form, new object[] { text, new KeyEventArgs(Keys.D0) });
+                var rows = Session.GridRows((DynamicGridCtrl)typeof(frmSerialHistory).GetField("dgcResults", Any).GetValue(form));
+                object[] row = rows.Rows.Single();
+                Assert.Equal(pz, Session.Cell(rows, row, "IDRuchuMagazynowego"));
+                Assert.Equal(ArticlesDAO.Instance.GetArticleName(item), Session.Cell(rows, row, "Towar"));
             }
         }
     }

@@ -197,5 +197,13 @@ namespace magazyn.Tests
             int i = Array.IndexOf(t.ColumnsNames, column);
             return t.Rows.FirstOrDefault(r => Equals(Convert.ToString(r[i]), Convert.ToString(value)));
         }
+
+        /// <summary>The rows of a grid the form bound itself, once the grid's fetch thread has ended (as in RunForm).</summary>
+        public static DGDataTable GridRows(DynamicGridCtrl control)
+        {
+            object dao = typeof(DynamicGridCtrl).GetField("m_dao", Any).GetValue(control);
+            (typeof(DynamicGridDAO).GetField("m_fetchingThread", Any).GetValue(dao) as System.Threading.Thread)?.Join();
+            return control.FetchAllRows();
+        }
     }
 }
