@@ -1,1 +1,1 @@
-SELECT [IDRodzajuRuchuMagazynowego], [Nazwa] FROM [dbo].[RodzajRuchuMagazynowego] WHERE [TemplateTypeID] IN (3, 5) ORDER BY [Nazwa]
+SELECT [IDRodzajuRuchuMagazynowego], [Nazwa] FROM [dbo].[RodzajRuchuMagazynowego] WHERE ISNULL([IDParent], [IDRodzajuRuchuMagazynowego]) IN (14, 15, 16) ORDER BY [Nazwa]

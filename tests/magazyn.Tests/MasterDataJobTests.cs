@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Articles;
+using magazyn.Forms.Documents.Import;
 using magazyn.Forms.Import;
 using magazyn.Forms.Utils;
 using magazyn.Logika.DAO.Documents;
@@ -167,6 +168,62 @@ namespace magazyn.Tests
                 Assert.Equal(pz, Session.Cell(rows, row, "IDRuchuMagazynowego"));
                 Assert.Equal(ArticlesDAO.Instance.GetArticleName(item), Session.Cell(rows, row, "Towar"));
             }
+        }
+
+        /// <summary>
+        /// Dokumenty › Import dokumentów from another warehouse of this database: the wizard's steps (source,
+        /// warehouse, columns, documents) then Finish copy the chosen order with its line into the open warehouse.
+        /// </summary>
+        [Fact]
+        public void DocumentImportWizardCopiesAnOrderFromAnotherWarehouse()
+        {
+            int source = SelvaRioDAO.Instance.CreateWarehouse(Session.Unique("Źródło"));
+            Magazyny.AktualnyMagazyn = new Magazyn(source, SelvaRioDAO.Instance.GetWarehouseName(source), SelvaRioDAO.Instance.GetWarehouseSymbol(source));
+            string name = Session.Unique("Importowany");
+            int order = Session.Order(RRM.ZamowienieOdOdbiorcy, ArticlesDAO.Instance.AddArticle(name, "", UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, source), 3m);
+            string number = Session.Unique("ZO");
+            new OrderDAO().SetDocumentNumber(order, number);
+            Session.Open();
+            var messages = new List<string>();
+            frmMain main = Program.g_FormaGlowna;
+            try
+            {
+                Program.g_FormaGlowna = new frmMain();
+                using (var wizard = new frmDataImportWizard())
+                {
+                    Func<string, object> field = n => typeof(frmDataImportWizard).GetField(n, Any).GetValue(wizard);
+                    Action<string> call = m => typeof(frmDataImportWizard).GetMethod(m, Any).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+                    call("frmDataImportWizard_Load");
+                    ((RadioButton)field("rbSrcWarehouse")).Checked = true;
+                    call("ucWizard1_NaciscietoPrzyciskDalej");
+                    var warehouses = (ListBox)field("lbWarehouses");
+                    warehouses.SelectedItem = warehouses.Items.Cast<ComboItem>().Single(i => i.Value == source);
+                    call("ucWizard1_NaciscietoPrzyciskDalej");
+                    call("ucWizard1_NaciscietoPrzyciskDalej");
+                    object dates = field("treDates");
+                    dates.GetType().GetProperty("DataOd").SetValue(dates, DateTime.Today.AddDays(-1));
+                    dates.GetType().GetProperty("DataDo").SetValue(dates, DateTime.Today.AddDays(1));
+                    var types = (ComboBox)field("cmbDocumentType");
+                    types.SelectedItem = types.Items.Cast<ComboItem>().Single(i => i.Value == (int)RRM.ZamowienieOdOdbiorcy);
+                    typeof(frmDataImportWizard).GetMethod("ReloadDocuments", Any).Invoke(wizard, null);
+                    var documents = (CheckedListBox)field("lbDocuments");
+                    documents.SetItemChecked(documents.Items.IndexOf(documents.Items.Cast<ComboItem>().Single(i => i.Value == order)), true);
+                    Timer timer = Answer(messages);
+                    call("ucWizard1_NaciscietoPrzyciskZakoncz");
+                    timer.Stop();
+                    Assert.Equal(DialogResult.OK, wizard.DialogResult);
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna.Dispose();
+                Program.g_FormaGlowna = main;
+            }
+            Assert.Empty(messages);
+            var line = Session.Query("SELECT t.Nazwa, l.Quantity FROM dbo.Orders o JOIN dbo.OrderLines l ON l.IDOrder = o.IDOrder JOIN dbo.Towar t ON t.IDTowaru = l.IDItem "
+                + "WHERE o.Number = @Number AND o.IDWarehouse = 1 AND t.IDMagazynu = 1", new SqlParameter("@Number", number)).Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal(name, line["Nazwa"]);
+            Assert.Equal(3m, line["Quantity"]);
         }
     }
 }

@@ -101,6 +101,10 @@ namespace magazyn.Forms.Wizard
         /// </summary>
         public void ZmienKrokNa(int nrKroku)
         {
+            // Kroki bez panelu (np. wyłączone przez formę kreatora) są pomijane w kierunku przejścia.
+            int kierunek = nrKroku < m_nrKroku ? -1 : 1;
+            while (OstatniKrok() > 0 && nrKroku != m_nrKroku && PanelKroku(nrKroku) == null && nrKroku >= 1 && nrKroku <= LiczbaPaneli)
+                nrKroku += kierunek;
             if (nrKroku < 1 || nrKroku > LiczbaPaneli)
                 return;
             // Dopóki panele nie są jeszcze przypisane (InitializeComponent), zapamiętywany jest sam numer.
@@ -148,8 +152,10 @@ namespace magazyn.Forms.Wizard
         private void UstawPrzyciski()
         {
             int ostatni = OstatniKrok();
-            btnWstecz.Enabled = m_nrKroku > 1 && PanelKroku(m_nrKroku - 1) != null;
-            btnDalej.Enabled = m_nrKroku < ostatni && PanelKroku(m_nrKroku + 1) != null;
+            btnWstecz.Enabled = false;
+            for (int i = 1; i < m_nrKroku; i++)
+                btnWstecz.Enabled |= PanelKroku(i) != null;
+            btnDalej.Enabled = m_nrKroku < ostatni;
             btnZakoncz.Enabled = m_btnFinishAlwaysEnabled || m_endNowMode || m_nrKroku >= ostatni;
         }
 
