@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Text;
+using System.Xml.Linq;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,6 +12,7 @@ using magazyn.Forms.Articles;
 using magazyn.Forms.Documents.Import;
 using magazyn.Forms.Import;
 using magazyn.Forms.Utils;
+using magazyn.Forms.Utils.Optima;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DataImport;
 using magazyn.Logika.DAO;
@@ -224,6 +226,43 @@ namespace magazyn.Tests
                 + "WHERE o.Number = @Number AND o.IDWarehouse = 1 AND t.IDMagazynu = 1", new SqlParameter("@Number", number)).Rows.Cast<System.Data.DataRow>().Single();
             Assert.Equal(name, line["Nazwa"]);
             Assert.Equal(3m, line["Quantity"]);
+        }
+
+        /// <summary>Dokumenty › Eksport do Comarch Optima › Faktury: today's sales invoice of the warehouse in the Optima offline XML file.</summary>
+        [Fact]
+        public void InvoicesAreExportedToAnOptimaFile()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Today, Session.Vat23, (Session.Item("Optima"), 2m, 10m));
+            int account = ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Optima"), "Kraków", "30-001", "Rynek 1", "5260250274", null, null);
+            dao.SetDocumentAccount(invoice, account);
+            string number = Session.Unique("FV");
+            dao.SetDocumentNumber(invoice, number);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            var messages = new List<string>();
+            try
+            {
+                using (var wizard = new frmExportToOptimaWizard())
+                {
+                    Func<string, object> field = n => typeof(frmExportToOptimaWizard).GetField(n, Any).GetValue(wizard);
+                    typeof(frmExportToOptimaWizard).GetMethod("frmExportToOptimaWizard_Load", Any).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+                    ((DateTimePicker)field("dtpFrom")).Value = DateTime.Today;
+                    ((DateTimePicker)field("dtpTo")).Value = DateTime.Today;
+                    ((TextBox)field("txtFile")).Text = file;
+                    Timer timer = Answer(messages);
+                    typeof(frmExportToOptimaWizard).GetMethod("btnExport_Click", Any).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+                    timer.Stop();
+                }
+                Assert.StartsWith("Wyeksportowano kontrahentów", messages.Last());
+                XDocument xml = XDocument.Load(file);
+                XElement record = xml.Descendants().Single(e => e.Name.LocalName == "REJESTR_SPRZEDAZY_VAT" && e.Elements().Any(n => n.Name.LocalName == "NUMER" && n.Value == number));
+                Assert.Equal("5260250274", record.Elements().Single(n => n.Name.LocalName == "NIP").Value);
+                Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "KONTRAHENT" && e.Descendants().Any(n => n.Name.LocalName == "NIP" && n.Value == "5260250274"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }
