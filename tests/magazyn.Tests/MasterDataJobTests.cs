@@ -228,16 +228,23 @@ namespace magazyn.Tests
             Assert.Equal(3m, line["Quantity"]);
         }
 
+        /// <summary>Today's numbered net sales invoice of the open warehouse for a contractor with a NIP (5260250274), as the Optima exports take them.</summary>
+        static string OptimaInvoice()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, InvoiceAlgorithms.Netto);
+            Session.InvoiceLine(dao, invoice, Session.Item("Optima"), 2m, 10m, 12.3m);
+            dao.SetDocumentAccount(invoice, ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Optima"), "Kraków", "30-001", "Rynek 1", "5260250274", null, null));
+            string number = Session.Unique("FV");
+            dao.SetDocumentNumber(invoice, number);
+            return number;
+        }
+
         /// <summary>Dokumenty › Eksport do Comarch Optima › Faktury: today's sales invoice of the warehouse in the Optima offline XML file.</summary>
         [Fact]
         public void InvoicesAreExportedToAnOptimaFile()
         {
-            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
-            int invoice = Session.Invoice(RRM.Faktura, DateTime.Today, Session.Vat23, (Session.Item("Optima"), 2m, 10m));
-            int account = ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Optima"), "Kraków", "30-001", "Rynek 1", "5260250274", null, null);
-            dao.SetDocumentAccount(invoice, account);
-            string number = Session.Unique("FV");
-            dao.SetDocumentNumber(invoice, number);
+            string number = OptimaInvoice();
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             var messages = new List<string>();
             try
@@ -257,6 +264,43 @@ namespace magazyn.Tests
                 XDocument xml = XDocument.Load(file);
                 XElement record = xml.Descendants().Single(e => e.Name.LocalName == "REJESTR_SPRZEDAZY_VAT" && e.Elements().Any(n => n.Name.LocalName == "NUMER" && n.Value == number));
                 Assert.Equal("5260250274", record.Elements().Single(n => n.Name.LocalName == "NIP").Value);
+                Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "KONTRAHENT" && e.Descendants().Any(n => n.Name.LocalName == "NIP" && n.Value == "5260250274"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>Pomoc › Eksport do Optima (BELBEVIK): the wizard's date, warehouse and file steps, then Finish write the invoice and its contractor.</summary>
+        [Fact]
+        public void BelbevikWizardExportsTheInvoiceToOptima()
+        {
+            string number = OptimaInvoice();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            var messages = new List<string>();
+            try
+            {
+                using (var wizard = new frmExportToOptimaBelbevikWizard())
+                {
+                    Func<string, object> field = n => typeof(frmExportToOptimaBelbevikWizard).GetField(n, Any).GetValue(wizard);
+                    Action<string> call = m => typeof(frmExportToOptimaBelbevikWizard).GetMethod(m, Any).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+                    Timer timer = Answer(messages);
+                    call("frmExportToOptimaBelbevikWizard_Load");
+                    ((DateTimePicker)field("dtpFrom")).Value = DateTime.Today;
+                    ((DateTimePicker)field("dtpTo")).Value = DateTime.Today;
+                    call("ucWizard1_NaciscietoPrzyciskDalej");
+                    var warehouses = (CheckedListBox)field("lbWarehouses");
+                    warehouses.SetItemChecked(warehouses.Items.IndexOf(warehouses.Items.Cast<ComboItem>().Single(i => i.Value == 1)), true);
+                    call("ucWizard1_NaciscietoPrzyciskDalej");
+                    ((TextBox)field("txtPath")).Text = file;
+                    call("ucWizard1_NaciscietoPrzyciskZakoncz");
+                    timer.Stop();
+                    Assert.Equal(DialogResult.OK, wizard.DialogResult);
+                }
+                Assert.StartsWith("Poprawnie wyeksportowano", messages.Last());
+                XDocument xml = XDocument.Load(file);
+                Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "NUMER" && e.Value == number);
                 Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "KONTRAHENT" && e.Descendants().Any(n => n.Name.LocalName == "NIP" && n.Value == "5260250274"));
             }
             finally
