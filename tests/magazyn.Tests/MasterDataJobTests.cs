@@ -11,10 +11,13 @@ using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Articles;
 using magazyn.Forms.Documents.Import;
 using magazyn.Forms.Import;
+using magazyn.Forms.PEF;
 using magazyn.Forms.Utils;
 using magazyn.Forms.Utils.Optima;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DataImport;
+using magazyn.Logika.eFaktury.PEF.DAO;
+using magazyn.Logika.eFaktury.PEF.Model;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model.DedicatedColumns;
 using Xunit;
@@ -306,6 +309,31 @@ namespace magazyn.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// Dokumenty › Komunikaty PEF: a message the PEF service stored shows in the list of unread messages with
+        /// its document's PEF id (which the list's open and download buttons read), and leaves it once read.
+        /// </summary>
+        [Fact]
+        public void PefMessageListShowsTheUnreadMessagesWithTheirDocumentId()
+        {
+            string pefID = Guid.NewGuid().ToString();
+            var message = new PefMessage { MessageType = PefMessageTypes.DocumentStatusChanged, Message = Session.Unique("Status"), PefMessageId = Guid.NewGuid().ToString(), PefDocumentId = pefID };
+            PefMessagesDAO.Instance.SaveMessage(message);
+            using (var form = new frmPefMessages(true))
+            {
+                typeof(frmPefMessages).GetMethod("frmPefMessages_Load", Any).Invoke(form, new object[] { form, EventArgs.Empty });
+                var grid = (DynamicGridCtrl)typeof(frmPefMessages).GetField("dgElements", Any).GetValue(form);
+                var rows = Session.GridRows(grid);
+                object[] row = Session.RowWhere(rows, "ID", message.Id);
+                Assert.Equal(pefID, Session.Cell(rows, row, "Id dokumentu w PEF"));
+                Assert.Equal(true, Session.Cell(rows, row, "Nieprzeczytany"));
+
+                PefMessagesDAO.Instance.SetMessageAsConsumed(message.Id);
+                typeof(frmPefMessages).GetMethod("ReloadData", Any).Invoke(form, null);
+                Assert.Null(Session.RowWhere(Session.GridRows(grid), "ID", message.Id));
             }
         }
     }
