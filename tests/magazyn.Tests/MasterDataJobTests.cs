@@ -336,5 +336,19 @@ namespace magazyn.Tests
                 Assert.Null(Session.RowWhere(Session.GridRows(grid), "ID", message.Id));
             }
         }
+
+        /// <summary>Pomoc › Przywrócenie domyślnych szablonów wydruku: every step of the restore succeeds (the handler counts them).</summary>
+        [Fact]
+        public void DefaultPrintTemplatesAreAllRestored()
+        {
+            var messages = new List<string>();
+            using (var main = new frmMain())
+            {
+                Timer timer = Answer(messages);
+                typeof(frmMain).GetMethod("mnuRestorePrintLayouts_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                timer.Stop();
+            }
+            Assert.Equal("Standardowe wydruki zostały przywrócone", messages.Last());
+        }
     }
 }
