@@ -36,4 +36,3 @@ WHERE i.[IDInvoiceType] IN (17, 18, 22, 23) AND i.[Number] IS NOT NULL
   AND ISNULL(i.[KsefStatus], 0) & 3 NOT IN (1, 3) AND i.[KsefNumber] IS NULL
   AND i.[IDWarehouse] = @WarehouseID
   AND (@ShowUserDocsOnly = 0 OR i.[IDUser] = @_UserID)
-ORDER BY i.[IssuedDate] DESC, i.[IDInvoice] DESC

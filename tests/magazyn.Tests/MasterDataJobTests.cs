@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Articles;
 using magazyn.Forms.Documents.Import;
+using magazyn.Forms.Documents.Invoices;
 using magazyn.Forms.Import;
 using magazyn.Forms.PEF;
 using magazyn.Forms.Utils;
@@ -39,7 +40,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>Answers every modal window the job opens: the message boxes with Yes (their texts kept), other forms by the given action.</summary>
-        static Timer Answer(List<string> messages, Action<Form> other = null)
+        static Timer Answer(List<string> messages, Action<Form> other = null, DialogResult reply = DialogResult.Yes)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -49,7 +50,7 @@ namespace magazyn.Tests
                     if (f is MsgBox box)
                     {
                         messages.Add(box.Message);
-                        box.DialogResult = DialogResult.Yes;
+                        box.DialogResult = reply;
                     }
                     else
                         other?.Invoke(f);
@@ -349,6 +350,47 @@ namespace magazyn.Tests
                 timer.Stop();
             }
             Assert.Equal("Standardowe wydruki zostały przywrócone", messages.Last());
+        }
+
+        /// <summary>
+        /// Closing the program with KSeF on and an invoice of today not sent: the close prompt's "KSeF" button keeps
+        /// the program open and lists the unsent invoices (frmMain_FormClosing).
+        /// </summary>
+        [Fact]
+        public void ClosingWithUnsentInvoicesListsThemForKsef()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item("KSeF"), 1m, 10m));
+            dao.SetDocumentNumber(invoice, Session.Unique("FV"));
+            var messages = new List<string>();
+            frmMain previous = Program.g_FormaGlowna;
+            bool useKsef = Ustawienia.UseKsef;
+            try
+            {
+                Ustawienia.UseKsef = true;
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    Timer timer = Answer(messages, null, DialogResult.Abort);
+                    typeof(frmMain).GetMethod("frmMain_FormClosing", Any).Invoke(main, new object[] { main, closing });
+                    timer.Stop();
+                    Assert.True(closing.Cancel);
+                    Assert.Contains("masz niewysłane faktury do KSeF", messages.Single());
+                    frmInvoices list = main.MdiChildren.OfType<frmInvoices>().Single();
+                    var grid = (DynamicGridCtrl)typeof(frmInvoices).GetField("dgDocuments", Any).GetValue(list);
+                    // the hidden main window shows no child, whose Load then waits: it runs as on screen
+                    if (!grid.IsBinded)
+                        typeof(frmInvoices).GetMethod("frmDocuments_Load", Any).Invoke(list, new object[] { list, EventArgs.Empty });
+                    var rows = Session.GridRows(grid);
+                    Assert.NotNull(Session.RowWhere(rows, "IDInvoice", invoice));
+                }
+            }
+            finally
+            {
+                Ustawienia.UseKsef = useKsef;
+                Program.g_FormaGlowna = previous;
+            }
         }
     }
 }
