@@ -4,4 +4,3 @@ SELECT b.[IDBiblioteki], b.[NazwaBiblioteki] AS [Nazwa biblioteki], b.[KodBiblio
 FROM [dbo].[ElementBiblioteki] eb
 JOIN [dbo].[Biblioteka] b ON b.[IDBiblioteki] = eb.[IDBiblioteki]
 WHERE eb.[IDTowaru] = @ItemID
-ORDER BY b.[NazwaBiblioteki]

@@ -4,4 +4,3 @@ LEFT JOIN [dbo].[Currencies] s ON s.[IDCurrency] = r.[IDSrcCurrency]
 LEFT JOIN [dbo].[Currencies] d ON d.[IDCurrency] = r.[IDDstCurrency]
 WHERE (@CurrID IS NULL OR @CurrID = 0 OR r.[IDSrcCurrency] = @CurrID OR r.[IDDstCurrency] = @CurrID)
   AND (@StartDate IS NULL OR r.[Date] >= @StartDate)
-ORDER BY r.[Date] DESC, r.[IDCurrencyRate] DESC

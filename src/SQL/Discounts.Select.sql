@@ -11,4 +11,3 @@ WHERE (@IDItem IS NULL OR ISNULL(d.[AllItems], 0) = 1
   AND (@IDAccount IS NULL OR ISNULL(d.[AllAccounts], 0) = 1
        OR EXISTS (SELECT 1 FROM [dbo].[DiscountAccounts] da WHERE da.[IDDiscount] = d.[IDDiscount] AND da.[IDAccount] = @IDAccount)
        OR EXISTS (SELECT 1 FROM [dbo].[Kontrahent] k WHERE k.[IDKontrahenta] = @IDAccount AND k.[IDDiscount] = d.[IDDiscount]))
-ORDER BY d.[Name]

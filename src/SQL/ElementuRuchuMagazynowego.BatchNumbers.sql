@@ -11,4 +11,3 @@ WHERE m.[IDMagazynu] = @WarehouseID AND m.[Operator] = 1 AND e.[Ilosc] > 0 AND I
   AND (@DocID IS NULL OR m.[IDRuchuMagazynowego] = @DocID)
   AND (@AccountID IS NULL OR m.[IDKontrahenta] = @AccountID)
   AND (ISNULL(@OnStock, 0) = 0 OR e.[Ilosc] > ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = e.[IDElementuRuchuMagazynowego]), 0))
-ORDER BY e.[NumerSerii], m.[Data]

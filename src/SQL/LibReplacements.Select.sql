@@ -4,4 +4,3 @@ FROM [dbo].[LibReplacements] r
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = r.[IDItem]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 WHERE r.[IDLibraryElement] = @ID
-ORDER BY t.[Nazwa]

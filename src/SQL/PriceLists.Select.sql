@@ -11,4 +11,3 @@ SELECT p.[IDPriceList], p.[Name] AS [Nazwa],
        (SELECT COUNT(*) FROM [dbo].[Kontrahent] k WHERE k.[IDPriceList] = p.[IDPriceList]) AS [Liczba kontrahentów]
 FROM [dbo].[PriceLists] p
 LEFT JOIN [dbo].[Currencies] c ON c.[IDCurrency] = p.[IDCurrency]
-ORDER BY p.[Name]

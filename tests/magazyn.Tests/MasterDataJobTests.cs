@@ -20,6 +20,11 @@ using magazyn.Logika.DataImport;
 using magazyn.Logika.eFaktury.PEF.DAO;
 using magazyn.Logika.eFaktury.PEF.Model;
 using magazyn.Logika.DAO;
+using magazyn.Logika.Helpers;
+using magazyn.Logika.Model.Currencies;
+using magazyn.Logika.Model.Discounts;
+using magazyn.Logika.Model.Libraries;
+using magazyn.Logika.Model.Prices;
 using magazyn.Logika.Model.DedicatedColumns;
 using Xunit;
 
@@ -391,6 +396,43 @@ namespace magazyn.Tests
                 Ustawienia.UseKsef = useKsef;
                 Program.g_FormaGlowna = previous;
             }
+        }
+
+        /// <summary>Whether a list form shows the row: its load/reload method, then the rows of its grid.</summary>
+        static bool Lists(Form form, string load, string grid, string idColumn, int id)
+        {
+            using (form)
+            {
+                MethodInfo method = form.GetType().GetMethod(load, Any);
+                method.Invoke(form, method.GetParameters().Length == 0 ? null : new object[] { form, EventArgs.Empty });
+                var rows = Session.GridRows((DynamicGridCtrl)form.GetType().GetField(grid, Any).GetValue(form));
+                return Session.RowWhere(rows, idColumn, id) != null;
+            }
+        }
+
+        /// <summary>The list windows of Towary › Stawki VAT, Rabaty, Cenniki, Kursy walut and Biblioteki towarów show the rows made there.</summary>
+        [Fact]
+        public void MasterDataListsShowTheirRows()
+        {
+            int vat = VatHelper.Instance.AddVatRate("L" + Guid.NewGuid().ToString("N").Substring(0, 4), "test", 7m, false);
+            Assert.True(Lists(new magazyn.Forms.VatRates.frmVatRates(), "frmVatRates_Load", "dgElements", "IDVatRate", vat));
+
+            int discount = DiscountDAO.Instance.CreateEmptyDiscount();
+            DiscountDAO.Instance.SaveDiscount(new Discount { ID = discount, Name = Session.Unique("Rabat"), ValueType = DiscountValueTypes.Percent, Value = 5,
+                StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1), AllAccounts = true, AllItems = true });
+            Assert.True(Lists(new magazyn.Forms.Discounts.frmDiscounts(), "frmDiscounts_Load", "dgDiscounts", "IDDiscount", discount));
+
+            int priceList = PriceListsDAO.Instance.Create(CurrencyDAO.Instance.FindCurrency("PLN"), true, 1, 1, PriceListTypes.Warehouse_Sell);
+            Assert.True(Lists(new magazyn.Forms.PriceLists.frmPriceLists(), "frmPriceLists_Load", "dgElements", "IDPriceList", priceList));
+
+            var rate = new CurrencyRate { ID = -1, Date = DateTime.Today.AddDays(-1), Rate = 4.1m,
+                SrcCurrencyID = CurrencyDAO.Instance.FindCurrency("PLN"), DstCurrencyID = CurrencyDAO.Instance.FindCurrency("USD") };
+            int rateID = CurrencyDAO.Instance.SaveCurrencyRate(rate);
+            Assert.True(Lists(new magazyn.Forms.Currencies.frmCurrencyRates(), "Reload", "dgcCurrencyRates", "IDCurrencyRate", rateID));
+
+            var library = new Library { ID = -1, Name = Session.Unique("Biblioteka"), Code = Session.Unique("B"), WarehouseID = 1 };
+            library.ID = LibraryDAO.Instance.SaveLibrary(library);
+            Assert.True(Lists(new magazyn.Forms.Libraries.frmLibraries(), "ReloadData", "dgcLibraries", "IDBiblioteki", library.ID));
         }
     }
 }
