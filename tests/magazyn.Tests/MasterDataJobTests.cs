@@ -434,5 +434,35 @@ namespace magazyn.Tests
             library.ID = LibraryDAO.Instance.SaveLibrary(library);
             Assert.True(Lists(new magazyn.Forms.Libraries.frmLibraries(), "ReloadData", "dgcLibraries", "IDBiblioteki", library.ID));
         }
+
+        /// <summary>
+        /// The PEF status strip of the main window: an unread status message is one of its "Masz nowe komunikaty"
+        /// items, and clicking the item marks the message read and takes it off the strip.
+        /// </summary>
+        [Fact]
+        public void PefNotificationIsReadFromTheStatusStrip()
+        {
+            var message = new PefMessage { MessageType = PefMessageTypes.DocumentStatusChanged, Message = Session.Unique("Status"), PefMessageId = Guid.NewGuid().ToString() };
+            PefMessagesDAO.Instance.SaveMessage(message);
+            bool usePEF = Ustawienia.UsePEF;
+            try
+            {
+                Ustawienia.UsePEF = true;
+                using (var main = new frmMain())
+                {
+                    var button = (ToolStripSplitButton)typeof(frmMain).GetField("ssbtnMessages", Any).GetValue(main);
+                    Func<ToolStripItem> item = () => button.DropDownItems.Cast<ToolStripItem>().SingleOrDefault(i => (i.Tag as PefMessage)?.Id == message.Id);
+                    typeof(frmMain).GetMethod("FillStatusStripWithNotConsumedPefMessages", Any).Invoke(main, null);
+                    Assert.Equal(message.Message, item().Text);
+                    typeof(frmMain).GetMethod("ReadPefMessage_Click", Any).Invoke(main, new object[] { item(), EventArgs.Empty });
+                    Assert.True(PefMessagesDAO.Instance.IsConsumed(message.Id));
+                    Assert.Null(item());
+                }
+            }
+            finally
+            {
+                Ustawienia.UsePEF = usePEF;
+            }
+        }
     }
 }
