@@ -24,6 +24,7 @@ using magazyn.Logika.Helpers;
 using magazyn.Logika.Model.Currencies;
 using magazyn.Logika.Model.Discounts;
 using magazyn.Logika.Model.Libraries;
+using magazyn.Logika.Model.Documents.Invoices;
 using magazyn.Logika.Model.Prices;
 using magazyn.Logika.Model.DedicatedColumns;
 using Xunit;
@@ -462,6 +463,41 @@ namespace magazyn.Tests
             finally
             {
                 Ustawienia.UsePEF = usePEF;
+            }
+        }
+
+        /// <summary>
+        /// KSeF status notifications: an invoice accepted by KSeF becomes a message of the main window's KSeF strip;
+        /// clicking it opens the invoice list (OtworzFormeRuchowMagazynowych) and takes the message off the strip.
+        /// </summary>
+        [Fact]
+        public void KsefStatusMessageOpensTheInvoiceList()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int id = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item("KSeF"), 1m, 10m));
+            dao.SetDocumentNumber(id, Session.Unique("FV"));
+            var invoice = (Invoice)dao.GetDocument(id);
+            invoice.KsefStatus = InvoiceKsefStatuses.Accepted;
+            invoice.KsefNumber = "5260250274-20250101-ABCDEF123456-01";
+            frmMain previous = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    main.InvoiceKsefStatusChanged(invoice);
+                    object strip = typeof(frmMain).GetField("strpKsef", Any).GetValue(main);
+                    var messages = (ToolStripDropDownButton)strip.GetType().GetField("ddMessages", Any).GetValue(strip);
+                    ToolStripItem item = messages.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag == invoice);
+                    Assert.Equal("Faktura " + invoice.Number + " została poprawnie zarejestrowana w KSEF: " + invoice.KsefNumber, item.Text);
+                    strip.GetType().GetMethod("KsefMessages_Click", Any).Invoke(strip, new object[] { item, EventArgs.Empty });
+                    Assert.DoesNotContain(item, messages.DropDownItems.Cast<ToolStripItem>());
+                    Assert.Equal(RRM.Faktura, main.MdiChildren.OfType<frmInvoices>().Single().DocumentType);
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = previous;
             }
         }
     }
