@@ -8,4 +8,3 @@ SELECT b.[IDBiblioteki], b.[NazwaBiblioteki] AS [Nazwa biblioteki], b.[KodBiblio
 FROM [dbo].[Biblioteka] b
 LEFT JOIN [dbo].[WarehouseLocations] wl ON wl.[IDWarehouseLocation] = b.[IDWarehouseLocation]
 WHERE b.[IDMagazynu] = @IDMagazynu AND ISNULL(b.[Archiwum], 0) = @Archive
-ORDER BY b.[NazwaBiblioteki]

@@ -3,4 +3,3 @@ SELECT [IDDiscountThreshold], [ThresholdFloor] AS [Od], CASE WHEN [ThresholdCeil
        [DiscountValue] AS [Wartość]
 FROM [dbo].[DiscountThresholds]
 WHERE [IDDiscount] = @IDDiscount
-ORDER BY [ThresholdFloor]

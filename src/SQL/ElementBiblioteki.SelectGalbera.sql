@@ -15,4 +15,3 @@ FROM [dbo].[ElementBiblioteki] eb
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = eb.[IDTowaru]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 WHERE eb.[IDBiblioteki] = @IDBiblioteki
-ORDER BY eb.[IDElementuBiblioteki]

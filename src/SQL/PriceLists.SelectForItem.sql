@@ -1,4 +1,4 @@
-SELECT i.[IDPriceListItem], p.[IDPriceList], p.[Name] AS [Cennik],
+SELECT TOP 100 PERCENT i.[IDPriceListItem], p.[IDPriceList], p.[Name] AS [Cennik],
        CASE ISNULL(p.[PricesType], 0)
            WHEN 0 THEN CASE WHEN @Lang = N'EN' THEN N'Sale' ELSE N'Sprzedaż' END
            WHEN 1 THEN CASE WHEN @Lang = N'EN' THEN N'Rental' ELSE N'Wypożyczalnia' END

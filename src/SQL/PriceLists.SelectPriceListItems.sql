@@ -10,4 +10,3 @@ LEFT JOIN [dbo].[GrupyTowarow] tg ON tg.[IDGrupyTowarow] = t.[IDGrupyTowarow]
 LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = ISNULL(t.[IDMagazynu], g.[IDMagazynu])
 WHERE i.[IDPriceList] = @ID
   AND (@WarehouseID IS NULL OR ISNULL(t.[IDMagazynu], g.[IDMagazynu]) = @WarehouseID OR (t.[IDTowaru] IS NULL AND g.[IDMagazynu] IS NULL))
-ORDER BY [Nazwa]

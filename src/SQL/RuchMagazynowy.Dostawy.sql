@@ -4,4 +4,3 @@ LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = m.[IDKontrahenta]
 LEFT JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]
 WHERE m.[IDMagazynu] = @WarehouseID AND m.[Operator] = 1
   AND EXISTS (SELECT 1 FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego] AND e.[Ilosc] > 0)
-ORDER BY m.[Data] DESC, m.[IDRuchuMagazynowego] DESC

@@ -411,7 +411,7 @@ namespace magazyn.Tests
             }
         }
 
-        /// <summary>The list windows of Towary › Stawki VAT, Rabaty, Cenniki, Kursy walut and Biblioteki towarów show the rows made there.</summary>
+        /// <summary>The list windows of Towary › Stawki VAT, Rabaty, Cenniki, Kursy walut (and its currencies) and Biblioteki towarów show the rows made there.</summary>
         [Fact]
         public void MasterDataListsShowTheirRows()
         {
@@ -430,6 +430,9 @@ namespace magazyn.Tests
                 SrcCurrencyID = CurrencyDAO.Instance.FindCurrency("PLN"), DstCurrencyID = CurrencyDAO.Instance.FindCurrency("USD") };
             int rateID = CurrencyDAO.Instance.SaveCurrencyRate(rate);
             Assert.True(Lists(new magazyn.Forms.Currencies.frmCurrencyRates(), "Reload", "dgcCurrencyRates", "IDCurrencyRate", rateID));
+            using (var currencies = new magazyn.Forms.Currencies.frmCurrencies())
+                Assert.NotNull(Session.RowWhere(Session.GridRows((DynamicGridCtrl)typeof(magazyn.Forms.Currencies.frmCurrencies).GetField("dgcCurrencies", Any).GetValue(currencies)),
+                    "IDCurrency", rate.DstCurrencyID));
 
             var library = new Library { ID = -1, Name = Session.Unique("Biblioteka"), Code = Session.Unique("B"), WarehouseID = 1 };
             library.ID = LibraryDAO.Instance.SaveLibrary(library);
