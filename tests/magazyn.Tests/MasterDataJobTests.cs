@@ -45,7 +45,7 @@ namespace magazyn.Tests
             Session.Open();
         }
 
-        /// <summary>Answers every modal window the job opens: the message boxes with Yes (their texts kept), other forms by the given action.</summary>
+        /// <summary>Answers every modal window the job opens: the message boxes with the reply (their texts kept), other forms by the given action.</summary>
         static Timer Answer(List<string> messages, Action<Form> other = null, DialogResult reply = DialogResult.Yes)
         {
             var timer = new Timer { Interval = 100 };
