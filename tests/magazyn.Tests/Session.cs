@@ -179,12 +179,7 @@ namespace magazyn.Tests
             }
             form.GetType().GetField("m_zdarzenia", Any)?.SetValue(form, true);
             form.GetType().GetMethod(reload, Any, null, Type.EmptyTypes, null).Invoke(form, null);
-            var control = (DynamicGridCtrl)form.GetType().GetField(grid, Any).GetValue(form);
-            // the grid's own fetch runs on a thread: it ends before the form is disposed and the next test
-            // starts (left running, its requests and the next ones now and then ran into each other)
-            object dao = typeof(DynamicGridCtrl).GetField("m_dao", Any).GetValue(control);
-            (typeof(DynamicGridDAO).GetField("m_fetchingThread", Any).GetValue(dao) as System.Threading.Thread)?.Join();
-            return control.FetchAllRows();
+            return Rows(form, grid);
         }
 
         public static object Cell(DGDataTable t, object[] row, string column)
@@ -198,10 +193,18 @@ namespace magazyn.Tests
             return t.Rows.FirstOrDefault(r => Equals(Convert.ToString(r[i]), Convert.ToString(value)));
         }
 
-        /// <summary>The rows of a form's grid once the form has bound it (its fetch thread ended first, as in RunForm).</summary>
+        /// <summary>The rows of a form's grid once the form has bound it.</summary>
         public static DGDataTable Rows(Form form, string grid)
         {
-            var control = (DynamicGridCtrl)form.GetType().GetField(grid, Any).GetValue(form);
+            return GridRows((DynamicGridCtrl)form.GetType().GetField(grid, Any).GetValue(form));
+        }
+
+        /// <summary>
+        /// The rows of a grid the form bound itself. The grid's own fetch runs on a thread: it ends before the form is
+        /// disposed and the next test starts (left running, its requests and the next ones now and then ran into each other).
+        /// </summary>
+        public static DGDataTable GridRows(DynamicGridCtrl control)
+        {
             object dao = typeof(DynamicGridCtrl).GetField("m_dao", Any).GetValue(control);
             (typeof(DynamicGridDAO).GetField("m_fetchingThread", Any).GetValue(dao) as System.Threading.Thread)?.Join();
             return control.FetchAllRows();
