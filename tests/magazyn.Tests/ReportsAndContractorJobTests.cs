@@ -336,5 +336,25 @@ namespace magazyn.Tests
             Assert.False(Convert.ToBoolean(saved["WorkingDaysOnly"]));
             Assert.True(Convert.ToBoolean(saved["WorkingDaysWithSaturday"]));
         }
+
+        // §11 assembly working time: an assembly (KM) made as the assembly editor makes it is listed with its product
+        [Fact]
+        public void AssemblyReportListsTheAssemblyWithItsProduct()
+        {
+            int material = Session.Item("KM-M");
+            int product = Session.Item("KM-P");
+            Session.Delivery(material, 10m, 5m);
+            var manager = new magazyn.Logika.Managers.Documents.AssemblyManager(RRM.Kompletacja);
+            int docID = manager.AsmDAO.CreateDocument(RRM.Kompletacja, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            manager.AsmDAO.SaveElement(new AssemblyElement { DocumentID = docID, DocumentType = RRM.Kompletacja, ArticleID = material, Amount = 4m, UserID = Ustawienia.IdUzytkownika }, null, false);
+            manager.AsmDAO.SaveElement(new AssemblyElement { DocumentID = docID, DocumentType = RRM.Kompletacja, ArticleID = product, Amount = 2m, Price = 10m, UserID = Ustawienia.IdUzytkownika }, null, true);
+            using (var form = new magazyn.Forms.Reports.frmAssemblyReport())
+            {
+                var t = Session.RunForm(form, "ReloadElements");
+                var row = Session.RowWhere(t, "IDRuchuMagazynowego", docID);
+                Assert.NotNull(row);
+                Assert.Equal(2m, Convert.ToDecimal(Session.Cell(t, row, "Ilość")));
+            }
+        }
     }
 }
