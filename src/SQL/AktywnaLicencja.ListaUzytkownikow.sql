@@ -2,4 +2,3 @@ SELECT [IDAktywnejLicencji], [NazwaUzytkownika] AS [Użytkownik], [NazwaKomputer
        [IPKomputera] AS [Adres IP], [Data] AS [Ostatnie potwierdzenie]
 FROM [dbo].[AktywnaLicencja]
 WHERE [Data] >= DATEADD(minute, -15, GETDATE())
-ORDER BY [NazwaUzytkownika]

@@ -6,4 +6,3 @@ SELECT a.[IDArchiveData], a.[Date] AS [Data archiwizacji], a.[DateTo] AS [Archiw
        a.[Remarks] AS [Uwagi]
 FROM [dbo].[ArchiveData] a
 LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = a.[IDUser]
-ORDER BY a.[Date] DESC

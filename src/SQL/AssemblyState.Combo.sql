@@ -1,1 +1,1 @@
-SELECT [IDAssemblyState], [Status] FROM [dbo].[AssemblyState] ORDER BY [IDAssemblyState]
+SELECT [IDAssemblyState], [Status] FROM [dbo].[AssemblyState]

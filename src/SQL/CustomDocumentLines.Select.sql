@@ -7,4 +7,3 @@ FROM [dbo].[CustomDocumentLines] l
 LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 WHERE l.[IDCustomDocument] = @DocID
-ORDER BY l.[IDCustomDocumentLine]

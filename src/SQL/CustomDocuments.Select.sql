@@ -5,4 +5,3 @@ LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = d.[IDAccount]
 LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = d.[IDUser]
 WHERE d.[IDCustomDocumentType] = @DocTypeID AND (d.[IDWarehouse] = @WarehouseID OR d.[IDWarehouse] IS NULL)
   AND (@ShowUserDocsOnly = 0 OR d.[IDUser] = @_UserID)
-ORDER BY d.[Date] DESC, d.[IDCustomDocument] DESC

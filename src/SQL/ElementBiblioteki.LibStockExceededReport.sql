@@ -7,4 +7,3 @@ FROM (
     WHERE eb.[IDBiblioteki] = @LibID AND ISNULL(t.[Usluga], 0) = 0
 ) s
 WHERE s.[Stan] < s.[Potrzebna ilość]
-ORDER BY s.[Nazwa]

@@ -9,4 +9,3 @@ JOIN [dbo].[Towar] t ON t.[IDTowaru] = s.[IDTowaru]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 WHERE ISNULL(t.[Usluga], 0) = 0 AND s.[ilosc] > 0
   AND s.[IDTowaru] NOT IN (SELECT x.[IDTowaru] FROM [dbo].[ElementRuchuMagazynowego] x WHERE x.[IDRuchuMagazynowego] = @DocID AND x.[IDTowaru] IS NOT NULL)
-ORDER BY t.[Nazwa]

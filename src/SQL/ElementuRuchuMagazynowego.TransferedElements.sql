@@ -8,4 +8,3 @@ JOIN [dbo].[Towar] t ON t.[IDTowaru] = d.[IDTowaru]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 LEFT JOIN [dbo].[WarehouseLocations] l ON l.[IDWarehouseLocation] = d.[IDWarehouseLocation]
 WHERE (p.[IDRuchuMagazynowegoZ] = @DocID OR p.[IDRuchuMagazynowegoDo] = @DocID) AND m.[IDMagazynu] = @MagID
-ORDER BY d.[IDElementuRuchuMagazynowego]

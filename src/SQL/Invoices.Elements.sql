@@ -19,4 +19,3 @@ LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat]
 WHERE l.[IDInvoice] = @IDInvoice
-ORDER BY l.[IDInvoiceLine]

@@ -34,4 +34,3 @@ LEFT JOIN [dbo].[Uzytkownik] pu ON pu.[IDUzytkownika] = i.[PefUserID]
 LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = i.[IDWarehouse]
 WHERE i.[IDInvoiceType] = -17 AND i.[Number] IS NOT NULL
   AND i.[IDWarehouse] = @WarehouseID
-ORDER BY i.[IssuedDate] DESC, i.[IDInvoice] DESC

@@ -35,4 +35,3 @@ LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = i.[IDWarehouse]
 WHERE i.[IDInvoiceType] = @InvoiceType
   AND (@AllWarehouses = 1 OR i.[IDWarehouse] = @WarehouseID)
   AND (@ShowUserDocsOnly = 0 OR i.[IDUser] = @_UserID)
-ORDER BY i.[IssuedDate] DESC, i.[IDInvoice] DESC

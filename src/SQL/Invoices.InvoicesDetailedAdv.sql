@@ -35,4 +35,3 @@ LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = i.[IDWarehouse]
 WHERE i.[IDInvoiceType] IN (@InvoiceType1, @InvoiceType2)
   AND i.[IDWarehouse] = @WarehouseID
   AND (@ShowUserDocsOnly = 0 OR i.[IDUser] = @_UserID)
-ORDER BY i.[IssuedDate] DESC, i.[IDInvoice] DESC

@@ -33,4 +33,3 @@ LEFT JOIN [dbo].[Uzytkownik] ku ON ku.[IDUzytkownika] = i.[KsefUserID]
 LEFT JOIN [dbo].[Uzytkownik] pu ON pu.[IDUzytkownika] = i.[PefUserID]
 LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = i.[IDWarehouse]
 WHERE i.[IDInvoice] IN (@IDS)
-ORDER BY i.[IssuedDate] DESC, i.[IDInvoice] DESC

@@ -35,4 +35,3 @@ LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = i.[IDWarehouse]
 WHERE i.[IDInvoiceType] = @AdvanceInvoiceType AND i.[IDWarehouse] = @WarehouseID
   AND NOT EXISTS (SELECT 1 FROM [dbo].[Invoices] f WHERE f.[AdvanceID] = ISNULL(i.[AdvanceID], i.[IDInvoice]) AND f.[IDInvoiceType] = 23)
   AND NOT EXISTS (SELECT 1 FROM [dbo].[Invoices] n WHERE n.[AdvanceID] = ISNULL(i.[AdvanceID], i.[IDInvoice]) AND n.[IDInvoice] > i.[IDInvoice] AND n.[IDInvoiceType] IN (22, 23))
-ORDER BY i.[IssuedDate] DESC, i.[IDInvoice] DESC

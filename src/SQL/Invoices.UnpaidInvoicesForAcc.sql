@@ -1,6 +1,6 @@
 -- Issued invoices (not pro forma) with something left to pay: of the account (@AccountID NULL = any), in the
 -- currency (@CurrencyID NULL = any; no currency = @DefCurrID) and the warehouse (@MagID NULL = any).
-SELECT i.[IDInvoice], i.[Number] AS [Numer Dokumentu], i.[IssuedDate] AS [Data wystawienia], i.[InvoiceDate] AS [Data sprzedaży],
+SELECT TOP 100 PERCENT i.[IDInvoice], i.[Number] AS [Numer Dokumentu], i.[IssuedDate] AS [Data wystawienia], i.[InvoiceDate] AS [Data sprzedaży],
     i.[PaymentDate] AS [Data płatności], i.[PaidDate] AS [Data opłacenia],
     k.[Nazwa] AS [Kontrahent], s.[Name] AS [Status], pt.[Name] AS [Rodzaj płatności],
     CAST([dbo].[InvoiceValue](i.[IDInvoice], 0) AS decimal(18,2)) AS [Kwota netto],

@@ -11,4 +11,3 @@ SELECT n.[IDNotification],
 FROM [dbo].[Notifications] n
 LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = n.[IDWarehouse]
 LEFT JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = n.[IDDocumentType]
-ORDER BY n.[IDNotification]

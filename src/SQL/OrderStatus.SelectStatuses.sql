@@ -3,4 +3,3 @@ SELECT [IDOrderStatus], [Name] AS [Nazwa],
     CAST(ISNULL([IsArchive], 0) AS bit) AS [Archiwalny]
 FROM [dbo].[OrderStatus]
 WHERE ISNULL([IsArchive], 0) = @IsArchive
-ORDER BY [Name]

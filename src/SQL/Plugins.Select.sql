@@ -1,1 +1,1 @@
-SELECT [IDPlugin], [Name] AS [Nazwa], [Version] AS [Wersja] FROM [dbo].[Plugins] ORDER BY [Name]
+SELECT [IDPlugin], [Name] AS [Nazwa], [Version] AS [Wersja] FROM [dbo].[Plugins]

@@ -8,4 +8,3 @@ LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = r.[IDKontrahenta]
 WHERE r.[IDRodzajuRuchuMagazynowego] = 25 AND e.[IDTowaru] = @ItemID AND d.[DateTo] < @Date
   AND ABS(ISNULL(e.[Ilosc], 0)) > ISNULL((SELECT SUM(x.[Amount]) FROM [dbo].[RentalElementsRelations] x WHERE x.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0)
 GROUP BY r.[IDRuchuMagazynowego], r.[NrDokumentu], r.[Data], k.[Nazwa], d.[DateTo]
-ORDER BY d.[DateTo]

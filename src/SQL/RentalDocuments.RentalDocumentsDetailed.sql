@@ -25,4 +25,3 @@ WHERE r.[IDRodzajuRuchuMagazynowego] = @Type AND r.[IDMagazynu] = @WarehouseID
   AND (@ShowUserDocsOnly = 0 OR r.[IDUzytkownika] = @_UserID)
   AND (@ShowNotRelatedOnly = 0 OR NOT EXISTS (SELECT 1 FROM [dbo].[DocumentRelations] dr
         WHERE dr.[ID1] = r.[IDRuchuMagazynowego] AND dr.[IDType1] = r.[IDRodzajuRuchuMagazynowego] AND dr.[IDType2] = @RelatedDocumentType))
-ORDER BY r.[Data] DESC, r.[IDRuchuMagazynowego] DESC

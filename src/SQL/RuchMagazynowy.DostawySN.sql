@@ -5,4 +5,3 @@ LEFT JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = 
 WHERE m.[IDMagazynu] = @WarehouseID AND m.[Operator] = 1
   AND EXISTS (SELECT 1 FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[SerialNumbers] s ON s.[IDElementuRuchuMagazynowego] = e.[IDElementuRuchuMagazynowego]
               WHERE e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego] AND e.[Ilosc] > 0)
-ORDER BY m.[Data] DESC, m.[IDRuchuMagazynowego] DESC

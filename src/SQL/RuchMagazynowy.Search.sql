@@ -2,4 +2,3 @@ SELECT m.[IDRuchuMagazynowego] AS [ID], m.[NrDokumentu] AS [Numer Dokumentu], r.
 FROM [dbo].[RuchMagazynowy] m
 LEFT JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]
 WHERE m.[NrDokumentu] IS NOT NULL AND m.[IDRodzajuRuchuMagazynowego] IN (@AvailableDocumentTypes)
-ORDER BY m.[Data] DESC, m.[IDRuchuMagazynowego] DESC

@@ -1,3 +1,2 @@
 SELECT [IDUzytkownika], [NazwaUzytkownika]
 FROM [dbo].[Uzytkownik]
-ORDER BY [NazwaUzytkownika]

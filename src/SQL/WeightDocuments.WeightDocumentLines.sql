@@ -4,4 +4,3 @@ FROM [dbo].[WeightDocumentLines] l
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
 WHERE l.[IDWeightDocument] = @DocID
-ORDER BY l.[IDWeightDocumentLine]

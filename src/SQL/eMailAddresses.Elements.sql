@@ -1,1 +1,1 @@
-SELECT [IDeMailAddress], [Address] AS [Adres e-mail] FROM [dbo].[eMailAddresses] ORDER BY [Address]
+SELECT [IDeMailAddress], [Address] AS [Adres e-mail] FROM [dbo].[eMailAddresses]

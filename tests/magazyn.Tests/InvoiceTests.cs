@@ -114,5 +114,17 @@ namespace magazyn.Tests
             Assert.Equal(RRM.KorektaFakturyZakupowej, dao.GetDocumentType(corrID));
             Assert.Equal(id, dao.GetRelatedInvoice(corrID));
         }
+
+        [Fact]
+        public void InvoiceEditorListsTheLinesOfTheInvoice()
+        {
+            int item = Session.Item("FV-E");
+            int id = Session.Invoice(RRM.Faktura, System.DateTime.Today, Session.Vat23, (item, 2m, 10m));
+            using (var form = new magazyn.Forms.Documents.Invoices.frmInvoiceEdit(RRM.Faktura, id, false))
+            {
+                var t = Session.RunForm(form, "ReloadElements", dates: null);
+                Assert.Equal(2m, System.Convert.ToDecimal(Session.Cell(t, Assert.Single(t.Rows), "Ilość")));
+            }
+        }
     }
 }
