@@ -22,7 +22,7 @@ namespace magazyn
             // Any public static Parse(string) is used, so bool, int and enum-like types get a
             // typed value; types without Parse receive the raw string, which fails unless the
             // member is a string or object.
-            MethodInfo method = typ.GetMethod("Parse");
+            MethodInfo method = typ.GetMethod("Parse", new Type[] { typeof(string) });
             if (method != null)
             {
                 // Parse is static, so the target argument passed here is ignored by Invoke.

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using magazyn.Forms;
 using magazyn.Forms.Utils;
 using magazyn.Logika.DAO;
 using Xunit;
@@ -228,6 +229,204 @@ namespace magazyn.Tests
                 Ustawienia.ZapiszUstawienie(false, SettingNames.Dedicated1436_OrdersCopy);
                 db.SqlNonQueryQ("DELETE FROM Magazyn WHERE IDMagazynu = @M", P("@M", target));
             }
+        }
+    
+        [Fact]
+        public void RepairSerialNumbersCodeCorrectsTheStockToItsSerialNumbers()
+        {
+            // code "napraw ns": 2 delivered, 1 serial number: the correction it makes leaves 1 on stock
+            int item = Session.Item("NaprawNS");
+            db.SqlNonQueryQ("UPDATE Towar SET UseSerialNumbers = 1 WHERE IDTowaru = @I", P("@I", item));
+            int line = Session.Delivery(item, 2m, 5m, DateTime.Now.AddHours(-1));
+            db.SqlNonQueryQ("INSERT INTO SerialNumbers (IDElementuRuchuMagazynowego, IDTowaru, Ilosc, Znak, Number, Data) VALUES (@E, @I, 1, 1, @N, GETDATE())",
+                P("@E", line), P("@I", item), P("@N", Session.Unique("SN")));
+            frmMain before = Program.g_FormaGlowna;
+            using (var main = new frmMain())
+            {
+                Program.g_FormaGlowna = main;
+                try
+                {
+                    Console.WriteLine("DBG " + string.Join("|", Code("napraw ns", main: main)));
+                }
+                finally
+                {
+                    Program.g_FormaGlowna = before;
+                }
+            }
+            Assert.Equal(1m, Session.Stock(item));
+        }
+
+        [Fact]
+        public void DeleteSerialNumbersCodeRemovesThoseOfTheChosenItem()
+        {
+            int item = Session.Item("UsunNS");
+            int line = Session.Delivery(item, 1m, 5m);
+            db.SqlNonQueryQ("INSERT INTO SerialNumbers (IDElementuRuchuMagazynowego, IDTowaru, Ilosc, Znak, Number) VALUES (@E, @I, 1, 1, 'X1')", P("@E", line), P("@I", item));
+            Code("usuń numery seryjne", f =>
+            {
+                if (!(f is frmSearch)) return false;
+                ((frmSearch)f).SelectedElement = item;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
+            Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM SerialNumbers WHERE IDElementuRuchuMagazynowego = @E", P("@E", line)));
+        }
+
+        [Fact]
+        public void RepairCorrectionsCodeRunsForTheChosenDate()
+        {
+            // code "napraw korekty": the date dialog, then the repair script over the warehouse
+            var messages = Code("napraw korekty", f =>
+            {
+                if (!(f is frmDateInput)) return false;
+                ((frmDateInput)f).DateValue = DateTime.Today.AddDays(-7);
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
+            Assert.Contains("Operacja zakończona pomyślnie.", messages);
+        }
+
+        [Fact]
+        public void SqlTrackingCountsTheCallsShownByCtrlAltR()
+        {
+            // code "tracking", then Ctrl+Alt+R in the main window lists the SQL calls made since
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Code("tracking", main: main);
+                    Assert.True(db.EnableTracking);
+                    db.SqlInt("RuchMagazynowy.Count.sql");
+                    System.Data.DataTable shown = null;
+                    Answering(() => Call(main, "frmMain_KeyUp", main, new KeyEventArgs(Keys.R | Keys.Control | Keys.Alt)), answer: f =>
+                    {
+                        if (!(f is MsgBoxDgv)) return false;
+                        shown = (System.Data.DataTable)Field<DataGridView>(f, "dgv").DataSource;
+                        f.DialogResult = DialogResult.OK;
+                        return true;
+                    });
+                    Assert.Contains(shown.Rows.Cast<System.Data.DataRow>(), r => Convert.ToString(r["Zapytanie do bazy"]).Contains("RuchMagazynowy"));
+                }
+            }
+            finally
+            {
+                db.EnableTracking = false;
+                db.TrackingMap.Clear();
+            }
+        }
+
+        // §18 Settings, UI & help
+
+        [Fact]
+        public void SettingsWizardSavesTheChosenPrecision()
+        {
+            string before = Ustawienia.WczytajUstawienie("MiejscaIlosci", "2");
+            try
+            {
+                using (var main = new frmMain())
+                    Answering(() => Call(main, "kreatorUstawieńToolStripMenuItem_Click", main, EventArgs.Empty), answer: f =>
+                    {
+                        if (!(f is Forms.Wizard.frmWizard)) return false;
+                        Field<NumericUpDown>(f, "numMiejscaIlosci").Value = 3;
+                        Call(f, "ucWizard1_NaciscietoPrzyciskZakoncz", f, EventArgs.Empty);
+                        return true;
+                    });
+                Assert.Equal("3", Ustawienia.WczytajUstawienie("MiejscaIlosci"));
+                Assert.Equal("Nie", Ustawienia.WczytajUstawienie("RunWithWizard"));
+            }
+            finally
+            {
+                Ustawienia.ZapiszUstawienie(before, "MiejscaIlosci");
+                Ustawienia.WczytajUstawieniaZBazy();
+            }
+        }
+
+        [Fact]
+        public void CustomizedToolbarOrderIsSavedForTheUser()
+        {
+            var settings = UserDAO.Instance.GetUser(1).UserSettings;
+            frmMain before = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    string removed = null;
+                    Answering(() => Call(main, "mnuCustomizeUI_Click", main, EventArgs.Empty), answer: f =>
+                    {
+                        if (!(f is Forms.Settings.frmUICustomize)) return false;
+                        var toolbar = Field<ListBox>(f, "lbToolbar");
+                        toolbar.SelectedIndex = 0;
+                        removed = Convert.ToString(toolbar.Items[0].GetType().GetField("Name").GetValue(toolbar.Items[0]));
+                        Field<Button>(f, "btnRemove").PerformClick();
+                        Field<Button>(f, "btnOK").PerformClick();
+                        return true;
+                    });
+                    var order = UserDAO.Instance.GetUser(1).UserSettings.MainToolbarButtonsOrder;
+                    Assert.NotNull(removed);
+                    Assert.DoesNotContain(removed, order);
+                    Assert.NotEmpty(order);
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = before;
+                settings.ModifiedFlag = true;
+                UserDAO.Instance.SaveUserSettings(settings, 1);
+                Ustawienia.WczytajUstawieniaZBazy();
+            }
+        }
+
+        [Fact]
+        public void ManualAndFaqListTheirChapters()
+        {
+            using (var main = new frmMain())
+            {
+                Call(main, "instrukcjaToolStripMenuItem_Click", main, EventArgs.Empty);
+                Call(main, "pytaniaIOdpowiedziToolStripMenuItem_Click", main, EventArgs.Empty);
+                var pages = main.MdiChildren.OfType<frmInstrukcja>().Select(f => Field<ComboBox>(f, "cmbSpis").Items.Cast<object>().Select(Convert.ToString).ToList()).ToList();
+                Assert.Equal(2, pages.Count);
+                Assert.Contains("Pierwsze uruchomienie", pages[0]);
+                Assert.Contains("Jak zmienić aktualny magazyn?", pages[1]);
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheDatabaseVersionAndTheLicenceState()
+        {
+            // the form as the menu shows it, not closed: closing it ends the program when the trial is over
+            string info;
+            using (var about = new frmOProgramie())
+            {
+                Call(about, "frmOProgramie_Load", about, EventArgs.Empty);
+                info = Field<TextBox>(about, "txtInfo").Text;
+            }
+            Assert.Contains(T.R("Wersja bazy danych:") + " " + KA.WersjaBazy(), info);
+            Assert.Contains(KA.CzyPelnaWersja() ? T.R("Licencja: pełna wersja") : T.R("Licencja: wersja demonstracyjna"), info);
+        }
+
+        // §19 Archive
+
+        [Fact]
+        public void ArchivingMovesInvoicesBeforeTheCutOffDate()
+        {
+            int old = Session.Invoice(RRM.Faktura, new DateTime(2000, 6, 1), Session.Vat23, (Session.Item("Archiwum"), 1m, 10m));
+            int recent = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item("Biezacy"), 1m, 10m));
+            List<string> messages;
+            using (var main = new frmMain())
+                messages = Answering(() => Call(main, "mnuArchivizeDocuments_Click", main, EventArgs.Empty), answer: f =>
+                {
+                    if (!(f is Forms.Documents.Archive.frmArchivizeDocuments)) return false;
+                    Field<DateTimePicker>(f, "dtpCutOffDate").Value = new DateTime(2001, 1, 1);
+                    Field<CheckBox>(f, "chkWarehouse").Checked = false;
+                    Field<CheckBox>(f, "chkOrders").Checked = false;
+                    Field<CheckBox>(f, "chkInvoices").Checked = true;
+                    Field<Button>(f, "btnOK").PerformClick();
+                    return true;
+                });
+            Assert.Contains(messages, m => m.Contains("faktury: 1"));
+            Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM Invoices WHERE IDInvoice = @I", P("@I", old)));
+            Assert.Equal(1, db.SqlIntQ("SELECT COUNT(*) FROM Invoices WHERE IDInvoice = @I", P("@I", recent)));
         }
     }
 }
