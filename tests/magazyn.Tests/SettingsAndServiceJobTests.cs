@@ -44,7 +44,7 @@ namespace magazyn.Tests
         /// <summary>
         /// Answers the modal dialogs opened while the action runs: the dialog is first handed to answer (when it
         /// returns true, it is answered), else a message box gets Yes (its text is kept), a text input gets the
-        /// code and any other dialog OK. Returns the messages shown.
+        /// code, a list question Yes and any other dialog OK. Returns the messages shown.
         /// </summary>
         static List<string> Answering(Action action, string code = null, Func<Form, bool> answer = null)
         {
@@ -70,7 +70,7 @@ namespace magazyn.Tests
                             Field<Button>(form, "btnOK").PerformClick();
                         }
                         else
-                            form.DialogResult = DialogResult.OK;
+                            form.DialogResult = form is MsgBoxDgv || form is MsgBoxDgc ? DialogResult.Yes : DialogResult.OK;
                     }));
             };
             timer.Start();
@@ -246,7 +246,7 @@ namespace magazyn.Tests
                 Program.g_FormaGlowna = main;
                 try
                 {
-                    Console.WriteLine("DBG " + string.Join("|", Code("napraw ns", main: main)));
+                    Code("napraw ns", main: main);
                 }
                 finally
                 {
@@ -384,7 +384,10 @@ namespace magazyn.Tests
             {
                 Call(main, "instrukcjaToolStripMenuItem_Click", main, EventArgs.Empty);
                 Call(main, "pytaniaIOdpowiedziToolStripMenuItem_Click", main, EventArgs.Empty);
-                var pages = main.MdiChildren.OfType<frmInstrukcja>().Select(f => Field<ComboBox>(f, "cmbSpis").Items.Cast<object>().Select(Convert.ToString).ToList()).ToList();
+                // their Load, which the hidden main window does not raise
+                foreach (var page in main.MdiChildren.OfType<frmInstrukcja>())
+                    Call(page, "frmOrderPrint_Load", page, EventArgs.Empty);
+                var pages = main.MdiChildren.OfType<frmInstrukcja>().Select(f => Field<ToolStripComboBox>(f, "cmbSpis").Items.Cast<object>().Select(Convert.ToString).ToList()).ToList();
                 Assert.Equal(2, pages.Count);
                 Assert.Contains("Pierwsze uruchomienie", pages[0]);
                 Assert.Contains("Jak zmienić aktualny magazyn?", pages[1]);
