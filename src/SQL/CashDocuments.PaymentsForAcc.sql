@@ -14,4 +14,3 @@ WHERE ((@AccountID = 0 AND c.[IDAccount] IS NULL) OR c.[IDAccount] = @AccountID)
   AND (@DocType IS NULL OR ISNULL(c.[IDType], c.[DocType]) = @DocType)
   AND (@WarehouseID IS NULL OR c.[IDWarehouse] = @WarehouseID)
   AND (@ShowUserDocsOnly = 0 OR c.[IDUser] = @_UserID)
-ORDER BY c.[Date] DESC, c.[IDCashDocument] DESC

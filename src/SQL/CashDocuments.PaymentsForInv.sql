@@ -13,4 +13,3 @@ LEFT JOIN [dbo].[RodzajRuchuMagazynowego] t ON t.[IDRodzajuRuchuMagazynowego] = 
 WHERE c.[IDCashDocument] IN (SELECT p.[IDCashDocument] FROM [dbo].[PaymentRelations] p WHERE p.[IDInvoice] IN (@IDs))
   AND (@DocType IS NULL OR ISNULL(c.[IDType], c.[DocType]) = @DocType)
   AND (@ShowUserDocsOnly = 0 OR c.[IDUser] = @_UserID)
-ORDER BY c.[Date] DESC, c.[IDCashDocument] DESC

@@ -40,4 +40,3 @@ WHERE ((@SellRecord = 1 AND i.[IDInvoiceType] IN (17, 18, 19, 22, 23, 31)) OR (@
   AND (@WarehouseID IS NULL OR i.[IDWarehouse] = @WarehouseID)
   AND (@ShowUserDocsOnly = 0 OR i.[IDUser] = @_UserID)
   AND ABS([dbo].[InvoiceGrossValue](i.[IDInvoice], 0)) - ISNULL((SELECT SUM(ABS(p.[Amount])) FROM [dbo].[PaymentRelations] p WHERE p.[IDInvoice] = i.[IDInvoice]), 0) > 0
-ORDER BY i.[PaymentDate], i.[IDInvoice]

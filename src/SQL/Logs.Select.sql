@@ -59,4 +59,3 @@ WHERE (@UserID IS NULL OR x.[IDUzytkownika] = @UserID)
   AND (@Object IS NULL OR x.[Obiekt] LIKE N'%' + @Object + N'%')
   AND (@Comp IS NULL OR x.[Komputer] LIKE N'%' + @Comp + N'%')
   AND (@ID IS NULL OR CAST(x.[ID] AS nvarchar(20)) = @ID)
-ORDER BY x.[Data] DESC, x.[IDLog] DESC

@@ -8,4 +8,3 @@ LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = mm.[IDWarehouse]
 WHERE (@UserID IS NULL OR mm.[IDUser] = @UserID)
   AND (@AccountID IS NULL OR mm.[IDAccount] = @AccountID)
   AND ISNULL(mm.[Vindication], 0) = @IsVindication
-ORDER BY mm.[Date] DESC, mm.[IDMailMessage] DESC

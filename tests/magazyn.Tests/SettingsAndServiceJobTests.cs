@@ -431,5 +431,73 @@ namespace magazyn.Tests
             Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM Invoices WHERE IDInvoice = @I", P("@I", old)));
             Assert.Equal(1, db.SqlIntQ("SELECT COUNT(*) FROM Invoices WHERE IDInvoice = @I", P("@I", recent)));
         }
+    
+        /// <summary>Calls a form's method that binds a grid, waits for the grid's fetch and returns its rows (as Session.RunForm).</summary>
+        static DynamicGrid.Model.DAO.DGDataTable Rows(Form form, string grid, string method, params object[] args)
+        {
+            Call(form, method, args);
+            var control = Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(form, grid);
+            object dao = typeof(DynamicGrid.UI.Controls.DynamicGridCtrl).GetField("m_dao", Any).GetValue(control);
+            (typeof(DynamicGrid.Model.DAO.DynamicGridDAO).GetField("m_fetchingThread", Any).GetValue(dao) as System.Threading.Thread)?.Join();
+            return control.FetchAllRows();
+        }
+
+        // §16 Payments
+
+        [Fact]
+        public void PaymentRecordsListTheDebtorItsInvoiceAndThePayment()
+        {
+            var invDao = (Logika.DAO.Documents.InvoiceDAO)Logika.DAO.Documents.DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int contractor = Session.Contractor("Dluznik");
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 2m, 10m));
+            invDao.SetDocumentAccount(invoice, contractor);
+            invDao.SetDocumentNumber(invoice, Session.Unique("FV"));
+            using (var form = new Forms.Documents.Payments.frmPaymentRecords())
+            {
+                Call(form, "frmPaymentRecords_Load", form, EventArgs.Empty);
+                Assert.NotNull(Session.RowWhere(Rows(form, "dgAccounts", "ReloadAccounts"), "IDKontrahenta", contractor));
+                Assert.NotNull(Session.RowWhere(Rows(form, "dgInvoices", "ReloadInvoices", contractor), "IDInvoice", invoice));
+                var manager = (Logika.Managers.Documents.PaymentDocumentManager)Logika.Managers.Documents.DocumentManagerFactory.CreateManager(RRM.KasaPrzyjmie);
+                int kp = manager.PayForInvoices(Logika.Managers.Documents.PaymentDocumentManager.PayForInvoicesTypes.Cash, (Logika.Model.Documents.Invoices.Invoice)invDao.GetDocument(invoice));
+                Assert.NotNull(Session.RowWhere(Rows(form, "dgPayments", "ReloadPayments", contractor, new[] { invoice }), "IDCashDocument", kp));
+            }
+        }
+
+        // §17 E-mail and audit
+
+        [Fact]
+        public void SentMailLogListsAndDeletesTheUsersMessages()
+        {
+            string subject = Session.Unique("Temat");
+            var mail = new System.Net.Mail.MailMessage("nadawca@example.com", "odbiorca@example.com", subject, "Treść");
+            mail.Sender = mail.From;
+            MailMessagesDAO.Instance.SaveMail(mail, DateTime.Now, "127.0.0.1", -1, -1, Ustawienia.IdUzytkownika, Magazyny.AktualnyMagazyn.Id, false, -1);
+            int id = db.SqlIntQ("SELECT IDMailMessage FROM MailMessages WHERE MessageSubject = @S", P("@S", subject));
+            using (var form = new Forms.Mails.frmMails())
+            {
+                var rows = Rows(form, "dgMails", "ReloadData");
+                Assert.Equal(subject, Session.Cell(rows, Session.RowWhere(rows, "IDMailMessage", id), "Temat"));
+                Call(form, "DeleteMessages", new List<object> { id });
+                Assert.Null(Session.RowWhere(Rows(form, "dgMails", "ReloadData"), "IDMailMessage", id));
+            }
+        }
+
+        [Fact]
+        public void EventLogListsTheEntryWithItsObjectAndOperation()
+        {
+            int item = Session.Item("Log");
+            LogsDAO.Instance.AddLog(DateTime.Now, Ustawienia.IdUzytkownika, Magazyny.AktualnyMagazyn.Id, "Towar", LogOperationTypes.Modify, item, "p1", null, null, null, null);
+            using (var form = new Forms.Reports.frmLogs())
+            {
+                var dates = Field<Controls.TreeDateSelectors.ucDrzewoDat>(form, "treDates");
+                dates.DataOd = DateTime.Today.AddDays(-1);
+                dates.DataDo = DateTime.Today.AddDays(2);
+                var rows = Rows(form, "dgElements", "ReloadData", false);
+                object[] row = rows.Rows.Single(r => Equals(Convert.ToString(Session.Cell(rows, r, "ID")), item.ToString()) && Equals(Session.Cell(rows, r, "Parametr 1"), "p1"));
+                Assert.Equal(T.R("Towar"), Session.Cell(rows, row, "Obiekt"));
+                Assert.Equal("Modyfikacja", Session.Cell(rows, row, "Operacja"));
+                Assert.Equal("Administrator", Convert.ToString(Session.Cell(rows, row, "Użytkownik")));
+            }
+        }
     }
 }
