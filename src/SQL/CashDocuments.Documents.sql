@@ -13,4 +13,3 @@ LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = c.[IDWarehouse]
 WHERE ((@IsDocIdList = 1 AND c.[IDCashDocument] IN (@IDS))
     OR (@IsDocIdList = 0 AND ISNULL(c.[IDType], c.[DocType]) = @DocType AND c.[IDWarehouse] = @WarehouseID))
   AND (@ShowUserDocsOnly = 0 OR c.[IDUser] = @_UserID)
-ORDER BY c.[Date] DESC, c.[IDCashDocument] DESC

@@ -12,4 +12,3 @@ WHERE (c.[IDCashDocument] = @CashDocID
     OR c.[IDCashDocument] IN (SELECT p.[IDCashDocument] FROM [dbo].[PaymentRelations] p
                               WHERE p.[IDInvoice] IN (SELECT r.[IDInvoice] FROM [dbo].[PaymentRelations] r WHERE r.[IDCashDocument] = @CashDocID)))
   AND (@ShowUserDocsOnly = 0 OR c.[IDUser] = @_UserID OR c.[IDCashDocument] = @CashDocID)
-ORDER BY c.[Date], c.[IDCashDocument]

@@ -463,6 +463,21 @@ namespace magazyn.Tests
             }
         }
 
+        [Fact]
+        public void CashReceiptListShowsTheSavedReceiptOnly()
+        {
+            // Płatności › Kasa przyjmie / Kasa wyda: frmCashDocuments of the type, a KP as frmCashDocEdit saves it
+            var dao = (Logika.DAO.Documents.CashDocDAO)Logika.DAO.Documents.DocumentDAOFactory.CreateDAO(RRM.KasaPrzyjmie);
+            var kp = new Logika.Model.Documents.PaymentDocument { ID = -1, Type = RRM.KasaPrzyjmie, WarehouseID = Magazyny.AktualnyMagazyn.Id, Date = DateTime.Now,
+                Number = Session.Unique("KP"), Remarks = "", Amount = 12.5m };
+            dao.SaveDocument(kp);
+            int id = db.SqlIntQ("SELECT IDCashDocument FROM CashDocuments WHERE Number = @N", P("@N", kp.Number));
+            using (var receipts = new Forms.Documents.Payments.frmCashDocuments(RRM.KasaPrzyjmie))
+                Assert.NotNull(Session.RowWhere(Rows(receipts, "dgDocuments", "frmDocuments_Load", receipts, EventArgs.Empty), "IDCashDocument", id));
+            using (var payments = new Forms.Documents.Payments.frmCashDocuments(RRM.KasaWyda))
+                Assert.Null(Session.RowWhere(Rows(payments, "dgDocuments", "frmDocuments_Load", payments, EventArgs.Empty), "IDCashDocument", id));
+        }
+
         // §17 E-mail and audit
 
         [Fact]
