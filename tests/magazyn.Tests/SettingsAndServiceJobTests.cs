@@ -318,6 +318,62 @@ namespace magazyn.Tests
         // §18 Settings, UI & help
 
         [Fact]
+        public void ProgramSettingsDialogSavesEveryTabWithTheChangedValue()
+        {
+            // Program › Ustawienia: the dialog loads every tab, the user changes the mail server, OK saves them all
+            string before = Ustawienia.WczytajUstawienie("EmailServer", "");
+            string server = Session.Unique("smtp").Replace(" ", "") + ".example.com";
+            frmMain main0 = Program.g_FormaGlowna;
+            List<string> messages;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    // the version check the main window runs when it opens a warehouse
+                    main.KontrolaWersji.AktualizujBazeDanych();
+                    messages = Answering(() => Call(main, "ustawieniaToolStripMenuItem_Click", main, EventArgs.Empty), answer: f =>
+                    {
+                        // the stand-in's connection (host,port) is not one the network tab builds: keep it
+                        if (f is MsgBox && ((MsgBox)f).Message.Contains("pracy sieciowej"))
+                        {
+                            f.DialogResult = DialogResult.No;
+                            return true;
+                        }
+                        if (!(f is frmUstawienia)) return false;
+                        Field<TextBox>(f, "txtServerAddress").Text = server;
+                        Call(f, "btnOK_Click", f, EventArgs.Empty);
+                        f.DialogResult = DialogResult.Cancel;       // closes it also when the save failed
+                        return true;
+                    });
+                }
+                Assert.True(server == Ustawienia.WczytajUstawienie("EmailServer"), string.Join("; ", messages));
+            }
+            finally
+            {
+                Program.g_FormaGlowna = main0;
+                Ustawienia.ZapiszUstawienie(before, "EmailServer");
+            }
+        }
+
+        [Fact]
+        public void FiscalPrinterListShowsThePrintersOfThisComputer()
+        {
+            // Ustawienia › drukarki fiskalne: the list and its delete, no device needed
+            string name = Session.Unique("Drukarka");
+            var manager = Logika.FiscalPrinters.FiscalPrinterManager.Instance;
+            db.SqlNonQueryQ("INSERT INTO FiscalPrinters (Name, ComputerName, Com) VALUES (@N, @C, 'COM1')", P("@N", name), P("@C", manager.MachineName));
+            int id = db.SqlIntQ("SELECT IDFiscalPrinter FROM FiscalPrinters WHERE Name = @N", P("@N", name));
+            using (var form = new Forms.FiscalPrinters.frmFiscalPrinters())
+            {
+                var rows = Rows(form, "dgPrinters", "frmFiscalPrinters_Load", form, EventArgs.Empty);
+                Assert.Equal(name, Session.Cell(rows, Session.RowWhere(rows, "IDFiscalPrinter", id), "Nazwa drukarki"));
+                manager.Delete(id);
+                Assert.Null(Session.RowWhere(Rows(form, "dgPrinters", "frmFiscalPrinters_Load", form, EventArgs.Empty), "IDFiscalPrinter", id));
+            }
+        }
+
+        [Fact]
         public void SettingsWizardSavesTheChosenPrecision()
         {
             string before = Ustawienia.WczytajUstawienie("MiejscaIlosci", "2");
