@@ -257,6 +257,27 @@ namespace magazyn.Tests
         }
 
         [Fact]
+        public void RepairScreenRelinksTheIssuesOfTheChosenItem()
+        {
+            // code "naprawa": frmRepair, item chosen, Napraw; the issue had lost its link to the delivery
+            int item = Session.Item("Naprawa");
+            Session.Delivery(item, 5m, 2m, DateTime.Now.AddHours(-2));
+            int wz = Session.Document(RRM.Sprzedaz, DateTime.Now.AddHours(-1), 0, (item, 3m, 0m));
+            var line = P("@E", db.SqlIntQ("SELECT IDElementuRuchuMagazynowego FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @D", P("@D", wz)));
+            db.SqlNonQueryQ("DELETE FROM ZaleznosciPZWZ WHERE IDElementuWZ = @E", line);
+            using (var main = new frmMain())
+            {
+                Code("naprawa", main: main);
+                using (frmRepair repair = Application.OpenForms.OfType<frmRepair>().Single())
+                {
+                    Field<HintTextBoxNS.HintTextBox>(repair, "lormenexArticles").SelectedID = item;
+                    Assert.Contains("Naprawianie towaru zakończone", Answering(() => Call(repair, "btnRepair_Click", repair, EventArgs.Empty)));
+                }
+            }
+            Assert.Equal(3m, db.SqlDecQ("SELECT SUM(Ilosc) FROM ZaleznosciPZWZ WHERE IDElementuWZ = @E", P("@E", line.Value)));
+        }
+
+        [Fact]
         public void DeleteSerialNumbersCodeRemovesThoseOfTheChosenItem()
         {
             int item = Session.Item("UsunNS");
