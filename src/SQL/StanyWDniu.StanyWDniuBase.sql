@@ -2,7 +2,8 @@ ALTER FUNCTION [dbo].[StanyWDniu] (@DataMax datetime)
 RETURNS TABLE
 AS
 RETURN (
-    SELECT e.[IDTowaru], m.[IDMagazynu], SUM(e.[Ilosc] * m.[Operator]) AS [ilosc]
+    SELECT e.[IDTowaru], m.[IDMagazynu], SUM(e.[Ilosc] * m.[Operator]) AS [ilosc],
+           SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) AS [wartosc]
     FROM [dbo].[ElementRuchuMagazynowego] e
     JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
     WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0

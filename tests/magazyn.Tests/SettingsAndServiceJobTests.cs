@@ -123,11 +123,12 @@ namespace magazyn.Tests
         [Fact]
         public void NegativeStockSwitchReplacesTheDayStockFunctionAndBack()
         {
-            // code "stany ujemne": a negative stock is listed by the day-stock function only with the switch on
+            // code "stany ujemne": a negative stock is listed by the day-stock function only with the switch on;
+            // either version keeps the value column the stock reports read
             int item = Session.Item("Ujemny");
-            db.SqlNonQueryQ("INSERT INTO ElementRuchuMagazynowego (IDRuchuMagazynowego, IDTowaru, Ilosc, CenaJednostkowa) VALUES (@D, @I, 2, 1)",
-                P("@D", Session.Document(RRM.Sprzedaz, DateTime.Now.AddHours(-1), 0)), P("@I", item));
-            const string stock = "SELECT COUNT(*) FROM dbo.StanyWDniu(@D) WHERE IDTowaru = @I";
+            int wz = Session.Document(RRM.Sprzedaz, DateTime.Now.AddHours(-1), 0);
+            db.SqlNonQueryQ("INSERT INTO ElementRuchuMagazynowego (IDRuchuMagazynowego, IDTowaru, Ilosc, CenaJednostkowa) VALUES (@D, @I, 2, 1)", P("@D", wz), P("@I", item));
+            const string stock = "SELECT COUNT(*) FROM (SELECT ilosc, wartosc FROM dbo.StanyWDniu(@D) WHERE IDTowaru = @I) s";
             bool before = Ustawienia.AllowNegativeStock;
             try
             {
@@ -136,11 +137,13 @@ namespace magazyn.Tests
                 Assert.Equal(1, db.SqlIntQ(stock, P("@D", DateTime.Now), P("@I", item)));
                 Assert.Contains("Wyłączono obsługę stanów ujemnych.", Code("stany ujemne"));
                 Assert.False(Ustawienia.ReadBool("AllowNegativeStock"));
+                Assert.Equal(0, db.SqlIntQ(stock, P("@D", DateTime.Now), P("@I", item)));
             }
             finally
             {
                 if (Ustawienia.AllowNegativeStock != before)
                     Code("stany ujemne");
+                db.SqlNonQueryQ("DELETE FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @D", P("@D", wz));
             }
         }
 
