@@ -1,1 +1,1 @@
-SELECT [IDJednostkiMiary], [Nazwa] FROM [dbo].[JednostkaMiary] ORDER BY [Nazwa]
+SELECT TOP 100 PERCENT [IDJednostkiMiary], [Nazwa] FROM [dbo].[JednostkaMiary] ORDER BY [Nazwa]

@@ -1,1 +1,1 @@
-SELECT [IDKraju], [Nazwa], [Kod] FROM [dbo].[Kraj] ORDER BY [Nazwa]
+SELECT TOP 100 PERCENT [IDKraju], [Nazwa], [Kod] FROM [dbo].[Kraj] ORDER BY [Nazwa]

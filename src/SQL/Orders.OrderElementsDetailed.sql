@@ -1,4 +1,4 @@
-SELECT TOP 100 PERCENT l.[IDOrderLine],
+SELECT TOP 100 PERCENT
     t.[Nazwa], t.[KodKreskowy] AS [Kod Kreskowy], j.[Nazwa] AS [Jednostka Miary], g.[Nazwa] AS [Grupa Towarów],
     l.[Quantity] AS [Ilość], l.[PriceNet] AS [Cena Netto], l.[PriceGross] AS [Cena Brutto],
     v.[Name] AS [Stawka VAT], ISNULL(v.[Rate], 0) AS [VatRate], l.[Remarks] AS [Uwagi], ISNULL(l.[Discount], 0) AS [Rabat],

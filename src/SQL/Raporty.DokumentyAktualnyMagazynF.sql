@@ -14,4 +14,3 @@ WHERE i.[IDWarehouse] = @IDMagazynu
   AND (i.[IDInvoiceType] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR i.[IDAccount] = @IDKontrahenta)
   AND i.[Date] >= @dataMin AND i.[Date] <= @dataMax
-ORDER BY i.[Date]

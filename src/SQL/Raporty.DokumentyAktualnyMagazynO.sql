@@ -15,4 +15,3 @@ WHERE o.[IDWarehouse] = @IDMagazynu
   AND (o.[IDOrderType] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR o.[IDAccount] = @IDKontrahenta)
   AND o.[Date] >= @dataMin AND o.[Date] <= @dataMax
-ORDER BY o.[Date]

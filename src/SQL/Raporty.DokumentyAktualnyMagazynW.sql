@@ -22,4 +22,3 @@ WHERE m.[IDMagazynu] = @IDMagazynu
   AND (m.[IDRodzajuRuchuMagazynowego] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR m.[IDKontrahenta] = @IDKontrahenta)
   AND m.[Data] >= @dataMin AND m.[Data] <= @dataMax
-ORDER BY m.[Data]

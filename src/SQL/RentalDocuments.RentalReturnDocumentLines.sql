@@ -28,4 +28,3 @@ LEFT JOIN [dbo].[RentalUnits] u ON u.[IDRentalUnit] = rl.[IDRentalUnit]
 LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = rl.[IDVat]
 LEFT JOIN [dbo].[WarehouseLocations] l ON l.[IDWarehouseLocation] = e.[IDWarehouseLocation]
 WHERE e.[IDRuchuMagazynowego] = @DocID AND (@UseVat = 1 OR @UseVat = 0)
-ORDER BY e.[IDElementuRuchuMagazynowego]

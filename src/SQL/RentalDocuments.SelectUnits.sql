@@ -1,1 +1,1 @@
-SELECT [IDRentalUnit], [Name] FROM [dbo].[RentalUnits] ORDER BY [Name]
+SELECT TOP 100 PERCENT [IDRentalUnit], [Name] FROM [dbo].[RentalUnits] ORDER BY [Name]

@@ -104,6 +104,7 @@ public sealed class Translator
             if (cte.Columns.Count > 0) sb.Append("(" + string.Join(", ", cte.Columns.Select(c => Q(c.Value))) + ")");
             sb.Append(" AS (").Append(Query(cte.QueryExpression, scope, false)).Append(')');
             var types = QueryColumnTypes(cte.QueryExpression, scope);
+            NoDuplicateColumns(types, cte.Columns.Count, name);
             for (int i = 0; i < types.Count; i++)
             {
                 string cn = cte.Columns.Count > i ? cte.Columns[i].Value : types[i].Name;
@@ -262,6 +263,7 @@ public sealed class Translator
                     string alias = dt.Alias?.Value ?? "__dt";
                     string inner = Query(dt.QueryExpression, scope, false);
                     var types = QueryColumnTypes(dt.QueryExpression, scope);
+                    NoDuplicateColumns(types, dt.Columns.Count, alias);
                     var cols = new Dictionary<string, TType>(StringComparer.OrdinalIgnoreCase);
                     for (int i = 0; i < types.Count; i++)
                     {
@@ -677,6 +679,16 @@ public sealed class Translator
     }
 
     // ------------------------------------------------------------------ types
+    /// <summary>SQL Server refuses a derived table or CTE without a column list whose columns share a name (Msg 8156).</summary>
+    static void NoDuplicateColumns(List<(string Name, TType Type)> types, int listed, string alias)
+    {
+        if (listed > 0) return;
+        var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        foreach (var (name, _) in types)
+            if (name != null && !seen.Add(name))
+                throw new TsqlError(8156, 16, 1, $"The column '{name}' was specified multiple times for '{alias}'.");
+    }
+
     public List<(string Name, TType Type)> QueryColumnTypes(QueryExpression q, Scope outer)
     {
         while (q is BinaryQueryExpression bq) q = bq.FirstQueryExpression;

@@ -38,15 +38,21 @@ namespace magazyn.Tests
         {
             int item = Session.Item("Dok");
             int contractor = Session.Contractor("Dostawca");
-            int pz = Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-3), contractor, (item, 2, 10m));
+            int pz = Session.Document(RRM.Dostawa, DateTime.Today, contractor, (item, 2, 10m));
             Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-40), contractor, (item, 1, 1m));
+            Session.Document(RRM.Dostawa, DateTime.Today, Session.Contractor("Inny"), (item, 1, 1m));
 
-            DataTable rows = Session.Report("Raporty.DokumentyAktualnyMagazynW.sql",
-                new SqlParameter("@IDMagazynu", 1), new SqlParameter("@IDKontrahenta", contractor),
-                new SqlParameter("@IDRodzajuRuchuMagazynowego", RRM.PRZYJECIE_NA_MAGAZYN_TYPE_ID),
-                new SqlParameter("@dataMin", DateTime.Today.AddDays(-30)), new SqlParameter("@dataMax", DateTime.Now));
-            Assert.Equal(pz, (int)rows.Rows.Cast<DataRow>().Single()["IDRuchuMagazynowego"]);
-            Assert.Equal(20m, (decimal)rows.Rows[0]["Wartość dokumentu"]);
+            // the report window with the type and the contractor chosen, as the user picks them
+            using (var form = new frmDokumentyAktywnyMagazyn())
+            {
+                var types = (System.Windows.Forms.ComboBox)form.Controls.Find("cmbRodzajRuchu", true).Single();
+                types.SelectedItem = types.Items.Cast<ComboItem>().Single(i => i.Value == RRM.PRZYJECIE_NA_MAGAZYN_TYPE_ID);
+                ((HintTextBoxNS.HintTextBox)form.Controls.Find("cmbKlient", true).Single()).SelectedID = contractor;
+                var t = Session.RunForm(form, "OdswiezWyniki", "grdResults", "treDaty");
+                object[] row = Assert.Single(t.Rows);
+                Assert.Equal(pz, Convert.ToInt32(Session.Cell(t, row, "IDRuchuMagazynowego")));
+                Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość dokumentu")));
+            }
         }
 
         [Fact]
