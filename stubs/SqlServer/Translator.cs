@@ -182,7 +182,104 @@ public sealed class Translator
         }
         if (qs.HavingClause != null) sb.Append(" HAVING ").Append(Bool(qs.HavingClause.SearchCondition, scope));
         sb.Append(OrderAndLimit(qs.OrderByClause, qs.TopRowFilter, qs.OffsetClause, scope));
+        GroupedColumnsCheck(qs, scope);
         return sb.ToString();
+    }
+
+    static readonly HashSet<string> Aggregates = new(StringComparer.OrdinalIgnoreCase)
+    { "count", "count_big", "sum", "min", "max", "avg", "stdev", "stdevp", "var", "varp", "string_agg", "grouping", "grouping_id", "checksum_agg" };
+
+    /// <summary>Token text of a fragment without whitespace, comments, brackets and case, to compare expressions.</summary>
+    static string NormText(TSqlFragment f)
+    {
+        if (f.ScriptTokenStream == null || f.FirstTokenIndex < 0) return null;
+        var sb = new StringBuilder();
+        for (int i = f.FirstTokenIndex; i <= f.LastTokenIndex; i++)
+        {
+            var t = f.ScriptTokenStream[i];
+            if (t.TokenType is TSqlTokenType.WhiteSpace or TSqlTokenType.SingleLineComment or TSqlTokenType.MultilineComment) continue;
+            string txt = t.Text;
+            if (t.TokenType == TSqlTokenType.QuotedIdentifier && txt.Length >= 2) txt = txt[1..^1];
+            sb.Append(txt.ToLowerInvariant()).Append(' ');
+        }
+        return sb.ToString();
+    }
+
+    /// <summary>Collects, outside subqueries, the column references of a clause and the token ranges that cover
+    /// them: non-windowed aggregates, subqueries and expressions equal to a GROUP BY expression.</summary>
+    sealed class GroupWalk : TSqlFragmentVisitor
+    {
+        public HashSet<string> GroupTexts;
+        public readonly List<(int From, int To)> Covered = new();
+        public readonly List<ColumnReferenceExpression> Columns = new();
+        public bool HasAggregate;
+        bool Inside(TSqlFragment f) => Covered.Any(c => f.FirstTokenIndex >= c.From && f.LastTokenIndex <= c.To);
+        public override void Visit(ScalarExpression node)
+        {
+            if (Inside(node)) return;
+            if (node is FunctionCall fc && fc.OverClause == null && fc.CallTarget == null && Aggregates.Contains(fc.FunctionName.Value))
+            {
+                HasAggregate = true;
+                Covered.Add((node.FirstTokenIndex, node.LastTokenIndex));
+            }
+            else if (node is ScalarSubquery || GroupTexts != null && GroupTexts.Contains(NormText(node) ?? "\0"))
+                Covered.Add((node.FirstTokenIndex, node.LastTokenIndex));
+        }
+        public override void Visit(QueryExpression node) { if (!Inside(node)) Covered.Add((node.FirstTokenIndex, node.LastTokenIndex)); }
+        public override void Visit(ColumnReferenceExpression node)
+        {
+            if (node.ColumnType == ColumnType.Regular && node.MultiPartIdentifier != null && !Inside(node)) Columns.Add(node);
+        }
+    }
+
+    /// <summary>SQL Server refuses, in a grouped query, a column of the select list, HAVING or ORDER BY that is
+    /// neither inside an aggregate nor a GROUP BY expression (Msgs 8120, 8121, 8127). Outer references are left
+    /// alone; when in doubt the query is accepted.</summary>
+    static void GroupedColumnsCheck(QuerySpecification qs, Scope scope)
+    {
+        var groupExprs = new List<ScalarExpression>();
+        if (qs.GroupByClause != null)
+            foreach (var g in qs.GroupByClause.GroupingSpecifications)
+                if (g is ExpressionGroupingSpecification eg) groupExprs.Add(eg.Expression);
+                else return;
+        if (qs.SelectElements.Any(e => e.FirstTokenIndex < 0)) return;
+        var texts = new HashSet<string>(groupExprs.Select(NormText).Where(t => t != null));
+        if (texts.Count < groupExprs.Count) return;
+        var sel = new GroupWalk { GroupTexts = texts };
+        foreach (var e in qs.SelectElements) e.Accept(sel);
+        var hav = new GroupWalk { GroupTexts = texts };
+        qs.HavingClause?.Accept(hav);
+        if (qs.GroupByClause == null && !sel.HasAggregate && !hav.HasAggregate && qs.HavingClause == null) return;
+        var ord = new GroupWalk { GroupTexts = texts };
+        qs.OrderByClause?.Accept(ord);
+        var aliases = new HashSet<string>(qs.SelectElements.OfType<SelectScalarExpression>()
+            .Select(se => se.ColumnName?.Value ?? (se.Expression as ColumnReferenceExpression)?.MultiPartIdentifier?.Identifiers.Last().Value)
+            .Where(n => n != null), StringComparer.OrdinalIgnoreCase);
+        Check(sel, "select list", 8120, '\'', null);
+        Check(hav, "HAVING clause", 8121, '\'', null);
+        Check(ord, "ORDER BY clause", 8127, '"', aliases);
+
+        void Check(GroupWalk w, string where, int number, char quote, HashSet<string> aliases)
+        {
+            foreach (var cr in w.Columns)
+            {
+                var ids = cr.MultiPartIdentifier.Identifiers;
+                string name = ids[^1].Value, qual = ids.Count > 1 ? ids[^2].Value : null;
+                if (qual == null && aliases != null && aliases.Contains(name)) continue;
+                // only columns of this query's own FROM
+                string source = null;
+                foreach (var (alias, cols) in scope.Sources)
+                    if (qual != null ? alias.Equals(qual, StringComparison.OrdinalIgnoreCase)
+                                     : cols() is { } c && c.ContainsKey(name)) { source = alias; break; }
+                if (source == null) continue;
+                bool grouped = groupExprs.Any(g => g is ColumnReferenceExpression { MultiPartIdentifier: { } gm }
+                    && gm.Identifiers[^1].Value.Equals(name, StringComparison.OrdinalIgnoreCase)
+                    && (qual == null || gm.Identifiers.Count < 2 || gm.Identifiers[^2].Value.Equals(qual, StringComparison.OrdinalIgnoreCase)));
+                if (grouped) continue;
+                string shown = (qual ?? source) + "." + name;
+                throw new TsqlError(number, 16, 1, $"Column {quote}{shown}{quote} is invalid in the {where} because it is not contained in either an aggregate function or the GROUP BY clause.");
+            }
+        }
     }
 
     string OrderAndLimit(OrderByClause ob, TopRowFilter top, OffsetClause off, Scope scope)
