@@ -16,6 +16,7 @@ using magazyn.Logika.NumberGenerators.DocumentNumeration;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
 using Xunit;
+using static magazyn.Tests.Session;
 
 namespace magazyn.Tests
 {
@@ -29,11 +30,6 @@ namespace magazyn.Tests
         public MasterDataToolsTests(DatabaseFixture database)
         {
             Session.Open();
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
         private static void Set(object target, string field, object value)

@@ -20,6 +20,7 @@ using magazyn.Logika.DataImport;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Elements;
 using Xunit;
+using static magazyn.Tests.Session;
 
 namespace magazyn.Tests
 {
@@ -35,16 +36,6 @@ namespace magazyn.Tests
         public ReportsAndContractorJobTests(DatabaseFixture database)
         {
             Session.Open();
-        }
-
-        static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, Any).Invoke(o, args);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
         }
 
         static void SelectType(ComboBox combo, RRM type)

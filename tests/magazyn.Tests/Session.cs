@@ -210,10 +210,16 @@ namespace magazyn.Tests
             return control.FetchAllRows();
         }
 
-        /// <summary>Calls a form's (non-public) method, e.g. an event handler, without showing the form.</summary>
-        public static object Call(Form form, string method, params object[] args)
+        /// <summary>Calls an object's (non-public) method, e.g. a form's event handler, without showing the form.</summary>
+        public static object Call(object target, string method, params object[] args)
         {
-            return form.GetType().GetMethod(method, Any).Invoke(form, args);
+            return target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        /// <summary>An object's (non-public) field, e.g. a form's control.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
         }
     }
 }

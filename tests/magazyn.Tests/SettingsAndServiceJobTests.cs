@@ -8,6 +8,7 @@ using magazyn.Forms;
 using magazyn.Forms.Utils;
 using magazyn.Logika.DAO;
 using Xunit;
+using static magazyn.Tests.Session;
 
 namespace magazyn.Tests
 {
@@ -29,16 +30,6 @@ namespace magazyn.Tests
         static SqlParameter P(string name, object value)
         {
             return new SqlParameter(name, value);
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
-        }
-
-        static void Call(object owner, string method, params object[] args)
-        {
-            owner.GetType().GetMethod(method, Any).Invoke(owner, args);
         }
 
         /// <summary>

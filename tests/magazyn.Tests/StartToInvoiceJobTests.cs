@@ -13,6 +13,7 @@ using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents;
 using Xunit;
+using static magazyn.Tests.Session;
 
 namespace magazyn.Tests
 {
@@ -42,11 +43,6 @@ namespace magazyn.Tests
             };
             timer.Start();
             return timer;
-        }
-
-        private static T Field<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
         }
 
         private static User NewUser(string password)
