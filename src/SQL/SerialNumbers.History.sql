@@ -1,4 +1,4 @@
-SELECT s.[IDSerialNumber], m.[IDRuchuMagazynowego], m.[NrDokumentu] AS [Numer dokumentu], m.[Data] AS [Data], rr.[Nazwa] AS [Rodzaj dokumentu],
+SELECT s.[IDSerialNumber], m.[IDRuchuMagazynowego], m.[NrDokumentu] AS [Numer dokumentu], m.[Data] AS [Data dokumentu], rr.[Nazwa] AS [Rodzaj dokumentu],
        t.[Nazwa] AS [Towar], w.[Nazwa] AS [Magazyn], s.[Number] AS [Numer seryjny]
 FROM [dbo].[SerialNumbers] s
 JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]

@@ -123,6 +123,9 @@ public sealed partial class Exec
         var cs = new SqliteConnectionStringBuilder { DataSource = path, Mode = SqliteOpenMode.ReadWriteCreate, Pooling = false, DefaultTimeout = 60 }.ToString();
         var c = new SqliteConnection(cs);
         c.Open();
+        // SQL Server reads "x" as a name only: an unknown one is an invalid column, not SQLite's string fallback (DQS)
+        SQLitePCL.raw.sqlite3_db_config(c.Handle, 1013, 0, out _);
+        SQLitePCL.raw.sqlite3_db_config(c.Handle, 1014, 0, out _);
         Functions.Register(c, x ?? new Exec(0));
         using var cmd = c.CreateCommand();
         cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=30000; PRAGMA foreign_keys=OFF;" +
@@ -185,8 +188,8 @@ public sealed partial class Exec
                     if (msg.Contains("UNIQUE constraint failed")) return new TsqlError(2627, 14, 1, "Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key. (" + msg + ")") { Line = line };
                     if (msg.Contains("NOT NULL constraint failed")) return new TsqlError(515, 16, 2, "Cannot insert the value NULL into column '" + msg.Split('.').Last() + "'; column does not allow nulls. INSERT fails.") { Line = line };
                     if (msg.Contains("already exists")) return new TsqlError(2714, 16, 6, "There is already an object named '" + Regex.Match(msg, @"(\w+) already exists").Groups[1].Value + "' in the database.") { Line = line };
-                    if (msg.Contains("no such table")) return new TsqlError(208, 16, 1, "Invalid object name '" + msg.Split(':').Last().Trim().TrimEnd('.', '\'') + "'.") { Line = line };
-                    if (msg.Contains("no such column")) return new TsqlError(207, 16, 1, "Invalid column name '" + msg.Split(':').Last().Trim().TrimEnd('.', '\'') + "'.") { Line = line };
+                    if (msg.Contains("no such table")) return new TsqlError(208, 16, 1, "Invalid object name '" + msg.Split(':').Last().Split(" - should")[0].Trim().Trim('"').TrimEnd('.', '\'') + "'.") { Line = line };
+                    if (msg.Contains("no such column")) return new TsqlError(207, 16, 1, "Invalid column name '" + msg.Split(':').Last().Split(" - should")[0].Trim().Trim('"').TrimEnd('.', '\'') + "'.") { Line = line };
                     if (msg.Contains("database is locked") || msg.Contains("busy")) return new TsqlError(1222, 16, 18, "Lock request time out period exceeded.") { Line = line };
                     return new TsqlError(50000 + 0, 16, 1, "SQLite: " + msg) { Line = line };
                 }

@@ -289,6 +289,13 @@ namespace magazyn.Tests
             string number = OptimaInvoice();
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             var messages = new List<string>();
+            // the export takes the invoice name of the contractor from the customer's second string column of the
+            // contractors (_KontrahentTempString2), added as the settings add dedicated columns
+            var added = new List<int>();
+            while (added.Count < 2 && db.SqlIntQ("SELECT COUNT(*) FROM DedykowanaKolumna WHERE Kolumna = '_KontrahentTempString2'") == 0)
+                added.Add(DedicatedColumnsDAO.Instance.AddDedicatedColumn("Kontrahent", "String", Session.Unique("Nazwa do faktury")));
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            db.SqlNonQueryQ("UPDATE Kontrahent SET [_KontrahentTempString2] = Nazwa WHERE NIP = '5260250274'");
             try
             {
                 using (var wizard = new frmExportToOptimaBelbevikWizard())
@@ -316,6 +323,9 @@ namespace magazyn.Tests
             finally
             {
                 File.Delete(file);
+                foreach (var column in DedicatedColumnsDAO.Instance.GetDedicatedColumns("Kontrahent").Where(c => added.Contains(c.Id)).ToList())
+                    DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(column);
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
             }
         }
 
