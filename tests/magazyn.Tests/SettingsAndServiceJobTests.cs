@@ -507,10 +507,7 @@ namespace magazyn.Tests
         static DynamicGrid.Model.DAO.DGDataTable Rows(Form form, string grid, string method, params object[] args)
         {
             Call(form, method, args);
-            var control = Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(form, grid);
-            object dao = typeof(DynamicGrid.UI.Controls.DynamicGridCtrl).GetField("m_dao", Any).GetValue(control);
-            (typeof(DynamicGrid.Model.DAO.DynamicGridDAO).GetField("m_fetchingThread", Any).GetValue(dao) as System.Threading.Thread)?.Join();
-            return control.FetchAllRows();
+            return Session.Rows(form, grid);
         }
 
         // §16 Payments
