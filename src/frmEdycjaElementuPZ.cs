@@ -1467,6 +1467,7 @@ namespace magazyn
             if (!Ustawienia.Serie)
             {
                 this.GrpSerie.Visible = Ustawienia.Serie;
+                this.chkExpiryDate.Checked = false;
                 this.Height -= GrpSerie.Height;
             }
 

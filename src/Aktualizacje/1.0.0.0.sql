@@ -1529,6 +1529,7 @@ CREATE TABLE [dbo].[RuchMagazynowy] (
     [IDRuchuMagazynowegoDo] int NULL,
     [IDSupplyAddress] int NULL,
     [IsFinished] bit NULL DEFAULT (0),
+    [IsBlocked] bit NULL DEFAULT (0),
     [IsTwoStepAssembly] bit NULL DEFAULT (0),
     [Jednostka] nvarchar(255) NULL,
     [KodKreskowy] nvarchar(255) NULL,

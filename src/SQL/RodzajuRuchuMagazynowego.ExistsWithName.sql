@@ -1,1 +1,1 @@
-SELECT COUNT(*) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [Nazwa] = @Name AND [IDRodzajuRuchuMagazynowego] <> @ID
+SELECT TOP 1 [IDRodzajuRuchuMagazynowego] FROM [dbo].[RodzajRuchuMagazynowego] WHERE [Nazwa] = @Name AND [IDRodzajuRuchuMagazynowego] <> @ID

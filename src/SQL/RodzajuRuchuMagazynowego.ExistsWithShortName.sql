@@ -1,1 +1,1 @@
-SELECT COUNT(*) FROM [dbo].[RodzajRuchuMagazynowego] WHERE [ShortName] = @ShortName AND [IDRodzajuRuchuMagazynowego] <> @ID
+SELECT TOP 1 [IDRodzajuRuchuMagazynowego] FROM [dbo].[RodzajRuchuMagazynowego] WHERE [ShortName] = @ShortName AND [IDRodzajuRuchuMagazynowego] <> @ID

@@ -34,7 +34,9 @@ namespace magazyn.Logika.Managers.Documents
             {
                 return documentID;
             }
-            return MMDAO.GetDestinationShiftDocument(documentID);
+            // A new transfer has no destination document until its first line is saved.
+            int destinationID = MMDAO.GetDestinationShiftDocument(documentID);
+            return destinationID == -1 ? documentID : destinationID;
         }
 
         public override bool IsDocumentAccepted(int docID, RRM docType)
