@@ -176,7 +176,7 @@ namespace magazyn
                 var ruchy = new Dictionary<RodzajRuchowMagazynowych, Logika.Model.Documents.DocumentTemplate>();
                 foreach (Logika.Model.Documents.DocumentType type in DocumentTypeManager.Instance.Types)
                 {
-                    if (!Enum.IsDefined(typeof(RodzajRuchowMagazynowych), type.Id))
+                    if (!Enum.IsDefined(typeof(RodzajRuchowMagazynowychEnum), type.Id))
                         continue;
                     var rodzaj = (RodzajRuchowMagazynowych)type.Id;
                     ruchy[rodzaj] = new Logika.Model.Documents.DocumentTemplate(rodzaj, type.Name, type.ShortName, type.Id, type.DbName)

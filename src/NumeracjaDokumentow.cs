@@ -115,7 +115,7 @@ namespace magazyn
 
                 int result = -1;
                 if (DocumentHelper.IsInvoiceType(rodzajRuchu))
-                    result = db.SqlInt("Invoices.TopDocumentNumber.sql", new SqlParameter("@PatternIndex", patternIndex), new SqlParameter("@PatternToEndLen", patternToEndLen), new SqlParameter("@Pattern", replacingSymbol));
+                    result = db.SqlInt("Invoices.TopDocumentNumber.sql", new SqlParameter("@PatternIndex", patternIndex), new SqlParameter("@PatternToEndLen", patternToEndLen), new SqlParameter("@Pattern", replacingSymbol), new SqlParameter("@ExcludeInvoiceID", -1));
                 else if (DocumentHelper.IsOrderType(rodzajRuchu))
                     result = db.SqlInt("Orders.TopDocumentNumber.sql", new SqlParameter("@PatternIndex", patternIndex), new SqlParameter("@PatternToEndLen", patternToEndLen), new SqlParameter("@Pattern", replacingSymbol));
                 else

@@ -4165,7 +4165,7 @@ END');
 -- New empty document of any type (user-defined types by their base type), in the table its DAO reads:
 -- invoices, payment documents, orders, reservations, weight tickets, user documents, or warehouse
 -- documents (with the rental row of rentals/returns and the assembly row of assemblies). A payment
--- document for @SrcInvoiceID takes the invoice's account, currency and amount still unpaid.
+-- document for @SrcInvoiceID takes the invoice's account, currency and amount still unpaid, and pays it (PaymentRelations).
 EXEC (N'CREATE PROCEDURE [dbo].[CreateDocument] @Date datetime, @Remarks nvarchar(max), @DocTypeID int, @WarehouseID int, @Number nvarchar(255),
     @AccountID int, @UserID int, @Algorithm int, @SrcInvoiceID int, @ID int OUTPUT
 AS
@@ -4196,6 +4196,7 @@ BEGIN
                  ELSE [dbo].[InvoiceGrossValue](i.[IDInvoice], 0) - ISNULL((SELECT SUM(p.[Amount]) FROM [dbo].[PaymentRelations] p WHERE p.[IDInvoice] = i.[IDInvoice]), 0) END
         FROM (SELECT 1 AS [x]) d LEFT JOIN [dbo].[Invoices] i ON i.[IDInvoice] = @SrcInvoiceID;
         SET @ID = CAST(SCOPE_IDENTITY() AS int);
+        INSERT INTO [dbo].[PaymentRelations] ([IDCashDocument], [IDInvoice], [Amount]) SELECT @ID, [IDInvoice], 0 FROM [dbo].[Invoices] WHERE [IDInvoice] = @SrcInvoiceID;
     END
     ELSE IF @Base IN (14, 15, 16)
     BEGIN
@@ -4712,8 +4713,8 @@ END');
 
 -- Lines of an order (optionally only those under @ElementsGUID, IntParam = order line) added to a warehouse
 -- document, linked to their order lines. @AmountOpts: 0 the ordered quantity, 1 zero quantities, 2 what is
--- still to be realized (issues: no more than the warehouse holds). Receipts take the order's net price less
--- discount in the base currency, issues the price of their deliveries. Serial numbers: @SnGuid (IntParam = item).
+-- still to be realized (issues: no more than the warehouse holds). Receipts and WZ take the order's net price less
+-- discount in the base currency, other issues the price of their deliveries. Serial numbers: @SnGuid (IntParam = item).
 EXEC (N'CREATE PROCEDURE [dbo].[AddOrderLinesToWarehouseDoc] @DocID int, @OrderID int, @AmountOpts int, @ElementsGUID nvarchar(50), @SnGuid nvarchar(50), @UserID int
 AS
 BEGIN
@@ -4741,7 +4742,7 @@ BEGIN
         END
         IF @AmountOpts = 1 OR @Qty > 0
         BEGIN
-            IF @Op <> 1 SET @Price = NULL;
+            IF @Op <> 1 AND NOT EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocID AND [IDRodzajuRuchuMagazynowego] = 2) SET @Price = NULL;
             EXEC [dbo].[InsertWarehouseElement] @DocID, @Item, @Qty, @Price, @Rem, @UserID, @Line, NULL, @SnGuid, @El OUTPUT;
         END
         FETCH NEXT FROM curAddOrderLinesToWarehouseDoc INTO @Line, @Item, @Qty, @Left, @Price, @Rem;

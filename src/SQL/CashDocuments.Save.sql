@@ -1,4 +1,4 @@
--- Inserts (@ID <= 0) or updates the payment document, then links it to the invoices listed under @GUID in
+-- Inserts (@ID <= 0) or updates (in the warehouse it was made in) the payment document, then links it to the invoices listed under @GUID in
 -- dbo.Parameters (IntParam = invoice, DecParam = amount). State 6: an invoice in another currency,
 -- state 7: an invoice of another account.
 IF @GUID IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Parameters] p JOIN [dbo].[Invoices] i ON i.[IDInvoice] = p.[IntParam]
@@ -20,7 +20,7 @@ BEGIN
     SET @ID = CAST(SCOPE_IDENTITY() AS int);
 END
 ELSE
-    UPDATE [dbo].[CashDocuments] SET [IDType] = @DocType, [DocType] = @DocType, [IDWarehouse] = @WarehouseID, [Date] = @Date, [Number] = @Number,
+    UPDATE [dbo].[CashDocuments] SET [IDType] = @DocType, [DocType] = @DocType, [Date] = @Date, [Number] = @Number,
         [Remarks] = @Remarks, [Amount] = @Amount, [IDAccount] = @IDAccount, [IDCurrency] = ISNULL(@CurrencyID, @DefCurrID), [IDCompany] = @CompanyID
     WHERE [IDCashDocument] = @ID;
 DELETE FROM [dbo].[PaymentRelations] WHERE [IDCashDocument] = @ID;

@@ -27,4 +27,3 @@ LEFT JOIN [dbo].[RodzajTransportu] t ON t.[IDRodzajuTransportu] = o.[IDTransport
 LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = o.[IDUser]
 WHERE o.[IDOrderType] = @OrderType AND (o.[IDWarehouse] = @WarehouseID OR o.[IDWarehouse] IS NULL)
   AND (@ShowUserDocsOnly = 0 OR o.[IDUser] = @_UserID)
-ORDER BY o.[Date] DESC, o.[IDOrder] DESC

@@ -29,4 +29,3 @@ LEFT JOIN [dbo].[CurrencyRates] cr ON cr.[IDCurrencyRate] = o.[IDCurrencyRate]
 LEFT JOIN [dbo].[RodzajTransportu] t ON t.[IDRodzajuTransportu] = o.[IDTransport]
 LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = o.[IDUser]
 WHERE o.[IDOrder] IN (@Orders)
-ORDER BY o.[Date] DESC, o.[IDOrder] DESC

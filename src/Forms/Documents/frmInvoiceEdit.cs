@@ -1392,8 +1392,8 @@ namespace magazyn.Forms.Documents.Invoices
         }
 
         /// <summary>
-        /// Called during Load to bind the template list, so a type outside these four makes Load
-        /// fail, and the error is shown.
+        /// Called during Load to bind the template list; the other invoice types take their templates as
+        /// their printout does (TemplatesHelper).
         /// </summary>
         private magazyn.MIRALIO.UI.Dialogs.TemplateType GetTemplateType()
         {
@@ -1409,7 +1409,7 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 return magazyn.MIRALIO.UI.Dialogs.TemplateType.KorektyFaktur;
             }
-            throw new Exception("unsupported typ of document: " + m_docType);
+            return DocHlpr.IsAdvance(m_docType) ? magazyn.MIRALIO.UI.Dialogs.TemplateType.FakturyZaliczkowe : m_docType == RRM.KorektaParagonu ? magazyn.MIRALIO.UI.Dialogs.TemplateType.KorektyParagonów : magazyn.MIRALIO.UI.Dialogs.TemplateType.Faktury;
         }
 
         private void btnGenerate_Click(object sender, EventArgs e)
