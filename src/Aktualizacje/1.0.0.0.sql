@@ -4206,8 +4206,8 @@ BEGIN
     END
     ELSE IF @Base = 28
     BEGIN
-        INSERT INTO [dbo].[Reservations] ([IDType], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Date], [Number], [Remarks])
-        VALUES (@DocTypeID, @WarehouseID, @UserID, @AccountID, @Company, @Date, @Number, @Remarks);
+        INSERT INTO [dbo].[Reservations] ([IDType], [IDWarehouse], [IDUser], [IDAccount], [IDCompany], [Date], [Number], [Remarks], [Operator])
+        VALUES (@DocTypeID, @WarehouseID, @UserID, @AccountID, @Company, @Date, @Number, @Remarks, @Op);
         SET @ID = CAST(SCOPE_IDENTITY() AS int);
     END
     ELSE IF @Base = 32
@@ -4230,8 +4230,8 @@ BEGIN
             CASE WHEN @Base = 9 THEN -1 WHEN @Base IN (6, 8, 13, 27, 33) THEN 1 WHEN @Base = 12 THEN 0 ELSE @Op END, GETDATE(), GETDATE(), 0, 0);
         SET @ID = CAST(SCOPE_IDENTITY() AS int);
         IF @Base IN (25, 26)
-            INSERT INTO [dbo].[RentalDocuments] ([IDDocument], [IDRuchuMagazynowego], [IDRodzajuRuchuMagazynowego], [DateFrom], [IssuedDate])
-            VALUES (@ID, @ID, @DocTypeID, @Date, @Date);
+            INSERT INTO [dbo].[RentalDocuments] ([IDDocument], [IDRuchuMagazynowego], [IDRodzajuRuchuMagazynowego], [DateFrom], [DateTo], [IssuedDate])
+            VALUES (@ID, @ID, @DocTypeID, @Date, @Date, @Date);
         IF @Base = 13
         BEGIN
             INSERT INTO [dbo].[Assembly] ([DocumentID], [DocumentNumber], [DocumentType], [Flags]) VALUES (@ID, @Number, CAST(@DocTypeID AS nvarchar(20)), 0);
@@ -4980,8 +4980,8 @@ BEGIN
         RAISERROR (@Number, 16, 2);
         RETURN;
     END
-    INSERT INTO [dbo].[Reservations] ([IDType], [IDAccount], [IDUser], [IDWarehouse], [IDCompany], [Date], [Number], [Remarks])
-    SELECT 28, [IDAccount], @UserID, [IDWarehouse], [IDCompany], GETDATE(), @Number, [Remarks] FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
+    INSERT INTO [dbo].[Reservations] ([IDType], [IDAccount], [IDUser], [IDWarehouse], [IDCompany], [Date], [Number], [Remarks], [Operator])
+    SELECT 28, [IDAccount], @UserID, [IDWarehouse], [IDCompany], GETDATE(), @Number, [Remarks], 0 FROM [dbo].[Orders] WHERE [IDOrder] = @OrderID;
     SET @DocumentID = CAST(SCOPE_IDENTITY() AS int);
     INSERT INTO [dbo].[ReservationLines] ([IDReservation], [IDItem], [Quantity], [Remarks], [IDOrderLine])
     SELECT @DocumentID, l.[IDItem], [dbo].[OrderLineToBeRealised](l.[IDOrderLine]), l.[Remarks], l.[IDOrderLine]
@@ -5114,7 +5114,7 @@ RETURNS decimal(18,4)
 AS
 BEGIN
     DECLARE @r decimal(18,4), @RetDate datetime;
-    SELECT @RetDate = ISNULL(rd.[DateFrom], m.[Data]) FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    SELECT @RetDate = ISNULL(rd.[DateTo], m.[Data]) FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
     LEFT JOIN [dbo].[RentalDocuments] rd ON rd.[IDDocument] = m.[IDRuchuMagazynowego] WHERE e.[IDElementuRuchuMagazynowego] = @ElementID;
     SELECT @r = SUM(q.[Amount] * q.[Price] * q.[Units]) / NULLIF(SUM(q.[Amount]), 0)
     FROM (SELECT x.[Amount],

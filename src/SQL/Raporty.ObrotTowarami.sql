@@ -26,7 +26,7 @@ LEFT JOIN (
     FROM (
         SELECT e.[IDTowaru], m.[Data],
             e.[Ilosc] * CASE WHEN m.[Operator] <> 0 THEN m.[Operator] WHEN m.[IDRodzajuRuchuMagazynowego] = 27 THEN 1 ELSE 0 END AS [Ilosc],
-            e.[Ilosc] * ISNULL(e.[CenaJednostkowa], 0) * CASE WHEN m.[Operator] <> 0 THEN m.[Operator] WHEN m.[IDRodzajuRuchuMagazynowego] IN (8, 27) THEN 1 ELSE 0 END AS [Wartosc],
+            [dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], CASE WHEN m.[Operator] <> 0 THEN m.[Operator] WHEN m.[IDRodzajuRuchuMagazynowego] IN (8, 27) THEN 1 ELSE 0 END) AS [Wartosc],
             CASE WHEN (@IDKontrahenta IS NULL OR m.[IDKontrahenta] = @IDKontrahenta)
                   AND (@AllowZLDocs = 1 OR m.[IDRodzajuRuchuMagazynowego] <> 27)
                   AND (@AllowDiscountDocs = 1 OR m.[IDRodzajuRuchuMagazynowego] <> 8) THEN 1 ELSE 0 END AS [Okres]

@@ -20,14 +20,14 @@ namespace magazyn.Tests
         }
 
         /// <summary>frmDedicatedReport's Load without showing the form: controls for the fields, then the first reload.</summary>
-        static DGDataTable Run(SelvaRioReport report)
+        internal static DGDataTable Run(SelvaRioReport report, string dates = null)
         {
             using (var form = new frmDedicatedReport(report))
             {
                 const BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
                 typeof(frmDedicatedReport).GetMethod("PrepareReport", f).Invoke(form, null);
                 typeof(frmDedicatedReport).GetField("m_isInitialized", f).SetValue(form, true);
-                return Session.RunForm(form, "ReloadData", dates: null);
+                return Session.RunForm(form, "ReloadData", dates: dates);
             }
         }
 

@@ -22,7 +22,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>A rental (WY) of the contractor, started two days ago, with one line billed per day.</summary>
-        private static int Rental(RentalDocDAO dao, int client, int item, decimal amount, int unit, int vat)
+        internal static int Rental(RentalDocDAO dao, int client, int item, decimal amount, int unit, int vat)
         {
             int rental = dao.CreateDocument(RRM.Wypozyczenie, DateTime.Now.AddDays(-2), 1, 1);
             var doc = (RentalDocument)dao.GetDocument(new DocumentID(rental, RRM.Wypozyczenie));

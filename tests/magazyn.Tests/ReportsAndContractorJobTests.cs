@@ -44,7 +44,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>Runs the action while a timer answers the modal windows it opens (MsgBox and others) with the given handler.</summary>
-        static void Answering(Action action, Action<Form> answer)
+        internal static void Answering(Action action, Action<Form> answer)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>

@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using magazyn.Forms.DedicatedReports;
+using magazyn.Forms.Documents.RentalDocuments;
+using magazyn.Forms.Documents.Reservations;
+using magazyn.Forms.Reports;
+using magazyn.Controls.TreeDateSelectors;
+using magazyn.DynamicGrid.UI.Controls;
+using magazyn.Forms.Reports.SerialNumbers;
+using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Model;
+using Xunit;
+using static magazyn.Tests.Session;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Rental and reservation editors opened as their lists' Dodaj and "Generuj Zwrot" open them, and the reports
+    /// of issue 30 (rentals per item, item turnover, detailed serial numbers, Galbera purchases) run in their windows.
+    /// </summary>
+    [Collection("Database")]
+    public class RentalWindowJobTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public RentalWindowJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        /// <summary>Runs the action answering the message boxes it opens with OK, and returns their texts.</summary>
+        static List<string> Messages(Action action)
+        {
+            var messages = new List<string>();
+            ReportsAndContractorJobTests.Answering(action, f =>
+            {
+                messages.Add((f as MsgBox)?.Message);
+                f.DialogResult = DialogResult.OK;
+            });
+            return messages;
+        }
+
+        static int DocID(Form form)
+        {
+            return (int)form.GetType().GetProperty("DocID", Any).GetValue(form);
+        }
+
+        [Fact]
+        public void NewRentalOpensWithItsDatesAndCancelDeletesIt()
+        {
+            using (var form = new frmRentalDocEdit(RRM.Wypozyczenie))
+            {
+                Assert.Empty(Messages(() => Call(form, "frmRentalDocEdit_Load", form, EventArgs.Empty)));
+                int id = DocID(form);
+                Assert.Equal(Field<DateTimePicker>(form, "dtpDateFrom").Value, Field<DateTimePicker>(form, "dtpDateTo").Value);
+                Call(form, "btnCancel_Click", form, EventArgs.Empty);
+                Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM dbo.RuchMagazynowy WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", id)));
+            }
+        }
+
+        [Fact]
+        public void GenerateReturnOpensTheReturnOfTheRental()
+        {
+            int item = Session.Item("ZwrotOkno");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, (item, 5, 4m));
+            int rental = RentalTests.Rental(new RentalDocDAO(), Session.Contractor("ZwrotOkno"), item, 2, -1, -1);
+            frmMain previous = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                using (var form = new frmRentalDocEdit(RRM.Wypozyczenie, rental))
+                {
+                    Program.g_FormaGlowna = main;
+                    Messages(() => Call(form, "frmRentalDocEdit_Load", form, EventArgs.Empty));
+                    Assert.Empty(Messages(() => Call(form, "ctxGenerateRentalReturnDoc_Click", form, EventArgs.Empty)));
+                    // the hidden main window shows no child, whose Load then waits: it runs as on screen
+                    var ret = main.MdiChildren.OfType<frmRentalDocEdit>().Single();
+                    Assert.Empty(Messages(() => Call(ret, "frmRentalDocEdit_Load", ret, EventArgs.Empty)));
+                    Assert.Equal(rental, new RentalDocDAO().GetRelatedRentalDocuments(DocID(ret), RRM.ZwrotWypozyczenia).Single().ID);
+                    Assert.Equal(DateTime.Today, Field<DateTimePicker>(ret, "dtpDateTo").Value.Date);
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = previous;
+            }
+        }
+
+        [Fact]
+        public void NewReservationOpensAndCancelDeletesIt()
+        {
+            using (var form = new frmReservationEdit(-1))
+            {
+                Assert.Empty(Messages(() => Call(form, "frmReservationEdit_Load", form, EventArgs.Empty)));
+                int id = DocID(form);
+                Assert.False(new ReservationsDAO().IsDocumentAccepted(id, RRM.Rezerwacja));
+                Call(form, "btnCancel_Click", form, EventArgs.Empty);
+                Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM dbo.Reservations WHERE IDReservation = @ID", new SqlParameter("@ID", id)));
+            }
+        }
+
+        [Fact]
+        public void RentalsPerItemCountTheDaysOfAReturnWithoutDeclaredUnits()
+        {
+            int item = Session.Item("NaDni");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, (item, 5, 4m));
+            int day = db.SqlIntQ("INSERT INTO dbo.RentalUnits (Name, Minutes, FullUnits, IsDefault) VALUES (@Name, 1440, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                new SqlParameter("@Name", Session.Unique("Doba")));
+            var dao = new RentalDocDAO();
+            dao.GenerateRentalReturnDocument(RentalTests.Rental(dao, Session.Contractor("NaDni"), item, 2, day, Session.Vat23));
+            using (var form = new frmReturnedItemsReport())
+            {
+                var t = Session.RunForm(form, "ReloadData");
+                var row = Session.RowWhere(t, "IDTowaru", item);
+                // two started days of two pieces at 12.30 gross
+                Assert.Equal(4m, Convert.ToDecimal(Session.Cell(t, row, "Ilość jednostek")));
+                Assert.Equal(49.2m, Convert.ToDecimal(Session.Cell(t, row, "Suma brutto")));
+            }
+        }
+
+        [Fact]
+        public void TurnoverValuesIssuesAtThePurchasePriceOfTheirDelivery()
+        {
+            var sale = Session.Sale("ObrotWartosc");
+            using (var form = new frmObrotTowarami())
+            {
+                var dates = Field<ucDrzewoDat>(form, "treDaty");
+                dates.DataOd = DateTime.Today.AddDays(-1);
+                dates.DataDo = DateTime.Today.AddDays(1);
+                Call(form, "frmObrotTowarami_Load", form, EventArgs.Empty);
+                var grid = Field<DynamicGridCtrl>(form, "grdResults");
+                // on screen the grid drops the sort column the form names ("nazwa"), which the query lacks
+                grid.SortedColumn = null;
+                var t = Session.GridRows(grid);
+                var row = Session.RowWhere(t, "IDTowaru", sale.item);
+                // 10 bought at 5, 4 sold at 9
+                Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość wychodząca")));
+                Assert.Equal(30m, Convert.ToDecimal(Session.Cell(t, row, "Wartość końcowa")));
+            }
+        }
+
+        [Fact]
+        public void DetailedSerialNumberReportListsTheNumbersOfThePeriod()
+        {
+            string serial = Session.Unique("SN");
+            var pzDao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            int pz = pzDao.CreateDocument(RRM.Dostawa, DateTime.Now, 1, 1);
+            pzDao.SaveElement(pz, 0, Session.Item("SNOkno"), 1m, 7.5m, "", null, -1, new List<string> { serial });
+            using (var form = new frmSerialNumbersReport())
+            {
+                // the dates the user filters by, which the unshown form's Load then binds
+                var dates = Field<ucDrzewoDat>(form, "treDates");
+                dates.DataOd = DateTime.Today.AddDays(-1);
+                dates.DataDo = DateTime.Today.AddDays(1);
+                Call(form, "frmSerialNumbersReport_Load", form, EventArgs.Empty);
+                var t = Session.Rows(form, "dynamicGrid");
+                Assert.Equal(pz, Session.Cell(t, Session.RowWhere(t, "Numer seryjny", serial), "IDRuchuMagazynowego"));
+            }
+        }
+
+        [Fact]
+        public void GalberaPurchaseReportShowsTheDeliveryPriceAndValue()
+        {
+            int item = Session.Item("Zakup");
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (item, 3, 2.5m));
+            var t = DedicatedReportTests.Run(SelvaRioReport.FromXML(db.RBase("Galbera.Raport zakupów.plmr", "DedicatedReports")), "uxDates");
+            var row = Session.RowWhere(t, "IDTowaru", item);
+            Assert.Equal(2.5m, Convert.ToDecimal(Session.Cell(t, row, "Cena zakupu")));
+            Assert.Equal(7.5m, Convert.ToDecimal(Session.Cell(t, row, "Wartość")));
+        }
+    }
+}
