@@ -118,7 +118,7 @@ namespace magazyn
         /// Depth-first search; a match in a submenu is returned before the parent item with the
         /// same name. Names are compared case-insensitively.
         /// </summary>
-        private static object FindControlWithName(ToolStripItemCollection items, string name)
+        internal static object FindControlWithName(ToolStripItemCollection items, string name)
         {
             foreach (ToolStripItem item in items)
             {

@@ -176,14 +176,14 @@ namespace magazyn
                     string zmienna = dbr.Column("zmienna");
                     if (!String.IsNullOrEmpty(zmienna))
                     {
-                        // Control names are recovered by removing ".Visible"; a match is used only
-                        // when the search finds exactly one item of the expected type, so
-                        // duplicate or missing names are skipped.
-                        ToolStripItem[] objs = MainMenu.Items.Find(zmienna.Replace(".Visible", ""), true);
-                        if (objs != null && objs.Length == 1 && objs[0] is ToolStripMenuItem) {
+                        // Control names are recovered by removing ".Visible"; the menu item is looked up
+                        // in the submenus too (Mono's Items.Find looks only under items of that name), a
+                        // toolbar button only when exactly one is found, so missing names are skipped.
+                        object item = WidocznoscKontrolek.FindControlWithName(MainMenu.Items, zmienna.Replace(".Visible", ""));
+                        if (item is ToolStripMenuItem) {
                             // A store of null makes the helper look the shortcut up through the
                             // DAO instead of the cached reader.
-                            if (!PrepareMenuItemShortcut((ToolStripMenuItem)objs[0], null))
+                            if (!PrepareMenuItemShortcut((ToolStripMenuItem)item, null))
                             {
                                 // The first menu item that gets no shortcut (key of zero or a
                                 // rejected value) ends the whole call with false, leaving any
@@ -194,7 +194,7 @@ namespace magazyn
                             // item was found.
                             continue;
                         }
-                        objs = mainToolbar.Items.Find(zmienna.Replace(".Visible", ""), true);
+                        ToolStripItem[] objs = mainToolbar.Items.Find(zmienna.Replace(".Visible", ""), true);
                         if (objs != null && objs.Length == 1 && objs[0] is ToolStripButton)
                         {
                             PrepareButtonShortcut((ToolStripButton)objs[0], null);

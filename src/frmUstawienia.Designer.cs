@@ -2346,6 +2346,21 @@ namespace magazyn
             this.txtDbName.KeyPress += this.NetworkSettings_Changed;
             this.txtSqlLogin.KeyPress += this.NetworkSettings_Changed;
             this.txtSqlPass.KeyPress += this.NetworkSettings_Changed;
+            this.txtCompanyAccountName.TextChanged += this.companyControl_ValueChanged;
+            this.txtNazwaFirmy.TextChanged += this.companyControl_ValueChanged;
+            this.txtKodPocztowy.TextChanged += this.companyControl_ValueChanged;
+            this.txtMiasto.TextChanged += this.companyControl_ValueChanged;
+            this.txtTelefon.TextChanged += this.companyControl_ValueChanged;
+            this.txtUlica.TextChanged += this.companyControl_ValueChanged;
+            this.txtNIP.TextChanged += this.companyControl_ValueChanged;
+            this.txtRegon.TextChanged += this.companyControl_ValueChanged;
+            this.txtIBAN.TextChanged += this.companyControl_ValueChanged;
+            this.txtBank.TextChanged += this.companyControl_ValueChanged;
+            this.txtBIC.TextChanged += this.companyControl_ValueChanged;
+            this.cmbCountry.SelectedIndexChanged += this.companyControl_ValueChanged;
+            this.lbCompanyCurrencies.ItemCheck += this.companyControl_ValueChanged;
+            this.btnCreateAccountCopy.Click += this.btnEditCompanyAccount_Click;
+            this.btnCompanyArchShowArchive.Click += this.btnCompanyAccShowArchive_Click;
             // 
             // frmUstawienia
             // 

@@ -95,14 +95,7 @@ namespace magazyn.Forms.Users
             try
             {
                 int id = m_dao.CreateRole(nazwa);
-                this.RefreshRolesGrid();
-                // Column 0 holds the role ID. Selecting the new row raises SelectionChanged, which
-                // loads its permissions.
-                foreach (DataGridViewRow row in grdRoles.Rows)
-                {
-                    if ((int)row.Cells[0].Value == id)
-                        row.Selected = true;
-                }
+                this.RefreshRolesGrid(id);
             }
             catch (Exception ex)
             {
@@ -181,7 +174,7 @@ namespace magazyn.Forms.Users
             if (VerifyName())
             {
                 m_dao.UpdateRoleName(txtRoleName.Text, m_roleID);
-                RefreshRolesGrid();
+                RefreshRolesGrid(m_roleID);
             }
         }
 
@@ -213,10 +206,20 @@ namespace magazyn.Forms.Users
 
         //----------------------------------------------------------------------
 
-        private void RefreshRolesGrid()
+        private void RefreshRolesGrid(int selectID = -1)
         {
             db.BindGridSimple(grdRoles, "Rola.Select.sql");
             grdRoles.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            if (selectID < 0)
+                return;
+            // Only the given role stays selected (Mono keeps the bound grid's first row selected too).
+            // Column 0 holds the role ID. Selecting the row raises SelectionChanged, which loads its permissions.
+            grdRoles.ClearSelection();
+            foreach (DataGridViewRow row in grdRoles.Rows)
+            {
+                if ((int)row.Cells[0].Value == selectID)
+                    row.Selected = true;
+            }
         }
 
         //----------------------------------------------------------------------

@@ -1,0 +1,138 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using magazyn.Forms.Settings;
+using magazyn.Forms.Users;
+using magazyn.Logika.DAO;
+using magazyn.Logika.Model;
+using Xunit;
+using static magazyn.Tests.Session;
+
+namespace magazyn.Tests
+{
+    /// <summary>Issue 31: company data of Program › Ustawienia, a role's rights on the main menu, the role window, shortcut keys.</summary>
+    [Collection("Database")]
+    public class SettingsAndRolesJobTests
+    {
+        public SettingsAndRolesJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        [Fact]
+        public void CompanyDataEditedInSettingsIsSavedAndReadBackForJpk()
+        {
+            Contractor before = ContractorDAO.Instance.GetFirm();
+            string name = Unique("Firma");
+            frmMain main0 = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    main.KontrolaWersji.AktualizujBazeDanych();
+                    SettingsAndServiceJobTests.Answering(() => Call(main, "ustawieniaToolStripMenuItem_Click", main, EventArgs.Empty), answer: f =>
+                    {
+                        if (f is MsgBox && ((MsgBox)f).Message.Contains("pracy sieciowej"))
+                        {
+                            f.DialogResult = DialogResult.No;
+                            return true;
+                        }
+                        if (!(f is frmUstawienia)) return false;
+                        Field<TextBox>(f, "txtNazwaFirmy").Text = name;     // Firma tab, as typed
+                        Field<TextBox>(f, "txtNIP").Text = "7740001454";
+                        Call(f, "btnOK_Click", f, EventArgs.Empty);
+                        f.DialogResult = DialogResult.Cancel;
+                        return true;
+                    });
+                }
+                Assert.Equal(name, ContractorDAO.Instance.GetFirm().Name);
+                Assert.Equal("7740001454", Ustawienia.Firm.Nip);                 // what the JPK wizard and KSeF read
+            }
+            finally
+            {
+                Program.g_FormaGlowna = main0;
+                ContractorDAO.Instance.SaveFirm(before);
+                Ustawienia.WczytajUstawieniaZBazy();
+            }
+        }
+
+        static TreeNode Node(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                TreeNode found = n.Text == text ? n : Node(n.Nodes, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void NewRoleKeepsItsRowAndItsUserSeesOnlyTheGrantedMenus()
+        {
+            int roleID;
+            using (var form = new frmRole())
+            {
+                form.Show();
+                var grid = Field<DataGridView>(form, "grdRoles");
+                Call(form, "btnAdd_Click", form, EventArgs.Empty);
+                roleID = Field<int>(form, "m_roleID");
+                Assert.Equal(1, grid.SelectedRows.Count);
+                Assert.Equal(roleID, (int)grid.SelectedRows[0].Cells[0].Value);
+                Assert.NotEqual(1, roleID);
+                Field<TextBox>(form, "txtRoleName").Text = Unique("Magazynier");
+                Call(form, "btnOK_Click", form, EventArgs.Empty);              // rename: the role stays selected
+                Assert.Equal(roleID, Field<int>(form, "m_roleID"));
+                var tree = Field<TreeView>(form, "treRights");
+                TreeNode documents = Node(tree.Nodes, "Dokumenty");
+                documents.Checked = true;                                      // ticked by the user
+                Call(form, "treRights_AfterCheck", tree, new TreeViewEventArgs(documents, TreeViewAction.ByMouse));
+            }
+            var user = new User { Name = Unique("Magazynier"), Login = Unique("m").Replace(" ", ""), RoleID = roleID, Active = true, LanguageID = 1 };
+            user.ID = UserDAO.Instance.CreateUser(user);
+            try
+            {
+                Ustawienia.IdUzytkownika = user.ID;
+                using (var main = new frmMain())
+                {
+                    main.UstawWidocznoscKontrolek();
+                    Assert.True(Field<ToolStripMenuItem>(main, "magazynToolStripMenuItem").Available);
+                    Assert.True(Field<ToolStripMenuItem>(main, "dostawyToolStripMenuItem").Enabled);
+                    Assert.False(Field<ToolStripMenuItem>(main, "raportyToolStripMenuItem").Available);
+                    Assert.False(Field<ToolStripMenuItem>(main, "kontrahenciToolStripMenuItem").Available);
+                    Assert.False(Field<ToolStripMenuItem>(main, "mnuGrupyTowarow").Enabled);
+                }
+            }
+            finally
+            {
+                Ustawienia.IdUzytkownika = 1;
+            }
+        }
+
+        [Fact]
+        public void ShortcutSetInTheWindowReachesTheNestedMenuItemAtOnce()
+        {
+            frmMain main0 = Program.g_FormaGlowna;
+            using (var main = new frmMain())
+            using (var form = new frmShortcutKeys())
+            {
+                Program.g_FormaGlowna = main;
+                try
+                {
+                    Call(form, "frmShortcutKeys_Load", form, EventArgs.Empty);
+                    var tree = Field<TreeView>(form, "treMenuItems");
+                    tree.SelectedNode = Node(tree.Nodes, "Stany w aktywnym magazynie");
+                    Field<TextBox>(form, "txtShortcut").Text = "Ctrl+Alt+F11";
+                    Call(form, "btnSave_Click", form, EventArgs.Empty);
+                    Assert.Equal(Keys.Control | Keys.Alt | Keys.F11, Field<ToolStripMenuItem>(main, "stanMagazynuToolStripMenuItem").ShortcutKeys);
+                }
+                finally
+                {
+                    Call(form, "btnClear_Click", form, EventArgs.Empty);
+                    Program.g_FormaGlowna = main0;
+                }
+            }
+        }
+    }
+}
