@@ -2766,6 +2766,20 @@ INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue
 INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) SELECT (SELECT TOP 1 [IDMenu] FROM [dbo].[Menu] WHERE [Klasa] = N'frmMain' AND [Zmienna] = N'mainToolbar.Visible' ORDER BY [IDMenu]), N'Wyniki', N'frmMain', N'btnZysk.Visible', N'true', N'false', N'', 1;
 INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) SELECT (SELECT TOP 1 [IDMenu] FROM [dbo].[Menu] WHERE [Klasa] = N'frmMain' AND [Zmienna] = N'mainToolbar.Visible' ORDER BY [IDMenu]), N'Ustawienia', N'frmMain', N'btnUstawienia.Visible', N'true', N'false', N'', 1;
 
+-- Operations on the warehouse documents that the code checks by name (OperationNames: "Dodaj PZ", "Edytuj PZ",
+-- "Usuń PZ", …), under the document's menu entry; the edit entry names the editor window and the type, where the
+-- role window offers the editor's per-control rights.
+INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc])
+SELECT p.[IDMenu], o.[Op] + N' ' + d.[Skrot], CASE WHEN o.[Op] <> N'Edytuj' THEN N'frmDocuments' WHEN d.[Skrot] = N'KM' THEN N'frmAssembly' ELSE N'frmDocumentEdit' END, N'', N'', N'', d.[Typ], 1
+FROM (VALUES (N'dostawyToolStripMenuItem.Visible', N'PZ', N'Przyjęcie zewnętrzne'), (N'sprzedażToolStripMenuItem.Visible', N'WZ', N'Wydanie zewnętrzne'),
+             (N'zwrotyDostawcówToolStripMenuItem.Visible', N'kPZ', N'Zwrot do dostawcy'), (N'zwrotyOdbiorcówToolStripMenuItem.Visible', N'kWZ', N'Zwrot od odbiorcy'),
+             (N'korektyToolStripMenuItem.Visible', N'Korektę', N'Korekta'), (N'przecenaToolStripMenuItem.Visible', N'Przecenę', N'Przecena'),
+             (N'przesunięciemiędzymagazynoweMMToolStripMenuItem.Visible', N'MM', N'Przesunięcie międzymagazynowe'),
+             (N'przychódWewnętrznyToolStripMenuItem.Visible', N'PW', N'Przychód wewnętrzny'), (N'rozchódWewnętrznyRWToolStripMenuItem.Visible', N'RW', N'Rozchód wewnętrzny'),
+             (N'kompletacjaToolStripMenuItem.Visible', N'KM', N'Kompletacja')) d([Zmienna], [Skrot], [Typ])
+INNER JOIN [dbo].[Menu] p ON p.[Klasa] = N'frmMain' AND p.[Zmienna] = d.[Zmienna]
+CROSS JOIN (VALUES (N'Dodaj'), (N'Edytuj'), (N'Usuń')) o([Op]);
+
 -- Document archiving (issue 23): dbo.DoArchiveData moves documents up to a date into the Archived_* tables.
 -- Rows of @Table whose @KeyColumn is listed under @KeysGUID (Parameters.IntParam) moved to Archived_<@Table>,
 -- tagged with @ArchiveID: every column the two tables share (dedicated columns included) is copied.

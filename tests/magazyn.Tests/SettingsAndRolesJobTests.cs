@@ -88,6 +88,9 @@ namespace magazyn.Tests
                 TreeNode documents = Node(tree.Nodes, "Dokumenty");
                 documents.Checked = true;                                      // ticked by the user
                 Call(form, "treRights_AfterCheck", tree, new TreeViewEventArgs(documents, TreeViewAction.ByMouse));
+                TreeNode delete = Node(tree.Nodes, "Usuń PZ");                  // an operation the code checks by name
+                delete.Checked = false;
+                Call(form, "treRights_AfterCheck", tree, new TreeViewEventArgs(delete, TreeViewAction.ByMouse));
             }
             var user = new User { Name = Unique("Magazynier"), Login = Unique("m").Replace(" ", ""), RoleID = roleID, Active = true, LanguageID = 1 };
             user.ID = UserDAO.Instance.CreateUser(user);
@@ -102,6 +105,8 @@ namespace magazyn.Tests
                     Assert.False(Field<ToolStripMenuItem>(main, "raportyToolStripMenuItem").Available);
                     Assert.False(Field<ToolStripMenuItem>(main, "kontrahenciToolStripMenuItem").Available);
                     Assert.False(Field<ToolStripMenuItem>(main, "mnuGrupyTowarow").Enabled);
+                    Assert.True(PermissionsDAO.Instance.IsOperationAllowed("Dodaj PZ"));
+                    Assert.False(PermissionsDAO.Instance.IsOperationAllowed("Usuń PZ"));
                 }
             }
             finally
