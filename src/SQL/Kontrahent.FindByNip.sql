@@ -1,1 +1,1 @@
-SELECT ISNULL((SELECT TOP 1 [IDKontrahenta] FROM [dbo].[Kontrahent] WHERE REPLACE(REPLACE([NIP], '-', ''), ' ', '') = REPLACE(REPLACE(@Nip, '-', ''), ' ', '') AND ISNULL([CzyFirma], 0) = 0 ORDER BY ISNULL([Archiwalny], 0), [IDKontrahenta]), 0)
+SELECT ISNULL((SELECT TOP 1 [IDKontrahenta] FROM [dbo].[Kontrahent] WHERE REPLACE(REPLACE([NIP], '-', ''), ' ', '') = REPLACE(REPLACE(@Nip, '-', ''), ' ', '') AND ISNULL([CzyFirma], 0) = 0 ORDER BY ISNULL([Archiwalny], 0), [IDKontrahenta]), -1)

@@ -3,7 +3,7 @@ SELECT TOP 0 m.[IDRuchuMagazynowego], m.[IDRodzajuRuchuMagazynowego], m.[IDKontr
        CAST(ISNULL((SELECT SUM(e.[Ilosc] * e.[CenaJednostkowa]) FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]), 0) AS decimal(18,2)) AS [Wartość Dokumentu],
        m.[Uwagi] AS [Uwagi], u.[NazwaUzytkownika] AS [Wystawił], rt.[Nazwa] AS [Rodzaj transportu], m.[TransportNumber] AS [Numer transportu],
        CAST(ISNULL((SELECT SUM(e.[Ilosc] * e.[CurrencyPrice]) FROM [dbo].[ElementRuchuMagazynowego] e WHERE e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]), 0) AS decimal(18,2)) AS [Wartość w walucie obcej],
-       c.[Symbol] AS [Waluta dokumentu], m.[Utworzono] AS [Utworzono], m.[Zmodyfikowano] AS [Zmodyfikowano]
+       c.[Symbol] AS [Waluta dokumentu], m.[Utworzono] AS [Utworzono], m.[Zmodyfikowano] AS [Zmodyfikowano], m.[Data] AS [DataZdarzeniaGospodarczego]
 FROM [dbo].[RuchMagazynowy] m
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = m.[IDKontrahenta]
 LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = m.[IDUzytkownika]

@@ -35,7 +35,7 @@ namespace magazyn.Forms.JPK
         // Druga kolumna (absolutne 1, stała ColComboInx) jest przewidziana na combo z wyborem - zmienna klasa bazowa dziedzicząca
         // Trzecia kolumna jest przewidziana na tekst informacyjny związany z tym polem. A absolutne 2 jest stałe.
         //
-        protected void InitMapping(DataGridView dgvMapping, List<MappingItem> defaultMapping)
+        protected void InitMapping(DataGridView dgvMapping, List<MappingItem> defaultMapping, List<FieldValueItem> fields = null)
         {
             dgvMapping.AutoGenerateColumns = false;
 
@@ -61,7 +61,7 @@ namespace magazyn.Forms.JPK
 
             dgvMapping.DataSource = bs;
 
-            List<FieldValueItem> fields = JPKInvoiceMapping.GetFields();
+            fields = fields ?? JPKInvoiceMapping.GetFields();
 
             for (int i = 0; i < this.Mapping.Count; i++)
             {

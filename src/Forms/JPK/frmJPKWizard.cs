@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using magazyn.Commons.Utils;
@@ -124,7 +125,14 @@ namespace magazyn.Forms.JPK
 				this.txtMiejscowosc.Text = Ustawienia.Firm.City;
 
 			//mapowanie pól dokumentów
-			this.InitMapping(this.dgvMapping, JPKWarehouseMapping.GetDefaultMapping());
+			this.InitMapping(this.dgvMapping, JPKWarehouseMapping.GetDefaultMapping(), JPKWarehouseMapping.GetFields());
+		}
+
+		// The document's own dates default to its event date; the invoice dates stay with the related invoice.
+		protected override void SetDefaultFieldValue(DataGridViewComboBoxCell cell, MappingItem item)
+		{
+			if (item.Type == typeof(DateTime) && !item.Name.StartsWith("DataFa"))
+				cell.Value = JPKMapping.GetItemForName(cell.Items.Cast<object>(), "DataZdarzeniaGospodarczego");
 		}
 
 		#region UCWizard

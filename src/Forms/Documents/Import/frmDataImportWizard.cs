@@ -451,6 +451,7 @@ namespace magazyn.Forms.Documents.Import {
             string connectionString = db.RBase("ConnectionStringKlient.sql", "SQL").Replace("@AdresSerwera", server);
             var connectionStringBuilder = new SqlConnectionStringBuilder(connectionString);
             connectionStringBuilder.InitialCatalog = txtDbName.Text;
+            connectionStringBuilder.IntegratedSecurity = false;
             connectionStringBuilder.Password = txtPass.Text;
             connectionStringBuilder.UserID = txtLogin.Text;
             return connectionStringBuilder.ToString();

@@ -215,13 +215,16 @@ namespace magazyn.Forms.Documents.Invoices
                         // purchase records according to the radio choice.
                         jpk_FAImporter.ImportAsSellRecord = this.ImportAsSellRecord;
                         int result2 = jpk_FAImporter.DoImport(out list);
-                        frmInvoices frmInvoices = new frmInvoices(RRM.Faktura, false);
-                        // Opens a read-only invoice list limited to the created document IDs, by
-                        // substituting the ID list for @IDS in the SQL text.
-                        frmInvoices.SearchQuery = db.R("Invoices.InvoicesDetailedForIDS.sql").Replace("@IDS", ListHelper.ToString<int>(list));
-                        frmInvoices.Text = T.R("Dokumenty zaimportowane z pliku JPK_FA: " + Path.GetFileName(this.txtPath.Text));
-                        frmInvoices.EnableModify = false;
-                        Program.g_FormaGlowna.OtworzFormeMDI(frmInvoices);
+                        if (list.Count > 0)
+                        {
+                            frmInvoices frmInvoices = new frmInvoices(RRM.Faktura, false);
+                            // Opens a read-only invoice list limited to the created document IDs, by
+                            // substituting the ID list for @IDS in the SQL text.
+                            frmInvoices.SearchQuery = db.R("Invoices.InvoicesDetailedForIDS.sql").Replace("@IDS", ListHelper.ToString<int>(list));
+                            frmInvoices.Text = T.R("Dokumenty zaimportowane z pliku JPK_FA: " + Path.GetFileName(this.txtPath.Text));
+                            frmInvoices.EnableModify = false;
+                            Program.g_FormaGlowna.OtworzFormeMDI(frmInvoices);
+                        }
                         MsgBox.ShowInfo("Utworzono @1 dokumentów.", new object[] { result2 });
                     }
                     finally

@@ -807,6 +807,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v4_0
         }
 
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [DefaultValueAttribute("false")]
         public string P_21A
         {
             get
@@ -820,6 +821,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v4_0
         }
 
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [DefaultValueAttribute("false")]
         public string P_21B
         {
             get
@@ -833,6 +835,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v4_0
         }
 
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [DefaultValueAttribute("false")]
         public string P_21C
         {
             get
@@ -869,6 +872,9 @@ namespace magazyn.Logika.JPK.Model.Invoices.v4_0
                 this.p_22AField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool P_22ASpecified { get; set; }
 
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
         public string P_22B

@@ -692,9 +692,9 @@ namespace magazyn.Logika.eFaktury.KSeF.Adapters.v_2
                     newLine.P_12_Zal_15 = SB_1;
                 }
 
-                // Whether the mapping exists is checked by name. Once it does, every line gets
-                // KwotaAkcyzy, including lines whose value is read as 0.
-                if(Mapping.ContainsMapping("KwotaAkcyzy"))
+                // Only a column mapped to KwotaAkcyzy gives the lines the excise amount,
+                // including lines whose value is read as 0.
+                if(Mapping.IsColumnMapping("KwotaAkcyzy", out _))
                 {
                     newLine.KwotaAkcyzy = Mapping.GetValueDec(elem.ID, "KwotaAkcyzy");
                     newLine.KwotaAkcyzySpecified = true;
