@@ -1,6 +1,8 @@
 SELECT m.[IDMagazynu], m.[Nazwa] AS [NazwaMagazynu], t.[IDTowaru],
-    [dbo].[ItemOnStock](t.[IDTowaru]) AS [Stan], ROUND([dbo].[ItemAvgPurchasePrice](t.[IDTowaru], NULL), @DecimalPrec) AS [Cena]
-FROM [dbo].[Towar] s
-JOIN [dbo].[Towar] t ON t.[Nazwa] = s.[Nazwa] AND ISNULL(t.[KodKreskowy], '') = ISNULL(s.[KodKreskowy], '') AND ISNULL(t.[Archiwalny], 0) = 0
-JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = t.[IDMagazynu]
-WHERE s.[IDTowaru] = @IDTowaru
+    [dbo].[IloscTowaru](t.[IDTowaru], NULL, @Date, NULL) AS [Stan], ROUND([dbo].[ItemAvgPurchasePrice](t.[IDTowaru], NULL), @DecimalPrec) AS [Cena]
+FROM [dbo].[Magazyn] m
+JOIN [dbo].[UprawnieniaDoMagazynow] u ON u.[IDMagazynu] = m.[IDMagazynu] AND u.[IDUzytkownika] = @IDUzytkownika AND u.[Uprawniony] = 1
+LEFT JOIN (SELECT [IDMagazynu], MIN([IDTowaru]) AS [IDTowaru] FROM [dbo].[Towar]
+    WHERE [Nazwa] = @Nazwa AND ISNULL([KodKreskowy], '') = ISNULL(@KodKreskowy, '') AND [IDJednostkiMiary] = @IDJednostkiMiary AND ISNULL([Archiwalny], 0) = 0
+    GROUP BY [IDMagazynu]) t ON t.[IDMagazynu] = m.[IDMagazynu]
+WHERE ISNULL(m.[Hidden], 0) = 0

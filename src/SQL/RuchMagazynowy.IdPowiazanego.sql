@@ -1,1 +1,4 @@
-SELECT TOP 1 [IDRuchuMagazynowegoDo] FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoZ] = @IDRuchuMagazynowegoZ
+SELECT ISNULL((SELECT TOP 1 p.[IDRuchuMagazynowegoDo] FROM [dbo].[PrzesunieciaMM] p
+    JOIN [dbo].[RuchMagazynowy] d ON d.[IDRuchuMagazynowego] = p.[IDRuchuMagazynowegoDo]
+    JOIN [dbo].[RuchMagazynowy] s ON s.[IDRuchuMagazynowego] = p.[IDRuchuMagazynowegoZ]
+    WHERE p.[IDRuchuMagazynowegoZ] = @IDRuchuMagazynowegoZ AND d.[IDMagazynu] = s.[IDMagazynu]), @IDRuchuMagazynowegoZ)
