@@ -162,6 +162,17 @@ namespace magazyn.Formy.EdycjaElementów
             }
             if (!ValidateQuantity(m_srcArticleID, txtAmount, errorP))
                 return;
+            // The repriced amount is taken off the source item's stock on the document date; an
+            // edited line of another destination item has already taken its own amount.
+            decimal onStock = ArticlesDAO.Instance.OnStock(m_srcArticleID, m_documentDate);
+            if (m_elementID != -1 && m_dstArticleID != m_srcArticleID)
+                onStock += Math.Abs(m_dao.GetElement(m_elementID).Amount);
+            if (amount > onStock)
+            {
+                errorP.SetError(txtAmount, T.R("Nie możesz wydać takiej ilości, ponieważ w dniu") + " " + m_documentDate + " " +
+                    T.R("na stanie jest tylko") + " " + onStock.InteliFormat(Ustawienia.MiejscaIlosci));
+                return;
+            }
             if (!decimal.TryParse(txtSrcPrice.Text, out srcPrice))
             {
                 errorP.SetError(txtSrcPrice, T.R("Niepoprawna cena"));
