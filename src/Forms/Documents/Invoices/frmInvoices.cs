@@ -1753,6 +1753,9 @@ namespace magazyn.Forms.Documents.Invoices
                 return;
             }
 
+            // The chosen receipts are read before the printer window: a modal window disables the list, and
+            // its grid drops the selection when disabled (DynamicGridCtrl_EnabledChanged).
+            List<int> receipts = dgDocuments.GetSelectedRowsIDsInt();
             //okno wyboru drukarki (combo)
             frmComboInput frm = new frmComboInput(T.R("Wybór drukarki fiskalnej"), T.R("Proszę wybrać drukarkę fiskalną na której zostaną wydrukowane zaznaczone paragony."));
 
@@ -1773,7 +1776,7 @@ namespace magazyn.Forms.Documents.Invoices
                 int counter = 0;
                 List<string> alreadyPrinted = new List<string>(); //zachowaj log dokumentów, które już zostały wcześniej wydrukowane
 
-                foreach (int id in dgDocuments.GetSelectedRowsIDsInt())
+                foreach (int id in receipts)
                 {
                     Invoice doc = (Invoice)m_dao.GetDocument(id);
 
