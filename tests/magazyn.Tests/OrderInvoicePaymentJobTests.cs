@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using magazyn.Forms.Documents.Invoices;
+using magazyn.Forms.Documents.Orders;
+using magazyn.Forms.Documents.Payments;
+using magazyn.Forms.Utils;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.FiscalPrinters;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>Order, invoice and payment jobs (jobs.md §4, §5, §16) through their windows' own handlers.</summary>
+    [Collection("Database")]
+    public class OrderInvoicePaymentJobTests
+    {
+        public OrderInvoicePaymentJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        /// <summary>Runs the action while the windows it opens are answered: the printer choice with OK, message boxes with OK (their texts returned).</summary>
+        private static List<string> Answering(Action action)
+        {
+            var messages = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.OfType<MsgBox>().Where(f => f.Visible).ToList())
+                {
+                    messages.Add(box.Message);
+                    box.DialogResult = DialogResult.OK;
+                }
+                foreach (var combo in Application.OpenForms.OfType<frmComboInput>().Where(f => f.Visible).ToList())
+                    Session.Call(combo, "btnOK_Click", null, EventArgs.Empty);
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return messages;
+        }
+
+        private static void Load(Form form, Type declaring, string handler)
+        {
+            declaring.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        // §4 Orders from customers: the list and the list of chosen orders show the order
+        [Fact]
+        public void OrderListsShowTheOrder()
+        {
+            int zo = Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("ZO"), 2m);
+            using (var list = new frmOrders(RRM.ZamowienieOdOdbiorcy))
+            {
+                Load(list, typeof(frmOrders), "frmDocuments_Load");
+                Assert.NotNull(Session.RowWhere(Session.Rows(list, "dgDocuments"), "IDOrder", zo));
+            }
+            using (var chosen = new frmOrders(new List<int> { zo }, "ZO", RRM.ZamowienieOdOdbiorcy))
+                Assert.NotNull(Session.RowWhere(Session.Rows(chosen, "dgDocuments"), "IDOrder", zo));
+        }
+
+        // §4 WZ from a customer order (the list's Generuj › WZ): the lines keep the order's net price, not the delivery's
+        [Fact]
+        public void WzFromACustomerOrderTakesTheOrderPrice()
+        {
+            int item = Session.Item("ZO-WZ");
+            Session.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            int zo = Session.Order(RRM.ZamowienieOdOdbiorcy, item, 2m);
+            int wz = new OrderDAO().GenerateWZfromOrders(new List<int> { zo }, RRM.Sprzedaz, Ustawienia.IdUzytkownika, OrderDAO.GenerateWZfromOrdersFlags.CopyOnlyQtysToRealize);
+            Assert.Equal(10.00m, db.SqlDecQ("SELECT CenaJednostkowa FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new System.Data.SqlClient.SqlParameter("@ID", wz)));
+        }
+
+        // §5 Advance invoices, purchase invoices, receipt corrections: their editors open
+        [Fact]
+        public void AdvancePurchaseAndReceiptCorrectionEditorsOpen()
+        {
+            foreach (RRM type in new[] { RRM.FakturaZaliczkowa, RRM.FakturaZakupowa, RRM.KorektaParagonu })
+            {
+                int id = Session.Invoice(type, DateTime.Today, Session.Vat23, (Session.Item(), 1m, 10m));
+                using (var form = type == RRM.FakturaZakupowa ? new frmPurchaseInvoiceEdit(type, id, false) : new frmInvoiceEdit(type, id, false))
+                {
+                    Assert.Empty(Answering(() => Load(form, typeof(frmInvoiceEdit), "frmInvoiceEdit_Load")));
+                    Assert.EndsWith(Logika.Managers.DocumentTypeManager.Instance[type].Name, form.Text.TrimEnd(' ', '*'));
+                }
+            }
+        }
+
+        // §5 Sales invoices: a new invoice in the editor takes the number after the last saved one
+        [Fact]
+        public void NewInvoiceTakesTheNextNumber()
+        {
+            var numbers = new List<string>();
+            for (int i = 0; i < 2; i++)
+                using (var form = new frmInvoiceEdit(RRM.Faktura))
+                {
+                    Load(form, typeof(frmInvoiceEdit), "frmInvoiceEdit_Load");
+                    numbers.Add(Session.Field<TextBox>(form, "txtNumber").Text);
+                    DocumentDAOFactory.CreateDAO(RRM.Faktura).SetDocumentNumber(Session.Field<int>(form, "m_docID"), numbers[i]);
+                }
+            Assert.NotEqual(numbers[0], numbers[1]);
+        }
+
+        // §16 Kasa przyjmie › Dodaj with an invoice picked: the KP pays the invoice and stays in the warehouse's list
+        [Fact]
+        public void CashReceiptForAPickedInvoicePaysIt()
+        {
+            var invDao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 2m, 10m));
+            invDao.SetDocumentAccount(invoice, Session.Contractor());
+            using (var form = new frmCashDocEdit(RRM.KasaPrzyjmie, invoice))
+            {
+                Answering(() => Load(form, typeof(frmCashDocEdit), "frmCashDocEdit_Load"));
+                Assert.Equal(24.60m, Session.Field<Controls.LMTextBox>(form, "txtAmount").DecValue);
+                Assert.Empty(Answering(() => Session.Call(form, "btnSave_Click", null, EventArgs.Empty)));
+            }
+            Assert.True(invDao.IsPaid(invoice));
+            int kp = db.SqlIntQ("SELECT IDCashDocument FROM PaymentRelations WHERE IDInvoice = @ID", new System.Data.SqlClient.SqlParameter("@ID", invoice));
+            Assert.Equal(invDao.GetAccountID(invoice), ((CashDocDAO)DocumentDAOFactory.CreateDAO(RRM.KasaPrzyjmie)).GetAccountID(kp));
+            using (var list = new frmCashDocuments(RRM.KasaPrzyjmie))
+            {
+                Load(list, typeof(frmCashDocuments), "frmDocuments_Load");
+                Assert.NotNull(Session.RowWhere(Session.Rows(list, "dgDocuments"), "IDCashDocument", kp));
+            }
+        }
+
+        // §16 Ewidencja płatności: the contractor's row shows the value of its invoices
+        [Fact]
+        public void PaymentRecordsShowTheContractorsInvoiceValue()
+        {
+            var invDao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int contractor = Session.Contractor("Wartosc");
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 2m, 10m));
+            invDao.SetDocumentAccount(invoice, contractor);
+            invDao.SetDocumentNumber(invoice, Session.Unique("FV"));
+            using (var form = new frmPaymentRecords())
+            {
+                Load(form, typeof(frmPaymentRecords), "frmPaymentRecords_Load");
+                Session.Call(form, "ReloadAccounts");
+                var rows = Session.Rows(form, "dgAccounts");
+                Assert.Equal(24.60m, Convert.ToDecimal(Session.Cell(rows, Session.RowWhere(rows, "IDKontrahenta", contractor), "Wartość faktur")));
+            }
+        }
+
+        // §5 Paragony › Fiskalizuj: after the printer is chosen, the chosen receipt goes to the printer (here none answers)
+        [Fact]
+        public void FiscalizingHandsTheChosenReceiptToThePrinter()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Paragon);
+            int receipt = Session.Invoice(RRM.Paragon, DateTime.Now, Session.Vat23, (Session.Item(), 1m, 10m));
+            string number = Session.Unique("PAR");
+            dao.SetDocumentNumber(receipt, number);
+            db.SqlNonQueryQ("INSERT INTO FiscalPrinters (Name, ComputerName, Protocol, Com, BaudRate) VALUES (N'Kasa testowa', @M, 0, N'COM9', 9600)",
+                new System.Data.SqlClient.SqlParameter("@M", FiscalPrinterManager.Instance.MachineName));
+            bool fiscal = Ustawienia.UseFiscalPrintoutsOnReceipt;
+            Ustawienia.UseFiscalPrintoutsOnReceipt = true;
+            try
+            {
+                using (var list = new frmInvoices(RRM.Paragon))
+                {
+                    list.Show();
+                    Load(list, typeof(frmInvoices), "frmDocuments_Load");
+                    Session.Rows(list, "dgDocuments");
+                    Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(list, "dgDocuments").SelectRowWithID(receipt);
+                    Session.Rows(list, "dgDocuments");
+                    Application.DoEvents();
+                    var messages = Answering(() => Session.Call(list, "btnFiscalize_Click", null, EventArgs.Empty));
+                    Assert.Contains(messages, m => m.Contains(number));
+                }
+            }
+            finally
+            {
+                Ustawienia.UseFiscalPrintoutsOnReceipt = fiscal;
+                db.SqlNonQueryQ("DELETE FROM FiscalPrinters WHERE Name = N'Kasa testowa'");
+            }
+        }
+    }
+}
