@@ -2766,7 +2766,7 @@ INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue
 INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) SELECT (SELECT TOP 1 [IDMenu] FROM [dbo].[Menu] WHERE [Klasa] = N'frmMain' AND [Zmienna] = N'mainToolbar.Visible' ORDER BY [IDMenu]), N'Wyniki', N'frmMain', N'btnZysk.Visible', N'true', N'false', N'', 1;
 INSERT INTO [dbo].[Menu] ([IDRodzica], [Nazwa], [Klasa], [Zmienna], [WartoscTrue], [WartoscFalse], [Warunek], [Widocznosc]) SELECT (SELECT TOP 1 [IDMenu] FROM [dbo].[Menu] WHERE [Klasa] = N'frmMain' AND [Zmienna] = N'mainToolbar.Visible' ORDER BY [IDMenu]), N'Ustawienia', N'frmMain', N'btnUstawienia.Visible', N'true', N'false', N'', 1;
 
--- Document archiving (issue 23): dbo.DoArchiveData moves documents up to a date into the Archived_* tables.
+-- Document archiving (issue 23): dbo.DoArchiveData moves documents dated before a day into the Archived_* tables.
 -- Rows of @Table whose @KeyColumn is listed under @KeysGUID (Parameters.IntParam) moved to Archived_<@Table>,
 -- tagged with @ArchiveID: every column the two tables share (dedicated columns included) is copied.
 EXEC (N'CREATE PROCEDURE [dbo].[ArchiveRows] @Table nvarchar(128), @KeyColumn nvarchar(128), @KeysGUID nvarchar(50), @ArchiveID int
@@ -2794,9 +2794,9 @@ BEGIN
     EXEC sp_executesql @Sql, N''@ArchiveID int, @KeysGUID nvarchar(50)'', @ArchiveID, @KeysGUID;
 END');
 
--- Archives the documents dated up to @CutOffDate (the whole day). @Type is a bit mask: 1 warehouse documents,
+-- Archives the documents dated before @CutOffDate (the day itself stays, as the form asks). @Type is a bit mask: 1 warehouse documents,
 -- 2 orders and offers, 4 invoices. Warehouse documents: per warehouse an opening balance (BO, number @BoNumber/<archive>,
--- dated the next day) takes over what the archived receipts still hold, with their prices, batches, expiry dates,
+-- dated the cut-off day) takes over what the archived receipts still hold, with their prices, batches, expiry dates,
 -- locations and serial numbers, and the later issues taken from those receipts are pointed at its lines; then the
 -- documents with their lines, rental and assembly rows move to the archive. The relations of archived documents
 -- move to Archived_DocumentRelations. @ArchiveID: the new ArchiveData row.
@@ -2804,7 +2804,7 @@ EXEC (N'CREATE PROCEDURE [dbo].[DoArchiveData] @Type int, @CutOffDate datetime, 
 AS
 BEGIN
     DECLARE @End datetime, @Docs nvarchar(50), @Els nvarchar(50), @Keys nvarchar(50), @War int, @BO int, @Dlv int, @Left decimal(18,4), @NewEl int;
-    SET @End = DATEADD(day, DATEDIFF(day, 0, @CutOffDate) + 1, 0);
+    SET @End = DATEADD(day, DATEDIFF(day, 0, @CutOffDate), 0);
     SET @Docs = CAST(NEWID() AS nvarchar(50));
     SET @Els = CAST(NEWID() AS nvarchar(50));
     SET @Keys = CAST(NEWID() AS nvarchar(50));
@@ -5759,4 +5759,65 @@ BEGIN
 END');
 
 -- end of issues 18, 19 procedures
+-- Event log (Użytkownicy › Dziennik zdarzeń, Logs.Select.sql): each table frmLogs names records its inserts (Operation 0),
+-- updates (1) and deletes (2) into Logs with the session's CONTEXT_INFO (user, warehouse, computer; db.InjectContextInfo).
+-- One trigger a table, <Table>_Log, made from the row below: the Logs columns it fills, their values from x (the changed
+-- row: inserted, or deleted for a delete) and the columns of x (# stands for inserted/deleted). Param1 names the object,
+-- Param2-5 are what frmLogs describes for the table; the Kontrahent update marks the changed groups against deleted d.
+DECLARE @LogTables TABLE ([Table] nvarchar(128), [Key] nvarchar(128), [Params] nvarchar(max), [Vals] nvarchar(max), [Cols] nvarchar(max));
+INSERT INTO @LogTables ([Table], [Key], [Params], [Vals], [Cols]) VALUES
+(N'Assembly', N'IDAssembly', N'[Param1]', N'LEFT(x.[DocumentNumber], 255)', N'#.[IDAssembly], #.[DocumentNumber]'),
+(N'Biblioteka', N'IDBiblioteki', N'[Param1], [Param2]', N'LEFT(x.[NazwaBiblioteki], 255), LEFT(x.[KodBiblioteki], 255)', N'#.[IDBiblioteki], #.[NazwaBiblioteki], #.[KodBiblioteki]'),
+(N'Currencies', N'IDCurrency', N'[Param1], [Param2]', N'LEFT(x.[ShortName], 255), LEFT(x.[Name], 255)', N'#.[IDCurrency], #.[ShortName], #.[Name]'),
+(N'CurrencyRates', N'IDCurrencyRate', N'[Param1], [Param2], [Param3]', N'(SELECT TOP 1 s.[ShortName] FROM [dbo].[Currencies] s WHERE s.[IDCurrency] = x.[IDSrcCurrency]), (SELECT TOP 1 s.[ShortName] FROM [dbo].[Currencies] s WHERE s.[IDCurrency] = x.[IDDstCurrency]), CAST(x.[Rate] AS nvarchar(50))', N'#.[IDCurrencyRate], #.[IDSrcCurrency], #.[IDDstCurrency], #.[Rate]'),
+(N'DedicatedReports', N'IDDedicatedReport', N'[Param1]', N'LEFT(x.[Name], 255)', N'#.[IDDedicatedReport], #.[Name]'),
+(N'DiscountAccounts', N'IDDiscountAccount', N'[Param1], [Param2]', N'LEFT((SELECT TOP 1 s.[Name] FROM [dbo].[Discounts] s WHERE s.[IDDiscount] = x.[IDDiscount]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Kontrahent] s WHERE s.[IDKontrahenta] = x.[IDAccount]), 255)', N'#.[IDDiscountAccount], #.[IDDiscount], #.[IDAccount]'),
+(N'DiscountItems', N'IDDiscountItem', N'[Param1], [Param2]', N'LEFT((SELECT TOP 1 s.[Name] FROM [dbo].[Discounts] s WHERE s.[IDDiscount] = x.[IDDiscount]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Towar] s WHERE s.[IDTowaru] = x.[IDItem]), 255)', N'#.[IDDiscountItem], #.[IDDiscount], #.[IDItem]'),
+(N'Discounts', N'IDDiscount', N'[Param1], [Param2]', N'LEFT(x.[Name], 255), LEFT(x.[Number], 255)', N'#.[IDDiscount], #.[Name], #.[Number]'),
+(N'DiscountThresholds', N'IDDiscountThreshold', N'[Param1], [Param2], [Param3], [Param4]', N'LEFT((SELECT TOP 1 s.[Name] FROM [dbo].[Discounts] s WHERE s.[IDDiscount] = x.[IDDiscount]), 255), CAST(x.[ThresholdFloor] AS nvarchar(50)), CAST(x.[ThresholdCeil] AS nvarchar(50)), CAST(x.[DiscountValue] AS nvarchar(50))', N'#.[IDDiscountThreshold], #.[IDDiscount], #.[ThresholdFloor], #.[ThresholdCeil], #.[DiscountValue]'),
+(N'ElementBiblioteki', N'IDElementuBiblioteki', N'[Param1], [Param2], [Param3]', N'LEFT((SELECT TOP 1 s.[NazwaBiblioteki] FROM [dbo].[Biblioteka] s WHERE s.[IDBiblioteki] = x.[IDBiblioteki]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Towar] s WHERE s.[IDTowaru] = x.[IDTowaru]), 255), CAST(x.[Ilosc] AS nvarchar(50))', N'#.[IDElementuBiblioteki], #.[IDBiblioteki], #.[IDTowaru], #.[Ilosc]'),
+(N'ElementRuchuMagazynowego', N'IDElementuRuchuMagazynowego', N'[Param1], [Param2], [Param3], [Param4]', N'LEFT((SELECT TOP 1 s.[NrDokumentu] FROM [dbo].[RuchMagazynowy] s WHERE s.[IDRuchuMagazynowego] = x.[IDRuchuMagazynowego]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Towar] s WHERE s.[IDTowaru] = x.[IDTowaru]), 255), CAST(x.[Ilosc] AS nvarchar(50)), CAST(x.[CenaJednostkowa] AS nvarchar(50))', N'#.[IDElementuRuchuMagazynowego], #.[IDRuchuMagazynowego], #.[IDTowaru], #.[Ilosc], #.[CenaJednostkowa]'),
+(N'InvoiceLines', N'IDInvoiceLine', N'[Param1], [Param2], [Param3], [Param4], [Param5]', N'LEFT((SELECT TOP 1 s.[Number] FROM [dbo].[Invoices] s WHERE s.[IDInvoice] = x.[IDInvoice]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Towar] s WHERE s.[IDTowaru] = x.[IDItem]), 255), CAST(x.[Quantity] AS nvarchar(50)), CAST(x.[PriceNet] AS nvarchar(50)), CAST(x.[PriceGross] AS nvarchar(50))', N'#.[IDInvoiceLine], #.[IDInvoice], #.[IDItem], #.[Quantity], #.[PriceNet], #.[PriceGross]'),
+(N'Invoices', N'IDInvoice', N'[Param1], [Param2], [Param3], [Param4], [Param5]', N'LEFT(x.[Number], 255), CAST(x.[InvoiceStatus] AS nvarchar(50)), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Kontrahent] s WHERE s.[IDKontrahenta] = x.[IDAccount]), 255), CONVERT(nvarchar(19), x.[PaymentDate], 120), LEFT(x.[Remarks], 255)', N'#.[IDInvoice], #.[Number], #.[InvoiceStatus], #.[IDAccount], #.[PaymentDate], #.[Remarks]'),
+(N'Kontrahent', N'IDKontrahenta', N'[Param1], [Param2], [Param3], [Param4], [Param5]', N'LEFT(x.[Nazwa], 255), CASE WHEN x.[Op] = 1 AND (ISNULL(x.[Odbiorca], 0) <> ISNULL(d.[Odbiorca], 0) OR ISNULL(x.[Dostawca], 0) <> ISNULL(d.[Dostawca], 0) OR ISNULL(x.[Pracownik], 0) <> ISNULL(d.[Pracownik], 0)) THEN N''1'' END, CASE WHEN x.[Op] = 1 AND (ISNULL(x.[NIP], N'''') <> ISNULL(d.[NIP], N'''') OR ISNULL(x.[Regon], N'''') <> ISNULL(d.[Regon], N'''')) THEN N''1'' END, CASE WHEN x.[Op] = 1 AND (ISNULL(x.[Uwagi], N'''') <> ISNULL(d.[Uwagi], N'''') OR ISNULL(x.[NrKonta], N'''') <> ISNULL(d.[NrKonta], N'''')) THEN N''1'' END, CASE WHEN x.[Op] = 1 AND (ISNULL(x.[KodPocztowy], N'''') <> ISNULL(d.[KodPocztowy], N'''') OR ISNULL(x.[Miejscowosc], N'''') <> ISNULL(d.[Miejscowosc], N'''') OR ISNULL(x.[UlicaLokal], N'''') <> ISNULL(d.[UlicaLokal], N'''') OR ISNULL(x.[Telefon], N'''') <> ISNULL(d.[Telefon], N'''') OR ISNULL(x.[Email], N'''') <> ISNULL(d.[Email], N'''') OR ISNULL(x.[Fax], N'''') <> ISNULL(d.[Fax], N'''')) THEN N''1'' END', N'#.[IDKontrahenta], #.[Nazwa], #.[Odbiorca], #.[Dostawca], #.[Pracownik], #.[NIP], #.[Regon], #.[Uwagi], #.[NrKonta], #.[KodPocztowy], #.[Miejscowosc], #.[UlicaLokal], #.[Telefon], #.[Email], #.[Fax]'),
+(N'Magazyn', N'IDMagazynu', N'[Param1], [Param2]', N'LEFT(x.[Nazwa], 255), LEFT(x.[Symbol], 255)', N'#.[IDMagazynu], #.[Nazwa], #.[Symbol]'),
+(N'OrderLines', N'IDOrderLine', N'[Param1], [Param2], [Param3], [Param4], [Param5]', N'LEFT((SELECT TOP 1 s.[Number] FROM [dbo].[Orders] s WHERE s.[IDOrder] = x.[IDOrder]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Towar] s WHERE s.[IDTowaru] = x.[IDItem]), 255), CAST(x.[Quantity] AS nvarchar(50)), CAST(x.[PriceNet] AS nvarchar(50)), CAST(x.[PriceGross] AS nvarchar(50))', N'#.[IDOrderLine], #.[IDOrder], #.[IDItem], #.[Quantity], #.[PriceNet], #.[PriceGross]'),
+(N'Orders', N'IDOrder', N'[Param1], [Param2], [Param3], [Param4], [Param5]', N'LEFT(x.[Number], 255), CAST(x.[IDOrderStatus] AS nvarchar(50)), CONVERT(nvarchar(19), x.[Date], 120), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Kontrahent] s WHERE s.[IDKontrahenta] = x.[IDAccount]), 255), LEFT(x.[Remarks], 255)', N'#.[IDOrder], #.[Number], #.[IDOrderStatus], #.[Date], #.[IDAccount], #.[Remarks]'),
+(N'Rola', N'IDRoli', N'[Param1]', N'LEFT(x.[NazwaRoli], 255)', N'#.[IDRoli], #.[NazwaRoli]'),
+(N'RuchMagazynowy', N'IDRuchuMagazynowego', N'[Param1], [Param2], [Param3], [Param5]', N'LEFT(x.[NrDokumentu], 255), CONVERT(nvarchar(19), x.[Data], 120), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Kontrahent] s WHERE s.[IDKontrahenta] = x.[IDKontrahenta]), 255), LEFT(x.[Uwagi], 255)', N'#.[IDRuchuMagazynowego], #.[NrDokumentu], #.[Data], #.[IDKontrahenta], #.[Uwagi]'),
+(N'Szablony', N'IDSzablonu', N'[Param1]', N'LEFT(x.[NazwaSzablonu], 255)', N'#.[IDSzablonu], #.[NazwaSzablonu]'),
+(N'Towar', N'IDTowaru', N'[Param1], [Param2]', N'LEFT(x.[Nazwa], 255), LEFT(x.[KodKreskowy], 255)', N'#.[IDTowaru], #.[Nazwa], #.[KodKreskowy]'),
+(N'Uzytkownik', N'IDUzytkownika', N'[Param1], [Param2]', N'LEFT(x.[NazwaUzytkownika], 255), LEFT(x.[Login], 255)', N'#.[IDUzytkownika], #.[NazwaUzytkownika], #.[Login]'),
+(N'CashDocuments', N'IDCashDocument', N'[Param1], [Param2], [Param3], [Param5]', N'LEFT(x.[Number], 255), CONVERT(nvarchar(19), x.[Date], 120), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Kontrahent] s WHERE s.[IDKontrahenta] = x.[IDAccount]), 255), LEFT(x.[Remarks], 255)', N'#.[IDCashDocument], #.[Number], #.[Date], #.[IDAccount], #.[Remarks]'),
+(N'RentalDocumentLines', N'IDRentalDocumentLine', N'[Param2], [Param4], [Param5]', N'LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[Towar] s ON s.[IDTowaru] = e.[IDTowaru] WHERE e.[IDElementuRuchuMagazynowego] = x.[IDRelatedDocumentLine]), 255), CAST(x.[PriceNet] AS nvarchar(50)), CAST(x.[PriceGross] AS nvarchar(50))', N'#.[IDRentalDocumentLine], #.[IDRelatedDocumentLine], #.[PriceNet], #.[PriceGross]'),
+(N'RentalDocuments', N'IDRentalDocument', N'[Param1], [Param2], [Param3]', N'LEFT((SELECT TOP 1 s.[NrDokumentu] FROM [dbo].[RuchMagazynowy] s WHERE s.[IDRuchuMagazynowego] = x.[IDDocument]), 255), CONVERT(nvarchar(19), x.[IssuedDate], 120), CAST(x.[IDStatus] AS nvarchar(50))', N'#.[IDRentalDocument], #.[IDDocument], #.[IssuedDate], #.[IDStatus]'),
+(N'ReservationLines', N'IDReservationLine', N'[Param1], [Param2], [Param3]', N'LEFT((SELECT TOP 1 s.[Number] FROM [dbo].[Reservations] s WHERE s.[IDReservation] = x.[IDReservation]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Towar] s WHERE s.[IDTowaru] = x.[IDItem]), 255), CAST(x.[Quantity] AS nvarchar(50))', N'#.[IDReservationLine], #.[IDReservation], #.[IDItem], #.[Quantity]'),
+(N'Reservations', N'IDReservation', N'[Param1], [Param2], [Param3], [Param4], [Param5]', N'LEFT(x.[Number], 255), CONVERT(nvarchar(19), x.[Date], 120), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Kontrahent] s WHERE s.[IDKontrahenta] = x.[IDAccount]), 255), CASE WHEN x.[EndDate] IS NULL OR x.[EndDate] >= GETDATE() THEN N''1'' ELSE N''0'' END, LEFT(x.[Remarks], 255)', N'#.[IDReservation], #.[Number], #.[Date], #.[IDAccount], #.[EndDate], #.[Remarks]'),
+(N'WeightDocumentLines', N'IDWeightDocumentLine', N'[Param1], [Param2], [Param3]', N'LEFT((SELECT TOP 1 s.[Number] FROM [dbo].[WeightDocuments] s WHERE s.[IDWeightDocument] = x.[IDWeightDocument]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Towar] s WHERE s.[IDTowaru] = x.[IDItem]), 255), CAST(x.[Weight] AS nvarchar(50))', N'#.[IDWeightDocumentLine], #.[IDWeightDocument], #.[IDItem], #.[Weight]'),
+(N'WeightDocuments', N'IDWeightDocument', N'[Param1], [Param2], [Param3], [Param5]', N'LEFT(x.[Number], 255), CONVERT(nvarchar(19), x.[Date], 120), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Kontrahent] s WHERE s.[IDKontrahenta] = x.[IDAccount]), 255), LEFT(x.[Remarks], 255)', N'#.[IDWeightDocument], #.[Number], #.[Date], #.[IDAccount], #.[Remarks]'),
+(N'CustomDocumentLines', N'IDCustomDocumentLine', N'[Param1], [Param2], [Param3]', N'LEFT((SELECT TOP 1 s.[Number] FROM [dbo].[CustomDocuments] s WHERE s.[IDCustomDocument] = x.[IDCustomDocument]), 255), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Towar] s WHERE s.[IDTowaru] = x.[IDItem]), 255), CAST(x.[Quantity] AS nvarchar(50))', N'#.[IDCustomDocumentLine], #.[IDCustomDocument], #.[IDItem], #.[Quantity]'),
+(N'CustomDocuments', N'IDCustomDocument', N'[Param1], [Param2], [Param3], [Param5]', N'LEFT(x.[Number], 255), CONVERT(nvarchar(19), x.[Date], 120), LEFT((SELECT TOP 1 s.[Nazwa] FROM [dbo].[Kontrahent] s WHERE s.[IDKontrahenta] = x.[IDAccount]), 255), LEFT(x.[Remarks], 255)', N'#.[IDCustomDocument], #.[Number], #.[Date], #.[IDAccount], #.[Remarks]'),
+(N'WarehouseLocations', N'IDWarehouseLocation', N'[Param1], [Param2], [Param3], [Param4]', N'LEFT(x.[LocationName], 255), LEFT(x.[LocationCode], 255), CAST(x.[IsArchive] AS nvarchar(50)), CAST(x.[Prio] AS nvarchar(50))', N'#.[IDWarehouseLocation], #.[LocationName], #.[LocationCode], #.[IsArchive], #.[Prio]');
+DECLARE @LogTable nvarchar(128), @LogKey nvarchar(128), @LogParams nvarchar(max), @LogVals nvarchar(max), @LogCols nvarchar(max), @LogSql nvarchar(max);
+DECLARE curLogTriggers CURSOR LOCAL FOR SELECT [Table], [Key], [Params], [Vals], [Cols] FROM @LogTables;
+OPEN curLogTriggers;
+FETCH NEXT FROM curLogTriggers INTO @LogTable, @LogKey, @LogParams, @LogVals, @LogCols;
+WHILE @@FETCH_STATUS = 0
+BEGIN
+    SET @LogSql = N'CREATE TRIGGER [dbo].' + QUOTENAME(@LogTable + N'_Log') + N' ON [dbo].' + QUOTENAME(@LogTable) + N' AFTER INSERT, UPDATE, DELETE AS
+BEGIN
+    SET NOCOUNT ON;
+    INSERT INTO [dbo].[Logs] ([Date], [ContextInfo], [Table], [Operation], [ParamID], ' + @LogParams + N')
+    SELECT GETDATE(), CONTEXT_INFO(), N''' + @LogTable + N''', x.[Op], x.' + QUOTENAME(@LogKey) + N', ' + @LogVals + N'
+    FROM (SELECT CASE WHEN EXISTS (SELECT 1 FROM deleted d WHERE d.' + QUOTENAME(@LogKey) + N' = i.' + QUOTENAME(@LogKey) + N') THEN 1 ELSE 0 END AS [Op], ' + REPLACE(@LogCols, N'#.', N'i.') + N' FROM inserted i
+          UNION ALL
+          SELECT 2, ' + REPLACE(@LogCols, N'#.', N'd.') + N' FROM deleted d WHERE NOT EXISTS (SELECT 1 FROM inserted i WHERE i.' + QUOTENAME(@LogKey) + N' = d.' + QUOTENAME(@LogKey) + N')) x'
+        + CASE WHEN @LogTable = N'Kontrahent' THEN N' LEFT JOIN deleted d ON x.[Op] = 1 AND d.[IDKontrahenta] = x.[IDKontrahenta]' ELSE N'' END + N';
+END';
+    EXEC (@LogSql);
+    FETCH NEXT FROM curLogTriggers INTO @LogTable, @LogKey, @LogParams, @LogVals, @LogCols;
+END
+CLOSE curLogTriggers;
+DEALLOCATE curLogTriggers;
+
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')

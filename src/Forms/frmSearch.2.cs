@@ -441,7 +441,9 @@ namespace magazyn.Forms
             // The operator index and the active tab are saved in every mode, including the
             // accounts mode.
             SaveSettingInt("cmbArticleOperator", cmbArticleOperator.SelectedIndex);
-            Ustawienia.CurrentUser.UserSettings.SearchTabIndex = tabControl.SelectedIndex;
+            // No user is logged in after the connection settings change (IdUzytkownika -1): no one's tab to keep.
+            if (Ustawienia.CurrentUser != null)
+                Ustawienia.CurrentUser.UserSettings.SearchTabIndex = tabControl.SelectedIndex;
         }
 
         /// <summary>

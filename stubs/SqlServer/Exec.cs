@@ -126,6 +126,9 @@ public sealed partial class Exec
         // SQL Server reads "x" as a name only: an unknown one is an invalid column, not SQLite's string fallback (DQS)
         SQLitePCL.raw.sqlite3_db_config(c.Handle, 1013, 0, out _);
         SQLitePCL.raw.sqlite3_db_config(c.Handle, 1014, 0, out _);
+        // the WAL is the database's log file (sys.master_files): kept when the last connection closes, as SQL Server keeps its .ldf
+        int persist = 1;
+        sqlite3_file_control(c.Handle.DangerousGetHandle(), "main", 10 /* SQLITE_FCNTL_PERSIST_WAL */, ref persist);
         Functions.Register(c, x ?? new Exec(0));
         using var cmd = c.CreateCommand();
         cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=30000; PRAGMA foreign_keys=OFF;" +
@@ -135,6 +138,9 @@ public sealed partial class Exec
         cmd.ExecuteNonQuery();
         return c;
     }
+
+    [System.Runtime.InteropServices.DllImport("e_sqlite3")]
+    static extern int sqlite3_file_control(IntPtr db, string name, int op, ref int arg);
 
     public static void CreateDatabaseFile(string name)
     {

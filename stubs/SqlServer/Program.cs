@@ -1,5 +1,5 @@
 // SQL Server stand-in: a small TDS 7.4 server for the program's tests and for running it where no
-// Microsoft SQL Server can be had. It listens on 127.0.0.1 at the port given on the command line, speaks
+// Microsoft SQL Server can be had. It listens on 127.0.0.1 (and the machine's own addresses) at the port given, speaks
 // TDS 7.4 as Mono's System.Data.SqlClient expects (no encryption, SQL logins, any user and password),
 // parses the T-SQL with Microsoft.SqlServer.TransactSql.ScriptDom and keeps each database in an SQLite
 // file (<data folder>/<name>.db) through Microsoft.Data.Sqlite, running the statements translated.
@@ -28,6 +28,18 @@ static class Program
         var listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
         Console.WriteLine($"SQL Server stand-in listening on 127.0.0.1:{port}, data in {Server.DataDir}");
+        // also on the machine's own addresses, so that its name (Server mode of the connection dialog) reaches it
+        var own = new List<IPAddress>();
+        try { own.AddRange(Dns.GetHostAddresses(Dns.GetHostName()).Where(a => !a.Equals(IPAddress.Loopback))); } catch (SocketException) { }
+        foreach (var a in own.Distinct())
+            try { var l = new TcpListener(a, port); l.Start(); _ = Accept(l); Console.WriteLine($"  and on {a}:{port}"); }
+            catch (SocketException ex) { Console.WriteLine($"  not on {a}:{port}: {ex.Message}"); }
+        await Accept(listener);
+        return 0;
+    }
+
+    static async Task Accept(TcpListener listener)
+    {
         while (true)
         {
             var client = await listener.AcceptTcpClientAsync();

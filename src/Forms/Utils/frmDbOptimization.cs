@@ -35,8 +35,9 @@ namespace magazyn.Forms.Utils
     public DialogResult DoOptimize()
     {
       Thread t = new Thread( new ThreadStart( RunReindexingQuery ) );
-      t.Start();
       m_finished = false;
+      // Started once the dialog is shown: a fast script would otherwise end before the form has a handle.
+      Shown += delegate { t.Start(); };
       return ShowDialog();
     }
 
@@ -48,8 +49,9 @@ namespace magazyn.Forms.Utils
       this.Text = T.R( "Naprawa bazy danych" );
       lblText.Text = T.R( "Proszę czekać. Trwa naprawa i kontrola danych." );
       Thread t = new Thread( new ThreadStart( RunRepairDBQuery ) );
-      t.Start();
       m_finished = false;
+      // Started once the dialog is shown: a fast script would otherwise end before the form has a handle.
+      Shown += delegate { t.Start(); };
       return ShowDialog();
     }
 
@@ -185,6 +187,9 @@ namespace magazyn.Forms.Utils
       }
       else
       {
+        // m_finished must be set before DialogResult and Close(), otherwise the FormClosing handler
+        // (which setting DialogResult of a modal form raises under Mono) cancels this close.
+        m_finished = true;
         if( result )
         {
           DialogResult = DialogResult.OK;
@@ -193,9 +198,6 @@ namespace magazyn.Forms.Utils
         {
           DialogResult = DialogResult.Cancel;
         }
-        // m_finished must be set before Close(), otherwise the FormClosing handler cancels this
-        // close and the dialog never ends.
-        m_finished = true;
         Close();
       }
     }

@@ -1,0 +1,138 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using magazyn.Logika.DAO;
+using magazyn.Logika.DbUtils;
+using Xunit;
+using static magazyn.Tests.Session;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Maintenance jobs (jobs.md §19) run through frmMain's own menu handlers, their dialogs answered: optimise,
+    /// check and repair, backup in Server mode, the files of "send database", the event log and the archive cut-off.
+    /// </summary>
+    [Collection("Database")]
+    public class MaintenanceWindowJobTests
+    {
+        public MaintenanceWindowJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        [Fact]
+        public void OptimiseFromTheHelpMenuEndsWithSuccess()
+        {
+            using (var main = new frmMain())
+                Assert.Equal(new[] { "Optymalizacja bazy danych zakończona pomyślnie" },
+                    SettingsAndServiceJobTests.Answering(() => Call(main, "mnuDbOptimize_Click", main, EventArgs.Empty)));
+        }
+
+        [Fact]
+        public void CheckAndRepairFromTheHelpMenuEndsWithSuccess()
+        {
+            using (var main = new frmMain())
+                Assert.Contains("Naprawa bazy danych zakończona pomyślnie.",
+                    SettingsAndServiceJobTests.Answering(() => Call(main, "mnuKontrola_Click", main, EventArgs.Empty)));
+            SqlConnection.ClearAllPools();
+        }
+
+        /// <summary>
+        /// The connection dialog's Server mode names this computer (Data Source=machine,port): it reaches the
+        /// stand-in, the backup items show, and Program › Archiwizacja writes the copy into the chosen folder.
+        /// </summary>
+        [Fact]
+        public void ServerModeShowsBackupAndBacksUpIntoTheFolder()
+        {
+            string client = (string)Properties.Settings.Default["firmaConnectionString"];
+            var server = new SqlConnectionStringBuilder(client);
+            server.DataSource = Environment.MachineName + server.DataSource.Substring(server.DataSource.IndexOf(','));
+            string folder = Path.Combine(Path.GetTempPath(), Unique("kopia").Replace(' ', '_'));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Properties.Settings.Default["firmaConnectionString"] = server.ConnectionString;
+                Assert.Equal(NetworkSettingsModes.Server, UstawieniaSieci.GetNetworkSettingsMode());
+                Ustawienia.ZapiszUstawienie(folder, "ArchiwizacjaKatalog");
+                using (var main = new frmMain())
+                {
+                    main.UstawWidocznoscKontrolek();
+                    Assert.True(Field<ToolStripMenuItem>(main, "utwórzkopięDanychToolStripMenuItem").Available);
+                    Assert.True(Field<ToolStripMenuItem>(main, "przywróćBackupToolStripMenuItem").Available);
+                    var messages = SettingsAndServiceJobTests.Answering(() => Call(main, "utwórzkopięDanychToolStripMenuItem_Click", main, EventArgs.Empty));
+                    string file = Directory.GetFiles(folder, "*.bak").Single();
+                    Assert.Contains(file, messages.Single());
+                }
+            }
+            finally
+            {
+                Properties.Settings.Default["firmaConnectionString"] = client;
+                SqlConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SendDatabaseZipsTheFilesTheServerNames()
+        {
+            string[] zips = DatabaseManager.ExportDBFilesToArchive();
+            try
+            {
+                Assert.Equal(2, zips.Length);
+                Assert.All(zips, z => Assert.True(new FileInfo(z).Length > 0, z));
+            }
+            finally
+            {
+                foreach (string z in zips ?? new string[0])
+                    File.Delete(z);
+            }
+        }
+
+        /// <summary>An edited item and a saved document stand in Użytkownicy › Dziennik zdarzeń with the user and warehouse.</summary>
+        [Fact]
+        public void EventLogShowsTheEditedItemAndTheSavedDocument()
+        {
+            int item = Item("Dziennik");
+            ArticlesDAO.Instance.SetArticleName(item, Unique("Zmieniony"));
+            int doc = Document(RRM.Dostawa, DateTime.Now, 0, (item, 2m, 3m));
+            using (var form = new Forms.Reports.frmLogs())
+            {
+                var dates = Field<Controls.TreeDateSelectors.ucDrzewoDat>(form, "treDates");
+                dates.DataOd = DateTime.Today.AddDays(-1);
+                dates.DataDo = DateTime.Today.AddDays(2);
+                Call(form, "ReloadData", false);
+                var rows = Rows(form, "dgElements");
+                Func<string, int, string, object[]> row = (obj, id, op) => rows.Rows.Single(r => Equals(Cell(rows, r, "Obiekt"), T.R(obj))
+                    && Convert.ToString(Cell(rows, r, "ID")) == id.ToString() && Equals(Cell(rows, r, "Operacja"), op));
+                object[] edited = row("Towar", item, "Modyfikacja"), saved = row("Dokument", doc, "Utworzenie");
+                Assert.Equal(ArticlesDAO.Instance.GetArticleName(item), Cell(rows, edited, "Parametr 1"));
+                foreach (object[] r in new[] { edited, saved, row("Element dokumentu", db.SqlIntQ("SELECT MAX(IDElementuRuchuMagazynowego) FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", doc)), "Utworzenie") })
+                {
+                    Assert.Equal("Administrator", Convert.ToString(Cell(rows, r, "Użytkownik")));
+                    Assert.Equal(Magazyny.AktualnyMagazyn.Nazwa, Convert.ToString(Cell(rows, r, "Magazyn")));
+                }
+            }
+        }
+
+        [Fact]
+        public void ArchivingKeepsDocumentsOfTheCutOffDay()
+        {
+            int before = Invoice(RRM.Faktura, new DateTime(2000, 12, 31, 12, 0, 0), Vat23, (Item("Archiwum"), 1m, 10m));
+            int onTheDay = Invoice(RRM.Faktura, new DateTime(2001, 1, 1, 12, 0, 0), Vat23, (Item("Dzien"), 1m, 10m));
+            using (var main = new frmMain())
+                SettingsAndServiceJobTests.Answering(() => Call(main, "mnuArchivizeDocuments_Click", main, EventArgs.Empty), answer: f =>
+                {
+                    if (!(f is Forms.Documents.Archive.frmArchivizeDocuments)) return false;
+                    Field<DateTimePicker>(f, "dtpCutOffDate").Value = new DateTime(2001, 1, 1);
+                    Field<CheckBox>(f, "chkWarehouse").Checked = Field<CheckBox>(f, "chkOrders").Checked = false;
+                    Field<CheckBox>(f, "chkInvoices").Checked = true;
+                    Field<Button>(f, "btnOK").PerformClick();
+                    return true;
+                });
+            Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM Invoices WHERE IDInvoice = @I", new SqlParameter("@I", before)));
+            Assert.Equal(1, db.SqlIntQ("SELECT COUNT(*) FROM Invoices WHERE IDInvoice = @I", new SqlParameter("@I", onTheDay)));
+        }
+    }
+}
