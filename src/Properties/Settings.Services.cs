@@ -15,5 +15,29 @@ namespace magazyn.Properties {
                 return ((string)(this["ViesApiUrl"]));
             }
         }
+
+        /// <summary>
+        /// The maker's mail server, through which error reports and database copies go (SendMail).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(magazyn.Logika.Mail.SendMail.SMTP_SERVER)]
+        public string MakerSmtpServer {
+            get {
+                return ((string)(this["MakerSmtpServer"]));
+            }
+        }
+
+        /// <summary>
+        /// The port of the maker's mail server.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("2525")]
+        public int MakerSmtpPort {
+            get {
+                return ((int)(this["MakerSmtpPort"]));
+            }
+        }
     }
 }

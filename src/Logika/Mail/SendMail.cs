@@ -16,7 +16,8 @@ namespace magazyn.Logika.Mail
   {    
 
     private const string SENDER = "errors@mailer.example";
-    private const string SMTP_SERVER = "mail.mailer.example";
+    // today's server and port: the defaults of the settings MakerSmtpServer and MakerSmtpPort, which the route uses
+    internal const string SMTP_SERVER = "mail.mailer.example";
     private const int PORT = 2525;
     private const bool SSL = false;
     private const string LOGIN = "errors@mailer.example";
@@ -59,7 +60,7 @@ namespace magazyn.Logika.Mail
       _mailMessage.ReplyToList.Add(new MailAddress(senderMail));
       _mailMessage.Sender = new MailAddress(senderMail);
 
-      m_smtpClient = new SmtpClient(SMTP_SERVER, PORT);
+      m_smtpClient = new SmtpClient(Properties.Settings.Default.MakerSmtpServer, Properties.Settings.Default.MakerSmtpPort);
       m_smtpClient.EnableSsl = SSL;
       m_smtpClient.Credentials = new NetworkCredential(LOGIN, PASS);
       m_smtpClient.SendCompleted += new SendCompletedEventHandler(smtpClient_SendCompleted);
@@ -164,7 +165,7 @@ namespace magazyn.Logika.Mail
           _mailMessage.ReplyToList.Add(new MailAddress(senderMail));
           _mailMessage.Sender = new MailAddress(senderMail);
 
-          SmtpClient m_smtpClient = new SmtpClient(SMTP_SERVER, PORT);
+          SmtpClient m_smtpClient = new SmtpClient(Properties.Settings.Default.MakerSmtpServer, Properties.Settings.Default.MakerSmtpPort);
           m_smtpClient.EnableSsl = SSL;
           m_smtpClient.Credentials = new NetworkCredential(LOGIN, PASS);
           m_smtpClient.Send(_mailMessage);
