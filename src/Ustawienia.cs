@@ -16,18 +16,18 @@ namespace magazyn
     public static class Ustawienia
     {
         // Current default endpoint address
-        private const string TEST_PEF_AUTH_API_URL = "https://api-int-integrator.lab.brokerinfinite.efaktura.gov.pl";
+        internal const string TEST_PEF_AUTH_API_URL = "https://api-int-integrator.lab.brokerinfinite.efaktura.gov.pl";
         /// <summary>
         /// The API base is derived by appending the version path to the auth host, so changing a
         /// host updates both URLs.
         /// </summary>
         private const string TEST_PEF_API_URL = TEST_PEF_AUTH_API_URL + "/api/v1";
-        private const string PEF_AUTH_API_URL = "https://api-int.brokerinfinite.efaktura.gov.pl";
+        internal const string PEF_AUTH_API_URL = "https://api-int.brokerinfinite.efaktura.gov.pl";
         private const string PEF_API_URL = PEF_AUTH_API_URL + "/api/v1";
         // Current broker address
-        private const string TEST_PEFEXPERT_AUTH_API_URL = "https://api.int-brokerpefexpert.efaktura.gov.pl";
+        internal const string TEST_PEFEXPERT_AUTH_API_URL = "https://api.int-brokerpefexpert.efaktura.gov.pl";
         private const string TEST_PEFEXPERT_API_URL = TEST_PEFEXPERT_AUTH_API_URL + "/api/v1";
-        private const string PEFEXPERT_AUTH_API_URL = "https://api.brokerpefexpert.efaktura.gov.pl";
+        internal const string PEFEXPERT_AUTH_API_URL = "https://api.brokerpefexpert.efaktura.gov.pl";
         private const string PEFEXPERT_API_URL = PEFEXPERT_AUTH_API_URL + "/api/v1";
 
         // KSeF
@@ -46,10 +46,10 @@ namespace magazyn
                 switch (PefBroker)
                 {
                     case PefBrokers.Infinite:
-                        return PefUseTestServer ? TEST_PEF_AUTH_API_URL : PEF_AUTH_API_URL;
+                        return PefUseTestServer ? Properties.Settings.Default.PefInfiniteTestAuthUrl : Properties.Settings.Default.PefInfiniteAuthUrl;
 
                     default:
-                        return PefUseTestServer ? TEST_PEFEXPERT_AUTH_API_URL : PEFEXPERT_AUTH_API_URL;
+                        return PefUseTestServer ? Properties.Settings.Default.PefExpertTestAuthUrl : Properties.Settings.Default.PefExpertAuthUrl;
                 }
             }
         }
@@ -65,10 +65,10 @@ namespace magazyn
                 switch (PefBroker)
                 {
                     case PefBrokers.Infinite:
-                        return PefUseTestServer ? TEST_PEF_API_URL : PEF_API_URL;
+                        return PefUseTestServer ? Properties.Settings.Default.PefInfiniteTestAuthUrl + "/api/v1" : Properties.Settings.Default.PefInfiniteAuthUrl + "/api/v1";
 
                     default:
-                        return PefUseTestServer ? TEST_PEFEXPERT_API_URL : PEFEXPERT_API_URL;
+                        return PefUseTestServer ? Properties.Settings.Default.PefExpertTestAuthUrl + "/api/v1" : Properties.Settings.Default.PefExpertAuthUrl + "/api/v1";
                 }
             }
         }
@@ -82,12 +82,12 @@ namespace magazyn
             get
             {
                 if (KsefUseDemoServer)
-                    return KSEF_DEMO_API_URL;
+                    return Properties.Settings.Default.KsefDemoApiUrl;
 
                 if (KsefUseTestServer)
-                    return KSEF_TEST_API_URL;
+                    return Properties.Settings.Default.KsefTestApiUrl;
 
-                return KSEF_PROD_API_URL;
+                return Properties.Settings.Default.KsefProdApiUrl;
             }
         }
 

@@ -15,5 +15,89 @@ namespace magazyn.Properties {
                 return ((string)(this["ViesApiUrl"]));
             }
         }
+
+        /// <summary>
+        /// KSeF API of the test environment (E-faktury tab: test server).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(Ustawienia.KSEF_TEST_API_URL)]
+        public string KsefTestApiUrl {
+            get {
+                return ((string)(this["KsefTestApiUrl"]));
+            }
+        }
+
+        /// <summary>
+        /// KSeF API of the demo environment.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(Ustawienia.KSEF_DEMO_API_URL)]
+        public string KsefDemoApiUrl {
+            get {
+                return ((string)(this["KsefDemoApiUrl"]));
+            }
+        }
+
+        /// <summary>
+        /// KSeF API of the production environment.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(Ustawienia.KSEF_PROD_API_URL)]
+        public string KsefProdApiUrl {
+            get {
+                return ((string)(this["KsefProdApiUrl"]));
+            }
+        }
+
+        /// <summary>
+        /// PEF broker Infinite, test server; its API is this address plus /api/v1.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(Ustawienia.TEST_PEF_AUTH_API_URL)]
+        public string PefInfiniteTestAuthUrl {
+            get {
+                return ((string)(this["PefInfiniteTestAuthUrl"]));
+            }
+        }
+
+        /// <summary>
+        /// PEF broker Infinite; its API is this address plus /api/v1.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(Ustawienia.PEF_AUTH_API_URL)]
+        public string PefInfiniteAuthUrl {
+            get {
+                return ((string)(this["PefInfiniteAuthUrl"]));
+            }
+        }
+
+        /// <summary>
+        /// PEF broker PEFexpert, test server; its API is this address plus /api/v1.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(Ustawienia.TEST_PEFEXPERT_AUTH_API_URL)]
+        public string PefExpertTestAuthUrl {
+            get {
+                return ((string)(this["PefExpertTestAuthUrl"]));
+            }
+        }
+
+        /// <summary>
+        /// PEF broker PEFexpert; its API is this address plus /api/v1.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(Ustawienia.PEFEXPERT_AUTH_API_URL)]
+        public string PefExpertAuthUrl {
+            get {
+                return ((string)(this["PefExpertAuthUrl"]));
+            }
+        }
     }
 }

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.eFaktury.KSeF;
+using magazyn.Logika.eFaktury.KSeF.Mapping;
+using magazyn.Logika.eFaktury.PEF.Model;
+using magazyn.Logika.Model;
+using magazyn.Logika.Model.Documents.Invoices;
+using magazyn.Logika.PEF;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Sending invoices to KSeF and sharing them in PEF (jobs.md §6) through the program's service classes as the
+    /// invoice list's buttons call them, against the e-invoicing stand-in (tests/run, MAGAZYN_EINVOICING_PORT),
+    /// with the company's data saved as the settings window saves them.
+    /// </summary>
+    [Collection("Database")]
+    public class KsefPefJobTests
+    {
+        const string CompanyNip = "1234563218", BuyerNip = "5260250274";
+        static readonly string StandIn = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("MAGAZYN_EINVOICING_PORT") ?? "14340");
+        readonly InvoiceDAO m_dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+
+        public KsefPefJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+            Contractor firm = ContractorDAO.Instance.GetFirm();
+            firm.Nip = CompanyNip;
+            firm.Regon = "123456785";
+            firm.City = "Kraków";
+            firm.Code = "30-001";
+            firm.StreetAddr = "Rynek 1";
+            firm.CountryID = CountryDAO.Instance.GetIdForCode("PL");
+            Ustawienia.Firm = firm;
+            Ustawienia.ZapiszDaneFirmy();
+        }
+
+        /// <summary>Today's numbered sales invoice of the company for a buyer with a NIP and country: 2 x 10.00 net at 23%.</summary>
+        int NewInvoice()
+        {
+            int id = m_dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, InvoiceAlgorithms.Netto);
+            int buyer = ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Nabywca"), "Warszawa", "00-001", "Prosta 2", BuyerNip, "123456785", null);
+            ContractorDAO.Instance.SetCountryID(buyer, "PL");
+            m_dao.SetDocumentAccount(id, buyer);
+            int company = ContractorDAO.Instance.GetMainCompanyAccountID(false);
+            m_dao.SetCompanyID(id, company);
+            m_dao.SetDocumentNumber(id, magazyn.Logika.NumberGenerators.DocumentNumeration.DocumentNumberManager.Instance.GenerateNumber(RRM.Faktura, company));
+            Session.InvoiceLine(m_dao, id, Session.Item("eFaktura"), 2, 10.00m, 12.30m);
+            return id;
+        }
+
+        /// <summary>
+        /// Wyślij do KSeF for two invoices opens a session with the company's token, the session's status gives each
+        /// its KSeF number and the UPO of the closed session lists both; an invoice whose XML breaks the FA(2) schema
+        /// (as the send wizard may hand it on) is refused with the stand-in's reason.
+        /// </summary>
+        [Fact]
+        public async Task KsefNumbersAndUpoForTwoInvoicesAndAnInvalidOneRefused()
+        {
+            Properties.Settings.Default["KsefTestApiUrl"] = StandIn + "/ksef-test/api";
+            Ustawienia.KsefUseTestServer = true;
+            Ustawienia.KsefUseDemoServer = false;
+            Ustawienia.KsefToken = Guid.NewGuid().ToString("N");
+            KsefService.ClearInstances();
+            var errors = new List<Exception>();
+            var sent = new List<Invoice>();
+            foreach (int id in new[] { NewInvoice(), NewInvoice() })
+            {
+                var invoice = (Invoice)m_dao.GetDocument(id);
+                Invoice done = await KsefService.GetInstance(invoice.CompanyID).SendInvoice(invoice, errors.Add);
+                Assert.True(m_dao.PersistKsefData(done));
+                sent.Add(done);
+            }
+            Assert.Empty(errors);
+            KsefService service = KsefService.GetInstance(sent[0].CompanyID);
+            string session = sent[0].KsefSessionReferenceNumber;
+            Assert.Equal(session, sent[1].KsefSessionReferenceNumber);
+
+            var wrong = (Invoice)m_dao.GetDocument(NewInvoice());
+            string xml = new magazyn.Logika.eFaktury.KSeF.Adapters.v_2.InvoiceAdapter(wrong.ID, new KsefMapping()).ToKsefInvoiceXML((m, e) => errors.Add(e));
+            wrong = await service.SendInvoice(xml.Replace("<P_15>", "<P_15>x"), wrong, errors.Add);
+            wrong = await service.CheckInvoiceStatus(wrong, errors.Add);
+            Assert.Equal(InvoiceKsefStatuses.Rejected, wrong.KsefStatus);
+            Assert.Contains("P_15", wrong.KsefError);
+
+            List<Invoice> accepted = await service.CheckSessionStatus(session, sent, errors.Add);
+            Assert.Equal(2, accepted.Count);
+            Assert.All(accepted, i => Assert.Equal(InvoiceKsefStatuses.Accepted, i.KsefStatus));
+            Assert.All(accepted, i => Assert.StartsWith(CompanyNip + "-" + DateTime.UtcNow.ToString("yyyyMMdd") + "-", i.KsefNumber));
+            string upo = await service.FetchUPO(session, errors.Add);
+            Assert.Empty(errors);
+            Assert.All(accepted, i => Assert.Contains(i.KsefNumber, upo));
+            Assert.DoesNotContain(wrong.Number, upo);
+        }
+
+        /// <summary>
+        /// Udostępnij w PEF sends the invoice to the buyer's NIP; the buyer, a participant of the broker, gets the
+        /// document in its queue, reads it into a purchase invoice and confirms it, which the sender hears of.
+        /// </summary>
+        [Fact]
+        public async Task PefInvoiceReachesTheBuyerAndIsReadIntoAPurchaseInvoice()
+        {
+            Properties.Settings.Default["PefInfiniteTestAuthUrl"] = StandIn + "/pef-infinite-test";
+            Ustawienia.PefBroker = PefBrokers.Infinite;
+            Ustawienia.PefUseTestServer = true;
+            Func<string, Task<List<PefMessage>>> signIn = async nip =>
+            {
+                PefService.Instance.ClearAuthorization();
+                Ustawienia.PefLogin = nip;
+                Ustawienia.PefPass = "haslo " + nip;
+                return await PefService.Instance.GetPendingMessages();
+            };
+            await signIn(BuyerNip);
+            await signIn(CompanyNip);
+            int invoice = NewInvoice();
+            string document = await PefService.Instance.PostInvoice(invoice);
+            Assert.Equal(invoice, m_dao.GetDocWithPefID(document));
+
+            List<PefMessage> received = await signIn(BuyerNip);
+            Assert.Contains(received, m => m.MessageType == PefMessageTypes.DocumentReceived && m.PefDocumentId == document);
+            Invoice purchase = await PefService.Instance.GetDocument(document, Magazyny.AktualnyMagazyn.Id);
+            Assert.Equal(m_dao.GetNumber(invoice), purchase.Number);
+            Assert.Equal(24.60m, m_dao.GetGrossValue(purchase.ID, InvoiceValueTypes.Absolut));
+
+            List<PefMessage> told = new List<PefMessage>();
+            for (int i = 0; i < 50 && !told.Any(m => m.Message.Contains("Odczytany")); i++)
+            {
+                await Task.Delay(200);
+                told.AddRange(await signIn(CompanyNip));
+            }
+            Assert.Contains(told, m => m.PefDocumentId == document && m.Message.Contains("Odczytany"));
+        }
+    }
+}
