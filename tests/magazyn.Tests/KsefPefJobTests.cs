@@ -40,7 +40,7 @@ namespace magazyn.Tests
             Ustawienia.ZapiszDaneFirmy();
         }
 
-        /// <summary>Today's numbered sales invoice of the company for a buyer with a NIP and country: 2 x 10.00 net at 23%.</summary>
+        /// <summary>Today's sales invoice (a number outside the numbering, whose gaps another test reads) of the company for a buyer with a NIP and country: 2 x 10.00 net at 23%.</summary>
         int NewInvoice()
         {
             int id = m_dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, InvoiceAlgorithms.Netto);
@@ -49,7 +49,7 @@ namespace magazyn.Tests
             m_dao.SetDocumentAccount(id, buyer);
             int company = ContractorDAO.Instance.GetMainCompanyAccountID(false);
             m_dao.SetCompanyID(id, company);
-            m_dao.SetDocumentNumber(id, magazyn.Logika.NumberGenerators.DocumentNumeration.DocumentNumberManager.Instance.GenerateNumber(RRM.Faktura, company));
+            m_dao.SetDocumentNumber(id, Session.Unique("FV e"));
             Session.InvoiceLine(m_dao, id, Session.Item("eFaktura"), 2, 10.00m, 12.30m);
             return id;
         }
