@@ -81,8 +81,9 @@ class Reply
 /// <summary>
 /// KSeF: a challenge per request, a session per InitToken (the token, decrypted with the private half of the key
 /// pair whose public half the program ships in Keys/KSeF, must carry the challenge's time and stays bound to the
-/// NIP it first opened a session for), invoices checked against the FA(2) schema and given KSeF numbers, the
-/// statuses of invoices and sessions, and a UPO once a session is terminated.
+/// NIP it first opened a session for), invoices checked against the FA(2) schema, the session's NIP and the
+/// seller's earlier numbers and given KSeF numbers, the statuses of invoices and sessions, and a UPO once a
+/// session is terminated.
 /// </summary>
 class Ksef
 {
@@ -108,6 +109,7 @@ class Ksef
     readonly ConcurrentDictionary<string, (string nip, DateTimeOffset time)> m_challenges = new();
     readonly ConcurrentDictionary<string, Session> m_sessions = new();
     readonly ConcurrentDictionary<string, string> m_tokenOwners = new();
+    readonly HashSet<string> m_accepted = new HashSet<string>();
     readonly object m_lock = new object();
 
     public Ksef(string privateKey, string schemaFile)
@@ -286,6 +288,11 @@ class Ksef
         {
             element.Code = 410;
             element.Description = "Nieprawidłowy NIP sprzedawcy " + seller + ": sesja otwarta w kontekście " + session.Nip + ".";
+        }
+        else if (!m_accepted.Add(seller + "|" + element.InvoiceNumber))
+        {
+            element.Code = 440;
+            element.Description = "Duplikat faktury: numer " + element.InvoiceNumber + " sprzedawcy " + seller + " jest już w KSeF.";
         }
         else
         {

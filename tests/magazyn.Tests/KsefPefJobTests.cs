@@ -56,7 +56,7 @@ namespace magazyn.Tests
 
         /// <summary>
         /// Wyślij do KSeF for two invoices opens a session with the company's token, the session's status gives each
-        /// its KSeF number and the UPO of the closed session lists both; an invoice whose XML breaks the FA(2) schema
+        /// its KSeF number and the UPO asked for the invoices' session (as Pobierz UPO does) lists both; an invoice whose XML breaks the FA(2) schema
         /// (as the send wizard may hand it on) is refused with the stand-in's reason.
         /// </summary>
         [Fact]
@@ -92,8 +92,10 @@ namespace magazyn.Tests
             Assert.Equal(2, accepted.Count);
             Assert.All(accepted, i => Assert.Equal(InvoiceKsefStatuses.Accepted, i.KsefStatus));
             Assert.All(accepted, i => Assert.StartsWith(CompanyNip + "-" + DateTime.UtcNow.ToString("yyyyMMdd") + "-", i.KsefNumber));
+            Assert.Equal(new[] { session }, m_dao.GetNotUPOsKsefSessions(sent.Select(i => i.ID).ToList()));
             string upo = await service.FetchUPO(session, errors.Add);
             Assert.Empty(errors);
+            Assert.True(m_dao.SaveUPOSafe(session, upo));
             Assert.All(accepted, i => Assert.Contains(i.KsefNumber, upo));
             Assert.DoesNotContain(wrong.Number, upo);
         }

@@ -2759,7 +2759,7 @@ namespace magazyn.Logika.DAO.Documents
 
 			// IDs are spliced into the query text; an empty list returns early, because the
 			// resulting query would be invalid.
-			var query = db.R("Invoices.GetNotUPOsKsefSessions.sql").Replace("@IDs", ids.ToString());
+			var query = db.R("Invoices.GetNotUPOsKsefSessions.sql").Replace("@IDs", ListHelper.ToString(ids));
 			return db.SelectStringListQ(query, "KsefSessionReferenceNumber");
 		}
 
