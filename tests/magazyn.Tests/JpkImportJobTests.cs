@@ -73,7 +73,7 @@ namespace magazyn.Tests
         /// <summary>
         /// Raporty › JPK Faktury's mapping (as its window sets it up) writes a sales invoice; the file, with the buyer
         /// renamed, with a NIP the program doesn't know, is read by Dokumenty › Import faktur z JPK, which creates the
-        /// contractor with its NIP and country and the invoice.
+        /// contractor with its NIP, town and country, and the invoice.
         /// </summary>
         [Fact]
         public void JpkFaFileIsImportedWithANewContractor()
@@ -133,11 +133,12 @@ namespace magazyn.Tests
             });
             Directory.Delete(dir, true);
             Assert.Equal(new[] { "Utworzono 1 dokumentów." }, messages);
-            var row = Session.Query("SELECT k.NIP, kr.Kod, i.IDInvoice FROM dbo.Invoices i JOIN dbo.Kontrahent k ON k.IDKontrahenta = i.IDAccount "
+            var row = Session.Query("SELECT k.NIP, kr.Kod, k.Miejscowosc, i.IDInvoice FROM dbo.Invoices i JOIN dbo.Kontrahent k ON k.IDKontrahenta = i.IDAccount "
                 + "LEFT JOIN dbo.Kraj kr ON kr.IDKraju = k.IDKraju WHERE i.Number = @N AND k.Nazwa = @Name",
                 new SqlParameter("@N", number), new SqlParameter("@Name", name)).Rows.Cast<System.Data.DataRow>().Single();
             Assert.Equal(nip, row["NIP"]);
             Assert.Equal("PL", row["Kod"]);
+            Assert.Equal("Kraków", row["Miejscowosc"]);
             Assert.Equal(24.60m, dao.GetGrossValue((int)row["IDInvoice"], InvoiceValueTypes.Absolut));
         }
             /// <summary>

@@ -585,14 +585,14 @@ namespace magazyn.Logika.JPK.Import
                     // The first two flags depend on ImportAsSellRecord, so a purchase import
                     // creates the contractor with the opposite pair of flags to a sales import.
                     contractorID = ContractorDAO.Instance.CreateContractor(!ImportAsSellRecord, ImportAsSellRecord,
-                        false, nazwaKontrahenta, ulica, miejscowosc, kod, nip, "", "Utworzono automatycznie podczas importu z JPK_FA");
+                        false, nazwaKontrahenta, miejscowosc, kod, ulica, nip, "", "Utworzono automatycznie podczas importu z JPK_FA");
                 }
                 else
                 {
                     // If the address cannot be parsed, the whole text goes in as the street, cut
                     // to 50 characters.
                     contractorID = ContractorDAO.Instance.CreateContractor(!ImportAsSellRecord, ImportAsSellRecord,
-                        false, nazwaKontrahenta, Str.TrimLength(adres, 50), "", "", nip, "", "Utworzono automatycznie podczas importu z JPK_FA");
+                        false, nazwaKontrahenta, "", "", Str.TrimLength(adres, 50), nip, "", "Utworzono automatycznie podczas importu z JPK_FA");
                 }
                 if (contractorID == -1)
                 {
