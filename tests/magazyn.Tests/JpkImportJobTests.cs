@@ -87,17 +87,16 @@ namespace magazyn.Tests
             var invoice = new Invoice { ID = id, Type = RRM.Faktura };
             dao.FillDocument(invoice);
 
-            var jpk = new Inv.JPK { Naglowek = new Inv.JPKNaglowek(), Podmiot1 = new Inv.JPKPodmiot1() };
-            jpk.Podmiot1.IdentyfikatorPodmiotu = new Inv.TIdentyfikatorOsobyNiefizycznej1 { NIP = "1234563218", PelnaNazwa = "Firma" };
-            jpk.Podmiot1.AdresPodmiotu = new Inv.TAdresPolski1();
-            jpk.Naglowek.DataOd = DateTime.Today;
-            jpk.Naglowek.DataDo = DateTime.Today.AddDays(1).AddMilliseconds(-3);
-            jpk.Naglowek.KodFormularza = new Inv.TNaglowekKodFormularza { Value = Inv.TKodFormularza.JPK_FA };
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             using (var wizard = new frmJPKInvoicesWizard())
             {
                 Session.Call(wizard, "frmJPKInvoicesWizard_Load", wizard, EventArgs.Empty);
+                var jpk = Session.Field<Inv.JPK>(wizard, "m_jpk");
+                jpk.Podmiot1.IdentyfikatorPodmiotu.NIP = "1234563218";
+                jpk.Naglowek.DataOd = DateTime.Today;
+                jpk.Naglowek.DataDo = DateTime.Today.AddDays(1).AddMilliseconds(-3);
+                jpk.Naglowek.KodFormularza = new Inv.TNaglowekKodFormularza { Value = Inv.TKodFormularza.JPK_FA };
                 var mapping = (IEnumerable<MappingItem>)typeof(JPKWizardBaseForm).GetProperty("Mapping", Any).GetValue(wizard);
                 var builder = new JPKInvoicesBuilder(jpk, mapping.ToList());
                 builder.AddInvoice(invoice);
