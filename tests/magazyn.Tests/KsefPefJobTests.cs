@@ -83,6 +83,7 @@ namespace magazyn.Tests
 
             var wrong = (Invoice)m_dao.GetDocument(NewInvoice());
             string xml = new magazyn.Logika.eFaktury.KSeF.Adapters.v_2.InvoiceAdapter(wrong.ID, new KsefMapping()).ToKsefInvoiceXML((m, e) => errors.Add(e));
+            Assert.DoesNotContain("KwotaAkcyzy", xml);
             wrong = await service.SendInvoice(xml.Replace("<P_15>", "<P_15>x"), wrong, errors.Add);
             wrong = await service.CheckInvoiceStatus(wrong, errors.Add);
             Assert.Equal(InvoiceKsefStatuses.Rejected, wrong.KsefStatus);
