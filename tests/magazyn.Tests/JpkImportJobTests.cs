@@ -73,7 +73,7 @@ namespace magazyn.Tests
         /// <summary>
         /// Raporty › JPK Faktury's mapping (as its window sets it up) writes a sales invoice; the file, with the buyer
         /// renamed, with a NIP the program doesn't know, is read by Dokumenty › Import faktur z JPK, which creates the
-        /// contractor with its NIP and country and the invoice.
+        /// contractor with its NIP, town and country, and the invoice.
         /// </summary>
         [Fact]
         public void JpkFaFileIsImportedWithANewContractor()
@@ -87,17 +87,16 @@ namespace magazyn.Tests
             var invoice = new Invoice { ID = id, Type = RRM.Faktura };
             dao.FillDocument(invoice);
 
-            var jpk = new Inv.JPK { Naglowek = new Inv.JPKNaglowek(), Podmiot1 = new Inv.JPKPodmiot1() };
-            jpk.Podmiot1.IdentyfikatorPodmiotu = new Inv.TIdentyfikatorOsobyNiefizycznej1 { NIP = "1234563218", PelnaNazwa = "Firma" };
-            jpk.Podmiot1.AdresPodmiotu = new Inv.TAdresPolski1();
-            jpk.Naglowek.DataOd = DateTime.Today;
-            jpk.Naglowek.DataDo = DateTime.Today.AddDays(1).AddMilliseconds(-3);
-            jpk.Naglowek.KodFormularza = new Inv.TNaglowekKodFormularza { Value = Inv.TKodFormularza.JPK_FA };
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             using (var wizard = new frmJPKInvoicesWizard())
             {
                 Session.Call(wizard, "frmJPKInvoicesWizard_Load", wizard, EventArgs.Empty);
+                var jpk = Session.Field<Inv.JPK>(wizard, "m_jpk");
+                jpk.Podmiot1.IdentyfikatorPodmiotu.NIP = "1234563218";
+                jpk.Naglowek.DataOd = DateTime.Today;
+                jpk.Naglowek.DataDo = DateTime.Today.AddDays(1).AddMilliseconds(-3);
+                jpk.Naglowek.KodFormularza = new Inv.TNaglowekKodFormularza { Value = Inv.TKodFormularza.JPK_FA };
                 var mapping = (IEnumerable<MappingItem>)typeof(JPKWizardBaseForm).GetProperty("Mapping", Any).GetValue(wizard);
                 var builder = new JPKInvoicesBuilder(jpk, mapping.ToList());
                 builder.AddInvoice(invoice);
@@ -133,11 +132,12 @@ namespace magazyn.Tests
             });
             Directory.Delete(dir, true);
             Assert.Equal(new[] { "Utworzono 1 dokumentów." }, messages);
-            var row = Session.Query("SELECT k.NIP, kr.Kod, i.IDInvoice FROM dbo.Invoices i JOIN dbo.Kontrahent k ON k.IDKontrahenta = i.IDAccount "
+            var row = Session.Query("SELECT k.NIP, kr.Kod, k.Miejscowosc, i.IDInvoice FROM dbo.Invoices i JOIN dbo.Kontrahent k ON k.IDKontrahenta = i.IDAccount "
                 + "LEFT JOIN dbo.Kraj kr ON kr.IDKraju = k.IDKraju WHERE i.Number = @N AND k.Nazwa = @Name",
                 new SqlParameter("@N", number), new SqlParameter("@Name", name)).Rows.Cast<System.Data.DataRow>().Single();
             Assert.Equal(nip, row["NIP"]);
             Assert.Equal("PL", row["Kod"]);
+            Assert.Equal("Kraków", row["Miejscowosc"]);
             Assert.Equal(24.60m, dao.GetGrossValue((int)row["IDInvoice"], InvoiceValueTypes.Absolut));
         }
             /// <summary>
