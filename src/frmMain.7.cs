@@ -36,6 +36,19 @@ namespace magazyn
             {
                 // Cleared so the warning at the end shows only an error raised during this run.
                 db.LastError = "";
+                if (PrzywrocSzablonyWydruku() == 143)
+                    MsgBox.ShowInfo("Standardowe wydruki zostały przywrócone");
+                else
+                    MsgBox.ShowWarning("Nie udało się przywrócić wszystkich szablonów: @1", db.LastError);
+            }
+        }
+
+        /// <summary>
+        /// The restore steps of Pomoc > Przywrócenie domyślnych szablonów wydruku, also run once on a new
+        /// database by the version check; returns the number of steps that succeeded.
+        /// </summary>
+        internal static int PrzywrocSzablonyWydruku()
+        {
                 // Each step that succeeds adds one. The final message reports success only when
                 // the count reaches exactly 143, so adding or removing a restore step means
                 // changing that total.
@@ -574,12 +587,7 @@ namespace magazyn
                 if (szablonFaktury != -1)
                     iRestore++;
 
-                //koniec
-                if (iRestore == 143)
-                    MsgBox.ShowInfo("Standardowe wydruki zostały przywrócone");
-                else
-                    MsgBox.ShowWarning("Nie udało się przywrócić wszystkich szablonów: @1", db.LastError);
-            }
+                return iRestore;
         }
 
         private void instrukcjaToolStripMenuItem_Click(object sender, EventArgs e)

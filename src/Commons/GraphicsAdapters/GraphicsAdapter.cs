@@ -181,6 +181,10 @@ namespace magazyn.Commons.GraphicsAdapters
             RectangleF newRect = new RectangleF(rect.Location, rect.Size);
             // The rotation works on a copy, so the caller's rect is left unchanged.
             GraphicsState previousState = PrepareRotation(rotation, ref newRect);
+            // A printer's graphics under Mono reports an empty visible area, and text laid out in a
+            // box is then clipped away entirely; there it is drawn unclipped.
+            if (m_graphics.VisibleClipBounds.IsEmpty)
+                sf = new StringFormat(sf) { FormatFlags = sf.FormatFlags | StringFormatFlags.NoClip };
 			m_graphics.DrawString(text, font, brush, newRect, sf);
 
 			// The state is restored only when a rotation was applied; with no rotation nothing was

@@ -90,6 +90,10 @@ namespace magazyn.Logika.DbUtils
                 }
             }
 
+            // Nowa baza dostaje domyślne szablony wydruku tak, jak przywraca je Pomoc > Przywrócenie domyślnych szablonów wydruku.
+            if (wersjaBazy == null)
+                frmMain.PrzywrocSzablonyWydruku();
+
             return AktualizujBazeDanychResults.OK;
         }
 

@@ -1,0 +1,79 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using magazyn.Forms.Documents.WarehouseTransfer;
+using magazyn.Logika.DAO.Documents;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Printing a document to the machine's default printer: the cups-pdf queue (README, .ci/run) writes
+    /// each job as a PDF into ~/PDF, which is read back with pdftotext.
+    /// </summary>
+    [Collection("Database")]
+    public class PrintingJobTests
+    {
+        public PrintingJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        // A PZ printed with its editor's "Drukuj dokument": the preview's Drukuj, the print dialog's OK
+        [Fact]
+        public void PrintedPZReachesThePrinterWithItsNumberLinesAndTotal()
+        {
+            string name = Session.Unique("Wydruk");
+            int item = Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false);
+            int pz = Session.Document(RRM.Dostawa, DateTime.Now, Session.Contractor(), (item, 3m, 12.5m));
+            string number = "PZ " + name.Split(' ')[1];
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, number);
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+
+            using (var form = new frmDocumentEdit(pz))
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                form.Show();
+                bool printed = false;
+                timer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                    if (top is Controls.CoolPrintPreview.CoolPrintPreviewDialog && !printed)
+                    {
+                        printed = true;
+                        top.BeginInvoke(new Action(() => Session.Call(top, "btnPrint_Click", null, EventArgs.Empty)));
+                    }
+                    else if (top != null && top.AcceptButton != null && top.Text == "Print")
+                        ((Button)top.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                Session.Call(form, "btnPrint_Click", null, EventArgs.Empty);
+            }
+
+            string text = null;
+            for (int i = 0; i < 60 && text == null; i++, Thread.Sleep(500))
+            {
+                var pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).LastOrDefault() : null;
+                if (pdf != null)
+                    text = PdfText(pdf.FullName);
+            }
+            Assert.NotNull(text);
+            Assert.Contains(number, text);
+            Assert.Contains(name, text);
+            Assert.Contains("37.50", text);
+        }
+
+        /// <summary>The text of a PDF file (poppler's pdftotext); null while the queue is still writing it.</summary>
+        static string PdfText(string file)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return p.ExitCode == 0 && text.Trim().Length > 0 ? text : null;
+        }
+    }
+}
