@@ -8,7 +8,7 @@ SELECT i.[IDInvoice], i.[IDWarehouse] AS [IDMagazynu], mg.[Nazwa] AS [Magazyn], 
     u.[NazwaUzytkownika] AS [Użytkownik], i.[Remarks] AS [Uwagi] @DEDICATED_Invoices_ALL_i 
 FROM [dbo].[Invoices] i
 JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = i.[IDInvoiceType]
-LEFT JOIN [dbo].[InvoiceStatus] s ON s.[IDInvoiceStatus] = i.[InvoiceStatus]
+LEFT JOIN [dbo].[InvoiceStatus] s ON s.[Name] = i.[InvoiceStatus]
 LEFT JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = i.[IDWarehouse]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
 LEFT JOIN [dbo].[PaymentTypes] pt ON pt.[IDPaymentType] = i.[IDPaymentType]

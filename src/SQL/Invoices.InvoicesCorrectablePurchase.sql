@@ -23,7 +23,7 @@ SELECT i.[IDInvoice], i.[Number] AS [Numer Dokumentu], i.[IssuedDate] AS [Data w
     m.[Nazwa] AS [Magazyn], i.[Remarks] AS [Uwagi]
 FROM [dbo].[Invoices] i
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
-LEFT JOIN [dbo].[InvoiceStatus] s ON s.[IDInvoiceStatus] = i.[InvoiceStatus]
+LEFT JOIN [dbo].[InvoiceStatus] s ON s.[Name] = i.[InvoiceStatus]
 LEFT JOIN [dbo].[PaymentTypes] pt ON pt.[IDPaymentType] = i.[IDPaymentType]
 LEFT JOIN [dbo].[Currencies] c ON c.[IDCurrency] = i.[IDCurrency]
 LEFT JOIN [dbo].[Currencies] vc ON vc.[IDCurrency] = i.[IDVatCurrency]

@@ -24,7 +24,7 @@ SELECT TOP 100 PERCENT i.[IDInvoice], i.[Number] AS [Numer Dokumentu], i.[Issued
     m.[Nazwa] AS [Magazyn], i.[Remarks] AS [Uwagi]
 FROM [dbo].[Invoices] i
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
-LEFT JOIN [dbo].[InvoiceStatus] s ON s.[IDInvoiceStatus] = i.[InvoiceStatus]
+LEFT JOIN [dbo].[InvoiceStatus] s ON s.[Name] = i.[InvoiceStatus]
 LEFT JOIN [dbo].[PaymentTypes] pt ON pt.[IDPaymentType] = i.[IDPaymentType]
 LEFT JOIN [dbo].[Currencies] c ON c.[IDCurrency] = i.[IDCurrency]
 LEFT JOIN [dbo].[Currencies] vc ON vc.[IDCurrency] = i.[IDVatCurrency]

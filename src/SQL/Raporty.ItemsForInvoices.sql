@@ -9,7 +9,7 @@ FROM [dbo].[InvoiceLines] l
 JOIN [dbo].[Invoices] i ON i.[IDInvoice] = l.[IDInvoice]
 LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
-LEFT JOIN [dbo].[InvoiceStatus] s ON s.[IDInvoiceStatus] = i.[InvoiceStatus]
+LEFT JOIN [dbo].[InvoiceStatus] s ON s.[Name] = i.[InvoiceStatus]
 LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat]
 LEFT JOIN [dbo].[Currencies] c ON c.[IDCurrency] = i.[IDCurrency]
 LEFT JOIN [dbo].[CurrencyRates] cr ON cr.[IDCurrencyRate] = i.[IdCurrencyRate]

@@ -23,7 +23,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>Runs the action while the windows it opens are answered: the printer choice with OK, message boxes with OK (their texts returned).</summary>
-        private static List<string> Answering(Action action)
+        internal static List<string> Answering(Action action)
         {
             var messages = new List<string>();
             var timer = new Timer { Interval = 100 };

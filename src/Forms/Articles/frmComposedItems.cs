@@ -73,12 +73,13 @@ namespace magazyn.Forms.Articles
 
         private void gridToolbar_BtnDeleteRowClicked(object sender, GridToolbarEventArgs e)
         {
+            var ids = dgElements.GetSelectedRowsIDs();
             if (MsgBox.ShowQuestion("Czy na pewno chcesz usunąć zaznaczone wiersze?") != DialogResult.Yes)
                 return;
 
             // Each selected row is deleted on its own; a failure shows a warning and moves on, so
             // the rest can still be removed.
-            foreach (int id in dgElements.GetSelectedRowsIDs())
+            foreach (int id in ids)
                 if (!db.SqlNonQuery("ItemComponents.Delete.sql", new SqlParameter("@ID", id)))
                     MsgBox.ShowWarning("Nie udało się usunąć wiersza: @1", db.LastError);
 

@@ -37,6 +37,7 @@ namespace magazyn.Forms.Notifications
 
         private void gridToolbarCtrl1_BtnDeleteRowClicked(object sender, GridToolbar.UI.GridToolbarEventArgs e)
         {
+            var ids = dgElements.GetSelectedRowsIDsInt();
             DialogResult result = MsgBox.ShowQuestion("Czy na pewno chcesz usunąć zaznaczone wiersze?");
             if (result != DialogResult.Yes)
             {
@@ -47,7 +48,7 @@ namespace magazyn.Forms.Notifications
             {
                 // Rows are deleted one at a time; a failure stops the loop, and rows deleted
                 // before it stay deleted.
-                foreach (var ID in dgElements.GetSelectedRowsIDsInt())
+                foreach (var ID in ids)
                 {
                     NotifyDAO.Instance.Delete(ID);
                 }

@@ -100,6 +100,7 @@ namespace magazyn.Forms.PEF
 
         private void gridToolbar_BtnDeleteRowClicked(object sender, GridToolbar.UI.GridToolbarEventArgs e)
         {
+            var ids = dgElements.GetSelectedRowsIDsInt();
             DialogResult result = MsgBox.ShowQuestion("Wybrane komunikaty zostaną nieodwracalnie usunięte. Czy na pewno chcesz kontynuować?");
             if (result != DialogResult.Yes)
             {
@@ -108,7 +109,7 @@ namespace magazyn.Forms.PEF
 
             try
             {                
-                PefMessagesDAO.Instance.Delete(dgElements.GetSelectedRowsIDsInt());
+                PefMessagesDAO.Instance.Delete(ids);
             }
             catch (Exception ex)
             {

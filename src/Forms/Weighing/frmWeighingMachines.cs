@@ -81,6 +81,7 @@ namespace magazyn.Forms.Weighing
 
         {
 
+            List<int> ids = this.dgElements.GetSelectedRowsIDsInt();
             if (MsgBox.ShowQuestion("Czy na pewno chcesz usunąć zaznaczone wiersze?", new object[0]) == DialogResult.Yes)
 
             {
@@ -91,7 +92,7 @@ namespace magazyn.Forms.Weighing
 
                     // Deletes one row at a time. If one delete throws, the loop stops and rows
                     // already deleted stay deleted.
-                    foreach (int num in this.dgElements.GetSelectedRowsIDsInt())
+                    foreach (int num in ids)
 
                     {
 

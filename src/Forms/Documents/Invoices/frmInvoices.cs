@@ -1637,12 +1637,12 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 PaymentDocumentManager manager = new PaymentDocumentManager(RRM.BankPrzyjmie);
                 CashDocDAO cashDAO = new CashDocDAO();
+                List<int> invoices = dgDocuments.GetSelectedRowsIDsInt();
 
                 // Zanim cokolwiek zrobimy, chcemy mieć aktualne dane na fakturze
                 manager.MonitUpdateInvoiceStatusBasedOnPaymentDocuments();
 
                 List<String> listOfCreatedPayments = new List<String>();
-                List<int> invoices = dgDocuments.GetSelectedRowsIDsInt();
 
                 if (invoices.Count == 0)
                     return;
@@ -2232,6 +2232,7 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void mnuChangeStatus_Click(object sender, EventArgs e)
         {
+            List<int> invoices = dgDocuments.GetSelectedRowsIDsInt(); // read before the dialog, as in btnFiscalize_Click
             frmComboInput frmCombo = new frmComboInput(T.R("Zmiana statusu faktury"), T.R("Status faktury"));
             frmCombo.AddItemsRange(InvoiceStatusDAO.Instance.GetAvailableStatuses());
 
@@ -2244,7 +2245,7 @@ namespace magazyn.Forms.Documents.Invoices
                     db.BeginTransaction();
 
                     int statusID = frmCombo.GetSelectedValue<int>();
-                    foreach (int id in dgDocuments.GetSelectedRowsIDsInt())
+                    foreach (int id in invoices)
                     {
                         m_dao.UpdateInvoiceStatus(id, statusID);
                     }
@@ -2308,12 +2309,12 @@ namespace magazyn.Forms.Documents.Invoices
                 return;
             }
 
+            var selectedIDs = dgDocuments.GetSelectedRowsIDsInt();
             if (MsgBox.ShowQuestion("UWAGA: dla wybranych faktur w walucie obcej zmianie może ulec kurs oraz wartości faktury w walucie bazowej programu. Czy na pewno chcesz kontynuować?") != DialogResult.Yes)
             {
                 return;
             }
 
-            var selectedIDs = dgDocuments.GetSelectedRowsIDsInt();
 
             foreach (int id in selectedIDs)
             {

@@ -871,23 +871,25 @@ namespace magazyn.Forms.Documents.Orders
 
 		private void mnuChangeStatus_Click(object sender, EventArgs e)
 		{
+			var ids = dgDocuments.GetSelectedRowsIDsInt();
 			var frmChoice = new frmComboInput(T.R("Zmiana statusu zamówień"), T.R("Status zamówienia"));
 			frmChoice.AddItemsRange(m_dao.GetAvailableStatuses());
 			
 			if (frmChoice.ShowDialog(this) == DialogResult.OK)
 			{
-				ChangeSelectedDocumentsProperty(frmChoice.GetSelectedValue<int>(), (id, newValue) => m_dao.SetOrderStatus(id, (int)newValue));
+				ChangeSelectedDocumentsProperty(ids, frmChoice.GetSelectedValue<int>(), (id, newValue) => m_dao.SetOrderStatus(id, (int)newValue));
 			}
 		}
 
 		private void mnuChangePaymentType_Click(object sender, EventArgs e)
 		{
+			var ids = dgDocuments.GetSelectedRowsIDsInt();
 			var frmChoice = new frmComboInput(T.R("Zmiana rodzaju płatności"), T.R("Rodzaj płatności"));
 			frmChoice.AddItemsRange(PaymentTypesDAO.Instance.GetValuesAsComboItems());
 
 			if (frmChoice.ShowDialog(this) == DialogResult.OK)
 			{
-				ChangeSelectedDocumentsProperty(frmChoice.GetSelectedValue<int>(), (id, newValue) => m_dao.SetPaymentType(id, (int)newValue));
+				ChangeSelectedDocumentsProperty(ids, frmChoice.GetSelectedValue<int>(), (id, newValue) => m_dao.SetPaymentType(id, (int)newValue));
 			}
 		}
 
@@ -895,15 +897,16 @@ namespace magazyn.Forms.Documents.Orders
 		{
 			// Remarks are limited to 2000 characters, and the same text replaces the remarks on
 			// every selected document.
+			var ids = dgDocuments.GetSelectedRowsIDsInt();
 			var frmInput = new frmTextInput(T.R("Zmiana uwag dokumentów"), T.R("Uwagi"), "", 2000) { Multiline = true };
 
 			if (frmInput.ShowDialog(this) == DialogResult.OK)
 			{
-				ChangeSelectedDocumentsProperty(frmInput.Result, (id, newValue) => m_dao.SetDocumentRemarks(id, (string)newValue));
+				ChangeSelectedDocumentsProperty(ids, frmInput.Result, (id, newValue) => m_dao.SetDocumentRemarks(id, (string)newValue));
 			}
 		}
 
-		private void ChangeSelectedDocumentsProperty(object newValue, Action<int, object> changer)
+		private void ChangeSelectedDocumentsProperty(List<int> ids, object newValue, Action<int, object> changer)
 		{
 			try
 			{
@@ -911,7 +914,7 @@ namespace magazyn.Forms.Documents.Orders
 				// documents are skipped with a warning and the rest are committed. Any exception
 				// rolls back every change in the batch.
 				db.BeginTransaction();
-				foreach (int rowID in dgDocuments.GetSelectedRowsIDsInt())
+				foreach (int rowID in ids)
 				{
 					// A document cannot be changed if it is locked as an order, or if it is
 					// blocked for its type and document date.

@@ -310,6 +310,8 @@ namespace magazyn.Forms.Documents.Payments
         /// </summary>
         private void btnAutoPayForInvoices_Click(object sender, EventArgs e)
         {
+            List<int> selectedIDs = dgInvoices.GetSelectedRowsIDsInt();
+            int accID = dgAccounts.GetSelectedRowID();
             if (!Ustawienia.UpdateInvoiceStatusBasedOnPaymentDocuments)
             {
                 m_manager.MonitUpdateInvoiceStatusBasedOnPaymentDocuments();
@@ -318,7 +320,6 @@ namespace magazyn.Forms.Documents.Payments
             try
             {
                 List<string> createdDocs = new List<string>();
-                List<int> selectedIDs = dgInvoices.GetSelectedRowsIDsInt();
 
                 if (selectedIDs.Count == 0)
                     return;
@@ -336,8 +337,8 @@ namespace magazyn.Forms.Documents.Payments
                     MsgBox.ShowWarning("Nie utworzono żadnych dokumentów płatności ponieważ zaznaczone faktury zostały już rozliczone.");
                     return;
                 }
-                this.ReloadInvoices(dgAccounts.GetSelectedRowID());
-                this.ReloadPayments(dgAccounts.GetSelectedRowID());
+                this.ReloadInvoices(accID);
+                this.ReloadPayments(accID);
                 MsgBox.ShowInfo("Poprawnie rozliczono zaznaczone faktury następującymi dokumentami: @1",
                     ListHelper.ToString(createdDocs));
             }
@@ -478,9 +479,10 @@ namespace magazyn.Forms.Documents.Payments
         {
             if (dgPayments.GetSelectedRowID() == -1)
                 return;
+            List<int> payments = dgPayments.GetSelectedRowsIDsInt();
             if (MsgBox.ShowQuestion("Czy na pewno usunąć wszystkie zaznaczone dokumenty?") == DialogResult.Yes)
             {
-                foreach (int cashID in dgPayments.GetSelectedRowsIDsInt())
+                foreach (int cashID in payments)
                     if (!m_cshDao.DeleteDocument(cashID))
                         MsgBox.ShowWarning("Nie można usunąć dokumentu @1, ze względu na zależności w bazie. Szczegóły błędu: @2",
                             m_cshDao.GetNumber(cashID), db.LastError);
@@ -555,6 +557,7 @@ namespace magazyn.Forms.Documents.Payments
                 MsgBox.ShowWarning("Dokument @1 już jest przypisany do faktury.", doc.Number);
                 return;
             }
+            int accID = dgAccounts.GetSelectedRowID();
             frmInvoices frm = new frmInvoices(RRM.Faktura, true, true);
             frm.SearchQuery = db.R("Invoices.UnpaidInvoicesForAcc.sql");
             frm.SearchQuerySqlParams.Add(new SqlParameter("@AccountID", SqlUtils.Nullable(doc.ContractorID)));
@@ -569,8 +572,8 @@ namespace magazyn.Forms.Documents.Payments
                 // Raises the saved event so other open views refresh. This form's own handler also
                 // reloads on it.
                 DocumentEventManager.Instance.DocumentSaved(doc, false);
-                ReloadInvoices(dgAccounts.GetSelectedRowID());
-                ReloadPayments(dgAccounts.GetSelectedRowID());
+                ReloadInvoices(accID);
+                ReloadPayments(accID);
             }
         }
 

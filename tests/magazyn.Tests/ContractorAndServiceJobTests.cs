@@ -1,0 +1,58 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using magazyn.DynamicGrid.UI.Controls;
+using magazyn.Forms.Documents.Invoices;
+using magazyn.Logika.DAO.Documents;
+using Xunit;
+
+namespace magazyn.Tests
+{
+    /// <summary>Jobs the sweep mended: list actions that ask first, contractors (jobs.md §14) and service functions (§20), through their windows' own handlers.</summary>
+    [Collection("Database")]
+    public class ContractorAndServiceJobTests
+    {
+        public ContractorAndServiceJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        // §5 Faktury › Zmiana › Zmiana statusu: the chosen invoice takes the status (the dialog cleared the list's selection first) and the list shows it
+        [Fact]
+        public void InvoiceStatusChangeReachesTheChosenInvoice()
+        {
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 1m, 10m));
+            string status = Session.Unique("Status");
+            db.SqlNonQueryQ("INSERT INTO InvoiceStatus (Name, Flags, IsDefault) VALUES (@N, 0, 0)", new System.Data.SqlClient.SqlParameter("@N", status));
+            try
+            {
+                using (var list = new frmInvoices(RRM.Faktura))
+                {
+                    list.Show();
+                    typeof(frmInvoices).GetMethod("frmDocuments_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { list, EventArgs.Empty });
+                    var grid = Session.Field<DynamicGridCtrl>(list, "dgDocuments");
+                    Session.Rows(list, "dgDocuments");
+                    grid.SelectRowWithID(invoice);
+                    Application.DoEvents();
+                    var combo = new Timer { Interval = 100 };
+                    combo.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms)
+                            if (f is Forms.Utils.frmComboInput && f.Visible)
+                                ((ComboBox)f.Controls.Find("cmbItems", true)[0]).SelectedIndex = ((ComboBox)f.Controls.Find("cmbItems", true)[0]).Items.Count - 1;
+                    };
+                    combo.Start();
+                    OrderInvoicePaymentJobTests.Answering(() => Session.Call(list, "mnuChangeStatus_Click", null, EventArgs.Empty));
+                    combo.Dispose();
+                    Assert.Equal(status, ((InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura)).GetInvoiceStatus(invoice));
+                    var rows = Session.Rows(list, "dgDocuments");
+                    Assert.Equal(status, Session.Cell(rows, Session.RowWhere(rows, "IDInvoice", invoice), "Status"));
+                }
+            }
+            finally
+            {
+                db.SqlNonQueryQ("DELETE FROM InvoiceStatus WHERE Name = @N", new System.Data.SqlClient.SqlParameter("@N", status));
+            }
+        }
+    }
+}
