@@ -1,0 +1,356 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using magazyn.Forms;
+using magazyn.Forms.Documents;
+using magazyn.Forms.Documents.WarehouseTransfer;
+using magazyn.HintTextBoxNS;
+using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Model.Documents;
+using magazyn.Logika.Model.Elements;
+using magazyn.Logika.Managers;
+using Xunit;
+using static magazyn.Tests.Session;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// The warehouse document editors (jobs.md §2, issue 27): each job opened as its list or menu opens it,
+    /// its lines added through the editor's own add button and line editors, saved with its OK.
+    /// </summary>
+    [Collection("Database")]
+    public class WarehouseDocumentEditorJobTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public WarehouseDocumentEditorJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers the modal windows it opens, the topmost first: message boxes
+        /// with Yes (their texts kept), the other windows in turn by the given fillers, then with Cancel.
+        /// </summary>
+        static List<string> Answering(Action action, params Action<Form>[] fillers)
+        {
+            var messages = new List<string>();
+            var queue = new Queue<Action<Form>>(fillers);
+            var handled = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                if (f == null)
+                    return;
+                if (!handled.Add(f))
+                {
+                    // a window its OK refused (no result set) is cancelled, as the user gives up
+                    if (!(f is MsgBox) && f.DialogResult == DialogResult.None)
+                        f.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+                if (f is MsgBox box)
+                {
+                    messages.Add(box.Message);
+                    box.DialogResult = DialogResult.Yes;
+                }
+                else if (queue.Count > 0)
+                    queue.Dequeue()(f);
+                else
+                    f.DialogResult = DialogResult.Cancel;
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return messages;
+        }
+
+        /// <summary>Calls a form's (or one of its base classes') handler, e.g. a line editor's private one, if it has it.</summary>
+        static bool Handle(Form form, string method, params object[] args)
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(method, Any | BindingFlags.DeclaredOnly);
+                if (m != null)
+                {
+                    m.Invoke(form, args);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        static T Control<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>A line as the user enters it: the item chosen, the quantity typed (and the price), OK.</summary>
+        static Action<Form> Line(int item, decimal qty, decimal? price = null, Action<Form> more = null)
+        {
+            return f =>
+            {
+                Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                more?.Invoke(f);
+                var amount = Control<TextBox>(f, "txtIlosc");
+                amount.Text = qty.ToString();
+                Handle(f, "txtIlosc_KeyUp", amount, new KeyEventArgs(Keys.None));
+                if (price != null)
+                    Control<TextBox>(f, "txtCenaJednostkowa").Text = price.Value.ToString();
+                Assert.True(Handle(f, "btnOK_Click", f, EventArgs.Empty));
+            };
+        }
+
+        /// <summary>
+        /// A new document of the type as its list's Dodaj opens it: the header set, the lines added one by one
+        /// with its add button, then "Zapisz i zamknij".
+        /// </summary>
+        static (int doc, List<string> messages) Edit(frmDocumentEdit editor, Action<frmDocumentEdit> header, params Action<Form>[] lines)
+        {
+            var messages = new List<string>();
+            using (editor)
+            {
+                editor.Show();
+                header?.Invoke(editor);
+                foreach (var line in lines)
+                    messages.AddRange(Answering(() => Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null), line));
+                int doc = (int)typeof(magazyn.Forms.Base.SelvaRioDocForm).GetProperty("DocID", Any).GetValue(editor);
+                messages.AddRange(Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty)));
+                return (doc, messages);
+            }
+        }
+
+        /// <summary>A column of the (one) line of a shift document's destination half.</summary>
+        static object Destination(RRM type, int doc, string column)
+        {
+            int destination = ((ArticleShiftDAO)DocumentDAOFactory.CreateDAO(type)).GetDestinationShiftDocument(doc);
+            return Query("SELECT " + column + " FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", destination)).Rows[0][0];
+        }
+
+        static DocumentElement LineOf(int doc, int item)
+        {
+            return ((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa)).GetElements(doc).Single(e => e.ArticleID == item);
+        }
+
+        // WZ: the line editor reads the item's margin (Towar.SelectBiblioteka.sql) and issues the typed
+        // quantity; the free number is saved without the duplicate question
+        [Fact]
+        public void IssueEditorIssuesTheTypedQuantityUnderAFreeNumber()
+        {
+            int item = Item("WZ-E");
+            Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+
+            var wz = Edit(new frmDocumentEdit(RRM.Sprzedaz), null, Line(item, 4m));
+
+            Assert.Equal(6m, Stock(item));
+            Assert.Equal(4m, LineOf(wz.doc, item).Amount);
+            Assert.DoesNotContain(wz.messages, m => m.Contains("już istnieje"));
+        }
+
+        // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned
+        [Fact]
+        public void NumberOfAnotherDocumentIsQuestioned()
+        {
+            int item = Item("NR");
+            int pz = Document(RRM.Dostawa, DateTime.Now, 0);
+            string number = Unique("PZ");
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, number);
+
+            var doc = Edit(new frmDocumentEdit(RRM.Dostawa), f => Control<TextBox>(f, "txtNumber").Text = number, Line(item, 1m, 2m));
+
+            Assert.Contains(doc.messages, m => m.Contains("już istnieje"));
+            Assert.NotEqual(number, DocumentDAOFactory.CreateDAO(RRM.Dostawa).GetNumber(doc.doc));
+        }
+
+        // PZ line without batch numbers switched on: no expiry date (not the designer's)
+        [Fact]
+        public void DeliveryLineWithoutBatchNumbersHasNoExpiryDate()
+        {
+            int item = Item("PZ-E");
+            var pz = Edit(new frmDocumentEdit(RRM.Dostawa), null, Line(item, 3m, 2m));
+
+            Assert.Equal(3m, Stock(item));
+            Assert.Equal(DBNull.Value, Query("SELECT DataWaznosci FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID",
+                new SqlParameter("@ID", pz.doc)).Rows[0][0]);
+        }
+
+        // KPZ: the "Wybór dokumentu korygowanego" picker gives the chosen PZ with its type
+        [Fact]
+        public void CorrectedDocumentPickerGivesThePickedDelivery()
+        {
+            int item = Item("KPZ-E");
+            int pz = Document(RRM.Dostawa, DateTime.Now, 0, (item, 5m, 2m));
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, Unique("PZ"));
+            using (var picker = new frmSearch(null, SearchFormSelectModes.Documents, RRM.Dostawa))
+            {
+                picker.Show();
+                var grid = Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(picker, "dgcDocuments");
+                var view = Field<DataGridView>(grid, "dataGridView");
+                for (int i = 0; i < 100 && view.Rows.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                var row = view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, DocumentDAOFactory.CreateDAO(RRM.Dostawa).GetNumber(pz))));
+                view.ClearSelection();
+                row.Selected = true;
+                Call(picker, "btnSelectDocument_Click", picker, EventArgs.Empty);
+
+                Assert.Equal(new DocumentID(pz, RRM.Dostawa), picker.SelectedDocumentID);
+            }
+        }
+
+        // MM: the editor opens before a destination exists, the line goes to the second warehouse
+        [Fact]
+        public void TransferEditorMovesTheLineToTheOtherWarehouse()
+        {
+            int item = Item("MM-E");
+            Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("MM-E " + symbol, symbol);
+            int documents = Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count;
+
+            var mm = Edit(new frmDocumentEdit(RRM.PrzesuniecieMM), null,
+                Line(item, 3m, null, f => Control<HintTextBox>(f, "lormenexDstWarehouse").SelectedID = warehouse));
+
+            var dao = (ArticleShiftDAO)DocumentDAOFactory.CreateDAO(RRM.PrzesuniecieMM);
+            int destination = dao.GetDestinationShiftDocument(mm.doc);
+            Assert.Equal(7m, Stock(item));
+            Assert.Equal(warehouse, dao.GetDocumentWarehouseID(destination));
+            Assert.Equal(3m, Stock(dao.GetElements(destination).Single().ArticleID));
+            Assert.Equal(documents + 2, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
+        }
+
+        // user-defined type (Ustawienia › typy dokumentów › Dodaj): saved, and its name refused a second time
+        [Fact]
+        public void DocumentTypeEditorAddsTheTypeAndRefusesItsNameAgain()
+        {
+            string name = Unique("Przyjęcie");
+            Func<List<string>> add = () =>
+            {
+                using (var f = new frmDocumentTypeEdit(-1))
+                {
+                    Handle(f, "frmDocumentTypeEdit_Load", f, EventArgs.Empty);
+                    Control<TextBox>(f, "txtName").Text = name;
+                    Control<TextBox>(f, "txtShortName").Text = "PU";
+                    var types = Control<ComboBox>(f, "cmbBaseType");
+                    types.SelectedIndex = types.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == DocumentTypeManager.Instance[RRM.Dostawa].Name);
+                    var messages = Answering(() => Call(f, "btnOK_Click", f, EventArgs.Empty));
+                    DocumentTypeManager.Instance.ReloadDocumentTypes();
+                    return messages;
+                }
+            };
+
+            Assert.Empty(add());
+            Assert.Equal(RRM.Dostawa.TypeID, db.SqlIntQ("SELECT IDParent FROM dbo.RodzajRuchuMagazynowego WHERE Nazwa = @Name", new SqlParameter("@Name", name)));
+            Assert.Contains(add(), m => m.Contains(name));
+        }
+
+        // list › Zablokuj: the selected document is blocked (RuchMagazynowy.IsBlocked)
+        [Fact]
+        public void ListBlocksTheSelectedDocument()
+        {
+            int pz = Document(RRM.Dostawa, DateTime.Now, 0);
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, Unique("PZ"));
+            using (var list = new frmDocuments(RRM.Dostawa))
+            {
+                list.Show();
+                Call(list, "ReloadDocuments", false);
+                Rows(list, "dgDocuments");
+                var grid = Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(list, "dgDocuments");
+                for (int i = 0; i < 50 && grid.GetSelectedRowsIDsInt().SingleOrDefault() != pz; i++)
+                {
+                    grid.SelectRowWithID(pz);
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                Call(list, "btnBlock_Click", list, EventArgs.Empty);
+            }
+            Assert.True(((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa)).IsBlockedFlagSet(pz));
+        }
+
+        // Przecena: the line takes the amount off at the old price and back at the new one; more than the stock is refused
+        [Fact]
+        public void RepricingEditorRepricesTheStockAndRefusesMoreThanIt()
+        {
+            int item = Item("P-E");
+            Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            Action<Form> line(decimal qty) => f =>
+            {
+                Handle(f, "SetSrcArticle", item);
+                var amount = Control<TextBox>(f, "txtAmount");
+                amount.Text = qty.ToString();
+                Handle(f, "txtAmount_Leave", amount, EventArgs.Empty);
+                Control<TextBox>(f, "txtDstPrice").Text = 3m.ToString();
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+
+            var doc = Edit(new frmDocumentEdit(RRM.Przecena), null, line(40m), line(4m));
+
+            var lines = ((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Przecena)).GetElements(doc.doc);
+            Assert.Equal(new[] { -4m, 4m }, lines.Select(l => l.Amount).OrderBy(a => a));
+            Assert.Equal(3m, lines.Single(l => l.Amount > 0).Price);
+            Assert.Equal(10m, Stock(item));
+        }
+
+        // ZL (warehouse locations on): the line moves the amount to the chosen location
+        [Fact]
+        public void LocationChangeEditorMovesTheAmountToTheLocation()
+        {
+            int item = Item("ZL-E");
+            Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            int location = LocationDAO.Instance.AddLocation("E" + item, "ZL-E " + item, Magazyny.AktualnyMagazyn.Id);
+            Ustawienia.WarehouseLocations = true; // Session.Open of the next test reads the setting back
+
+            var zl = Edit(new frmDocumentEdit(RRM.ZmianaLokalizacji), null,
+                Line(item, 4m, null, f => Control<HintTextBox>(f, "lormenexLocation").SelectedID = location));
+
+            Assert.Equal(location, Destination(RRM.ZmianaLokalizacji, zl.doc, "IDWarehouseLocation"));
+            Assert.Equal(10m, Stock(item));
+        }
+
+        // ZNS (batch numbers on): the amount is received again under the new batch number
+        [Fact]
+        public void BatchNumberChangeEditorGivesTheAmountTheNewNumber()
+        {
+            int item = Item("ZNS-E");
+            Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            Ustawienia.Serie = true;
+
+            var zns = Edit(new frmDocumentEdit(RRM.ZmianaNrSerii), null,
+                Line(item, 3m, null, f => Field<TextBox>(f, "txtBatchNr").Text = "S-E"));
+
+            Assert.Equal("S-E", Destination(RRM.ZmianaNrSerii, zns.doc, "NumerSerii"));
+            Assert.Equal(10m, Stock(item));
+        }
+
+        // KM: a material and a product added in the assembly editor, then "Zapisz i zamknij"
+        [Fact]
+        public void AssemblyEditorIssuesTheMaterialAndReceivesTheProduct()
+        {
+            int material = Item("KM-E-M");
+            int product = Item("KM-E-P");
+            Delivery(material, 10m, 5m, DateTime.Now.AddHours(-1));
+            Action<Form> line(int item, decimal qty) => f =>
+            {
+                Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                Control<TextBox>(f, "txtAmount").Text = qty.ToString();
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+            using (var km = new frmAssembly(RRM.Kompletacja))
+            {
+                km.Show();
+                Answering(() => Handle(km, "gridToolbar_BtnAddRowClicked", km, null), line(material, 4m));
+                Answering(() => Handle(km, "gtcProducts_BtnAddRowClicked", km, null), line(product, 2m));
+                Answering(() => Handle(km, "btnSaveAndClose_Click", km, EventArgs.Empty));
+            }
+            Assert.Equal(6m, Stock(material));
+            Assert.Equal(2m, Stock(product));
+        }
+    }
+}
