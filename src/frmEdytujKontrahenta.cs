@@ -77,6 +77,8 @@ namespace magazyn
                 int id = MyBinding.Save(this, "IDKontrahenta", m_idKontrahenta);
                 if (id == -1)
                     return;
+                // The contractor lists (frmAccounts, frmSearch) reload, or select the new one.
+                Magazyny.OdswiezDaneKontrahentow(this, m_idKontrahenta <= 0, id);
                 m_idKontrahenta = id;
                 DialogResult = DialogResult.OK;
                 Close();

@@ -12,7 +12,7 @@ namespace magazyn.Locations
             InitializeComponent();
             T.Translate(this);
             // The grid is bound once, to the warehouse that is current when the window opens.
-            dgcLocations.BindFromFile("WarehouseLocations.Select.sql", "IDWarehouseLocation", new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id));
+            dgcLocations.BindFromFile("WarehouseLocations.Select.sql", "IDWarehouseLocation", new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id), new SqlParameter("@IsArchive", false));
             mnuLocations.ShowHintTextBox("Kod lokalizacji", 100);
         }
 

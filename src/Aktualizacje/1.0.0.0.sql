@@ -998,6 +998,7 @@ CREATE TABLE [dbo].[JednostkaMiary] (
     [Nazwa] nvarchar(255) NULL,
     [CzyDomyslna] bit NULL DEFAULT (0),
     [Value] decimal(18,4) NULL,
+    [IsWholeNumber] bit NULL DEFAULT (0),
     CONSTRAINT [PK_JednostkaMiary] PRIMARY KEY ([IDJednostkiMiary])
 );
 
@@ -1489,6 +1490,7 @@ CREATE TABLE [dbo].[RodzajRuchuMagazynowego] (
 CREATE TABLE [dbo].[RodzajTransportu] (
     [IDRodzajuTransportu] int IDENTITY(1,1) NOT NULL,
     [Nazwa] nvarchar(255) NULL,
+    [Archiwalny] bit NULL DEFAULT (0),
     CONSTRAINT [PK_RodzajTransportu] PRIMARY KEY ([IDRodzajuTransportu])
 );
 

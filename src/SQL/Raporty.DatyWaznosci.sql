@@ -1,4 +1,4 @@
--- Deliveries on stock in the user's warehouses whose expiry date falls before @Expiration.
+-- Deliveries on stock in the user's warehouses whose expiry date falls within @Expiration days.
 SELECT m.[IDRuchuMagazynowego], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], mg.[Nazwa] AS [Magazyn],
     s.[NrDokumentu] AS [Nr dokumentu], s.[DataDokumentu] AS [Data dokumentu], s.[NumerSerii] AS [Numer serii], s.[DataWaznosci] AS [Data ważności],
     l.[LocationName] AS [Nazwa lokalizacji], l.[LocationCode] AS [Kod lokalizacji],
@@ -12,5 +12,5 @@ JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = s.[IDMagazynu]
 JOIN [dbo].[UprawnieniaDoMagazynow] ud ON ud.[IDMagazynu] = s.[IDMagazynu] AND ud.[IDUzytkownika] = @IDUzytkownika AND ud.[Uprawniony] = 1
 LEFT JOIN [dbo].[GrupyTowarow] g ON g.[IDGrupyTowarow] = t.[IDGrupyTowarow]
 LEFT JOIN [dbo].[WarehouseLocations] l ON l.[IDWarehouseLocation] = s.[IDWarehouseLocation]
-WHERE s.[ilosc] > 0 AND s.[DataWaznosci] IS NOT NULL AND s.[DataWaznosci] <= @Expiration
+WHERE s.[ilosc] > 0 AND s.[DataWaznosci] IS NOT NULL AND s.[DataWaznosci] <= DATEADD(day, @Expiration, GETDATE())
   AND (ISNULL(@IDGrupyTowarow, 0) = 0 OR t.[IDGrupyTowarow] = @IDGrupyTowarow)

@@ -1,3 +1,11 @@
+-- An item on documents is not removed.
+IF EXISTS (SELECT 1 FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDTowaru] = @IDTowaru)
+   OR EXISTS (SELECT 1 FROM [dbo].[InvoiceLines] WHERE [IDItem] = @IDTowaru)
+   OR EXISTS (SELECT 1 FROM [dbo].[OrderLines] WHERE [IDItem] = @IDTowaru)
+BEGIN
+    RAISERROR (N'Towar jest używany na dokumentach.', 16, 1);
+    RETURN;
+END
 DECLARE @LibID int;
 SELECT @LibID = [IDMaterialLibrary] FROM [dbo].[Towar] WHERE [IDTowaru] = @IDTowaru;
 DELETE FROM [dbo].[ItemPrices] WHERE [IDItem] = @IDTowaru;

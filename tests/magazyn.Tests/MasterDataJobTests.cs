@@ -46,7 +46,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>Answers every modal window the job opens: the message boxes with the reply (their texts kept), other forms by the given action.</summary>
-        static Timer Answer(List<string> messages, Action<Form> other = null, DialogResult reply = DialogResult.Yes)
+        internal static Timer Answer(List<string> messages, Action<Form> other = null, DialogResult reply = DialogResult.Yes)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>

@@ -554,8 +554,8 @@ namespace magazyn.Forms.Articles
 
             // The grid is cleared after importing, so going back to the mapping step reloads the
             // file from scratch.
-            grdItems.Columns.Clear();
             grdItems.Rows.Clear();
+            grdItems.Columns.Clear();
         }
 
         private ImportDataRowReturnValues ImportDataRow(int row, dbReader r, int warehouseID, bool snImport)

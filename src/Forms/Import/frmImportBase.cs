@@ -282,8 +282,8 @@ namespace magazyn.Forms.Import
             PostImport( rowsAdded );
 
             progressImportu.Value = progressImportu.Minimum;
-            grdItems.Columns.Clear();
             grdItems.Rows.Clear();
+            grdItems.Columns.Clear();
 
             if (CloseAfterImport)
                 Close();

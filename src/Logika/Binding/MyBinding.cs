@@ -305,7 +305,10 @@ namespace magazyn.Logika.Binding
                             }
                             else
                             {
-                                (c as ComboBox).SelectedValue = v2;
+                                // typed as the combo's value column: Mono matches SelectedValue with Equals
+                                ComboBox cb = (ComboBox)c;
+                                cb.SelectedValue = cb.DataSource is System.Data.DataTable t && t.Columns.Contains(cb.ValueMember)
+                                    ? Convert.ChangeType(r.ColumnObj(column), t.Columns[cb.ValueMember].DataType) : v2;
                             }
                         }
                     }

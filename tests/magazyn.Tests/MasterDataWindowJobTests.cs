@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using magazyn.Forms.Accounts;
+using magazyn.Forms.Articles;
+using magazyn.Forms.Import;
+using magazyn.Forms.Utils;
+using magazyn.DynamicGrid.UI.Controls;
+using magazyn.Logika.DAO;
+using magazyn.Logika.DataImport;
+using Xunit;
+using static magazyn.Tests.Session;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// The master data windows of Towary and Kontrahenci (issue 29), each opened as its menu opens it and
+    /// driven through its own handlers.
+    /// </summary>
+    [Collection("Database")]
+    public class MasterDataWindowJobTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        public MasterDataWindowJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        /// <summary>Runs a handler while the message boxes it opens are answered OK; returns their texts.</summary>
+        static List<string> Answered(Action action)
+        {
+            var messages = new List<string>();
+            Timer timer = MasterDataJobTests.Answer(messages, null, DialogResult.OK);
+            try { action(); }
+            finally { timer.Stop(); }
+            return messages;
+        }
+
+        /// <summary>Towary › Kartoteka towarów › Edytuj: the editor shows the item's stored unit and saves it unchanged.</summary>
+        [Fact]
+        public void ItemEditorShowsAndKeepsTheStoredUnit()
+        {
+            int m = UnitOfMeasureDAO.Instance.GetUnitID("m");
+            int item = ArticlesDAO.Instance.AddArticle(Unique("Sznurek"), "", m, -1, 1);
+            using (var form = new frmEdycjaTowaru(item))
+            {
+                Answered(form.Show);
+                Assert.Equal(m, Field<ComboBox>(form, "cmbJednostka").SelectedValue);
+                Answered(() => Call(form, "btnZapisz_Click", form, EventArgs.Empty));
+            }
+            Assert.Equal(m, ArticlesDAO.Instance.GetArticleUnitID(item));
+        }
+
+        /// <summary>The program runs in the Polish culture: "1,50" typed as the purchase price of a new item is 1.50.</summary>
+        [Fact]
+        public void PriceTypedWithADecimalCommaIsSavedAsItsValue()
+        {
+            string name = Unique("Cukier");
+            using (var form = new frmEdycjaTowaru())
+            {
+                Answered(form.Show);
+                Field<TextBox>(form, "txtNazwa").Text = name;
+                Field<TextBox>(form, "txtCenaZakupu").Text = "1,50";
+                Answered(() => Call(form, "btnZapisz_Click", form, EventArgs.Empty));
+            }
+            Assert.Equal(1.50m, db.SqlDecQ("SELECT CenaZakupu FROM dbo.Towar WHERE Nazwa = @Name", new SqlParameter("@Name", name)));
+        }
+
+        /// <summary>Towary › Kartoteka towarów › Usuń: an item on a delivery stays, with the message that names why; an unused one goes.</summary>
+        [Fact]
+        public void ItemOnADocumentIsNotDeleted()
+        {
+            int used = Item("Użyty"), unused = Item("Wolny");
+            Delivery(used, 2m, 3m);
+            using (var form = new frmArticles())
+            {
+                var messages = Answered(() => form.DeleteRow(used));
+                Assert.StartsWith("Nie można usunąć towaru, gdyż został on wykorzystany na dokumentach", Assert.Single(messages));
+                Assert.Empty(Answered(() => form.DeleteRow(unused)));
+            }
+            Assert.True(ArticlesDAO.Instance.Exists(used));
+            Assert.False(ArticlesDAO.Instance.Exists(unused));
+        }
+
+        /// <summary>A value added in a frmComboItemsEdit list (Dodaj), its check box then ticked in the grid; returns the value's ID.</summary>
+        static int AddAndTick(frmComboItemsEdit form, string name, string valueColumn, string idColumn, string flag)
+        {
+            var timer = MasterDataJobTests.Answer(new List<string>(), f => { if (f is frmComboItemsEditDialog d) { d.Value = name; d.DialogResult = DialogResult.OK; } });
+            try
+            {
+                form.Show();
+                Call(form, "btnAdd_Click", form, EventArgs.Empty);
+            }
+            finally { timer.Stop(); }
+            var row = Field<DataGridView>(form, "dgvItems").Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[valueColumn].Value, name));
+            row.Cells[flag].Value = true;
+            return Convert.ToInt32(row.Cells[idColumn].Value);
+        }
+
+        /// <summary>Towary › Jednostki Miary: a unit marked "Tylko wartości całkowite" takes whole quantities only.</summary>
+        [Fact]
+        public void UnitIsMarkedForWholeNumbers()
+        {
+            // as jednostkiToolStripMenuItem_Click builds it
+            using (var form = new frmComboItemsEdit("Jednostki miary", "Jednostka miary", "JednostkaMiary", 20, "IDJednostkiMiary", "Nazwa", "CzyDomyslna", null, null))
+            {
+                form.AdditionalColumns.Add(new ComboItemsEditColumnData("IsWholeNumber", "Tylko wartości całkowite", ComboItemsEditColumnDataTypes.Bool));
+                int unit = AddAndTick(form, "o" + Guid.NewGuid().ToString("N").Substring(0, 6), "Nazwa", "IDJednostkiMiary", "IsWholeNumber");
+                Assert.True(UnitOfMeasureDAO.Instance.IsWholeNumber(unit));
+            }
+        }
+
+        /// <summary>Towary › Rodzaje transportu: a transport type is archived from its check box.</summary>
+        [Fact]
+        public void TransportTypeIsArchived()
+        {
+            string name = Unique("Kurier");
+            // as mnuRodzajeTransportu_Click builds it
+            using (var form = new frmComboItemsEdit("Rodzaje transportu", "Rodzaj transportu", "RodzajTransportu", 100, "IDRodzajuTransportu", "Nazwa", null, null, null) { ArchiveColumn = "Archiwalny" })
+            {
+                int id = AddAndTick(form, name, "Nazwa", "IDRodzajuTransportu", "Archiwalny");
+                Assert.True(Convert.ToBoolean(db.SqlObjectQ("SELECT Archiwalny FROM dbo.RodzajTransportu WHERE IDRodzajuTransportu = @ID", new SqlParameter("@ID", id))));
+            }
+        }
+        /// <summary>Towary › Lokalizacje magazynowe: the list shows the warehouse's locations.</summary>
+        [Fact]
+        public void LocationListShowsTheWarehousesLocations()
+        {
+            int id = LocationDAO.Instance.AddLocation("L" + Guid.NewGuid().ToString("N").Substring(0, 6), Unique("Regał"), 1);
+            using (var form = new magazyn.Locations.frmWarehouseLocations(false))
+                Assert.NotNull(RowWhere(Rows(form, "dgcLocations"), "IDWarehouseLocation", id));
+        }
+
+        /// <summary>Raporty › Daty ważności towaru: a delivery expiring in 10 days is listed for 30 days ahead, not for 5.</summary>
+        [Fact]
+        public void ExpiryReportListsDeliveriesExpiringWithinTheDays()
+        {
+            int item = Item("Jogurt");
+            int line = Delivery(item, 4m, 2m);
+            db.SqlNonQueryQ("UPDATE dbo.ElementRuchuMagazynowego SET DataWaznosci = @Date WHERE IDElementuRuchuMagazynowego = @ID",
+                new SqlParameter("@Date", DateTime.Today.AddDays(10)), new SqlParameter("@ID", line));
+            using (var form = new frmDatyWaznosci())
+            {
+                Assert.NotNull(RowWhere(RunForm(form, "OdswiezWyniki", "grdResults", null), "Nazwa", ArticlesDAO.Instance.GetArticleName(item)));
+                Field<TextBox>(form, "txtExpiration").Text = "5";
+                Assert.Null(RowWhere(RunForm(form, "OdswiezWyniki", "grdResults", null), "Nazwa", ArticlesDAO.Instance.GetArticleName(item)));
+            }
+        }
+
+        /// <summary>
+        /// Towary › Importuj towary ze stanami and Importuj z Excela: the file read, a data cell clicked, then the import
+        /// ends with its summary alone (no error box) and the window clears its grid.
+        /// </summary>
+        [Fact]
+        public void ImportWindowsFinishTheImportWithACellSelected()
+        {
+            string code = Guid.NewGuid().ToString("N").Substring(0, 12);
+            string file = Path.Combine(Path.GetTempPath(), code + ".csv");
+            File.WriteAllText(file, "Nazwa;KodKreskowy;IDJednostkiMiary;StanPoczatkowy\r\n" + Unique("Sól") + ";" + code + ";szt;7\r\n", new UTF8Encoding(true));
+            try
+            {
+                using (var form = new frmImportArticlesWithStock())
+                    Assert.Equal(new[] { "Pomyślnie zaimportowano 1 wierszy." }, ImportWithACellSelected(form, typeof(frmImportBase), file, "btnImport_Click", form, EventArgs.Empty));
+                File.WriteAllText(file, File.ReadAllText(file).Replace(code, "W" + code));
+                using (var wizard = new frmImportArticlesWizard())
+                {
+                    typeof(frmImportArticlesWizard).GetField("m_metaDane", Any).SetValue(wizard, SzablonyImportu.Towary(false));
+                    Assert.StartsWith("Import został pomyślnie zakończony", Assert.Single(ImportWithACellSelected(wizard, typeof(frmImportArticlesWizard), file, "ImportDanych")));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Assert.Equal(7m, Stock(ArticlesDAO.Instance.FindByBarcode(code)));
+            Assert.True(ArticlesDAO.Instance.FindByBarcode("W" + code) > 0);
+        }
+
+        static List<string> ImportWithACellSelected(Form form, Type type, string file, string import, params object[] args)
+        {
+            var grid = (DataGridView)form.Controls.Find("grdItems", true).Single();
+            type.GetMethod("OdczytExcela", Any).Invoke(form, new object[] { file, XLSImportTypes.CSV });
+            grid.CurrentCell = grid[0, 1];
+            var messages = Answered(() => type.GetMethod(import, Any).Invoke(form, args));
+            Assert.Equal(0, grid.ColumnCount);
+            return messages;
+        }
+
+        /// <summary>Kontrahenci › Odbiorcy › Dodaj: the open list shows the contractor saved in the editor.</summary>
+        [Fact]
+        public void SavedContractorIsListedInTheOpenList()
+        {
+            // as odbiorcyToolStripMenuItem_Click opens it
+            using (var list = new frmAccounts(true, false, false))
+            {
+                list.Show();
+                var grid = Field<DynamicGridCtrl>(list, "dgcCustomers");
+                Func<int> shown = () => { GridRows(grid); Application.DoEvents(); return Field<int>(grid, "m_totalRowsCount"); };
+                int before = shown();
+                using (var editor = new frmEdytujKontrahenta(false, true, false))
+                {
+                    Field<TextBox>(editor, "txtNazwa").Text = Unique("Piekarnia");
+                    Call(editor, "btnOK_Click", editor, EventArgs.Empty);
+                }
+                Assert.Equal(before + 1, shown());
+            }
+        }
+    }
+}
