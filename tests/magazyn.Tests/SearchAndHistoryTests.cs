@@ -98,7 +98,7 @@ namespace magazyn.Tests
             int late = Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-1), 0, (item, 2, 1m));
             SetBatch(late, "S2", DateTime.Today.AddDays(60));
 
-            DataTable rows = Session.Report("Raporty.DatyWaznosci.sql", new SqlParameter("@Expiration", DateTime.Today.AddDays(10)),
+            DataTable rows = Session.Report("Raporty.DatyWaznosci.sql", new SqlParameter("@Expiration", 10),
                 new SqlParameter("@IDGrupyTowarow", 0), new SqlParameter("@IDUzytkownika", Ustawienia.IdUzytkownika));
             Assert.Equal(soon, (int)Session.Row(rows, "Nazwa", ArticlesDAO.Instance.GetArticleName(item))["IDRuchuMagazynowego"]);
             Assert.Equal(3m, (decimal)rows.Rows.Cast<DataRow>().Single(r => (int)r["IDRuchuMagazynowego"] == soon)["Stan"]);
