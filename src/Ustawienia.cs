@@ -175,7 +175,7 @@ namespace magazyn
 
         private static bool m_useActivation = true;
         private static int m_activationRandomFactor = 10;
-        private static string m_activatorUrl = "https://activation.example/LMAct/activator.ashx";
+        private static string m_activatorUrl = Properties.Settings.Default.ActivatorUrl;
 
         private static bool m_useMinSellPrice = false;
 

@@ -19,8 +19,8 @@ namespace magazyn.Logika.GUS
 
         private string m_sid;
         public string Sid { get => m_sid; set => m_sid = value; }
-        private string m_userKey = "YOUR_BIR_USER_KEY";
-        private string m_url = "https://wyszukiwarkaregon.stat.gov.pl/wsBIR/UslugaBIRzewnPubl.svc";
+        private string m_userKey = Properties.Settings.Default.GusBirUserKey;
+        private string m_url = Properties.Settings.Default.GusBirUrl;
 
         public BIRProxy()
         { }
@@ -32,11 +32,11 @@ namespace magazyn.Logika.GUS
 
         public bool Login()
         {
-            // HTTPS with no client credentials and MTOM message encoding.
-            WSHttpBinding custBinding = new WSHttpBinding();
-            custBinding.Security.Mode = SecurityMode.Transport;
-            custBinding.MessageEncoding = WSMessageEncoding.Mtom;
-            custBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
+            // HTTPS with no client credentials and MTOM message encoding (plain HTTP for an http address): the
+            // messages of a WSHttpBinding (SOAP 1.2, WS-Addressing), without its transaction flow, whose client
+            // under Mono leaves an ambient transaction behind that the next SQL command then joins.
+            CustomBinding custBinding = new CustomBinding(new MtomMessageEncodingBindingElement(MessageVersion.Soap12WSAddressing10, System.Text.Encoding.UTF8),
+                m_url.StartsWith("http:") ? new HttpTransportBindingElement() : new HttpsTransportBindingElement());
 
             EndpointAddress epAddress = new EndpointAddress(m_url);
             m_gus = new UslugaBIRzewnPublClient(custBinding, epAddress);

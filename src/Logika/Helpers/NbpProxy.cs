@@ -25,7 +25,7 @@ namespace magazyn.Logika.Helpers
         public int RequestTimeout { get { return m_requestTimeout; } set { m_requestTimeout = value; } }
         
         private const string UrlXML = "http://www.nbp.pl/kursy/xml/LastA.xml";
-        private const string UrlBaseDIR = "https://static.nbp.pl/dane/kursy/xml/";
+        private static string UrlBaseDIR => Properties.Settings.Default.NbpUrl;
         private CultureInfo m_cultureInfo;
         
         public NBPproxy()
