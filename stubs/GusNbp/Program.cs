@@ -1,6 +1,6 @@
 // Stand-in for three outside servers the program calls, on 127.0.0.1 (HTTP): the REGON register's BIR service of
 // the statistics office (GUS), NBP's tables of average exchange rates, and the licence activation server.
-//   /wsBIR/UslugaBIRzewnPubl.svc  SOAP 1.2 with WS-Addressing, MTOM as the program's WSHttpBinding sends it:
+//   /wsBIR/UslugaBIRzewnPubl.svc  SOAP 1.2 with WS-Addressing and MTOM, as the program's BIR client sends it:
 //                                 Zaloguj (a session id), DaneSzukaj by NIP and DanePobierzPelnyRaport (with the
 //                                 "sid" header of a session) from data/regon.xml; "" when nothing is found.
 //   /kursy/xml/dir.txt, dirYYYY.txt and <table>.xml: the listings and tables of data/nbp (NBP's table A format).
