@@ -29,6 +29,18 @@ namespace magazyn.Properties {
         }
 
         /// <summary>
+        /// BIR service of the REGON register (GUS), the company data lookup.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://wyszukiwarkaregon.stat.gov.pl/wsBIR/UslugaBIRzewnPubl.svc")]
+        public string GusBirUrl {
+            get {
+                return ((string)(this["GusBirUrl"]));
+            }
+        }
+
+        /// <summary>
         /// KSeF API of the test environment (E-faktury tab: test server).
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
@@ -41,6 +53,18 @@ namespace magazyn.Properties {
         }
 
         /// <summary>
+        /// User key of the BIR service (Zaloguj).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("YOUR_BIR_USER_KEY")]
+        public string GusBirUserKey {
+            get {
+                return ((string)(this["GusBirUserKey"]));
+            }
+        }
+
+        /// <summary>
         /// The port of the maker's mail server.
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
@@ -49,6 +73,18 @@ namespace magazyn.Properties {
         public int MakerSmtpPort {
             get {
                 return ((int)(this["MakerSmtpPort"]));
+            }
+        }
+
+        /// <summary>
+        /// Folder of NBP's exchange rate tables (dir.txt, dirYYYY.txt and the tables' XML).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://static.nbp.pl/dane/kursy/xml/")]
+        public string NbpUrl {
+            get {
+                return ((string)(this["NbpUrl"]));
             }
         }
 
@@ -121,6 +157,18 @@ namespace magazyn.Properties {
         public string PefExpertAuthUrl {
             get {
                 return ((string)(this["PefExpertAuthUrl"]));
+            }
+        }
+
+        /// <summary>
+        /// Licence activation server (ActivatorStub).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://activation.example/LMAct/activator.ashx")]
+        public string ActivatorUrl {
+            get {
+                return ((string)(this["ActivatorUrl"]));
             }
         }
     }
