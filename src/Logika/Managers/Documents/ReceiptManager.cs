@@ -41,6 +41,8 @@ namespace magazyn.Logika.Managers.Documents
                 invoice.FiscalECUniqueNr = printer.GetUniqueNumber();
 
                 InvDAO.PersistFiscalData(invoice);
+                if (Ustawienia.OpenDrawerAfterFiscalPrintout)
+                    printer.OpenDrawer();
                 return true;
             }
             return false;
