@@ -1,7 +1,7 @@
 -- Balance of goods per contractor and item in the period: what the contractor delivered or returned
 -- (documents that bring goods in) against what it was issued (documents that take goods out); rental
 -- and its returns only when asked.
-SELECT ROW_NUMBER() OVER (ORDER BY k.[Nazwa], t.[Nazwa]) AS [ID], k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar],
+SELECT t.[IDTowaru] AS [ID], k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar],
     t.[KodKreskowy] AS [Kod kreskowy], j.[Nazwa] AS [Jednostka], g.[Nazwa] AS [Grupa], mg.[Nazwa] AS [Magazyn],
     CAST(SUM(CASE WHEN m.[Operator] = 1 THEN e.[Ilosc] ELSE 0 END) AS decimal(18,4)) AS [Ilość przyjęta],
     CAST(SUM(CASE WHEN m.[Operator] = -1 THEN e.[Ilosc] ELSE 0 END) AS decimal(18,4)) AS [Ilość wydana],
@@ -24,4 +24,4 @@ WHERE m.[Operator] <> 0 AND m.[Data] >= @dataMin AND m.[Data] <= @dataMax
   AND (@Jednostka IS NULL OR j.[Nazwa] = @Jednostka)
   AND (@NazwaGrupy IS NULL OR g.[Nazwa] = @NazwaGrupy)
   AND (@IncludeRentalDocuments = 1 OR m.[IDRodzajuRuchuMagazynowego] NOT IN (25, 26))
-GROUP BY k.[Nazwa], t.[Nazwa], t.[KodKreskowy], j.[Nazwa], g.[Nazwa], mg.[Nazwa]
+GROUP BY k.[Nazwa], t.[IDTowaru], t.[Nazwa], t.[KodKreskowy], j.[Nazwa], g.[Nazwa], mg.[Nazwa]

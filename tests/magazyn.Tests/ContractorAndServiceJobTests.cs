@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Documents.Invoices;
+using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using Xunit;
 
@@ -52,6 +55,35 @@ namespace magazyn.Tests
             finally
             {
                 db.SqlNonQueryQ("DELETE FROM InvoiceStatus WHERE Name = @N", new System.Data.SqlClient.SqlParameter("@N", status));
+            }
+        }
+
+        // §14 Kontrahenci › Bilans kontrahenta › Historia: the history opens for the item of the chosen row (the row's ID was its row number)
+        [Fact]
+        public void ContractorBalanceHistoryOpensTheItemOfTheRow()
+        {
+            Session.Item("Bilans-inny");
+            int item = Session.Item("Bilans-hist");
+            int contractor = Session.Contractor("Bilans-hist");
+            Session.Document(RRM.Dostawa, DateTime.Today, contractor, (item, 3, 2m));
+            frmMain previous = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                using (var form = new frmBilansKontrahenta())
+                {
+                    Program.g_FormaGlowna = main;
+                    form.Show();
+                    var rows = Session.Rows(form, "grdResults");
+                    object id = Session.Cell(rows, Session.RowWhere(rows, "Kontrahent", ContractorDAO.Instance.GetContractor(contractor).Name), "ID");
+                    Session.Call(form, "mnuResults_BtnHistoryClicked", null, new GridToolbar.UI.GridToolbarEventArgs(Convert.ToInt64(id), new List<object> { id }));
+                    var history = main.MdiChildren.OfType<Forms.Articles.frmArticlesHistory>().Single();
+                    Assert.Equal(item, Session.Field<int>(history, "m_articleID"));
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = previous;
             }
         }
     }
