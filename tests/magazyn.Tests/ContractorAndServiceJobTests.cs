@@ -65,7 +65,8 @@ namespace magazyn.Tests
             Session.Item("Bilans-inny");
             int item = Session.Item("Bilans-hist");
             int contractor = Session.Contractor("Bilans-hist");
-            Session.Document(RRM.Dostawa, DateTime.Today, contractor, (item, 3, 2m));
+            int pz = Session.Document(RRM.Dostawa, DateTime.Today, contractor, (item, 3, 2m));
+            new DocumentDAO().SetDocumentNumber(pz, Session.Unique("PZ"));
             frmMain previous = Program.g_FormaGlowna;
             try
             {
@@ -85,6 +86,25 @@ namespace magazyn.Tests
             {
                 Program.g_FormaGlowna = previous;
             }
+        }
+
+        // §14 Kontrahenci › Odbiorcy › Usuń: a contractor on an order stays, and the message names the document
+        [Fact]
+        public void ContractorOnADocumentIsNotDeletedFromTheList()
+        {
+            var dao = new OrderDAO();
+            int order = Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("Usuń"), 1m);
+            int contractor = dao.GetDocument(new Logika.Model.Documents.DocumentID(order, RRM.ZamowienieOdOdbiorcy)).ContractorID;
+            string number = Session.Unique("ZO");
+            dao.SetDocumentNumber(order, number);
+            using (var list = new Forms.Accounts.frmAccounts(true, false, false))
+            {
+                list.Show();
+                var messages = SettingsAndServiceJobTests.Answering(() => Session.Call(list, "gtcCustomers_BtnDeleteRowClicked", null,
+                    new GridToolbar.UI.GridToolbarEventArgs(contractor, new List<object> { contractor })));
+                Assert.Contains(messages, m => m.Contains(number));
+            }
+            Assert.True(ContractorDAO.Instance.Exists(contractor));
         }
     }
 }

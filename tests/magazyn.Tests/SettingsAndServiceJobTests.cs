@@ -37,7 +37,7 @@ namespace magazyn.Tests
         /// returns true, it is answered), else a message box gets Yes (its text is kept), a text input gets the
         /// code, a list question Yes and any other dialog OK. Returns the messages shown.
         /// </summary>
-        static List<string> Answering(Action action, string code = null, Func<Form, bool> answer = null)
+        internal static List<string> Answering(Action action, string code = null, Func<Form, bool> answer = null)
         {
             var messages = new List<string>();
             var answered = new HashSet<Form>();
