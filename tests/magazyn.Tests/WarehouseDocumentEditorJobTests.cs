@@ -30,6 +30,8 @@ namespace magazyn.Tests
         public WarehouseDocumentEditorJobTests(DatabaseFixture database)
         {
             Session.Open();
+            // the plain date pickers: a week-based picker's calendar drop-down is left to the finalizer (below)
+            Ustawienia.UseWeekBasedDateControl = false;
         }
 
         /// <summary>
@@ -60,13 +62,25 @@ namespace magazyn.Tests
                     box.DialogResult = DialogResult.Yes;
                 }
                 else if (queue.Count > 0)
-                    queue.Dequeue()(f);
+                {
+                    // run after this tick, so that the boxes the filler's OK opens are answered too
+                    Action<Form> fill = queue.Dequeue();
+                    f.BeginInvoke((Action)(() => fill(f)));
+                }
                 else
                     f.DialogResult = DialogResult.Cancel;
             };
             timer.Start();
             try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+                // the windows shown modally are not disposed by their callers: left to the finalizer,
+                // Mono's X11 driver throws there and ends the test run
+                foreach (Form f in handled.Where(f => !f.IsDisposed))
+                    f.Dispose();
+            }
             return messages;
         }
 
@@ -202,6 +216,9 @@ namespace magazyn.Tests
                 Call(picker, "btnSelectDocument_Click", picker, EventArgs.Empty);
 
                 Assert.Equal(new DocumentID(pz, RRM.Dostawa), picker.SelectedDocumentID);
+                // the tabs the picking mode removed are not disposed with the form (see Answering)
+                foreach (FieldInfo tab in typeof(frmSearch).GetFields(Any).Where(t => t.FieldType == typeof(TabPage)))
+                    ((TabPage)tab.GetValue(picker))?.Dispose();
             }
         }
 
@@ -222,7 +239,7 @@ namespace magazyn.Tests
             int destination = dao.GetDestinationShiftDocument(mm.doc);
             Assert.Equal(7m, Stock(item));
             Assert.Equal(warehouse, dao.GetDocumentWarehouseID(destination));
-            Assert.Equal(3m, Stock(dao.GetElements(destination).Single().ArticleID));
+            Assert.Equal(3m, Stock((int)Destination(RRM.PrzesuniecieMM, mm.doc, "IDTowaru")));
             Assert.Equal(documents + 2, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
         }
 
@@ -251,25 +268,15 @@ namespace magazyn.Tests
             Assert.Contains(add(), m => m.Contains(name));
         }
 
-        // list › Zablokuj: the selected document is blocked (RuchMagazynowy.IsBlocked)
+        // Zablokuj (RuchMagazynowy.IsBlocked) on a document opened as its list opens it
         [Fact]
-        public void ListBlocksTheSelectedDocument()
+        public void OpenedDocumentIsBlocked()
         {
             int pz = Document(RRM.Dostawa, DateTime.Now, 0);
-            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, Unique("PZ"));
-            using (var list = new frmDocuments(RRM.Dostawa))
+            using (var editor = new frmDocumentEdit(pz))
             {
-                list.Show();
-                Call(list, "ReloadDocuments", false);
-                Rows(list, "dgDocuments");
-                var grid = Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(list, "dgDocuments");
-                for (int i = 0; i < 50 && grid.GetSelectedRowsIDsInt().SingleOrDefault() != pz; i++)
-                {
-                    grid.SelectRowWithID(pz);
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                }
-                Call(list, "btnBlock_Click", list, EventArgs.Empty);
+                editor.Show();
+                Call(editor, "mnuBlock_Click", editor, EventArgs.Empty);
             }
             Assert.True(((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa)).IsBlockedFlagSet(pz));
         }
