@@ -90,7 +90,9 @@ static class Program
                         string name = $"{DateTime.Now:yyyyMMdd-HHmmss-fff}-{Interlocked.Increment(ref Count)}.eml";
                         // the envelope as headers a reader may want, then the message as it came (Latin-1 keeps its bytes)
                         string envelope = $"X-Envelope-From: <{from}>\r\nX-Envelope-To: {string.Join(", ", to.Select(t => "<" + t + ">"))}\r\n";
-                        await File.WriteAllTextAsync(Path.Combine(DataDir, name), envelope + message, Encoding.Latin1);
+                        string path = Path.Combine(DataDir, name);
+                        await File.WriteAllTextAsync(path + ".part", envelope + message, Encoding.Latin1);
+                        File.Move(path + ".part", path);   // a reader sees whole messages only
                         Console.WriteLine($"message {name} from {from} to {string.Join(", ", to)}");
                         from = null; to.Clear();
                         await writer.WriteLineAsync("250 2.0.0 OK queued as " + name);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -40,22 +41,50 @@ namespace magazyn.Tests
         /// done, when told how to see it); returns the message with its base64 parts decoded.</summary>
         static string Mail(string subject, Action job, Func<Form, bool> answer = null, Func<bool> done = null)
         {
-            string[] before = Directory.GetFiles(Folder);
+            string[] before = Directory.GetFiles(Folder, "*.eml");
             string found = null;
-            var shown = SettingsAndServiceJobTests.Answering(() =>
+            // as on the program's window thread, an asynchronous send ends on this thread (Mono's WinForms context,
+            // which a new window installs, posts to the thread that first used it, which need not be this one)
+            var context = SynchronizationContext.Current;
+            var pump = new Pump();
+            SynchronizationContext.SetSynchronizationContext(pump);
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            List<string> shown;
+            try
             {
-                job();
-                for (int i = 0; i < 600 && found == null; i++)
+                shown = SettingsAndServiceJobTests.Answering(() =>
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                    found = Directory.GetFiles(Folder).Except(before).Select(f => File.ReadAllText(f, Encoding.GetEncoding("ISO-8859-1")))
-                        .Select(Decoded).FirstOrDefault(m => m.Contains(subject));
-                }
-                for (int i = 0; i < 200 && done != null && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-            }, null, answer);
+                    job();
+                    for (int i = 0; i < 600 && found == null; i++)
+                    {
+                        pump.Run();
+                        Thread.Sleep(50);
+                        found = Directory.GetFiles(Folder, "*.eml").Except(before).Select(f => File.ReadAllText(f, Encoding.GetEncoding("ISO-8859-1")))
+                            .Select(Decoded).FirstOrDefault(m => m.Contains(subject));
+                    }
+                    for (int i = 0; i < 1200 && done != null && !done(); i++) { pump.Run(); Thread.Sleep(50); }
+                }, null, answer);
+            }
+            finally
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
             Assert.True(found != null, "no message with " + subject + ": " + string.Join(" | ", shown));
             return found;
+        }
+
+        sealed class Pump : SynchronizationContext
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<Action> m_posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) { m_posted.Enqueue(() => d(state)); }
+
+            public void Run()
+            {
+                Application.DoEvents();
+                while (m_posted.TryDequeue(out Action a)) a();
+            }
         }
 
         static string Decoded(string eml)

@@ -22,12 +22,18 @@ namespace magazyn.Tests
             Session.Open();
         }
 
+        /// <summary>The progress window of optimise/repair is left to end by itself, as the user does.</summary>
+        static bool Working(Form f)
+        {
+            return f is Forms.Utils.frmDbOptimization;
+        }
+
         [Fact]
         public void OptimiseFromTheHelpMenuEndsWithSuccess()
         {
             using (var main = new frmMain())
                 Assert.Equal(new[] { "Optymalizacja bazy danych zakończona pomyślnie" },
-                    SettingsAndServiceJobTests.Answering(() => Call(main, "mnuDbOptimize_Click", main, EventArgs.Empty)));
+                    SettingsAndServiceJobTests.Answering(() => Call(main, "mnuDbOptimize_Click", main, EventArgs.Empty), null, Working));
         }
 
         [Fact]
@@ -35,7 +41,7 @@ namespace magazyn.Tests
         {
             using (var main = new frmMain())
                 Assert.Contains("Naprawa bazy danych zakończona pomyślnie.",
-                    SettingsAndServiceJobTests.Answering(() => Call(main, "mnuKontrola_Click", main, EventArgs.Empty)));
+                    SettingsAndServiceJobTests.Answering(() => Call(main, "mnuKontrola_Click", main, EventArgs.Empty), null, Working));
             SqlConnection.ClearAllPools();
         }
 
