@@ -64,6 +64,7 @@ namespace magazyn.Tests
             Assert.NotNull(text);
             Assert.Contains(number, text);
             Assert.Contains(name, text);
+            Assert.Contains("3.00", text);   // the line's quantity, in the column cut off when the page came out 1.4x too large
             Assert.Contains("37.50", text);
         }
 

@@ -352,6 +352,10 @@ namespace magazyn.MIRALIO.Model.Print {
 
         private void OnPrintPageEventHandler(object sender, PrintPageEventArgs args) {
             try {
+                // Mono's printer graphics (PostScript, reporting an empty visible area) lays out a unit of the
+                // page, 1/100 inch, as a point (1/72 inch): scaled back, the page fits the paper as in the preview.
+                if (args.Graphics.VisibleClipBounds.IsEmpty)
+                    args.Graphics.ScaleTransform(0.72f, 0.72f);
                 IGraphicsAdapter graphics = new GraphicsAdapter(args.Graphics);
 
                 graphics.HasMorePages = args.HasMorePages;
