@@ -1,5 +1,5 @@
 SELECT CAST(i.[IDInvoiceType] AS bigint) * 10000000 + i.[IDInvoice] AS [ID],
-    i.[IDInvoice], i.[Number] AS [Nr Dokumentu], i.[Date] AS [Data], r.[Nazwa] AS [Rodzaj dokumentu],
+    i.[IDInvoice], i.[Number] AS [Nr Dokumentu], i.[InvoiceDate] AS [Data], r.[Nazwa] AS [Rodzaj dokumentu],
     k.[Nazwa] AS [Kontrahent], k.[NIP],
     CAST([dbo].[InvoiceValue](i.[IDInvoice], 1) AS decimal(18,2)) AS [Wartość dokumentu],
     CAST([dbo].[InvoiceGrossValue](i.[IDInvoice], 1) AS decimal(18,2)) AS [Wartość Brutto],
@@ -13,4 +13,4 @@ LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = i.[IDUser]
 WHERE i.[IDWarehouse] = @IDMagazynu
   AND (i.[IDInvoiceType] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR i.[IDAccount] = @IDKontrahenta)
-  AND i.[Date] >= @dataMin AND i.[Date] <= @dataMax
+  AND i.[InvoiceDate] >= @dataMin AND i.[InvoiceDate] <= @dataMax

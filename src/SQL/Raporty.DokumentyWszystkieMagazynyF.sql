@@ -1,5 +1,5 @@
 SELECT CAST(i.[IDInvoiceType] AS bigint) * 10000000 + i.[IDInvoice] AS [ID],
-    i.[IDInvoice], i.[Number] AS [Nr Dokumentu], i.[Date] AS [Data], r.[Nazwa] AS [Rodzaj dokumentu],
+    i.[IDInvoice], i.[Number] AS [Nr Dokumentu], i.[InvoiceDate] AS [Data], r.[Nazwa] AS [Rodzaj dokumentu],
     mg.[Nazwa] AS [Magazyn],
     k.[Nazwa] AS [Kontrahent], k.[NIP],
     CAST([dbo].[InvoiceValue](i.[IDInvoice], 1) AS decimal(18,2)) AS [Wartość dokumentu],
@@ -15,4 +15,4 @@ JOIN [dbo].[Magazyn] mg ON mg.[IDMagazynu] = i.[IDWarehouse]
 WHERE EXISTS (SELECT 1 FROM [dbo].[UprawnieniaDoMagazynow] ud WHERE ud.[IDMagazynu] = i.[IDWarehouse] AND ud.[IDUzytkownika] = @IDUzytkownika AND ud.[Uprawniony] = 1)
   AND (i.[IDInvoiceType] = @IDRodzajuRuchuMagazynowego OR r.[IDParent] = @IDRodzajuRuchuMagazynowego)
   AND (@IDKontrahenta IS NULL OR i.[IDAccount] = @IDKontrahenta)
-  AND i.[Date] >= @dataMin AND i.[Date] <= @dataMax
+  AND i.[InvoiceDate] >= @dataMin AND i.[InvoiceDate] <= @dataMax

@@ -1,6 +1,7 @@
 -- Turnover of the warehouse's items in the period: stock and value before it, what came in and went
--- out (documents of the contractor only when one is chosen), stock and value at its end.
-SELECT t.[IDTowaru], t.[Nazwa] AS [Towar], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
+-- out (documents of the contractor only when one is chosen), stock and value at its end. [Towar] is what the
+-- window's hint box searches, [Nazwa] what it sorts by.
+SELECT t.[IDTowaru], t.[Nazwa] AS [Towar], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
     CAST(ISNULL(o.[IloscP], 0) AS decimal(18,4)) AS [Stan początkowy],
     CAST(ISNULL(o.[WartoscP], 0) AS decimal(18,2)) AS [Wartość początkowa],
     CAST(ISNULL(o.[IloscWe], 0) AS decimal(18,4)) AS [Ilość wchodząca],

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
@@ -415,8 +416,8 @@ namespace magazyn.GridToolbar.Generators
         {
             m_dgDataTable = m_dynamicGrid.FetchAllRows(true);
             int colIndex = 0;
-            DataGridViewColumn col = m_dataGridView.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            while (col != null)
+            // the visible columns in display order (under Mono, GetFirstColumn/GetNextColumn by the Visible state find none)
+            foreach (DataGridViewColumn col in m_dataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex))
             {
                 m_columns.Add(col);
                 for (int i = 0; i < m_dgDataTable.ColumnsCount; i++)
@@ -432,7 +433,6 @@ namespace magazyn.GridToolbar.Generators
                     }
                 }
                 colIndex++;
-                col = m_dataGridView.Columns.GetNextColumn(col, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
             }
         }
 

@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using magazyn.DynamicGrid.UI.Controls;
+using magazyn.Forms.Documents;
+using magazyn.GridToolbar.Generators;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Modules;
+using magazyn.Logika.NumberGenerators.DocumentNumeration;
+using Xunit;
+using static magazyn.Tests.Session;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Report windows of jobs.md §11-§13 opened as their menu items open them, filtered and refreshed through their
+    /// own handlers: what they fetch for printing and export, and the document types they offer.
+    /// </summary>
+    [Collection("Database")]
+    public class ReportWindowJobTests
+    {
+        public ReportWindowJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        [Fact]
+        public void TurnoverWindowExportsAllItsRowsInTheNameOrder()
+        {
+            int second = Session.Item("ObrotZ");
+            int first = Session.Item("ObrotA");
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (second, 2, 3m), (first, 1, 4m));
+            using (var form = new frmObrotTowarami())
+            {
+                form.Show(); // on the current month, where the grid shows its columns
+                var grid = Field<DynamicGridCtrl>(form, "grdResults");
+                // all rows in the window's order (by the item name), as printing and export fetch them
+                var ids = Session.GridRows(grid).Rows.Select(r => Convert.ToInt32(r[0])).ToList();
+                Assert.True(ids.IndexOf(first) < ids.IndexOf(second));
+                Application.DoEvents();
+                // the toolbar's Excel export (CSV chosen in its dialog) writes the visible columns and the rows
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+                new XLSGenerator(grid, file).Generate(XLSGeneratorTypes.CSV);
+                string[] lines = File.ReadAllLines(file);
+                File.Delete(file);
+                Assert.Contains("Stan końcowy", lines[0]);
+                Assert.Contains(lines, l => l.Contains(magazyn.Logika.DAO.ArticlesDAO.Instance.GetArticleName(first)));
+            }
+        }
+
+        [Fact]
+        public void DocumentsInTheWarehouseListTheInvoicesWhenTheInvoiceTypeIsChosen()
+        {
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item("DokFV"), 2m, 10m));
+            // the window offers the invoice types with the invoices module, as the program's service code switches it on
+            bool active = ModuleManager.IsInvoicesActive();
+            ModuleManager.Activate(ModuleCodes.Invoices);
+            try
+            {
+                using (var form = new frmDokumentyAktywnyMagazyn())
+                {
+                    var types = Field<ComboBox>(form, "cmbRodzajRuchu");
+                    types.SelectedItem = types.Items.Cast<ComboItem>().Single(i => i.Value == RRM.FAKTURA_TYPE_ID);
+                    var t = Session.RunForm(form, "OdswiezWyniki", "grdResults", "treDaty");
+                    var row = Session.RowWhere(t, "IDInvoice", invoice);
+                    Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość dokumentu")));
+                }
+            }
+            finally
+            {
+                if (!active)
+                    ModuleManager.Deactivate(ModuleCodes.Invoices);
+            }
+        }
+
+        [Fact]
+        public void UnusedNumbersWindowOpensOnTheInvoicesAndListsTheirGap()
+        {
+            int item = Session.Item("LukaOkno");
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int n = int.Parse(DocumentNumberManager.Instance.GenerateNumberMCA(RRM.Faktura).Split('/')[1]);
+            string year = "/" + DateTime.Now.Year;
+            dao.SetDocumentNumber(Session.Invoice(RRM.Faktura, DateTime.Now, 1, (item, 1m, 1m)), "FV/" + n + year);
+            dao.SetDocumentNumber(Session.Invoice(RRM.Faktura, DateTime.Now, 1, (item, 1m, 1m)), "FV/" + (n + 2) + year);
+            // as the menu opens it: only viewing, on its default type (invoices)
+            using (var form = new frmDocNumerationLeaks(false))
+            {
+                Call(form, "frmDocNumerationLeaks_Load", form, EventArgs.Empty);
+                Assert.Contains("FV/" + (n + 1) + year, Field<ListBox>(form, "lbNumbers").Items.Cast<string>());
+            }
+        }
+    }
+}
