@@ -167,7 +167,8 @@ namespace magazyn.Tests
                     Session.Rows(list, "dgDocuments");
                     Application.DoEvents();
                     var messages = Answering(() => Session.Call(list, "btnFiscalize_Click", null, EventArgs.Empty));
-                    Assert.Contains(messages, m => m.Contains(number));
+                    // the printer fails (no device at COM9: its message names the receipt) or prints it (another printer of this computer)
+                    Assert.Contains(messages, m => m.Contains(number) || m.Contains("wydrukowano 1 paragon"));
                 }
             }
             finally

@@ -64,8 +64,8 @@ namespace magazyn.Tests
             Assert.NotNull(text);
             Assert.Contains(number, text);
             Assert.Contains(name, text);
-            Assert.Contains("3.00", text);   // the line's quantity, in the column cut off when the page came out 1.4x too large
-            Assert.Contains("37.50", text);
+            Assert.Contains(3m.ToString("F2"), text);   // the line's quantity, in the column cut off when the page came out 1.4x too large
+            Assert.Contains(37.5m.ToString("F2"), text);
         }
 
         /// <summary>The text of a PDF file (poppler's pdftotext); null while the queue is still writing it.</summary>
