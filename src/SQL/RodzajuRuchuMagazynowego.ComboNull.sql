@@ -1,3 +1,3 @@
-SELECT NULL AS [IDRodzajuRuchuMagazynowego], N' ' AS [Nazwa]
+SELECT 0 AS [IDRodzajuRuchuMagazynowego], N' ' AS [Nazwa]
 UNION ALL
 SELECT [IDRodzajuRuchuMagazynowego], [Nazwa] FROM [dbo].[RodzajRuchuMagazynowego] WHERE [TemplateTypeID] IN (3, 4)

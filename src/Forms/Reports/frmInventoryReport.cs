@@ -32,14 +32,15 @@ namespace magazyn.Forms.Reports
         {
             // Items counted on the stocktake and items only on the correction (not counted) both
             // appear, hence the full join.
+            // the grid wraps the query and sorts it itself (no ORDER BY in a derived table)
+            grdResults.SortedColumn = "Towar";
             grdResults.BindFromSQL(
                 "SELECT ISNULL(inv.IDTowaru, kor.IDTowaru) AS IDTowaru, t.Nazwa AS [Towar], " +
                 "ISNULL(inv.Ilosc, 0) AS [Ilość spisana], ISNULL(kor.Ilosc, 0) AS [Korekta], ISNULL(kor.Wartosc, 0) AS [Wartość korekty] " +
                 "FROM (SELECT IDTowaru, SUM(Ilosc) AS Ilosc FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @InventoryID GROUP BY IDTowaru) inv " +
                 "FULL OUTER JOIN (SELECT IDTowaru, SUM(Ilosc) AS Ilosc, SUM(Ilosc * CenaJednostkowa) AS Wartosc FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @CorrectionID GROUP BY IDTowaru) kor " +
                 "ON kor.IDTowaru = inv.IDTowaru " +
-                "JOIN dbo.Towar t ON t.IDTowaru = ISNULL(inv.IDTowaru, kor.IDTowaru) " +
-                "ORDER BY t.Nazwa",
+                "JOIN dbo.Towar t ON t.IDTowaru = ISNULL(inv.IDTowaru, kor.IDTowaru)",
                 "IDTowaru",
                 new SqlParameter("@InventoryID", m_inventoryID),
                 new SqlParameter("@CorrectionID", m_correctionID));

@@ -419,6 +419,13 @@ namespace magazyn.Forms.Utils
                 dgvItems.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
+        private void dgvItems_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Mono toggles a check box on its content click without raising CurrentCellDirtyStateChanged.
+            if (dgvItems.CurrentCell is DataGridViewCheckBoxCell)
+                dgvItems.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
         private void dgvItems_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             if (m_loading || e.RowIndex < 0 || !dgvItems.IsCurrentCellDirty)

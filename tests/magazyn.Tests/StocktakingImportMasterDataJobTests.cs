@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using magazyn.DynamicGrid.UI.Controls;
+using magazyn.Forms;
+using magazyn.Forms.Utils;
+using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
+using Xunit;
+using static magazyn.Tests.Session;
+
+namespace magazyn.Tests
+{
+    /// <summary>
+    /// Stocktaking, import/export and master data windows (jobs.md §3, §8, §9), each opened as its menu opens it
+    /// and driven through its own handlers.
+    /// </summary>
+    [Collection("Database")]
+    public class StocktakingImportMasterDataJobTests
+    {
+        public StocktakingImportMasterDataJobTests(DatabaseFixture database)
+        {
+            Session.Open();
+        }
+
+        /// <summary>
+        /// Dokumenty › Remanent: a stocktake from the stock counted 6 of 10 and approved (Zatwierdź remanent);
+        /// the "Raport remanentu" the approval opens lists the item with its count and correction.
+        /// </summary>
+        [Fact]
+        public void ApprovedStocktakeReportListsTheCountAndTheCorrection()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("REM-" + symbol, symbol);
+            int item = ArticlesDAO.Instance.AddArticle("REM-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+            var delivery = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            delivery.SaveElement(delivery.CreateDocument(RRM.Dostawa, DateTime.Now.AddDays(-1), warehouse, Ustawienia.IdUzytkownika), 0, item, 10m, 5m, "", null);
+            var dao = (InventoryDAO)DocumentDAOFactory.CreateDAO(RRM.Remanent);
+            int inventory = dao.CreateActualStateBasedInventory(RRM.Remanent, warehouse, DateTime.Now, "REM " + symbol, false, false);
+            dao.SaveElement(inventory, dao.GetElements(inventory)[0].ID, item, 6m, 5m, "", null);
+            int correction = dao.ApproveInventory(inventory);
+            // as frmDocumentEdit.ApproveInventory opens it
+            using (var report = new magazyn.Forms.Reports.frmInventoryReport(inventory, correction))
+            {
+                report.Show();
+                var rows = Rows(report, "grdResults");
+                var row = RowWhere(rows, "IDTowaru", item);
+                Assert.Equal(6m, Convert.ToDecimal(Cell(rows, row, "Ilość spisana")));
+                Assert.Equal(-4m, Convert.ToDecimal(Cell(rows, row, "Korekta")));
+            }
+        }
+
+        /// <summary>Towary › Wyszukiwanie, Dokumenty: the type combo offers the types; the chosen one lists its documents alone.</summary>
+        [Fact]
+        public void DocumentSearchListsTheTypeChosenInItsCombo()
+        {
+            int item = Item("Szukaj");
+            int pz = Document(RRM.Dostawa, DateTime.Now.AddHours(-1), 0, (item, 5m, 2m));
+            int wz = Document(RRM.Sprzedaz, DateTime.Now, 0, (item, 1m, 3m));
+            string pzNumber = Unique("PZ"), wzNumber = Unique("WZ");
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, pzNumber);
+            DocumentDAOFactory.CreateDAO(RRM.Sprzedaz).SetDocumentNumber(wz, wzNumber);
+            // as znajdźTowarToolStripMenuItem_Click opens it
+            using (var form = new frmSearch(null))
+            {
+                form.Show();
+                var tabs = Field<TabControl>(form, "tabControl");
+                tabs.SelectedTab = Field<TabPage>(form, "tabDocuments");
+                var types = Field<ComboBox>(form, "cmbDocumentType");
+                Assert.Equal(0, ((ComboItem)types.SelectedItem).Value);
+                types.SelectedItem = types.Items.Cast<ComboItem>().Single(i => i.Value == (int)RRM.Sprzedaz);
+                var view = Field<DataGridView>(Field<DynamicGridCtrl>(form, "dgcDocuments"), "dataGridView");
+                for (int i = 0; i < 100 && view.Rows.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                var numbers = view.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => Convert.ToString(c.Value)).ToList();
+                Assert.Contains(wzNumber, numbers);
+                Assert.DoesNotContain(pzNumber, numbers);
+            }
+        }
+
+        /// <summary>Towary › Rodzaje transportu: a type's "Archiwalny" check box clicked, then Zamknij; the click is stored.</summary>
+        [Fact]
+        public void TransportTypeArchivedByAClickIsStoredWhenTheListIsClosed()
+        {
+            string name = Unique("Kurier");
+            // as mnuRodzajeTransportu_Click builds it
+            using (var form = new frmComboItemsEdit("Rodzaje transportu", "Rodzaj transportu", "RodzajTransportu", 100, "IDRodzajuTransportu", "Nazwa", null, null, null) { ArchiveColumn = "Archiwalny" })
+            {
+                var timer = MasterDataJobTests.Answer(new List<string>(), f => { if (f is frmComboItemsEditDialog d) { d.Value = name; d.DialogResult = DialogResult.OK; } });
+                try
+                {
+                    form.Show();
+                    Call(form, "btnAdd_Click", form, EventArgs.Empty);
+                }
+                finally { timer.Stop(); }
+                var grid = Field<DataGridView>(form, "dgvItems");
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["Nazwa"].Value, name));
+                // the user's click: mouse down, up and click in the middle of the check box
+                var cell = grid.GetCellDisplayRectangle(grid.Columns["Archiwalny"].Index, row.Index, false);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                    typeof(DataGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+                Call(form, "btnClose_Click", form, EventArgs.Empty);
+            }
+            Assert.True(Convert.ToBoolean(db.SqlObjectQ("SELECT Archiwalny FROM dbo.RodzajTransportu WHERE Nazwa = @Name", new SqlParameter("@Name", name))));
+        }
+    }
+}
