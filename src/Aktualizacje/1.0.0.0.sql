@@ -1528,6 +1528,7 @@ CREATE TABLE [dbo].[RuchMagazynowy] (
     [IDMagazynuDo] int NULL,
     [IDMagazynuZ] int NULL,
     [IDRodzajuTransportu] int NULL,
+    [IDOBArchiveData] int NULL,
     [IDRuchuMagazynowegoDo] int NULL,
     [IDSupplyAddress] int NULL,
     [IsFinished] bit NULL DEFAULT (0),

@@ -54,6 +54,20 @@ namespace magazyn.Tests
             }
         }
 
+        /// <summary>Dokumenty › Remanent › Bilans otwarcia: the editor of an opening balance tied to an archiving keeps its date.</summary>
+        [Fact]
+        public void OpeningBalanceOfAnArchivingKeepsItsDate()
+        {
+            int bo = DocumentDAOFactory.CreateDAO(RRM.BilansOtwarcia).CreateDocument(RRM.BilansOtwarcia, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Assert.True(db.SqlNonQueryQ("UPDATE dbo.RuchMagazynowy SET IDOBArchiveData = 1 WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", bo)));
+            // as the stocktake wizard opens it
+            using (var editor = new magazyn.Forms.Documents.WarehouseTransfer.frmDocumentEdit(bo))
+            {
+                editor.Show();
+                Assert.False((bool)editor.GetType().GetProperty("DtpDateEnabled", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor));
+            }
+        }
+
         /// <summary>Towary › Wyszukiwanie, Dokumenty: the type combo offers the types; the chosen one lists its documents alone.</summary>
         [Fact]
         public void DocumentSearchListsTheTypeChosenInItsCombo()
