@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using magazyn.Forms.Documents.WarehouseTransfer;
@@ -66,6 +67,46 @@ namespace magazyn.Tests
             Assert.Contains(name, text);
             Assert.Contains("3.00", text);   // the line's quantity, in the column cut off when the page came out 1.4x too large
             Assert.Contains("37.50", text);
+        }
+
+        // "Zapisz jako PDF" of a WZ in its editor: the Save dialog answered with a file name, the file holds the document
+        [Fact]
+        public void SavedAsPdfWZHoldsItsNumberLinesAndTotal()
+        {
+            string name = Session.Unique("Eksport");
+            int item = Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false);
+            Session.Delivery(item, 5m, 12.5m, DateTime.Now.AddHours(-1));
+            int wz = Session.Document(RRM.Sprzedaz, DateTime.Now, Session.Contractor(), (item, 2m, 12.5m));
+            string number = "WZ " + name.Split(' ')[1];
+            DocumentDAOFactory.CreateDAO(RRM.Sprzedaz).SetDocumentNumber(wz, number);
+            string file = Path.Combine(Path.GetTempPath(), name.Replace(' ', '_') + ".pdf");
+
+            using (var form = new frmDocumentEdit(wz))
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                form.Show();
+                timer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                    if (top != null && top.Text == "Save As")
+                    {
+                        // Mono's save dialog: its file name box, then its Save button
+                        var dialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(top);
+                        ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                        ((Button)top.AcceptButton).PerformClick();
+                    }
+                    else if (top is MsgBox)   // opening the written file, with no PDF viewer here
+                        top.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                Session.Call(form, "btnPDF_Click", null, EventArgs.Empty);
+            }
+
+            string text = File.Exists(file) ? PdfText(file) : null;
+            Assert.NotNull(text);
+            Assert.Contains(number, text);
+            Assert.Contains(name, text);
+            Assert.Contains("25.00", text);
         }
 
         /// <summary>The text of a PDF file (poppler's pdftotext); null while the queue is still writing it.</summary>

@@ -168,7 +168,7 @@ namespace magazyn.Commons.GraphicsAdapters
             int lineSpacing = font.FontFamily.GetLineSpacing(font.Style);
             int cellAscent = font.FontFamily.GetCellAscent(font.Style);
             int cellDescent = font.FontFamily.GetCellDescent(font.Style);
-            double lineHeight = xFont.GetHeight(m_xGraphics);
+            double lineHeight = xFont.GetHeight();
             double ascent = lineHeight * cellAscent / lineSpacing;
             double descent = lineHeight * cellDescent / lineSpacing;
 
@@ -197,7 +197,7 @@ namespace magazyn.Commons.GraphicsAdapters
                         xAdjusted = (float)(x + width - lineWidth - descent);
                     }
 
-                    float knownHeight = (float)(lines.Count * xFont.GetHeight(m_xGraphics));
+                    float knownHeight = (float)(lines.Count * xFont.GetHeight());
                     float yAdjusted = (float)(y - descent);
                     // Vertical centring and far alignment apply only when the whole block fits.
                     // Taller text is always top-aligned and runs past the bottom.
@@ -215,10 +215,10 @@ namespace magazyn.Commons.GraphicsAdapters
 
                     // The baseline of line i sits (i+1) line heights below the top, less one
                     // descent.
-                    m_xGraphics.DrawString(lines[i], xFont, XGraphicsUtils.ToXBrush(brush), xAdjusted, yAdjusted + (i + 1) * xFont.GetHeight(m_xGraphics));
+                    m_xGraphics.DrawString(lines[i], xFont, XGraphicsUtils.ToXBrush(brush), xAdjusted, yAdjusted + (i + 1) * xFont.GetHeight());
                     // The line that first crosses the bottom is still drawn, and then drawing
                     // stops, so at most one line overflows the box.
-                    if ((i + 1) * xFont.GetHeight(m_xGraphics) > height)
+                    if ((i + 1) * xFont.GetHeight() > height)
                     {
                         break;
                     }
@@ -287,7 +287,7 @@ namespace magazyn.Commons.GraphicsAdapters
 
             int cellAscent = font.FontFamily.GetCellAscent(font.Style);
             int lineSpacing = font.FontFamily.GetLineSpacing(font.Style);
-            double lineHeight = xFont.GetHeight(m_xGraphics);
+            double lineHeight = xFont.GetHeight();
 
             double ascent = lineHeight * cellAscent / lineSpacing;
 
@@ -362,13 +362,13 @@ namespace magazyn.Commons.GraphicsAdapters
             int lineSpacing = font.FontFamily.GetLineSpacing(font.Style);
             int cellAscent = font.FontFamily.GetCellAscent(font.Style);
             int cellDescent = font.FontFamily.GetCellDescent(font.Style);
-            double lineHeight = xFont.GetHeight(m_xGraphics);
+            double lineHeight = xFont.GetHeight();
             double ascent = lineHeight * cellAscent / lineSpacing;
             double descent = lineHeight * cellDescent / lineSpacing;
 
             List<string> lines = DivideIntoBlocks(m_xGraphics, text, xFont, (float)(width - 2.0 * descent));
 
-            return new SizeF(width, (float)(lines.Count * xFont.GetHeight(m_xGraphics)));
+            return new SizeF(width, (float)(lines.Count * xFont.GetHeight()));
         }
 
         public SizeF MeasureString(string text, Font font)
