@@ -32,36 +32,9 @@ namespace magazyn.Tests
             int pz = Session.Document(RRM.Dostawa, DateTime.Now, Session.Contractor(), (item, 3m, 12.5m));
             string number = "PZ " + name.Split(' ')[1];
             DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, number);
-            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            DateTime start = DateTime.Now.AddSeconds(-1);
-
+            string text;
             using (var form = new frmDocumentEdit(pz))
-            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
-            {
-                form.Show();
-                bool printed = false;
-                timer.Tick += (s, e) =>
-                {
-                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
-                    if (top is Controls.CoolPrintPreview.CoolPrintPreviewDialog && !printed)
-                    {
-                        printed = true;
-                        top.BeginInvoke(new Action(() => Session.Call(top, "btnPrint_Click", null, EventArgs.Empty)));
-                    }
-                    else if (top != null && top.AcceptButton != null && top.Text == "Print")
-                        ((Button)top.AcceptButton).PerformClick();
-                };
-                timer.Start();
-                Session.Call(form, "btnPrint_Click", null, EventArgs.Empty);
-            }
-
-            string text = null;
-            for (int i = 0; i < 60 && text == null; i++, Thread.Sleep(500))
-            {
-                var pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).LastOrDefault() : null;
-                if (pdf != null)
-                    text = PdfText(pdf.FullName);
-            }
+                text = Printed(form);
             Assert.NotNull(text);
             Assert.Contains(number, text);
             Assert.Contains(name, text);
@@ -107,6 +80,61 @@ namespace magazyn.Tests
             Assert.Contains(number, text);
             Assert.Contains(name, text);
             Assert.Contains("25.00", text);
+        }
+
+        // A receipt printed with its editor's "Drukuj" (the editor of invoices, which knew no receipt)
+        [Fact]
+        public void PrintedReceiptReachesThePrinterWithItsNumberLinesAndTotal()
+        {
+            string name = Session.Unique("Paragon");
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Paragon);
+            int receipt = dao.CreateDocument(RRM.Paragon, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Session.InvoiceLine(dao, receipt, Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false), 2m, 10.00m, 12.30m);
+            string number = "PAR " + name.Split(' ')[1];
+            dao.SetDocumentNumber(receipt, number);
+
+            string text;
+            using (var form = new Forms.Documents.Invoices.frmInvoiceEdit(RRM.Paragon, receipt, false))
+                text = Printed(form);
+            Assert.NotNull(text);
+            Assert.Contains(number, text);
+            Assert.Contains(name, text);
+            Assert.Contains("24.60", text);
+        }
+
+        /// <summary>Presses the editor's print button, then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes.</summary>
+        static string Printed(Form form)
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                form.Show();
+                bool printed = false;
+                timer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                    if (top is Controls.CoolPrintPreview.CoolPrintPreviewDialog && !printed)
+                    {
+                        printed = true;
+                        top.BeginInvoke(new Action(() => Session.Call(top, "btnPrint_Click", null, EventArgs.Empty)));
+                    }
+                    else if (top != null && top.AcceptButton != null && top.Text == "Print")
+                        ((Button)top.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                Session.Call(form, "btnPrint_Click", null, EventArgs.Empty);
+            }
+
+            string text = null;
+            for (int i = 0; i < 60 && text == null; i++, Thread.Sleep(500))
+            {
+                var pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).LastOrDefault() : null;
+                if (pdf != null)
+                    text = PdfText(pdf.FullName);
+            }
+            return text;
         }
 
         /// <summary>The text of a PDF file (poppler's pdftotext); null while the queue is still writing it.</summary>

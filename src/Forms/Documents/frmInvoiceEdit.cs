@@ -583,6 +583,8 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 miralioParam = new magazyn.MIRALIO.Model.DAO.MIRALIOParameter("@OriginalCopy", PrintoutTypeToValues((InvoicePrintoutTypes)cmbPrintoutType.SelectedValue));
             }
+            else if (m_docType == RRM.Paragon)   // a receipt has no original/copy choice: its template gets an empty one, as TemplatesHelper.PrepareTemplate gives it
+                miralioParam = new magazyn.MIRALIO.Model.DAO.MIRALIOParameter("@OriginalCopy", new object[] { "" });
 
             Cursor = Cursors.WaitCursor;
 
@@ -595,7 +597,7 @@ namespace magazyn.Forms.Documents.Invoices
 
             String mainQuery;
             List<magazyn.MIRALIO.Model.DAO.SubQuery> subQueries = new List<magazyn.MIRALIO.Model.DAO.SubQuery>();
-            if (m_docType == RRM.FakturaProforma || m_docType == RRM.Faktura)
+            if (m_docType == RRM.FakturaProforma || m_docType == RRM.Faktura || m_docType == RRM.Paragon)
             {
                 mainQuery = db.R("Szablony.6.Invoices.sql");
                 mainQuery = mainQuery.Replace("@InvoiceID", m_docID.ToString());
