@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using magazyn.Forms.Documents.WarehouseTransfer;
@@ -31,10 +32,82 @@ namespace magazyn.Tests
             int pz = Session.Document(RRM.Dostawa, DateTime.Now, Session.Contractor(), (item, 3m, 12.5m));
             string number = "PZ " + name.Split(' ')[1];
             DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, number);
+            string text;
+            using (var form = new frmDocumentEdit(pz))
+                text = Printed(form);
+            Assert.NotNull(text);
+            Assert.Contains(number, text);
+            Assert.Contains(name, text);
+            Assert.Contains("3.00", text);   // the line's quantity, in the column cut off when the page came out 1.4x too large
+            Assert.Contains("37.50", text);
+        }
+
+        // "Zapisz jako PDF" of a WZ in its editor: the Save dialog answered with a file name, the file holds the document
+        [Fact]
+        public void SavedAsPdfWZHoldsItsNumberLinesAndTotal()
+        {
+            string name = Session.Unique("Eksport");
+            int item = Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false);
+            Session.Delivery(item, 5m, 12.5m, DateTime.Now.AddHours(-1));
+            int wz = Session.Document(RRM.Sprzedaz, DateTime.Now, Session.Contractor(), (item, 2m, 12.5m));
+            string number = "WZ " + name.Split(' ')[1];
+            DocumentDAOFactory.CreateDAO(RRM.Sprzedaz).SetDocumentNumber(wz, number);
+            string file = Path.Combine(Path.GetTempPath(), name.Replace(' ', '_') + ".pdf");
+
+            using (var form = new frmDocumentEdit(wz))
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                form.Show();
+                timer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                    if (top != null && top.Text == "Save As")
+                    {
+                        // Mono's save dialog: its file name box, then its Save button
+                        var dialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(top);
+                        ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                        ((Button)top.AcceptButton).PerformClick();
+                    }
+                    else if (top is MsgBox)   // opening the written file, with no PDF viewer here
+                        top.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                Session.Call(form, "btnPDF_Click", null, EventArgs.Empty);
+            }
+
+            string text = File.Exists(file) ? PdfText(file) : null;
+            Assert.NotNull(text);
+            Assert.Contains(number, text);
+            Assert.Contains(name, text);
+            Assert.Contains("25.00", text);
+        }
+
+        // A receipt printed with its editor's "Drukuj" (the editor of invoices, which knew no receipt)
+        [Fact]
+        public void PrintedReceiptReachesThePrinterWithItsNumberLinesAndTotal()
+        {
+            string name = Session.Unique("Paragon");
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Paragon);
+            int receipt = dao.CreateDocument(RRM.Paragon, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Session.InvoiceLine(dao, receipt, Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false), 2m, 10.00m, 12.30m);
+            string number = "PAR " + name.Split(' ')[1];
+            dao.SetDocumentNumber(receipt, number);
+
+            string text;
+            using (var form = new Forms.Documents.Invoices.frmInvoiceEdit(RRM.Paragon, receipt, false))
+                text = Printed(form);
+            Assert.NotNull(text);
+            Assert.Contains(number, text);
+            Assert.Contains(name, text);
+            Assert.Contains("24.60", text);
+        }
+
+        /// <summary>Presses the editor's print button, then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes.</summary>
+        static string Printed(Form form)
+        {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
 
-            using (var form = new frmDocumentEdit(pz))
             using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 form.Show();
@@ -61,11 +134,7 @@ namespace magazyn.Tests
                 if (pdf != null)
                     text = PdfText(pdf.FullName);
             }
-            Assert.NotNull(text);
-            Assert.Contains(number, text);
-            Assert.Contains(name, text);
-            Assert.Contains(3m.ToString("F2"), text);   // the line's quantity, in the column cut off when the page came out 1.4x too large
-            Assert.Contains(37.5m.ToString("F2"), text);
+            return text;
         }
 
         /// <summary>The text of a PDF file (poppler's pdftotext); null while the queue is still writing it.</summary>
