@@ -38,8 +38,8 @@ namespace magazyn.Tests
             Assert.NotNull(text);
             Assert.Contains(number, text);
             Assert.Contains(name, text);
-            Assert.Contains("3.00", text);   // the line's quantity, in the column cut off when the page came out 1.4x too large
-            Assert.Contains("37.50", text);
+            Assert.Contains("3,00", text);   // the line's quantity, in the column cut off when the page came out 1.4x too large
+            Assert.Contains("37,50", text);
         }
 
         // "Zapisz jako PDF" of a WZ in its editor: the Save dialog answered with a file name, the file holds the document
@@ -79,7 +79,7 @@ namespace magazyn.Tests
             Assert.NotNull(text);
             Assert.Contains(number, text);
             Assert.Contains(name, text);
-            Assert.Contains("25.00", text);
+            Assert.Contains("25,00", text);
         }
 
         // A receipt printed with its editor's "Drukuj" (the editor of invoices, which knew no receipt)
@@ -99,7 +99,25 @@ namespace magazyn.Tests
             Assert.NotNull(text);
             Assert.Contains(number, text);
             Assert.Contains(name, text);
-            Assert.Contains("24.60", text);
+            Assert.Contains("24,60", text);
+        }
+
+        // An order printed with its editor's "Drukuj", which had no queries for its template
+        [Fact]
+        public void PrintedOrderReachesThePrinterWithItsNumberLinesAndTotal()
+        {
+            string name = Session.Unique("Zamówienie");
+            int order = Session.Order(RRM.ZamowienieOdOdbiorcy, Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false), 2m);
+            string number = "ZO " + name.Split(' ')[1];
+            new OrderDAO().SetDocumentNumber(order, number);
+
+            string text;
+            using (var form = new Forms.Documents.Orders.frmOrderEdit(RRM.ZamowienieOdOdbiorcy, order))
+                text = Printed(form);
+            Assert.NotNull(text);
+            Assert.Contains(number, text);
+            Assert.Contains(name, text);
+            Assert.Contains("20,00", text);   // the order's net total, in the program's culture
         }
 
         /// <summary>Presses the editor's print button, then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes.</summary>

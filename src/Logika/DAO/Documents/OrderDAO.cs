@@ -1531,14 +1531,27 @@ namespace magazyn.Logika.DAO.Documents
 
         #region BaseDao<Order> Members
         
+        // The order's queries are built as TemplatesHelper.PrepareTemplate builds them; a print of the
+        // editor hands on no parameter, so the query gets the copy mark that PrepareTemplate gives an order.
         public virtual string GetTemplateQuery(int docID, RRM docType, int templateID)
         {
-            throw new Exception("not implemented");
+            return PrepareTemplate(docID, docType, templateID, new List<SubQuery>()).Replace("@OriginalCopy", T.R("Kopia").ToSQLString());
         }
 
         public virtual SubQuery[] GetTemplateSubQueries(int docID, RRM docType)
         {
-            throw new Exception("not implemented");
+            List<SubQuery> subQueries = new List<SubQuery>();
+            PrepareTemplate(docID, docType, -1, subQueries);
+            return subQueries.ToArray();
+        }
+
+        private static string PrepareTemplate(int docID, RRM docType, int templateID, List<SubQuery> subQueries)
+        {
+            MIRALIOParameter miralioParam = null;
+            MIRALIO.UI.Dialogs.TemplateType templateType = MIRALIO.UI.Dialogs.TemplateType.Zamowienia;
+            string xmlTemplate = templateID == -1 ? "" : MIRALIO.TemplatesHelper.GetTemplate(templateID);
+            MIRALIO.Model.TemplateSettings templateSettings = new MIRALIO.Model.TemplateSettings(T.Language, true);
+            return MIRALIO.TemplatesHelper.PrepareTemplate(docID, docType, ref subQueries, ref miralioParam, ref templateType, ref xmlTemplate, ref templateSettings);
         }
 
         internal OrderStatusSetUpActions GetStatusAction(int statusID)
