@@ -120,8 +120,37 @@ namespace magazyn.Tests
             Assert.Contains("20,00", text);   // the order's net total, in the program's culture
         }
 
+        // Towary > Edytor etykiet: "10 etykiet na A4" opened (it names no printer), the PDF queue chosen, Podgląd wydruku printed
+        [Fact]
+        public void LabelTemplateOpenedInTheLabelEditorPrintsTheItems()
+        {
+            string text;
+            frmMain previous = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    Session.Call(main, "mnuEdytorEtykiet_Click", null, EventArgs.Empty);
+                    using (var form = Application.OpenForms.OfType<MIRALIO.UI.Forms.MIRALIOMainForm>().Last())
+                    {
+                        form.Open(db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", "10 etykiet na A4")));
+                        var printer = (ToolStripComboBox)form.GetType().GetField("toolStripComboBoxPrinter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        printer.SelectedIndex = printer.Items.IndexOf("PDF");
+                        text = Printed(form, "generujRaportToolStripMenuItem_Click");
+                    }
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = previous;
+            }
+            Assert.NotNull(text);   // a blank page while the template's fields were never read in
+            Assert.Contains("szt.", text);
+        }
+
         /// <summary>Presses the editor's print button, then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes.</summary>
-        static string Printed(Form form)
+        static string Printed(Form form, string handler = "btnPrint_Click")
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
@@ -142,7 +171,7 @@ namespace magazyn.Tests
                         ((Button)top.AcceptButton).PerformClick();
                 };
                 timer.Start();
-                Session.Call(form, "btnPrint_Click", null, EventArgs.Empty);
+                Session.Call(form, handler, null, EventArgs.Empty);
             }
 
             string text = null;

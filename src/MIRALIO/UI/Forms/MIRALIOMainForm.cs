@@ -566,8 +566,8 @@ namespace magazyn.MIRALIO.UI.Forms
 
             string paperName = (string)toolStripComboBoxPaper.Items[index];
             string printerName = "";
-            // With no printers installed, an empty printer name is passed to PrinterUtils.
-            if (toolStripComboBoxPrinter.Items.Count > 0)
+            // With no printer chosen (none installed, or a template's printer this machine lacks), an empty printer name is passed to PrinterUtils.
+            if (toolStripComboBoxPrinter.SelectedIndex >= 0)
             {
                 printerName = (string) toolStripComboBoxPrinter.Items[toolStripComboBoxPrinter.SelectedIndex];
             }
