@@ -161,7 +161,7 @@ public sealed class TType
                         string s => double.TryParse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out double x) ? x : s.Trim().Length == 0 && Name == "float" ? 0 : throw Conv(s),
                         _ => Convert.ToDouble(v, CultureInfo.InvariantCulture)
                     };
-                    if (Name == "decimal") d = Math.Round(d, Scale, MidpointRounding.AwayFromZero);
+                    if (Name == "decimal") d = Math.Round(d, Math.Min((int)Scale, 15), MidpointRounding.AwayFromZero);
                     if (Name == "money") d = Math.Round(d, 4, MidpointRounding.AwayFromZero);
                     return d;
                 }
