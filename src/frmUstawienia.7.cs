@@ -315,7 +315,7 @@ namespace magazyn {
 
 				this.Cursor = Cursors.WaitCursor;
 				Contractor contractor = null;
-				IGusStub gusStub = new GUSDllStub();
+				using IGusStub gusStub = new GUSDllStub();
 				GUSHelper helper = GUSHelper.Instance;
 				// When no data is found the user is warned, but any contractor that was returned
 				// is still copied into the fields below.

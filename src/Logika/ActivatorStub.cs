@@ -122,6 +122,7 @@ namespace magazyn.Logika
             }
             catch (System.Net.WebException ex)
             {
+                ex.Response?.Close();
                 m_lastException = ex;
                 ActivationManager.Instance.LicenceStatus = LicenceStatuses.NotActive;
                 return ActivationStatuses.ConnectionError;
@@ -251,6 +252,7 @@ namespace magazyn.Logika
             }            
             catch (System.Net.WebException ex)
             {
+                ex.Response?.Close();
                 RaiseActivationDoneEvent(new ActivatorEventArgs(ActivationStatuses.ConnectionError, m_licence, ex.Message));
             }            
             catch (Exception ex)

@@ -28,9 +28,6 @@ namespace magazyn.Tests
         [Fact]
         public void GusButtonFillsTheCompanyOfAKnownNipAndReportsAnUnknownOne()
         {
-            // Mono holds the connections of the BIR clients (each click makes one, never closed) for a while; with its
-            // two connections a host a later click sometimes waited out its timeout (about 1 run in 5)
-            System.Net.ServicePointManager.DefaultConnectionLimit = 100;
             // the .NET release the GUS button asks for, as ./start writes it into Mono's registry
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full").SetValue("Release", 528040);
             using (var form = new frmUstawienia(false))

@@ -46,6 +46,12 @@ namespace magazyn.Logika.GUS
             return !String.IsNullOrEmpty(m_sid);
         }
 
+        /// <summary>Closes the client (aborted: a faulted one cannot be closed), freeing its connection.</summary>
+        public void Close()
+        {
+            m_gus?.Abort();
+        }
+
         public string GetCaptcha()
         {
             if (m_gus == null || string.IsNullOrEmpty(m_sid))
@@ -65,6 +71,7 @@ namespace magazyn.Logika.GUS
                 //Session Switched
                 if (captchaImageContent == "-1")
                 {
+                    Close();
                     m_gus = null;
                     m_sid = null;
                     return GetCaptcha();

@@ -55,6 +55,12 @@ namespace magazyn.Logika.GUS
 
         }
 
+		/// <summary>Ends the BIR session: closes the client and its connection.</summary>
+		public void Dispose()
+		{
+			m_proxy.Close();
+		}
+
 		public bool IsCaptchaNeeded()
 		{
 			return false;

@@ -6,7 +6,7 @@ namespace magazyn.Logika.GUS
     /// <summary>
     /// Looks up companies by NIP; the captcha step may need to be done first.
     /// </summary>
-    public interface IGusStub
+    public interface IGusStub : System.IDisposable
     {
         bool IsCaptchaNeeded();
         Image GetCaptcha();
