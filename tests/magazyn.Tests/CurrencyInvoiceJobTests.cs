@@ -38,8 +38,10 @@ namespace magazyn.Tests
                     list.Show();
                     Call(list, "frmDocuments_Load", list, EventArgs.Empty);
                     Rows(list, "dgDocuments");
-                    Field<DynamicGridCtrl>(list, "dgDocuments").SelectRowWithID(id);
-                    Application.DoEvents();
+                    var grid = Field<DynamicGridCtrl>(list, "dgDocuments");
+                    grid.SelectRowWithID(id);
+                    // the grid fetches the invoice's page on its own thread
+                    for (int i = 0; i < 200 && !grid.GetSelectedRowsIDsInt().Contains(id); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                     // only the question whether to go on, no error
                     Assert.Single(SettingsAndServiceJobTests.Answering(() => Call(list, "mnuChangeRatePrevDay_Click", list, EventArgs.Empty)));
                 }

@@ -46,10 +46,13 @@ namespace magazyn.Logika.GUS
             return !String.IsNullOrEmpty(m_sid);
         }
 
-        /// <summary>Closes the client (aborted: a faulted one cannot be closed), freeing its connection.</summary>
+        /// <summary>Closes the client, freeing its connection (a faulted one cannot be closed, only aborted).</summary>
         public void Close()
         {
-            m_gus?.Abort();
+            if (m_gus?.State == CommunicationState.Faulted)
+                m_gus.Abort();
+            else
+                m_gus?.Close();
         }
 
         public string GetCaptcha()
