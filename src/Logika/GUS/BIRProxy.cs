@@ -46,6 +46,15 @@ namespace magazyn.Logika.GUS
             return !String.IsNullOrEmpty(m_sid);
         }
 
+        /// <summary>Closes the client, freeing its connection (a faulted one cannot be closed, only aborted).</summary>
+        public void Close()
+        {
+            if (m_gus?.State == CommunicationState.Faulted)
+                m_gus.Abort();
+            else
+                m_gus?.Close();
+        }
+
         public string GetCaptcha()
         {
             if (m_gus == null || string.IsNullOrEmpty(m_sid))
@@ -65,6 +74,7 @@ namespace magazyn.Logika.GUS
                 //Session Switched
                 if (captchaImageContent == "-1")
                 {
+                    Close();
                     m_gus = null;
                     m_sid = null;
                     return GetCaptcha();
