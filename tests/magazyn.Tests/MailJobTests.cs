@@ -169,6 +169,31 @@ namespace magazyn.Tests
         }
 
         [Fact]
+        public void TelvoniaMinimumStockReportListsTheItemsOfTheGroupIDsSet()
+        {
+            int low = Item("Telvonia");
+            int group = db.SqlIntQ("INSERT INTO GrupyTowarow (Nazwa) VALUES (@N); SELECT CAST(SCOPE_IDENTITY() AS int)", new SqlParameter("@N", Unique("Grupa")));
+            db.SqlNonQueryQ("UPDATE Towar SET StanMinimalny = 5, IDGrupyTowarow = @G WHERE IDTowaru = @ID", new SqlParameter("@G", group), new SqlParameter("@ID", low));
+            // Pomoc › Funkcje dedykowane › telvonia: the recipient and the group's ID
+            var settings = new frmUstawieniaTelvonia();
+            Field<TextBox>(settings, "txtRecipient1").Text = "telvonia@example.com";
+            Field<TextBox>(settings, "txtGroup1").Text = group.ToString();
+            Call(settings, "btnOK_Click", settings, EventArgs.Empty);
+            Ustawienia.ZapiszUstawienie(DateTime.Now.AddDays(-1).ToShortDateString(), "DataOstatniegoRaportu");
+            try
+            {
+                string mail;
+                using (var main = new frmMain())
+                    mail = Mail("telvonia@example.com", () => Call(main, "DedicatedFunctions"));
+                Assert.Contains(ArticlesName(low), mail);
+            }
+            finally
+            {
+                Ustawienia.ZapiszUstawienie("", "txtRecipient1");
+            }
+        }
+
+        [Fact]
         public void SendDatabaseMailsTheZippedFilesToTheMaker()
         {
             var form = new Forms.Utils.frmSendDB();
