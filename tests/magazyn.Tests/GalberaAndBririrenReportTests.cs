@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Windows.Forms;
 using Galbera.Forms;
 using magazyn.Forms.DedicatedReports;
@@ -80,6 +81,36 @@ namespace magazyn.Tests
             Assert.NotNull(row);
             Assert.Equal(4m, Convert.ToDecimal(Session.Cell(t, row, "Stan")));
             Assert.Equal(0m, Convert.ToDecimal(Session.Cell(t, row, "Stan w magazynie B")));
+        }
+
+        [Fact]
+        public void BririrenComparisonsKeepTheRowsTheirLabelsName()
+        {
+            int other = SelvaRioDAO.Instance.CreateWarehouse(Session.Unique("BRI"), Guid.NewGuid().ToString("N").Substring(0, 6));
+            // stock in A against stock/minimum of the same name in B: p 3 against 1/4, r 1 against 5/0, q 2 against none
+            int p = BririrenPair(other, 3m, 1m, 4m), r = BririrenPair(other, 1m, 5m, 0m), q = Session.Item("BRI");
+            Session.Delivery(q, 2m, 1m);
+            var form = new frmReportBRIRIREN();
+            Session.Field<ComboBox>(form, "cmbDest").SelectedValue = other;
+            // "A wyższy niż aktualny stan B", "A wyższy niż stan minimalny B", "A ma to czego brakuje w B"
+            var expected = new[] { new[] { p, q }, new[] { r, q }, new[] { q } };
+            for (int i = 0; i < 3; i++)
+            {
+                Session.Field<ComboBox>(form, "cmbCompare").SelectedIndex = i;
+                var t = Session.RunForm(form, "OdswiezWyniki", "grdResults", null);
+                Assert.Equal(expected[i], new[] { p, r, q }.Where(id => Session.RowWhere(t, "IDTowaru", id) != null));
+            }
+        }
+
+        /// <summary>An item with its stock in the open warehouse (A) and one of the same name in B with its stock and minimum.</summary>
+        static int BririrenPair(int warehouseB, decimal stockA, decimal stockB, decimal minimumB)
+        {
+            int item = Session.Item("BRI"), copy = Session.Item("BRI");
+            Session.Delivery(item, stockA, 1m);
+            Session.Delivery(copy, stockB, 1m);
+            db.SqlNonQueryQ("UPDATE Towar SET IDMagazynu = @W, StanMinimalny = @M, Nazwa = (SELECT Nazwa FROM Towar WHERE IDTowaru = @A) WHERE IDTowaru = @ID",
+                new SqlParameter("@W", warehouseB), new SqlParameter("@M", minimumB), new SqlParameter("@A", item), new SqlParameter("@ID", copy));
+            return item;
         }
     }
 }
