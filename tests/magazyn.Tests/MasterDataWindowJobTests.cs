@@ -116,6 +116,42 @@ namespace magazyn.Tests
             }
         }
 
+        /// <summary>Towary › Grupy towarów: a barcode pattern without '$' typed into its cell is refused with the warning (Mono never marks the typed cell dirty).</summary>
+        [Fact]
+        public void GroupPatternWithoutDollarIsRefused()
+        {
+            frmMain main0 = Program.g_FormaGlowna;
+            using (var main = new frmMain())
+            {
+                Program.g_FormaGlowna = main;
+                try
+                {
+                    Call(main, "grupyToolStripMenuItem_Click", main, EventArgs.Empty);
+                    var form = main.MdiChildren.OfType<frmComboItemsEdit>().Single();
+                    string name = Unique("Grupa");
+                    Timer timer = MasterDataJobTests.Answer(new List<string>(), f => { if (f is frmComboItemsEditDialog d) { d.Value = name; d.DialogResult = DialogResult.OK; } });
+                    try
+                    {
+                        form.Show();
+                        Call(form, "btnAdd_Click", form, EventArgs.Empty);
+                    }
+                    finally { timer.Stop(); }
+                    var grid = Field<DataGridView>(form, "dgvItems");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["Nazwa"].Value, name));
+                    grid.CurrentCell = row.Cells["WzorzecKodu"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "ABC";                                   // as typed
+                    List<string> messages = Answered(() => grid.CurrentCell = row.Cells["Nazwa"]);
+                    Assert.Contains("musi zawierać przynajmniej jedno wystąpienie znaku $", messages.Single());
+                    Assert.NotEqual("ABC", db.SqlStringQ("SELECT WzorzecKodu FROM dbo.GrupyTowarow WHERE Nazwa = @N", new SqlParameter("@N", name)));
+                }
+                finally
+                {
+                    Program.g_FormaGlowna = main0;
+                }
+            }
+        }
+
         /// <summary>Towary › Rodzaje transportu: a transport type is archived from its check box.</summary>
         [Fact]
         public void TransportTypeIsArchived()

@@ -428,7 +428,8 @@ namespace magazyn.Forms.Utils
 
         private void dgvItems_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (m_loading || e.RowIndex < 0 || !dgvItems.IsCurrentCellDirty)
+            // Mono does not mark the cell dirty on typing, so a text that differs from the cell's is checked too.
+            if (m_loading || e.RowIndex < 0 || (!dgvItems.IsCurrentCellDirty && Equals(e.FormattedValue, dgvItems[e.ColumnIndex, e.RowIndex].FormattedValue)))
                 return;
 
             ComboItemsEditColumnData data = FindColumnData(dgvItems.Columns[e.ColumnIndex].DataPropertyName);
