@@ -297,54 +297,5 @@ namespace magazyn
         }
 
         #endregion
-
-        #region Funkcje dedykowane
-
-        /// <summary>
-        /// Funkcja dedykowana "kopiowanie zamówień": włącza albo wyłącza kopiowanie zamówień
-        /// (ustawienie Dedicated1436_OrdersCopy); przy włączaniu pyta o magazyn źródłowy
-        /// i docelowy (Dedicated1436_OrdersCopy_SrcWarehouse, _DstWarehouse).
-        /// </summary>
-        private void TelrifenOrdersCopying()
-        {
-            bool enabled = Ustawienia.ReadBool(SettingNames.Dedicated1436_OrdersCopy, false);
-            if (!enabled)
-            {
-                int srcWarehouseID = WybierzMagazyn(T.R("Magazyn źródłowy zamówień:"));
-                if (srcWarehouseID == -1)
-                    return;
-                int dstWarehouseID = WybierzMagazyn(T.R("Magazyn docelowy kopii zamówień:"));
-                if (dstWarehouseID == -1)
-                    return;
-                if (srcWarehouseID == dstWarehouseID)
-                {
-                    MsgBox.ShowWarning("Magazyn docelowy musi być inny niż źródłowy.");
-                    return;
-                }
-                Ustawienia.ZapiszUstawienie(srcWarehouseID.ToString(), SettingNames.Dedicated1436_OrdersCopy_SrcWarehouse);
-                Ustawienia.ZapiszUstawienie(dstWarehouseID.ToString(), SettingNames.Dedicated1436_OrdersCopy_DstWarehouse);
-            }
-            Ustawienia.ZapiszUstawienie(!enabled, SettingNames.Dedicated1436_OrdersCopy);
-            if (!enabled) MsgBox.ShowInfo("Kopiowanie zamówień - włączone.");
-            else MsgBox.ShowInfo("Kopiowanie zamówień - wyłączone.");
-        }
-
-        /// <summary>
-        /// Wybór magazynu z listy; -1, gdy użytkownik zrezygnował.
-        /// </summary>
-        private int WybierzMagazyn(string label)
-        {
-            frmComboInput frm = new frmComboInput(T.R("Kopiowanie zamówień"), label);
-            using (dbReader dr = new dbReader(dbReaderTypes.Query, "SELECT [IDMagazynu], [Nazwa] FROM [dbo].[Magazyn] ORDER BY [Nazwa]"))
-            {
-                while (dr.Read())
-                    frm.AddItem(dr.Column("Nazwa"), dr.ColumnInt("IDMagazynu"));
-            }
-            if (frm.ShowDialog(this) != DialogResult.OK)
-                return -1;
-            return frm.GetSelectedValue<int>();
-        }
-
-        #endregion
     }
 }

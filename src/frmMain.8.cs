@@ -277,7 +277,7 @@ namespace magazyn
                             LogoutAllUsers();
                             break;
                         case "kopiowanie zamówień":
-                            TelrifenOrdersCopying();
+                            EntalpiaOrdersCopying();
                             break;
                         case "SuspendNetGrossValidation":
                             Ustawienia.SuspendNetGrossValidation = !Ustawienia.SuspendNetGrossValidation;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -70,7 +71,7 @@ namespace magazyn.Tests
             Session.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
             int zo = Session.Order(RRM.ZamowienieOdOdbiorcy, item, 2m);
             int wz = new OrderDAO().GenerateWZfromOrders(new List<int> { zo }, RRM.Sprzedaz, Ustawienia.IdUzytkownika, OrderDAO.GenerateWZfromOrdersFlags.CopyOnlyQtysToRealize);
-            Assert.Equal(10.00m, db.SqlDecQ("SELECT CenaJednostkowa FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new System.Data.SqlClient.SqlParameter("@ID", wz)));
+            Assert.Equal(10.00m, db.SqlDecQ("SELECT CenaJednostkowa FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", wz)));
         }
 
         // §5 Advance invoices, purchase invoices, receipt corrections: their editors open
@@ -117,7 +118,7 @@ namespace magazyn.Tests
                 Assert.Empty(Answering(() => Session.Call(form, "btnSave_Click", null, EventArgs.Empty)));
             }
             Assert.True(invDao.IsPaid(invoice));
-            int kp = db.SqlIntQ("SELECT IDCashDocument FROM PaymentRelations WHERE IDInvoice = @ID", new System.Data.SqlClient.SqlParameter("@ID", invoice));
+            int kp = db.SqlIntQ("SELECT IDCashDocument FROM PaymentRelations WHERE IDInvoice = @ID", new SqlParameter("@ID", invoice));
             Assert.Equal(invDao.GetAccountID(invoice), ((CashDocDAO)DocumentDAOFactory.CreateDAO(RRM.KasaPrzyjmie)).GetAccountID(kp));
             using (var list = new frmCashDocuments(RRM.KasaPrzyjmie))
             {
@@ -153,7 +154,7 @@ namespace magazyn.Tests
             string number = Session.Unique("PAR");
             dao.SetDocumentNumber(receipt, number);
             db.SqlNonQueryQ("INSERT INTO FiscalPrinters (Name, ComputerName, Protocol, Com, BaudRate) VALUES (N'Kasa testowa', @M, 0, N'COM9', 9600)",
-                new System.Data.SqlClient.SqlParameter("@M", FiscalPrinterManager.Instance.MachineName));
+                new SqlParameter("@M", FiscalPrinterManager.Instance.MachineName));
             bool fiscal = Ustawienia.UseFiscalPrintoutsOnReceipt;
             Ustawienia.UseFiscalPrintoutsOnReceipt = true;
             try
@@ -175,6 +176,37 @@ namespace magazyn.Tests
             {
                 Ustawienia.UseFiscalPrintoutsOnReceipt = fiscal;
                 db.SqlNonQueryQ("DELETE FROM FiscalPrinters WHERE Name = N'Kasa testowa'");
+            }
+        }
+
+        /// <summary>Issue 44: Pomoc › Funkcje dedykowane "kopiowanie zamówień" opens the order-copying window, which copies two orders of the warehouse into the second one.</summary>
+        [Fact]
+        public void OrdersCopyingCodeCopiesTwoOrdersIntoTheSecondWarehouse()
+        {
+            var orders = new List<int> { Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("Kopia"), 1m), Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("Kopia"), 2m) };
+            int target = db.SqlIntQ("INSERT INTO Magazyn (Nazwa, Symbol) VALUES (@N, 'KZ'); SELECT CAST(SCOPE_IDENTITY() AS int)", new SqlParameter("@N", Session.Unique("Kopie")));
+            try
+            {
+                using (var main = new frmMain())
+                    SettingsAndServiceJobTests.Answering(() => Session.Call(main, "mnuFunkcjeDedykowane_Click", main, EventArgs.Empty), "kopiowanie zamówień", f =>
+                    {
+                        if (!(f is frmEntalpiaOrdersCopying)) return false;
+                        Session.Field<ComboBox>(f, "cmbDstWarehouse").SelectedValue = target;
+                        Session.Call(f, "btnShow_Click", f, EventArgs.Empty);
+                        var list = Session.Field<CheckedListBox>(f, "clbOrders");
+                        for (int i = 0; i < list.Items.Count; i++)
+                            list.SetItemChecked(i, orders.Contains(((ComboItem)list.Items[i]).Value));     // the two orders only
+                        Session.Call(f, "btnCopy_Click", f, EventArgs.Empty);
+                        f.Close();
+                        return true;
+                    });
+                var dao = new OrderDAO();
+                Assert.Equal(2, db.SqlIntQ("SELECT COUNT(*) FROM Orders WHERE IDWarehouse = @W AND IDAccount IN (@A1, @A2)", new SqlParameter("@W", target),
+                    new SqlParameter("@A1", dao.GetAccountID(orders[0])), new SqlParameter("@A2", dao.GetAccountID(orders[1]))));
+            }
+            finally
+            {
+                db.SqlNonQueryQ("DELETE FROM OrderLines WHERE IDOrder IN (SELECT IDOrder FROM Orders WHERE IDWarehouse = @W); DELETE FROM Orders WHERE IDWarehouse = @W; DELETE FROM Magazyn WHERE IDMagazynu = @W", new SqlParameter("@W", target));
             }
         }
     }

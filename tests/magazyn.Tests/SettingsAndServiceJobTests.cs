@@ -194,38 +194,6 @@ namespace magazyn.Tests
         }
 
         [Fact]
-        public void OrdersCopyingCodeSavesTheTwoWarehouses()
-        {
-            // code "kopiowanie zamówień": the first warehouse of the list is the source, the second the target
-            string name = Session.Unique("Kopie");
-            db.SqlNonQueryQ("INSERT INTO Magazyn (Nazwa, Symbol) VALUES (@N, 'KZ')", P("@N", name));
-            int target = db.SqlIntQ("SELECT IDMagazynu FROM Magazyn WHERE Nazwa = @N", P("@N", name));
-            int pick = 0;
-            try
-            {
-                Code("kopiowanie zamówień", f =>
-                {
-                    if (!(f is frmComboInput)) return false;
-                    var combo = Field<ComboBox>(f, "cmbItems");
-                    int want = pick++ == 0 ? 1 : target;
-                    combo.SelectedIndex = combo.Items.Cast<ComboItem<object>>().ToList().FindIndex(i => (int)i.Value == want);
-                    Field<Button>(f, "btnOK").PerformClick();
-                    return true;
-                });
-                Assert.True(Ustawienia.ReadBool(SettingNames.Dedicated1436_OrdersCopy, false));
-                Assert.Equal("1", Ustawienia.WczytajUstawienie(SettingNames.Dedicated1436_OrdersCopy_SrcWarehouse));
-                Assert.Equal(target.ToString(), Ustawienia.WczytajUstawienie(SettingNames.Dedicated1436_OrdersCopy_DstWarehouse));
-                Code("kopiowanie zamówień");
-                Assert.False(Ustawienia.ReadBool(SettingNames.Dedicated1436_OrdersCopy, true));
-            }
-            finally
-            {
-                Ustawienia.ZapiszUstawienie(false, SettingNames.Dedicated1436_OrdersCopy);
-                db.SqlNonQueryQ("DELETE FROM Magazyn WHERE IDMagazynu = @M", P("@M", target));
-            }
-        }
-    
-        [Fact]
         public void RepairSerialNumbersCodeCorrectsTheStockToItsSerialNumbers()
         {
             // code "napraw ns": 2 delivered, 1 serial number: the correction it makes leaves 1 on stock

@@ -1105,6 +1105,8 @@ namespace magazyn.Logika.DAO.Documents
             if (!(docNr.Value is int))
                 throw new Exception(T.R("Niepoprawne ID wygenerowanego dokumentu"));
             newID = (int)docNr.Value;
+            // The procedure copies the source order's warehouse; the copy belongs to the one given.
+            Update(newID, "IDWarehouse", warehouseID);
             // Relations to other documents are removed from the copy, so it is not shown as
             // generated from the source order.
             DropRelations(newID, type);
