@@ -447,8 +447,10 @@ namespace magazyn
                 return;
             }
 
-            // A hidden toolbar is not rebuilt, and its items stay as they were.
-            mainToolbar.Visible = Ustawienia.CurrentUser.UserSettings.ShowMainToolBar;
+            // A hidden toolbar is not rebuilt, and its items stay as they were. It shows only when
+            // both the user's setting and the role's rights allow it.
+            mainToolbar.Visible = Ustawienia.CurrentUser.UserSettings.ShowMainToolBar
+                && Logika.DAO.PermissionsDAO.Instance.IsVariableVisible(mainToolbar.Name, "frmMain", Ustawienia.IdUzytkownika);
             if(!mainToolbar.Visible) return;
 
             List<string> tbOrder = Ustawienia.CurrentUser.UserSettings.MainToolbarButtonsOrder;

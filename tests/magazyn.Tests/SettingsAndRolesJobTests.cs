@@ -1,6 +1,10 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using magazyn.Commons.Utils;
 using magazyn.Forms.Settings;
 using magazyn.Forms.Users;
 using magazyn.Logika.DAO;
@@ -137,6 +141,60 @@ namespace magazyn.Tests
                     Call(form, "btnClear_Click", form, EventArgs.Empty);
                     Program.g_FormaGlowna = main0;
                 }
+            }
+        }
+
+        /// <summary>Issue 44: a role without the toolbar's right: its user's main window keeps the toolbar hidden although his setting shows it (shown empty, Mono threw on its zero height).</summary>
+        [Fact]
+        public void ToolbarStaysHiddenForARoleWithoutItsRight()
+        {
+            int roleID;
+            using (var form = new frmRole())
+            {
+                form.Show();
+                Call(form, "btnAdd_Click", form, EventArgs.Empty);             // a new role: nothing ticked
+                roleID = Field<int>(form, "m_roleID");
+            }
+            var user = new User { Name = Unique("Kasjer"), Login = Unique("k").Replace(" ", ""), RoleID = roleID, Active = true, LanguageID = 1 };
+            user.ID = UserDAO.Instance.CreateUser(user);
+            try
+            {
+                Ustawienia.IdUzytkownika = user.ID;
+                Assert.True(Ustawienia.CurrentUser.UserSettings.ShowMainToolBar);
+                using (var main = new frmMain())
+                {
+                    main.UstawWidocznoscKontrolek();
+                    // the toolbar's own flag: Visible reads false in a main window not shown
+                    Assert.False((bool)typeof(Control).GetField("is_visible", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Field<ToolStrip>(main, "mainToolbar")));
+                }
+            }
+            finally
+            {
+                Ustawienia.IdUzytkownika = 1;
+            }
+        }
+
+        /// <summary>Issue 44: Pomoc › Funkcje dedykowane "log": the log file stamps a line of 00:30 with 00:30, not 12:30.</summary>
+        [Fact]
+        public void LogFileStampsHalfPastMidnightAsZeroHour()
+        {
+            using (var main = new frmMain())
+                SettingsAndServiceJobTests.Answering(() => Call(main, "mnuFunkcjeDedykowane_Click", main, EventArgs.Empty), "log");
+            FileTraceListener log = Trace.Listeners.OfType<FileTraceListener>().Single();
+            try
+            {
+                var at = new TraceEventCache();
+                typeof(TraceEventCache).GetField("dateTime", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(at, DateTime.Today.AddMinutes(30).ToUniversalTime());
+                string text = Unique("Zapis");
+                log.TraceEvent(at, "magazyn", TraceEventType.Information, 0, text);
+                log.Flush();
+                using (var reader = new StreamReader(new FileStream(FileUtils.GetLogFilePath(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    Assert.StartsWith(DateTime.Today.ToString("yyyy-MM-dd") + " 00:30:00", reader.ReadToEnd().Split('\n').Last(l => l.Contains(text)));
+            }
+            finally
+            {
+                Trace.Listeners.Remove(log);
+                log.Dispose();
             }
         }
     }

@@ -43,9 +43,7 @@ namespace magazyn.Commons.Utils
                 }
             }
 
-            // hh is a 12-hour clock with no AM/PM marker, so morning and evening times look the
-            // same.
-            this.WriteLine(eventCache.DateTime.ToLocalTime().ToString("yyyy-MM-dd hh:mm:ss,fff") + " | " + eventType.ToString() + " | " + className + "." + method + ":" + lineNum + " | " +message);
+            this.WriteLine(eventCache.DateTime.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss,fff") + " | " + eventType.ToString() + " | " + className + "." + method + ":" + lineNum + " | " +message);
         }
 
         public override void Flush()

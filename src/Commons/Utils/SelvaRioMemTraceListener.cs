@@ -45,7 +45,7 @@ namespace magazyn.Commons.Utils
                 }
             }
             m_logs.Add(
-                eventCache.DateTime.ToLocalTime().ToString("yyyy-MM-dd hh:mm:ss,fff") + " | " + 
+                eventCache.DateTime.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss,fff") + " | " + 
                 eventType.ToString() + " | "+
                 @class +"."+ method+":"+ lineNo +" | " +
                 message);
