@@ -372,6 +372,71 @@ namespace magazyn.Tests
         }
 
         [Fact]
+        public void ProgramSettingsTabsShowEachCaptionAtItsBoxAndEachGroupHoldingItsControls()
+        {
+            // Program › Ustawienia, each tab in turn: a caption stands beside its box or just above it, no group
+            // box is an empty heading, and the fields the precision check sends to a tab are on that tab
+            var faults = new List<string>();
+            frmMain main0 = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    main.KontrolaWersji.AktualizujBazeDanych();
+                    Answering(() => Call(main, "ustawieniaToolStripMenuItem_Click", main, EventArgs.Empty), answer: f =>
+                    {
+                        if (f is MsgBox && ((MsgBox)f).Message.Contains("pracy sieciowej"))
+                        {
+                            f.DialogResult = DialogResult.No;
+                            return true;
+                        }
+                        if (!(f is frmUstawienia)) return false;
+                        var tabs = Field<TabControl>(f, "tabMain");
+                        foreach (TabPage page in tabs.TabPages)
+                        {
+                            tabs.SelectedTab = page;
+                            foreach (Control c in All(page).Where(c => c.Visible))
+                            {
+                                var boxes = c.Parent.Controls.Cast<Control>().Where(b => b.Visible && !(b is Label));
+                                if (c is GroupBox && c.Controls.Count == 0)
+                                    faults.Add(page.Text + ": empty " + c.Text);
+                                if (c is Label && c.Text.EndsWith(":") && !boxes.Any(b => Math.Abs(b.Top - c.Top) <= 4 && b.Left >= c.Right
+                                        || b.Top >= c.Bottom && b.Top <= c.Bottom + 6 && Math.Abs(b.Left - c.Left) <= 10))
+                                    faults.Add(page.Text + ": no box at " + c.Text);
+                            }
+                        }
+                        foreach (var field in new[] { "txtLiczbaMiejscIlosci:tabObliczenia", "txtDedicatedFieldsPrec:tabKolumny", "txtDomyslnaIlosc:tabDocuments" })
+                        {
+                            Control c = Field<Control>(f, field.Split(':')[0]);
+                            while (!(c is TabPage)) c = c.Parent;
+                            if (c.Name != field.Split(':')[1])
+                                faults.Add(field + " on " + c.Name);
+                        }
+                        f.DialogResult = DialogResult.Cancel;
+                        return true;
+                    });
+                }
+                Assert.Empty(faults);
+            }
+            finally
+            {
+                Program.g_FormaGlowna = main0;
+            }
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                if (c is GroupBox || c is Panel && !(c is TabPage))
+                    foreach (Control k in All(c))
+                        yield return k;
+            }
+        }
+
+        [Fact]
         public void FiscalPrinterListShowsThePrintersOfThisComputer()
         {
             // Ustawienia › drukarki fiskalne: the list and its delete, no device needed
