@@ -102,6 +102,23 @@ namespace magazyn.Tests
             Assert.Contains("24,60", text);
         }
 
+        // Faktury › Edytuj › Drukuj of 10 x 3,50 at 23 % (net algorithm): the VAT of the net total, as the editor and the list show it
+        [Fact]
+        public void PrintedInvoiceShowsTheInvoicesOwnTotals()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Session.InvoiceLine(dao, invoice, Session.Item("FVWydruk"), 10m, 3.50m, 4.31m);
+            dao.SetDocumentNumber(invoice, Session.Unique("FV"));
+
+            string text;
+            using (var form = new Forms.Documents.Invoices.frmInvoiceEdit(RRM.Faktura, invoice, false))
+                text = Printed(form);
+            Assert.NotNull(text);
+            Assert.Contains("8,05", text);
+            Assert.Contains("43,05", text);   // not 43,10: quantity x the rounded gross unit price
+        }
+
         // An order printed with its editor's "Drukuj", which had no queries for its template
         [Fact]
         public void PrintedOrderReachesThePrinterWithItsNumberLinesAndTotal()
