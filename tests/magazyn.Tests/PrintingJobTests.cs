@@ -119,6 +119,27 @@ namespace magazyn.Tests
             Assert.Contains("43,05", text);   // not 43,10: quantity x the rounded gross unit price
         }
 
+        // The invoice's "Data:" is its issue date (Data wystawienia), as set in the editor
+        [Fact]
+        public void PrintedInvoiceShowsItsIssueDate()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Session.InvoiceLine(dao, invoice, Session.Item("FVData"), 1m, 10.00m, 12.30m);
+            dao.SetDocumentNumber(invoice, Session.Unique("FV"));
+            DateTime issued = DateTime.Today.AddDays(DateTime.Today.Day == 1 ? 1 : -1);
+
+            string text;
+            using (var form = new Forms.Documents.Invoices.frmInvoiceEdit(RRM.Faktura, invoice, false))
+            {
+                form.Show();
+                Session.Field<DateTimePicker>(form, "dtpIssuedDate").Value = issued;
+                text = Printed(form);
+            }
+            Assert.NotNull(text);
+            Assert.Contains(issued.ToString("dd.MM.yyyy"), text);
+        }
+
         // An order printed with its editor's "Drukuj", which had no queries for its template
         [Fact]
         public void PrintedOrderReachesThePrinterWithItsNumberLinesAndTotal()
