@@ -5,13 +5,13 @@ SELECT
 	ISNULL(t.[KodKreskowy], N'') AS [Kod kreskowy],
 	ISNULL(j.[Nazwa], N'') AS [Jednostka miary],
 	l.[Quantity] AS [Ilość],
-	l.[PriceNet] AS [Cena netto],
-	l.[PriceGross] AS [Cena brutto],
+	CASE WHEN [dbo].[InvoiceForeignPrices](@ID, 0) = 1 THEN ISNULL(l.[ForeignCurrencyPriceNet], l.[PriceNet]) ELSE l.[PriceNet] END AS [Cena netto],
+	CASE WHEN [dbo].[InvoiceForeignPrices](@ID, 0) = 1 THEN ISNULL(l.[ForeignCurrencyPriceGross], l.[PriceGross]) ELSE l.[PriceGross] END AS [Cena brutto],
 	ISNULL(l.[Discount], 0) AS [Rabat],
 	ISNULL(vr.[Name], N'') AS [Stawka VAT],
-	ROUND(l.[Quantity] * l.[PriceNet], 2) AS [Wartość netto],
-	ROUND(l.[Quantity] * l.[PriceGross], 2) - ROUND(l.[Quantity] * l.[PriceNet], 2) AS [Wartość VAT],
-	ROUND(l.[Quantity] * l.[PriceGross], 2) AS [Wartość brutto],
+	CAST([dbo].[InvoiceElementNetValue](l.[IDInvoiceLine], 0) AS decimal(18,2)) AS [Wartość netto],
+	CAST([dbo].[InvoiceElementVatValue](l.[IDInvoiceLine], 0) AS decimal(18,2)) AS [Wartość VAT],
+	CAST([dbo].[InvoiceElementGrossValue](l.[IDInvoiceLine], 0) AS decimal(18,2)) AS [Wartość brutto],
 	ISNULL(l.[Remarks], N'') AS [Uwagi]
 FROM [dbo].[InvoiceLines] l
 LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]
