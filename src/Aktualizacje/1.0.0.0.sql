@@ -3020,6 +3020,20 @@ END');
 
 
 -- Warehouse documents, stock, serial numbers, assembly, locations (issue 17)
+-- 1 when the movements of document @DocID (of warehouse @WarehouseID, dated @Date) no longer count in the stock on
+-- @DataMax (NULL: all dates): an approved opening balance (type 12, Operator 1) defines the warehouse''s stock anew, cutting
+-- off its documents dated before or at the latest one on or before @DataMax, other than that balance itself.
+EXEC (N'CREATE FUNCTION [dbo].[OBCutOff] (@DocID int, @WarehouseID int, @Date datetime, @DataMax datetime)
+RETURNS bit
+AS
+BEGIN
+    DECLARE @BO int, @BODate datetime;
+    SELECT TOP 1 @BO = [IDRuchuMagazynowego], @BODate = [Data] FROM [dbo].[RuchMagazynowy]
+    WHERE [IDRodzajuRuchuMagazynowego] = 12 AND [Operator] = 1 AND [IDMagazynu] = @WarehouseID AND (@DataMax IS NULL OR [Data] <= @DataMax)
+    ORDER BY [Data] DESC, [IDRuchuMagazynowego] DESC;
+    RETURN CASE WHEN @BO IS NOT NULL AND @BO <> @DocID AND @Date <= @BODate THEN 1 ELSE 0 END;
+END');
+
 EXEC (N'CREATE FUNCTION [dbo].[DeliveryRemaining] (@IDElementuPZ int, @DataMax datetime)
 RETURNS decimal(18,4)
 AS
@@ -3038,7 +3052,8 @@ BEGIN
     RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
                    WHERE e.[IDTowaru] = @IDTowaru AND (@DataMin IS NULL OR m.[Data] >= @DataMin) AND (@DataMax IS NULL OR m.[Data] <= @DataMax)
-                     AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)), 0)
+                     AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)
+                     AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0), 0)
 END');
 
 -- Stock value of one document line, signed as it moves the stock: receipts at their own price, issues at
@@ -3066,7 +3081,8 @@ BEGIN
     RETURN ISNULL((SELECT SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
                    WHERE e.[IDTowaru] = @IDTowaru AND (@DataMax IS NULL OR m.[Data] <= @DataMax)
-                     AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)), 0)
+                     AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)
+                     AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0), 0)
 END');
 
 EXEC (N'CREATE FUNCTION [dbo].[ItemOnStock] (@IDTowaru int)
@@ -3075,7 +3091,7 @@ AS
 BEGIN
     RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-                   WHERE e.[IDTowaru] = @IDTowaru), 0)
+                   WHERE e.[IDTowaru] = @IDTowaru AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], NULL) = 0), 0)
 END');
 
 EXEC (N'CREATE FUNCTION [dbo].[ItemOnStockValue] (@IDTowaru int)
@@ -3084,7 +3100,7 @@ AS
 BEGIN
     RETURN ISNULL((SELECT SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-                   WHERE e.[IDTowaru] = @IDTowaru), 0)
+                   WHERE e.[IDTowaru] = @IDTowaru AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], NULL) = 0), 0)
 END');
 
 EXEC (N'CREATE FUNCTION [dbo].[StanyWDniu] (@DataMax datetime)
@@ -3095,7 +3111,7 @@ RETURN (
            SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) AS [wartosc]
     FROM [dbo].[ElementRuchuMagazynowego] e
     JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-    WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0
+    WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
     GROUP BY e.[IDTowaru], m.[IDMagazynu]
     HAVING SUM(e.[Ilosc] * m.[Operator]) > 0
 )');
@@ -3112,7 +3128,7 @@ RETURN (
                                WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND wm.[Data] <= @DataMax), 0) AS [ilosc]
     FROM [dbo].[ElementRuchuMagazynowego] d
     JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
-    WHERE m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax
+    WHERE m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
 )');
 
 -- Links an issuing line (WZ, RW, MM source, negative correction/assembly line) to the deliveries it
@@ -3146,6 +3162,7 @@ BEGIN
             FROM [dbo].[ElementRuchuMagazynowego] d
             JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
             WHERE d.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @WarID AND m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @Date
+              AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @Date) = 0
               AND d.[IDElementuRuchuMagazynowego] <> @ElementID
               AND (@LocID IS NULL OR d.[IDWarehouseLocation] = @LocID)
               AND d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0) > 0
@@ -3182,7 +3199,7 @@ RETURN (
     FROM [dbo].[SerialNumbers] s
     JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
     JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-    WHERE m.[Data] <= @MaxDate
+    WHERE m.[Data] <= @MaxDate AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @MaxDate) = 0
     GROUP BY s.[Number], e.[IDTowaru], m.[IDMagazynu]
 )');
 

@@ -68,6 +68,46 @@ namespace magazyn.Tests
             }
         }
 
+        /// <summary>
+        /// Dokumenty › Remanent › Bilans otwarcia: after PZ of 10 and 20, a BO of 3 and 4 approved (Zatwierdź BO) sets the
+        /// stock to 3 and 4, an hour before it the stock stays 10; rolled back (Wycofaj BO) the stock is 10 and 20 again.
+        /// </summary>
+        [Fact]
+        public void ApprovedOpeningBalanceSetsTheStockAndItsRollbackRestoresIt()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("BO-" + symbol, symbol);
+            Magazyny.AktualnyMagazyn = new Magazyn(warehouse, "BO-" + symbol, symbol);
+            try
+            {
+                int a = ArticlesDAO.Instance.AddArticle("BOa-" + symbol, "a" + symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+                int b = ArticlesDAO.Instance.AddArticle("BOb-" + symbol, "b" + symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+                Document(RRM.Dostawa, DateTime.Now.AddHours(-2), 0, (a, 10m, 5m), (b, 20m, 5m));
+                int bo = Document(RRM.BilansOtwarcia, DateTime.Now, 0, (a, 3m, 5m), (b, 4m, 5m));
+                DocumentDAOFactory.CreateDAO(RRM.BilansOtwarcia).SetDocumentNumber(bo, "BO " + symbol);
+                var messages = new List<string>();
+                // as the list's Edytuj opens it; Zatwierdź BO, then Wycofaj BO
+                using (var editor = new magazyn.Forms.Documents.WarehouseTransfer.frmDocumentEdit(bo))
+                {
+                    editor.Show();
+                    var timer = MasterDataJobTests.Answer(messages);
+                    try
+                    {
+                        Call(editor, "ctxApproveOB_Click", editor, EventArgs.Empty);
+                        Assert.Equal(new[] { 3m, 4m, 10m }, new[] { Stock(a), Stock(b), ArticlesDAO.Instance.OnStock(a, DateTime.Now.AddHours(-1)) });
+                        Call(editor, "ctxApproveOB_Click", editor, EventArgs.Empty);
+                        Assert.Equal(new[] { 10m, 20m }, new[] { Stock(a), Stock(b) });
+                    }
+                    finally { timer.Stop(); }
+                }
+                Assert.Contains("Pomyślnie wycofano bilans otwarcia.", messages);
+            }
+            finally
+            {
+                Session.Open();
+            }
+        }
+
         /// <summary>Towary › Wyszukiwanie, Dokumenty: the type combo offers the types; the chosen one lists its documents alone.</summary>
         [Fact]
         public void DocumentSearchListsTheTypeChosenInItsCombo()
