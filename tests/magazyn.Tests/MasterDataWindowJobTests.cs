@@ -72,6 +72,32 @@ namespace magazyn.Tests
             Assert.Equal(1.50m, db.SqlDecQ("SELECT CenaZakupu FROM dbo.Towar WHERE Nazwa = @Name", new SqlParameter("@Name", name)));
         }
 
+        /// <summary>
+        /// Towary › Kartoteka towarów › Dodaj: a new item with "Stan początkowy" 5 is 5 on stock and a delivered item keeps its
+        /// stock; one saved with none has no opening balance line, and Usuń deletes it.
+        /// </summary>
+        [Fact]
+        public void NewItemsOpeningStockIsOnStockAndAnItemWithoutOneIsDeleted()
+        {
+            int delivered = Item("Dostarczony");
+            Delivery(delivered, 2m, 3m, DateTime.Now.AddDays(-1));
+            string withStock = Unique("Mąka"), without = Unique("Sól");
+            foreach (var (name, stock) in new[] { (withStock, "5"), (without, "0") })
+                using (var form = new frmEdycjaTowaru())
+                {
+                    Answered(form.Show);
+                    Field<TextBox>(form, "txtNazwa").Text = name;
+                    Field<TextBox>(form, "txtStanPoczatkowy").Text = stock;
+                    Answered(() => Call(form, "btnZapisz_Click", form, EventArgs.Empty));
+                }
+            Func<string, int> id = name => db.SqlIntQ("SELECT IDTowaru FROM dbo.Towar WHERE Nazwa = @Name", new SqlParameter("@Name", name));
+            Assert.Equal(new[] { 5m, 2m }, new[] { Stock(id(withStock)), Stock(delivered) });
+            int none = id(without);
+            using (var list = new frmArticles())
+                Assert.Empty(Answered(() => list.DeleteRow(none)));
+            Assert.False(ArticlesDAO.Instance.Exists(none));
+        }
+
         /// <summary>Towary › Kartoteka towarów › Usuń: an item on a delivery stays, with the message that names why; an unused one goes.</summary>
         [Fact]
         public void ItemOnADocumentIsNotDeleted()
