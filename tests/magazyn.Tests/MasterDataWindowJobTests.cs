@@ -98,6 +98,28 @@ namespace magazyn.Tests
             Assert.False(ArticlesDAO.Instance.Exists(none));
         }
 
+        /// <summary>
+        /// Ctrl+Alt+T › Tester: the case "Prosty PZ" (an item added in its card, a PZ of it through the document window)
+        /// passes and leaves neither its item nor its PZ behind.
+        /// </summary>
+        [Fact]
+        public void GuiTesterCaseSimplePZPassesAndLeavesNothingBehind()
+        {
+            int items = db.SqlIntQ("SELECT COUNT(*) FROM dbo.Towar");
+            // as frmMain opens it on Ctrl+Alt+T
+            using (var tester = new magazyn.Tests.Base.frmTester("test-config.xml"))
+            {
+                tester.Show();
+                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                var node = all(Field<TreeView>(tester, "tvTests").Nodes).Single(n => n.Text == "Prosty PZ");
+                node.Checked = true;
+                Answered(() => Call(tester, "btnTest_Click", tester, EventArgs.Empty));
+                Assert.Equal("TEST PASSED.", ((magazyn.Tests.Base.NodeData)node.Tag).Log);
+            }
+            Assert.Equal(items, db.SqlIntQ("SELECT COUNT(*) FROM dbo.Towar"));
+        }
+
         /// <summary>Towary › Kartoteka towarów › Usuń: an item on a delivery stays, with the message that names why; an unused one goes.</summary>
         [Fact]
         public void ItemOnADocumentIsNotDeleted()

@@ -26,6 +26,11 @@ namespace magazyn.Tests.GUI
             m_documents.Add(frm.DocumentID);
 
             m_docTester.ButtonClick("Dodaj", false, new FormTester.FormOpenedCallback(frmEdycjaElementuPZ_Opened), typeof(frmEdycjaElementuPZ));
+
+            // The document is saved once the element form's modal loop has ended: closed from inside
+            // it, the document form was still disabled by the element form and stayed open (under
+            // Mono), keeping its lock, so TearDown could not delete it.
+            m_docTester.ButtonClick("btnSave", true);
         }
 
         public void frmEdycjaElementuPZ_Opened(Form frm)
@@ -35,10 +40,6 @@ namespace magazyn.Tests.GUI
             tester.TextBoxType("txtKodKreskowy", m_bc, true);
 
             tester.ButtonClick("btnOK", true);
-
-            // The document is saved from inside the element callback, after the element form is
-            // closed.
-            m_docTester.ButtonClick("btnSave", true);
         }
     }
 }
