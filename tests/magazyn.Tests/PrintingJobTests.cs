@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -149,8 +150,9 @@ namespace magazyn.Tests
             Assert.Contains("szt.", text);
         }
 
-        /// <summary>Presses the editor's print button, then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes.</summary>
-        static string Printed(Form form, string handler = "btnPrint_Click")
+        /// <summary>Presses the editor's print button (of the form, or of its control), then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes
+        /// (the one holding <paramref name="expect"/>, when given: other programs may print to the queue at the same time).</summary>
+        static string Printed(Form form, string handler = "btnPrint_Click", string control = null, string expect = null)
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
@@ -171,17 +173,20 @@ namespace magazyn.Tests
                         ((Button)top.AcceptButton).PerformClick();
                 };
                 timer.Start();
-                Session.Call(form, handler, null, EventArgs.Empty);
-            }
+                Session.Call(control == null ? form : Session.Field<object>(form, control), handler, null, EventArgs.Empty);
 
-            string text = null;
-            for (int i = 0; i < 60 && text == null; i++, Thread.Sleep(500))
-            {
-                var pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).LastOrDefault() : null;
-                if (pdf != null)
-                    text = PdfText(pdf.FullName);
+                string text = null;
+                // the events run meanwhile: a list's preview is modeless, its Drukuj pressed once the handler returned
+                for (int i = 0; i < 60 && text == null; i++, Thread.Sleep(500), Application.DoEvents())
+                {
+                    var pdfs = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).ToList() : new List<FileInfo>();
+                    if (expect != null)
+                        text = pdfs.Select(f => PdfText(f.FullName)).FirstOrDefault(t => t != null && t.Contains(expect));
+                    else if (pdfs.Count > 0)
+                        text = PdfText(pdfs.Last().FullName);
+                }
+                return text;
             }
-            return text;
         }
 
         /// <summary>The text of a PDF file (poppler's pdftotext); null while the queue is still writing it.</summary>
@@ -192,5 +197,25 @@ namespace magazyn.Tests
             p.WaitForExit();
             return p.ExitCode == 0 && text.Trim().Length > 0 ? text : null;
         }
+
+        // Dokumenty > Remanent > Wydruk pustych arkuszy spisowych, Drukuj > Standardowy wydruk: the list's table on paper
+        [Fact]
+        public void EmptyStocktakingSheetsListPrintsItsTable()
+        {
+            string name = Session.Unique("Arkusz");
+            Logika.DAO.ArticlesDAO.Instance.AddArticle(name, "ARK" + name.Split(' ')[1], false);
+            string text;
+            using (var form = new Forms.Reports.frmEmptySheetsReport())
+            {
+                form.Show();
+                Session.Rows(form, "grdResults");   // the list bound, as the user sees it
+                Application.DoEvents();
+                text = Printed(form, "mnuStandardPrintout_Click", "mnuResults", "ARK" + name.Split(' ')[1]);
+            }
+            Assert.NotNull(text);
+            Assert.Contains(name, text);   // the table, never printed while no column was found visible
+            Assert.Contains("Aktualny stan", text);   // its right-hand column, off the paper while the page came out 1.4x too large
+        }
+
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.Model.Persistence;
@@ -87,13 +88,8 @@ namespace magazyn.GridToolbar.Generators
         {
             List<DataGridViewColumn> visibleColumns = new List<DataGridViewColumn>();
             // Visible columns are collected in display order, so the printout follows the user's
-            // column arrangement.
-            DataGridViewColumn curCol = m_dataGridView.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            while (curCol != null)
-            {
-                visibleColumns.Add(curCol);
-                curCol = m_dataGridView.Columns.GetNextColumn(curCol, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-            }
+            // column arrangement (under Mono, GetFirstColumn/GetNextColumn by the Visible state find none).
+            visibleColumns.AddRange(m_dataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex));
             m_columns = visibleColumns.ToArray();
 
             m_printDocument = new PrintDocument();
@@ -155,6 +151,14 @@ namespace magazyn.GridToolbar.Generators
         /// </summary>
         private void PrintDocument_PrintDynamicGridPage(object sender, PrintPageEventArgs e)
         {
+            // Mono's printer graphics (PostScript, reporting an empty visible area) lays out text in points
+            // whatever the page unit, and the lines in the page unit (1/100 inch): both in points scaled by
+            // 72/100, the page fits the paper as in the preview.
+            if (e.Graphics.VisibleClipBounds.IsEmpty)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             IGraphicsAdapter graphics = new magazyn.Commons.GraphicsAdapters.GraphicsAdapter(e.Graphics);
 
             PrintDateAndSygnature(graphics);

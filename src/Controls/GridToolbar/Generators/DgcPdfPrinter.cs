@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
@@ -72,15 +73,9 @@ namespace magazyn.Controls.GridToolbar.Generators
         /// </summary>
         protected override void SetDynamicGridDefaultValues()
         {
-            // Only visible columns are printed, in display order rather than collection order.
-            List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-            DataGridViewColumn curCol = m_dataGridView.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            while (curCol != null)
-            {
-                columns.Add(curCol);
-                curCol = m_dataGridView.Columns.GetNextColumn(curCol, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-            }
-            m_columns = columns.ToArray();
+            // Only visible columns are printed, in display order rather than collection order
+            // (under Mono, GetFirstColumn/GetNextColumn by the Visible state find none).
+            m_columns = m_dataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToArray();
 
             m_pdfDocument = new PdfDocument();
 
