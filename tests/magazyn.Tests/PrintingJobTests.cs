@@ -217,5 +217,24 @@ namespace magazyn.Tests
             Assert.Contains("Aktualny stan", text);   // its right-hand column, off the paper while the page came out 1.4x too large
         }
 
+        // Kartoteka towarów > Etykiety, "Ilość kopii" 2, Drukuj > Podgląd wydruku: two labels of the item on either kind of template
+        [Theory]
+        [InlineData("10 etykiet na A4")]
+        [InlineData("Etykieta 32mm x 20mm")]
+        public void LabelsPrintTheCopiesAsked(string template)
+        {
+            string name = Session.Unique("Kopie");
+            int item = Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false);
+            string text;
+            using (var form = new frmWydrukEtykiet(1, db.R("Szablony.1.Towary.sql").Replace("@WHERE_ID", item.ToString())))
+            {
+                form.Show();
+                Session.Field<ComboBox>(form, "cmbTemplate").SelectedValue = db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", template));
+                Session.Field<NumericUpDown>(form, "numCopies").Value = 2;
+                text = Printed(form, "ctxPrintPreview_Click", expect: name);
+            }
+            Assert.NotNull(text);
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(text, name).Count);   // one on A4, four on the single label
+        }
     }
 }

@@ -56,9 +56,9 @@ namespace magazyn.MIRALIO.Model.DAO
                     }
                 }
 
-                // In single-label mode the per-row count is multiplied, for example a count of 3
-                // with CopyCount 2 gives 6 labels for the row.
-                if (printingMode.PrintingModeTypeProp == Model.Print.PrintingMode.PrintingModeType.SingleLabel)
+                // In multi-label mode the per-row count is multiplied, for example a count of 3
+                // with CopyCount 2 gives 6 labels for the row (single-label printing repeats the copies itself).
+                if (printingMode.PrintingModeTypeProp == Model.Print.PrintingMode.PrintingModeType.MultiLabel)
                     m_labelCopies[i] *= printingMode.CopyCount;
                
             }
