@@ -151,8 +151,8 @@ namespace magazyn.Tests
         }
 
         /// <summary>Presses the editor's print button (of the form, or of its control), then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes
-        /// (the one holding <paramref name="expect"/>, when given: other programs may print to the queue at the same time).</summary>
-        static string Printed(Form form, string handler = "btnPrint_Click", string control = null, string expect = null)
+        /// (the one holding <paramref name="expect"/>, when given: other programs may print to the queue at the same time), or what <paramref name="read"/> reads of it.</summary>
+        static string Printed(Form form, string handler = "btnPrint_Click", string control = null, string expect = null, Func<string, string> read = null)
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
@@ -181,9 +181,9 @@ namespace magazyn.Tests
                 {
                     var pdfs = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).ToList() : new List<FileInfo>();
                     if (expect != null)
-                        text = pdfs.Select(f => PdfText(f.FullName)).FirstOrDefault(t => t != null && t.Contains(expect));
+                        text = pdfs.Select(f => (read ?? PdfText)(f.FullName)).FirstOrDefault(t => t != null && t.Contains(expect));
                     else if (pdfs.Count > 0)
-                        text = PdfText(pdfs.Last().FullName);
+                        text = (read ?? PdfText)(pdfs.Last().FullName);
                 }
                 return text;
             }
@@ -196,6 +196,15 @@ namespace magazyn.Tests
             string text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             return p.ExitCode == 0 && text.Trim().Length > 0 ? text : null;
+        }
+
+        /// <summary>The images of a PDF file (poppler's pdfimages), one "width x height @ horizontal pixels per inch" a line; null without any.</summary>
+        static string PdfImages(string file)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdfimages", "-list \"" + file + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
+            var images = p.StandardOutput.ReadToEnd().Split('\n').Skip(2).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Where(c => c.Length > 12).Select(c => c[3] + "x" + c[4] + "@" + c[12]).ToList();
+            p.WaitForExit();
+            return images.Count > 0 ? string.Join("\n", images) : null;
         }
 
         // Dokumenty > Remanent > Wydruk pustych arkuszy spisowych, Drukuj > Standardowy wydruk: the list's table on paper
@@ -235,6 +244,26 @@ namespace magazyn.Tests
             }
             Assert.NotNull(text);
             Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(text, name).Count);   // one on A4, four on the single label
+        }
+
+        // A PZ printed with a template made of two ("Ruch magazynowy", "Warehouse document"): the preview's Drukuj put nothing on paper
+        [Fact]
+        public void PZPrintedWithTwoTemplatesReachesThePrinterAtItsSize()
+        {
+            int pz = Session.Document(RRM.Dostawa, DateTime.Now, Session.Contractor(), (Session.Item("Dwa"), 3m, 12.5m));
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, Session.Unique("PZ"));
+            int complex = MIRALIO.TemplatesHelper.CreateComplexTemplate(Session.Unique("Dwa szablony"), MIRALIO.UI.Dialogs.TemplateType.Dokumenty);
+            foreach (string template in new[] { "Ruch magazynowy", "Warehouse document" })
+                MIRALIO.TemplatesHelper.AddComplexTemplate(db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", template)), complex);
+            string images;
+            using (var form = new frmDocumentEdit(pz))
+            {
+                form.Show();
+                Session.Field<ComboBox>(form, "cmbTemplate").SelectedValue = complex;
+                images = Printed(form, expect: "x1169@", read: PdfImages);   // the preview's pages, printed as images
+            }
+            Assert.NotNull(images);
+            Assert.Contains("x1169@100", images);   // an A4 page at its size (@72 1.4x too large)
         }
     }
 }

@@ -184,6 +184,8 @@ namespace magazyn.Controls.CoolPrintPreview
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
+            // Read before the print dialog, which under Mono wraps the document's preview controller in its own.
+            bool rendered = OmitRenderingOnDocument && m_document.PrintController is PreviewPrintController;
             using (PrintDialog dlg = new PrintDialog())
             {
                 dlg.Document = m_document;
@@ -191,7 +193,7 @@ namespace magazyn.Controls.CoolPrintPreview
                 if (dlg.ShowDialog(this) != DialogResult.OK) return;
             }
 
-            if (OmitRenderingOnDocument && m_document.PrintController is PreviewPrintController)
+            if (rendered)
             {
                 // Strony są już gotowe: drukujemy obrazy podglądu.
                 int index = 0;
