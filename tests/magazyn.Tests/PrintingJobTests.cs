@@ -263,7 +263,7 @@ namespace magazyn.Tests
                 images = Printed(form, expect: "x1169@", read: PdfImages);   // the preview's pages, printed as images
             }
             Assert.NotNull(images);
-            Assert.Contains("x1169@100", images);   // an A4 page at its size (@72 1.4x too large)
+            Assert.Equal(new[] { "826x1169@100", "826x1169@100" }, images.Split('\n'));   // both templates' A4 pages at their size (@72 1.4x too large), not the last one only
         }
     }
 }

@@ -34,6 +34,11 @@ namespace magazyn.Controls.CoolPrintPreview
         /// </summary>
         public bool OmitRenderingOnDocument { get; set; }
 
+        /// <summary>
+        /// Strony wyrenderowane już poza kontrolerem dokumentu (kolejnych szablonów): brane zamiast jego stron.
+        /// </summary>
+        public PreviewPageInfo[] RenderedPages { get; set; }
+
         public bool ShowPDFButton
         {
             get { return btnPdf.Visible; }
@@ -73,7 +78,7 @@ namespace magazyn.Controls.CoolPrintPreview
             {
                 if (OmitRenderingOnDocument && m_document.PrintController is PreviewPrintController)
                 {
-                    m_pages = ((PreviewPrintController)m_document.PrintController).GetPreviewPageInfo();
+                    m_pages = RenderedPages ?? ((PreviewPrintController)m_document.PrintController).GetPreviewPageInfo();
                 }
                 else
                 {

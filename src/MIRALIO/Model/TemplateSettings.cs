@@ -180,6 +180,12 @@ namespace magazyn.MIRALIO.Model
             }
         }
 
+        /// <summary>
+        /// Strony podglądu kolejnych szablonów złożonego wydruku.
+        /// </summary>
+        [Browsable(false)]
+        public List<PreviewPageInfo> PreviewPages { get; } = new List<PreviewPageInfo>();
+
         [Browsable(false)]
         public System.Drawing.Printing.PrintController SavedPrintController
         {

@@ -158,12 +158,15 @@ namespace magazyn.MIRALIO.Model.Print {
                     if (m_templateSettings.Document == null) {
                         m_templateSettings.Document = PrinterUtils.Instance.GetPrintDocument(printerName, paperName);
                         m_templateSettings.SavedPrintController = m_templateSettings.Document.PrintController;
-                        m_templateSettings.Document.PrintController = new PreviewPrintController();
                     }
 
                     m_document = m_templateSettings.Document;
                     m_document.DefaultPageSettings.Margins = m_margins;
+                    // Each template into a preview controller of its own, its pages gathered: Mono's drops
+                    // the pages it holds at each Print().
+                    m_templateSettings.Document.PrintController = new PreviewPrintController();
                     m_templateSettings.Document.Print();
+                    m_templateSettings.PreviewPages.AddRange(((PreviewPrintController)m_templateSettings.Document.PrintController).GetPreviewPageInfo());
                 } else {
                     m_document = PrinterUtils.Instance.GetPrintDocument(printerName, paperName);
                     m_document.DefaultPageSettings.Margins = m_margins;
@@ -177,6 +180,7 @@ namespace magazyn.MIRALIO.Model.Print {
 
                     if (m_templateSettings.MultipleTemplates) {
                         dialog.OmitRenderingOnDocument = true;
+                        dialog.RenderedPages = m_templateSettings.PreviewPages.ToArray();
                     }
 
                     if (PrintToPDFEventHandler != null) {
