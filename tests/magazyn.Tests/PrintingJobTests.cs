@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -187,8 +188,9 @@ namespace magazyn.Tests
             Assert.Contains("szt.", text);
         }
 
-        /// <summary>Presses the editor's print button, then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes.</summary>
-        static string Printed(Form form, string handler = "btnPrint_Click")
+        /// <summary>Presses the editor's print button (of the form, or of its control), then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes
+        /// (the one holding <paramref name="expect"/>, when given: other programs may print to the queue at the same time), or what <paramref name="read"/> reads of it.</summary>
+        static string Printed(Form form, string handler = "btnPrint_Click", string control = null, string expect = null, Func<string, string> read = null)
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
@@ -209,17 +211,20 @@ namespace magazyn.Tests
                         ((Button)top.AcceptButton).PerformClick();
                 };
                 timer.Start();
-                Session.Call(form, handler, null, EventArgs.Empty);
-            }
+                Session.Call(control == null ? form : Session.Field<object>(form, control), handler, null, EventArgs.Empty);
 
-            string text = null;
-            for (int i = 0; i < 60 && text == null; i++, Thread.Sleep(500))
-            {
-                var pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).LastOrDefault() : null;
-                if (pdf != null)
-                    text = PdfText(pdf.FullName);
+                string text = null;
+                // the events run meanwhile: a list's preview is modeless, its Drukuj pressed once the handler returned
+                for (int i = 0; i < 60 && text == null; i++, Thread.Sleep(500), Application.DoEvents())
+                {
+                    var pdfs = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).ToList() : new List<FileInfo>();
+                    if (expect != null)
+                        text = pdfs.Select(f => (read ?? PdfText)(f.FullName)).FirstOrDefault(t => t != null && t.Contains(expect));
+                    else if (pdfs.Count > 0)
+                        text = (read ?? PdfText)(pdfs.Last().FullName);
+                }
+                return text;
             }
-            return text;
         }
 
         /// <summary>The text of a PDF file (poppler's pdftotext); null while the queue is still writing it.</summary>
@@ -229,6 +234,74 @@ namespace magazyn.Tests
             string text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             return p.ExitCode == 0 && text.Trim().Length > 0 ? text : null;
+        }
+
+        /// <summary>The images of a PDF file (poppler's pdfimages), one "width x height @ horizontal pixels per inch" a line; null without any.</summary>
+        static string PdfImages(string file)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdfimages", "-list \"" + file + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
+            var images = p.StandardOutput.ReadToEnd().Split('\n').Skip(2).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Where(c => c.Length > 12).Select(c => c[3] + "x" + c[4] + "@" + c[12]).ToList();
+            p.WaitForExit();
+            return images.Count > 0 ? string.Join("\n", images) : null;
+        }
+
+        // Dokumenty > Remanent > Wydruk pustych arkuszy spisowych, Drukuj > Standardowy wydruk: the list's table on paper
+        [Fact]
+        public void EmptyStocktakingSheetsListPrintsItsTable()
+        {
+            string name = Session.Unique("Arkusz");
+            Logika.DAO.ArticlesDAO.Instance.AddArticle(name, "ARK" + name.Split(' ')[1], false);
+            string text;
+            using (var form = new Forms.Reports.frmEmptySheetsReport())
+            {
+                form.Show();
+                Session.Rows(form, "grdResults");   // the list bound, as the user sees it
+                Application.DoEvents();
+                text = Printed(form, "mnuStandardPrintout_Click", "mnuResults", "ARK" + name.Split(' ')[1]);
+            }
+            Assert.NotNull(text);
+            Assert.Contains(name, text);   // the table, never printed while no column was found visible
+            Assert.Contains("Aktualny stan", text);   // its right-hand column, off the paper while the page came out 1.4x too large
+        }
+
+        // Kartoteka towarów > Etykiety, "Ilość kopii" 2, Drukuj > Podgląd wydruku: two labels of the item on either kind of template
+        [Theory]
+        [InlineData("10 etykiet na A4")]
+        [InlineData("Etykieta 32mm x 20mm")]
+        public void LabelsPrintTheCopiesAsked(string template)
+        {
+            string name = Session.Unique("Kopie");
+            int item = Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false);
+            string text;
+            using (var form = new frmWydrukEtykiet(1, db.R("Szablony.1.Towary.sql").Replace("@WHERE_ID", item.ToString())))
+            {
+                form.Show();
+                Session.Field<ComboBox>(form, "cmbTemplate").SelectedValue = db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", template));
+                Session.Field<NumericUpDown>(form, "numCopies").Value = 2;
+                text = Printed(form, "ctxPrintPreview_Click", expect: name);
+            }
+            Assert.NotNull(text);
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(text, name).Count);   // one on A4, four on the single label
+        }
+
+        // A PZ printed with a template made of two ("Ruch magazynowy", "Warehouse document"): the preview's Drukuj put nothing on paper
+        [Fact]
+        public void PZPrintedWithTwoTemplatesReachesThePrinterAtItsSize()
+        {
+            int pz = Session.Document(RRM.Dostawa, DateTime.Now, Session.Contractor(), (Session.Item("Dwa"), 3m, 12.5m));
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, Session.Unique("PZ"));
+            int complex = MIRALIO.TemplatesHelper.CreateComplexTemplate(Session.Unique("Dwa szablony"), MIRALIO.UI.Dialogs.TemplateType.Dokumenty);
+            foreach (string template in new[] { "Ruch magazynowy", "Warehouse document" })
+                MIRALIO.TemplatesHelper.AddComplexTemplate(db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", template)), complex);
+            string images;
+            using (var form = new frmDocumentEdit(pz))
+            {
+                form.Show();
+                Session.Field<ComboBox>(form, "cmbTemplate").SelectedValue = complex;
+                images = Printed(form, expect: "x1169@", read: PdfImages);   // the preview's pages, printed as images
+            }
+            Assert.NotNull(images);
+            Assert.Equal(new[] { "826x1169@100", "826x1169@100" }, images.Split('\n'));   // both templates' A4 pages at their size (@72 1.4x too large), not the last one only
         }
     }
 }

@@ -34,6 +34,11 @@ namespace magazyn.Controls.CoolPrintPreview
         /// </summary>
         public bool OmitRenderingOnDocument { get; set; }
 
+        /// <summary>
+        /// Strony wyrenderowane już poza kontrolerem dokumentu (kolejnych szablonów): brane zamiast jego stron.
+        /// </summary>
+        public PreviewPageInfo[] RenderedPages { get; set; }
+
         public bool ShowPDFButton
         {
             get { return btnPdf.Visible; }
@@ -73,7 +78,7 @@ namespace magazyn.Controls.CoolPrintPreview
             {
                 if (OmitRenderingOnDocument && m_document.PrintController is PreviewPrintController)
                 {
-                    m_pages = ((PreviewPrintController)m_document.PrintController).GetPreviewPageInfo();
+                    m_pages = RenderedPages ?? ((PreviewPrintController)m_document.PrintController).GetPreviewPageInfo();
                 }
                 else
                 {
@@ -184,6 +189,8 @@ namespace magazyn.Controls.CoolPrintPreview
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
+            // Read before the print dialog, which under Mono wraps the document's preview controller in its own.
+            bool rendered = OmitRenderingOnDocument && m_document.PrintController is PreviewPrintController;
             using (PrintDialog dlg = new PrintDialog())
             {
                 dlg.Document = m_document;
@@ -191,7 +198,7 @@ namespace magazyn.Controls.CoolPrintPreview
                 if (dlg.ShowDialog(this) != DialogResult.OK) return;
             }
 
-            if (OmitRenderingOnDocument && m_document.PrintController is PreviewPrintController)
+            if (rendered)
             {
                 // Strony są już gotowe: drukujemy obrazy podglądu.
                 int index = 0;
