@@ -303,5 +303,26 @@ namespace magazyn.Tests
             Assert.NotNull(images);
             Assert.Equal(new[] { "826x1169@100", "826x1169@100" }, images.Split('\n'));   // both templates' A4 pages at their size (@72 1.4x too large), not the last one only
         }
+
+        // Kartoteka towarów > Etykiety, a label whose "Kod kreskowy" is coded (a QR code), Drukuj > Podgląd wydruku: the code on paper at its size
+        [Fact]
+        public void LabelPrintsItsCodeAtItsSize()
+        {
+            string name = Session.Unique("Kod");
+            int item = Logika.DAO.ArticlesDAO.Instance.AddArticle(name, Guid.NewGuid().ToString("N").Substring(0, 12), false);
+            string xml = MIRALIO.TemplatesHelper.GetTemplate(db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", "Etykieta 32mm x 20mm")));
+            int template = db.SqlInt("Szablony.Insert.sql", new System.Data.SqlClient.SqlParameter("@NazwaSzablonu", name), new System.Data.SqlClient.SqlParameter("@IDTypuSzablonu", 1),
+                new System.Data.SqlClient.SqlParameter("@Dane", xml.Replace("<ColumnName>Kod kreskowy</ColumnName>", "<ColumnName>Kod kreskowy</ColumnName><CodingType>QR_CODE</CodingType>")),
+                new System.Data.SqlClient.SqlParameter("@SubType", DBNull.Value), new System.Data.SqlClient.SqlParameter("@DocType", DBNull.Value));
+            string images;
+            using (var form = new frmWydrukEtykiet(1, db.R("Szablony.1.Towary.sql").Replace("@WHERE_ID", item.ToString())))
+            {
+                form.Show();
+                Session.Field<ComboBox>(form, "cmbTemplate").SelectedValue = template;
+                images = Printed(form, "ctxPrintPreview_Click", expect: "@", read: f => (PdfText(f) ?? "").Contains(name) ? PdfImages(f) : null);
+            }
+            Assert.NotNull(images);
+            Assert.EndsWith("@100", images);   // a dot of the code a 1/100 inch, as in the preview (@139 while the page was scaled by 72/100)
+        }
     }
 }

@@ -356,10 +356,13 @@ namespace magazyn.MIRALIO.Model.Print {
 
         private void OnPrintPageEventHandler(object sender, PrintPageEventArgs args) {
             try {
-                // Mono's printer graphics (PostScript, reporting an empty visible area) lays out a unit of the
-                // page, 1/100 inch, as a point (1/72 inch): scaled back, the page fits the paper as in the preview.
-                if (args.Graphics.VisibleClipBounds.IsEmpty)
+                // Mono's printer graphics (PostScript, reporting an empty visible area) lays out text in points
+                // whatever the page unit, and lines and images in the page unit (1/100 inch): both in points
+                // scaled by 72/100, the page fits the paper as in the preview.
+                if (args.Graphics.VisibleClipBounds.IsEmpty) {
+                    args.Graphics.PageUnit = GraphicsUnit.Point;
                     args.Graphics.ScaleTransform(0.72f, 0.72f);
+                }
                 IGraphicsAdapter graphics = new GraphicsAdapter(args.Graphics);
 
                 graphics.HasMorePages = args.HasMorePages;
