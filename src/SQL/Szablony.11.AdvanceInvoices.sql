@@ -20,9 +20,9 @@ SELECT
 	ISNULL(f.[NrKonta], N'') AS [Numer konta],
 	ISNULL(i.[Remarks], N'') AS [Uwagi],
 	ISNULL(u.[NazwaUzytkownika], N'') AS [Wystawił],
-	ISNULL(v.[Netto], 0) AS [Wartość netto],
-	ISNULL(v.[Brutto], 0) - ISNULL(v.[Netto], 0) AS [Wartość VAT],
-	ISNULL(v.[Brutto], 0) AS [Wartość brutto],
+	CAST([dbo].[InvoiceValue](i.[IDInvoice], 0) AS decimal(18,2)) AS [Wartość netto],
+	CAST([dbo].[InvoiceVatValue](i.[IDInvoice], 0) AS decimal(18,2)) AS [Wartość VAT],
+	CAST([dbo].[InvoiceGrossValue](i.[IDInvoice], 0) AS decimal(18,2)) AS [Wartość brutto],
 	ISNULL(i.[Advance], 0) AS [Kwota zaliczki]
 FROM [dbo].[Invoices] i
 LEFT JOIN [dbo].[RodzajRuchuMagazynowego] rr ON rr.[IDRodzajuRuchuMagazynowego] = i.[IDInvoiceType]
@@ -31,6 +31,4 @@ LEFT JOIN [dbo].[Currencies] c ON c.[IDCurrency] = i.[IDCurrency]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = i.[IDAccount]
 LEFT JOIN [dbo].[Kontrahent] f ON f.[IDKontrahenta] = (SELECT TOP 1 [IDKontrahenta] FROM [dbo].[Kontrahent] WHERE [CzyGlownaFirma] = 1 ORDER BY [IDKontrahenta])
 LEFT JOIN [dbo].[Uzytkownik] u ON u.[IDUzytkownika] = i.[IDUser]
-LEFT JOIN (SELECT l.[IDInvoice], SUM(ROUND(l.[Quantity] * l.[PriceNet], 2)) AS [Netto], SUM(ROUND(l.[Quantity] * l.[PriceGross], 2)) AS [Brutto]
-	FROM [dbo].[InvoiceLines] l GROUP BY l.[IDInvoice]) v ON v.[IDInvoice] = i.[IDInvoice]
 WHERE i.[IDInvoice] = @InvoiceID

@@ -9,9 +9,9 @@ SELECT
 	l.[PriceGross] AS [Cena brutto],
 	ISNULL(l.[Discount], 0) AS [Rabat],
 	ISNULL(vr.[Name], N'') AS [Stawka VAT],
-	ROUND(l.[Quantity] * l.[PriceNet], 2) AS [Wartość netto],
-	ROUND(l.[Quantity] * l.[PriceGross], 2) - ROUND(l.[Quantity] * l.[PriceNet], 2) AS [Wartość VAT],
-	ROUND(l.[Quantity] * l.[PriceGross], 2) AS [Wartość brutto],
+	CAST([dbo].[InvoiceElementNetValue](l.[IDInvoiceLine], 0) AS decimal(18,2)) AS [Wartość netto],
+	CAST([dbo].[InvoiceElementVatValue](l.[IDInvoiceLine], 0) AS decimal(18,2)) AS [Wartość VAT],
+	CAST([dbo].[InvoiceElementGrossValue](l.[IDInvoiceLine], 0) AS decimal(18,2)) AS [Wartość brutto],
 	ISNULL(l.[Remarks], N'') AS [Uwagi]
 FROM [dbo].[InvoiceLines] l
 LEFT JOIN [dbo].[Towar] t ON t.[IDTowaru] = l.[IDItem]

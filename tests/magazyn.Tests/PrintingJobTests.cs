@@ -120,6 +120,25 @@ namespace magazyn.Tests
             Assert.Contains("43,05", text);   // not 43,10: quantity x the rounded gross unit price
         }
 
+        // Faktury korygujące › Edytuj › Drukuj of a correction of 10 x 3,50 at 23 %: before, after and difference as the editor and the list show them
+        [Fact]
+        public void PrintedInvoiceCorrectionShowsTheInvoicesOwnTotals()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Session.InvoiceLine(dao, invoice, Session.Item("KFWydruk"), 10m, 3.50m, 4.31m);
+            string number = Session.Unique("FV");
+            dao.SetDocumentNumber(invoice, number);
+            int correction = dao.GenerateInvoiceCorrection(invoice, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+
+            string text;
+            using (var form = new Forms.Documents.Invoices.frmInvoiceEdit(RRM.KorektaFaktury, correction, false))
+                text = Printed(form, expect: number);
+            Assert.NotNull(text);
+            Assert.Contains("43,05", text);
+            Assert.DoesNotContain("43,10", text);   // the corrected invoice's lines and totals: quantity x the rounded gross unit price
+        }
+
         // The invoice's "Data:" is its issue date (Data wystawienia), as set in the editor
         [Fact]
         public void PrintedInvoiceShowsItsIssueDate()
