@@ -3445,7 +3445,7 @@ BEGIN
         (SELECT j.[Nazwa] FROM [dbo].[JednostkaMiary] j WHERE j.[IDJednostkiMiary] = t.[IDJednostkiMiary]), N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
     FROM (SELECT e.[IDTowaru], SUM(e.[Ilosc] * m.[Operator]) AS [Qty]
           FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-          WHERE m.[IDMagazynu] = @WarID AND m.[Data] <= @Date AND m.[Operator] <> 0
+          WHERE m.[IDMagazynu] = @WarID AND m.[Data] <= @Date AND m.[Operator] <> 0 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @Date) = 0
           GROUP BY e.[IDTowaru]) s
     JOIN [dbo].[Towar] t ON t.[IDTowaru] = s.[IDTowaru]
     WHERE ISNULL(t.[Usluga], 0) = 0 AND (s.[Qty] > 0 OR (ISNULL(@Mode, 0) = 1 AND s.[Qty] < 0))
@@ -3731,14 +3731,16 @@ BEGIN
           AND (SELECT ISNULL(SUM(SIGN(e.[Ilosc] * ISNULL(m.[Operator], 0))), 0) FROM [dbo].[SerialNumbers] o
                JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = o.[IDElementuRuchuMagazynowego]
                JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-               WHERE o.[Number] = s.[Number] AND e.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @Wh AND o.[IDElementuRuchuMagazynowego] <> @ID) > 0;
+               WHERE o.[Number] = s.[Number] AND e.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @Wh AND o.[IDElementuRuchuMagazynowego] <> @ID
+                 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], NULL) = 0) > 0;
     ELSE IF @Sign < 0
         SELECT TOP 1 @SN = s.[Number] FROM [dbo].[SerialNumbers] s
         WHERE s.[IDElementuRuchuMagazynowego] = @ID
           AND (SELECT ISNULL(SUM(SIGN(e.[Ilosc] * ISNULL(m.[Operator], 0))), 0) FROM [dbo].[SerialNumbers] o
                JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = o.[IDElementuRuchuMagazynowego]
                JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-               WHERE o.[Number] = s.[Number] AND e.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @Wh AND m.[Data] <= @Date AND o.[IDElementuRuchuMagazynowego] <> @ID) <= 0;
+               WHERE o.[Number] = s.[Number] AND e.[IDTowaru] = @ItemID AND m.[IDMagazynu] = @Wh AND m.[Data] <= @Date AND o.[IDElementuRuchuMagazynowego] <> @ID
+                 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @Date) = 0) <= 0;
     IF @SN IS NOT NULL
     BEGIN
         IF @Sign > 0

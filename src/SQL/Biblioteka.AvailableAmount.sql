@@ -5,7 +5,8 @@ FROM (
            CASE WHEN @LocationID > 0 THEN
                ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
                        JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-                       WHERE e.[IDTowaru] = eb.[IDTowaru] AND e.[IDWarehouseLocation] = @LocationID AND m.[Data] <= @Date), 0)
+                       WHERE e.[IDTowaru] = eb.[IDTowaru] AND e.[IDWarehouseLocation] = @LocationID AND m.[Data] <= @Date
+                         AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @Date) = 0), 0)
            ELSE [dbo].[IloscTowaru](eb.[IDTowaru], NULL, @Date, NULL) END AS [Stan]
     FROM [dbo].[ElementBiblioteki] eb
     JOIN [dbo].[Towar] t ON t.[IDTowaru] = eb.[IDTowaru]

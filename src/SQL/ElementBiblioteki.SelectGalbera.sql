@@ -8,7 +8,7 @@ SELECT eb.[IDElementuBiblioteki], t.[IDTowaru], t.[Nazwa], t.[KodKreskowy] AS [K
             SELECT wl.[LocationCode] FROM [dbo].[ElementRuchuMagazynowego] e
             JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
             JOIN [dbo].[WarehouseLocations] wl ON wl.[IDWarehouseLocation] = e.[IDWarehouseLocation]
-            WHERE e.[IDTowaru] = t.[IDTowaru]
+            WHERE e.[IDTowaru] = t.[IDTowaru] AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], NULL) = 0
             GROUP BY wl.[LocationCode] HAVING SUM(e.[Ilosc] * m.[Operator]) > 0) x) AS [Lokalizacje],
        (SELECT COUNT(*) FROM [dbo].[LibReplacements] r WHERE r.[IDLibraryElement] = eb.[IDElementuBiblioteki]) AS [Zamienniki] @DEDICATED_ElementBiblioteki_ALL_eb 
 FROM [dbo].[ElementBiblioteki] eb

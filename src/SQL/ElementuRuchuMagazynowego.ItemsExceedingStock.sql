@@ -7,4 +7,4 @@ WHERE e.[IDRuchuMagazynowego] = @DocID AND ISNULL(t.[Usluga], 0) = 0
   AND ABS(e.[Ilosc]) > ISNULL((SELECT SUM(x.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] x
                                JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = x.[IDRuchuMagazynowego]
                                WHERE x.[IDTowaru] = e.[IDTowaru] AND m.[IDMagazynu] = d.[IDMagazynu] AND m.[Data] <= @DocDate
-                                 AND m.[IDRuchuMagazynowego] <> @DocID), 0)
+                                 AND m.[IDRuchuMagazynowego] <> @DocID AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DocDate) = 0), 0)

@@ -15,7 +15,7 @@ FROM (SELECT e.[IDTowaru], SUM(e.[Ilosc] * m.[Operator]) AS [ilosc],
              SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) AS [wartosc]
       FROM [dbo].[ElementRuchuMagazynowego] e
       JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-      WHERE m.[IDMagazynu] = @IDMagazynu AND m.[Data] <= @DataMax AND m.[Operator] <> 0
+      WHERE m.[IDMagazynu] = @IDMagazynu AND m.[Data] <= @DataMax AND m.[Operator] <> 0 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
       GROUP BY e.[IDTowaru]
       HAVING SUM(e.[Ilosc] * m.[Operator]) <> 0) s
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = s.[IDTowaru]

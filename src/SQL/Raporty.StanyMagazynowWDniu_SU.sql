@@ -9,7 +9,7 @@ JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
 JOIN [dbo].[UprawnieniaDoMagazynow] u ON u.[IDMagazynu] = m.[IDMagazynu] AND u.[IDUzytkownika] = @IDUzytkownika AND u.[Uprawniony] = 1
 LEFT JOIN [dbo].[GrupyTowarow] g ON g.[IDGrupyTowarow] = t.[IDGrupyTowarow]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]
-WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0 AND ISNULL(t.[Usluga], 0) = 0
+WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0 AND ISNULL(t.[Usluga], 0) = 0 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
   AND (m.[IDMagazynu] IN (@MagIDs) OR COALESCE(@MagIDs, NULL) IS NULL)
   AND (@GroupName IS NULL OR g.[Nazwa] = @GroupName)
   AND (ISNULL(@IDJednostkiMiary, 0) = 0 OR t.[IDJednostkiMiary] = @IDJednostkiMiary)

@@ -8,4 +8,5 @@ HAVING SUM(ISNULL(l.[Quantity], 0)) > ISNULL((SELECT SUM(ISNULL(e.[Ilosc], 0) * 
     FROM [dbo].[ElementRuchuMagazynowego] e
     JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
     JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = r.[IDRodzajuRuchuMagazynowego]
-    WHERE e.[IDTowaru] = l.[IDItem] AND r.[Data] <= @DocDate AND (d.[IDWarehouse] IS NULL OR r.[IDMagazynu] = d.[IDWarehouse])), 0)
+    WHERE e.[IDTowaru] = l.[IDItem] AND r.[Data] <= @DocDate AND (d.[IDWarehouse] IS NULL OR r.[IDMagazynu] = d.[IDWarehouse])
+      AND [dbo].[OBCutOff](r.[IDRuchuMagazynowego], r.[IDMagazynu], r.[Data], @DocDate) = 0), 0)

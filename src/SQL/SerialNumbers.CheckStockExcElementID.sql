@@ -3,4 +3,4 @@ FROM [dbo].[SerialNumbers] s
 JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
 JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
 WHERE s.[Number] = @Number AND e.[IDElementuRuchuMagazynowego] <> @ElementID AND (@SNUniqeMode = 0 OR e.[IDTowaru] = @ItemID)
-  AND m.[IDMagazynu] = (SELECT t.[IDMagazynu] FROM [dbo].[Towar] t WHERE t.[IDTowaru] = @ItemID)
+  AND m.[IDMagazynu] = (SELECT t.[IDMagazynu] FROM [dbo].[Towar] t WHERE t.[IDTowaru] = @ItemID) AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], NULL) = 0

@@ -16,5 +16,5 @@ WHERE s.[Ilosc] <> ISNULL((
     WHERE e2.[IDTowaru] = s.[IDTowaru]
       AND r2.[Data] <= @DataKorekty
       AND r2.[IDMagazynu] = (SELECT [IDMagazynu] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @IDArkusza)
-      AND ISNULL(rr.[Operator], 0) <> 0
+      AND ISNULL(rr.[Operator], 0) <> 0 AND [dbo].[OBCutOff](r2.[IDRuchuMagazynowego], r2.[IDMagazynu], r2.[Data], @DataKorekty) = 0
 ), 0)

@@ -10,6 +10,7 @@ using magazyn.Forms;
 using magazyn.Forms.Utils;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Model.Documents;
 using Xunit;
 using static magazyn.Tests.Session;
 
@@ -104,6 +105,43 @@ namespace magazyn.Tests
             }
             finally
             {
+                Session.Open();
+            }
+        }
+
+        /// <summary>
+        /// Raporty › Stan magazynu w dniu of a warehouse with negative stock (its _SU script): after PZ of 10 and a BO of 3
+        /// approved the report shows 3; on a day before the BO (the date picker) it shows 10.
+        /// </summary>
+        [Fact]
+        public void NegativeStockReportShowsTheApprovedOpeningBalance()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("SU-" + symbol, symbol);
+            db.SqlNonQueryQ("UPDATE dbo.Magazyn SET NegativeStock = 1 WHERE IDMagazynu = @ID", new SqlParameter("@ID", warehouse));
+            Magazyny.AktualnyMagazyn = new Magazyn(warehouse, "SU-" + symbol, symbol) { NegativeStock = true };
+            bool before = Ustawienia.AllowNegativeStock;
+            Ustawienia.AllowNegativeStock = true;
+            try
+            {
+                int item = ArticlesDAO.Instance.AddArticle("SU-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+                Document(RRM.Dostawa, DateTime.Today.AddDays(-3), 0, (item, 10m, 5m));
+                var dao = (OpeningBalanceDAO)DocumentDAOFactory.CreateDAO(RRM.BilansOtwarcia);
+                dao.Approve(dao.GetDocument(new DocumentID(Document(RRM.BilansOtwarcia, DateTime.Today.AddDays(-1), 0, (item, 3m, 5m)), RRM.BilansOtwarcia)));
+                // as Raporty › Stan magazynu w dniu opens it
+                using (var report = new frmStanMagazynuWDniu())
+                {
+                    report.Show();
+                    var rows = Rows(report, "grdResults");
+                    Assert.Equal(3m, Convert.ToDecimal(Cell(rows, RowWhere(rows, "IDTowaru", item), "Stan")));
+                    Field<DateTimePicker>(report, "dtpData").Value = DateTime.Today.AddDays(-2);
+                    rows = Rows(report, "grdResults");
+                    Assert.Equal(10m, Convert.ToDecimal(Cell(rows, RowWhere(rows, "IDTowaru", item), "Stan")));
+                }
+            }
+            finally
+            {
+                Ustawienia.AllowNegativeStock = before;
                 Session.Open();
             }
         }
