@@ -38,7 +38,7 @@ namespace magazyn.Tests
         /// Runs the action while a timer answers the modal windows it opens, the topmost first: message boxes
         /// with Yes (their texts kept), the other windows in turn by the given fillers, then with Cancel.
         /// </summary>
-        static List<string> Answering(Action action, params Action<Form>[] fillers)
+        internal static List<string> Answering(Action action, params Action<Form>[] fillers)
         {
             var messages = new List<string>();
             var queue = new Queue<Action<Form>>(fillers);
@@ -85,7 +85,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>Calls a form's (or one of its base classes') handler, e.g. a line editor's private one, if it has it.</summary>
-        static bool Handle(Form form, string method, params object[] args)
+        internal static bool Handle(Form form, string method, params object[] args)
         {
             for (Type t = form.GetType(); t != null; t = t.BaseType)
             {
@@ -105,7 +105,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>A line as the user enters it: the item chosen, the quantity typed (and the price), OK.</summary>
-        static Action<Form> Line(int item, decimal qty, decimal? price = null, Action<Form> more = null)
+        internal static Action<Form> Line(int item, decimal qty, decimal? price = null, Action<Form> more = null)
         {
             return f =>
             {
@@ -193,18 +193,19 @@ namespace magazyn.Tests
                 new SqlParameter("@ID", pz.doc)).Rows[0][0]);
         }
 
-        // KPZ: the "Wybór dokumentu korygowanego" picker gives the chosen PZ with its type
+        // KPZ as the list's Dodaj opens it: the "Wybór dokumentu korygowanego" picker (its type given) gives the
+        // chosen PZ, whose lines the return copies and takes off the stock
         [Fact]
-        public void CorrectedDocumentPickerGivesThePickedDelivery()
+        public void ReturnToSupplierFromTheListReturnsThePickedDelivery()
         {
             int item = Item("KPZ-E");
             int pz = Document(RRM.Dostawa, DateTime.Now, 0, (item, 5m, 2m));
             DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, Unique("PZ"));
-            using (var picker = new frmSearch(null, SearchFormSelectModes.Documents, RRM.Dostawa))
+            frmSearch picker = null;
+            Action<Form> pick = f =>
             {
-                picker.Show();
-                var grid = Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(picker, "dgcDocuments");
-                var view = Field<DataGridView>(grid, "dataGridView");
+                picker = (frmSearch)f;
+                var view = Field<DataGridView>(Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(picker, "dgcDocuments"), "dataGridView");
                 for (int i = 0; i < 100 && view.Rows.Count == 0; i++)
                 {
                     Application.DoEvents();
@@ -214,12 +215,17 @@ namespace magazyn.Tests
                 view.ClearSelection();
                 row.Selected = true;
                 Call(picker, "btnSelectDocument_Click", picker, EventArgs.Empty);
+            };
+            // the return's editor: its question whether to copy the PZ's lines answered Yes, "Zapisz i zamknij"
+            Action<Form> edit = f => Handle(f, "btnSave_Click", f, EventArgs.Empty);
+            using (var list = new frmDocuments(RRM.ZwrotDoDostawcy))
+                Assert.DoesNotContain(Answering(() => Handle(list, "gridToolbar_BtnAddRowClicked", list, null), pick, edit), m => m.Contains("Nie udało się"));
 
-                Assert.Equal(new DocumentID(pz, RRM.Dostawa), picker.SelectedDocumentID);
-                // the tabs the picking mode removed are not disposed with the form (see Answering)
-                foreach (FieldInfo tab in typeof(frmSearch).GetFields(Any).Where(t => t.FieldType == typeof(TabPage)))
-                    ((TabPage)tab.GetValue(picker))?.Dispose();
-            }
+            Assert.Equal(new DocumentID(pz, RRM.Dostawa), picker.SelectedDocumentID);
+            Assert.Equal(0m, Stock(item));
+            // the tabs the picking mode removed are not disposed with the form (see Answering)
+            foreach (FieldInfo tab in typeof(frmSearch).GetFields(Any).Where(t => t.FieldType == typeof(TabPage)))
+                ((TabPage)tab.GetValue(picker))?.Dispose();
         }
 
         // MM: the editor opens before a destination exists, the line goes to the second warehouse

@@ -601,11 +601,10 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         else if (isNew && m_documentType == RRM.ZwrotDoDostawcy)
         {
           DocumentID rowID = null;
-          frmSearch frm = new frmSearch(Program.g_FormaGlowna, SearchFormSelectModes.Documents);
+          frmSearch frm = new frmSearch(Program.g_FormaGlowna, SearchFormSelectModes.Documents, RRM.Dostawa);
           frm.StartPosition = FormStartPosition.CenterParent;
           //Zmieniona nazwa formy
           frm.Text = T.R("Wybór dokumentu korygowanego");
-          frm.DefaultDocumentType = RRM.Dostawa;
           frm.BlockAllWarehouses = true;
           // If the picker is cancelled, rowID stays null and a return document is still opened,
           // just without a corrected document attached.
@@ -627,11 +626,10 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
         else if (isNew && m_documentType == RRM.ZwrotOdOdbiorcy)
         {
           DocumentID rowID = null;
-          frmSearch frm = new frmSearch(Program.g_FormaGlowna, SearchFormSelectModes.Documents);
+          frmSearch frm = new frmSearch(Program.g_FormaGlowna, SearchFormSelectModes.Documents, RRM.Sprzedaz);
           frm.StartPosition = FormStartPosition.CenterParent;
           //Zmieniona nazwa formy
           frm.Text = T.R("Wybór dokumentu korygowanego");
-          frm.DefaultDocumentType = RRM.Sprzedaz;
           frm.BlockAllWarehouses = true;
           if (frm.ShowDialog(this) == DialogResult.OK)
           {
