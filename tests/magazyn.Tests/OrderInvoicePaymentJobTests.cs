@@ -88,6 +88,38 @@ namespace magazyn.Tests
             }
         }
 
+        // §5 Faktury zakupowe › Dodaj: the supplier's number typed (checked against the other invoices' numbers when the
+        // line's Dodaj and "Zapisz i zamknij" save the invoice), a line added, saved
+        [Fact]
+        public void NewPurchaseInvoiceSavesItsNumberAndLine()
+        {
+            int item = Session.Item("FVZ");
+            string number = Session.Unique("FVZ");
+            T find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true).Single();
+            int id;
+            using (var form = new frmPurchaseInvoiceEdit(RRM.FakturaZakupowa, -1, true))
+            {
+                form.Show();
+                find<HintTextBoxNS.HintTextBox>(form, "lormenexAccount").SelectedID = Session.Contractor("FVZ");
+                find<TextBox>(form, "txtNumber").Text = number;
+                WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
+                {
+                    find<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                    find<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
+                    find<Controls.LMTextBox>(f, "txtAmount").Value = 2m;
+                    find<Controls.LMTextBox>(f, "txtPriceNet").Value = 3m;
+                    WarehouseDocumentEditorJobTests.Handle(f, "btnOK_Click", f, EventArgs.Empty);
+                });
+                id = (int)typeof(frmInvoiceEdit).GetField("m_docID", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                // saved, it asks whether to make its PZ (not here: the main window that would show it is not opened)
+                Assert.Contains(Answering(() => WarehouseDocumentEditorJobTests.Handle(form, "btnSave_Click", form, EventArgs.Empty)),
+                    m => m.StartsWith("Czy chcesz utworzyć dokument PZ"));
+            }
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.FakturaZakupowa);
+            Assert.Equal(number, dao.GetNumber(id));
+            Assert.Equal(6m, dao.GetNetValue(id, true, true));
+        }
+
         // §5 Sales invoices: a new invoice in the editor takes the number after the last saved one
         [Fact]
         public void NewInvoiceTakesTheNextNumber()

@@ -2494,7 +2494,9 @@ namespace magazyn.Logika.DAO.Documents
 
 		public int FindDocumentByNameExcludeID(string docNr, int excludeID)
 		{
-			throw new Exception("The method or operation is not implemented.");
+			return db.SqlIntQ("SELECT TOP 1 [IDInvoice] FROM [dbo].[Invoices] WHERE [Number] = @DocNr AND [IDInvoice] <> @ExcludeID ORDER BY [IDInvoice]",
+				new SqlParameter("@DocNr", docNr),
+				new SqlParameter("@ExcludeID", excludeID));
 		}
 
 		public bool IsDocumentAccepted(int docID, RRM docType)
