@@ -104,6 +104,30 @@ namespace magazyn.Tests
             }
         }
 
+        // Rezerwacje › Dodaj with no end date (the default): the line's reservation check counts the open end, the line is saved
+        [Fact]
+        public void ReservationWithoutAnEndDateSavesItsLine()
+        {
+            int item = Session.Item("Rez");
+            Session.Delivery(item, 5m, 4m, DateTime.Now.AddHours(-1));
+            List<string> messages;
+            int id;
+            using (var form = new frmReservationEdit(-1))
+            {
+                form.Show();
+                id = DocID(form);
+                messages = WarehouseDocumentEditorJobTests.Answering(() => Call(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
+                {
+                    Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                    Field<Controls.LMTextBox>(f, "txtQuantity").Text = "2";
+                    Call(f, "btnOK_Click", f, EventArgs.Empty);
+                });
+                messages.AddRange(WarehouseDocumentEditorJobTests.Answering(() => Call(form, "btnSave_Click", form, EventArgs.Empty)));
+            }
+            Assert.Empty(messages);
+            Assert.Equal(2m, db.SqlDecQ("SELECT SUM(Quantity) FROM dbo.ReservationLines WHERE IDReservation = @ID", new SqlParameter("@ID", id)));
+        }
+
         [Fact]
         public void RentalsPerItemCountTheDaysOfAReturnWithoutDeclaredUnits()
         {

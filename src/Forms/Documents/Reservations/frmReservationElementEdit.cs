@@ -437,7 +437,7 @@ namespace magazyn.Forms.Documents.Reservations
                     // the line's previously saved quantity is subtracted so it is not counted
                     // twice. Example: 5 reserved elsewhere plus this line's 2, editing a line
                     // saved as 2 with new quantity 4, gives 5 + 4 - 2 = 7 compared against stock.
-                    decimal reserved = ArticlesHelper.Instance.CalculateReservation(itemID, m_docDate, m_endDate);
+                    decimal reserved = ArticlesHelper.Instance.CalculateReservation(itemID, m_docDate, m_endDate != db.ERROR_DATE ? m_endDate : DateTime.MaxValue);
                     reserved += qty;
                     if (!m_isNew)
                     {
