@@ -31,7 +31,7 @@ namespace magazyn.Tests
             Session.Open();
             Contractor firm = ContractorDAO.Instance.GetFirm();
             firm.Nip = CompanyNip;
-            firm.Regon = "123456785";
+            firm.Regon = "012345675";
             firm.City = "Kraków";
             firm.Code = "30-001";
             firm.StreetAddr = "Rynek 1";
@@ -128,6 +128,8 @@ namespace magazyn.Tests
             Assert.Contains(received, m => m.MessageType == PefMessageTypes.DocumentReceived && m.PefDocumentId == document);
             Invoice purchase = await PefService.Instance.GetDocument(document, Magazyny.AktualnyMagazyn.Id);
             Assert.Equal(m_dao.GetNumber(invoice), purchase.Number);
+            // booked with its seller (the company's NIP here) as the contractor, not its buyer
+            Assert.Equal(CompanyNip, ContractorDAO.Instance.GetContractor(m_dao.GetAccountID(purchase.ID)).Nip);
             Assert.Equal(24.60m, m_dao.GetGrossValue(purchase.ID, InvoiceValueTypes.Absolut));
 
             List<PefMessage> told = new List<PefMessage>();

@@ -142,9 +142,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
                 target.GroupOfCostsID = GroupOfCostDAO.Instance.FindOrCreate(m_ublInvoice.AccountingCost.Value, target.WarehouseID);
             }
 
-            // The contractor is resolved from AccountingCustomerParty, not
-            // AccountingSupplierParty.
-            target.ContractorID = ExtractAccountID(m_ublInvoice.AccountingCustomerParty.Party);
+            target.ContractorID = ExtractAccountID(m_ublInvoice.AccountingSupplierParty.Party);
             // The contractor on the received invoice is marked as a supplier if it is not one
             // already.
             if (!ContractorDAO.Instance.IsSupplier(target.ContractorID))
