@@ -30,6 +30,25 @@ namespace magazyn.Tests
             return (T)form.GetType().GetField(name, Any).GetValue(form);
         }
 
+        // Kwity wagowe › Dodaj, a scale chosen: its own unit beside the live weight
+        [Fact]
+        public void TicketShowsTheScalesUnitBesideTheLiveWeight()
+        {
+            string unit = Session.Unique("kg");
+            int scale = db.SqlIntQ("INSERT INTO dbo.WeighingMachines (Name, Host, Port, LivePort, Factor, IDUnit) VALUES (@Name, '127.0.0.1', @Port, @Port + 1, 1, @Unit); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                db.Par("@Name", Session.Unique("Waga")), db.Par("@Port", int.Parse(Environment.GetEnvironmentVariable("MAGAZYN_SCALES_PORT") ?? "4001")),
+                db.Par("@Unit", UnitOfMeasureDAO.Instance.GetOrCreate(unit)));
+            using (var form = new frmWeightDocEdit(-1))
+            {
+                form.Show();
+                Control<ComboBox>(form, "cmbWeighingMachine").SelectedValue = scale;
+                string shown = Control<Label>(form, "lblScalesUnit").Text;
+                // as the window's closing does: the scale's live reading stops (its thread would call the disposed window)
+                form.GetType().GetMethod("frmWeightDocEdit_FormClosed", Any).Invoke(form, new object[] { form, null });
+                Assert.Equal(unit, shown);
+            }
+        }
+
         [Fact]
         public void WeighedLineGivesTheTicketItsNetWeight()
         {

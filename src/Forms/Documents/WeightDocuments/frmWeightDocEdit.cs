@@ -818,7 +818,7 @@ namespace magazyn.Forms.Documents.WeightDocuments
             if (scalesID == -1)
                 return;
 
-            lblScalesUnit.Text = UnitOfMeasureDAO.Instance.GetUnitOfMeasure(scalesID);
+            lblScalesUnit.Text = UnitOfMeasureDAO.Instance.GetUnitOfMeasure(WeighingMachineDAO.Instance.GetUnitID(scalesID));
 
             txtRTWeight.Text = "_";
 
