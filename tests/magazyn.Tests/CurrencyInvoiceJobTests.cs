@@ -55,5 +55,44 @@ namespace magazyn.Tests
                 Ustawienia.UseCurrenciesOnInvoicesAndOrders = use;
             }
         }
+
+        // Przyjęcia › Dodaj in EUR at NBP's rate as its download stores it (1 EUR = 4.2291 PLN): an item bought at 1.50 zł
+        // is 0.35 € on the line, and stays 1.50 zł
+        [Fact]
+        public void EuroDeliveryLineKeepsThePlnPriceAndTakesItsEuroPrice()
+        {
+            bool use = Ustawienia.UseCurrenciesOnWT;
+            Ustawienia.UseCurrenciesOnWT = true;
+            try
+            {
+                int item = Item("PZ EUR");
+                db.SqlNonQueryQ("UPDATE dbo.Towar SET CenaZakupu = 1.50 WHERE IDTowaru = @ID", new SqlParameter("@ID", item));
+                int eur = CurrencyDAO.Instance.FindCurrency("EUR");
+                var rate = new Logika.Model.Currencies.CurrencyRate { Date = new DateTime(2026, 12, 1), Rate = 4.2291m, SrcCurrencyID = eur, DstCurrencyID = Ustawienia.DefaultCurrency.ID };
+                if (!CurrencyDAO.Instance.ExistsCurrencyRate(ref rate))
+                    CurrencyDAO.Instance.SaveCurrencyRate(rate);
+                int pz;
+                using (var editor = new magazyn.Forms.Documents.WarehouseTransfer.frmDocumentEdit(RRM.Dostawa))
+                {
+                    editor.Show();
+                    int supplier = Contractor("Dostawca EUR");
+                    WarehouseDocumentEditorJobTests.Answering(() => Field<magazyn.HintTextBoxNS.HintTextBox>(editor, "cmbContractor").SelectedID = supplier);
+                    Field<ComboBox>(editor, "cmbCurrencies").SelectedValue = eur;
+                    var rates = Field<ComboBox>(editor, "cmbCurrencyRates");
+                    rates.SelectedValue = rate.ID;
+                    Assert.Contains("1 EUR = 4", rates.Text);
+                    WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null), WarehouseDocumentEditorJobTests.Line(item, 2m));
+                    pz = (int)typeof(magazyn.Forms.Base.SelvaRioDocForm).GetProperty("DocID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(editor);
+                    WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
+                }
+                var line = Query("SELECT CenaJednostkowa, CurrencyPrice FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", pz)).Rows[0];
+                Assert.Equal(1.50m, Math.Round(Convert.ToDecimal(line[0]), 2));
+                Assert.Equal(0.35m, Math.Round(Convert.ToDecimal(line[1]), 2));
+            }
+            finally
+            {
+                Ustawienia.UseCurrenciesOnWT = use;
+            }
+        }
     }
 }

@@ -357,9 +357,9 @@ namespace magazyn.Logika.DAO
 
         internal string GetRateAsString(CurrencyRate rate)
         {
-            // Reads as one unit of the destination currency in source units, with the rate fixed
+            // Reads as one unit of the source currency in destination units, with the rate fixed
             // at 4 decimals, e.g. "1 EUR = 4.3000 PLN". The separators follow the current culture.
-            return "1 " + GetCurrency(rate.DstCurrencyID).ShortName + " = " + rate.Rate.ToString("N4") + " " + GetCurrency(rate.SrcCurrencyID).ShortName;
+            return "1 " + GetCurrency(rate.SrcCurrencyID).ShortName + " = " + rate.Rate.ToString("N4") + " " + GetCurrency(rate.DstCurrencyID).ShortName;
         }
     }
 }

@@ -8,8 +8,8 @@ using System.Diagnostics;
 namespace magazyn.Logika.Helpers
 {
     /// <summary>
-    /// Currency conversions and rate look-ups. A rate says that 1 unit of its destination currency
-    /// costs Rate units of its source (base) currency, e.g. 1 EUR = 4.3000 PLN.
+    /// Currency conversions and rate look-ups. A rate says that 1 unit of its source currency
+    /// costs Rate units of its destination currency, e.g. 1 EUR = 4.3000 PLN.
     /// </summary>
     public class CurrencyHelper
     {
@@ -38,10 +38,10 @@ namespace magazyn.Logika.Helpers
             if (rate == null || rate.Rate == decimal.Zero)
                 throw new LMException(T.R("Brak kursu waluty do przeliczenia ceny."));
 
-            if (rate.DstCurrencyID == srcCurrencyID && rate.SrcCurrencyID == dstCurrencyID)
+            if (rate.SrcCurrencyID == srcCurrencyID && rate.DstCurrencyID == dstCurrencyID)
                 return value * rate.Rate;
 
-            if (rate.SrcCurrencyID == srcCurrencyID && rate.DstCurrencyID == dstCurrencyID)
+            if (rate.DstCurrencyID == srcCurrencyID && rate.SrcCurrencyID == dstCurrencyID)
                 return value / rate.Rate;
 
             throw new LMException(Str.Fmt("Kurs @1 nie dotyczy przeliczanych walut.", RateToString(rate)));
