@@ -202,20 +202,7 @@ namespace magazyn.Tests
             int pz = Document(RRM.Dostawa, DateTime.Now, 0, (item, 5m, 2m));
             DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, Unique("PZ"));
             frmSearch picker = null;
-            Action<Form> pick = f =>
-            {
-                picker = (frmSearch)f;
-                var view = Field<DataGridView>(Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(picker, "dgcDocuments"), "dataGridView");
-                for (int i = 0; i < 100 && view.Rows.Count == 0; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                }
-                var row = view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, DocumentDAOFactory.CreateDAO(RRM.Dostawa).GetNumber(pz))));
-                view.ClearSelection();
-                row.Selected = true;
-                Call(picker, "btnSelectDocument_Click", picker, EventArgs.Empty);
-            };
+            Action<Form> pick = PickDocument(RRM.Dostawa, pz, f => picker = f);
             // the return's editor: its question whether to copy the PZ's lines answered Yes, "Zapisz i zamknij"
             Action<Form> edit = f => Handle(f, "btnSave_Click", f, EventArgs.Empty);
             using (var list = new frmDocuments(RRM.ZwrotDoDostawcy))
@@ -223,7 +210,53 @@ namespace magazyn.Tests
 
             Assert.Equal(new DocumentID(pz, RRM.Dostawa), picker.SelectedDocumentID);
             Assert.Equal(0m, Stock(item));
-            // the tabs the picking mode removed are not disposed with the form (see Answering)
+            DisposeTabs(picker);
+        }
+
+        // Kopiuj in a new PZ's editor: the picker (its type given) gives the chosen PZ, whose lines are copied
+        [Fact]
+        public void CopyInTheEditorCopiesThePickedDocumentsLines()
+        {
+            int item = Item("KOP-E");
+            int pz = Document(RRM.Dostawa, DateTime.Now, 0, (item, 4m, 2m));
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, Unique("PZ"));
+            frmSearch picker = null;
+            int copy;
+            using (var editor = new frmDocumentEdit(RRM.Dostawa))
+            {
+                editor.Show();
+                Assert.Contains("Kopiowanie zakończone.", Answering(() => Handle(editor, "btnCopy_Click", editor, EventArgs.Empty),
+                    PickDocument(RRM.Dostawa, pz, f => picker = f)));
+                copy = (int)typeof(magazyn.Forms.Base.SelvaRioDocForm).GetProperty("DocID", Any).GetValue(editor);
+            }
+            Assert.Equal(4m, LineOf(copy, item).Amount);
+            Assert.Equal(8m, Stock(item));
+            DisposeTabs(picker);
+        }
+
+        /// <summary>The document picker's answer: the given document's row selected when its list is loaded, then Wybierz.</summary>
+        static Action<Form> PickDocument(RRM type, int doc, Action<frmSearch> seen)
+        {
+            return f =>
+            {
+                var picker = (frmSearch)f;
+                seen(picker);
+                var view = Field<DataGridView>(Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(picker, "dgcDocuments"), "dataGridView");
+                for (int i = 0; i < 100 && view.Rows.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                var row = view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, DocumentDAOFactory.CreateDAO(type).GetNumber(doc))));
+                view.ClearSelection();
+                row.Selected = true;
+                Call(picker, "btnSelectDocument_Click", picker, EventArgs.Empty);
+            };
+        }
+
+        /// <summary>The tabs the picking mode removed are not disposed with the form (see Answering).</summary>
+        static void DisposeTabs(frmSearch picker)
+        {
             foreach (FieldInfo tab in typeof(frmSearch).GetFields(Any).Where(t => t.FieldType == typeof(TabPage)))
                 ((TabPage)tab.GetValue(picker))?.Dispose();
         }

@@ -402,10 +402,9 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 			// the document itself are refused as sources.
 			if (base.DocType != RRM.PrzesuniecieMM && base.DocType != RRM.ZmianaLokalizacji && base.DocType != RRM.ZmianaNrSerii && SaveData(false, false))
 			{
-				frmSearch frmSearch = new frmSearch(Program.g_FormaGlowna, SearchFormSelectModes.Documents);
+				frmSearch frmSearch = new frmSearch(Program.g_FormaGlowna, SearchFormSelectModes.Documents, base.DocType);
 				frmSearch.BlockAllWarehouses = true;
 				frmSearch.StartPosition = FormStartPosition.CenterParent;
-				frmSearch.DefaultDocumentType = base.DocType;
 				if (frmSearch.ShowDialog() == DialogResult.OK)
 				{
 					DocumentID selectedDocumentID = frmSearch.SelectedDocumentID;
