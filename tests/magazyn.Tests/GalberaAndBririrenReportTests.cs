@@ -107,9 +107,12 @@ namespace magazyn.Tests
         {
             int item = Session.Item("BRI"), copy = Session.Item("BRI");
             Session.Delivery(item, stockA, 1m);
-            Session.Delivery(copy, stockB, 1m);
+            int line = Session.Delivery(copy, stockB, 1m);
             db.SqlNonQueryQ("UPDATE Towar SET IDMagazynu = @W, StanMinimalny = @M, Nazwa = (SELECT Nazwa FROM Towar WHERE IDTowaru = @A) WHERE IDTowaru = @ID",
                 new SqlParameter("@W", warehouseB), new SqlParameter("@M", minimumB), new SqlParameter("@A", item), new SqlParameter("@ID", copy));
+            // its delivery goes with it, so the open warehouse holds no document of B's item
+            db.SqlNonQueryQ("UPDATE RuchMagazynowy SET IDMagazynu = @W WHERE IDRuchuMagazynowego = (SELECT IDRuchuMagazynowego FROM ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @L)",
+                new SqlParameter("@W", warehouseB), new SqlParameter("@L", line));
             return item;
         }
     }

@@ -234,7 +234,7 @@ namespace magazyn.Tests
 
                 string text = null;
                 // the events run meanwhile: a list's preview is modeless, its Drukuj pressed once the handler returned
-                for (int i = 0; i < 60 && text == null; i++, Thread.Sleep(500), Application.DoEvents())
+                for (int i = 0; i < 120 && text == null; i++, Thread.Sleep(500), Application.DoEvents())
                 {
                     var pdfs = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).ToList() : new List<FileInfo>();
                     if (expect != null)

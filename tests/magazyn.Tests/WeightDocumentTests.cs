@@ -44,7 +44,14 @@ namespace magazyn.Tests
                 Control<ComboBox>(form, "cmbWeighingMachine").SelectedValue = scale;
                 string shown = Control<Label>(form, "lblScalesUnit").Text;
                 // as the window's closing does: the scale's live reading stops (its thread would call the disposed window)
+                object scales = form.GetType().GetField("m_scales", Any).GetValue(form);
                 form.GetType().GetMethod("frmWeightDocEdit_FormClosed", Any).Invoke(form, new object[] { form, null });
+                // its last reading, waiting on the window, is let through until the thread ends (else the run can't exit)
+                for (int i = 0; i < 50 && (bool)scales.GetType().GetField("m_liveThreadRunning", Any).GetValue(scales); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
                 Assert.Equal(unit, shown);
             }
         }
