@@ -3148,7 +3148,9 @@ BEGIN
     IF @ParamGUID IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Parameters] WHERE [GUID] = @ParamGUID)
     BEGIN
         INSERT INTO [dbo].[ZaleznosciPZWZ] ([IDElementuPZ], [IDElementuWZ], [Ilosc])
-        SELECT [IntParam], @ElementID, [DecParam] FROM [dbo].[Parameters] WHERE [GUID] = @ParamGUID AND [DecParam] > 0;
+        SELECT p.[IntParam], @ElementID, p.[DecParam] FROM [dbo].[Parameters] p
+        JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = p.[IntParam] JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+        WHERE p.[GUID] = @ParamGUID AND p.[DecParam] > 0 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @Date) = 0;
         SET @Left = 0;
     END
     ELSE

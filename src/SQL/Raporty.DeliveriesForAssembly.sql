@@ -11,6 +11,6 @@ SELECT d.[IDElementuRuchuMagazynowego] AS [ID],
 FROM [dbo].[ElementRuchuMagazynowego] d
 JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
 LEFT JOIN [dbo].[WarehouseLocations] l ON l.[IDWarehouseLocation] = d.[IDWarehouseLocation]
-WHERE d.[IDTowaru] = @IDTowaru AND m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax
+WHERE d.[IDTowaru] = @IDTowaru AND m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
   AND (d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] <> @IDElementuRuchuMagazynowego), 0) > 0 OR ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] = @IDElementuRuchuMagazynowego), 0) > 0)
 ORDER BY m.[Data], d.[IDElementuRuchuMagazynowego]

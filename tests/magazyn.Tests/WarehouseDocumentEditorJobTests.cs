@@ -166,6 +166,29 @@ namespace magazyn.Tests
             Assert.DoesNotContain(wz.messages, m => m.Contains("już istnieje"));
         }
 
+        // WZ after an approved BO (#47): the line editor's delivery list leaves out the PZ the BO cuts off, so the
+        // line takes the BO's goods
+        [Fact]
+        public void IssueAfterAnApprovedOpeningBalanceTakesTheBalancesGoods()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Magazyny.AktualnyMagazyn = new Magazyn(SelvaRioDAO.Instance.CreateWarehouse("BO-WZ " + symbol, symbol), "BO-WZ " + symbol, symbol);
+            try
+            {
+                int item = Item("BO-WZ");
+                Delivery(item, 10m, 1.50m, DateTime.Now.AddDays(-1));
+                int bo = Document(RRM.BilansOtwarcia, DateTime.Now, 0, (item, 3m, 1.40m));
+                var dao = (OpeningBalanceDAO)DocumentDAOFactory.CreateDAO(RRM.BilansOtwarcia);
+                dao.Approve(dao.GetDocument(new DocumentID(bo, RRM.BilansOtwarcia)));
+
+                var wz = Edit(new frmDocumentEdit(RRM.Sprzedaz), null, Line(item, 2m));
+
+                Assert.Equal(LineOf(bo, item).ID, db.SqlIntQ("SELECT IDElementuPZ FROM dbo.ZaleznosciPZWZ WHERE IDElementuWZ = @ID",
+                    new SqlParameter("@ID", LineOf(wz.doc, item).ID)));
+            }
+            finally { Session.Open(); }
+        }
+
         // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned
         [Fact]
         public void NumberOfAnotherDocumentIsQuestioned()
