@@ -11,3 +11,4 @@ JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
 LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = r.[IDKontrahenta]
 WHERE e.[IDTowaru] = @ArticleID AND rr.[Operator] = 1 AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0
+  AND [dbo].[OBCutOff](r.[IDRuchuMagazynowego], r.[IDMagazynu], r.[Data], NULL) = 0
