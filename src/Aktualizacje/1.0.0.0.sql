@@ -2041,7 +2041,7 @@ BEGIN
     FROM [dbo].[ElementRuchuMagazynowego] e
     JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
     JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = r.[IDRodzajuRuchuMagazynowego]
-    WHERE e.[IDTowaru] = @ItemID AND k.[Operator] = 1 AND (@DataDo IS NULL OR r.[Data] <= @DataDo);
+    WHERE e.[IDTowaru] = @ItemID AND k.[Operator] = 1 AND r.[Operator] = 1 AND (@DataDo IS NULL OR r.[Data] <= @DataDo);
     IF @Cena IS NULL
         SELECT @Cena = [CenaZakupu] FROM [dbo].[Towar] WHERE [IDTowaru] = @ItemID;
     RETURN ISNULL(@Cena, 0);

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Model.Documents;
 using magazyn.Logika.DbUtils;
 using Xunit;
 using static magazyn.Tests.Session;
@@ -43,6 +45,38 @@ namespace magazyn.Tests
                 Assert.Contains("Naprawa bazy danych zakończona pomyślnie.",
                     SettingsAndServiceJobTests.Answering(() => Call(main, "mnuKontrola_Click", main, EventArgs.Empty), null, Working));
             SqlConnection.ClearAllPools();
+        }
+
+        /// <summary>
+        /// A WZ after an approved BO, its delivery links lost: Kontrola i naprawa links it to the BO's line, not to the
+        /// PZ the BO cut off.
+        /// </summary>
+        [Fact]
+        public void RepairLinksAnIssueAfterAnOpeningBalanceToTheBalance()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("NBO-" + symbol, symbol);
+            Magazyny.AktualnyMagazyn = new Magazyn(warehouse, "NBO-" + symbol, symbol);
+            try
+            {
+                int item = ArticlesDAO.Instance.AddArticle("NBO-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+                Document(RRM.Dostawa, DateTime.Now.AddDays(-1), 0, (item, 10m, 1.50m));
+                int bo = Document(RRM.BilansOtwarcia, DateTime.Now.AddMinutes(-5), 0, (item, 3m, 1.40m));
+                var dao = (OpeningBalanceDAO)DocumentDAOFactory.CreateDAO(RRM.BilansOtwarcia);
+                dao.Approve(dao.GetDocument(new DocumentID(bo, RRM.BilansOtwarcia)));
+                int wz = Document(RRM.Sprzedaz, DateTime.Now, 0, (item, 2m, 2m));
+                const string links = "FROM ZaleznosciPZWZ WHERE IDElementuWZ IN (SELECT IDElementuRuchuMagazynowego FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID)";
+                db.SqlNonQueryQ("DELETE " + links, new SqlParameter("@ID", wz));
+                using (var main = new frmMain())
+                    SettingsAndServiceJobTests.Answering(() => Call(main, "mnuKontrola_Click", main, EventArgs.Empty), null, Working);
+                SqlConnection.ClearAllPools();
+                Assert.Equal(db.SqlIntQ("SELECT IDElementuRuchuMagazynowego FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", bo)),
+                    db.SqlIntQ("SELECT IDElementuPZ " + links, new SqlParameter("@ID", wz)));
+            }
+            finally
+            {
+                Session.Open();
+            }
         }
 
         /// <summary>

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
@@ -61,6 +63,38 @@ namespace magazyn.Tests
 
             Assert.True(dao.IsApproved(bo));
             Assert.Equal(8m, Session.Stock(item));
+        }
+
+        /// <summary>
+        /// Arkusze spisowe › Dodaj after PZ 10 @1,50 and a BO of 3 @1,40 not yet approved: the line is priced at the
+        /// average purchase price of the PZ alone.
+        /// </summary>
+        [Fact]
+        public void CountSheetLineIsNotPricedWithAnUnapprovedOpeningBalance()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("ASBO-" + symbol, symbol);
+            Magazyny.AktualnyMagazyn = new Magazyn(warehouse, "ASBO-" + symbol, symbol);
+            Ustawienia.UseWeekBasedDateControl = false;
+            try
+            {
+                int item = ArticlesDAO.Instance.AddArticle("ASBO-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+                Session.Document(RRM.Dostawa, DateTime.Now.AddDays(-1), 0, (item, 10m, 1.50m));
+                Session.Document(RRM.BilansOtwarcia, DateTime.Now, 0, (item, 3m, 1.40m));
+                using (var editor = new Forms.Documents.WarehouseTransfer.frmDocumentEdit(RRM.ArkuszSpisowy))
+                {
+                    editor.Show();
+                    WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null),
+                        WarehouseDocumentEditorJobTests.Line(item, 1m));
+                    int sheet = (int)typeof(Forms.Base.SelvaRioDocForm).GetProperty("DocID", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(editor);
+                    WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
+                    Assert.Equal(1.50m, ((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.ArkuszSpisowy)).GetElements(sheet).Single().Price);
+                }
+            }
+            finally
+            {
+                Session.Open();
+            }
         }
     }
 }
