@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using magazyn.Commons.GraphicsAdapters;
 using magazyn.Controls.CoolPrintPreview;
@@ -81,14 +82,8 @@ namespace magazyn
             Form form = dataGridView.FindForm();
             if (form != null) m_title = form.Text;
 
-            System.Collections.Generic.List<DataGridViewColumn> columns = new System.Collections.Generic.List<DataGridViewColumn>();
-            DataGridViewColumn column = dataGridView.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            while (column != null)
-            {
-                columns.Add(column);
-                column = dataGridView.Columns.GetNextColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-            }
-            m_columns = columns.ToArray();
+            // the visible columns in display order (under Mono, GetFirstColumn/GetNextColumn by the Visible state find none)
+            m_columns = dataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToArray();
 
             m_defaulfFont = new Font(dataGridView.DefaultCellStyle.Font ?? Control.DefaultFont, FontStyle.Regular);
             m_titleFont = new Font("Tahoma", 14, FontStyle.Bold, GraphicsUnit.Point);
@@ -107,6 +102,14 @@ namespace magazyn
 
         private void PrintDocument_PrintDataGridViewPage(object sender, PrintPageEventArgs e)
         {
+            // Mono's printer graphics (PostScript, reporting an empty visible area) lays out text in points
+            // whatever the page unit, and the lines in the page unit (1/100 inch): both in points scaled by
+            // 72/100, the page fits the paper as in the preview (as in DynamicGridPrinter).
+            if (e.Graphics.VisibleClipBounds.IsEmpty)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             IGraphicsAdapter graphics = new GraphicsAdapter(e.Graphics);
             CalculateColumnsWidth(graphics);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
@@ -10,6 +11,7 @@ using magazyn.Logika.eFaktury.PEF.Model;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.Documents.Invoices;
 using magazyn.Logika.PEF;
+using System.Windows.Forms;
 using Xunit;
 
 namespace magazyn.Tests
@@ -99,6 +101,28 @@ namespace magazyn.Tests
             Assert.True(m_dao.SaveUPOSafe(session, upo));
             Assert.All(accepted, i => Assert.Contains(i.KsefNumber, upo));
             Assert.DoesNotContain(wrong.Number, upo);
+        }
+
+        // Faktury › Wyślij do KSEF za pomocą kreatora on two invoices, sent, then Drukuj: the sending grid's rows on paper
+        [Fact]
+        public void SendWizardPrintsTheSentInvoicesRows()
+        {
+            Properties.Settings.Default["KsefTestApiUrl"] = StandIn + "/ksef-test/api";
+            Ustawienia.KsefToken = Guid.NewGuid().ToString("N");
+            KsefService.ClearInstances();
+            var invoices = new[] { NewInvoice(), NewInvoice() }.Select(id => (Invoice)m_dao.GetDocument(id)).ToList();
+            string text;
+            using (var wizard = new Forms.KSeF.frmKsefSendWizard(invoices))
+            {
+                wizard.Show();
+                for (int i = 0; i < 3; i++)
+                    Session.Call(wizard, "wizard_NaciscietoPrzyciskDalej", null, EventArgs.Empty);   // Dalej up to step 4, which sends
+                for (int i = 0; i < 150 && !Session.Field<ToolStrip>(wizard, "tsSending").Enabled; i++, Thread.Sleep(200))
+                    Application.DoEvents();   // the send loop ends, its rows "Wysłano. Oczekuję na KSeF..."
+                text = PrintingJobTests.Printed(wizard, expect: "Status wysy");   // the grid's headers
+            }
+            Assert.NotNull(text);   // the title alone while no column was found visible
+            Assert.All(invoices, i => Assert.Contains(i.Number.Split(' ')[2].Substring(0, 4), text));   // each row: its number (wrapped in its narrow column)
         }
 
         /// <summary>

@@ -209,7 +209,7 @@ namespace magazyn.Tests
 
         /// <summary>Presses the editor's print button (of the form, or of its control), then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes
         /// (the one holding <paramref name="expect"/>, when given: other programs may print to the queue at the same time), or what <paramref name="read"/> reads of it.</summary>
-        static string Printed(Form form, string handler = "btnPrint_Click", string control = null, string expect = null, Func<string, string> read = null)
+        internal static string Printed(Form form, string handler = "btnPrint_Click", string control = null, string expect = null, Func<string, string> read = null)
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
