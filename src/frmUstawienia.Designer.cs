@@ -2155,7 +2155,6 @@ namespace magazyn
             this.grpKsef.Controls.Add(this.rbKsefProd);
             this.btnCheckKsefConnection.Location = new System.Drawing.Point(10, 76);
             this.btnCheckKsefConnection.Size = new System.Drawing.Size(180, 23);
-            this.grpKsef.Controls.Add(this.btnCheckKsefConnection);
             this.btnKsefMapping.Location = new System.Drawing.Point(200, 76);
             this.btnKsefMapping.Size = new System.Drawing.Size(180, 23);
             this.grpKsef.Controls.Add(this.btnKsefMapping);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using magazyn.Logika.DAO;
 using magazyn.Logika.Model;
 using Xunit;
@@ -27,6 +28,14 @@ namespace magazyn.Tests
             Ustawienia.Write(name, 42);
             Assert.Equal(42, Ustawienia.ReadInt(name, 0));
             Assert.Equal("42", Ustawienia.WczytajUstawienie(name));
+        }
+
+        // Program › Ustawienia › E-faktury › KSeF: "Sprawdź połączenie" did nothing (no handler) and is left out of the window
+        [Fact]
+        public void KsefTabHasNoConnectionCheckButton()
+        {
+            using (var form = new frmUstawienia(false))
+                Assert.DoesNotContain(Session.Field<System.Windows.Forms.Control>(form, "grpKsef").Controls.Cast<System.Windows.Forms.Control>(), c => c.Text == "Sprawdź połączenie");
         }
 
         [Fact]
