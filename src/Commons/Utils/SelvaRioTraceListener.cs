@@ -28,7 +28,7 @@ namespace magazyn.Commons.Utils
             if (frames.Length > 3)
                 method = frames[3].GetMethod().ReflectedType.Name + "." + frames[3].GetMethod().Name;
 
-            this.WriteLine(eventCache.DateTime.ToString("yyyy-MM-dd HH:mm:ss,fff") + " | " + 
+            this.WriteLine(eventCache.DateTime.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss,fff") + " | " + 
                 eventType.ToString() + " | " + eventCache.ThreadId + " | "+ method + ": " + message);
         }
     }
