@@ -202,12 +202,22 @@ namespace magazyn
         /// <summary>
         /// Szerokość strony: ustawiona jawnie albo z ustawień dokumentu (z uwzględnieniem orientacji).
         /// </summary>
+        // The whole page, as PageSettings.Bounds gives it under .NET (Mono's Bounds is the area inside the margins).
+        Size PageSize
+        {
+            get
+            {
+                PageSettings s = m_printDocument.DefaultPageSettings;
+                return s.Landscape ? new Size(s.PaperSize.Height, s.PaperSize.Width) : new Size(s.PaperSize.Width, s.PaperSize.Height);
+            }
+        }
+
         public int PageWidth
         {
             get
             {
                 if (m_pageWidth >= 0) return m_pageWidth;
-                if (m_printDocument != null) return m_printDocument.DefaultPageSettings.Bounds.Width;
+                if (m_printDocument != null) return PageSize.Width;
                 return A4.Width;
             }
             set { m_pageWidth = value; }
@@ -218,7 +228,7 @@ namespace magazyn
             get
             {
                 if (m_pageHeight >= 0) return m_pageHeight;
-                if (m_printDocument != null) return m_printDocument.DefaultPageSettings.Bounds.Height;
+                if (m_printDocument != null) return PageSize.Height;
                 return A4.Height;
             }
             set { m_pageHeight = value; }
