@@ -44,6 +44,8 @@ namespace magazyn.Tests
             return messages;
         }
 
+        static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true).Single();
+
         private static void Load(Form form, Type declaring, string handler)
         {
             declaring.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
@@ -119,6 +121,59 @@ namespace magazyn.Tests
             var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.FakturaZakupowa);
             Assert.Equal(number, dao.GetNumber(id));
             Assert.Equal(6m, dao.GetNetValue(id, true, true));
+        }
+
+        // §5 Faktury korygujące zakupowe › Dodaj, a line of -2 of an item of 10 on stock, saved with Tak to its
+        // stock document: the stock goes down to 8 (the document opens in the main window, not opened here)
+        [Fact]
+        public void PurchaseCorrectionOnItsOwnTakesItsLinesOffTheStock()
+        {
+            int item = Session.Item("KFS");
+            Session.Delivery(item, 10m, 12m, DateTime.Now.AddHours(-1));
+            using (var form = new frmPurchaseInvoiceEdit(RRM.KorektaFakturyZakupowej, -1, true))
+            {
+                form.Show();
+                WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
+                {
+                    Find<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                    Find<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
+                    Find<Controls.LMTextBox>(f, "txtAmount").Text = (-2m).ToString();
+                    Find<Controls.LMTextBox>(f, "txtPriceNet").Text = 12m.ToString();
+                    WarehouseDocumentEditorJobTests.Handle(f, "btnOK_Click", f, EventArgs.Empty);
+                });
+                WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(form, "btnSave_Click", form, EventArgs.Empty));
+            }
+            Assert.Equal(8m, Session.Stock(item));
+        }
+
+        // §5 Faktury zakupowe › Dodaj with "Algorytm liczenia faktur zakupowych" from gross (the sales one from net)
+        [Fact]
+        public void NewPurchaseInvoiceTakesThePurchaseAlgorithm()
+        {
+            Ustawienia.PurchaseInvoiceAlgorithm = InvoiceAlgorithms.Brutto;
+            using (var form = new frmPurchaseInvoiceEdit(RRM.FakturaZakupowa, -1, true))
+            {
+                Load(form, typeof(frmInvoiceEdit), "frmInvoiceEdit_Load");
+                Assert.Equal(InvoiceAlgorithms.Brutto, ((InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.FakturaZakupowa)).GetInvoiceAlgorithm(
+                    (int)typeof(frmInvoiceEdit).GetField("m_docID", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)));
+            }
+        }
+
+        // §5 The invoice line window: a net price typed gives its gross, a gross typed its net (23 %)
+        [Fact]
+        public void InvoiceLineTypedPriceGivesTheOther()
+        {
+            int id = Session.Invoice(RRM.Faktura, DateTime.Today, Session.Vat23);
+            using (var f = new frmInvoiceElementEdit(RRM.Faktura, id, DateTime.Today))
+            {
+                f.Show();
+                Find<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
+                var (net, gross) = (Find<Controls.LMTextBox>(f, "txtPriceNet"), Find<Controls.LMTextBox>(f, "txtPriceGross"));
+                net.Text = 2m.ToString("N2");
+                Assert.Equal(2.46m, gross.PrecDecValue);
+                gross.Text = 3.69m.ToString("N2");
+                Assert.Equal(3.00m, net.PrecDecValue);
+            }
         }
 
         // §5 Sales invoices: a new invoice in the editor takes the number after the last saved one

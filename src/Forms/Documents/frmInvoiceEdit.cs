@@ -161,7 +161,7 @@ namespace magazyn.Forms.Documents.Invoices
                         new SqlParameter("@IDInvoiceType", m_docType),
                         new SqlParameter("@IDUser", Ustawienia.IdUzytkownika),
                         new SqlParameter("@IDWarehouse", Magazyny.AktualnyMagazyn.Id),
-                        new SqlParameter("@Algorithm", Ustawienia.SellInvoiceAlgorithm));
+                        new SqlParameter("@Algorithm", Ustawienia.GetInvoiceAlgorithm(m_docType.IsSalesRecord())));
                     if (m_docID == -1)
                     {
                         throw new Exception(T.R("Nie udało się utworzyć dokumentu") + ": " + db.LastError);

@@ -449,7 +449,25 @@ namespace magazyn.Forms.Documents.Invoices
         {
             if (this.IsNew && InvDao.FindRelatedDocument(DocID, DocType, RRM.Dostawa) == -1)
             {
-                if (MsgBox.ShowQuestion(
+                // A correction's lines are what it changes (-2 takes 2 off the stock), which a PZ, of
+                // quantities not below 0, can't hold: its stock moves on a stock correction (K), signed
+                // as its lines, as a sales correction's does.
+                if (DocType == RRM.KorektaFakturyZakupowej)
+                {
+                    if (MsgBox.ShowQuestion("Czy chcesz utworzyć dokument Korekta Stanu Magazynu dla tego dokumentu?") == DialogResult.Yes)
+                    {
+                        try
+                        {
+                            int corrID = InvDao.GenerateCorrFromInvCorr(RRM.Korekta, DocID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, null);
+                            Program.g_FormaGlowna.OtworzDokument(corrID, RRM.Korekta, frmMain.OpenDocumentFlags.DeleteIfCancel);
+                        }
+                        catch (Exception ex)
+                        {
+                            MsgBox.ShowError(ex, "Nie udało się utworzyć dokumentu: @1", ex.Message);
+                        }
+                    }
+                }
+                else if (MsgBox.ShowQuestion(
                     "Czy chcesz utworzyć dokument PZ dla tego dokumentu?")
                         == DialogResult.Yes)
                 {
