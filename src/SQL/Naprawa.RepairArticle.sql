@@ -37,6 +37,7 @@ BEGIN
         FROM [dbo].[ElementRuchuMagazynowego] d
         JOIN [dbo].[RuchMagazynowy] dm ON dm.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
         WHERE d.[IDTowaru] = @Item AND dm.[IDMagazynu] = @War AND dm.[Operator] = 1 AND d.[Ilosc] > 0 AND dm.[Data] <= @Date
+          AND [dbo].[OBCutOff](dm.[IDRuchuMagazynowego], dm.[IDMagazynu], dm.[Data], @Date) = 0
           AND d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego]), 0) > 0
         ORDER BY dm.[Data], d.[IDElementuRuchuMagazynowego];
         IF @Dlv IS NULL BREAK;

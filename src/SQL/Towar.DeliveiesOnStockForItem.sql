@@ -10,5 +10,5 @@ JOIN [dbo].[RodzajRuchuMagazynowego] rr ON rr.[IDRodzajuRuchuMagazynowego] = r.[
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
 LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = r.[IDKontrahenta]
-WHERE e.[IDTowaru] = @ArticleID AND rr.[Operator] = 1 AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0
+WHERE e.[IDTowaru] = @ArticleID AND rr.[Operator] = 1 AND r.[Operator] = 1 AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0
   AND [dbo].[OBCutOff](r.[IDRuchuMagazynowego], r.[IDMagazynu], r.[Data], NULL) = 0

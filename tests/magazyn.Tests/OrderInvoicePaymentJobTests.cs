@@ -159,12 +159,14 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 The invoice line window: a net price typed gives its gross, a gross typed its net (23 %)
+        // §5 The invoice and order line windows: a net price typed gives its gross, a gross typed its net (23 %)
         [Fact]
-        public void InvoiceLineTypedPriceGivesTheOther()
+        public void InvoiceAndOrderLineTypedPriceGivesTheOther()
         {
             int id = Session.Invoice(RRM.Faktura, DateTime.Today, Session.Vat23);
-            using (var f = new frmInvoiceElementEdit(RRM.Faktura, id, DateTime.Today))
+            int order = Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("Cena"), 1m);
+            foreach (Form line in new Form[] { new frmInvoiceElementEdit(RRM.Faktura, id, DateTime.Today), new frmOrderElementEdit(RRM.ZamowienieOdOdbiorcy, order) })
+            using (var f = line)
             {
                 f.Show();
                 Find<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;

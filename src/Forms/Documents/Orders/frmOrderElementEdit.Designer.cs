@@ -104,7 +104,7 @@ namespace magazyn.Forms.Documents.Orders
             this.txtPriceNet.TabIndex = 4;
             this.txtPriceNet.Tag = "PriceNet";
             this.txtPriceNet.ValueType = magazyn.Controls.ValueTypes.Decimal;
-            this.txtPriceNet.ValueChanged += new System.EventHandler(this.txtPriceNet_ValueChanged);
+            this.txtPriceNet.TextChanged += new System.EventHandler(this.txtPriceNet_TextChanged);
             // 
             // lblPriceGross
             // 
@@ -123,7 +123,7 @@ namespace magazyn.Forms.Documents.Orders
             this.txtPriceGross.TabIndex = 5;
             this.txtPriceGross.Tag = "PriceGross";
             this.txtPriceGross.ValueType = magazyn.Controls.ValueTypes.Decimal;
-            this.txtPriceGross.ValueChanged += new System.EventHandler(this.txtPriceGross_ValueChanged);
+            this.txtPriceGross.TextChanged += new System.EventHandler(this.txtPriceGross_TextChanged);
             // 
             // lblComment
             // 

@@ -160,12 +160,12 @@ namespace magazyn.Forms.Documents.Orders
             }
         }
 
-        private void txtPriceNet_ValueChanged(object sender, EventArgs e)
+        private void txtPriceNet_TextChanged(object sender, EventArgs e)
         {
             RecalculatePrices(true);
         }
 
-        private void txtPriceGross_ValueChanged(object sender, EventArgs e)
+        private void txtPriceGross_TextChanged(object sender, EventArgs e)
         {
             RecalculatePrices(false);
         }
