@@ -13,7 +13,6 @@ namespace magazyn.Tests
     /// Import of a spreadsheet/CSV into a table the import wizards work on, and export of a grid to
     /// an .xls file that the same importer reads back.
     /// </summary>
-    [Collection("Database")]
     public class ImportExportTests
     {
         [Fact]

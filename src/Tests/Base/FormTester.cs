@@ -164,8 +164,10 @@ namespace magazyn.Tests.Base
 
         /// <summary>
         /// Runs on a worker thread, polling Application.OpenForms every TestCase.DELAY until a form
-        /// of exactly findType appears; a subclass does not match. It ends without calling back if
-        /// the tested form is disposed first.
+        /// of exactly findType appears with its handle created; a subclass does not match. It ends
+        /// without calling back if the tested form is disposed first. Mono lists a form in OpenForms
+        /// before its handle exists: InvokeRequired is then false and the callback would run on this
+        /// thread while the form is still loading.
         /// </summary>
         private void ButtonClickWatcher(object objParam)
         {
@@ -177,7 +179,7 @@ namespace magazyn.Tests.Base
                 for (int fi = 0; fi < Application.OpenForms.Count; fi++)
                 {
                     Form open = Application.OpenForms[fi];
-                    if (open.GetType().Equals(findType))
+                    if (open.GetType().Equals(findType) && open.IsHandleCreated)
                     {
                         FormFound(callback, open);
                         return;
