@@ -199,9 +199,6 @@ namespace magazyn
             set { m_printMargins = value; }
         }
 
-        /// <summary>
-        /// Szerokość strony: ustawiona jawnie albo z ustawień dokumentu (z uwzględnieniem orientacji).
-        /// </summary>
         // The whole page, as PageSettings.Bounds gives it under .NET (Mono's Bounds is the area inside the margins).
         Size PageSize
         {
@@ -212,6 +209,9 @@ namespace magazyn
             }
         }
 
+        /// <summary>
+        /// Szerokość strony: ustawiona jawnie albo z ustawień dokumentu (z uwzględnieniem orientacji).
+        /// </summary>
         public int PageWidth
         {
             get

@@ -44,8 +44,6 @@ namespace magazyn.Tests
             return messages;
         }
 
-        static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true).Single();
-
         private static void Load(Form form, Type declaring, string handler)
         {
             declaring.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
@@ -135,10 +133,10 @@ namespace magazyn.Tests
                 form.Show();
                 WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
                 {
-                    Find<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
-                    Find<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
-                    Find<Controls.LMTextBox>(f, "txtAmount").Text = (-2m).ToString();
-                    Find<Controls.LMTextBox>(f, "txtPriceNet").Text = 12m.ToString();
+                    Session.Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                    Session.Field<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
+                    Session.Field<Controls.LMTextBox>(f, "txtAmount").Text = (-2m).ToString();
+                    Session.Field<Controls.LMTextBox>(f, "txtPriceNet").Text = 12m.ToString();
                     WarehouseDocumentEditorJobTests.Handle(f, "btnOK_Click", f, EventArgs.Empty);
                 });
                 WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(form, "btnSave_Click", form, EventArgs.Empty));
@@ -169,8 +167,8 @@ namespace magazyn.Tests
             using (var f = line)
             {
                 f.Show();
-                Find<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
-                var (net, gross) = (Find<Controls.LMTextBox>(f, "txtPriceNet"), Find<Controls.LMTextBox>(f, "txtPriceGross"));
+                Session.Field<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
+                var (net, gross) = (Session.Field<Controls.LMTextBox>(f, "txtPriceNet"), Session.Field<Controls.LMTextBox>(f, "txtPriceGross"));
                 net.Text = 2m.ToString("N2");
                 Assert.Equal(2.46m, gross.PrecDecValue);
                 gross.Text = 3.69m.ToString("N2");
