@@ -212,7 +212,8 @@ namespace magazyn.Tests
         internal static string Printed(Form form, string handler = "btnPrint_Click", string control = null, string expect = null, Func<string, string> read = null)
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            DateTime start = DateTime.Now.AddSeconds(-1);
+            // only the files the queue writes from now on: a file of the previous test may still be finished meanwhile
+            var before = new HashSet<string>(Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0]);
 
             using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
@@ -221,12 +222,15 @@ namespace magazyn.Tests
                 timer.Tick += (s, e) =>
                 {
                     Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                    // Mono lists a window in OpenForms before its handle exists, and BeginInvoke throws until it does
+                    if (top == null || !top.IsHandleCreated)
+                        return;
                     if (top is Controls.CoolPrintPreview.CoolPrintPreviewDialog && !printed)
                     {
                         printed = true;
                         top.BeginInvoke(new Action(() => Session.Call(top, "btnPrint_Click", null, EventArgs.Empty)));
                     }
-                    else if (top != null && top.AcceptButton != null && top.Text == "Print")
+                    else if (top.AcceptButton != null && top.Text == "Print")
                         ((Button)top.AcceptButton).PerformClick();
                 };
                 timer.Start();
@@ -236,7 +240,7 @@ namespace magazyn.Tests
                 // the events run meanwhile: a list's preview is modeless, its Drukuj pressed once the handler returned
                 for (int i = 0; i < 120 && text == null; i++, Thread.Sleep(500), Application.DoEvents())
                 {
-                    var pdfs = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).ToList() : new List<FileInfo>();
+                    var pdfs = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => !before.Contains(f.FullName)).OrderBy(f => f.LastWriteTime).ToList() : new List<FileInfo>();
                     if (expect != null)
                         text = pdfs.Select(f => (read ?? PdfText)(f.FullName)).FirstOrDefault(t => t != null && t.Contains(expect));
                     else if (pdfs.Count > 0)

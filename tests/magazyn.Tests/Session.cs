@@ -32,7 +32,8 @@ namespace magazyn.Tests
 
         public static string Unique(string prefix)
         {
-            return prefix + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // without "ff": the printouts' fonts set it as one ligature glyph, which pdftotext reads back as U+FB00 or drops
+            return prefix + " " + Guid.NewGuid().ToString("N").Substring(0, 8).Replace("ff", "f0");
         }
 
         public static int Vat23
