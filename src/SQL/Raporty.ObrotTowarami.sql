@@ -1,7 +1,8 @@
 -- Turnover of the warehouse's items in the period: stock and value before it, what came in and went
 -- out (documents of the contractor only when one is chosen), stock and value at its end. [Towar] is what the
 -- window's hint box searches, [Nazwa] what it sorts by. The stock before the period leaves out what an approved
--- opening balance (dbo.OBCutOff) cut off; one in the period takes out, at its date, what was on stock just before it.
+-- opening balance (dbo.OBCutOff) cut off; one in the period takes out, at its date, what was on stock just before it
+-- (one row per item, so the stock it replaces counts once, as in or out by its sign).
 SELECT t.[IDTowaru], t.[Nazwa] AS [Towar], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
     CAST(ISNULL(o.[IloscP], 0) AS decimal(18,4)) AS [Stan początkowy],
     CAST(ISNULL(o.[WartoscP], 0) AS decimal(18,2)) AS [Wartość początkowa],
@@ -38,14 +39,15 @@ LEFT JOIN (
           AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], DATEADD(ms, -3, @dataMin)) = 0
         UNION ALL
         SELECT e.[IDTowaru], b.[Data],
-            -e.[Ilosc] * CASE WHEN m.[Operator] <> 0 THEN m.[Operator] WHEN m.[IDRodzajuRuchuMagazynowego] = 27 THEN 1 ELSE 0 END,
-            -[dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], CASE WHEN m.[Operator] <> 0 THEN m.[Operator] WHEN m.[IDRodzajuRuchuMagazynowego] IN (8, 27) THEN 1 ELSE 0 END),
+            -SUM(e.[Ilosc] * CASE WHEN m.[Operator] <> 0 THEN m.[Operator] WHEN m.[IDRodzajuRuchuMagazynowego] = 27 THEN 1 ELSE 0 END),
+            -SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], CASE WHEN m.[Operator] <> 0 THEN m.[Operator] WHEN m.[IDRodzajuRuchuMagazynowego] IN (8, 27) THEN 1 ELSE 0 END)),
             CASE WHEN @IDKontrahenta IS NULL OR b.[IDKontrahenta] = @IDKontrahenta THEN 1 ELSE 0 END
         FROM [dbo].[RuchMagazynowy] b
         JOIN [dbo].[RuchMagazynowy] m ON m.[IDMagazynu] = b.[IDMagazynu] AND m.[Data] <= b.[Data] AND m.[IDRuchuMagazynowego] <> b.[IDRuchuMagazynowego]
         JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]
         WHERE b.[IDRodzajuRuchuMagazynowego] = 12 AND b.[Operator] = 1 AND b.[IDMagazynu] = @IDMagazynu AND b.[Data] >= @dataMin AND b.[Data] <= @dataMax
           AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], DATEADD(ms, -3, b.[Data])) = 0
+        GROUP BY b.[IDRuchuMagazynowego], b.[Data], b.[IDKontrahenta], e.[IDTowaru]
     ) x
     GROUP BY x.[IDTowaru]
 ) o ON o.[IDTowaru] = t.[IDTowaru]

@@ -9,7 +9,7 @@ SELECT t.[IDTowaru], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS 
            JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
            JOIN [dbo].[WarehouseLocations] l ON l.[IDWarehouseLocation] = e.[IDWarehouseLocation]
            WHERE e.[IDTowaru] = t.[IDTowaru] AND m.[IDMagazynu] = @IDMagazynu AND m.[Data] <= @DataMax AND m.[Operator] = 1
-             AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0
+             AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
            FOR XML PATH('')), 1, 2, N'') AS [Lokalizacje]
 FROM [dbo].[StanyWDniu](@DataMax) s
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = s.[IDTowaru]

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using magazyn.Controls.TreeDateSelectors;
@@ -85,6 +86,30 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
+        /// <summary>
+        /// Raporty › Obrót towarami over today after a WZ of 4 A before the BO: the BO brings 3 (4,20) and replaces 6 (9,00),
+        /// counted once, so A's in is 3 (4,20) and its out 7 (10,40) with the WZ of 1 (#55.1).
+        /// </summary>
+        [Fact]
+        public void TurnoverCountsTheOpeningBalanceOnceAsTheChangeItMakes()
+        {
+            try
+            {
+                var s = Scenario();
+                Document(RRM.Sprzedaz, DateTime.Today.AddHours(-6), 0, (s.a, 4m, 2m));
+                using (var form = new frmObrotTowarami())
+                {
+                    form.Show();
+                    Today(form, "treDaty");
+                    var rows = Rows(form, "grdResults");
+                    var a = RowWhere(rows, "IDTowaru", s.a);
+                    Assert.Equal(new[] { 6m, 3m, 4.2m, 7m, 10.4m, 2m }, new[] { "Stan początkowy", "Ilość wchodząca", "Wartość wchodząca",
+                        "Ilość wychodząca", "Wartość wychodząca", "Stan końcowy" }.Select(c => Convert.ToDecimal(Cell(rows, a, c))));
+                }
+            }
+            finally { Session.Open(); }
+        }
+
         /// <summary>Raporty › Zmiana wartości magazynu over today: the BO takes the value from 23,00 to 5,60 (−17,40), the rows add up to the end.</summary>
         [Fact]
         public void WarehouseValueChangeShowsTheOpeningBalanceAsTheChangeItMakes()
@@ -102,6 +127,28 @@ namespace magazyn.Tests
                     Assert.Equal(-17.4m, Convert.ToDecimal(Cell(rows, RowWhere(rows, "IDRuchuMagazynowego", s.bo), "Wartość magazynu +/-")));
                     Assert.Equal(new[] { 23m, 4.2m }, new[] { Field<TextBox>(form, "txtStartValue"), Field<TextBox>(form, "txtEndValue") }.Select(t => decimal.Parse(t.Text)));
                     Assert.Equal(4.2m - 23m, rows.Rows.Sum(r => Convert.ToDecimal(Cell(rows, r, "Wartość magazynu +/-"))));
+                }
+            }
+            finally { Session.Open(); }
+        }
+
+        /// <summary>Raporty › Stan magazynu w dniu, "Lokalizacje": A's only the BO line's location, not the cut-off PZ's (#55.3).</summary>
+        [Fact]
+        public void StockOnDayListsOnlyTheLocationsOfDeliveriesNotCutOff()
+        {
+            try
+            {
+                var s = Scenario();
+                int pz = LocationDAO.Instance.AddLocation("PZ" + s.a, "PZ " + s.a, Magazyny.AktualnyMagazyn.Id);
+                int bo = LocationDAO.Instance.AddLocation("BO" + s.a, "BO " + s.a, Magazyny.AktualnyMagazyn.Id);
+                db.SqlNonQueryQ("UPDATE dbo.ElementRuchuMagazynowego SET IDWarehouseLocation = CASE WHEN IDRuchuMagazynowego = @BO THEN @L2 ELSE @L1 END WHERE IDTowaru = @A",
+                    new SqlParameter("@BO", s.bo), new SqlParameter("@L1", pz), new SqlParameter("@L2", bo), new SqlParameter("@A", s.a));
+                Ustawienia.WarehouseLocations = true;
+                using (var form = new frmStanMagazynuWDniu())
+                {
+                    form.Show();
+                    var rows = Rows(form, "grdResults");
+                    Assert.Equal("BO" + s.a, Cell(rows, RowWhere(rows, "IDTowaru", s.a), "Lokalizacje"));
                 }
             }
             finally { Session.Open(); }

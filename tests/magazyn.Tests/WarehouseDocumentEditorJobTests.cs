@@ -189,6 +189,31 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
+        // WZ "Dodaj wszystkie" with separate lines after an approved BO (#55.2): the stock's deliveries leave out the PZ
+        // the BO cut off, so the button adds the BO's 3 and the stock ends at 0
+        [Fact]
+        public void AddAllWithSeparateLinesAfterAnApprovedOpeningBalanceAddsTheBalancesGoods()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Magazyny.AktualnyMagazyn = new Magazyn(SelvaRioDAO.Instance.CreateWarehouse("BO-WS " + symbol, symbol), "BO-WS " + symbol, symbol);
+            Ustawienia.SaveDocElementAsSeparateLines = true;
+            try
+            {
+                int item = Item("BO-WS");
+                Delivery(item, 10m, 1.50m, DateTime.Now.AddDays(-1));
+                Document(RRM.Sprzedaz, DateTime.Now.AddDays(-1).AddHours(1), 0, (item, 4m, 2m));
+                int bo = Document(RRM.BilansOtwarcia, DateTime.Now, 0, (item, 3m, 1.40m));
+                var dao = (OpeningBalanceDAO)DocumentDAOFactory.CreateDAO(RRM.BilansOtwarcia);
+                dao.Approve(dao.GetDocument(new DocumentID(bo, RRM.BilansOtwarcia)));
+
+                var wz = Edit(new frmDocumentEdit(RRM.Sprzedaz), f => Answering(() => Handle(f, "btnAddAll_Click", f, EventArgs.Empty)));
+
+                Assert.Equal(3m, LineOf(wz.doc, item).Amount);
+                Assert.Equal(0m, Stock(item));
+            }
+            finally { Session.Open(); }
+        }
+
         // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned
         [Fact]
         public void NumberOfAnotherDocumentIsQuestioned()
