@@ -287,6 +287,28 @@ namespace magazyn.Tests
             Assert.Contains("Aktualny stan", text);   // its right-hand column, off the paper while the page came out 1.4x too large
         }
 
+        // Faktury zakupowe > Drukuj > Standardowy wydruk: the list's ten columns print landscape, and the preview shows the page so
+        [Fact]
+        public void PurchaseInvoicesListPreviewShowsItsLandscapePage()
+        {
+            Session.Invoice(RRM.FakturaZakupowa, DateTime.Now, Session.Vat23, (Session.Item("Poziomo"), 1m, 10m));
+            using (var list = new Forms.Documents.Invoices.frmInvoices(RRM.FakturaZakupowa))
+            {
+                list.Show();
+                Session.Call(list, "frmDocuments_Load", list, EventArgs.Empty);
+                Session.Rows(list, "dgDocuments");
+                Application.DoEvents();
+                Session.Call(Session.Field<object>(list, "gridToolbar"), "mnuStandardPrintout_Click", null, EventArgs.Empty);
+                using (var preview = Application.OpenForms.OfType<Controls.CoolPrintPreview.CoolPrintPreviewDialog>().Last())
+                {
+                    for (int i = 0; i < 100 && Session.Field<System.Drawing.Printing.PreviewPageInfo[]>(preview, "m_pages").Length == 0; i++, Thread.Sleep(100))
+                        Application.DoEvents();   // the pages are made once the preview is shown
+                    var page = Session.Field<System.Drawing.Printing.PreviewPageInfo[]>(preview, "m_pages")[0].Image;
+                    Assert.True(page.Width > page.Height, page.Size.ToString());   // Mono's preview made it upright, the table cut after "Status"
+                }
+            }
+        }
+
         // Kartoteka towarów > Etykiety, "Ilość kopii" 2, Drukuj > Podgląd wydruku: two labels of the item on either kind of template
         [Theory]
         [InlineData("10 etykiet na A4")]

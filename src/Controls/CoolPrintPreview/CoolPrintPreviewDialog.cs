@@ -83,7 +83,7 @@ namespace magazyn.Controls.CoolPrintPreview
                 else
                 {
                     PrintController saved = m_document.PrintController;
-                    PreviewPrintController preview = new PreviewPrintController();
+                    PreviewPrintController preview = new LandscapePreviewController();
                     m_document.PrintController = preview;
                     try
                     {
@@ -257,6 +257,21 @@ namespace magazyn.Controls.CoolPrintPreview
         private void pnlPreview_Resize(object sender, EventArgs e)
         {
             pnlPreview.Invalidate();
+        }
+    }
+
+    /// <summary>
+    /// The preview's pages: Mono's PreviewPrintController makes each page image as its PaperSize stands, upright also for
+    /// a landscape page; it gets the paper turned while it makes the image (the page itself still reads the paper as set).
+    /// </summary>
+    internal class LandscapePreviewController : PreviewPrintController
+    {
+        public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+        {
+            PaperSize paper = e.PageSettings.PaperSize;
+            if (e.PageSettings.Landscape) e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+            try { return base.OnStartPage(document, e); }
+            finally { e.PageSettings.PaperSize = paper; }
         }
     }
 
