@@ -90,7 +90,7 @@ namespace magazyn
 
       SetMessage( m_message );
       CreateButtons( buttons, customButtons );
-      LayoutControls();
+      LayoutControls( showRememberChoice );
     }
 
     #region static API
@@ -430,7 +430,7 @@ namespace magazyn
       return btn;
     }
 
-    private void LayoutControls()
+    private void LayoutControls( bool showRememberChoice )
     {
       Size textSize = TextRenderer.MeasureText( lblMessage.Text, lblMessage.Font,
         new Size( MaxMessageWidth, int.MaxValue ), TextFormatFlags.WordBreak );
@@ -439,13 +439,14 @@ namespace magazyn
       int msgHeight = Math.Max( Math.Min( textSize.Height + 4, MaxMessageHeight ), pbIcon.Height );
       pnlMessage.Size = new Size( msgWidth, msgHeight );
 
+      // Laid out before the box is shown, while Visible still reads false: the check boxes go by what is to be shown.
       int y = pnlMessage.Bottom + 8;
-      if( chkRememberChoice.Visible )
+      if( showRememberChoice )
       {
         chkRememberChoice.Location = new Point( pnlMessage.Left, y );
         y = chkRememberChoice.Bottom + 6;
       }
-      if( flpCheckBoxes.Visible )
+      if( m_checkBoxes.Count > 0 )
       {
         flpCheckBoxes.Location = new Point( pnlMessage.Left, y );
         y = flpCheckBoxes.Top + flpCheckBoxes.PreferredSize.Height + 6;

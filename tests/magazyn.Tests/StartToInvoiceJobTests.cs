@@ -139,6 +139,25 @@ namespace magazyn.Tests
             }
         }
 
+        // §1 Exit program: the close prompt's "Optymalizuj" check box lies between its message and its buttons
+        [Fact]
+        public void ClosePromptShowsTheOptimizationBoxAboveItsButtons()
+        {
+            Ustawienia.ZapiszUstawienie(DateTime.Today.AddYears(-1).ToShortDateString(), "OptimizeDbDate");
+            Ustawienia.WczytajUstawieniaZBazy();
+            bool between = false;
+            using (Answer<MsgBox>(box =>
+            {
+                var boxes = Field<FlowLayoutPanel>(box, "flpCheckBoxes");
+                between = boxes.Top >= Field<Panel>(box, "pnlMessage").Bottom
+                    && boxes.Top + boxes.PreferredSize.Height <= Field<FlowLayoutPanel>(box, "flpButtons").Top;
+                box.DialogResult = DialogResult.Cancel;
+            }))
+            using (var main = new frmMain())
+                Session.Call(main, "frmMain_FormClosing", main, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Assert.True(between);
+        }
+
         // §1 Locked documents: the list shows who holds a document's lock
         [Fact]
         public void LockedDocumentIsListedWithItsUser()
