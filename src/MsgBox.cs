@@ -434,7 +434,9 @@ namespace magazyn
     {
       Size textSize = TextRenderer.MeasureText( lblMessage.Text, lblMessage.Font,
         new Size( MaxMessageWidth, int.MaxValue ), TextFormatFlags.WordBreak );
-      lblMessage.MaximumSize = new Size( MaxMessageWidth, 0 );
+      // The label gets the measured size: an AutoSize label under Mono does not wrap at its MaximumSize.
+      lblMessage.AutoSize = false;
+      lblMessage.Size = textSize;
       int msgWidth = Math.Max( textSize.Width + SystemInformation.VerticalScrollBarWidth, 200 );
       int msgHeight = Math.Max( Math.Min( textSize.Height + 4, MaxMessageHeight ), pbIcon.Height );
       pnlMessage.Size = new Size( msgWidth, msgHeight );

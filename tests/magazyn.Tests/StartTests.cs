@@ -69,6 +69,50 @@ namespace magazyn.Tests
             }
         }
 
+        /// <summary>
+        /// A first start on a server without the program's database: the connection check's error box shows its
+        /// whole message, wrapped (frmSqlConnCheckSplashScreen, then the settings window, left with Anuluj).
+        /// </summary>
+        [Fact]
+        public void FirstStartErrorBoxShowsTheWholeMessage()
+        {
+            string shared = (string)Properties.Settings.Default["firmaConnectionString"];
+            var builder = new SqlConnectionStringBuilder(shared);
+            builder.InitialCatalog = "magazyn_missing_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Label label = null;
+            bool whole = false;
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is MsgBox || f is frmUstawienia)).ToList())
+                {
+                    if (form is MsgBox && label == null)
+                    {
+                        label = form.Controls.Find("lblMessage", true).OfType<Label>().Single();
+                        whole = label.Width <= label.Parent.ClientSize.Width && label.Height >= TextRenderer.MeasureText(label.Text,
+                            label.Font, new System.Drawing.Size(label.Width, int.MaxValue), TextFormatFlags.WordBreak).Height;
+                    }
+                    form.DialogResult = form is MsgBox ? DialogResult.OK : DialogResult.Cancel;
+                }
+            };
+            try
+            {
+                Properties.Settings.Default["firmaConnectionString"] = builder.ConnectionString;
+                answer.Start();
+                using (var splash = new magazyn.Forms.frmSqlConnCheckSplashScreen())
+                    Assert.Equal(DialogResult.Cancel, splash.ShowDialog());
+            }
+            finally
+            {
+                answer.Stop();
+                Properties.Settings.Default["firmaConnectionString"] = shared;
+                UstawieniaSieci.CheckDBConnection(false);
+                Session.Open();
+            }
+            Assert.Contains("brak bazy danych o nazwie " + builder.InitialCatalog + " lub", label.Text);
+            Assert.True(whole);
+        }
+
         [Fact]
         public void CtrlAltTInTheMainWindowOpensTheTesterWithTheConfiguredCases()
         {
