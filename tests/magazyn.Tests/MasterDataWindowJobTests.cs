@@ -295,5 +295,21 @@ namespace magazyn.Tests
                 Assert.Equal(before + 1, shown());
             }
         }
+
+        /// <summary>Kontrahenci › Odbiorcy › Dodaj: the card's captions are a line of its font high, which Mono needs to draw them.</summary>
+        [Fact]
+        public void ContractorCardCaptionsHoldALine()
+        {
+            // as gtcCustomers_BtnAddRowClicked opens it
+            using (var editor = new frmEdytujKontrahenta(false, true, false))
+            {
+                editor.Show();
+                foreach (var label in editor.Controls.OfType<Label>())
+                {
+                    int line = TextRenderer.MeasureText(label.Text, label.Font).Height;  // as the program draws it (Program.Main)
+                    Assert.True(label.Height >= line, label.Text + ": " + label.Height + " < " + line);
+                }
+            }
+        }
     }
 }

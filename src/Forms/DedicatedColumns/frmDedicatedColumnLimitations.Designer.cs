@@ -80,6 +80,8 @@ namespace magazyn.Forms.DedicatedColumns
             // 
             // frmDedicatedColumnLimitations
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(404, 339);
             this.Text = "Ograniczenia widoczności pola dedykowanego";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -40,13 +40,13 @@ namespace magazyn.Forms.DedicatedColumns
             this.lblInfo.AutoSize = false;
             this.lblInfo.Location = new System.Drawing.Point(12, 12);
             this.lblInfo.Text = "Pole jest widoczne dla towarów z zaznaczonych grup (bez zaznaczeń - dla wszystkich):";
-            this.lblInfo.Size = new System.Drawing.Size(380, 13);
+            this.lblInfo.Size = new System.Drawing.Size(380, 26);
             this.lblInfo.Name = "lblInfo";
             // 
             // clbValues
             // 
-            this.clbValues.Location = new System.Drawing.Point(12, 32);
-            this.clbValues.Size = new System.Drawing.Size(380, 260);
+            this.clbValues.Location = new System.Drawing.Point(12, 45);
+            this.clbValues.Size = new System.Drawing.Size(380, 247);
             this.clbValues.CheckOnClick = true;
             this.clbValues.IntegralHeight = false;
             this.clbValues.Name = "clbValues";
@@ -80,6 +80,8 @@ namespace magazyn.Forms.DedicatedColumns
             // 
             // frmItemGroupLimitations
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(404, 339);
             this.Text = "Ograniczenia widoczności pola dedykowanego";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

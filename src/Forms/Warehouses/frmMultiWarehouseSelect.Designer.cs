@@ -71,6 +71,8 @@ namespace magazyn.Forms.Warehouses
             // 
             // frmMultiWarehouseSelect
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(354, 279);
             this.Text = "Wybór magazynów";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -31,13 +31,13 @@ namespace magazyn.Forms.Documents.Archive
             // 
             this.lblCutOffDate.Location = new System.Drawing.Point(12, 15);
             this.lblCutOffDate.Name = "lblCutOffDate";
-            this.lblCutOffDate.Size = new System.Drawing.Size(130, 13);
+            this.lblCutOffDate.Size = new System.Drawing.Size(150, 13);
             this.lblCutOffDate.Text = "Archiwizuj dokumenty sprzed";
             this.lblCutOffDate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // dtpCutOffDate
             // 
-            this.dtpCutOffDate.Location = new System.Drawing.Point(148, 12);
+            this.dtpCutOffDate.Location = new System.Drawing.Point(168, 12);
             this.dtpCutOffDate.Name = "dtpCutOffDate";
             this.dtpCutOffDate.TabIndex = 0;
             this.dtpCutOffDate.Size = new System.Drawing.Size(150, 20);
@@ -93,6 +93,8 @@ namespace magazyn.Forms.Documents.Archive
             // 
             // frmArchivizeDocuments
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(400, 159);

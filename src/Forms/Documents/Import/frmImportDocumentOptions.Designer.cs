@@ -64,6 +64,8 @@ namespace magazyn.Forms.Documents.Import
             // 
             // frmImportDocumentOptions
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(460, 81);

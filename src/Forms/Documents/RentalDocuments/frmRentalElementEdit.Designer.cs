@@ -214,6 +214,8 @@ namespace magazyn.Forms.Documents.RentalDocuments
             // 
             // frmRentalElementEdit
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(460, 315);
