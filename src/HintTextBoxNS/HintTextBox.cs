@@ -1011,8 +1011,9 @@ namespace magazyn.HintTextBoxNS
 
         /// <summary>
         /// The factor undoes the scaling already applied to the text box height during
-        /// ScaleControl. This keeps the square button sized from the pre-scale height; with no
-        /// scaling, the factor is 1.
+        /// ScaleControl. This keeps the square button sized from the pre-scale height, and the text
+        /// box (in either mode) from the pre-scale width, as the child controls are scaled after it;
+        /// with no scaling, the factor is 1.
         /// </summary>
         private void RepositionControls(SizeF factor)
         {
@@ -1020,7 +1021,7 @@ namespace magazyn.HintTextBoxNS
             
             if (m_hintTextBoxMode == HintTextBoxModes.Normal)
             {
-                m_textBox.Width = this.Width;
+                m_textBox.Width = (int)(this.Width / factor.Width);
                 m_dropDownButton.Visible = false;
             }
             else
