@@ -1631,7 +1631,7 @@ CREATE TABLE [dbo].[Towar] (
     [StanMaksymalny] decimal(18,4) NULL,
     [StanPoczatkowy] decimal(18,4) NULL,
     [CenaPoczatkowa] decimal(18,4) NULL,
-    [Usluga] int NULL,
+    [Usluga] bit NULL DEFAULT (0),
     [Archiwalny] bit NULL DEFAULT (0),
     [Produkt] bit NULL DEFAULT (0),
     [OkresPrzydatnosci] int NULL,

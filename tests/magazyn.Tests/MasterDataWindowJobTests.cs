@@ -57,6 +57,24 @@ namespace magazyn.Tests
             Assert.Equal(m, ArticlesDAO.Instance.GetArticleUnitID(item));
         }
 
+        /// <summary>Towary › Kartoteka towarów › Edytuj: a service's card shows "Usługa" ticked, an item's unticked; saving a new price keeps each as it was.</summary>
+        [Fact]
+        public void ItemEditorShowsAndKeepsTheServiceFlag()
+        {
+            foreach (bool service in new[] { true, false })
+            {
+                int item = ArticlesDAO.Instance.AddArticle(Unique("Usluga"), "", service);
+                using (var form = new frmEdycjaTowaru(item))
+                {
+                    Answered(form.Show);
+                    Assert.Equal(service, Field<CheckBox>(form, "chkUsluga").Checked);
+                    Field<TextBox>(form, "txtCenaSprzedazy").Text = "2,50";
+                    Answered(() => Call(form, "btnZapisz_Click", form, EventArgs.Empty));
+                }
+                Assert.Equal(service, ArticlesDAO.Instance.IsService(item));
+            }
+        }
+
         /// <summary>The program runs in the Polish culture: "1,50" typed as the purchase price of a new item is 1.50.</summary>
         [Fact]
         public void PriceTypedWithADecimalCommaIsSavedAsItsValue()
