@@ -176,6 +176,28 @@ namespace magazyn.Tests
             }
         }
 
+        // §5 The invoice and order line windows: OK keeps the price typed last, "0,99" gross of 7 at 23 % (net 0,80) stays 0,99
+        [Fact]
+        public void InvoiceAndOrderLineKeepTheTypedGrossOnOK()
+        {
+            int item = Session.Item("Brutto");
+            int id = Session.Invoice(RRM.Faktura, DateTime.Today, Session.Vat23);
+            int order = Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("Brutto"), 1m);
+            foreach (Form line in new Form[] { new frmInvoiceElementEdit(RRM.Faktura, id, DateTime.Today), new frmOrderElementEdit(RRM.ZamowienieOdOdbiorcy, order) })
+            using (var f = line)
+            {
+                f.Show();
+                Session.Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                Session.Field<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
+                Session.Field<Controls.LMTextBox>(f, "txtAmount").Text = "7";
+                Session.Field<Controls.LMTextBox>(f, "txtPriceGross").Text = 0.99m.ToString("N2");
+                Session.Call(f, "btnOK_Click", f, EventArgs.Empty);
+                string table = (string)f.Tag;
+                Assert.Equal(0.99m, db.SqlDecQ("SELECT PriceGross FROM dbo." + table + " WHERE ID" + table.TrimEnd('s') + " = @ID",
+                    new SqlParameter("@ID", Session.Field<int>(f, "m_elementID"))));
+            }
+        }
+
         // §5 Sales invoices: a new invoice in the editor takes the number after the last saved one
         [Fact]
         public void NewInvoiceTakesTheNextNumber()

@@ -26,6 +26,8 @@ namespace magazyn.Forms.Documents.Invoices
         /// <summary>Currency rate ID of the invoice.</summary>
         protected int m_currencyRate;
         private bool m_recalculating;
+        /// <summary>The last recomputation started from the net price (typed last), else from the gross one.</summary>
+        private bool m_fromNet = Ustawienia.PricesMode == PricesModes.Netto;
 
         public frmInvoiceElementEdit(RRM type, int docID, DateTime date)
             : this(type, docID, date, -1)
@@ -209,6 +211,7 @@ namespace magazyn.Forms.Documents.Invoices
             if (m_recalculating || cmbVat.SelectedValue == null || !(cmbVat.SelectedValue is int))
                 return;
             m_recalculating = true;
+            m_fromNet = fromNet;
             try
             {
                 if (fromNet)
@@ -229,7 +232,7 @@ namespace magazyn.Forms.Documents.Invoices
             try
             {
                 if (PrecisePricesOnSaving())
-                    RecalculatePrices(Ustawienia.PricesMode == PricesModes.Netto);
+                    RecalculatePrices(m_fromNet);
                 if (m_isNew)
                 {
                     InvoiceElement element = (InvoiceElement)m_dao.CreateDocumentElement();

@@ -26,6 +26,8 @@ namespace magazyn.Forms.Documents.Orders
         private int m_currencyRate;
         private bool m_foreignCurrency;
         private bool m_recalculating;
+        /// <summary>The last recomputation started from the net price (typed last), else from the gross one.</summary>
+        private bool m_fromNet = Ustawienia.PricesMode == PricesModes.Netto;
 
         public frmOrderElementEdit(RRM type, int docID)
             : this(type, docID, -1)
@@ -181,6 +183,7 @@ namespace magazyn.Forms.Documents.Orders
             if (m_recalculating || cmbVat.SelectedValue == null || !(cmbVat.SelectedValue is int) || (int)cmbVat.SelectedValue == -1)
                 return;
             m_recalculating = true;
+            m_fromNet = fromNet;
             try
             {
                 if (fromNet)
@@ -205,7 +208,7 @@ namespace magazyn.Forms.Documents.Orders
                 return;
             try
             {
-                RecalculatePrices(Ustawienia.PricesMode == PricesModes.Netto);
+                RecalculatePrices(m_fromNet);
                 if (m_isNew)
                 {
                     OrderElement element = (OrderElement)m_dao.CreateDocumentElement();
