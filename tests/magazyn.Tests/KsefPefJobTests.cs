@@ -125,6 +125,20 @@ namespace magazyn.Tests
             Assert.All(invoices, i => Assert.Contains(i.Number.Split(' ')[2].Substring(0, 4), text));   // each row: its number (wrapped in its narrow column)
         }
 
+        // Faktury › Wyślij do KSEF za pomocą kreatora, Dalej: step 2's mapping grid is shown in the window, where step 1's list was
+        [Fact]
+        public void SendWizardShowsTheSecondStepInTheWindow()
+        {
+            using (var wizard = new Forms.KSeF.frmKsefSendWizard(new List<Invoice> { (Invoice)m_dao.GetDocument(NewInvoice()) }))
+            {
+                wizard.Show();
+                Session.Field<Button>(Session.Field<Forms.Wizard.ucWizard>(wizard, "wizard"), "btnDalej").PerformClick();
+                var grid = Session.Field<Control>(wizard, "columnMappingGrid");
+                var shown = wizard.RectangleToClient(grid.RectangleToScreen(grid.ClientRectangle));
+                Assert.True(wizard.ClientRectangle.Contains(shown), shown + " outside " + wizard.ClientRectangle);
+            }
+        }
+
         /// <summary>
         /// Udostępnij w PEF sends the invoice to the buyer's NIP; the buyer, a participant of the broker, gets the
         /// document in its queue, reads it into a purchase invoice and confirms it, which the sender hears of.

@@ -143,8 +143,14 @@ namespace magazyn.Forms.Wizard
                 if (panel == null)
                     continue;
                 panel.Visible = (i == m_nrKroku);
-                if (i == m_nrKroku)
-                    panel.BringToFront();
+                if (i != m_nrKroku)
+                    continue;
+                // Panel kroku we własnym pojemniku wypełnia go, jak panel zadokowany przez projektanta
+                // (pozostałe projektanci odkładają poza widok, np. w punkcie 1000,1000); panele leżące
+                // obok przycisków kreatora zostają na swoim miejscu.
+                if (panel.Parent != Parent)
+                    panel.Dock = DockStyle.Fill;
+                panel.BringToFront();
             }
             UstawPrzyciski();
         }
