@@ -269,9 +269,16 @@ namespace magazyn.Controls.CoolPrintPreview
         public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
         {
             PaperSize paper = e.PageSettings.PaperSize;
-            if (e.PageSettings.Landscape) e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
-            try { return base.OnStartPage(document, e); }
-            finally { e.PageSettings.PaperSize = paper; }
+            if (e.PageSettings.Landscape)
+                e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+            try
+            {
+                return base.OnStartPage(document, e);
+            }
+            finally
+            {
+                e.PageSettings.PaperSize = paper;
+            }
         }
     }
 

@@ -145,9 +145,9 @@ namespace magazyn.Forms.Wizard
                 panel.Visible = (i == m_nrKroku);
                 if (i != m_nrKroku)
                     continue;
-                // Panel kroku we własnym pojemniku wypełnia go, jak panel zadokowany przez projektanta
-                // (pozostałe projektanci odkładają poza widok, np. w punkcie 1000,1000); panele leżące
-                // obok przycisków kreatora zostają na swoim miejscu.
+                // Panel kroku we własnym pojemniku wypełnia go, jak panel zadokowany w projektancie
+                // (panele dalszych kroków projektant odkłada poza widok, np. w punkcie 1000,1000);
+                // panele leżące obok przycisków kreatora zostają na swoim miejscu.
                 if (panel.Parent != Parent)
                     panel.Dock = DockStyle.Fill;
                 panel.BringToFront();
