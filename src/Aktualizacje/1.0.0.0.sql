@@ -3051,6 +3051,7 @@ AS
 BEGIN
     RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru] AND ISNULL(t.[Usluga], 0) = 0
                    WHERE e.[IDTowaru] = @IDTowaru AND (@DataMin IS NULL OR m.[Data] >= @DataMin) AND (@DataMax IS NULL OR m.[Data] <= @DataMax)
                      AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)
                      AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0), 0)
@@ -3080,6 +3081,7 @@ AS
 BEGIN
     RETURN ISNULL((SELECT SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru] AND ISNULL(t.[Usluga], 0) = 0
                    WHERE e.[IDTowaru] = @IDTowaru AND (@DataMax IS NULL OR m.[Data] <= @DataMax)
                      AND (@IDMagazynu IS NULL OR m.[IDMagazynu] = @IDMagazynu)
                      AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0), 0)
@@ -3091,6 +3093,7 @@ AS
 BEGIN
     RETURN ISNULL((SELECT SUM(e.[Ilosc] * m.[Operator]) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru] AND ISNULL(t.[Usluga], 0) = 0
                    WHERE e.[IDTowaru] = @IDTowaru AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], NULL) = 0), 0)
 END');
 
@@ -3100,6 +3103,7 @@ AS
 BEGIN
     RETURN ISNULL((SELECT SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) FROM [dbo].[ElementRuchuMagazynowego] e
                    JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+                   JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru] AND ISNULL(t.[Usluga], 0) = 0
                    WHERE e.[IDTowaru] = @IDTowaru AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], NULL) = 0), 0)
 END');
 

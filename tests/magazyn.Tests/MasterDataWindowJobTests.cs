@@ -13,6 +13,7 @@ using magazyn.Forms.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DataImport;
+using magazyn.Logika.Model.Documents;
 using Xunit;
 using static magazyn.Tests.Session;
 
@@ -136,6 +137,22 @@ namespace magazyn.Tests
                 Assert.Equal("TEST PASSED.", ((magazyn.Tests.Base.NodeData)node.Tag).Log);
             }
             Assert.Equal(items, db.SqlIntQ("SELECT COUNT(*) FROM dbo.Towar"));
+        }
+
+        /// <summary>Towary › Kartoteka towarów: a service on a PZ of 2 and a WZ of 5 shows no stock, value or availability (#61.1).</summary>
+        [Fact]
+        public void ServiceOnDocumentsHasNoStockInTheItemList()
+        {
+            int service = ArticlesDAO.Instance.AddArticle(Unique("Montaż"), "", true);
+            Document(RRM.Dostawa, DateTime.Now.AddHours(-1), 0, (service, 2m, 15m));
+            Document(RRM.Sprzedaz, DateTime.Now, 0, (service, 5m, 15m));
+            using (var form = new frmArticles())
+            {
+                Answered(form.Show);
+                var rows = Rows(form, "dgcArticles");
+                var row = RowWhere(rows, "IDTowaru", service);
+                Assert.Equal(new[] { 0m, 0m, 0m }, new[] { "Stan", "Wartość", "Dostępne" }.Select(c => Convert.ToDecimal(Cell(rows, row, c))));
+            }
         }
 
         /// <summary>Towary › Kartoteka towarów › Usuń: an item on a delivery stays, with the message that names why; an unused one goes.</summary>
