@@ -214,6 +214,22 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
+        // WZ "Dodaj wszystkie" (#61.2): the line takes the price of the deliveries it is taken from, 3 @1,40 and 4 @0,35
+        [Fact]
+        public void AddAllPricesTheLineFromItsDeliveries()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Magazyny.AktualnyMagazyn = new Magazyn(SelvaRioDAO.Instance.CreateWarehouse("WS-C " + symbol, symbol), "WS-C " + symbol, symbol);
+            int item = Item("WS-C");
+            Delivery(item, 3m, 1.40m, DateTime.Now.AddDays(-2));
+            Delivery(item, 4m, 0.35m, DateTime.Now.AddDays(-1));
+
+            var wz = Edit(new frmDocumentEdit(RRM.Sprzedaz), f => Answering(() => Handle(f, "btnAddAll_Click", f, EventArgs.Empty)));
+            Session.Open();
+
+            Assert.Equal(0.80m, LineOf(wz.doc, item).Price);
+        }
+
         // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned
         [Fact]
         public void NumberOfAnotherDocumentIsQuestioned()

@@ -195,6 +195,11 @@ namespace magazyn.Logika.DAO.Documents
           if( elID == -1 )
             ExceptionHelper.ThrowLMExceptionSoft( string.Format( T.R( "Nie udało się dodać towaru {0}: {1}" ),
                                                                     ArticlesDAO.Instance.GetArticleName(ItemID), db.LastError ) );
+          // The line takes the price of the deliveries it was allocated from, as the line window
+          // prices an issue from its deliveries.
+          db.SqlNonQueryQ( "UPDATE [dbo].[ElementRuchuMagazynowego] SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * d.[CenaJednostkowa]) / NULLIF(SUM(z.[Ilosc]), 0) " +
+                           "FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ] " +
+                           "WHERE z.[IDElementuWZ] = @ID), 0) WHERE [IDElementuRuchuMagazynowego] = @ID", new SqlParameter( "@ID", elID ) );
           if( needToSetSerials )
             serialNumbersDao.SaveSerialNumbers( elID, serials, SerialNumberStockRelation.Present );
           // Counts only lines actually saved; skipped rows are not included.
