@@ -302,6 +302,9 @@ namespace magazyn
     /// </summary>
     private void SetMessage( string message )
     {
+      // Mono's LinkLabel draws the text only inside the character ranges libgdiplus measures, which after
+      // spaces ending a line are a character off on the next line (letters lost): those spaces are left out.
+      message = Regex.Replace( message, @"[ \t]+(?=\r?\n)", "" );
       lblMessage.Text = message;
       lblMessage.Links.Clear();
       MatchCollection urls = Regex.Matches( message, @"(https?://|www\.)[^\s]+" );

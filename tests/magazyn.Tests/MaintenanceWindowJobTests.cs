@@ -47,6 +47,48 @@ namespace magazyn.Tests
             SqlConnection.ClearAllPools();
         }
 
+        /// <summary>Issue 60: the repair's question draws every letter of the items (on the line after " \r\n"), as a plain label does.</summary>
+        [Fact]
+        public void RepairQuestionDrawsEveryLetterOfTheItems()
+        {
+            int item = Item("Podkładka");
+            Document(RRM.Dostawa, DateTime.Today.AddDays(-3), 0, (item, 5, 2m));
+            int wz = Document(RRM.Sprzedaz, DateTime.Today.AddDays(-1), 0, (item, 3, 0));
+            db.SqlNonQueryQ("DELETE FROM ZaleznosciPZWZ WHERE IDElementuWZ IN (SELECT IDElementuRuchuMagazynowego FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID)", new SqlParameter("@ID", wz));
+            string name = ArticlesDAO.Instance.GetArticleName(item);
+            int[] ink = null;
+            using (var main = new frmMain())
+                SettingsAndServiceJobTests.Answering(() => Call(main, "mnuKontrola_Click", main, EventArgs.Empty), null, f =>
+                {
+                    if (f is MsgBox && ((MsgBox)f).Message.Contains(name))
+                    {
+                        Control message = f.Controls.Find("lblMessage", true)[0];
+                        using (var plain = new Label { Text = message.Text, Font = message.Font, Size = message.Size })
+                        {
+                            f.Controls.Add(plain);
+                            ink = new[] { Ink(plain), Ink(message) };
+                        }
+                    }
+                    return Working(f);
+                });
+            SqlConnection.ClearAllPools();
+            Assert.Equal(ink[0], ink[1]);
+        }
+
+        /// <summary>The dark pixels of a control as it draws itself.</summary>
+        static int Ink(Control control)
+        {
+            using (var bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, control.Width, control.Height));
+                int dark = 0;
+                for (int x = 0; x < bitmap.Width; x++)
+                    for (int y = 0; y < bitmap.Height; y++)
+                        dark += bitmap.GetPixel(x, y).GetBrightness() < 0.5 ? 1 : 0;
+                return dark;
+            }
+        }
+
         /// <summary>
         /// A WZ after an approved BO, its delivery links lost: Kontrola i naprawa links it to the BO's line, not to the
         /// PZ the BO cut off.
