@@ -166,6 +166,33 @@ namespace magazyn.Tests
             Assert.DoesNotContain(wz.messages, m => m.Contains("już istnieje"));
         }
 
+        /// <summary>Issue 60: the WZ line window's warning bars (minimum stock, two deliveries) hold a line inside their border, which Mono needs to draw it.</summary>
+        [Fact]
+        public void IssueLineWarningBarsHoldALine()
+        {
+            int item = Item("Minimum");
+            Delivery(item, 5m, 2m, DateTime.Now.AddHours(-2));
+            Delivery(item, 5m, 3m, DateTime.Now.AddHours(-1));
+            db.SqlNonQueryQ("UPDATE Towar SET StanMinimalny = 8 WHERE IDTowaru = @ID", new SqlParameter("@ID", item));
+            var low = new List<string>();
+            Application.SetCompatibleTextRenderingDefault(false);     // as Program.Main
+            try
+            {
+                Edit(new frmDocumentEdit(RRM.Sprzedaz), null, f =>
+                {
+                    Line(item, 4m)(f);
+                    foreach (Label label in magazyn.Commons.Utils.FormUtils.FindControl<Label>(f))
+                        if (label.Text.Trim() != "" && label.ClientSize.Height < TextRenderer.MeasureText(label.Text, label.Font).Height)
+                            low.Add(label.Text + ": " + label.ClientSize.Height);
+                });
+            }
+            finally
+            {
+                Application.SetCompatibleTextRenderingDefault(true);
+            }
+            Assert.Empty(low);
+        }
+
         // WZ after an approved BO (#47): the line editor's delivery list leaves out the PZ the BO cuts off, so the
         // line takes the BO's goods
         [Fact]

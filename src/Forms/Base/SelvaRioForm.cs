@@ -265,6 +265,15 @@ namespace magazyn.Forms.Base
                 }
             }
 
+            // Mono draws no text in a label less than a line high (an AutoSize label with a border is sized to a
+            // line without the border, a label in a panel that doesn't scale keeps 13 px): such a label gets a line.
+            foreach (Label label in FormUtils.FindControl<Label>(this))
+            {
+                int line = TextRenderer.MeasureText("A", label.Font).Height;
+                if (!string.IsNullOrWhiteSpace(label.Text) && label.ClientSize.Height < line)
+                    label.MinimumSize = new Size(label.MinimumSize.Width, label.Height - label.ClientSize.Height + line);
+            }
+
             // Shortcut hints are appended once, at load. Calling this again on the same button
             // would append the suffix a second time.
             UpdateShortcutPostfixForButton(DefaultButton, "EVENT.DefaultAction");
