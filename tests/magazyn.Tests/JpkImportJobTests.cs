@@ -183,6 +183,22 @@ namespace magazyn.Tests
             Assert.Equal(DateTime.Today, DateTime.Parse((string)receipt.Element(ns + "DataOtrzymaniaPZ")));
             Assert.Equal("21.00", (string)receipt.Element(ns + "WartoscPZ"));
         }
+
+        // Raporty › Generuj JPK › JPK Magazyn and JPK Vat, Dalej twice: step 3's mapping grid with its scroll bars lies in the window
+        [Fact]
+        public void JpkMappingGridsLieInTheirWindows()
+        {
+            foreach (Form wizard in new Form[] { new frmJPKWizard(), new frmJPKVatWizard() })
+                using (wizard)
+                {
+                    wizard.Show();
+                    for (int i = 0; i < 2; i++)
+                        Session.Field<Button>(Session.Field<Forms.Wizard.ucWizard>(wizard, "ucWizard1"), "btnDalej").PerformClick();
+                    var grid = Session.Field<DataGridView>(wizard, "dgvMapping");
+                    var shown = wizard.RectangleToClient(grid.RectangleToScreen(grid.ClientRectangle));
+                    Assert.True(grid.Visible && wizard.ClientRectangle.Contains(shown), wizard.Name + ": " + shown + " outside " + wizard.ClientRectangle);
+                }
+        }
             /// <summary>
         /// Dokumenty › Import dokumentów from "Inna baza danych" (this database reached as a remote one, with the login
         /// typed in the wizard): an order of another warehouse is copied into the open one and the result window opens.

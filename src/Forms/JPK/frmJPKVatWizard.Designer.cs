@@ -137,7 +137,7 @@ namespace magazyn.Forms.JPK
 			this.colDocumentField.HeaderText = "Pole dokumentu";
 			this.colDocumentField.Name = "colDocumentField";
 			this.colDocumentField.Width = 180;
-			this.colDesc.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+			this.colDesc.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
 			this.colDesc.DataPropertyName = "Description";
 			this.colDesc.HeaderText = "Opis";
 			this.colDesc.Name = "colDesc";
@@ -155,6 +155,7 @@ namespace magazyn.Forms.JPK
 			this.dgvMapping.CellParsing += new System.Windows.Forms.DataGridViewCellParsingEventHandler(this.dgvMapping_CellParsing);
 			this.dgvMapping.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgvMapping_CellValidating);
 			this.dgvMapping.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvMapping_EditingControlShowing);
+			this.pnlMapping.Size = new System.Drawing.Size(590, 412);
 			this.pnlMapping.Controls.Add(this.lblTitle5);
 			this.pnlMapping.Controls.Add(this.label6);
 			this.pnlMapping.Controls.Add(this.txtGtuColumn);
