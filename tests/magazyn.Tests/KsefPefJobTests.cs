@@ -119,10 +119,35 @@ namespace magazyn.Tests
                     Session.Call(wizard, "wizard_NaciscietoPrzyciskDalej", null, EventArgs.Empty);   // Dalej up to step 4, which sends
                 for (int i = 0; i < 150 && !Session.Field<ToolStrip>(wizard, "tsSending").Enabled; i++, Thread.Sleep(200))
                     Application.DoEvents();   // the send loop ends, its rows "Wysłano. Oczekuję na KSeF..."
+                var faktura = Session.Field<DataGridViewColumn>(wizard, "colInvoice");   // as wide as its numbers, not its header
+                Assert.True(faktura.Width >= TextRenderer.MeasureText(invoices[0].Number, faktura.DataGridView.Font).Width, "Faktura " + faktura.Width);
                 text = PrintingJobTests.Printed(wizard, expect: "Status wysy");   // the grid's headers
             }
             Assert.NotNull(text);   // the title alone while no column was found visible
-            Assert.All(invoices, i => Assert.Contains(i.Number.Split(' ')[2].Substring(0, 4), text));   // each row: its number (wrapped in its narrow column)
+            Assert.All(invoices, i => Assert.Contains(i.Number.Split(' ')[2].Substring(0, 4), text));   // each row: its number
+        }
+
+        // Faktury › KSEF › Wyślij do KSEF, one invoice refused for its buyer's missing country and one sent: the result box
+        // shows each number and status whole, beside each other
+        [Fact]
+        public void SendResultBoxShowsNumbersAndErrorsWhole()
+        {
+            var log = new System.Data.DataTable();
+            log.Columns.Add("Faktura");
+            log.Columns.Add("Status wysyłki");
+            log.Rows.Add("FV/7/12/2026", "Błąd w fakturze: Nieustawiony kraj dla Nabywca bez kraju sp. z o.o.");
+            log.Rows.Add("FV/8/12/2026", "Wysłano");
+            string cut = null;
+            using (MasterDataJobTests.Answer(new List<string>(), box =>
+            {
+                var grid = Session.Field<DataGridView>(box, "dgv");
+                int right = 0;
+                cut = string.Join(", ", grid.Columns.Cast<DataGridViewColumn>().Where(c => (right += c.Width) > grid.ClientSize.Width
+                    || c.Width < TextRenderer.MeasureText((string)log.Rows[0][c.Index], grid.Font).Width).Select(c => c.HeaderText + " " + c.Width));
+                box.DialogResult = DialogResult.OK;
+            }))
+                Forms.Utils.MsgBoxDgv.ShowInfo("Poprawnie wysłane faktury do KSEF: 1 z 2:", log);
+            Assert.Equal("", cut);
         }
 
         // Faktury › Wyślij do KSEF za pomocą kreatora, Dalej: step 2's mapping grid is shown in the window, where step 1's list was

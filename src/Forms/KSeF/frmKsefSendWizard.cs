@@ -171,6 +171,8 @@ namespace magazyn.Forms.KSeF
             {
                 dgvSending.AutoGenerateColumns = false;
                 dgvSending.DataSource = new BindingSource { DataSource = m_invToXml };
+                // Mono does not size the AllCells column to rows bound after it was laid out.
+                dgvSending.AutoResizeColumn(colInvoice.Index);
                 foreach (DataGridViewRow row in dgvSending.Rows)
                 {
                     // The stop flag is checked only between rows. A send already being awaited

@@ -1,5 +1,7 @@
+using System;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace magazyn.Forms.Utils
@@ -46,6 +48,19 @@ namespace magazyn.Forms.Utils
       lblMessage.Text = T.R( message );
       Text = string.IsNullOrEmpty( caption ) ? GetDefaultCaption( type ) : caption;
       dgv.DataSource = table;
+    }
+
+    protected override void OnShown( EventArgs e )
+    {
+      base.OnShown( e );
+      // Mono sizes no column to the rows bound before the box is shown: the columns are sized to
+      // their rows here and the box widened to them, within the screen.
+      dgv.AutoResizeColumns();
+      Rectangle screen = Screen.FromControl( this ).WorkingArea;
+      int width = Math.Min( screen.Width, Width - dgv.ClientSize.Width + SystemInformation.VerticalScrollBarWidth
+        + dgv.Columns.Cast<DataGridViewColumn>().Where( c => c.Visible ).Sum( c => c.Width ) );
+      if( width > Width )
+        Bounds = new Rectangle( Math.Max( screen.Left, Math.Min( Left - ( width - Width ) / 2, screen.Right - width ) ), Top, width, Height );
     }
 
     public void SetOption1( string text, bool isChecked, string toolTipText )
