@@ -408,7 +408,8 @@ namespace magazyn {
 							addedControl = item.PanelCombo;
 						else throw new Exception("unsupported type of DocumentOptionItem");
 						addedControls.Add(addedControl);
-						if(item.Span) spannedControls.Add(addedControl);
+						// an option wider than one column (Mono's font is wider) takes both, so it shows whole
+						if(item.Span || addedControl.PreferredSize.Width + addedControl.Margin.Horizontal > (tblDocumentOptions.ClientSize.Width - SystemInformation.VerticalScrollBarWidth) / 2) spannedControls.Add(addedControl);
 					}
 				}
 				// usunmy poprzednie wszystkie kontrolki(bo mogly byc usuwane) i dodajmy od nowa te, ktore powinny byc wyswietlone dla danego typu dokumentu

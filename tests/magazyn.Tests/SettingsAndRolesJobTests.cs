@@ -61,6 +61,35 @@ namespace magazyn.Tests
             }
         }
 
+        /// <summary>Program › Ustawienia › Dokumenty, "Wydanie zewnętrzne": its options' check boxes are as wide as their texts (#60).</summary>
+        [Fact]
+        public void DocumentOptionsOfAnIssueShowWhole()
+        {
+            var cut = new System.Collections.Generic.List<string>();
+            int shown = 0;
+            frmMain main0 = Program.g_FormaGlowna;
+            using (var main = new frmMain())
+            {
+                Program.g_FormaGlowna = main;
+                main.KontrolaWersji.AktualizujBazeDanych();
+                SettingsAndServiceJobTests.Answering(() => Call(main, "ustawieniaToolStripMenuItem_Click", main, EventArgs.Empty), answer: f =>
+                {
+                    if (!(f is frmUstawienia)) return false;
+                    Field<TabControl>(f, "tabMain").SelectedTab = Field<TabPage>(f, "tabDocuments");
+                    var types = Field<ListBox>(f, "lbDocumentTypes");
+                    types.SelectedItem = types.Items.Cast<object>().FirstOrDefault(t => t.ToString() == "Wydanie zewnętrzne");
+                    var options = Field<TableLayoutPanel>(f, "tblDocumentOptions").Controls.OfType<CheckBox>().ToList();
+                    shown = options.Count;
+                    cut.AddRange(options.Where(c => c.Width < c.PreferredSize.Width).Select(c => c.Text));
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
+            }
+            Program.g_FormaGlowna = main0;
+            Assert.NotEqual(0, shown);
+            Assert.Empty(cut);
+        }
+
         static TreeNode Node(TreeNodeCollection nodes, string text)
         {
             foreach (TreeNode n in nodes)
