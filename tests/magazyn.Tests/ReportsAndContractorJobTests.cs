@@ -300,6 +300,7 @@ namespace magazyn.Tests
         public void RentalBillingUnitIsAddedWithItsMinutesAndOneWorkingDaysOption()
         {
             string name = Session.Unique("Doba");
+            bool captionClear = false;
             // as mnuRentalUnits_Click builds it
             using (var form = new frmComboItemsEdit("Jednostki rozliczeniowe wypożyczalni", "Jednostka rozliczeniowa", "RentalUnits", 100, "IDRentalUnit", "Name", "IsDefault", null, null))
             {
@@ -312,11 +313,16 @@ namespace magazyn.Tests
                 {
                     if (f is frmComboItemsEditDialog dialog)
                     {
+                        captionClear = Field<Label>(dialog, "lblValue").Right <= Field<TextBox>(dialog, "txtValue").Left;
                         dialog.Value = name;
                         dialog.DialogResult = DialogResult.OK;
                     }
                 });
-                var row = Field<DataGridView>(form, "dgvItems").Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["Name"].Value, name));
+                var grid = Field<DataGridView>(form, "dgvItems");
+                // the caption beside its box, each header as wide as its text (#60)
+                Assert.True(captionClear);
+                Assert.All(grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible), c => Assert.True(c.Width >= TextRenderer.MeasureText(c.HeaderText, grid.Font).Width, c.HeaderText));
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["Name"].Value, name));
                 row.Cells["Minutes"].Value = 1440;
                 row.Cells["WorkingDaysOnly"].Value = true;
                 row.Cells["WorkingDaysWithSaturday"].Value = true;

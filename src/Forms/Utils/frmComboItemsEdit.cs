@@ -169,7 +169,6 @@ namespace magazyn.Forms.Utils
             DataGridViewColumn valueColumn = dgvItems.Columns[m_valueColumn];
             valueColumn.HeaderText = m_label;
             valueColumn.ReadOnly = true;
-            valueColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
             if (m_defaultColumn != null)
             {
@@ -191,6 +190,19 @@ namespace magazyn.Forms.Utils
                 dgvItems.Columns[ArchiveColumn].HeaderText = T.R("Archiwalny");
                 dgvItems.Columns[ArchiveColumn].ReadOnly = false;
             }
+
+            // Each column is as wide as its header (the value column at least) and the window widens to show them all.
+            int width = dgvItems.RowHeadersWidth + SystemInformation.VerticalScrollBarWidth + 2;
+            foreach (DataGridViewColumn column in dgvItems.Columns)
+            {
+                column.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
+                column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                width += column.Visible ? column.Width : 0;
+            }
+            valueColumn.MinimumWidth = valueColumn.Width;
+            valueColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            if (dgvItems.ClientSize.Width < width)
+                Width += width - dgvItems.ClientSize.Width;
         }
 
         private int GetSelectedID()

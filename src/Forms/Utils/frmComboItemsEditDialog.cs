@@ -42,6 +42,15 @@ namespace magazyn.Forms.Utils
       chkDefault.Visible = showDefault;
     }
 
+    protected override void OnLoad( EventArgs e )
+    {
+      base.OnLoad( e );
+      // A long caption moves the box and the check box right of it, so the box does not cover it.
+      int left = Math.Max( txtValue.Left, lblValue.Right + 6 );
+      txtValue.SetBounds( left, txtValue.Top, txtValue.Right - left, txtValue.Height );
+      chkDefault.Left = left;
+    }
+
     private void btnOK_Click( object sender, EventArgs e )
     {
       if( txtValue.Text.Trim().Length == 0 )
