@@ -456,10 +456,12 @@ namespace magazyn.Tests
                 {
                     Program.g_FormaGlowna = main;
                     string removed = null;
+                    var texts = new List<string>();
                     Answering(() => Call(main, "mnuCustomizeUI_Click", main, EventArgs.Empty), answer: f =>
                     {
                         if (!(f is Forms.Settings.frmUICustomize)) return false;
                         var toolbar = Field<ListBox>(f, "lbToolbar");
+                        texts.AddRange(toolbar.Items.Cast<object>().Select(Convert.ToString));
                         toolbar.SelectedIndex = 0;
                         removed = Convert.ToString(toolbar.Items[0].GetType().GetField("Name").GetValue(toolbar.Items[0]));
                         Field<Button>(f, "btnRemove").PerformClick();
@@ -468,6 +470,8 @@ namespace magazyn.Tests
                     });
                     var order = UserDAO.Instance.GetUser(1).UserSettings.MainToolbarButtonsOrder;
                     Assert.NotNull(removed);
+                    // the list names the buttons by their own texts, not their field names (#60)
+                    Assert.Contains("Kartoteka towarów", texts);
                     Assert.DoesNotContain(removed, order);
                     Assert.NotEmpty(order);
                 }

@@ -91,6 +91,12 @@ namespace magazyn.Forms.Settings
                 if (entry.Name == name)
                     return new ToolbarEntry { Name = name, Text = entry.Text };
             }
+            // Przycisk paska głównego okna (pole formy, jak w frmMain.ReorderMainToolbar): jego tekst lub podpowiedź.
+            Form mainForm = Program.g_FormaGlowna;
+            System.Reflection.FieldInfo field = mainForm == null ? null : mainForm.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            ToolStripItem button = field == null ? null : field.GetValue(mainForm) as ToolStripItem;
+            if (button != null)
+                return new ToolbarEntry { Name = name, Text = String.IsNullOrEmpty(button.Text.Trim()) ? button.ToolTipText : button.Text.Trim() };
             return new ToolbarEntry { Name = name, Text = name };
         }
 
