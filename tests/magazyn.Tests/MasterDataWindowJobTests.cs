@@ -154,6 +154,21 @@ namespace magazyn.Tests
             Assert.False(ArticlesDAO.Instance.Exists(unused));
         }
 
+        /// <summary>Towary › Kartoteka towarów, two items › Połącz: the instruction shows whole in the window (#60).</summary>
+        [Fact]
+        public void JoinWindowShowsItsWholeInstruction()
+        {
+            // as frmArticles' Połącz opens it for the selected items
+            using (var form = new frmJoinItems(new List<int> { Item("Łączony"), Item("Łączony") }))
+            {
+                form.Show();
+                var info = Field<Label>(form, "lblInfo");
+                Assert.True(info.Right <= form.ClientSize.Width, info.Bounds.ToString());
+                Assert.True(TextRenderer.MeasureText(info.Text, info.Font, new System.Drawing.Size(info.Width, 0), TextFormatFlags.WordBreak).Height <= info.Height);
+                form.Hide();
+            }
+        }
+
         /// <summary>A value added in a frmComboItemsEdit list (Dodaj), its check box then ticked in the grid; returns the value's ID.</summary>
         static int AddAndTick(frmComboItemsEdit form, string name, string valueColumn, string idColumn, string flag)
         {

@@ -36,15 +36,15 @@ namespace magazyn.Forms.Articles
             // 
             // lblInfo
             // 
-            this.lblInfo.AutoSize = true;
-            this.lblInfo.Location = new System.Drawing.Point(12, 12);
+            this.lblInfo.Location = new System.Drawing.Point(12, 9);
+            this.lblInfo.Size = new System.Drawing.Size(360, 32);
             this.lblInfo.Text = "Wybierz towar, który pozostanie po połączeniu. Pozostałe zaznaczone towary zostaną z nim połączone:";
             this.lblInfo.Name = "lblInfo";
             // 
             // lstTargets
             // 
-            this.lstTargets.Location = new System.Drawing.Point(12, 32);
-            this.lstTargets.Size = new System.Drawing.Size(360, 180);
+            this.lstTargets.Location = new System.Drawing.Point(12, 44);
+            this.lstTargets.Size = new System.Drawing.Size(360, 168);
             this.lstTargets.IntegralHeight = false;
             this.lstTargets.Name = "lstTargets";
             // 
