@@ -287,6 +287,7 @@ namespace magazyn.Tests
                     columns.SetItemChecked(i, new[] { "IDTowaru", "Nazwa" }.Contains(((ComboItem<string>)columns.Items[i]).Value));
                 for (int i = 0; i < 5 && steps.ActivePanel != Field<Panel>(wizard, "pnlName"); i++)
                     next();
+                Assert.EndsWith("krok 5/5", Field<Label>(wizard, "lblTitle1").Text);
                 Field<TextBox>(wizard, "txtName").Text = name;
                 Answering(() => Call(wizard, "ucWizard1_NaciscietoPrzyciskZakoncz", steps, EventArgs.Empty), f => f.DialogResult = DialogResult.OK);
                 Assert.Equal(DialogResult.OK, wizard.DialogResult);

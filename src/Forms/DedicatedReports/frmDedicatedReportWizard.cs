@@ -159,8 +159,8 @@ namespace magazyn.Forms.DedicatedReports
 
         private void ucWizard1_ZmienionoNrKroku(object sender, EventArgs e)
         {
-            // The title always shows "/4", although five panels are configured.
-            lblTitle1.Text = T.R("Generowanie raportów dedykowanych") + " - " + T.R("krok") + " " + ucWizard1.NrKroku.ToString() + "/4";
+            // The wizard has five steps (Panel1 to Panel5).
+            lblTitle1.Text = T.R("Generowanie raportów dedykowanych") + " - " + T.R("krok") + " " + ucWizard1.NrKroku.ToString() + "/5";
 
             try { LoadPanelData(); }
             catch (Exception ex)
