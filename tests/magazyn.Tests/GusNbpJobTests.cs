@@ -45,6 +45,21 @@ namespace magazyn.Tests
         }
 
         [Fact]
+        public void FiftyGusPressesInARowEachAnswerAtOnce()
+        {
+            // issue 61: now and then a press waited out WCF's minute and showed a timeout box
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full").SetValue("Release", 528040);
+            using (var form = new frmUstawienia(false))
+                for (int i = 0; i < 50; i++)
+                {
+                    Field<TextBox>(form, "txtNIP").Text = i % 2 == 0 ? "774-000-14-54" : "1111111111";
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    var messages = SettingsAndServiceJobTests.Answering(() => Call(form, "btnGUS_Click", form, EventArgs.Empty));
+                    Assert.True(watch.ElapsedMilliseconds < 3000 && messages.Count == i % 2, "press " + i + ": " + watch.ElapsedMilliseconds + " ms " + string.Join("; ", messages));
+                }
+        }
+
+        [Fact]
         public void NbpDownloadStoresTheTablesRatesOfTheYear()
         {
             // Towary › Kursy walut, EUR, "pobierz" for 2026: the stand-in's three tables of that year

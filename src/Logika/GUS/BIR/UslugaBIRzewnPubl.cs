@@ -1,6 +1,8 @@
+using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.Threading;
 
 namespace magazyn.GUS.BIR
 {
@@ -65,29 +67,48 @@ namespace magazyn.GUS.BIR
         {
         }
 
+        /// <summary>
+        /// Makes a call without the caller's synchronisation context. Under Mono the channel's HTTP request
+        /// may go on with the response on the context of the thread that made the call; on the UI thread,
+        /// blocked in the call, that never comes and the call waited out its one-minute timeout.
+        /// </summary>
+        static T Call<T>(Func<T> call)
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
         public string PobierzCaptcha()
         {
-            return Channel.PobierzCaptcha();
+            return Call(() => Channel.PobierzCaptcha());
         }
 
         public bool SprawdzCaptcha(string pCaptcha)
         {
-            return Channel.SprawdzCaptcha(pCaptcha);
+            return Call(() => Channel.SprawdzCaptcha(pCaptcha));
         }
 
         public string Zaloguj(string pKluczUzytkownika)
         {
-            return Channel.Zaloguj(pKluczUzytkownika);
+            return Call(() => Channel.Zaloguj(pKluczUzytkownika));
         }
 
         public string DaneSzukaj(ParametryWyszukiwania pParametryWyszukiwania)
         {
-            return Channel.DaneSzukaj(pParametryWyszukiwania);
+            return Call(() => Channel.DaneSzukaj(pParametryWyszukiwania));
         }
 
         public string DanePobierzPelnyRaport(string pRegon, string pNazwaRaportu)
         {
-            return Channel.DanePobierzPelnyRaport(pRegon, pNazwaRaportu);
+            return Call(() => Channel.DanePobierzPelnyRaport(pRegon, pNazwaRaportu));
         }
     }
 }
