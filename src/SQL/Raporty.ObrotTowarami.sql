@@ -2,8 +2,9 @@
 -- out (documents of the contractor only when one is chosen), stock and value at its end. [Towar] is what the
 -- window's hint box searches, [Nazwa] what it sorts by. The stock before the period leaves out what an approved
 -- opening balance (dbo.OBCutOff) cut off; one in the period takes out, at its date, what was on stock just before it
--- (one row per item, so the stock it replaces counts once, as in or out by its sign).
-SELECT t.[IDTowaru], t.[Nazwa] AS [Towar], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
+-- (one row per item, so the stock it replaces counts once, as in or out by its sign). The item, its unit and its
+-- figures come first: the window's grid shows a new layout's first ten columns and starts the rest hidden.
+SELECT t.[IDTowaru], t.[Nazwa] AS [Towar], j.[Nazwa] AS [Jednostka],
     CAST(ISNULL(o.[IloscP], 0) AS decimal(18,4)) AS [Stan początkowy],
     CAST(ISNULL(o.[WartoscP], 0) AS decimal(18,2)) AS [Wartość początkowa],
     CAST(ISNULL(o.[IloscWe], 0) AS decimal(18,4)) AS [Ilość wchodząca],
@@ -13,7 +14,8 @@ SELECT t.[IDTowaru], t.[Nazwa] AS [Towar], t.[Nazwa], t.[KodKreskowy] AS [Kod kr
     CAST(ISNULL(o.[IloscP], 0) + ISNULL(o.[IloscWe], 0) - ISNULL(o.[IloscWy], 0) AS decimal(18,4)) AS [Stan końcowy],
     CAST(ISNULL(o.[WartoscP], 0) + ISNULL(o.[WartoscWe], 0) - ISNULL(o.[WartoscWy], 0) AS decimal(18,2)) AS [Wartość końcowa],
     CAST(ISNULL(o.[IloscWe], 0) - ISNULL(o.[IloscWy], 0) AS decimal(18,4)) AS [Bilans ilości],
-    CAST(ISNULL(o.[WartoscWe], 0) - ISNULL(o.[WartoscWy], 0) AS decimal(18,2)) AS [Bilans wartości]
+    CAST(ISNULL(o.[WartoscWe], 0) - ISNULL(o.[WartoscWy], 0) AS decimal(18,2)) AS [Bilans wartości],
+    t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], t.[Nazwa]
 FROM [dbo].[Towar] t
 LEFT JOIN [dbo].[GrupyTowarow] g ON g.[IDGrupyTowarow] = t.[IDGrupyTowarow]
 LEFT JOIN [dbo].[JednostkaMiary] j ON j.[IDJednostkiMiary] = t.[IDJednostkiMiary]

@@ -1,11 +1,13 @@
 -- Links between deliveries and issues of the warehouse in the period (by the issue's date, or the
--- delivery's), with both documents, prices and values.
-SELECT z.[IDZaleznosciPZWZ], pm.[NrDokumentu] AS [Dostawa], pm.[Data] AS [Data dostawy], pk.[Nazwa] AS [Dostawca],
-    wm.[NrDokumentu] AS [Wydanie], wm.[Data] AS [Data wydania], wk.[Nazwa] AS [Odbiorca],
-    t.[Nazwa] AS [Towar], t.[KodKreskowy] AS [Kod kreskowy], CAST(z.[Ilosc] AS decimal(18,4)) AS [Ilość],
-    p.[NumerSerii] AS [Numer Serii], p.[DataWaznosci] AS [Data ważności], l.[LocationCode] AS [Lokalizacja],
+-- delivery's), with both documents, prices and values. Each price and value comes beside its document: the window's
+-- grid shows a new layout's first eight columns and starts the rest hidden.
+SELECT z.[IDZaleznosciPZWZ], pm.[NrDokumentu] AS [Dostawa],
+    t.[Nazwa] AS [Towar], CAST(z.[Ilosc] AS decimal(18,4)) AS [Ilość],
     p.[CenaJednostkowa] AS [Cena dostawy], CAST(z.[Ilosc] * ISNULL(p.[CenaJednostkowa], 0) AS decimal(18,2)) AS [Wartość dostawy],
-    w.[CenaJednostkowa] AS [Cena wydania], CAST(z.[Ilosc] * ISNULL(w.[CenaJednostkowa], 0) AS decimal(18,2)) AS [Wartość wydania]
+    wm.[NrDokumentu] AS [Wydanie],
+    w.[CenaJednostkowa] AS [Cena wydania], CAST(z.[Ilosc] * ISNULL(w.[CenaJednostkowa], 0) AS decimal(18,2)) AS [Wartość wydania],
+    pm.[Data] AS [Data dostawy], pk.[Nazwa] AS [Dostawca], wm.[Data] AS [Data wydania], wk.[Nazwa] AS [Odbiorca], t.[KodKreskowy] AS [Kod kreskowy],
+    p.[NumerSerii] AS [Numer Serii], p.[DataWaznosci] AS [Data ważności], l.[LocationCode] AS [Lokalizacja]
 FROM [dbo].[ZaleznosciPZWZ] z
 JOIN [dbo].[ElementRuchuMagazynowego] w ON w.[IDElementuRuchuMagazynowego] = z.[IDElementuWZ]
 JOIN [dbo].[RuchMagazynowy] wm ON wm.[IDRuchuMagazynowego] = w.[IDRuchuMagazynowego]

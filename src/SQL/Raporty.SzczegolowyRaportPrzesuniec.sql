@@ -1,7 +1,8 @@
 -- Lines of warehouse documents in the period, filtered by warehouse, type, contractor, group, item, code
--- and cost group (0 or NULL: any); issues shown negative when asked.
-SELECT e.[IDElementuRuchuMagazynowego] AS [ID], m.[IDRuchuMagazynowego], m.[NrDokumentu] AS [Nr dokumentu], m.[Data], r.[Nazwa] AS [Rodzaj dokumentu],
-    mg.[Nazwa] AS [Magazyn], k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
+-- and cost group (0 or NULL: any); issues shown negative when asked. The document, the item and the line's figures
+-- come first: the window's grid shows a new layout's first ten columns and starts the rest hidden.
+SELECT e.[IDElementuRuchuMagazynowego] AS [ID], m.[NrDokumentu] AS [Nr dokumentu], m.[Data], r.[Nazwa] AS [Rodzaj dokumentu],
+    k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar],
     CAST(e.[Ilosc] * CASE WHEN @NegativeIssues = 1 AND m.[Operator] = -1 THEN -1 ELSE 1 END AS decimal(18,4)) AS [Ilość],
     e.[CenaJednostkowa] AS [Cena jednostkowa],
     CAST(e.[Ilosc] * ISNULL(e.[CenaJednostkowa], 0) * CASE WHEN @NegativeIssues = 1 AND m.[Operator] = -1 THEN -1 ELSE 1 END AS decimal(18,2)) AS [Wartość],
@@ -9,9 +10,10 @@ SELECT e.[IDElementuRuchuMagazynowego] AS [ID], m.[IDRuchuMagazynowego], m.[NrDo
                                            JOIN [dbo].[ElementRuchuMagazynowego] p ON p.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
                                            WHERE z.[IDElementuWZ] = e.[IDElementuRuchuMagazynowego]) END AS decimal(18,4)) AS [Cena zakupu],
     CAST(ISNULL(e.[Wydano], 0) AS decimal(18,4)) AS [Wydano],
+    mg.[Nazwa] AS [Magazyn], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
     c.[ShortName] AS [Waluta obca], e.[CurrencyPrice] AS [Cena w walucie obcej],
     CAST(e.[Ilosc] * e.[CurrencyPrice] AS decimal(18,2)) AS [Wartość w walucie obcej],
-    gk.[Nazwa] AS [Grupa kosztów], e.[NumerSerii] AS [Numer serii], e.[DataWaznosci] AS [Data ważności], e.[Uwagi]
+    gk.[Nazwa] AS [Grupa kosztów], e.[NumerSerii] AS [Numer serii], e.[DataWaznosci] AS [Data ważności], e.[Uwagi], m.[IDRuchuMagazynowego]
 FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
 JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]

@@ -49,6 +49,22 @@ namespace magazyn.Tests
             }
         }
 
+        // §11 Raport zapotrzebowania: a new layout shows its first ten columns, and the stock and shortfall are among them
+        [Fact]
+        public void DemandReportShowsTheStockAndTheShortfallAtFirst()
+        {
+            Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("Zapotrz"), 5m);
+            using (var form = new magazyn.Forms.Reports.frmDemandReport())
+            {
+                form.Show(); // as the menu opens it: Load binds the grid on this month's customer orders
+                var grid = Field<DynamicGridCtrl>(form, "dgElements");
+                Assert.NotEmpty(Session.GridRows(grid).Rows);
+                Application.DoEvents(); // the fetched page is shown, its new layout set up
+                Assert.False(grid.DataGridSettings.IsColumnHidden("Stan"));
+                Assert.False(grid.DataGridSettings.IsColumnHidden("Brakuje"));
+            }
+        }
+
         [Fact]
         public void DocumentsInTheWarehouseListTheInvoicesWhenTheInvoiceTypeIsChosen()
         {
