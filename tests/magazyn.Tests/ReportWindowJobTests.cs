@@ -65,6 +65,26 @@ namespace magazyn.Tests
             }
         }
 
+        // Raporty › Obrót towarami in a narrow window: the footer takes as many lines as its sums wrap to, so that every sum shows
+        [Fact]
+        public void TurnoverFooterShowsEverySum()
+        {
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (Session.Item("ObrotStopka"), 2, 3m));
+            using (var form = new frmObrotTowarami())
+            {
+                form.Show();
+                form.Width = 640;
+                var footer = Field<Label>(Field<DynamicGridCtrl>(form, "grdResults"), "labelFooter");
+                for (int i = 0; i < 200 && !footer.Text.Contains("Bilans ilości"); i++) // the sums come from a thread of their own
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                var size = new System.Drawing.Size(footer.Width, 0);
+                Assert.True(TextRenderer.MeasureText(footer.Text, footer.Font, size, TextFormatFlags.WordBreak).Height <= footer.Height, footer.Text);
+            }
+        }
+
         [Fact]
         public void DocumentsInTheWarehouseListTheInvoicesWhenTheInvoiceTypeIsChosen()
         {

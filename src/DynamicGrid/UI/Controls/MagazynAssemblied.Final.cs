@@ -1200,8 +1200,10 @@ namespace magazyn.DynamicGrid.UI.Controls
 			// ustaw footer jeśli niezbędny
 			if (PrepareFooter()) {
 				panelFooter.Visible = true;
-				panelFooter.Height = dataGridView.ColumnHeadersHeight;
 				panelFooter.Width = Width - 3 * margin;
+				// A line for each line the sums wrap to at this width, so that every sum shows.
+				panelFooter.Height = Math.Max(dataGridView.ColumnHeadersHeight, TextRenderer.MeasureText(labelFooter.Text, labelFooter.Font,
+					new Size(panelFooter.ClientSize.Width, 0), TextFormatFlags.WordBreak).Height + panelFooter.Height - panelFooter.ClientSize.Height);
 				panelFooter.Location = new Point(margin, Height - panelFooter.Height - 2 * margin);
 				verCoord = panelFooter.Location.Y - margin - btnLeftEnd.Height;
 			} else
@@ -1473,7 +1475,7 @@ namespace magazyn.DynamicGrid.UI.Controls
 			int extrabottomItemsHeight = btnClose.Height + 2 * margin;
 			if (isFooter) {
 				// reprezentuje footer
-				extrabottomItemsHeight += dataGridView.ColumnHeadersHeight + margin;
+				extrabottomItemsHeight += Math.Max(dataGridView.ColumnHeadersHeight, panelFooter.Height) + margin;
 			}
 
 			int dataGridViewDrawableHeight = Height - extrabottomItemsHeight - dataGridView.ColumnHeadersHeight - SystemInformation.HorizontalScrollBarHeight;
@@ -1743,7 +1745,7 @@ namespace magazyn.DynamicGrid.UI.Controls
 						if (csiMy.Label == csiNe.Label)
 							csiMy.Value = csiNe.Value;
 
-			PrepareFooter();
+			RepositionControls();
 		}
 
 		private Filter.FilterVerifySatus VerifyFilterRoutine(Filter filter, string name, out string message) {
