@@ -789,7 +789,6 @@ namespace magazyn
             // current DPI.
             m_latestScaleFactor = factor;
 
-            UpdateFormHeight(factor.Height);
             UpdateFormWidth(factor.Width);
         }
 

@@ -57,6 +57,22 @@ namespace magazyn.Tests
             Assert.Equal(m, ArticlesDAO.Instance.GetArticleUnitID(item));
         }
 
+        /// <summary>Towary › Kartoteka towarów › Dodaj: Zapisz lies inside the card under its tabs, as opened and maximized.</summary>
+        [Fact]
+        public void ItemCardShowsZapiszUnderItsTabs()
+        {
+            using (var form = new frmEdycjaTowaru())
+            {
+                Answered(form.Show);
+                var save = Field<Button>(form, "btnZapisz");
+                foreach (var state in new[] { FormWindowState.Normal, FormWindowState.Maximized })
+                {
+                    form.WindowState = state;
+                    Assert.InRange(save.Top, Field<TabControl>(form, "tabControl").Bottom, form.ClientSize.Height - save.Height);
+                }
+            }
+        }
+
         /// <summary>Towary › Kartoteka towarów › Edytuj: a service's card shows "Usługa" ticked, an item's unticked; saving a new price keeps each as it was.</summary>
         [Fact]
         public void ItemEditorShowsAndKeepsTheServiceFlag()
