@@ -571,6 +571,10 @@ namespace magazyn.HintTextBoxNS
         {
             if (m_dynamicGrid != null && m_dynamicGrid.Focused)
                 return;
+            // Under Mono the grid a click moves the focus to is marked focused only after this
+            // event, so a press of the mouse inside the shown grid counts as staying as well.
+            if (m_dynamicGrid != null && m_dynamicGrid.Visible && MouseButtons != MouseButtons.None && m_dynamicGrid.RectangleToScreen(m_dynamicGrid.ClientRectangle).Contains(MousePosition))
+                return;
 
             if (this.Focused || m_textBox.Focused)
                 return;
@@ -712,6 +716,9 @@ namespace magazyn.HintTextBoxNS
             // Alt combinations are treated as input keys, so they reach KeyDown in the text box,
             // for example for Ctrl+Alt+Shift+W.
             if ((e.KeyData & Keys.Alt) == Keys.Alt)
+                e.IsInputKey = true;
+            // Return while the list is open enters its row in KeyDown, not the window's AcceptButton.
+            if (e.KeyCode == Keys.Return && m_hintTextBoxMode == HintTextBoxModes.ComboBox && m_dynamicGrid != null && m_dynamicGrid.Visible)
                 e.IsInputKey = true;
         }
         void parentForm_ResizeEnd(object sender, EventArgs e)

@@ -8,6 +8,7 @@ using magazyn.Forms.Documents.Invoices;
 using magazyn.Forms.Documents.Orders;
 using magazyn.Forms.Documents.Payments;
 using magazyn.Forms.Utils;
+using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.FiscalPrinters;
 using Xunit;
@@ -195,6 +196,30 @@ namespace magazyn.Tests
                 string table = (string)f.Tag;
                 Assert.Equal(0.99m, db.SqlDecQ("SELECT PriceGross FROM dbo." + table + " WHERE ID" + table.TrimEnd('s') + " = @ID",
                     new SqlParameter("@ID", Session.Field<int>(f, "m_elementID"))));
+            }
+        }
+
+        // §5 The invoice line window: a service's name typed in Towar, then Return, takes the listed item with its price (not OK)
+        [Fact]
+        public void InvoiceLineTakesTheListedItemOnReturn()
+        {
+            string name = Session.Unique("Montaż");
+            int item = ArticlesDAO.Instance.AddArticle(name, "", true);
+            db.SqlNonQueryQ("UPDATE Towar SET CenaSprzedazy = 150 WHERE IDTowaru = @ID", new SqlParameter("@ID", item));
+            using (var f = new frmInvoiceElementEdit(RRM.Faktura, Session.Invoice(RRM.Faktura, DateTime.Today, Session.Vat23), DateTime.Today))
+            {
+                f.Show();
+                var box = Session.Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles");
+                var text = box.Controls.OfType<TextBox>().Single();
+                text.Text = name;
+                var list = Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(box, "m_dynamicGrid");
+                for (int i = 0; i < 200 && list.GetFirstSelectedRow() == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                // Return as the message loop hands it over: first to the window's keys (AcceptButton), then to the box
+                var key = Message.Create(text.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+                if (text.PreProcessControlMessage(ref key) != PreProcessControlState.MessageProcessed)
+                    Session.Call(text, "WndProc", key);
+                Assert.Equal(item, box.SelectedID);
+                Assert.Contains(150m, new[] { Session.Field<Controls.LMTextBox>(f, "txtPriceNet").PrecDecValue, Session.Field<Controls.LMTextBox>(f, "txtPriceGross").PrecDecValue });
             }
         }
 

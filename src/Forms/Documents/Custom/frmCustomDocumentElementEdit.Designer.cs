@@ -38,6 +38,7 @@ namespace magazyn.Forms.Documents.Custom
             // 
             // lormenexArticles
             // 
+            this.lormenexArticles.HintTextBoxMode = magazyn.HintTextBoxNS.HintTextBoxModes.ComboBox;
             this.lormenexArticles.Location = new System.Drawing.Point(148, 12);
             this.lormenexArticles.Name = "lormenexArticles";
             this.lormenexArticles.TabIndex = 0;

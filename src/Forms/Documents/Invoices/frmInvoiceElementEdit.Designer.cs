@@ -48,6 +48,7 @@ namespace magazyn.Forms.Documents.Invoices
             // 
             // lormenexArticles
             // 
+            this.lormenexArticles.HintTextBoxMode = magazyn.HintTextBoxNS.HintTextBoxModes.ComboBox;
             this.lormenexArticles.Location = new System.Drawing.Point(128, 12);
             this.lormenexArticles.Name = "lormenexArticles";
             this.lormenexArticles.Size = new System.Drawing.Size(300, 20);

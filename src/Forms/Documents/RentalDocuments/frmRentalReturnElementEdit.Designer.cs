@@ -40,6 +40,7 @@ namespace magazyn.Forms.Documents.RentalDocuments
             // 
             // lormenexArticles
             // 
+            this.lormenexArticles.HintTextBoxMode = magazyn.HintTextBoxNS.HintTextBoxModes.ComboBox;
             this.lormenexArticles.Location = new System.Drawing.Point(148, 12);
             this.lormenexArticles.Name = "lormenexArticles";
             this.lormenexArticles.Size = new System.Drawing.Size(292, 20);
