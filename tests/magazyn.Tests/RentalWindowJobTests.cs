@@ -63,6 +63,19 @@ namespace magazyn.Tests
             }
         }
 
+        // Wypożyczenia › Dodaj: the lines fill the editor under their toolbar (the designer's last row is Absolute 20, kept by Mono)
+        [Fact]
+        public void NewRentalShowsItsLinesAtTheEditorsHeight()
+        {
+            using (var form = new frmRentalDocEdit(RRM.Wypozyczenie))
+            {
+                Messages(() => form.Show());
+                var grid = Field<DynamicGridCtrl>(form, "dgElements");
+                Assert.True(grid.Height > form.ClientSize.Height / 3, grid.Height + " of " + form.ClientSize.Height);
+                Call(form, "btnCancel_Click", form, EventArgs.Empty);
+            }
+        }
+
         [Fact]
         public void GenerateReturnOpensTheReturnOfTheRental()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
@@ -367,6 +368,15 @@ namespace magazyn.Forms.Base
             // child control has focus.
             this.KeyPreview = true;
             base.OnLoad(e);
+            // Some editors' designers (rental and return, reservation, weight, custom document) put the lines in the
+            // last row of a table with no Percent row: .NET gives that row the height left over, Mono keeps its 20 px.
+            Control cell = Grid;
+            while (cell != null && !(cell.Parent is TableLayoutPanel))
+                cell = cell.Parent;
+            TableLayoutPanel table = cell == null ? null : (TableLayoutPanel)cell.Parent;
+            if (table != null && table.GetRow(cell) == table.RowStyles.Count - 1
+                && table.RowStyles.Cast<RowStyle>().All(style => style.SizeType != SizeType.Percent))
+                table.RowStyles[table.RowStyles.Count - 1] = new RowStyle(SizeType.Percent, 100F);
             // In design or permissions design mode the DAO and document are not used, so
             // everything below is skipped.
             if (DesignMode || IsPermissionsDesignMode) return;
