@@ -103,6 +103,14 @@ namespace magazyn
             g_SciezkaProgramu = FileUtils.ZnajdzKatalogGlownyProgramu();
 
             g_Wystartowal = true;
+            // The windows' date pickers (Long format) were laid out for Windows' pl-PL long date, which has no
+            // weekday; Mono's ("dddd, d MMMM yyyy") left them room for the weekday and day only.
+            if (CultureInfo.CurrentCulture.Name == "pl-PL")
+            {
+                CultureInfo culture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+                culture.DateTimeFormat.LongDatePattern = "d MMMM yyyy";
+                CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = culture;
+            }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
