@@ -87,6 +87,20 @@ namespace magazyn.Tests
             }
         }
 
+        // Ustawienia › Drukarki fiskalne › Dodaj: the editor (CenterParent, 655 x 597) over its 347 px list at 66,66 opens on the screen
+        [Fact]
+        public void PrinterEditorOverItsListOpensOnTheScreen()
+        {
+            using (var list = new frmFiscalPrinters { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(66, 66) })
+            {
+                list.Show();
+                var shown = System.Drawing.Rectangle.Empty;
+                WarehouseDocumentEditorJobTests.Answering(() => Session.Call(list, "gridToolbar_BtnAddRowClicked", null, null),
+                    f => { shown = f.Bounds; f.DialogResult = DialogResult.Cancel; });
+                Assert.True(shown.Top >= Screen.PrimaryScreen.WorkingArea.Top && shown.Left >= 0, shown.ToString());
+            }
+        }
+
         // the daily report (frmFiscalPrinters › raport dobowy) on a POSNET printer
         [Fact]
         public void DailyReportRunsOnThePrinter()

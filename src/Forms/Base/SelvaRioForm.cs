@@ -271,6 +271,22 @@ namespace magazyn.Forms.Base
             UpdateShortcutPostfixForButton(DefaultButton2, "EVENT.DefaultAction2");
         }
 
+        /// <summary>
+        /// A centred window is kept inside the working area of its screen, as .NET keeps it; Mono centres it over
+        /// its owner (after Load, in OnCreateControl) even where its top then lies above the screen.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (TopLevel && !IsMdiChild
+                && (StartPosition == FormStartPosition.CenterParent || StartPosition == FormStartPosition.CenterScreen))
+            {
+                Rectangle area = Screen.FromControl(this).WorkingArea;
+                Location = new Point(Math.Max(area.Left, Math.Min(Left, area.Right - Width)),
+                    Math.Max(area.Top, Math.Min(Top, area.Bottom - Height)));
+            }
+        }
+
         protected void UpdateShortcutPostfixForButton(Button btn, string action)
         {
             if (btn != null)
