@@ -127,8 +127,8 @@ namespace magazyn.Tests
             Assert.All(invoices, i => Assert.Contains(i.Number.Split(' ')[2].Substring(0, 4), text));   // each row: its number
         }
 
-        // Faktury › KSEF › Wyślij do KSEF, one invoice refused for its buyer's missing country and one sent: the result box
-        // shows each number and status whole, beside each other
+        // The result box of Faktury › KSEF › Wyślij do KSEF (MsgBoxDgv.ShowInfo), given the rows of one invoice refused for
+        // its buyer's missing country and one sent: it shows each number and status whole, beside each other
         [Fact]
         public void SendResultBoxShowsNumbersAndErrorsWhole()
         {
