@@ -3115,6 +3115,7 @@ RETURN (
            SUM([dbo].[ElementStockValue](e.[IDElementuRuchuMagazynowego], m.[Operator])) AS [wartosc]
     FROM [dbo].[ElementRuchuMagazynowego] e
     JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
+    JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru] AND ISNULL(t.[Usluga], 0) = 0
     WHERE m.[Data] <= @DataMax AND m.[Operator] <> 0 AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
     GROUP BY e.[IDTowaru], m.[IDMagazynu]
     HAVING SUM(e.[Ilosc] * m.[Operator]) > 0
@@ -3132,6 +3133,7 @@ RETURN (
                                WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND wm.[Data] <= @DataMax), 0) AS [ilosc]
     FROM [dbo].[ElementRuchuMagazynowego] d
     JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+    JOIN [dbo].[Towar] t ON t.[IDTowaru] = d.[IDTowaru] AND ISNULL(t.[Usluga], 0) = 0
     WHERE m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
 )');
 

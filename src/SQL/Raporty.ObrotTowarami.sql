@@ -4,6 +4,7 @@
 -- opening balance (dbo.OBCutOff) cut off; one in the period takes out, at its date, what was on stock just before it
 -- (one row per item, so the stock it replaces counts once, as in or out by its sign). The item, its unit and its
 -- figures come first: the window's grid shows a new layout's first ten columns and starts the rest hidden.
+-- Services have no stock and no value in the warehouse (Magazyn.Value.sql): a service's lines are not counted.
 SELECT t.[IDTowaru], t.[Nazwa] AS [Towar], j.[Nazwa] AS [Jednostka],
     CAST(ISNULL(o.[IloscP], 0) AS decimal(18,4)) AS [Stan początkowy],
     CAST(ISNULL(o.[WartoscP], 0) AS decimal(18,2)) AS [Wartość początkowa],
@@ -52,7 +53,7 @@ LEFT JOIN (
         GROUP BY b.[IDRuchuMagazynowego], b.[Data], b.[IDKontrahenta], e.[IDTowaru]
     ) x
     GROUP BY x.[IDTowaru]
-) o ON o.[IDTowaru] = t.[IDTowaru]
+) o ON o.[IDTowaru] = t.[IDTowaru] AND ISNULL(t.[Usluga], 0) = 0
 WHERE t.[IDMagazynu] = @IDMagazynu
   AND (ISNULL(@IDGrupyTowarow, 0) = 0 OR t.[IDGrupyTowarow] = @IDGrupyTowarow)
   AND (@AllItems = 1 OR ISNULL(o.[Ruchy], 0) > 0)

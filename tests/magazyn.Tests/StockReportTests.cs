@@ -127,5 +127,20 @@ namespace magazyn.Tests
                 new SqlParameter("@dataMin", DateTime.Today.AddDays(-5)), new SqlParameter("@dataMax", DateTime.Now)), "IDTowaru", item);
             Assert.Equal(7m, (decimal)perType["Ilość"]);
         }
+
+        /// <summary>Raporty › Stan magazynu w dniu, Stany szczegółowo, Obrót towarami: a service on a PZ and a WZ has no stock there (#65).</summary>
+        [Fact]
+        public void StockReportsLeaveAServiceOut()
+        {
+            int service = magazyn.Logika.DAO.ArticlesDAO.Instance.AddArticle(Session.Unique("Montaż"), "", true);
+            Session.Document(RRM.Dostawa, DateTime.Now.AddMinutes(-2), 0, (service, 2, 15m));
+            Session.Document(RRM.Sprzedaz, DateTime.Now.AddMinutes(-1), 0, (service, 1, 20m));
+            foreach (var form in new System.Windows.Forms.Form[] { new frmStanMagazynuWDniu(), new frmStanSzczegolowo(), new frmObrotTowarami() })
+                using (form)
+                {
+                    form.Show(); // as the menu opens it: Load binds the grid on today (Obrót: this month)
+                    Assert.Null(Session.RowWhere(Session.Rows(form, "grdResults"), "IDTowaru", service));
+                }
+        }
     }
 }
