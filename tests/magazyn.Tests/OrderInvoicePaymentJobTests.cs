@@ -223,6 +223,20 @@ namespace magazyn.Tests
             }
         }
 
+        // §5 Faktury zakupowe › Dodaj › Dodaj: an item picked in Towar brings its purchase price (the list's "Cena zakupu"), not its sell price
+        [Fact]
+        public void PurchaseInvoiceLineTakesThePurchasePrice()
+        {
+            int item = Session.Item("FVZ-cena");
+            db.SqlNonQueryQ("UPDATE Towar SET CenaZakupu = 40, CenaSprzedazy = 59.99 WHERE IDTowaru = @ID", new SqlParameter("@ID", item));
+            using (var f = new frmPurchaseInvoiceElementEdit(RRM.FakturaZakupowa, Session.Invoice(RRM.FakturaZakupowa, DateTime.Today, Session.Vat23), DateTime.Today))
+            {
+                f.Show();
+                Session.Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                Assert.Contains(40m, new[] { Session.Field<Controls.LMTextBox>(f, "txtPriceNet").PrecDecValue, Session.Field<Controls.LMTextBox>(f, "txtPriceGross").PrecDecValue });
+            }
+        }
+
         // §5 Sales invoices: a new invoice in the editor takes the number after the last saved one
         [Fact]
         public void NewInvoiceTakesTheNextNumber()

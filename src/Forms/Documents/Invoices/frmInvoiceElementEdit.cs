@@ -166,7 +166,7 @@ namespace magazyn.Forms.Documents.Invoices
             }
         }
 
-        /// <summary>A newly chosen article brings its sell price and VAT rate.</summary>
+        /// <summary>A newly chosen article brings its VAT rate and its price for the invoice: the purchase price on a purchase invoice, else the sell price.</summary>
         private void lormenexArticles_SelectedItemChanged(object sender, EventArgs e)
         {
             int itemID = lormenexArticles.SelectedID;
@@ -178,7 +178,7 @@ namespace magazyn.Forms.Documents.Invoices
             int vatID = db.SqlIntQ("SELECT IDVatRate FROM dbo.Towar WHERE IDTowaru = @ID", new SqlParameter("@ID", itemID));
             if (vatID != -1)
                 cmbVat.SelectedValue = vatID;
-            decimal price = ArticlesHelper.Instance.GetArticlePrice(itemID, PriceTypes.SellPrice, m_documentDate);
+            decimal price = ArticlesHelper.Instance.GetDefaultPriceForDocument(itemID, 1, m_documentDate, m_docType);
             if (price != -1)
             {
                 if (IsForeignCurrencyInvoice)
