@@ -257,6 +257,30 @@ namespace magazyn.Tests
             Assert.Equal(0.80m, LineOf(wz.doc, item).Price);
         }
 
+        // WZ "Dodaj wszystkie" with "Widoczność cen" on and the price from the item card (#67.2): the line takes the price
+        // the line window stores, the item's sell price 2,50, not its deliveries' cost 1,00
+        [Fact]
+        public void AddAllWithPricesVisiblePricesTheLineAsTheLineWindow()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Magazyny.AktualnyMagazyn = new Magazyn(SelvaRioDAO.Instance.CreateWarehouse("WS-S " + symbol, symbol), "WS-S " + symbol, symbol);
+            Ustawienia.WidocznoscCen = true;
+            Ustawienia.CenaJakoMarza = false;
+            try
+            {
+                int item = Item("WS-S");
+                db.SqlNonQueryQ("UPDATE Towar SET CenaSprzedazy = 2.50 WHERE IDTowaru = @ID", new SqlParameter("@ID", item));
+                Delivery(item, 5m, 1.00m, DateTime.Now.AddDays(-1));
+
+                var window = Edit(new frmDocumentEdit(RRM.Sprzedaz), null, Line(item, 1m));
+                var all = Edit(new frmDocumentEdit(RRM.Sprzedaz), f => Answering(() => Handle(f, "btnAddAll_Click", f, EventArgs.Empty)));
+
+                Assert.Equal(2.50m, LineOf(window.doc, item).Price);
+                Assert.Equal(2.50m, LineOf(all.doc, item).Price);
+            }
+            finally { Session.Open(); }
+        }
+
         // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned
         [Fact]
         public void NumberOfAnotherDocumentIsQuestioned()

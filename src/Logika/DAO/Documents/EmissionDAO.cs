@@ -135,6 +135,11 @@ namespace magazyn.Logika.DAO.Documents
       // Remaining reservation per article, computed once per article and then consumed across all
       // of its stock rows in reader order.
       Dictionary<int, decimal> reservations = new Dictionary<int, decimal>();
+      // As the WZ line window stores a line (frmEdycjaElementuWZ.UstawDaneWierszaBazy): on a WZ with prices
+      // visible and the price from the item card (not "Cena jako marża"), at the card's sell price; otherwise
+      // at the cost of the deliveries it was allocated from.
+      bool cardPrice = GetDocumentType( docID ) == RRM.Sprzedaz && Ustawienia.WidocznoscCen && !Ustawienia.SalesPricesEqualToPurchasePrices
+                       && !Ustawienia.CenaJakoMarza;
       using( dbReader dr = new dbReader( queryName,
                                          new SqlParameter( "@Date", date ),
                                          new SqlParameter( "@MagID", magID ) ) )
@@ -191,15 +196,14 @@ namespace magazyn.Logika.DAO.Documents
 
           // Serials are saved only after the line exists, because they are attached to its element
           // ID.
-          int elID = this.SaveElement( docID, 0, ItemID, Ilosc, 0, "", null );
+          int elID = this.SaveElement( docID, 0, ItemID, Ilosc, cardPrice ? ArticlesHelper.Instance.GetArticlePrice( ItemID, PriceTypes.SellPrice, date, Ilosc ) : 0, "", null );
           if( elID == -1 )
             ExceptionHelper.ThrowLMExceptionSoft( string.Format( T.R( "Nie udało się dodać towaru {0}: {1}" ),
                                                                     ArticlesDAO.Instance.GetArticleName(ItemID), db.LastError ) );
-          // The line takes the price of the deliveries it was allocated from, as the line window
-          // prices an issue from its deliveries.
-          db.SqlNonQueryQ( "UPDATE [dbo].[ElementRuchuMagazynowego] SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * d.[CenaJednostkowa]) / NULLIF(SUM(z.[Ilosc]), 0) " +
-                           "FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ] " +
-                           "WHERE z.[IDElementuWZ] = @ID), 0) WHERE [IDElementuRuchuMagazynowego] = @ID", new SqlParameter( "@ID", elID ) );
+          if( !cardPrice )
+            db.SqlNonQueryQ( "UPDATE [dbo].[ElementRuchuMagazynowego] SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * d.[CenaJednostkowa]) / NULLIF(SUM(z.[Ilosc]), 0) " +
+                             "FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ] " +
+                             "WHERE z.[IDElementuWZ] = @ID), 0) WHERE [IDElementuRuchuMagazynowego] = @ID", new SqlParameter( "@ID", elID ) );
           if( needToSetSerials )
             serialNumbersDao.SaveSerialNumbers( elID, serials, SerialNumberStockRelation.Present );
           // Counts only lines actually saved; skipped rows are not included.
