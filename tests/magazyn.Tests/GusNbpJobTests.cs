@@ -47,7 +47,8 @@ namespace magazyn.Tests
         [Fact]
         public void FiftyGusPressesInARowEachAnswerAtOnce()
         {
-            // issue 61: now and then a press waited out WCF's minute and showed a timeout box
+            // issue 61: now and then a press waited out WCF's minute and showed a timeout box; on a loaded machine a
+            // press that does not hang takes a few seconds (3,6 s seen), so the bound stands between the two
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full").SetValue("Release", 528040);
             using (var form = new frmUstawienia(false))
                 for (int i = 0; i < 50; i++)
@@ -55,7 +56,7 @@ namespace magazyn.Tests
                     Field<TextBox>(form, "txtNIP").Text = i % 2 == 0 ? "774-000-14-54" : "1111111111";
                     var watch = System.Diagnostics.Stopwatch.StartNew();
                     var messages = SettingsAndServiceJobTests.Answering(() => Call(form, "btnGUS_Click", form, EventArgs.Empty));
-                    Assert.True(watch.ElapsedMilliseconds < 3000 && messages.Count == i % 2, "press " + i + ": " + watch.ElapsedMilliseconds + " ms " + string.Join("; ", messages));
+                    Assert.True(watch.ElapsedMilliseconds < 20000 && messages.Count == i % 2, "press " + i + ": " + watch.ElapsedMilliseconds + " ms " + string.Join("; ", messages));
                 }
         }
 

@@ -47,7 +47,10 @@ namespace magazyn.Tests
             SqlConnection.ClearAllPools();
         }
 
-        /// <summary>Issue 60: the repair's question draws every letter of the items (on the line after " \r\n"), as a plain label does.</summary>
+        /// <summary>
+        /// Issue 60: the repair's question draws every letter of the items (on the line after " \r\n"), as a plain label
+        /// does: as many shapes, not as many dark pixels, which differ by a pixel or two where a line ends in an "f".
+        /// </summary>
         [Fact]
         public void RepairQuestionDrawsEveryLetterOfTheItems()
         {
@@ -56,7 +59,7 @@ namespace magazyn.Tests
             int wz = Document(RRM.Sprzedaz, DateTime.Today.AddDays(-1), 0, (item, 3, 0));
             db.SqlNonQueryQ("DELETE FROM ZaleznosciPZWZ WHERE IDElementuWZ IN (SELECT IDElementuRuchuMagazynowego FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID)", new SqlParameter("@ID", wz));
             string name = ArticlesDAO.Instance.GetArticleName(item);
-            int[] ink = null;
+            int[] shapes = null;
             using (var main = new frmMain())
                 SettingsAndServiceJobTests.Answering(() => Call(main, "mnuKontrola_Click", main, EventArgs.Empty), null, f =>
                 {
@@ -66,26 +69,42 @@ namespace magazyn.Tests
                         using (var plain = new Label { Text = message.Text, Font = message.Font, Size = message.Size })
                         {
                             f.Controls.Add(plain);
-                            ink = new[] { Ink(plain), Ink(message) };
+                            shapes = new[] { Shapes(plain), Shapes(message) };
                         }
                     }
                     return Working(f);
                 });
             SqlConnection.ClearAllPools();
-            Assert.Equal(ink[0], ink[1]);
+            Assert.Equal(shapes[0], shapes[1]);
         }
 
-        /// <summary>The dark pixels of a control as it draws itself.</summary>
-        static int Ink(Control control)
+        /// <summary>The separate dark shapes (letters, dots, accents) of a control as it draws itself.</summary>
+        static int Shapes(Control control)
         {
             using (var bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
             {
                 control.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, control.Width, control.Height));
-                int dark = 0;
+                var seen = new bool[bitmap.Width, bitmap.Height];
+                Func<int, int, bool> dark = (x, y) => x >= 0 && y >= 0 && x < bitmap.Width && y < bitmap.Height && !seen[x, y]
+                    && bitmap.GetPixel(x, y).GetBrightness() < 0.5;
+                Action<int, int> fill = null;
+                fill = (x, y) =>
+                {
+                    seen[x, y] = true;
+                    for (int dx = -1; dx <= 1; dx++)
+                        for (int dy = -1; dy <= 1; dy++)
+                            if (dark(x + dx, y + dy))
+                                fill(x + dx, y + dy);
+                };
+                int shapes = 0;
                 for (int x = 0; x < bitmap.Width; x++)
                     for (int y = 0; y < bitmap.Height; y++)
-                        dark += bitmap.GetPixel(x, y).GetBrightness() < 0.5 ? 1 : 0;
-                return dark;
+                        if (dark(x, y))
+                        {
+                            shapes++;
+                            fill(x, y);
+                        }
+                return shapes;
             }
         }
 
