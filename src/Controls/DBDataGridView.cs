@@ -3,15 +3,56 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Diagnostics;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace magazyn.Controls
 {
     class DBDataGridView : DataGridView
     {
+        // Mono's DataGridView scrolls by whole columns: it draws from the column its field first_col_index
+        // names, a place in display order. Its scroll bar, resizing and keyboard set that field by walking the
+        // columns in collection order and adding up every column's width, hidden ones too, so hidden columns
+        // (the key columns DynamicGridCtrl hides) held it back; and at the bar's end the column under the
+        // bar's value, drawn from its left edge, could leave the last column cut. The field is null outside Mono.
+        static readonly FieldInfo monoFirstColumn = typeof(DataGridView).GetField("first_col_index", BindingFlags.Instance | BindingFlags.NonPublic);
+
         public DBDataGridView()
         {
             this.DoubleBuffered = true;
+            // Mono redraws only when its walk moves the field; the grid is drawn anew whenever the bar moves
+            if (monoFirstColumn != null)
+                HorizontalScrollBar.ValueChanged += (sender, e) => Invalidate();
+        }
+
+        /// <summary>
+        /// Under Mono the grid is drawn from the shown column under the scroll bar's value (the shown columns
+        /// in display order), but from none after the first one from which the rest fits, and from that one
+        /// at the bar's end.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (monoFirstColumn != null)
+            {
+                List<DataGridViewColumn> columns = Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
+                int room = ClientSize.Width - (RowHeadersVisible ? RowHeadersWidth : 0) - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0);
+                int rest = columns.Where(c => c.Visible).Sum(c => c.Width);
+                int value = HorizontalScrollBar.Value;
+                bool end = value >= HorizontalScrollBar.Maximum - HorizontalScrollBar.LargeChange + 1;
+                int left = 0, first = 0;
+                for (int i = 0; i < columns.Count; i++)
+                {
+                    if (!columns[i].Visible)
+                        continue;
+                    first = i;
+                    if (rest <= room || (!end && value < left + columns[i].Width))
+                        break;
+                    left += columns[i].Width;
+                    rest -= columns[i].Width;
+                }
+                monoFirstColumn.SetValue(this, first);
+            }
+            base.OnPaint(e);
         }
 
         protected override void OnCellMouseUp(DataGridViewCellMouseEventArgs e)

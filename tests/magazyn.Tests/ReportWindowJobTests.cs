@@ -85,6 +85,33 @@ namespace magazyn.Tests
             }
         }
 
+        // Raporty › Raport faktur w rozbiciu na stawki VAT (IDInvoice hidden in front): the scroll bar's thumb dragged
+        // to its end shows the last column, the invoice's gross value, whole
+        [Fact]
+        public void VatRateReportScrollsToItsLastColumnWhole()
+        {
+            Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item("StawkiPrzewin"), 1m, 100m));
+            using (var form = new magazyn.Forms.Reports.Invoices.frmInvoiceSellReport())
+            {
+                form.Show(); // Load binds the grid
+                form.Width = 800;
+                var control = Field<DynamicGridCtrl>(form, "dgElements");
+                Session.GridRows(control);
+                Application.DoEvents();
+                var grid = Field<DataGridView>(control, "dataGridView");
+                // the thumb (at the bar's left, after its arrow) dragged past the bar's right end, through the bar's mouse handlers
+                var bar = grid.Controls.OfType<HScrollBar>().Single(b => b.Visible);
+                Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, bar.Height + 3, bar.Height / 2, 0));
+                Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, bar.Width + 50, bar.Height / 2, 0));
+                Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, bar.Width + 50, bar.Height / 2, 0));
+                Application.DoEvents();
+                var last = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Last();
+                int right = grid.GetColumnDisplayRectangle(last.Index, false).Right;
+                int room = grid.ClientSize.Width - grid.Controls.OfType<VScrollBar>().Where(b => b.Visible).Sum(b => b.Width);
+                Assert.True(right <= room, last.HeaderText + " ends at " + right + " of " + room);
+            }
+        }
+
         [Fact]
         public void DocumentsInTheWarehouseListTheInvoicesWhenTheInvoiceTypeIsChosen()
         {
