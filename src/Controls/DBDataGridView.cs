@@ -26,6 +26,17 @@ namespace magazyn.Controls
         }
 
         /// <summary>
+        /// A grid bound anew starts from its first column, as DynamicGridCtrl's HorizontalScrollingOffset = 0 asks. Mono
+        /// keeps the field, and a page bound with fewer columns (only those shown are fetched again) then fails.
+        /// </summary>
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            if (monoFirstColumn != null)
+                monoFirstColumn.SetValue(this, 0);
+            base.OnDataSourceChanged(e);
+        }
+
+        /// <summary>
         /// Under Mono the grid is drawn from the shown column under the scroll bar's value (the shown columns
         /// in display order), but from none after the first one from which the rest fits, and from that one
         /// at the bar's end.

@@ -93,23 +93,46 @@ namespace magazyn.Tests
             Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item("StawkiPrzewin"), 1m, 100m));
             using (var form = new magazyn.Forms.Reports.Invoices.frmInvoiceSellReport())
             {
-                form.Show(); // Load binds the grid
-                form.Width = 800;
-                var control = Field<DynamicGridCtrl>(form, "dgElements");
-                Session.GridRows(control);
-                Application.DoEvents();
-                var grid = Field<DataGridView>(control, "dataGridView");
-                // the thumb (at the bar's left, after its arrow) dragged past the bar's right end, through the bar's mouse handlers
-                var bar = grid.Controls.OfType<HScrollBar>().Single(b => b.Visible);
-                Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, bar.Height + 3, bar.Height / 2, 0));
-                Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, bar.Width + 50, bar.Height / 2, 0));
-                Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, bar.Width + 50, bar.Height / 2, 0));
-                Application.DoEvents();
+                var grid = ScrolledToItsEnd(form, 800, "dgElements");
                 var last = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Last();
                 int right = grid.GetColumnDisplayRectangle(last.Index, false).Right;
                 int room = grid.ClientSize.Width - grid.Controls.OfType<VScrollBar>().Where(b => b.Visible).Sum(b => b.Width);
                 Assert.True(right <= room, last.HeaderText + " ends at " + right + " of " + room);
             }
+        }
+
+        // Raporty › Szczegółowy raport przesunięć scrolled to its end (hidden columns in front), then made taller: the
+        // page fetched again holds only the shown columns, and the grid shows it
+        [Fact]
+        public void TransferReportScrolledToItsEndLoadsItsNextPage()
+        {
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (Session.Item("PrzesuniecieKoniec"), 2m, 5m));
+            using (var form = new frmSzczegolowyRaportPrzesuniec())
+            {
+                var grid = ScrolledToItsEnd(form, 450, "grdResults");
+                form.Height += 100;
+                Session.GridRows(Field<DynamicGridCtrl>(form, "grdResults"));
+                Application.DoEvents();
+                Assert.True(grid.Visible && grid.Rows.Count > 0, grid.Columns.Count + " columns, " + grid.Rows.Count + " rows");
+            }
+        }
+
+        /// <summary>A report opened as its menu opens it, the given width, with its grid's scroll bar thumb (at the bar's left,
+        /// after its arrow) dragged past the bar's right end through the bar's mouse handlers.</summary>
+        static DataGridView ScrolledToItsEnd(Form form, int width, string gridName)
+        {
+            form.Show(); // Load binds the grid
+            form.Width = width;
+            var control = Field<DynamicGridCtrl>(form, gridName);
+            Session.GridRows(control);
+            Application.DoEvents();
+            var grid = Field<DataGridView>(control, "dataGridView");
+            var bar = grid.Controls.OfType<HScrollBar>().Single(b => b.Visible);
+            Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, bar.Height + 3, bar.Height / 2, 0));
+            Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, bar.Width + 50, bar.Height / 2, 0));
+            Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, bar.Width + 50, bar.Height / 2, 0));
+            Application.DoEvents();
+            return grid;
         }
 
         [Fact]
