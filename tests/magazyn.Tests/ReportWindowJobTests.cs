@@ -65,6 +65,29 @@ namespace magazyn.Tests
             }
         }
 
+        // Raporty › Daty ważności with series, locations and prices shown (#73): a new layout's first ten columns hold each
+        // delivery's stock, price and value
+        [Fact]
+        public void ExpiryReportShowsTheStockPriceAndValueAtFirst()
+        {
+            int line = Delivery(Item("Ważność"), 10m, 2m);
+            db.SqlNonQueryQ("UPDATE dbo.ElementRuchuMagazynowego SET DataWaznosci = @Date WHERE IDElementuRuchuMagazynowego = @ID",
+                db.Par("@Date", DateTime.Today.AddDays(10)), db.Par("@ID", line));
+            Ustawienia.Serie = Ustawienia.WarehouseLocations = Ustawienia.WidocznoscCen = true;
+            try
+            {
+                using (var form = new frmDatyWaznosci())
+                {
+                    form.Show(); // as the menu opens it: Load binds the grid on 30 days
+                    var grid = Field<DynamicGridCtrl>(form, "grdResults");
+                    Assert.NotEmpty(Session.GridRows(grid).Rows);
+                    Application.DoEvents(); // the fetched page is shown, its new layout set up
+                    Assert.DoesNotContain(new[] { "Stan", "Cena jednostkowa", "Wartość" }, grid.DataGridSettings.IsColumnHidden);
+                }
+            }
+            finally { Session.Open(); }
+        }
+
         // Raporty › Obrót towarami in a narrow window: the footer takes as many lines as its sums wrap to, so that every sum shows
         [Fact]
         public void TurnoverFooterShowsEverySum()
