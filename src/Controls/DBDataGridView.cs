@@ -102,6 +102,21 @@ namespace magazyn.Controls
             }
         }
 
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            // A click that opens a maximized MDI child (a DynamicGridCtrl link) restores this grid's window under Mono,
+            // whose resize reloads the grid (DataSource null) before Mono reads the clicked row.
+            if (DataSource == null) return;
+            try
+            {
+                base.OnMouseClick(e);
+            }
+            catch (Exception ex) when (DataSource == null)
+            {
+                Trace.TraceWarning(@"Ignoruję wyjątek w {0} przy pustym {1}: {2}", "OnMouseClick", "DataSource", ex.Message);
+            }
+        }
+
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             if (DataSource == null) return;

@@ -377,5 +377,40 @@ namespace magazyn.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Towary › Kartoteka towarów maximized in the main window: one click on an item's name (a link) opens its card, whose
+        /// maximized showing restores the list and reloads its grid before the grid's click handling reads the clicked row.
+        /// </summary>
+        [Fact]
+        public void ItemLinkOpensTheCardFromTheMaximizedList()
+        {
+            Item("Odnosnik");
+            frmMain previous = Program.g_FormaGlowna;
+            using (var main = new frmMain())
+            {
+                Program.g_FormaGlowna = main;
+                try
+                {
+                    // the main window shown without its start (connection, login and licence)
+                    main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "frmMain_Load");
+                    main.Show();
+                    Call(main, "kartotekaTowarówToolStripMenuItem_Click", main, EventArgs.Empty);
+                    var list = main.MdiChildren.OfType<frmArticles>().Single();
+                    list.WindowState = FormWindowState.Maximized;
+                    var control = Field<DynamicGridCtrl>(list, "dgcArticles");
+                    GridRows(control);
+                    Application.DoEvents();
+                    var grid = Field<DataGridView>(control, "dataGridView");
+                    var cell = grid.GetCellDisplayRectangle(grid.Columns["Nazwa"].Index, 0, false);
+                    Answered(() => Call(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0)));
+                    Assert.Single(main.MdiChildren.OfType<frmEdycjaTowaru>());
+                }
+                finally
+                {
+                    Program.g_FormaGlowna = previous;
+                }
+            }
+        }
     }
 }
