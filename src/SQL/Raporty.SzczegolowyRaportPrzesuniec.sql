@@ -1,7 +1,7 @@
 -- Lines of warehouse documents in the period, filtered by warehouse, type, contractor, group, item, code
 -- and cost group (0 or NULL: any); issues shown negative when asked. The document, the item and the line's figures
--- come first: the window's grid shows a new layout's first ten columns and starts the rest hidden. IDKontrahenta, last,
--- makes the Kontrahent column the window's link to the contractor's card.
+-- come first: the window's grid shows a new layout's first ten columns and starts the rest hidden. IDKontrahenta and IDTowaru,
+-- last, make the Kontrahent and Towar columns the window's links to the contractor's and the item's cards.
 SELECT e.[IDElementuRuchuMagazynowego] AS [ID], m.[NrDokumentu] AS [Nr dokumentu], m.[Data], r.[Nazwa] AS [Rodzaj dokumentu],
     k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar],
     CAST(e.[Ilosc] * CASE WHEN @NegativeIssues = 1 AND m.[Operator] = -1 THEN -1 ELSE 1 END AS decimal(18,4)) AS [Ilość],
@@ -14,7 +14,7 @@ SELECT e.[IDElementuRuchuMagazynowego] AS [ID], m.[NrDokumentu] AS [Nr dokumentu
     mg.[Nazwa] AS [Magazyn], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
     c.[ShortName] AS [Waluta obca], e.[CurrencyPrice] AS [Cena w walucie obcej],
     CAST(e.[Ilosc] * e.[CurrencyPrice] AS decimal(18,2)) AS [Wartość w walucie obcej],
-    gk.[Nazwa] AS [Grupa kosztów], e.[NumerSerii] AS [Numer serii], e.[DataWaznosci] AS [Data ważności], e.[Uwagi], m.[IDRuchuMagazynowego], m.[IDKontrahenta]
+    gk.[Nazwa] AS [Grupa kosztów], e.[NumerSerii] AS [Numer serii], e.[DataWaznosci] AS [Data ważności], e.[Uwagi], m.[IDRuchuMagazynowego], m.[IDKontrahenta], e.[IDTowaru]
 FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
 JOIN [dbo].[RodzajRuchuMagazynowego] r ON r.[IDRodzajuRuchuMagazynowego] = m.[IDRodzajuRuchuMagazynowego]
