@@ -1,14 +1,15 @@
 -- Balance of goods per contractor and item in the period: what the contractor delivered or returned
 -- (documents that bring goods in) against what it was issued (documents that take goods out); rental
--- and its returns only when asked.
-SELECT t.[IDTowaru] AS [ID], k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar],
-    t.[KodKreskowy] AS [Kod kreskowy], j.[Nazwa] AS [Jednostka], g.[Nazwa] AS [Grupa], mg.[Nazwa] AS [Magazyn],
+-- and its returns only when asked. The contractor, the item, its unit and its figures come first: the window's grid
+-- shows a new layout's first ten columns and starts the rest hidden.
+SELECT t.[IDTowaru] AS [ID], k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar], j.[Nazwa] AS [Jednostka],
     CAST(SUM(CASE WHEN m.[Operator] = 1 THEN e.[Ilosc] ELSE 0 END) AS decimal(18,4)) AS [Ilość przyjęta],
     CAST(SUM(CASE WHEN m.[Operator] = -1 THEN e.[Ilosc] ELSE 0 END) AS decimal(18,4)) AS [Ilość wydana],
     CAST(SUM(CASE WHEN m.[Operator] = 1 THEN e.[Ilosc] * ISNULL(e.[CenaJednostkowa], 0) ELSE 0 END) AS decimal(18,2)) AS [Wartość przyjęta],
     CAST(SUM(CASE WHEN m.[Operator] = -1 THEN e.[Ilosc] * ISNULL(e.[CenaJednostkowa], 0) ELSE 0 END) AS decimal(18,2)) AS [Wartość wydana],
     CAST(SUM(e.[Ilosc] * m.[Operator]) AS decimal(18,4)) AS [Bilans ilości],
-    CAST(SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) AS decimal(18,2)) AS [Bilans wartości]
+    CAST(SUM(e.[Ilosc] * m.[Operator] * ISNULL(e.[CenaJednostkowa], 0)) AS decimal(18,2)) AS [Bilans wartości],
+    t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], mg.[Nazwa] AS [Magazyn]
 FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
 JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = m.[IDKontrahenta]

@@ -1,12 +1,14 @@
 -- Items on orders of a type in the period, per item, order and VAT rate: quantity, realized, left, net and
--- gross values.
+-- gross values. The order, the item, its unit and its figures come first: the window's grid shows a new layout's
+-- first ten columns and starts the rest hidden.
 SELECT t.[IDTowaru], o.[IDOrder], o.[Number] AS [Zamówienie], o.[Date] AS [Data], k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Nazwa towaru],
-    t.[KodKreskowy] AS [Kod kreskowy], j.[Nazwa] AS [Jednostka], v.[Name] AS [Stawka VAT],
+    j.[Nazwa] AS [Jednostka],
     CAST(SUM(l.[Quantity]) AS decimal(18,4)) AS [Ilość],
     CAST(SUM([dbo].[OrderLineRealization](l.[IDOrderLine])) AS decimal(18,4)) AS [Zrealizowano],
     CAST(SUM([dbo].[OrderLineToBeRealised](l.[IDOrderLine])) AS decimal(18,4)) AS [Do zrealizowania],
     CAST(SUM(ROUND(l.[Quantity] * (ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0)), 2)) AS decimal(18,2)) AS [Wartość Netto],
     CAST(SUM(ROUND(l.[Quantity] * (ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0)) * (1 + ISNULL(v.[Rate], 0) / 100), 2)) AS decimal(18,2)) AS [Wartość Brutto],
+    t.[KodKreskowy] AS [Kod kreskowy], v.[Name] AS [Stawka VAT],
     c.[ShortName] AS [Waluta], rt.[Nazwa] AS [Rodzaj transportu], o.[TransportNumber] AS [Numer transportu]
 FROM [dbo].[OrderLines] l
 JOIN [dbo].[Orders] o ON o.[IDOrder] = l.[IDOrder]

@@ -1,5 +1,6 @@
--- Stock of the warehouse on a date, with what of each item is out on rental.
-SELECT t.[IDTowaru], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
+-- Stock of the warehouse on a date, with what of each item is out on rental. The item, its unit and its figures come
+-- first: the window's grid shows a new layout's first ten columns and starts the rest hidden.
+SELECT t.[IDTowaru], t.[Nazwa], j.[Nazwa] AS [Jednostka],
     CAST(ISNULL(s.[ilosc], 0) AS decimal(18,4)) AS [Stan],
     CAST(ISNULL((SELECT SUM(ABS(ISNULL(e.[Ilosc], 0)) - ISNULL((SELECT SUM(r.[Amount]) FROM [dbo].[RentalElementsRelations] r WHERE r.[IDRentElement] = e.[IDElementuRuchuMagazynowego]), 0))
                  FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
@@ -9,6 +10,7 @@ SELECT t.[IDTowaru], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS 
     t.[CenaSprzedazy] AS [Domyślna cena sprzedaży],
     CAST(ISNULL(s.[ilosc], 0) * ISNULL(t.[CenaSprzedazy], 0) AS decimal(18,2)) AS [Domyślna wartość sprzedaży],
     t.[RentPriceNet] AS [Cena wypożyczenia netto], t.[RentPriceGross] AS [Cena wypożyczenia brutto],
+    t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa],
     STUFF((SELECT DISTINCT N', ' + l.[LocationCode]
            FROM [dbo].[ElementRuchuMagazynowego] e
            JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]

@@ -1,12 +1,14 @@
--- Items out on rental (WY) in the warehouse on a date: each rental line with what is still to be returned.
+-- Items out on rental (WY) in the warehouse on a date: each rental line with what is still to be returned. The
+-- rental, the item, its unit and the line's figures come first: the window's grid shows a new layout's first ten
+-- columns and starts the rest hidden.
 SELECT e.[IDElementuRuchuMagazynowego], m.[IDRuchuMagazynowego], m.[NrDokumentu] AS [Numer dokumentu], m.[Data],
-    k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
+    k.[Nazwa] AS [Kontrahent], t.[Nazwa] AS [Towar], j.[Nazwa] AS [Jednostka],
     rd.[DateTo] AS [Deklarowana data zwrotu],
     CAST(ABS(ISNULL(e.[Ilosc], 0)) AS decimal(18,4)) AS [Ilość],
     CAST(ABS(ISNULL(e.[Ilosc], 0)) - ISNULL(x.[Zwrocono], 0) AS decimal(18,4)) AS [Pozostało do zwrotu],
     e.[CenaJednostkowa] AS [Cena],
     CAST((ABS(ISNULL(e.[Ilosc], 0)) - ISNULL(x.[Zwrocono], 0)) * ISNULL(e.[CenaJednostkowa], 0) AS decimal(18,2)) AS [Wartość],
-    st.[Name] AS [Status]
+    t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], st.[Name] AS [Status]
 FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]

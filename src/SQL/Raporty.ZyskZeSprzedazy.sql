@@ -1,6 +1,7 @@
 -- Profit per item on the warehouse's sales (WZ, and customer returns WZk when asked): sales value less
--- the purchase value of the deliveries the issued goods were taken from.
-SELECT t.[IDTowaru], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa], j.[Nazwa] AS [Jednostka],
+-- the purchase value of the deliveries the issued goods were taken from. The item, its unit and its figures come first:
+-- the window's grid shows a new layout's first ten columns and starts the rest hidden.
+SELECT t.[IDTowaru], t.[Nazwa], j.[Nazwa] AS [Jednostka],
     CAST(SUM(s.[Ilosc]) AS decimal(18,4)) AS [Ilość sprzedana],
     CAST(SUM(s.[Sprzedaz]) AS decimal(18,2)) AS [Wartość sprzedaży],
     CAST(SUM(s.[Zakup]) AS decimal(18,2)) AS [Wartość zakupu],
@@ -11,7 +12,8 @@ SELECT t.[IDTowaru], t.[Nazwa], t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS 
                    AND (@IDKontrahenta IS NULL OR od.[IDAccount] = @IDKontrahenta)), 0) AS decimal(18,4)) AS [Zamówiono],
     CAST(ISNULL((SELECT SUM([dbo].[OrderLineRealization](ol.[IDOrderLine])) FROM [dbo].[OrderLines] ol JOIN [dbo].[Orders] od ON od.[IDOrder] = ol.[IDOrder]
                  WHERE ol.[IDItem] = t.[IDTowaru] AND od.[IDOrderType] = 15 AND od.[Date] >= @DataMin AND od.[Date] <= @DataMax
-                   AND (@IDKontrahenta IS NULL OR od.[IDAccount] = @IDKontrahenta)), 0) AS decimal(18,4)) AS [Zrealizowano]
+                   AND (@IDKontrahenta IS NULL OR od.[IDAccount] = @IDKontrahenta)), 0) AS decimal(18,4)) AS [Zrealizowano],
+    t.[KodKreskowy] AS [Kod kreskowy], g.[Nazwa] AS [Grupa]
 FROM (
     SELECT e.[IDTowaru],
         CASE WHEN m.[IDRodzajuRuchuMagazynowego] = 4 THEN -e.[Ilosc] ELSE e.[Ilosc] END AS [Ilosc],
