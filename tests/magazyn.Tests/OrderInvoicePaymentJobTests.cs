@@ -252,6 +252,51 @@ namespace magazyn.Tests
             Assert.NotEqual(numbers[0], numbers[1]);
         }
 
+        // §5 Faktury, editing in the list (#71): a click on a date or Status cell opens its picker or list (it ended the
+        // program), what is picked there is stored, and the fully paid status also sets the paid date
+        [Fact]
+        public void InvoiceListStoresTheDateAndStatusPickedInTheirCells()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 1m, 10m));
+            string status = Session.Unique("Opłacona");
+            db.SqlNonQueryQ("INSERT INTO InvoiceStatus (Name, Flags, SetUpAction, IsDefault) VALUES (@N, 0, 4, 0)", new SqlParameter("@N", status));
+            try
+            {
+                string paid = InvoiceStatusDAO.Instance.GetName(dao.GetStatusForAction(Logika.Model.Documents.Invoices.InvoiceStatusSetUpActions.FireIfFullyPaid));
+                using (var list = new frmInvoices(RRM.Faktura))
+                {
+                    list.Show();
+                    Load(list, typeof(frmInvoices), "frmDocuments_Load");
+                    var control = Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(list, "dgDocuments");
+                    Session.Rows(list, "dgDocuments");
+                    control.SelectRowWithID(invoice);
+                    for (int i = 0; i < 200 && !control.GetSelectedRowsIDsInt().Contains(invoice); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    var grid = Session.Field<DataGridView>(control, "dataGridView");
+                    // the cell the mouse goes down on becomes current and begins its edit, the value is picked, a click elsewhere ends it
+                    Func<string, Control> click = column =>
+                    {
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["IDInvoice"].Value, invoice)).Cells[column];
+                        return grid.EditingControl;
+                    };
+                    DateTime due = DateTime.Today.AddDays(14).AddHours(10);
+                    ((DateTimePicker)click("Data płatności")).Value = due;
+                    grid.EndEdit();
+                    var combo = (ComboBox)click("Status");
+                    combo.SelectedIndex = combo.FindStringExact(paid);
+                    grid.EndEdit();
+                    Application.DoEvents();
+                    Assert.Equal(due, db.SqlDateQ("SELECT PaymentDate FROM Invoices WHERE IDInvoice = @ID", new SqlParameter("@ID", invoice)));
+                    Assert.Equal(paid, dao.GetInvoiceStatus(invoice));
+                    Assert.Equal(DateTime.Today, dao.GetPaidDate(invoice).Date);
+                }
+            }
+            finally
+            {
+                db.SqlNonQueryQ("DELETE FROM InvoiceStatus WHERE Name = @N", new SqlParameter("@N", status));
+            }
+        }
+
         // §16 Kasa przyjmie › Dodaj with an invoice picked: the KP pays the invoice and stays in the warehouse's list
         [Fact]
         public void CashReceiptForAPickedInvoicePaysIt()

@@ -364,11 +364,15 @@ namespace magazyn.DynamicGrid.UI.Controls
 			
 			if (DGCEditCellValueChanged != null) {
 				DynamicGridCtrlEditCellEventArgs args = new DynamicGridCtrlEditCellEventArgs((int)dataGridView[m_dao.IdColumn, e.RowIndex].Value, dataGridView.Columns[m_editedCell.ColumnIndex].Name, m_editedCell.Value);
-				DGCEditCellValueChanged(this, args);
-				if (args.Cancel) {
-					MsgBox.ShowWarning("Błąd podczas ustawiania wartości: @1", new object[] {args.ErrorMsg});
-					ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
-				}
+				// The handler may reload the grid: unbound in the middle of this commit, Mono's grid committed the cell
+				// again (and the reload again), so the handler runs once the commit has ended.
+				BeginInvoke(new MethodInvoker(delegate {
+					DGCEditCellValueChanged(this, args);
+					if (args.Cancel) {
+						MsgBox.ShowWarning("Błąd podczas ustawiania wartości: @1", new object[] {args.ErrorMsg});
+						ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
+					}
+				}));
 			}
 		}
 		#endregion

@@ -14,8 +14,12 @@ namespace magazyn.Controls.DynamicGrid.UI.CustomCells
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell would put its own text box in place of this cell's editing control.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             CalendarEditingControl ctl = this.DataGridView.EditingControl as CalendarEditingControl;
+            // Mono gives the editing control its grid only after this call; the picker's OnValueChanged uses it.
+            ctl.EditingControlDataGridView = this.DataGridView;
             // A cell that is empty or DBNull opens the picker at the current time, because the
             // picker cannot show no date.
             if (this.Value == null || this.Value == DBNull.Value)

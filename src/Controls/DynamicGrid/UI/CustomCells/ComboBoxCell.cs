@@ -100,7 +100,9 @@ namespace magazyn.Controls.DynamicGrid.UI.CustomCells
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell would put its own text box in place of this cell's editing control.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 
             // Prepare
             ComboBoxEditingControl ctl = this.DataGridView.EditingControl as ComboBoxEditingControl;
