@@ -1,7 +1,7 @@
 SELECT CAST(o.[IDOrderType] AS bigint) * 10000000 + o.[IDOrder] AS [ID],
     o.[IDOrder], o.[Number] AS [Nr Dokumentu], o.[Date] AS [Data], r.[Nazwa] AS [Rodzaj dokumentu],
     k.[Nazwa] AS [Kontrahent], k.[NIP], s.[Name] AS [Status],
-    CAST([dbo].[OrderValue](o.[IDOrder], 1) AS decimal(18,2)) AS [Wartość dokumentu],
+    CAST([dbo].[OrderValue](o.[IDOrder], 1) AS decimal(18,2)) AS [Wartość Dokumentu],
     CAST([dbo].[OrderGrossValue](o.[IDOrder], 1) AS decimal(18,2)) AS [Wartość Brutto],
     CAST(NULL AS decimal(18,2)) AS [Wartość Zakupu],
     gk.[Nazwa] AS [Grupa kosztów], u.[NazwaUzytkownika] AS [Użytkownik], o.[Remarks] AS [Uwagi]

@@ -2,7 +2,7 @@ SELECT CAST(m.[IDRodzajuRuchuMagazynowego] AS bigint) * 10000000 + m.[IDRuchuMag
     m.[IDRuchuMagazynowego], m.[NrDokumentu] AS [Nr Dokumentu], m.[Data], r.[Nazwa] AS [Rodzaj dokumentu],
     k.[Nazwa] AS [Kontrahent], k.[NIP],
     CAST(ISNULL((SELECT SUM(ROUND(e.[Ilosc] * ISNULL(e.[CenaJednostkowa], 0), 2)) FROM [dbo].[ElementRuchuMagazynowego] e
-                 WHERE e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]), 0) AS decimal(18,2)) AS [Wartość dokumentu],
+                 WHERE e.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]), 0) AS decimal(18,2)) AS [Wartość Dokumentu],
     CAST(ISNULL((SELECT SUM(ROUND(e.[Ilosc] * ISNULL(e.[CenaJednostkowa], 0) * (1 + ISNULL(v.[Rate], 0) / 100), 2))
                  FROM [dbo].[ElementRuchuMagazynowego] e
                  JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]

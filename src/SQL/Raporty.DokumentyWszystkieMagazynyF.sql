@@ -2,7 +2,7 @@ SELECT CAST(i.[IDInvoiceType] AS bigint) * 10000000 + i.[IDInvoice] AS [ID],
     i.[IDInvoice], i.[Number] AS [Nr Dokumentu], i.[InvoiceDate] AS [Data], r.[Nazwa] AS [Rodzaj dokumentu],
     mg.[Nazwa] AS [Magazyn],
     k.[Nazwa] AS [Kontrahent], k.[NIP],
-    CAST([dbo].[InvoiceValue](i.[IDInvoice], 1) AS decimal(18,2)) AS [Wartość dokumentu],
+    CAST([dbo].[InvoiceValue](i.[IDInvoice], 1) AS decimal(18,2)) AS [Wartość Dokumentu],
     CAST([dbo].[InvoiceGrossValue](i.[IDInvoice], 1) AS decimal(18,2)) AS [Wartość Brutto],
     CAST(NULL AS decimal(18,2)) AS [Wartość Zakupu],
     gk.[Nazwa] AS [Grupa kosztów], u.[NazwaUzytkownika] AS [Użytkownik], i.[Remarks] AS [Uwagi]

@@ -173,7 +173,7 @@ namespace magazyn.Tests
                     types.SelectedItem = types.Items.Cast<ComboItem>().Single(i => i.Value == RRM.FAKTURA_TYPE_ID);
                     var t = Session.RunForm(form, "OdswiezWyniki", "grdResults", "treDaty");
                     var row = Session.RowWhere(t, "IDInvoice", invoice);
-                    Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość dokumentu")));
+                    Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość Dokumentu")));
                 }
             }
             finally
@@ -181,6 +181,28 @@ namespace magazyn.Tests
                 if (!active)
                     ModuleManager.Deactivate(ModuleCodes.Invoices);
             }
+        }
+
+        // Raporty › Dokumenty w aktywnym magazynie with "Widoczność cen" off (found with #73): the document's value is hidden
+        [Fact]
+        public void DocumentsInTheWarehouseHideTheValueWhenPricesAreHidden()
+        {
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (Session.Item("DokBezCen"), 2m, 10m));
+            Ustawienia.WidocznoscCen = false;
+            try
+            {
+                using (var form = new frmDokumentyAktywnyMagazyn())
+                {
+                    form.Show(); // as the menu opens it, then the PZ type chosen
+                    var types = Field<ComboBox>(form, "cmbRodzajRuchu");
+                    types.SelectedItem = types.Items.Cast<ComboItem>().Single(i => i.Value == RRM.PRZYJECIE_NA_MAGAZYN_TYPE_ID);
+                    var grid = Field<DynamicGridCtrl>(form, "grdResults");
+                    Assert.NotEmpty(Session.GridRows(grid).Rows);
+                    Application.DoEvents(); // the fetched page is shown, its layout set up
+                    Assert.True(grid.DataGridSettings.IsColumnHidden("Wartość Dokumentu"));
+                }
+            }
+            finally { Session.Open(); }
         }
 
         [Fact]

@@ -68,7 +68,7 @@ namespace magazyn.Tests
                 var t = Session.RunForm(form, "OdswiezWyniki", "grdResults", "treDaty");
                 var row = Session.RowWhere(t, "IDRuchuMagazynowego", pz);
                 Assert.Equal("Magazyn główny", Session.Cell(t, row, "Magazyn"));
-                Assert.Equal(6m, Convert.ToDecimal(Session.Cell(t, row, "Wartość dokumentu")));
+                Assert.Equal(6m, Convert.ToDecimal(Session.Cell(t, row, "Wartość Dokumentu")));
             }
         }
 

@@ -51,7 +51,7 @@ namespace magazyn.Tests
                 var t = Session.RunForm(form, "OdswiezWyniki", "grdResults", "treDaty");
                 object[] row = Assert.Single(t.Rows);
                 Assert.Equal(pz, Convert.ToInt32(Session.Cell(t, row, "IDRuchuMagazynowego")));
-                Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość dokumentu")));
+                Assert.Equal(20m, Convert.ToDecimal(Session.Cell(t, row, "Wartość Dokumentu")));
             }
         }
 
