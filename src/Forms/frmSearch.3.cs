@@ -370,6 +370,7 @@ namespace magazyn.Forms {
             lormenexDocumentText.HintTextBoxOnEmptyOperation = HintTextBoxOnEmptyOperations.ShowAll;
             lormenexDocumentText.TextChanged += new EventHandler(lormenexDocumentText_TextChanged);
 
+            dgcDocuments.HideColumn("IDKontrahenta");
             if (!Ustawienia._WidocznoscCen()) {
                 dgcDocuments.HideColumn("Wartość dokumentu");
             }
@@ -384,7 +385,9 @@ namespace magazyn.Forms {
             dgcDocuments.HiddenColumnsThreshold = 6;
             // Several rows can be selected only when the form is not opened to pick a document.
             dgcDocuments.MultiSelect = m_selectMode == SearchFormSelectModes.None;
-            dgcDocuments.AddSummedColumn("Wartość dokumentu", T.R("Suma wartości dokumentów:"));
+            if (Ustawienia._WidocznoscCen()) {
+                dgcDocuments.AddSummedColumn("Wartość dokumentu", T.R("Suma wartości dokumentów:"));
+            }
             dgcDocuments.SortedColumn = "Data";
             dgcDocuments.SortAscending = false;
 

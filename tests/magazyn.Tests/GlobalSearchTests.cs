@@ -1,7 +1,10 @@
 using System;
 using System.Windows.Forms;
+using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms;
+using magazyn.HintTextBoxNS;
 using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
 using Xunit;
 
 namespace magazyn.Tests
@@ -28,6 +31,34 @@ namespace magazyn.Tests
 
             Assert.Single(t.Rows);
             Assert.NotNull(Session.RowWhere(t, "IDTowaru", item));
+        }
+
+        // the documents tab with prices shown (found with #73): a document's value and the footer's sum of the values
+        [Fact]
+        public void DocumentsTabShowsTheValueAndItsSum()
+        {
+            int item = Session.Item("DokSzukaj");
+            int pz = Session.Document(RRM.Dostawa, DateTime.Now, 0, (item, 3m, 12.5m), (item, 2m, 5m));
+            string number = Session.Unique("PZ");
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, number);
+            Ustawienia.WidocznoscCen = true;
+            try
+            {
+                using (var form = new frmSearch(null))
+                {
+                    form.Show(); // as Towary › Wyszukiwanie opens it, then the number typed in the documents tab and Odśwież
+                    Session.Field<TabControl>(form, "tabControl").SelectedTab = Session.Field<TabPage>(form, "tabDocuments");
+                    Session.Field<HintTextBox>(form, "lormenexDocumentText").Text = number;
+                    Session.Call(form, "btnRefreshDocuments_Click", form, EventArgs.Empty);
+                    var grid = Session.Field<DynamicGridCtrl>(form, "dgcDocuments");
+                    var footer = Session.Field<Label>(grid, "labelFooter");
+                    for (int i = 0; i < 200 && footer.Text == ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    var t = Session.GridRows(grid);
+                    Assert.Equal(47.5m, Convert.ToDecimal(Session.Cell(t, Session.RowWhere(t, "Numer Dokumentu", number), "Wartość dokumentu")));
+                    Assert.Equal("Suma wartości dokumentów: " + 47.5m.ToString("N2"), footer.Text);
+                }
+            }
+            finally { Session.Open(); }
         }
     }
 }
