@@ -253,14 +253,16 @@ namespace magazyn.Tests
         }
 
         // §5 Faktury, editing in the list (#71): a click on a date or Status cell opens its picker or list (it ended the
-        // program), what is picked there is stored, and the fully paid status also sets the paid date
+        // program), a cell left as it opened stores nothing, what is picked there is stored, and the fully paid status
+        // also sets the paid date
         [Fact]
         public void InvoiceListStoresTheDateAndStatusPickedInTheirCells()
         {
             var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
             int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 1m, 10m));
-            string status = Session.Unique("Opłacona");
-            db.SqlNonQueryQ("INSERT INTO InvoiceStatus (Name, Flags, SetUpAction, IsDefault) VALUES (@N, 0, 4, 0)", new SqlParameter("@N", status));
+            string status = Session.Unique("Opłacona"), first = Session.Unique("Wysłana");
+            db.SqlNonQueryQ("INSERT INTO InvoiceStatus (Name, Flags, SetUpAction, IsDefault) VALUES (@F, 0, 0, 0), (@N, 0, 4, 0)",
+                new SqlParameter("@F", first), new SqlParameter("@N", status));
             try
             {
                 string paid = InvoiceStatusDAO.Instance.GetName(dao.GetStatusForAction(Logika.Model.Documents.Invoices.InvoiceStatusSetUpActions.FireIfFullyPaid));
@@ -279,6 +281,11 @@ namespace magazyn.Tests
                         grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["IDInvoice"].Value, invoice)).Cells[column];
                         return grid.EditingControl;
                     };
+                    // a click alone stores nothing (under Mono it stored now as the paid date, with the paid status, or the first status)
+                    string before = dao.GetInvoiceStatus(invoice);
+                    foreach (string column in new[] { "Data opłacenia", "Status" }) { click(column); grid.EndEdit(); }
+                    Application.DoEvents();
+                    Assert.Equal(before, dao.GetInvoiceStatus(invoice));
                     DateTime due = DateTime.Today.AddDays(14).AddHours(10);
                     ((DateTimePicker)click("Data płatności")).Value = due;
                     grid.EndEdit();
@@ -293,7 +300,7 @@ namespace magazyn.Tests
             }
             finally
             {
-                db.SqlNonQueryQ("DELETE FROM InvoiceStatus WHERE Name = @N", new SqlParameter("@N", status));
+                db.SqlNonQueryQ("DELETE FROM InvoiceStatus WHERE Name IN (@F, @N)", new SqlParameter("@F", first), new SqlParameter("@N", status));
             }
         }
 

@@ -23,8 +23,9 @@ namespace magazyn.Controls.DynamicGrid.UI.Controls
             set
             {
                 // Unparseable text keeps the current value; now is used only when there is no
-                // current value.
-                if (value is String)
+                // current value. Mono's grid sets the text the getter gave after the cell initialized the
+                // picker; it would drop the value's fraction of a second and count as a change.
+                if (value is String && (String)value != this.Value.ToString())
                 {
                     DateTime? oldVal = null;
                     if (Value is DateTime)

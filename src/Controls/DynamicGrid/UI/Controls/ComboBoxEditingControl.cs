@@ -124,6 +124,14 @@ namespace magazyn.Controls.DynamicGrid.UI.Controls
             }
         }
 
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            // .NET's combo editing control marks a picked item as a change; Mono's does not.
+            if (SelectedIndex != -1)
+                EditingControlValueChanged = true;
+        }
+
         protected override void OnDropDownClosed(EventArgs e)
         {
             base.OnDropDownClosed(e);

@@ -30,6 +30,23 @@ namespace magazyn.Controls.DynamicGrid.UI.CustomCells
             {
                 ctl.Value = (DateTime)this.Value;
             }
+            // As .NET does after this call: the value set here is no change of the user's.
+            ctl.EditingControlValueChanged = false;
+        }
+
+        protected override bool SetValue(int rowIndex, object value)
+        {
+            return !LeftUnchanged(this) && base.SetValue(rowIndex, value);
+        }
+
+        /// <summary>
+        /// Mono's grid commits every edit it ends, and reports the cell changed; .NET commits only a cell whose
+        /// editing control was changed, so under Mono a cell left unchanged keeps its value.
+        /// </summary>
+        internal static bool LeftUnchanged(DataGridViewCell cell)
+        {
+            IDataGridViewEditingControl ctl = cell.DataGridView == null ? null : cell.DataGridView.EditingControl as IDataGridViewEditingControl;
+            return Type.GetType("Mono.Runtime") != null && ctl != null && cell.DataGridView.CurrentCell == cell && !ctl.EditingControlValueChanged;
         }
 
         public override Type EditType

@@ -147,6 +147,13 @@ namespace magazyn.Controls.DynamicGrid.UI.CustomCells
                     }
                 }
             }
+            // As .NET does after this call: the item selected here is no pick of the user's.
+            ctl.EditingControlValueChanged = false;
+        }
+
+        protected override bool SetValue(int rowIndex, object value)
+        {
+            return !CalendarCell.LeftUnchanged(this) && base.SetValue(rowIndex, value);
         }
     }
 }
