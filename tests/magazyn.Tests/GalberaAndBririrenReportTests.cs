@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Galbera.Forms;
+using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.DedicatedReports;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
@@ -33,6 +34,52 @@ namespace magazyn.Tests
             var row = Session.RowWhere(t, "IDOrder", order);
             Assert.NotNull(row);
             Assert.Equal(3m, Convert.ToDecimal(Session.Cell(t, row, "Ilość")));
+        }
+
+        // Raport załadunków (#71): the window edits the lines' dedicated columns by their names, and what is picked in
+        // such a cell is stored on the order line
+        [Fact]
+        public void GalberaLoadingsStoreTheValuePickedInALinesDedicatedCell()
+        {
+            int order = Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("ZAL"), 1m);
+            int line = db.SqlIntQ("SELECT IDOrderLine FROM OrderLines WHERE IDOrder = @ID", new SqlParameter("@ID", order));
+            string name = Session.Unique("Krawcowa");
+            int id = DedicatedColumnsDAO.Instance.AddDedicatedColumn("OrderLines", "ComboDef", name);
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            var column = DedicatedColumnsDAO.Instance.GetDedicatedColumns("OrderLines").Single(c => c.Id == id);
+            db.SqlNonQueryQ("INSERT INTO DedicatedComboDict ([Table], [ColumnName], [Wartosc], [IsDefault]) VALUES ('OrderLines', @C, N'Gotowy', 0), ('OrderLines', @C, N'W trakcie', 0)",
+                new SqlParameter("@C", name));
+            try
+            {
+                using (var form = new frmGalberaReportZaladunki())
+                {
+                    form.Show();
+                    var control = Session.Field<DynamicGridCtrl>(form, "dgvReport");
+                    var grid = Session.Field<DataGridView>(control, "dataGridView");
+                    Action shown = () =>
+                    {
+                        Session.RunForm(form, "ReloadData", "dgvReport");
+                        for (int i = 0; i < 200 && !grid.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells[0].Value, line)); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    };
+                    shown();
+                    // a new layout starts the column hidden: shown as the grid's Układ kolumn shows it
+                    control.DataGridSettings.GetColumnProperties(name).Hidden = false;
+                    shown();
+                    // the cell clicked opens its list, an item is picked, a click elsewhere ends the edit
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[0].Value, line)).Cells[name];
+                    var combo = (ComboBox)grid.EditingControl;
+                    combo.SelectedIndex = combo.FindStringExact("W trakcie");
+                    grid.EndEdit();
+                    Application.DoEvents();
+                    Assert.Equal("W trakcie", db.SqlStringQ("SELECT [" + column.Column + "] FROM OrderLines WHERE IDOrderLine = @ID", new SqlParameter("@ID", line)));
+                }
+            }
+            finally
+            {
+                db.SqlNonQueryQ("DELETE FROM DedicatedComboDict WHERE [ColumnName] = @C", new SqlParameter("@C", name));
+                DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(column);
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            }
         }
 
         [Fact]
