@@ -38,7 +38,8 @@ namespace magazyn.Tests
         public void DocumentsTabShowsTheValueAndItsSum()
         {
             int item = Session.Item("DokSzukaj");
-            int pz = Session.Document(RRM.Dostawa, DateTime.Now, 0, (item, 3m, 12.5m), (item, 2m, 5m));
+            // with its supplier: a numbered PZ without one stops the JPK exports of the day
+            int pz = Session.Document(RRM.Dostawa, DateTime.Now, Session.Contractor("DostawcaSzukaj"), (item, 3m, 12.5m), (item, 2m, 5m));
             string number = Session.Unique("PZ");
             DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(pz, number);
             Ustawienia.WidocznoscCen = true;
