@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms;
@@ -46,11 +47,7 @@ namespace magazyn.Tests
             {
                 using (var form = new frmSearch(null))
                 {
-                    form.Show(); // as Towary › Wyszukiwanie opens it, then the number typed in the documents tab and Odśwież
-                    Session.Field<TabControl>(form, "tabControl").SelectedTab = Session.Field<TabPage>(form, "tabDocuments");
-                    Session.Field<HintTextBox>(form, "lormenexDocumentText").Text = number;
-                    Session.Call(form, "btnRefreshDocuments_Click", form, EventArgs.Empty);
-                    var grid = Session.Field<DynamicGridCtrl>(form, "dgcDocuments");
+                    var grid = DocumentsTab(form, number);
                     var footer = Session.Field<Label>(grid, "labelFooter");
                     for (int i = 0; i < 200 && footer.Text == ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                     var t = Session.GridRows(grid);
@@ -59,6 +56,39 @@ namespace magazyn.Tests
                 }
             }
             finally { Session.Open(); }
+        }
+
+        // the documents tab's filters (found with #73): a contractor and an item picked, only that contractor's documents with the item
+        [Fact]
+        public void DocumentsTabFiltersByContractorAndItem()
+        {
+            int buyer = Session.Contractor("DokA"), other = Session.Contractor("DokB");
+            int item = Session.Item("DokT1"), otherItem = Session.Item("DokT2");
+            string tag = Session.Unique("PZF").Replace(" ", "");
+            var dao = DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            dao.SetDocumentNumber(Session.Document(RRM.Dostawa, DateTime.Now, buyer, (item, 1m, 2m)), tag + "/1");
+            dao.SetDocumentNumber(Session.Document(RRM.Dostawa, DateTime.Now, buyer, (otherItem, 1m, 2m)), tag + "/2");
+            dao.SetDocumentNumber(Session.Document(RRM.Dostawa, DateTime.Now, other, (item, 1m, 2m)), tag + "/3");
+            using (var form = new frmSearch(null))
+            {
+                var grid = DocumentsTab(form, tag);
+                Session.Field<HintTextBox>(form, "lormenexDocumentForContractor").SelectedID = buyer;
+                Session.Field<HintTextBox>(form, "lormenexDocumentWithArticle").SelectedID = item;
+                var t = Session.GridRows(grid);
+                Assert.Equal(new[] { tag + "/1" }, t.Rows.Select(r => Convert.ToString(Session.Cell(t, r, "Numer Dokumentu"))));
+            }
+        }
+
+        /// <summary>The window shown as Towary › Wyszukiwanie opens it, the text typed in its documents tab and Odśwież pressed, once its grid is bound.</summary>
+        static DynamicGridCtrl DocumentsTab(frmSearch form, string text)
+        {
+            form.Show();
+            Session.Field<TabControl>(form, "tabControl").SelectedTab = Session.Field<TabPage>(form, "tabDocuments");
+            Session.Field<HintTextBox>(form, "lormenexDocumentText").Text = text;
+            Session.Call(form, "btnRefreshDocuments_Click", form, EventArgs.Empty);
+            var grid = Session.Field<DynamicGridCtrl>(form, "dgcDocuments");
+            for (int i = 0; i < 200 && !grid.IsBinded; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            return grid;
         }
     }
 }
