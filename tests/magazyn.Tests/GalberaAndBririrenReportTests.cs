@@ -65,12 +65,7 @@ namespace magazyn.Tests
                     // a new layout starts the column hidden: shown as the grid's Układ kolumn shows it
                     control.DataGridSettings.GetColumnProperties(name).Hidden = false;
                     shown();
-                    // the cell clicked opens its list, an item is picked, a click elsewhere ends the edit
-                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[0].Value, line)).Cells[name];
-                    var combo = (ComboBox)grid.EditingControl;
-                    combo.SelectedIndex = combo.FindStringExact("W trakcie");
-                    grid.EndEdit();
-                    Application.DoEvents();
+                    Session.Pick(grid, grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[0].Value, line)).Cells[name], "W trakcie");
                     Assert.Equal("W trakcie", db.SqlStringQ("SELECT [" + column.Column + "] FROM OrderLines WHERE IDOrderLine = @ID", new SqlParameter("@ID", line)));
                 }
             }

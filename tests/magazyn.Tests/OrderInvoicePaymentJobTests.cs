@@ -304,6 +304,44 @@ namespace magazyn.Tests
             }
         }
 
+        // §5 Faktury (found with #71): the list shows the invoices' dedicated columns under their own names, which the
+        // window puts in edit mode, and what is picked in a "Combo" one's cell is stored
+        [Fact]
+        public void InvoiceListStoresTheValuePickedInADedicatedCell()
+        {
+            int other = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 1m, 10m));
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 1m, 10m));
+            string name = Session.Unique("Priorytet");
+            int id = DedicatedColumnsDAO.Instance.AddDedicatedColumn("Invoices", "Combo", name);
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            var column = DedicatedColumnsDAO.Instance.GetDedicatedColumns("Invoices").Single(c => c.Id == id);
+            // the cell's list offers the values the invoices have
+            db.SqlNonQueryQ("UPDATE Invoices SET [" + column.Column + "] = N'Pilne' WHERE IDInvoice = @ID", new SqlParameter("@ID", other));
+            try
+            {
+                using (var list = new frmInvoices(RRM.Faktura))
+                {
+                    list.Show();
+                    var control = Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(list, "dgDocuments");
+                    var grid = Session.Field<DataGridView>(control, "dataGridView");
+                    Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().SingleOrDefault(r => Equals(r.Cells["IDInvoice"].Value, invoice));
+                    Action<Func<bool>> until = done => { for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); } };
+                    until(() => grid.Rows.Count > 0);
+                    // a new layout starts the column hidden: shown as the grid's Układ kolumn shows it
+                    control.DataGridSettings.GetColumnProperties(name).Hidden = false;
+                    control.SelectRowWithID(invoice);
+                    until(() => grid.Columns.Contains(name) && grid.Columns[name].Visible && row() != null);
+                    Session.Pick(grid, row().Cells[name], "Pilne");
+                    Assert.Equal("Pilne", db.SqlStringQ("SELECT [" + column.Column + "] FROM Invoices WHERE IDInvoice = @ID", new SqlParameter("@ID", invoice)));
+                }
+            }
+            finally
+            {
+                DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(column);
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            }
+        }
+
         // §16 Kasa przyjmie › Dodaj with an invoice picked: the KP pays the invoice and stays in the warehouse's list
         [Fact]
         public void CashReceiptForAPickedInvoicePaysIt()

@@ -211,6 +211,16 @@ namespace magazyn.Tests
             return control.FetchAllRows();
         }
 
+        /// <summary>An item picked in a grid's combo cell: the cell clicked opens its list, the item is picked, a click elsewhere ends the edit.</summary>
+        public static void Pick(DataGridView grid, DataGridViewCell cell, string item)
+        {
+            grid.CurrentCell = cell;
+            var combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact(item);
+            grid.EndEdit();
+            Application.DoEvents();
+        }
+
         /// <summary>Calls an object's (non-public) method, e.g. a form's event handler, without showing the form.</summary>
         public static object Call(object target, string method, params object[] args)
         {
