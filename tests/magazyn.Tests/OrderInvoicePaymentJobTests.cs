@@ -289,10 +289,8 @@ namespace magazyn.Tests
                     DateTime due = DateTime.Today.AddDays(14).AddHours(10);
                     ((DateTimePicker)click("Data płatności")).Value = due;
                     grid.EndEdit();
-                    var combo = (ComboBox)click("Status");
-                    combo.SelectedIndex = combo.FindStringExact(paid);
-                    grid.EndEdit();
-                    Application.DoEvents();
+                    click("Status");
+                    Session.Pick(grid, grid.CurrentCell, paid);
                     Assert.Equal(due, db.SqlDateQ("SELECT PaymentDate FROM Invoices WHERE IDInvoice = @ID", new SqlParameter("@ID", invoice)));
                     Assert.Equal(paid, dao.GetInvoiceStatus(invoice));
                     Assert.Equal(DateTime.Today, dao.GetPaidDate(invoice).Date);
