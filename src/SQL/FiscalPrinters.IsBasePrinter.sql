@@ -1,5 +1,5 @@
--- 1 for a printer that is not a point of sale set up on another printer.
-IF EXISTS (SELECT 1 FROM [dbo].[FiscalPrinters] WHERE [IDFiscalPrinter] = @ID AND [ParentID] IS NULL)
+-- 1 for a base printer: one that another printer names as its ParentID.
+IF EXISTS (SELECT 1 FROM [dbo].[FiscalPrinters] WHERE [ParentID] = @ID)
     SELECT 1
 ELSE
     SELECT 0

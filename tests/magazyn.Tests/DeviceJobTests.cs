@@ -101,6 +101,30 @@ namespace magazyn.Tests
             }
         }
 
+        // Ustawienia › Drukarki fiskalne › Edytuj (issue 76): a printer added there opens in its editor, and its new name is stored
+        [Fact]
+        public void AddedPrinterIsEditedFromItsList()
+        {
+            int printerID = AddPrinter(FiscalPrinterProtocols.Posnet, PrinterPort);
+            string name = Session.Unique("Kasa");
+            using (var list = new frmFiscalPrinters())
+            {
+                list.Show();
+                var grid = Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(list, "dgPrinters");
+                Session.GridRows(grid);
+                grid.SelectRowWithID(printerID);
+                for (int i = 0; i < 200 && grid.GetSelectedRowID() != printerID; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                var messages = WarehouseDocumentEditorJobTests.Answering(() => Session.Call(list, "gridToolbar_BtnEditRowClicked", null, null), f =>
+                {
+                    Session.Field<LMTextBox>(f, "txtName").Text = name;
+                    Session.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                });
+                Assert.Empty(messages);
+                var rows = Session.GridRows(grid);
+                Assert.Equal(name, Session.Cell(rows, Session.RowWhere(rows, "IDFiscalPrinter", printerID), "Nazwa drukarki"));
+            }
+        }
+
         // the daily report (frmFiscalPrinters › raport dobowy) on a POSNET printer
         [Fact]
         public void DailyReportRunsOnThePrinter()
