@@ -318,11 +318,7 @@ namespace magazyn.Tests
                 using (var form = new frmImportArticlesWithStock())
                     Assert.Equal(new[] { "Pomyślnie zaimportowano 1 wierszy." }, ImportWithACellSelected(form, typeof(frmImportBase), file, "btnImport_Click", form, EventArgs.Empty));
                 File.WriteAllText(file, File.ReadAllText(file).Replace(code, "W" + code));
-                using (var wizard = new frmImportArticlesWizard())
-                {
-                    typeof(frmImportArticlesWizard).GetField("m_metaDane", Any).SetValue(wizard, SzablonyImportu.Towary(false));
-                    Assert.StartsWith("Import został pomyślnie zakończony", Assert.Single(ImportWithACellSelected(wizard, typeof(frmImportArticlesWizard), file, "ImportDanych")));
-                }
+                Assert.StartsWith("Import został pomyślnie zakończony", Assert.Single(ImportWithTheWizard(file)));
             }
             finally
             {
@@ -330,6 +326,42 @@ namespace magazyn.Tests
             }
             Assert.Equal(7m, Stock(ArticlesDAO.Instance.FindByBarcode(code)));
             Assert.True(ArticlesDAO.Instance.FindByBarcode("W" + code) > 0);
+        }
+
+        /// <summary>
+        /// Towary › Importuj z Excela with only the required columns (no prices), then the item's card: a remark typed
+        /// is saved with Zapisz, and the prices are stored as the card shows them.
+        /// </summary>
+        [Fact]
+        public void ItemImportedWithoutPricesIsSavedFromItsCard()
+        {
+            string code = Guid.NewGuid().ToString("N").Substring(0, 12);
+            string file = Path.Combine(Path.GetTempPath(), code + ".csv");
+            File.WriteAllText(file, "Nazwa;KodKreskowy;IDJednostkiMiary\r\n" + Unique("Siatka") + ";" + code + ";szt\r\n", new UTF8Encoding(true));
+            try { ImportWithTheWizard(file); }
+            finally { File.Delete(file); }
+            int item = ArticlesDAO.Instance.FindByBarcode(code);
+            string shown;
+            using (var form = new frmEdycjaTowaru(item))
+            {
+                Answered(form.Show);
+                shown = Field<TextBox>(form, "txtCenaZakupu").Text + " " + Field<TextBox>(form, "txtCenaSprzedazy").Text;
+                Field<RichTextBox>(form, "txtRemarks").Text = "z importu";
+                Answered(() => Call(form, "btnZapisz_Click", form, EventArgs.Empty));
+            }
+            Assert.Equal("z importu", db.SqlStringQ("SELECT Uwagi FROM dbo.Towar WHERE IDTowaru = @ID", new SqlParameter("@ID", item)));
+            var article = ArticlesDAO.Instance.GetArticle(item);
+            Assert.Equal(shown, article.PurchasePrice.ToString("N2") + " " + article.DefaultSellPrice.ToString("N2"));
+        }
+
+        /// <summary>Towary › Importuj z Excela: the wizard, with the items' template, imports the file; returns its messages.</summary>
+        static List<string> ImportWithTheWizard(string file)
+        {
+            using (var wizard = new frmImportArticlesWizard())
+            {
+                typeof(frmImportArticlesWizard).GetField("m_metaDane", Any).SetValue(wizard, SzablonyImportu.Towary(false));
+                return ImportWithACellSelected(wizard, typeof(frmImportArticlesWizard), file, "ImportDanych");
+            }
         }
 
         static List<string> ImportWithACellSelected(Form form, Type type, string file, string import, params object[] args)
