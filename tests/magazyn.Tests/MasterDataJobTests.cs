@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using magazyn.DynamicGrid.Model.DAO;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Articles;
 using magazyn.Forms.Documents.Import;
@@ -447,6 +448,43 @@ namespace magazyn.Tests
             var library = new Library { ID = -1, Name = Session.Unique("Biblioteka"), Code = Session.Unique("B"), WarehouseID = 1 };
             library.ID = LibraryDAO.Instance.SaveLibrary(library);
             Assert.True(Lists(new magazyn.Forms.Libraries.frmLibraries(), "ReloadData", "dgcLibraries", "IDBiblioteki", library.ID));
+        }
+
+        /// <summary>
+        /// Program › Ustawienia › Waluty...: rows the grid's fetch thread hands over while Mono is still making the grid's handle
+        /// (IsHandleCreated already true, InvokeRequired still false) are shown on the UI thread (issue 80).
+        /// </summary>
+        [Fact]
+        public void ListRowsLoadedWhileTheGridsHandleIsMadeAreShownOnTheUIThread()
+        {
+            using (var currencies = new magazyn.Forms.Currencies.frmCurrencies())
+            {
+                currencies.Show();
+                var grid = (DynamicGridCtrl)typeof(magazyn.Forms.Currencies.frmCurrencies).GetField("dgcCurrencies", Any).GetValue(currencies);
+                Session.GridRows(grid);
+                Application.DoEvents();
+                object dao = typeof(DynamicGridCtrl).GetField("m_dao", Any).GetValue(grid);
+                var loaded = new DataLoadedEventArgs((System.Data.DataTable)typeof(DynamicGridDAO).GetField("m_dataTable", Any).GetValue(dao),
+                    (ThreadKey)typeof(DynamicGridCtrl).GetField("m_latelyStartedThreadKey", Any).GetValue(grid), -1, new List<ColumnSumarizeItem>());
+                System.Threading.Thread shownOn = null;
+                grid.DataLoaded += (s, e) => shownOn = System.Threading.Thread.CurrentThread;
+                // the state Mono's Control.CreateHandle leaves until the handle is made: no creator thread yet
+                FieldInfo creator = typeof(Control).GetField("creator_thread", Any);
+                object ui = creator.GetValue(grid);
+                creator.SetValue(grid, null);
+                try
+                {
+                    var fetch = new System.Threading.Thread(() => { try { Session.Call(grid, "Dao_DataLoadedEventHandler", dao, loaded); } catch (TargetInvocationException) { } });
+                    fetch.Start();
+                    fetch.Join();
+                }
+                finally
+                {
+                    creator.SetValue(grid, ui);
+                }
+                Application.DoEvents();
+                Assert.Same(System.Threading.Thread.CurrentThread, shownOn);
+            }
         }
 
         /// <summary>

@@ -718,6 +718,8 @@ namespace magazyn.DynamicGrid.UI.Controls
 		private DataLoadedEventArgs m_dataLoadedEventArgsAfterHandleCreated;
 		private ThreadKey m_latelyStartedThreadKey;
 		private ThreadKey m_latelyStartedCalculationThreadKey;
+		// Mono's InvokeRequired stays false on other threads until CreateHandle has finished, while IsHandleCreated is already true.
+		private readonly System.Threading.Thread m_uiThread = System.Threading.Thread.CurrentThread;
 
 		public DynamicGridCtrl() {
 			ActiveGrids.Add(this);
@@ -1669,7 +1671,7 @@ namespace magazyn.DynamicGrid.UI.Controls
 			if (IsDisposed)
 				return;
 			
-			if (InvokeRequired) {
+			if (InvokeRequired || (IsHandleCreated && System.Threading.Thread.CurrentThread != m_uiThread)) {
 				BeginInvoke(new EventHandler<DataLoadedEventArgs>(Dao_DataLoadedEventHandler), new object[] { sender, e });
 				return;
 			}
