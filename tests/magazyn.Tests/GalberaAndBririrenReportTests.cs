@@ -1,8 +1,10 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Galbera.Forms;
+using magazyn.DynamicGrid.Model.DAO;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.DedicatedReports;
 using magazyn.Logika.DAO;
@@ -34,6 +36,39 @@ namespace magazyn.Tests
             var row = Session.RowWhere(t, "IDOrder", order);
             Assert.NotNull(row);
             Assert.Equal(3m, Convert.ToDecimal(Session.Cell(t, row, "Ilość")));
+        }
+
+        // Raport załadunków (#81): the window binds its grid twice while it opens; the second bind's reset clears the
+        // columns, and a fetch of the first bind reading them then was shown as a "Nie udało się odczytać danych" box
+        [Fact]
+        public void GalberaLoadingsShowNoErrorOfAFetchTheirNextBindResets()
+        {
+            Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("ZAL"), 1m);
+            using (var form = new frmGalberaReportZaladunki())
+            {
+                Session.RunForm(form, "ReloadData", "dgvReport");
+                var control = Session.Field<DynamicGridCtrl>(form, "dgvReport");
+                var dao = Session.Field<DynamicGridDAO>(control, "m_dao");
+                Exception shown = null;
+                dao.DAOExceptionRaisedEventHandler += (s, e) => shown = e.Exception;
+                Thread fetch;
+                // the fetch waits for the columns in PrepareSqlStatement while Bind resets the DAO
+                lock (Session.Field<object>(dao, "m_columnsLock"))
+                {
+                    control.ReloadData(ReloadDataType.LoadFirstPage);
+                    fetch = Session.Field<Thread>(dao, "m_fetchingThread");
+                    while ((fetch.ThreadState & (ThreadState.WaitSleepJoin | ThreadState.Stopped)) == 0) Thread.Sleep(10);
+                    dao.ResetDAO();
+                }
+                fetch.Join();
+                Assert.Null(shown);
+
+                // an error of the current fetch is still shown
+                dao.ResetDAO(new[] { "Brak kolumny" }, new[] { "int" }, null);
+                control.ReloadData(ReloadDataType.LoadFirstPage);
+                Session.Field<Thread>(dao, "m_fetchingThread").Join();
+                Assert.NotNull(shown);
+            }
         }
 
         // Raport załadunków (#71): the window edits the lines' dedicated columns by their names, and what is picked in

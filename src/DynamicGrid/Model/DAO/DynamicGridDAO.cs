@@ -1291,6 +1291,9 @@ namespace magazyn.DynamicGrid.Model.DAO
         //=========================================================================================
         public override void ResetDAO()
         {
+            // The columns are cleared under a fetch that may still be running: clearing the key makes it
+            // treat itself as superseded, so its result and error are dropped; the next fetch takes a new key.
+            m_currentThreadKey = ThreadKey.Empty;
             if (m_fetchingThread != null && m_sqlCommand != null)
             {
                 m_sqlCommand.Cancel();
