@@ -21,13 +21,13 @@ namespace magazyn.Tests
             Session.Open();
         }
 
-        /// <summary>A rental (WY) of the contractor, started two days ago, with one line billed per day.</summary>
+        /// <summary>A rental (WY) of the contractor, started 47 hours ago (two started days, an hour clear of the boundary whatever minute turns), with one line billed per day.</summary>
         internal static int Rental(RentalDocDAO dao, int client, int item, decimal amount, int unit, int vat)
         {
-            int rental = dao.CreateDocument(RRM.Wypozyczenie, DateTime.Now.AddDays(-2), 1, 1);
+            int rental = dao.CreateDocument(RRM.Wypozyczenie, DateTime.Now.AddHours(-47), 1, 1);
             var doc = (RentalDocument)dao.GetDocument(new DocumentID(rental, RRM.Wypozyczenie));
             doc.ContractorID = client;
-            doc.DateFrom = doc.IssuedDate = DateTime.Now.AddDays(-2);
+            doc.DateFrom = doc.IssuedDate = DateTime.Now.AddHours(-47);
             doc.DateTo = DateTime.Now.AddDays(5);
             dao.SaveDocument(doc);
             dao.SaveElement(new RentalDocumentElement { ID = -1, DocumentID = rental, ArticleID = item, Amount = amount, RentUnit = unit,
