@@ -155,6 +155,38 @@ namespace magazyn.Tests
             Assert.Equal(items, db.SqlIntQ("SELECT COUNT(*) FROM dbo.Towar"));
         }
 
+        /// <summary>
+        /// Ctrl+Alt+T › Tester: a case's callback on the window its click opens runs on that window's thread also while Mono
+        /// is still making the window's handle (IsHandleCreated already true, InvokeRequired still false) (#84).
+        /// </summary>
+        [Fact]
+        public void GuiTesterCallbackRunsOnTheOpenedWindowsThreadWhileItsHandleIsMade()
+        {
+            using (var owner = new Form())
+            using (var opened = new GuiTesterOpenedWindow())
+            {
+                owner.Controls.Add(new Button { Name = "btnOpen" });
+                owner.Show();
+                opened.Show();
+                // the state Mono's Control.CreateHandle leaves until the native window is made: no creator thread yet
+                FieldInfo creator = typeof(Control).GetField("creator_thread", Any);
+                object ui = creator.GetValue(opened);
+                creator.SetValue(opened, null);
+                System.Threading.Thread calledOn = null;
+                new magazyn.Tests.Base.FormTester(owner).ButtonClick("btnOpen", false, f => calledOn = System.Threading.Thread.CurrentThread, typeof(GuiTesterOpenedWindow));
+                System.Threading.Thread.Sleep(10 * magazyn.Tests.Base.TestCase.DELAY);
+                creator.SetValue(opened, ui);
+                for (int i = 0; i < 50 && calledOn == null; i++)
+                {
+                    System.Threading.Thread.Sleep(magazyn.Tests.Base.TestCase.DELAY);
+                    Application.DoEvents();
+                }
+                Assert.Same(System.Threading.Thread.CurrentThread, calledOn);
+            }
+        }
+
+        class GuiTesterOpenedWindow : Form { }
+
         /// <summary>Towary › Kartoteka towarów: a service on a PZ of 2 and a WZ of 5 shows no stock, value or availability (#61.1).</summary>
         [Fact]
         public void ServiceOnDocumentsHasNoStockInTheItemList()

@@ -164,10 +164,12 @@ namespace magazyn.Tests.Base
 
         /// <summary>
         /// Runs on a worker thread, polling Application.OpenForms every TestCase.DELAY until a form
-        /// of exactly findType appears with its handle created; a subclass does not match. It ends
-        /// without calling back if the tested form is disposed first. Mono lists a form in OpenForms
-        /// before its handle exists: InvokeRequired is then false and the callback would run on this
-        /// thread while the form is still loading.
+        /// of exactly findType appears whose InvokeRequired is true; a subclass does not match. It
+        /// ends without calling back if the tested form is disposed first. Mono lists a form in
+        /// OpenForms before its handle exists, and IsHandleCreated is already true while CreateHandle
+        /// runs, but InvokeRequired turns true on this thread only once CreateHandle has set the
+        /// creator thread, so FormFound always hands the callback to the form's thread, which runs it
+        /// when it next processes messages (for a dialog, in ShowDialog's loop, after Load).
         /// </summary>
         private void ButtonClickWatcher(object objParam)
         {
@@ -179,7 +181,7 @@ namespace magazyn.Tests.Base
                 for (int fi = 0; fi < Application.OpenForms.Count; fi++)
                 {
                     Form open = Application.OpenForms[fi];
-                    if (open.GetType().Equals(findType) && open.IsHandleCreated)
+                    if (open.GetType().Equals(findType) && open.InvokeRequired)
                     {
                         FormFound(callback, open);
                         return;
