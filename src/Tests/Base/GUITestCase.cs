@@ -299,7 +299,7 @@ namespace magazyn.Tests.Base
                     // thread; a failed read ends this pass and the loop waits and tries again.
                     try { f = Application.OpenForms[i]; }
                     catch { break; }
-                    if (f.Visible && f is frmSerialNumbersPZ && f.Modal)
+                    if (f.Visible && f is frmSerialNumbersPZ && f.Modal && f.InvokeRequired)
                     {
                         FillSerialNumbersForm((frmSerialNumbersPZ)f);
                         return;
@@ -420,7 +420,10 @@ namespace magazyn.Tests.Base
                 for (int i = 0; i < Application.OpenForms.Count; i++)
                 {
                     Form f = Application.OpenForms[i];
-                    if (f.Modal)
+                    // Mono marks a dialog Modal, and its handle created, before CreateHandle sets its
+                    // thread; only then is InvokeRequired true here, so this and the other watchers
+                    // fill a window on its own thread.
+                    if (f.Modal && f.InvokeRequired)
                     {
                         // przypadki
                         if ((m_docType == RRM.Dostawa && f is frmEdycjaElementuPZ) ||
@@ -670,12 +673,12 @@ namespace magazyn.Tests.Base
                     // unlike the article watcher.
                     if (f.Visible && !f.IsDisposed)
                     {
-                        if (f is frmSerialNumbersPZ && f.Modal)
+                        if (f is frmSerialNumbersPZ && f.Modal && f.InvokeRequired)
                         {
                             FillSNPZForm((frmSerialNumbersPZ)f);
                             return;
                         }
-                        else if (f is frmSerialNumbersWZ && f.Modal)
+                        else if (f is frmSerialNumbersWZ && f.Modal && f.InvokeRequired)
                         {
                             FillSNWZForm((frmSerialNumbersWZ)f);
                             return;
@@ -761,7 +764,7 @@ namespace magazyn.Tests.Base
                 for (int i = 0; i < Application.OpenForms.Count; i++)
                 {
                     Form f = Application.OpenForms[i];
-                    if (f is MsgBox && f.Modal)
+                    if (f is MsgBox && f.Modal && f.InvokeRequired)
                     {
                         MsgBox box = (MsgBox)f;
                         FormTester fTest = new FormTester(box);
@@ -848,7 +851,7 @@ namespace magazyn.Tests.Base
                 for (int i = 0; i < Application.OpenForms.Count; i++)
                 {
                     Form f = Application.OpenForms[i];
-                    if (f.Modal)
+                    if (f.Modal && f.InvokeRequired)
                     {
                         if (f is magazyn.Forms.Documents.Invoices.frmInvoiceElementEdit)
                         {
@@ -903,7 +906,7 @@ namespace magazyn.Tests.Base
                 for (int i = 0; i < Application.OpenForms.Count; i++)
                 {
                     Form f = Application.OpenForms[i];
-                    if (f is MsgBox && f.Modal)
+                    if (f is MsgBox && f.Modal && f.InvokeRequired)
                     {
                         MsgBox box = (MsgBox)f;
                         if (box.Type == MsgBoxTypes.Question && box.Message.Contains("chcesz utworzyć dokument"))
@@ -947,7 +950,7 @@ namespace magazyn.Tests.Base
                 for (int i = 0; i < Application.OpenForms.Count; i++)
                 {
                     Form f = Application.OpenForms[i];
-                    if (f.Modal)
+                    if (f.Modal && f.InvokeRequired)
                     {
                         // przypadki
                         if (f is magazyn.Forms.Documents.RentalDocuments.frmRentalElementEdit)
@@ -1062,7 +1065,7 @@ namespace magazyn.Tests.Base
                 for (int i = 0; i < Application.OpenForms.Count; i++)
                 {
                     Form f = Application.OpenForms[i];
-                    if (f.Modal)
+                    if (f.Modal && f.InvokeRequired)
                     {
                         // przypadki
                         if (f is magazyn.Forms.Documents.Orders.frmOrderElementEdit)

@@ -207,12 +207,12 @@ namespace magazyn.Tests.GUI
 
 					if (f.Visible && !f.IsDisposed)
 					{
-						if(f is Forms.SerialNumbers.frmSerialNumbersPZ && f.Modal)
+						if(f is Forms.SerialNumbers.frmSerialNumbersPZ && f.Modal && f.InvokeRequired)
 						{
 							FillSNPZForm((Forms.SerialNumbers.frmSerialNumbersPZ)f);
 							return;
 						}
-						else if(f is Forms.SerialNumbers.frmSerialNumbersWZ && f.Modal)
+						else if(f is Forms.SerialNumbers.frmSerialNumbersWZ && f.Modal && f.InvokeRequired)
 						{
 							FillSNWZForm((Forms.SerialNumbers.frmSerialNumbersWZ)f);
 							return;
