@@ -4806,16 +4806,20 @@ END');
 
 -- Lines of an order (optionally only those under @ElementsGUID, IntParam = order line) added to a warehouse
 -- document, linked to their order lines. @AmountOpts: 0 the ordered quantity, 1 zero quantities, 2 what is
--- still to be realized (issues: no more than the warehouse holds). Receipts and WZ take the order's net price less
--- discount in the base currency, other issues the price of their deliveries. Serial numbers: @SnGuid (IntParam = item).
+-- still to be realized (issues: no more than the warehouse holds). Receipts and WZ take the order's price (base
+-- currency) in the prices mode of dbo.Ustawienia, read as the program reads PricesMode: Netto the net price less the
+-- discount, otherwise the gross price less the discount (a net amount per unit) grossed up at the line's VAT rate;
+-- other issues the price of their deliveries. Serial numbers: @SnGuid (IntParam = item).
 EXEC (N'CREATE PROCEDURE [dbo].[AddOrderLinesToWarehouseDoc] @DocID int, @OrderID int, @AmountOpts int, @ElementsGUID nvarchar(50), @SnGuid nvarchar(50), @UserID int
 AS
 BEGIN
     DECLARE @Op int, @War int, @Line int, @Item int, @Qty decimal(18,4), @Left decimal(18,4), @Stock decimal(18,4), @Price decimal(18,4), @Rem nvarchar(max), @El int;
     SELECT @Op = ISNULL([Operator], 0), @War = [IDMagazynu] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocID;
     DECLARE curAddOrderLinesToWarehouseDoc CURSOR LOCAL FOR
-        SELECT l.[IDOrderLine], l.[IDItem], ISNULL(l.[Quantity], 0), [dbo].[OrderLineToBeRealised](l.[IDOrderLine]), ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0), l.[Remarks]
-        FROM [dbo].[OrderLines] l
+        SELECT l.[IDOrderLine], l.[IDItem], ISNULL(l.[Quantity], 0), [dbo].[OrderLineToBeRealised](l.[IDOrderLine]),
+            CASE WHEN (SELECT TOP 1 [Wartosc] FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''PricesMode'') = N''Netto'' THEN ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0)
+                 ELSE ISNULL(l.[PriceGross], 0) - ISNULL(l.[Discount], 0) * (100 + ISNULL(v.[Rate], 0)) / 100 END, l.[Remarks]
+        FROM [dbo].[OrderLines] l LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat]
         WHERE l.[IDOrder] = @OrderID AND l.[IDItem] IS NOT NULL
           AND (@ElementsGUID IS NULL OR l.[IDOrderLine] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @ElementsGUID))
         ORDER BY ISNULL(l.[DisplayIndex], l.[IDOrderLine]), l.[IDOrderLine];

@@ -75,6 +75,48 @@ namespace magazyn.Tests
             Assert.Equal(10.00m, db.SqlDecQ("SELECT CenaJednostkowa FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", wz)));
         }
 
+        // §4 Zamówienia od odbiorcy › Generuj › WZ with gross prices (#95): the WZ line takes the order's gross price less the
+        // discount in gross (12,30 less 1,00 net at 23 %: 11,07), not the net price less the discount (9,00)
+        [Fact]
+        public void WzFromACustomerOrderTakesTheGrossPriceWhenPricesAreGross()
+        {
+            int item = Session.Item("ZO-WZ brutto");
+            Session.Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            int zo = Session.Order(RRM.ZamowienieOdOdbiorcy, item, 2m);
+            var dao = new OrderDAO();
+            dao.UpdateElementPriceGrossAndDiscount(dao.GetOrderElements(zo)[0].ID, 12.30m, 0m, 1.00m);
+            PricesModes mode = Ustawienia.PricesMode;
+            frmMain previous = Program.g_FormaGlowna;
+            try
+            {
+                Ustawienia.PricesMode = PricesModes.Brutto;
+                Ustawienia.ZapiszUstawienie(Ustawienia.PricesMode.ToString(), "PricesMode");
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    // the main window shown without its start (connection, login and licence), the list opened from its menu
+                    main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "frmMain_Load");
+                    main.Show();
+                    Session.Call(main, "mnuReceiverOrders_Click", main, EventArgs.Empty);
+                    var list = main.MdiChildren.OfType<frmOrders>().Single();
+                    var grid = Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(list, "dgDocuments");
+                    Session.Rows(list, "dgDocuments");
+                    grid.SelectRowWithID(zo);
+                    for (int i = 0; i < 200 && !grid.GetSelectedRowsIDsInt().Contains(zo); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    // "Tylko niezrealizowane" with OK; the WZ opens in its editor
+                    Assert.Empty(SettingsAndServiceJobTests.Answering(() => Session.Call(list, "mnuGenerateWZ_Click", list, EventArgs.Empty)));
+                    Assert.Equal(11.07m, db.SqlDecQ("SELECT e.CenaJednostkowa FROM ElementRuchuMagazynowego e JOIN OrderLines l ON l.IDOrderLine = e.IDOrderLine WHERE l.IDOrder = @ID",
+                        new SqlParameter("@ID", zo)));
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = previous;
+                Ustawienia.PricesMode = mode;
+                Ustawienia.ZapiszUstawienie(mode.ToString(), "PricesMode");
+            }
+        }
+
         // §5 Advance invoices, purchase invoices, receipt corrections: their editors open
         [Fact]
         public void AdvancePurchaseAndReceiptCorrectionEditorsOpen()
