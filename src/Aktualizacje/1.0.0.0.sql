@@ -3124,7 +3124,7 @@ RETURN (
 EXEC (N'CREATE FUNCTION [dbo].[StanySzczegolowo] (@DataMax datetime)
 RETURNS TABLE
 AS
-RETURN (
+RETURN (SELECT * FROM (
     SELECT d.[IDElementuRuchuMagazynowego] AS [IDElementuPZ], d.[IDTowaru], m.[IDMagazynu], m.[NrDokumentu], m.[Data] AS [DataDokumentu],
            d.[NumerSerii], d.[DataWaznosci], d.[CenaJednostkowa], d.[IDWarehouseLocation],
            d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z
@@ -3135,7 +3135,7 @@ RETURN (
     JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
     JOIN [dbo].[Towar] t ON t.[IDTowaru] = d.[IDTowaru] AND ISNULL(t.[Usluga], 0) = 0
     WHERE m.[Operator] = 1 AND d.[Ilosc] > 0 AND m.[Data] <= @DataMax AND [dbo].[OBCutOff](m.[IDRuchuMagazynowego], m.[IDMagazynu], m.[Data], @DataMax) = 0
-)');
+) s WHERE s.[ilosc] > 0)');
 
 -- Links an issuing line (WZ, RW, MM source, negative correction/assembly line) to the deliveries it
 -- takes its goods from: the deliveries given in dbo.Parameters under @ParamGUID (IntParam = delivery

@@ -219,6 +219,41 @@ namespace magazyn.Tests
             Assert.False(ArticlesDAO.Instance.Exists(unused));
         }
 
+        /// <summary>
+        /// Towary › Kartoteka towarów › Etykiety, "Etykiety dostaw": labels only of the deliveries with something left; an item
+        /// wholly issued gets the warning and no label window (#90).
+        /// </summary>
+        [Fact]
+        public void DeliveryLabelsTakeOnlyDeliveriesWithStockLeft()
+        {
+            int screw = Item("Śruba"), nut = Item("Nakrętka");
+            Document(RRM.Dostawa, DateTime.Now.AddHours(-2), 0, (screw, 10m, 1m), (nut, 5m, 2m));
+            int left = Delivery(screw, 4m, 1m, DateTime.Now.AddHours(-1));
+            Document(RRM.Sprzedaz, DateTime.Now, 0, (screw, 10m, 3m), (nut, 5m, 4m));
+            var labels = new List<string>();
+            var messages = new List<string>();
+            using (var form = new frmArticles())
+            {
+                Answered(form.Show);
+                var grid = Field<DynamicGridCtrl>(form, "dgcArticles");
+                foreach (int item in new[] { screw, nut })
+                {
+                    grid.SelectRowWithID(item);
+                    for (int i = 0; i < 200 && !grid.GetSelectedRowsIDsInt().Contains(item); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    Timer timer = MasterDataJobTests.Answer(messages, f =>
+                    {
+                        if (f is frmArticleLabelsMode mode && mode.Visible) { Field<RadioButton>(mode, "rbDeliveries").Checked = true; Call(mode, "btnOK_Click", mode, EventArgs.Empty); }
+                        else if (f is frmWydrukEtykiet print && print.Visible) { labels.Add(Field<string>(print, "m_sql")); print.Close(); }
+                    }, DialogResult.OK);
+                    try { Call(form, "btnLabels_Click", form, EventArgs.Empty); }
+                    finally { timer.Stop(); }
+                }
+            }
+            // the screw's label window takes its second delivery alone; the nut's opens none
+            Assert.Equal(new[] { left }, Query(Assert.Single(labels)).Rows.Cast<System.Data.DataRow>().Select(r => (int)r["ID"]));
+            Assert.Equal("Wybrany towar nie posiada żadnych aktualnych dostaw.", Assert.Single(messages));
+        }
+
         /// <summary>Towary › Kartoteka towarów, two items › Połącz: the instruction shows whole in the window (#60).</summary>
         [Fact]
         public void JoinWindowShowsItsWholeInstruction()
