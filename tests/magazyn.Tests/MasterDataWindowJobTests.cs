@@ -133,6 +133,22 @@ namespace magazyn.Tests
             Assert.False(ArticlesDAO.Instance.Exists(none));
         }
 
+        /// <summary>Towary › Rabaty › Dodaj with an item picked in the list: "Nowa cena" and a name typed, Zapisz saves the discount for every contractor (none ticked).</summary>
+        [Fact]
+        public void DiscountMadeForAnItemCoversAllContractors()
+        {
+            int item = Item("Rabat");
+            using (var form = new magazyn.Forms.Discounts.frmDiscountEdit(-1, item, -1))
+            {
+                Answered(form.Show);
+                Field<RadioButton>(form, "rbPrice").Checked = true;
+                Field<NumericUpDown>(form, "numPrice").Value = 99.90m;
+                Field<TextBox>(form, "txtName").Text = Unique("Rabat");
+                Answered(() => Call(form, "btnSave_Click", form, EventArgs.Empty));
+                Assert.Contains(DiscountDAO.Instance.FindDiscounts(item, Contractor(), DateTime.Today), d => d.ID == form.DiscountID);
+            }
+        }
+
         /// <summary>
         /// Ctrl+Alt+T › Tester: the case "Prosty PZ" (an item added in its card, a PZ of it through the document window)
         /// passes and leaves neither its item nor its PZ behind.

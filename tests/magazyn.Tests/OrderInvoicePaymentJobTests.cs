@@ -11,6 +11,7 @@ using magazyn.Forms.Utils;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.FiscalPrinters;
+using magazyn.Logika.Model.Discounts;
 using Xunit;
 
 namespace magazyn.Tests
@@ -197,6 +198,36 @@ namespace magazyn.Tests
                 Assert.Equal(0.99m, db.SqlDecQ("SELECT PriceGross FROM dbo." + table + " WHERE ID" + table.TrimEnd('s') + " = @ID",
                     new SqlParameter("@ID", Session.Field<int>(f, "m_elementID"))));
             }
+        }
+
+        // §4 Zamówienia od odbiorcy › Dodaj with "Obsługa rabatów" and "Automatycznie wybieraj najkorzystniejszy rabat" on: the item
+        // brings the best discount of the order's contractor (40 % of 100), which sets the line's price and is stored with it
+        [Fact]
+        public void OrderLineTakesTheBestDiscountOfItsContractor()
+        {
+            int item = Session.Item("Rabat");
+            db.SqlNonQueryQ("UPDATE Towar SET CenaSprzedazy = 100 WHERE IDTowaru = @ID", new SqlParameter("@ID", item));
+            int order = Session.Order(RRM.ZamowienieOdOdbiorcy, Session.Item("ZO"), 1m);
+            int discount = DiscountDAO.Instance.CreateEmptyDiscount();
+            DiscountDAO.Instance.SaveDiscount(new Discount { ID = discount, Name = Session.Unique("Rabat"), ValueType = DiscountValueTypes.Percent, Value = 40,
+                StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddDays(1), AllAccounts = false, AllItems = true });
+            DiscountDAO.Instance.AddAccountToDiscount(discount, new OrderDAO().GetAccountID(order));
+            Ustawienia.UseDiscounts = Ustawienia.SelectBestDiscount = true;
+            try
+            {
+                using (var f = new frmOrderElementEdit(RRM.ZamowienieOdOdbiorcy, order))
+                {
+                    f.Show();
+                    Session.Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                    Session.Field<ComboBox>(f, "cmbVat").SelectedValue = Session.Vat23;
+                    Session.Field<Controls.LMTextBox>(f, "txtAmount").Text = "10";
+                    Session.Call(f, "btnOK_Click", f, EventArgs.Empty);
+                    var line = Session.Query("SELECT PriceNet, PriceGross, IDDiscount FROM dbo.OrderLines WHERE IDOrderLine = @ID",
+                        new SqlParameter("@ID", Session.Field<int>(f, "m_elementID"))).Rows[0];
+                    Assert.Equal((60m, discount), (Convert.ToDecimal(line[Ustawienia.PricesMode == PricesModes.Netto ? "PriceNet" : "PriceGross"]), line["IDDiscount"] as int? ?? -1));
+                }
+            }
+            finally { Session.Open(); }
         }
 
         // §5 The invoice line window: a service's name typed in Towar, then Return, takes the listed item with its price (not OK)

@@ -28,6 +28,8 @@ namespace magazyn.Forms.Documents.Invoices
             this.txtPriceNet = new magazyn.Controls.LMTextBox();
             this.lblPriceGross = new System.Windows.Forms.Label();
             this.txtPriceGross = new magazyn.Controls.LMTextBox();
+            this.lblDiscount = new System.Windows.Forms.Label();
+            this.cmbDiscount = new System.Windows.Forms.ComboBox();
             this.lblBuyPrice = new System.Windows.Forms.Label();
             this.txtBuyPrice = new magazyn.Controls.LMTextBox();
             this.lblComment = new System.Windows.Forms.Label();
@@ -89,6 +91,7 @@ namespace magazyn.Forms.Documents.Invoices
             this.txtAmount.TabIndex = 2;
             this.txtAmount.Tag = "Quantity";
             this.txtAmount.ValueType = magazyn.Controls.ValueTypes.Decimal;
+            this.txtAmount.TextChanged += new System.EventHandler(this.txtAmount_TextChanged);
             // 
             // lblVat
             // 
@@ -145,6 +148,24 @@ namespace magazyn.Forms.Documents.Invoices
             this.txtPriceGross.Tag = "PriceGross";
             this.txtPriceGross.ValueType = magazyn.Controls.ValueTypes.Decimal;
             this.txtPriceGross.TextChanged += new System.EventHandler(this.txtPriceGross_TextChanged);
+            // 
+            // lblDiscount
+            // 
+            this.lblDiscount.Location = new System.Drawing.Point(254, 147);
+            this.lblDiscount.Name = "lblDiscount";
+            this.lblDiscount.Size = new System.Drawing.Size(40, 13);
+            this.lblDiscount.Text = "Rabat";
+            this.lblDiscount.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // cmbDiscount
+            // 
+            this.cmbDiscount.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbDiscount.DropDownWidth = 300;
+            this.cmbDiscount.Location = new System.Drawing.Point(300, 144);
+            this.cmbDiscount.Name = "cmbDiscount";
+            this.cmbDiscount.Size = new System.Drawing.Size(128, 21);
+            this.cmbDiscount.TabIndex = 6;
+            this.cmbDiscount.SelectionChangeCommitted += new System.EventHandler(this.cmbDiscount_SelectionChangeCommitted);
             // 
             // lblBuyPrice
             // 
@@ -222,6 +243,8 @@ namespace magazyn.Forms.Documents.Invoices
             this.Controls.Add(this.txtPriceNet);
             this.Controls.Add(this.lblPriceGross);
             this.Controls.Add(this.txtPriceGross);
+            this.Controls.Add(this.lblDiscount);
+            this.Controls.Add(this.cmbDiscount);
             this.Controls.Add(this.lblBuyPrice);
             this.Controls.Add(this.txtBuyPrice);
             this.Controls.Add(this.lblComment);
@@ -253,6 +276,8 @@ namespace magazyn.Forms.Documents.Invoices
         protected magazyn.Controls.LMTextBox txtPriceNet;
         private System.Windows.Forms.Label lblPriceGross;
         protected magazyn.Controls.LMTextBox txtPriceGross;
+        private System.Windows.Forms.Label lblDiscount;
+        private System.Windows.Forms.ComboBox cmbDiscount;
         protected System.Windows.Forms.Label lblBuyPrice;
         protected magazyn.Controls.LMTextBox txtBuyPrice;
         private System.Windows.Forms.Label lblComment;

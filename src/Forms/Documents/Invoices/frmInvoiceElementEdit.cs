@@ -28,6 +28,8 @@ namespace magazyn.Forms.Documents.Invoices
         private bool m_recalculating;
         /// <summary>The last recomputation started from the net price (typed last), else from the gross one.</summary>
         private bool m_fromNet = Ustawienia.PricesMode == PricesModes.Netto;
+        /// <summary>The item's price in the box of the prices mode, before a discount.</summary>
+        private decimal m_itemPrice;
 
         public frmInvoiceElementEdit(RRM type, int docID, DateTime date)
             : this(type, docID, date, -1)
@@ -57,6 +59,13 @@ namespace magazyn.Forms.Documents.Invoices
         protected decimal PriceGross
         {
             get { return txtPriceGross.DecValue; }
+        }
+
+        /// <summary>The price in the box of the prices mode (net or gross).</summary>
+        private decimal ModePrice
+        {
+            get { return Ustawienia.PricesMode == PricesModes.Netto ? PriceNet : PriceGross; }
+            set { if (Ustawienia.PricesMode == PricesModes.Netto) txtPriceNet.Value = value; else txtPriceGross.Value = value; }
         }
 
         /// <summary>The invoice is kept in a currency other than the default one.</summary>
@@ -150,6 +159,7 @@ namespace magazyn.Forms.Documents.Invoices
                 Text = (m_isNew ? T.R("Nowa pozycja") : T.R("Edycja pozycji")) + ": " + m_dao.GetNumber(m_documentID);
                 db.BindCombo(cmbVat, "VatRates.Select.sql", "IDVatRate", "Name");
                 lblPriceList.Visible = cmbPriceList.Visible = false;
+                lblDiscount.Visible = cmbDiscount.Visible = m_isNew && Ustawienia.UseDiscounts && m_docType.IsSalesRecord();
                 ReloadArticles();
                 if (!m_isNew)
                 {
@@ -183,11 +193,41 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 if (IsForeignCurrencyInvoice)
                     price = CurrencyHelper.Recalculate(price, Ustawienia.DefaultCurrency.ID, m_currencyID, m_currencyRate);
-                if (Ustawienia.PricesMode == PricesModes.Netto)
-                    txtPriceNet.Value = price;
-                else
-                    txtPriceGross.Value = price;
+                ModePrice = price;
             }
+            m_itemPrice = ModePrice;
+            BindDiscounts(false);
+        }
+
+        private void txtAmount_TextChanged(object sender, EventArgs e)
+        {
+            BindDiscounts(true);
+        }
+
+        /// <summary>
+        /// With "Obsługa rabatów" on, a new line of a sales invoice offers the discounts of its item for the
+        /// invoice's contractor, date and quantity on the item's price (the best one picked when
+        /// "Automatycznie wybieraj najkorzystniejszy rabat" is on); a new quantity recomputes them and keeps
+        /// the one picked. The picked discount's price goes into the box of the prices mode.
+        /// </summary>
+        private void BindDiscounts(bool refresh)
+        {
+            if (!cmbDiscount.Visible || lormenexArticles.SelectedID == int.MinValue)
+                return;
+            int accountID = m_dao.GetAccountID(m_documentID);
+            if (refresh)
+                DiscountsHelper.RefreshCombo(cmbDiscount, lormenexArticles.SelectedID, accountID, m_documentDate, txtAmount.DecValue, m_itemPrice);
+            else
+                DiscountsHelper.BindCombo(cmbDiscount, lormenexArticles.SelectedID, accountID, m_documentDate, txtAmount.DecValue, m_itemPrice);
+            if (cmbDiscount.SelectedItem is DiscountItem item && item.Discount != null)
+                ModePrice = item.Value;
+        }
+
+        /// <summary>A discount picked gives its price, "brak" the item's price; "inny" leaves the price to be typed.</summary>
+        private void cmbDiscount_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            if (cmbDiscount.SelectedItem is DiscountItem item && item != DiscountItem.Other)
+                ModePrice = item.Discount == null ? m_itemPrice : item.Value;
         }
 
         private void txtPriceNet_TextChanged(object sender, EventArgs e)
@@ -250,6 +290,8 @@ namespace magazyn.Forms.Documents.Invoices
                         element.PriceGross = CurrencyHelper.Recalculate(PriceGross, m_currencyID, Ustawienia.DefaultCurrency.ID, m_currencyRate);
                     }
                     element.Discount = 0;
+                    if (cmbDiscount.SelectedItem is DiscountItem discount && discount.Discount != null)
+                        element.DiscountID = discount.Discount.ID;
                     element.Comment = txtComment.Text;
                     m_elementID = m_dao.SaveElement(element);
                 }

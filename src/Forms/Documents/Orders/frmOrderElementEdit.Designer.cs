@@ -26,6 +26,8 @@ namespace magazyn.Forms.Documents.Orders
             this.txtPriceNet = new magazyn.Controls.LMTextBox();
             this.lblPriceGross = new System.Windows.Forms.Label();
             this.txtPriceGross = new magazyn.Controls.LMTextBox();
+            this.lblDiscount = new System.Windows.Forms.Label();
+            this.cmbDiscount = new System.Windows.Forms.ComboBox();
             this.lblComment = new System.Windows.Forms.Label();
             this.txtComment = new System.Windows.Forms.TextBox();
             this.btnOK = new System.Windows.Forms.Button();
@@ -69,6 +71,7 @@ namespace magazyn.Forms.Documents.Orders
             this.txtAmount.TabIndex = 2;
             this.txtAmount.Tag = "Quantity";
             this.txtAmount.ValueType = magazyn.Controls.ValueTypes.Decimal;
+            this.txtAmount.TextChanged += new System.EventHandler(this.txtAmount_TextChanged);
             // 
             // lblVat
             // 
@@ -126,6 +129,24 @@ namespace magazyn.Forms.Documents.Orders
             this.txtPriceGross.ValueType = magazyn.Controls.ValueTypes.Decimal;
             this.txtPriceGross.TextChanged += new System.EventHandler(this.txtPriceGross_TextChanged);
             // 
+            // lblDiscount
+            // 
+            this.lblDiscount.Location = new System.Drawing.Point(254, 121);
+            this.lblDiscount.Name = "lblDiscount";
+            this.lblDiscount.Size = new System.Drawing.Size(40, 13);
+            this.lblDiscount.Text = "Rabat";
+            this.lblDiscount.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // cmbDiscount
+            // 
+            this.cmbDiscount.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbDiscount.DropDownWidth = 300;
+            this.cmbDiscount.Location = new System.Drawing.Point(300, 118);
+            this.cmbDiscount.Name = "cmbDiscount";
+            this.cmbDiscount.Size = new System.Drawing.Size(128, 21);
+            this.cmbDiscount.TabIndex = 6;
+            this.cmbDiscount.SelectionChangeCommitted += new System.EventHandler(this.cmbDiscount_SelectionChangeCommitted);
+            // 
             // lblComment
             // 
             this.lblComment.Location = new System.Drawing.Point(12, 147);
@@ -182,6 +203,8 @@ namespace magazyn.Forms.Documents.Orders
             this.Controls.Add(this.txtPriceNet);
             this.Controls.Add(this.lblPriceGross);
             this.Controls.Add(this.txtPriceGross);
+            this.Controls.Add(this.lblDiscount);
+            this.Controls.Add(this.cmbDiscount);
             this.Controls.Add(this.lblComment);
             this.Controls.Add(this.txtComment);
             this.Controls.Add(this.btnOK);
@@ -209,6 +232,8 @@ namespace magazyn.Forms.Documents.Orders
         private magazyn.Controls.LMTextBox txtPriceNet;
         private System.Windows.Forms.Label lblPriceGross;
         private magazyn.Controls.LMTextBox txtPriceGross;
+        private System.Windows.Forms.Label lblDiscount;
+        private System.Windows.Forms.ComboBox cmbDiscount;
         private System.Windows.Forms.Label lblComment;
         private System.Windows.Forms.TextBox txtComment;
         private System.Windows.Forms.Button btnOK;

@@ -28,6 +28,8 @@ namespace magazyn.Forms.Documents.Orders
         private bool m_recalculating;
         /// <summary>The last recomputation started from the net price (typed last), else from the gross one.</summary>
         private bool m_fromNet = Ustawienia.PricesMode == PricesModes.Netto;
+        /// <summary>The item's price in the box of the prices mode, before a discount.</summary>
+        private decimal m_itemPrice;
 
         public frmOrderElementEdit(RRM type, int docID)
             : this(type, docID, -1)
@@ -56,6 +58,13 @@ namespace magazyn.Forms.Documents.Orders
         private decimal PriceGross
         {
             get { return txtPriceGross.DecValue; }
+        }
+
+        /// <summary>The price in the box of the prices mode (net or gross).</summary>
+        private decimal ModePrice
+        {
+            get { return Ustawienia.PricesMode == PricesModes.Netto ? PriceNet : PriceGross; }
+            set { if (Ustawienia.PricesMode == PricesModes.Netto) txtPriceNet.Value = value; else txtPriceGross.Value = value; }
         }
 
         /// <summary>Supplier orders suggest the purchase price, customer orders and offers the sell price.</summary>
@@ -118,6 +127,7 @@ namespace magazyn.Forms.Documents.Orders
                 T.Translate(this);
                 Text = (m_isNew ? T.R("Nowa pozycja") : T.R("Edycja pozycji")) + ": " + m_dao.GetNumber(m_documentID);
                 db.BindCombo(cmbVat, "VatRates.Select.sql", "IDVatRate", "Name");
+                lblDiscount.Visible = cmbDiscount.Visible = m_isNew && Ustawienia.UseDiscounts && SuggestedPriceType == PriceTypes.SellPrice;
                 ReloadArticles();
                 if (!m_isNew)
                 {
@@ -155,11 +165,41 @@ namespace magazyn.Forms.Documents.Orders
             {
                 if (m_foreignCurrency)
                     price = CurrencyHelper.Recalculate(price, Ustawienia.DefaultCurrency.ID, m_currencyID, m_currencyRate);
-                if (Ustawienia.PricesMode == PricesModes.Netto)
-                    txtPriceNet.Value = price;
-                else
-                    txtPriceGross.Value = price;
+                ModePrice = price;
             }
+            m_itemPrice = ModePrice;
+            BindDiscounts(false);
+        }
+
+        private void txtAmount_TextChanged(object sender, EventArgs e)
+        {
+            BindDiscounts(true);
+        }
+
+        /// <summary>
+        /// With "Obsługa rabatów" on, a new line of a sales order offers the discounts of its item for the
+        /// order's contractor, date and quantity on the item's price (the best one picked when
+        /// "Automatycznie wybieraj najkorzystniejszy rabat" is on); a new quantity recomputes them and keeps
+        /// the one picked. The picked discount's price goes into the box of the prices mode.
+        /// </summary>
+        private void BindDiscounts(bool refresh)
+        {
+            if (!cmbDiscount.Visible || lormenexArticles.SelectedID == int.MinValue)
+                return;
+            int accountID = m_dao.GetAccountID(m_documentID);
+            if (refresh)
+                DiscountsHelper.RefreshCombo(cmbDiscount, lormenexArticles.SelectedID, accountID, m_documentDate, txtAmount.DecValue, m_itemPrice);
+            else
+                DiscountsHelper.BindCombo(cmbDiscount, lormenexArticles.SelectedID, accountID, m_documentDate, txtAmount.DecValue, m_itemPrice);
+            if (cmbDiscount.SelectedItem is DiscountItem item && item.Discount != null)
+                ModePrice = item.Value;
+        }
+
+        /// <summary>A discount picked gives its price, "brak" the item's price; "inny" leaves the price to be typed.</summary>
+        private void cmbDiscount_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            if (cmbDiscount.SelectedItem is DiscountItem item && item != DiscountItem.Other)
+                ModePrice = item.Discount == null ? m_itemPrice : item.Value;
         }
 
         private void txtPriceNet_TextChanged(object sender, EventArgs e)
@@ -218,6 +258,8 @@ namespace magazyn.Forms.Documents.Orders
                     element.VatRateID = (int)cmbVat.SelectedValue;
                     element.PriceNet = PriceNet;
                     element.PriceGross = PriceGross;
+                    if (cmbDiscount.SelectedItem is DiscountItem discount && discount.Discount != null)
+                        element.DiscountID = discount.Discount.ID;
                     if (m_foreignCurrency)
                     {
                         element.ForeignCurrencyPriceNet = PriceNet;
