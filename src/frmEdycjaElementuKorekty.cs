@@ -776,8 +776,8 @@ namespace magazyn
 				}
 				else // (existingSupplyAmount >= amount)
 				{
-					// Existing serials are taken from deliveries, so verification below uses
-					// AbsentLasted instead of Present.
+					// Existing serials are taken from deliveries, so verification below checks
+					// them as Present (on stock), not as NotPresent like new ones.
 					checkSerials = false;
 
 					List<Delivery> deliveries = DeliveryUtils.FromGrid(dgvSupplies);
@@ -821,7 +821,7 @@ namespace magazyn
 			// sprawdzane.
 			if (newSerials != null)
 				m_serialsDAO.VerifySerialNumbersPresence(m_elementID, m_element.ArticleID, newSerials,
-					checkSerials ? SerialNumberStockRelation.Present : SerialNumberStockRelation.NotPresent,
+					checkSerials ? SerialNumberStockRelation.NotPresent : SerialNumberStockRelation.Present,
 					Magazyny.AktualnyMagazyn.Id, m_documentDate);
 			if (oldSerials != null)
 				m_serialsDAO.VerifySerialNumbersPresence(m_elementID, m_element.ArticleID, oldSerials,

@@ -281,6 +281,46 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
+        // Korekta with serial numbers on (#92): 2 received with their numbers, the line raised to 4 asks for two new
+        // numbers, which are checked as not on stock, and saves them
+        [Fact]
+        public void CorrectionLineRaisingAnItemWithSerialNumbersSavesItsNewNumbers()
+        {
+            Ustawienia.NumerySeryjne = true;
+            int item = Item("KOR-SN");
+            ArticlesDAO.Instance.UpdateUseSerialNumbers(item, true);
+            string sn = Unique("SN");
+            var pzDao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            int pz = pzDao.CreateDocument(RRM.Dostawa, DateTime.Now.AddHours(-1), Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            pzDao.SaveElement(pz, 0, item, 2m, 5m, "", null, -1, new List<string> { sn + "1", sn + "2" });
+            Action<Form> line = f =>
+            {
+                Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                Control<TextBox>(f, "txtNewAmount").Text = "4";
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+            Action<Form> serials = f =>
+            {
+                foreach (string number in new[] { sn + "3", sn + "4" })
+                {
+                    Control<TextBox>(f, "txtSerialNumber").Text = number;
+                    Control<Button>(f, "btnAddSerialNumber").PerformClick();
+                }
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+            List<string> messages;
+            using (var editor = new frmDocumentEdit(RRM.Korekta))
+            {
+                editor.Show();
+                messages = Answering(() => Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null), line, serials);
+                Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
+            }
+
+            Assert.Empty(messages);
+            Assert.Equal(4m, Stock(item));
+            Assert.Equal(new[] { sn + "1", sn + "2", sn + "3", sn + "4" }, SerialNumbersDAO.Instance.GetSerialNumbersForArticle(item).OrderBy(n => n));
+        }
+
         // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned
         [Fact]
         public void NumberOfAnotherDocumentIsQuestioned()
