@@ -1,11 +1,16 @@
+-- An MM (or ZL, ZNR) is a source document and its receiving ones, linked in PrzesunieciaMM: either half deletes them all.
+DECLARE @Docs TABLE ([ID] int);
+DECLARE @Src int;
+SET @Src = ISNULL((SELECT TOP 1 [IDRuchuMagazynowegoZ] FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoDo] = @IDRuchuMagazynowego), @IDRuchuMagazynowego);
+INSERT INTO @Docs ([ID]) SELECT @Src UNION SELECT [IDRuchuMagazynowegoDo] FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoZ] = @Src;
 DELETE FROM [dbo].[ZaleznosciPZWZ]
-WHERE [IDElementuWZ] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego)
-   OR [IDElementuPZ] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego);
+WHERE [IDElementuWZ] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs))
+   OR [IDElementuPZ] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs));
 DELETE FROM [dbo].[SerialNumbers]
-WHERE [IDElementuRuchuMagazynowego] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego);
-DELETE FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego;
+WHERE [IDElementuRuchuMagazynowego] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs));
+DELETE FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs);
 DELETE FROM [dbo].[DocumentRelations]
-WHERE ([ID1] = @IDRuchuMagazynowego AND [IDType1] IN (SELECT [IDRodzajuRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego))
-   OR ([ID2] = @IDRuchuMagazynowego AND [IDType2] IN (SELECT [IDRodzajuRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego));
-DELETE FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoZ] = @IDRuchuMagazynowego OR [IDRuchuMagazynowegoDo] = @IDRuchuMagazynowego;
-DELETE FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @IDRuchuMagazynowego
+WHERE ([ID1] IN (SELECT [ID] FROM @Docs) AND [IDType1] IN (SELECT [IDRodzajuRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs)))
+   OR ([ID2] IN (SELECT [ID] FROM @Docs) AND [IDType2] IN (SELECT [IDRodzajuRuchuMagazynowego] FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs)));
+DELETE FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoZ] IN (SELECT [ID] FROM @Docs) OR [IDRuchuMagazynowegoDo] IN (SELECT [ID] FROM @Docs);
+DELETE FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs)

@@ -380,21 +380,45 @@ namespace magazyn.Tests
         [Fact]
         public void TransferEditorMovesTheLineToTheOtherWarehouse()
         {
-            int item = Item("MM-E");
-            Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
-            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
-            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("MM-E " + symbol, symbol);
-            int documents = Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count;
-
-            var mm = Edit(new frmDocumentEdit(RRM.PrzesuniecieMM), null,
-                Line(item, 3m, null, f => Control<HintTextBox>(f, "lormenexDstWarehouse").SelectedID = warehouse));
+            var mm = Transfer("MM-E");
 
             var dao = (ArticleShiftDAO)DocumentDAOFactory.CreateDAO(RRM.PrzesuniecieMM);
             int destination = dao.GetDestinationShiftDocument(mm.doc);
-            Assert.Equal(7m, Stock(item));
-            Assert.Equal(warehouse, dao.GetDocumentWarehouseID(destination));
+            Assert.Equal(7m, Stock(mm.item));
+            Assert.Equal(mm.warehouse, dao.GetDocumentWarehouseID(destination));
             Assert.Equal(3m, Stock((int)Destination(RRM.PrzesuniecieMM, mm.doc, "IDTowaru")));
-            Assert.Equal(documents + 2, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
+            Assert.Equal(mm.documents + 2, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
+        }
+
+        /// <summary>3 of 10 delivered moved to a new warehouse by an MM made in its editor; the number of documents before it.</summary>
+        static (int item, int warehouse, int documents, int doc) Transfer(string prefix)
+        {
+            int item = Item(prefix);
+            Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse(prefix + " " + symbol, symbol);
+            int documents = Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count;
+            var mm = Edit(new frmDocumentEdit(RRM.PrzesuniecieMM), null,
+                Line(item, 3m, null, f => Control<HintTextBox>(f, "lormenexDstWarehouse").SelectedID = warehouse));
+            return (item, warehouse, documents, mm.doc);
+        }
+
+        // Dokumenty › Przesunięcia MM › Usuń (issue 91): the MM goes with its receiving half, both warehouses' stock as before it
+        [Fact]
+        public void TransferDeletedFromItsListTakesItsReceivingHalf()
+        {
+            var mm = Transfer("MM-U");
+            int moved = (int)Destination(RRM.PrzesuniecieMM, mm.doc, "IDTowaru");
+
+            using (var list = new frmDocuments(RRM.PrzesuniecieMM))
+            {
+                list.Show();
+                Answering(() => Call(list, "gridToolbar_BtnDeleteRowClicked", list, new GridToolbar.UI.GridToolbarEventArgs(mm.doc, new List<object> { mm.doc })));
+                Rows(list, "dgDocuments");
+            }
+            Assert.Equal(10m, Stock(mm.item));
+            Assert.Equal(0m, Stock(moved));
+            Assert.Equal(mm.documents, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
         }
 
         // user-defined type (Ustawienia › typy dokumentów › Dodaj): saved, and its name refused a second time
