@@ -4257,7 +4257,7 @@ END');
 -- Invoices, orders and rental: document creation and generation procedures (issues 18, 19)
 -- New empty document of any type (user-defined types by their base type), in the table its DAO reads:
 -- invoices, payment documents, orders, reservations, weight tickets, user documents, or warehouse
--- documents (with the rental row of rentals/returns and the assembly row of assemblies). A payment
+-- documents (with the rental row of rentals/returns, a rental due back a day after its date, and the assembly row of assemblies). A payment
 -- document for @SrcInvoiceID takes the invoice's account, currency and amount still unpaid, and pays it (PaymentRelations).
 EXEC (N'CREATE PROCEDURE [dbo].[CreateDocument] @Date datetime, @Remarks nvarchar(max), @DocTypeID int, @WarehouseID int, @Number nvarchar(255),
     @AccountID int, @UserID int, @Algorithm int, @SrcInvoiceID int, @ID int OUTPUT
@@ -4325,7 +4325,7 @@ BEGIN
         SET @ID = CAST(SCOPE_IDENTITY() AS int);
         IF @Base IN (25, 26)
             INSERT INTO [dbo].[RentalDocuments] ([IDDocument], [IDRuchuMagazynowego], [IDRodzajuRuchuMagazynowego], [DateFrom], [DateTo], [IssuedDate])
-            VALUES (@ID, @ID, @DocTypeID, @Date, @Date, @Date);
+            VALUES (@ID, @ID, @DocTypeID, @Date, CASE WHEN @Base = 25 THEN DATEADD(day, 1, @Date) ELSE @Date END, @Date);
         IF @Base = 13
         BEGIN
             INSERT INTO [dbo].[Assembly] ([DocumentID], [DocumentNumber], [DocumentType], [Flags]) VALUES (@ID, @Number, CAST(@DocTypeID AS nvarchar(20)), 0);

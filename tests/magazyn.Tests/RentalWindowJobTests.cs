@@ -57,10 +57,33 @@ namespace magazyn.Tests
             {
                 Assert.Empty(Messages(() => Call(form, "frmRentalDocEdit_Load", form, EventArgs.Empty)));
                 int id = DocID(form);
-                Assert.Equal(Field<DateTimePicker>(form, "dtpDateFrom").Value, Field<DateTimePicker>(form, "dtpDateTo").Value);
+                Assert.Equal(Field<DateTimePicker>(form, "dtpDateFrom").Value.AddDays(1), Field<DateTimePicker>(form, "dtpDateTo").Value);
                 Call(form, "btnCancel_Click", form, EventArgs.Empty);
                 Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM dbo.RuchMagazynowy WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", id)));
             }
+        }
+
+        // Wypożyczenia › Dodaj, a line added and "Zapisz i zamknij" with the dates the rental opened with
+        [Fact]
+        public void NewRentalWithALineSavesWithTheDatesItOpensWith()
+        {
+            int item = Session.Item("WypZapis");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, (item, 5, 4m));
+            List<string> messages;
+            using (var form = new frmRentalDocEdit(RRM.Wypozyczenie))
+            {
+                Messages(() => form.Show());
+                messages = WarehouseDocumentEditorJobTests.Answering(() => Call(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
+                {
+                    Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                    Field<Controls.LMTextBox>(f, "txtAmount").Text = "2";
+                    Call(f, "btnOK_Click", f, EventArgs.Empty);
+                });
+                messages.AddRange(WarehouseDocumentEditorJobTests.Answering(() => Call(form, "btnSave_Click", form, EventArgs.Empty)));
+                Assert.Empty(messages);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(3m, Session.Stock(item));
         }
 
         // Wypożyczenia › Dodaj: the lines fill the editor under their toolbar (the designer's last row is Absolute 20, kept by Mono)
