@@ -349,6 +349,32 @@ namespace magazyn.Tests
             DisposeTabs(picker);
         }
 
+        // Przyjęcia › Dodaj from a list outside the main window opens the editor modally (as for the GUI tester): "Anuluj i
+        // zamknij" pressed on a PZ with a line deletes it, "Zapisz i zamknij" saves it, each closing the editor without
+        // asking "Czy chcesz zapisać dokument …?" (#96)
+        [Fact]
+        public void ModalEditorsButtonsCloseItWithoutAskingToSave()
+        {
+            int item = Item("MOD-E");
+            int documents = Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count;
+            foreach (string button in new[] { "btnCancel", "btnSave" })
+            {
+                Form editor = null;
+                Action<Form> press = f =>
+                {
+                    editor = f;
+                    Handle(f, "gridToolbar_BtnAddRowClicked", f, null);
+                    Control<Button>(f, button).PerformClick();
+                };
+                using (var list = new frmDocuments(RRM.Dostawa))
+                    Assert.DoesNotContain(Answering(() => Handle(list, "gridToolbar_BtnAddRowClicked", list, null), press, Line(item, 2m, 3m)),
+                        m => m.StartsWith("Czy chcesz zapisać dokument"));
+                Assert.False(editor.Visible);
+            }
+            Assert.Equal(documents + 1, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
+            Assert.Equal(2m, Stock(item));
+        }
+
         /// <summary>The document picker's answer: the given document's row selected when its list is loaded, then Wybierz.</summary>
         static Action<Form> PickDocument(RRM type, int doc, Action<frmSearch> seen)
         {

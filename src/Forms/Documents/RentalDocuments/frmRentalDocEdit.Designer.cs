@@ -725,7 +725,6 @@ namespace magazyn.Forms.Documents.RentalDocuments
             // 
             // btnCancel
             // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Image = magazyn.Properties.Resources.Usun;
             this.btnCancel.Location = new System.Drawing.Point(661, 3);
             this.btnCancel.Name = "btnCancel";
@@ -749,7 +748,6 @@ namespace magazyn.Forms.Documents.RentalDocuments
             // 
             // btnSave
             // 
-            this.btnSave.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnSave.Image = magazyn.Properties.Resources.save;
             this.btnSave.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnSave.Location = new System.Drawing.Point(543, 2);

@@ -159,7 +159,6 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             // 
             // btnCancel
             // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Image = global::magazyn.Properties.Resources.Usun;
             this.btnCancel.Location = new System.Drawing.Point(660, 0);
             this.btnCancel.Name = "btnCancel";
@@ -184,7 +183,6 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             // 
             // btnSave
             // 
-            this.btnSave.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnSave.Image = global::magazyn.Properties.Resources.save;
             this.btnSave.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnSave.Location = new System.Drawing.Point(539, 0);
