@@ -12,6 +12,7 @@ using magazyn.Forms.Import;
 using magazyn.Forms.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Logika.DAO;
+using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DataImport;
 using magazyn.Logika.Model.Documents;
 using Xunit;
@@ -109,13 +110,15 @@ namespace magazyn.Tests
 
         /// <summary>
         /// Towary › Kartoteka towarów › Dodaj: a new item with "Stan początkowy" 5 is 5 on stock and a delivered item keeps its
-        /// stock; one saved with none has no opening balance line, and Usuń deletes it.
+        /// stock; one saved with none has no opening balance line. Usuń deletes both new items, the first with its opening
+        /// balance line (#96), and still refuses the delivered item, naming its PZ.
         /// </summary>
         [Fact]
-        public void NewItemsOpeningStockIsOnStockAndAnItemWithoutOneIsDeleted()
+        public void NewItemsOpeningStockIsOnStockAndUsunDeletesItWithItsOpeningBalanceLine()
         {
             int delivered = Item("Dostarczony");
-            Delivery(delivered, 2m, 3m, DateTime.Now.AddDays(-1));
+            string pz = Unique("PZ");
+            DocumentDAOFactory.CreateDAO(RRM.Dostawa).SetDocumentNumber(Document(RRM.Dostawa, DateTime.Now.AddDays(-1), 0, (delivered, 2m, 3m)), pz);
             string withStock = Unique("Mąka"), without = Unique("Sól");
             foreach (var (name, stock) in new[] { (withStock, "5"), (without, "0") })
                 using (var form = new frmEdycjaTowaru())
@@ -127,10 +130,14 @@ namespace magazyn.Tests
                 }
             Func<string, int> id = name => db.SqlIntQ("SELECT IDTowaru FROM dbo.Towar WHERE Nazwa = @Name", new SqlParameter("@Name", name));
             Assert.Equal(new[] { 5m, 2m }, new[] { Stock(id(withStock)), Stock(delivered) });
-            int none = id(without);
+            int none = id(without), stocked = id(withStock);
             using (var list = new frmArticles())
-                Assert.Empty(Answered(() => list.DeleteRow(none)));
-            Assert.False(ArticlesDAO.Instance.Exists(none));
+            {
+                Assert.Empty(Answered(() => { list.DeleteRow(none); list.DeleteRow(stocked); }));
+                Assert.Contains(pz, Answered(() => list.DeleteRow(delivered)).Single());
+            }
+            Assert.False(ArticlesDAO.Instance.Exists(none) || ArticlesDAO.Instance.Exists(stocked));
+            Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM dbo.ElementRuchuMagazynowego WHERE IDTowaru = @ID", new SqlParameter("@ID", stocked)));
         }
 
         /// <summary>
