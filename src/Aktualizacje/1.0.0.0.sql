@@ -5914,4 +5914,18 @@ END
 CLOSE curLogTriggers;
 DEALLOCATE curLogTriggers;
 
+-- A warehouse document's value (RuchMagazynowy.WartoscDokumentu, as RuchMagazynowy.Document.sql computes it) follows every
+-- write of its lines; a document whose value stays is not updated (nor logged).
+EXEC (N'CREATE TRIGGER [dbo].[ElementRuchuMagazynowego_WartoscDokumentu] ON [dbo].[ElementRuchuMagazynowego] AFTER INSERT, UPDATE, DELETE AS
+BEGIN
+    SET NOCOUNT ON;
+    UPDATE m SET [WartoscDokumentu] = v.[Wartosc]
+    FROM [dbo].[RuchMagazynowy] m
+    JOIN (SELECT d.[IDRuchuMagazynowego], CAST(ISNULL(SUM(e.[Ilosc] * e.[CenaJednostkowa]), 0) AS decimal(18,4)) AS [Wartosc]
+          FROM (SELECT [IDRuchuMagazynowego] FROM inserted UNION SELECT [IDRuchuMagazynowego] FROM deleted) d
+          LEFT JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
+          GROUP BY d.[IDRuchuMagazynowego]) v ON v.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]
+    WHERE m.[WartoscDokumentu] IS NULL OR m.[WartoscDokumentu] <> v.[Wartosc];
+END');
+
 INSERT INTO WersjaBazy (Data, Numer) VALUES ('2011-01-01', '1.0.0.0')

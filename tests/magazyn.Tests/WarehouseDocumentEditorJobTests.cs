@@ -375,6 +375,15 @@ namespace magazyn.Tests
             Assert.Equal(2m, Stock(item));
         }
 
+        // a PZ of two lines saved in its editor holds their value, as its printout's query computes it (#96)
+        [Fact]
+        public void SavedDocumentHoldsTheValueOfItsLines()
+        {
+            int a = Item("WAR-E"), b = Item("WAR-E");
+            var pz = Edit(new frmDocumentEdit(RRM.Dostawa), null, Line(a, 2m, 3m), Line(b, 1m, 4.5m));
+            Assert.Equal(10.5m, db.SqlDecQ("SELECT WartoscDokumentu FROM dbo.RuchMagazynowy WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", pz.doc)));
+        }
+
         /// <summary>The document picker's answer: the given document's row selected when its list is loaded, then Wybierz.</summary>
         static Action<Form> PickDocument(RRM type, int doc, Action<frmSearch> seen)
         {
