@@ -693,7 +693,7 @@ CREATE TABLE [dbo].[ElementRuchuMagazynowego] (
     [IDWarehouseLocation] int NULL,
     [Ilosc] decimal(18,4) NULL,
     [Uwagi] nvarchar(max) NULL,
-    [CenaJednostkowa] decimal(18,4) NULL,
+    [CenaJednostkowa] decimal(18,7) NULL,
     [Wydano] decimal(18,4) NULL,
     [NumerSerii] nvarchar(255) NULL,
     [DataWaznosci] datetime NULL,
@@ -3061,10 +3061,10 @@ END');
 -- the price of the deliveries they were taken from (ZaleznosciPZWZ); a part not linked to any delivery
 -- keeps the line's own price.
 EXEC (N'CREATE FUNCTION [dbo].[ElementStockValue] (@ElementID int, @Sign int)
-RETURNS decimal(18,4)
+RETURNS decimal(18,7)
 AS
 BEGIN
-    DECLARE @Qty decimal(18,4), @Price decimal(18,4), @LQty decimal(18,4), @LVal decimal(18,4);
+    DECLARE @Qty decimal(18,4), @Price decimal(18,7), @LQty decimal(18,4), @LVal decimal(18,7);
     SELECT @Qty = ISNULL([Ilosc], 0) * @Sign, @Price = ISNULL([CenaJednostkowa], 0)
     FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDElementuRuchuMagazynowego] = @ElementID;
     IF @Qty >= 0
@@ -3352,6 +3352,39 @@ BEGIN
     RETURN ISNULL(@p, 0);
 END');
 
+-- Value of @Qty units of an item taken from its deliveries on stock in a warehouse on a date in the order of the
+-- valuation method (setting MetodaLiczeniaWartosci) as DeliveryUtils.RowsComparer orders them: FIFO oldest first,
+-- LIFO newest first, EXPIRE earliest expiry first and none last, LOCPRIO by its location's priority, none last (ties
+-- oldest first); the units over the stock at @Surplus each (NULL: at the average price of the stock).
+EXEC (N'CREATE FUNCTION [dbo].[ItemStockValueForQty] (@ItemID int, @WarID int, @Date datetime, @Qty decimal(18,4), @Surplus decimal(18,7))
+RETURNS decimal(18,7)
+AS
+BEGIN
+    DECLARE @Mode nvarchar(50), @Left decimal(18,4), @Val decimal(18,7), @SQty decimal(18,4), @SVal decimal(18,7), @DQty decimal(18,4), @DPrice decimal(18,7),
+        @Take decimal(18,4);
+    SELECT TOP 1 @Mode = [Wartosc] FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''MetodaLiczeniaWartosci'' ORDER BY [IDUstawienia];
+    SELECT @Left = ISNULL(@Qty, 0), @Val = 0, @SQty = 0, @SVal = 0;
+    DECLARE cDlv CURSOR LOCAL FAST_FORWARD FOR
+        SELECT s.[ilosc], ISNULL(s.[CenaJednostkowa], 0) FROM [dbo].[StanySzczegolowo](@Date) s
+        WHERE s.[IDTowaru] = @ItemID AND s.[IDMagazynu] = @WarID AND s.[ilosc] > 0
+        ORDER BY CASE WHEN @Mode = N''EXPIRE'' THEN ISNULL(s.[DataWaznosci], ''99991231'') END,
+            CASE WHEN @Mode = N''LOCPRIO'' THEN ISNULL((SELECT CAST(ISNULL(w.[Prio], N''0'') AS int) FROM [dbo].[WarehouseLocations] w
+                WHERE w.[IDWarehouseLocation] = s.[IDWarehouseLocation] AND ISNUMERIC(ISNULL(w.[Prio], N''0'')) = 1), 1000000) END, CASE WHEN @Mode = N''LIFO'' THEN s.[DataDokumentu] END DESC,
+            CASE WHEN @Mode = N''LIFO'' THEN s.[IDElementuPZ] END DESC, s.[DataDokumentu], s.[IDElementuPZ];
+    OPEN cDlv;
+    FETCH NEXT FROM cDlv INTO @DQty, @DPrice;
+    WHILE @@FETCH_STATUS = 0
+    BEGIN
+        SET @Take = CASE WHEN @Left < @DQty THEN @Left ELSE @DQty END;
+        SELECT @Val = @Val + @Take * @DPrice, @SQty = @SQty + @DQty, @SVal = @SVal + @DQty * @DPrice;
+        SET @Left = @Left - @Take;
+        FETCH NEXT FROM cDlv INTO @DQty, @DPrice;
+    END
+    CLOSE cDlv;
+    DEALLOCATE cDlv;
+    RETURN @Val + @Left * ISNULL(@Surplus, ISNULL(@SVal / NULLIF(@SQty, 0), 0));
+END');
+
 -- Stocktaking from the stock of a warehouse on a date: a new document of @DocumentType (inventory or opening
 -- balance, not yet accepted) holding each item's quantity and average price, or with @SepLines each delivery
 -- still on stock (price, series, expiry date, location).
@@ -3461,9 +3494,11 @@ BEGIN
 END');
 
 -- Inventory from count sheets (type 7 documents listed in dbo.Parameters under @SheetsGUID): each item's
--- counted quantity summed over the sheets, priced at its average stock price (else its purchase price), dated
--- with the latest sheet. The sheets' serial numbers go with it, each one still on stock in exactly one
--- delivery: none raises state 10, more than one state 11 (dboMessageNumbers), with the number as message.
+-- counted quantity summed over the sheets, valued from its deliveries on stock by the valuation method, a surplus
+-- over the stock at the average price of the sheets' quantities each so valued (with nothing on stock at its
+-- average stock price, else its purchase price), dated with the latest sheet. The sheets' serial numbers go with
+-- it, each one still on stock in exactly one delivery: none raises state 10, more than one state 11
+-- (dboMessageNumbers), with the number as message.
 EXEC (N'CREATE PROCEDURE [dbo].[CreateArticlesSheetsBasedInventory] @WarehouseID int, @UserID int, @DocumentNr nvarchar(255), @SheetsGUID nvarchar(50),
     @DocumentType int, @DocumentID int OUTPUT
 AS
@@ -3495,9 +3530,11 @@ BEGIN
     INSERT INTO [dbo].[ElementRuchuMagazynowego] ([IDRuchuMagazynowego], [IDTowaru], [Ilosc], [CenaJednostkowa], [Jednostka], [Uwagi],
         [Uzytkownik], [IDUserCreated], [Wydano], [Utworzono], [Zmodyfikowano])
     SELECT @DocumentID, a.[IDTowaru], a.[Qty],
-        [dbo].[ItemAvgStockPrice](a.[IDTowaru], @WarehouseID, @Date),
+        ISNULL(NULLIF([dbo].[ItemStockValueForQty](a.[IDTowaru], @WarehouseID, @Date, a.[Qty], a.[Val] / NULLIF(a.[Qty], 0)) / NULLIF(a.[Qty], 0), 0),
+            [dbo].[ItemAvgStockPrice](a.[IDTowaru], @WarehouseID, @Date)),
         (SELECT j.[Nazwa] FROM [dbo].[JednostkaMiary] j WHERE j.[IDJednostkiMiary] = t.[IDJednostkiMiary]), N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
-    FROM (SELECT e.[IDTowaru], SUM(ISNULL(e.[Ilosc], 0)) AS [Qty] FROM [dbo].[ElementRuchuMagazynowego] e
+    FROM (SELECT e.[IDTowaru], SUM(ISNULL(e.[Ilosc], 0)) AS [Qty],
+              SUM([dbo].[ItemStockValueForQty](e.[IDTowaru], @WarehouseID, @Date, ISNULL(e.[Ilosc], 0), NULL)) AS [Val] FROM [dbo].[ElementRuchuMagazynowego] e
           WHERE e.[IDRuchuMagazynowego] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @SheetsGUID)
           GROUP BY e.[IDTowaru]) a
     JOIN [dbo].[Towar] t ON t.[IDTowaru] = a.[IDTowaru]

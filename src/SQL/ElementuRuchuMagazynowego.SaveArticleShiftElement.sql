@@ -1,4 +1,4 @@
-DECLARE @DstWarID int, @DstDocID int, @Price decimal(18,4);
+DECLARE @DstWarID int, @DstDocID int, @Price decimal(18,7);
 SELECT @DstWarID = [IDMagazynu] FROM [dbo].[Towar] WHERE [IDTowaru] = @DstArticleID;
 IF ISNULL(@SrcElementID, 0) <= 0
 BEGIN

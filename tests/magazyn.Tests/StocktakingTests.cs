@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model.Documents;
@@ -93,6 +95,54 @@ namespace magazyn.Tests
             }
             finally
             {
+                Session.Open();
+            }
+        }
+
+        /// <summary>
+        /// Issue 97: PZ 1 @2 and 2 @1 moved by an MM to a warehouse holding an older PZ 4 @6 (the MM's line at 4/3 to seven
+        /// places, 3,9999999), count sheets of 5 and 4 there and Dokumenty › Remanent › Utwórz nowy from both in LIFO: the 7
+        /// on stock are worth 27,9999999, the sheets' 5 and 4 taken newest first 15,9999999 and 9,9999999, so the 2 over
+        /// the stock come at 25,9999998 / 9 each and the line at (27,9999999 + 2 × 2,8888889) / 9.
+        /// </summary>
+        [Fact]
+        public void InventoryFromCountSheetsIsValuedByTheMethodToSevenPlaces()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("ASMM-" + symbol, symbol);
+            int item = Session.Item("ASMM");
+            Session.Delivery(item, 1m, 2m, DateTime.Now.AddDays(-2));
+            Session.Delivery(item, 2m, 1m, DateTime.Now.AddDays(-2));
+            int dstItem = ArticlesDAO.Instance.CreateCopyInWarehouse(item, warehouse);
+            ArticleShiftDAO mm = (ArticleShiftDAO)DocumentDAOFactory.CreateDAO(RRM.PrzesuniecieMM);
+            int srcLine = 0, dstLine = 0;
+            mm.SaveElement(mm.CreateDocument(RRM.PrzesuniecieMM, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika), ref srcLine, ref dstLine,
+                item, dstItem, 3m, "", Ustawienia.IdUzytkownika, null, DateTime.MinValue, null, -1);
+            CalculatingMode mode = SelvaRioDAO.Instance.GetCurrentCalculatingMode();
+            Magazyny.AktualnyMagazyn = new Magazyn(warehouse, "ASMM-" + symbol, symbol);
+            try
+            {
+                SelvaRioDAO.Instance.SetCalculatingMode(CalculatingMode.LIFO);
+                Session.Delivery(dstItem, 4m, 6m, DateTime.Now.AddDays(-1));
+                Assert.Equal(27.9999999m, (decimal)Session.Query("SELECT wartosc FROM dbo.StanyWDniu(GETDATE()) WHERE IDTowaru = @ID",
+                    new SqlParameter("@ID", dstItem)).Rows[0][0]);
+                var sheets = new[] { Session.Document(RRM.ArkuszSpisowy, DateTime.Now, 0, (dstItem, 5m, 0m)), Session.Document(RRM.ArkuszSpisowy, DateTime.Now, 0, (dstItem, 4m, 0m)) };
+                using (var main = new frmMain())
+                    WarehouseDocumentEditorJobTests.Answering(() => Session.Call(main, "utwórzNowyToolStripMenuItem_Click", main, EventArgs.Empty), f =>
+                    {
+                        ((RadioButton)f.Controls.Find("rbArticlesListBased", true)[0]).Checked = true;
+                        var list = (CheckedListBox)f.Controls.Find("clbArticlesSheets", true)[0];
+                        for (int i = 0; i < list.Items.Count; i++)
+                            list.SetItemChecked(i, sheets.Contains(((ComboItem)list.Items[i]).Value));
+                        Session.Call(f, "btnOK_Click", f, EventArgs.Empty);
+                    });
+
+                Assert.Equal(3.7530864m, (decimal)Session.Query("SELECT e.CenaJednostkowa FROM dbo.ElementRuchuMagazynowego e JOIN dbo.RuchMagazynowy m " +
+                    "ON m.IDRuchuMagazynowego = e.IDRuchuMagazynowego WHERE m.IDRodzajuRuchuMagazynowego = 5 AND m.IDMagazynu = @W", new SqlParameter("@W", warehouse)).Rows[0][0]);
+            }
+            finally
+            {
+                SelvaRioDAO.Instance.SetCalculatingMode(mode);
                 Session.Open();
             }
         }
