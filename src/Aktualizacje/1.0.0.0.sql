@@ -4573,7 +4573,7 @@ END');
 -- price); @UseRaisedPrices: the line's warehouse price plus the item's margin. Customer returns go in with minus.
 -- @Uninvoiced: only what the invoices already related to the documents do not hold (per item). @GroupArticles:
 -- one line per item, price and VAT. @UseCurrencies: the first document's currency with the order's foreign prices.
--- State 2: the number is taken.
+-- State 2: the number is taken (checked in the transaction that inserts the invoice, its lock held till then).
 EXEC (N'CREATE PROCEDURE [dbo].[GenerateInvoiceFromWZ] @InvoiceType int, @Number nvarchar(255), @WarehouseID int, @UserID int, @Algorithm int, @GUID nvarchar(50),
     @ElementsGUID nvarchar(50), @DocumentID int OUTPUT, @UseCurrencies bit, @GroupArticles bit, @Uninvoiced bit, @UseRaisedPrices bit, @ApplyDiscounts bit
 AS
@@ -4581,14 +4581,16 @@ BEGIN
     DECLARE @First int, @DefCurr int;
     DECLARE @L TABLE ([ItemID] int, [Qty] decimal(18,4), [PriceNet] decimal(18,4), [FPriceNet] decimal(18,4), [VatID] int, [Discount] decimal(18,4),
         [DiscountID] int, [OrderLineID] int, [Remarks] nvarchar(max), [Ord] int);
-    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Invoices] WHERE [Number] = @Number AND [IDInvoiceType] = @InvoiceType)
+    BEGIN TRANSACTION;
+    IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[Invoices] WITH (UPDLOCK, HOLDLOCK) WHERE [Number] = @Number AND [IDInvoiceType] = @InvoiceType)
     BEGIN
+        ROLLBACK TRANSACTION;
         RAISERROR (@Number, 16, 2);
         RETURN;
     END
     SELECT TOP 1 @DefCurr = CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency'';
     SELECT @First = MIN(m.[IDRuchuMagazynowego]) FROM [dbo].[Parameters] p JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = p.[IntParam] WHERE p.[GUID] = @GUID;
-    IF @First IS NULL RETURN;
+    IF @First IS NULL BEGIN COMMIT TRANSACTION; RETURN; END
     INSERT INTO @L ([ItemID], [Qty], [PriceNet], [FPriceNet], [VatID], [Discount], [DiscountID], [OrderLineID], [Remarks], [Ord])
     SELECT e.[IDTowaru],
         ISNULL(e.[Ilosc], 0) * CASE WHEN ISNULL(k.[IDParent], m.[IDRodzajuRuchuMagazynowego]) = 4 THEN -1 ELSE 1 END,
@@ -4643,6 +4645,7 @@ BEGIN
     INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
     SELECT m.[IDRuchuMagazynowego], m.[IDRodzajuRuchuMagazynowego], @DocumentID, @InvoiceType, GETDATE()
     FROM [dbo].[Parameters] p JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = p.[IntParam] WHERE p.[GUID] = @GUID;
+    COMMIT TRANSACTION;
 END');
 
 -- Invoice from one warehouse document, or from the documents under @SrcDocsGUID (optionally only the lines

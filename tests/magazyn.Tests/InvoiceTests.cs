@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Managers.Documents;
 using magazyn.Logika.Model.Documents;
@@ -125,6 +128,36 @@ namespace magazyn.Tests
                 var t = Session.RunForm(form, "ReloadElements", dates: null);
                 Assert.Equal(2m, System.Convert.ToDecimal(Session.Cell(t, Assert.Single(t.Rows), "Ilość")));
             }
+        }
+
+        /// <summary>
+        /// Ctrl+Alt+T › Tester › "Podwójny numer faktury": two invoices made at once from one WZ under one number;
+        /// dbo.GenerateInvoiceFromWZ refuses the second as a duplicate (state 2), so the number is on one invoice only.
+        /// Other sessions' rows in dbo.Parameters (the element lists InvoiceDAO leaves there) make each call long
+        /// enough for the two to overlap every time.
+        /// </summary>
+        [Fact]
+        public void GuiTesterCaseDuplicateInvoiceNumberPasses()
+        {
+            var other = new System.Data.SqlClient.SqlParameter("@G", Session.Unique("inne"));
+            db.SqlNonQueryQ("INSERT INTO Parameters (GUID, IntParam, DecParam) VALUES (@G, 0, 0); WHILE (SELECT COUNT(*) FROM Parameters WHERE GUID = @G) < 200000 " +
+                "INSERT INTO Parameters (GUID, IntParam, DecParam) SELECT GUID, IntParam, DecParam FROM Parameters WHERE GUID = @G", other);
+            try
+            {
+                using (var tester = new magazyn.Tests.Base.frmTester("test-config.xml"))
+                {
+                    tester.Show();
+                    System.Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                    all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                    var node = all(Session.Field<TreeView>(tester, "tvTests").Nodes).Single(n => n.Text == "Podwójny numer faktury");
+                    node.Checked = true;
+                    var timer = MasterDataJobTests.Answer(new List<string>(), null, DialogResult.OK);
+                    try { Session.Call(tester, "btnTest_Click", tester, System.EventArgs.Empty); }
+                    finally { timer.Stop(); }
+                    Assert.Equal("TEST PASSED.", ((magazyn.Tests.Base.NodeData)node.Tag).Log);
+                }
+            }
+            finally { db.SqlNonQueryQ("DELETE FROM Parameters WHERE GUID = @G", new System.Data.SqlClient.SqlParameter("@G", other.Value)); }
         }
     }
 }
