@@ -1,8 +1,10 @@
 -- An MM (or ZL, ZNR) is a source document and its receiving ones, linked in PrzesunieciaMM: either half deletes them all.
+-- An approved inventory (type 5) takes the correction (type 6) its approval made (dbo.ApproveInventory links them).
 DECLARE @Docs TABLE ([ID] int);
 DECLARE @Src int;
 SET @Src = ISNULL((SELECT TOP 1 [IDRuchuMagazynowegoZ] FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoDo] = @IDRuchuMagazynowego), @IDRuchuMagazynowego);
 INSERT INTO @Docs ([ID]) SELECT @Src UNION SELECT [IDRuchuMagazynowegoDo] FROM [dbo].[PrzesunieciaMM] WHERE [IDRuchuMagazynowegoZ] = @Src;
+INSERT INTO @Docs ([ID]) SELECT [ID2] FROM [dbo].[DocumentRelations] WHERE [ID1] = @Src AND [IDType1] = 5 AND [IDType2] = 6;
 DELETE FROM [dbo].[ZaleznosciPZWZ]
 WHERE [IDElementuWZ] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs))
    OR [IDElementuPZ] IN (SELECT [IDElementuRuchuMagazynowego] FROM [dbo].[ElementRuchuMagazynowego] WHERE [IDRuchuMagazynowego] IN (SELECT [ID] FROM @Docs));

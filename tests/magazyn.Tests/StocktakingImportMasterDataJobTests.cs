@@ -35,15 +35,7 @@ namespace magazyn.Tests
         [Fact]
         public void ApprovedStocktakeReportListsTheCountAndTheCorrection()
         {
-            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
-            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("REM-" + symbol, symbol);
-            int item = ArticlesDAO.Instance.AddArticle("REM-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
-            var delivery = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
-            delivery.SaveElement(delivery.CreateDocument(RRM.Dostawa, DateTime.Now.AddDays(-1), warehouse, Ustawienia.IdUzytkownika), 0, item, 10m, 5m, "", null);
-            var dao = (InventoryDAO)DocumentDAOFactory.CreateDAO(RRM.Remanent);
-            int inventory = dao.CreateActualStateBasedInventory(RRM.Remanent, warehouse, DateTime.Now, "REM " + symbol, false, false);
-            dao.SaveElement(inventory, dao.GetElements(inventory)[0].ID, item, 6m, 5m, "", null);
-            int correction = dao.ApproveInventory(inventory);
+            var (item, inventory, correction, _) = StocktakingTests.ApprovedStocktake("REM");
             // as frmDocumentEdit.ApproveInventory opens it
             using (var report = new magazyn.Forms.Reports.frmInventoryReport(inventory, correction))
             {

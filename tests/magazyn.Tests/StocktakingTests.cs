@@ -45,6 +45,41 @@ namespace magazyn.Tests
             Assert.Equal(correction, dao.GetGeneratedCorrectionID(inventory));
         }
 
+        /// <summary>A warehouse of its own, an item received 10 at 5 there, a stocktake from its stock counted 6, approved.</summary>
+        internal static (int item, int inventory, int correction, int warehouse) ApprovedStocktake(string prefix)
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse(prefix + "-" + symbol, symbol);
+            int item = ArticlesDAO.Instance.AddArticle(prefix + "-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+            var delivery = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            delivery.SaveElement(delivery.CreateDocument(RRM.Dostawa, DateTime.Now.AddDays(-1), warehouse, Ustawienia.IdUzytkownika), 0, item, 10m, 5m, "", null);
+            var dao = (InventoryDAO)DocumentDAOFactory.CreateDAO(RRM.Remanent);
+            int inventory = dao.CreateActualStateBasedInventory(RRM.Remanent, warehouse, DateTime.Now, prefix + " " + symbol, false, false);
+            dao.SaveElement(inventory, dao.GetElements(inventory)[0].ID, item, 6m, 5m, "", null);
+            return (item, inventory, dao.ApproveInventory(inventory), warehouse);
+        }
+
+        /// <summary>
+        /// An approved stocktake (10 on stock counted 6) deleted with Usuń from its list as Dokumenty › Remanent opens
+        /// it: its correction goes with it, the stock is 10 again.
+        /// </summary>
+        [Fact]
+        public void ApprovedStocktakeDeletedFromItsListTakesItsCorrection()
+        {
+            var s = ApprovedStocktake("REMD");
+
+            using (var list = new Forms.Documents.WarehouseTransfer.frmDocuments(RRM.Remanent))
+            {
+                list.Show();
+                WarehouseDocumentEditorJobTests.Answering(() => Session.Call(list, "gridToolbar_BtnDeleteRowClicked", list,
+                    new GridToolbar.UI.GridToolbarEventArgs(s.inventory, new List<object> { s.inventory })));
+                Session.Rows(list, "dgDocuments");
+            }
+            Assert.Equal(10m, Session.Stock(s.item));
+            Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM dbo.RuchMagazynowy WHERE IDMagazynu = @W AND IDRodzajuRuchuMagazynowego <> 1",
+                new System.Data.SqlClient.SqlParameter("@W", s.warehouse)));
+        }
+
         [Fact]
         public void OpeningBalanceChangesStockOnlyOnceApproved()
         {
