@@ -2500,6 +2500,8 @@ INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'UseVAT', N'Tak');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'PricesMode', N'Netto');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'InvoiceAlgorithm', N'Netto');
 INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'Logging', N'Tak');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'WidocznoscCen', N'Tak');
+INSERT INTO [dbo].[Ustawienia] ([Nazwa], [Wartosc]) VALUES (N'CenaJakoMarza', N'Tak');
 -- Orders, rental, reservations, weight and custom documents (functions and procedures)
 -- Quantity of an order line realized so far: the larger of what warehouse documents and what
 -- invoices linked to the line carry (a WZ made from an invoice links both to the same line).

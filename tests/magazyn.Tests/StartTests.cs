@@ -60,6 +60,9 @@ namespace magazyn.Tests
                     Assert.Equal(1, warehouses.SelectedWarehouse.Id);
                     Assert.Equal(SelvaRioDAO.Instance.GetWarehouseName(1), warehouses.SelectedWarehouse.Nazwa);
                 }
+                // the new database's settings, read as opening the warehouse reads them, show prices, the sell price as a margin
+                Ustawienia.WczytajUstawieniaZBazy();
+                Assert.True(Ustawienia.WidocznoscCen && Ustawienia.CenaJakoMarza);
             }
             finally
             {
