@@ -2527,14 +2527,14 @@ END');
 
 -- Net value of an order; @BaseCurrency = 0 gives it in the order''s own currency.
 EXEC (N'CREATE FUNCTION [dbo].[OrderValue] (@IDOrder int, @BaseCurrency bit)
-RETURNS decimal(18,2)
+RETURNS decimal(18,4)
 AS
 BEGIN
     DECLARE @Foreign bit = 0;
     IF @BaseCurrency = 0 AND EXISTS (SELECT 1 FROM [dbo].[Orders] WHERE [IDOrder] = @IDOrder AND [IDCurrency] IS NOT NULL
         AND [IDCurrency] <> ISNULL((SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''DefaultCurrency''), [IDCurrency]))
         SET @Foreign = 1;
-    RETURN (SELECT ISNULL(SUM(ROUND(ISNULL([Quantity], 0) * ISNULL(CASE WHEN @Foreign = 1 THEN [ForeignCurrencyPriceNet] ELSE [PriceNet] END, 0), 2)), 0)
+    RETURN (SELECT ISNULL(SUM(ISNULL([Quantity], 0) * ISNULL(CASE WHEN @Foreign = 1 THEN [ForeignCurrencyPriceNet] ELSE [PriceNet] END, 0)), 0)
         FROM [dbo].[OrderLines] WHERE [IDOrder] = @IDOrder AND [IDItem] IS NOT NULL);
 END');
 
@@ -4850,8 +4850,8 @@ END');
 -- document, linked to their order lines. @AmountOpts: 0 the ordered quantity, 1 zero quantities, 2 what is
 -- still to be realized (issues: no more than the warehouse holds). Receipts and WZ take the order's price (base
 -- currency) in the prices mode of dbo.Ustawienia, read as the program reads PricesMode: Netto the net price less the
--- discount, otherwise the gross price less the discount (a net amount per unit) grossed up at the line's VAT rate;
--- other issues the price of their deliveries. Serial numbers: @SnGuid (IntParam = item).
+-- discount, otherwise the net price less the discount (a net amount per unit) grossed up at the line's VAT rate and
+-- not rounded; other issues the price of their deliveries. Serial numbers: @SnGuid (IntParam = item).
 EXEC (N'CREATE PROCEDURE [dbo].[AddOrderLinesToWarehouseDoc] @DocID int, @OrderID int, @AmountOpts int, @ElementsGUID nvarchar(50), @SnGuid nvarchar(50), @UserID int
 AS
 BEGIN
@@ -4860,7 +4860,7 @@ BEGIN
     DECLARE curAddOrderLinesToWarehouseDoc CURSOR LOCAL FOR
         SELECT l.[IDOrderLine], l.[IDItem], ISNULL(l.[Quantity], 0), [dbo].[OrderLineToBeRealised](l.[IDOrderLine]),
             CASE WHEN (SELECT TOP 1 [Wartosc] FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''PricesMode'') = N''Netto'' THEN ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0)
-                 ELSE ISNULL(l.[PriceGross], 0) - ISNULL(l.[Discount], 0) * (100 + ISNULL(v.[Rate], 0)) / 100 END, l.[Remarks]
+                 ELSE (ISNULL(l.[PriceNet], 0) - ISNULL(l.[Discount], 0)) * (100 + ISNULL(v.[Rate], 0)) / 100 END, l.[Remarks]
         FROM [dbo].[OrderLines] l LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = l.[IDVat]
         WHERE l.[IDOrder] = @OrderID AND l.[IDItem] IS NOT NULL
           AND (@ElementsGUID IS NULL OR l.[IDOrderLine] IN (SELECT [IntParam] FROM [dbo].[Parameters] WHERE [GUID] = @ElementsGUID))
@@ -5960,14 +5960,15 @@ END
 CLOSE curLogTriggers;
 DEALLOCATE curLogTriggers;
 
--- A warehouse document's value (RuchMagazynowy.WartoscDokumentu, as RuchMagazynowy.Document.sql computes it) follows every
--- write of its lines; a document whose value stays is not updated (nor logged).
+-- A warehouse document's value (RuchMagazynowy.WartoscDokumentu, as RuchMagazynowy.Document.sql computes it, rounded to
+-- the price places, MiejscaCeny) follows every write of its lines; a document whose value stays is not updated (nor logged).
 EXEC (N'CREATE TRIGGER [dbo].[ElementRuchuMagazynowego_WartoscDokumentu] ON [dbo].[ElementRuchuMagazynowego] AFTER INSERT, UPDATE, DELETE AS
 BEGIN
     SET NOCOUNT ON;
     UPDATE m SET [WartoscDokumentu] = v.[Wartosc]
     FROM [dbo].[RuchMagazynowy] m
-    JOIN (SELECT d.[IDRuchuMagazynowego], CAST(ISNULL(SUM(e.[Ilosc] * e.[CenaJednostkowa]), 0) AS decimal(18,4)) AS [Wartosc]
+    JOIN (SELECT d.[IDRuchuMagazynowego], CAST(ROUND(ISNULL(SUM(e.[Ilosc] * e.[CenaJednostkowa]), 0),
+              ISNULL((SELECT TOP 1 CAST([Wartosc] AS int) FROM [dbo].[Ustawienia] WHERE [Nazwa] = N''MiejscaCeny''), 2)) AS decimal(18,4)) AS [Wartosc]
           FROM (SELECT [IDRuchuMagazynowego] FROM inserted UNION SELECT [IDRuchuMagazynowego] FROM deleted) d
           LEFT JOIN [dbo].[ElementRuchuMagazynowego] e ON e.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
           GROUP BY d.[IDRuchuMagazynowego]) v ON v.[IDRuchuMagazynowego] = m.[IDRuchuMagazynowego]

@@ -142,22 +142,25 @@ namespace magazyn.Tests
             var other = new System.Data.SqlClient.SqlParameter("@G", Session.Unique("inne"));
             db.SqlNonQueryQ("INSERT INTO Parameters (GUID, IntParam, DecParam) VALUES (@G, 0, 0); WHILE (SELECT COUNT(*) FROM Parameters WHERE GUID = @G) < 200000 " +
                 "INSERT INTO Parameters (GUID, IntParam, DecParam) SELECT GUID, IntParam, DecParam FROM Parameters WHERE GUID = @G", other);
-            try
-            {
-                using (var tester = new magazyn.Tests.Base.frmTester("test-config.xml"))
-                {
-                    tester.Show();
-                    System.Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-                    all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-                    var node = all(Session.Field<TreeView>(tester, "tvTests").Nodes).Single(n => n.Text == "Podwójny numer faktury");
-                    node.Checked = true;
-                    var timer = MasterDataJobTests.Answer(new List<string>(), null, DialogResult.OK);
-                    try { Session.Call(tester, "btnTest_Click", tester, System.EventArgs.Empty); }
-                    finally { timer.Stop(); }
-                    Assert.Equal("TEST PASSED.", ((magazyn.Tests.Base.NodeData)node.Tag).Log);
-                }
-            }
+            try { Assert.Equal("TEST PASSED.", RunTesterCase("Podwójny numer faktury")); }
             finally { db.SqlNonQueryQ("DELETE FROM Parameters WHERE GUID = @G", new System.Data.SqlClient.SqlParameter("@G", other.Value)); }
+        }
+
+        /// <summary>The GUI tester (Ctrl+Alt+T) with one case ticked and "Testuj wybrane" pressed, its boxes answered OK: the case's log.</summary>
+        internal static string RunTesterCase(string name)
+        {
+            using (var tester = new magazyn.Tests.Base.frmTester("test-config.xml"))
+            {
+                tester.Show();
+                System.Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                var node = all(Session.Field<TreeView>(tester, "tvTests").Nodes).Single(n => n.Text == name);
+                node.Checked = true;
+                var timer = MasterDataJobTests.Answer(new List<string>(), null, DialogResult.OK);
+                try { Session.Call(tester, "btnTest_Click", tester, System.EventArgs.Empty); }
+                finally { timer.Stop(); }
+                return ((magazyn.Tests.Base.NodeData)node.Tag).Log;
+            }
         }
     }
 }

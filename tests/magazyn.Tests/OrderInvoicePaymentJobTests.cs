@@ -12,6 +12,7 @@ using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.FiscalPrinters;
 using magazyn.Logika.Model.Discounts;
+using magazyn.Logika.Modules;
 using Xunit;
 
 namespace magazyn.Tests
@@ -115,6 +116,21 @@ namespace magazyn.Tests
                 Program.g_FormaGlowna = previous;
                 Ustawienia.PricesMode = mode;
                 Ustawienia.ZapiszUstawienie(mode.ToString(), "PricesMode");
+            }
+        }
+
+        // the GUI tester's "Zamówienie od odbiorcy i WZ" (#96): in gross prices the order of 2,33 at 105,13 (100,12 net, 5 %)
+        // is worth 233,2796 and its WZ takes the net price grossed up unrounded, valued at the price places (244,94)
+        [Fact]
+        public void GuiTesterCaseOrderFromCustomerAndWzPasses()
+        {
+            bool active = ModuleManager.IsActive(ModuleCodes.Orders);
+            ModuleManager.Activate(ModuleCodes.Orders);
+            try { Assert.Equal("TEST PASSED.", InvoiceTests.RunTesterCase("Zamówienie od odbiorcy i WZ")); }
+            finally
+            {
+                if (!active)
+                    ModuleManager.Deactivate(ModuleCodes.Orders);
             }
         }
 
