@@ -14,6 +14,7 @@ using magazyn.Forms.Reports.SerialNumbers;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.Model;
+using magazyn.Logika.Modules;
 using Xunit;
 using static magazyn.Tests.Session;
 
@@ -162,6 +163,38 @@ namespace magazyn.Tests
             }
             Assert.Empty(messages);
             Assert.Equal(2m, db.SqlDecQ("SELECT SUM(Quantity) FROM dbo.ReservationLines WHERE IDReservation = @ID", new SqlParameter("@ID", id)));
+        }
+
+        // Rezerwacje › Dodaj, a line of 1 for an item whose one piece is on an overdue rental: "Brak stanu" opens on the screen
+        [Fact]
+        public void OutOfStockBoxOfAReservationLineOpensOnTheScreen()
+        {
+            int item = Session.Item("RezBrak");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, (item, 1, 4m));
+            int rental = RentalTests.Rental(new RentalDocDAO(), Session.Contractor("RezBrak"), item, 1, -1, -1);
+            db.SqlNonQueryQ("UPDATE dbo.RentalDocuments SET DateTo = @Date WHERE IDDocument = @ID", new SqlParameter("@Date", DateTime.Now.AddHours(-1)), new SqlParameter("@ID", rental));
+            bool active = ModuleManager.IsRentalActive();
+            ModuleManager.Activate(ModuleCodes.Rental);
+            var shown = System.Drawing.Rectangle.Empty;
+            try
+            {
+                using (var form = new frmReservationEdit(-1))
+                {
+                    form.Show();
+                    WarehouseDocumentEditorJobTests.Answering(() => Call(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
+                    {
+                        Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                        Field<Controls.LMTextBox>(f, "txtQuantity").Text = "1";
+                        Call(f, "btnOK_Click", f, EventArgs.Empty);
+                    }, box => { shown = box.Bounds; ((Button)box.Controls.Find("btnCustom4", true)[0]).PerformClick(); });
+                }
+            }
+            finally
+            {
+                if (!active)
+                    ModuleManager.Deactivate(ModuleCodes.Rental);
+            }
+            Assert.True(shown.Width > 0 && Screen.PrimaryScreen.WorkingArea.Contains(shown), shown.ToString());
         }
 
         [Fact]

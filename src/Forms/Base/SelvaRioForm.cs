@@ -287,12 +287,20 @@ namespace magazyn.Forms.Base
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            if (TopLevel && !IsMdiChild
-                && (StartPosition == FormStartPosition.CenterParent || StartPosition == FormStartPosition.CenterScreen))
+            KeepOnScreen(this);
+        }
+
+        /// <summary>
+        /// Moves a centred top-level form back inside the working area of its screen (called after the base OnCreateControl).
+        /// </summary>
+        public static void KeepOnScreen(Form form)
+        {
+            if (form.TopLevel && !form.IsMdiChild
+                && (form.StartPosition == FormStartPosition.CenterParent || form.StartPosition == FormStartPosition.CenterScreen))
             {
-                Rectangle area = Screen.FromControl(this).WorkingArea;
-                Location = new Point(Math.Max(area.Left, Math.Min(Left, area.Right - Width)),
-                    Math.Max(area.Top, Math.Min(Top, area.Bottom - Height)));
+                Rectangle area = Screen.FromControl(form).WorkingArea;
+                form.Location = new Point(Math.Max(area.Left, Math.Min(form.Left, area.Right - form.Width)),
+                    Math.Max(area.Top, Math.Min(form.Top, area.Bottom - form.Height)));
             }
         }
 

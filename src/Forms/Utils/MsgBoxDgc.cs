@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.UI.Controls;
+using magazyn.Forms.Base;
 using magazyn.GridToolbar;
 
 namespace magazyn.Forms.Utils
@@ -158,6 +159,13 @@ namespace magazyn.Forms.Utils
     {
       DialogResult = DialogResult.OK;
       Close();
+    }
+
+    // not a SelvaRioForm: kept inside the screen's working area as the program's centred windows are
+    protected override void OnCreateControl()
+    {
+      base.OnCreateControl();
+      SelvaRioForm.KeepOnScreen( this );
     }
 
     protected override void OnLoad( EventArgs e )
