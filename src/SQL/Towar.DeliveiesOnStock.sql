@@ -6,12 +6,11 @@ SELECT e.[IDElementuRuchuMagazynowego] AS [IDElementuPZ], t.[Nazwa], t.[KodKresk
     m.[Nazwa] AS [Magazyn]
 FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-JOIN [dbo].[RodzajRuchuMagazynowego] rr ON rr.[IDRodzajuRuchuMagazynowego] = r.[IDRodzajuRuchuMagazynowego]
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
 LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = r.[IDKontrahenta]
 LEFT JOIN [dbo].[Magazyn] m ON m.[IDMagazynu] = r.[IDMagazynu]
-WHERE rr.[Operator] = 1 AND r.[Operator] = 1 AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0 AND [dbo].[OBCutOff](r.[IDRuchuMagazynowego], r.[IDMagazynu], r.[Data], NULL) = 0
+WHERE r.[Operator] = 1 AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0 AND [dbo].[OBCutOff](r.[IDRuchuMagazynowego], r.[IDMagazynu], r.[Data], NULL) = 0
   AND (r.[IDMagazynu] = @WarehouseID OR @AllWarehouses = 1)
   AND (@ArticleID IS NULL OR e.[IDTowaru] = @ArticleID)
   AND (@LocationID IS NULL OR e.[IDWarehouseLocation] = @LocationID)

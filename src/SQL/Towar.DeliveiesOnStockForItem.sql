@@ -6,9 +6,8 @@ SELECT e.[IDElementuRuchuMagazynowego] AS [IDElementuPZ], r.[NrDokumentu] AS [Do
     CAST(t.[CenaSprzedazy] * (100 + ISNULL(v.[Rate], 0)) / 100 AS decimal(18,4)) AS [Cena sprzedaży brutto]
 FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-JOIN [dbo].[RodzajRuchuMagazynowego] rr ON rr.[IDRodzajuRuchuMagazynowego] = r.[IDRodzajuRuchuMagazynowego]
 JOIN [dbo].[Towar] t ON t.[IDTowaru] = e.[IDTowaru]
 LEFT JOIN [dbo].[VatRates] v ON v.[IDVatRate] = t.[IDVatRate]
 LEFT JOIN [dbo].[Kontrahent] k ON k.[IDKontrahenta] = r.[IDKontrahenta]
-WHERE e.[IDTowaru] = @ArticleID AND rr.[Operator] = 1 AND r.[Operator] = 1 AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0
+WHERE e.[IDTowaru] = @ArticleID AND r.[Operator] = 1 AND e.[Ilosc] - ISNULL(e.[Wydano], 0) > 0
   AND [dbo].[OBCutOff](r.[IDRuchuMagazynowego], r.[IDMagazynu], r.[Data], NULL) = 0

@@ -496,6 +496,20 @@ namespace magazyn.Tests
             Assert.Equal(mm.documents, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
         }
 
+        // Kartoteka towarów › Edytuj › Dostawy of the moved item (issue 103): the MM's receiving line with its 3, as on stock
+        [Fact]
+        public void TransferredItemsCardListsTheReceivingLineAsItsDelivery()
+        {
+            var mm = Transfer("MM-K");
+            using (var card = new frmEdycjaTowaru((int)Destination(RRM.PrzesuniecieMM, mm.doc, "IDTowaru")))
+            {
+                card.Show();
+                Field<TabControl>(card, "tabControl").SelectedTab = Field<TabPage>(card, "tabDeliveries");
+                var rows = Rows(card, "dgDeliveries");
+                Assert.Equal(new[] { 3m }, rows.Rows.Select(r => Convert.ToDecimal(Cell(rows, r, "Ilość"))));
+            }
+        }
+
         // user-defined type (Ustawienia › typy dokumentów › Dodaj): saved, and its name refused a second time
         [Fact]
         public void DocumentTypeEditorAddsTheTypeAndRefusesItsNameAgain()
