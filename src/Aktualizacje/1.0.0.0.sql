@@ -3426,12 +3426,14 @@ END');
 
 -- Approves an inventory: a correction (type 6, same warehouse and date, linked to the inventory) brings each
 -- counted item to its counted quantity; shortages are issued from the oldest deliveries, surpluses come in at
--- the counted average price.
+-- the counted average price. Where the item's inventory lines carry serial numbers, the correction's line carries
+-- for a shortage the numbers on stock not counted, issued from the deliveries they are on, and for a surplus
+-- the counted numbers not on stock.
 EXEC (N'CREATE PROCEDURE [dbo].[ApproveInventory] @DocumentID int, @UserID int, @CorrectionID int OUTPUT
 AS
 BEGIN
     DECLARE @WarID int, @Date datetime, @Nr nvarchar(255), @Company int, @Item int, @Qty decimal(18,4), @Val decimal(18,4), @Stock decimal(18,4),
-        @ElemID int, @Price decimal(18,4), @DocType int;
+        @ElemID int, @Price decimal(18,4), @DocType int, @G nvarchar(50);
     SELECT @WarID = [IDMagazynu], @Date = [Data], @Nr = [NrDokumentu], @Company = [IDCompany], @DocType = [IDRodzajuRuchuMagazynowego]
     FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocumentID;
     INSERT INTO [dbo].[RuchMagazynowy] ([IDRodzajuRuchuMagazynowego], [IDMagazynu], [IDUzytkownika], [IDCompany], [Data], [NrDokumentu], [Uwagi],
@@ -3457,9 +3459,22 @@ BEGIN
                 N'''', @UserID, @UserID, 0, GETDATE(), GETDATE()
             FROM [dbo].[Towar] t WHERE t.[IDTowaru] = @Item;
             SET @ElemID = CAST(SCOPE_IDENTITY() AS int);
+            IF EXISTS (SELECT 1 FROM [dbo].[SerialNumbers] s JOIN [dbo].[ElementRuchuMagazynowego] x ON x.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+                       WHERE x.[IDRuchuMagazynowego] = @DocumentID AND x.[IDTowaru] = @Item)
+                INSERT INTO [dbo].[SerialNumbers] ([IDElementuRuchuMagazynowego], [IDTowaru], [Number])
+                SELECT @ElemID, @Item, n.[Number] FROM (
+                    SELECT s.[Number], 1 AS [D] FROM [dbo].[SerialNumbers] s JOIN [dbo].[ElementRuchuMagazynowego] x ON x.[IDElementuRuchuMagazynowego] = s.[IDElementuRuchuMagazynowego]
+                    WHERE x.[IDRuchuMagazynowego] = @DocumentID AND x.[IDTowaru] = @Item
+                    UNION ALL SELECT st.[Number], -1 FROM [dbo].[SNStock](@Date) st WHERE st.[IDTowaru] = @Item AND st.[IDMagazynu] = @WarID AND st.[Cnt] > 0) n
+                GROUP BY n.[Number] HAVING SUM(n.[D]) = SIGN(@Qty - @Stock);
             IF @Qty < @Stock
             BEGIN
-                EXEC [dbo].[AllocateIssueElement] @ElemID, NULL;
+                SET @G = CAST(NEWID() AS nvarchar(50));
+                INSERT INTO [dbo].[Parameters] ([GUID], [IntParam], [DecParam])
+                SELECT @G, st.[IDElementuPZ], COUNT(*) FROM [dbo].[SNStock](@Date) st JOIN [dbo].[SerialNumbers] s ON s.[Number] = st.[Number] AND s.[IDElementuRuchuMagazynowego] = @ElemID
+                WHERE st.[IDTowaru] = @Item AND st.[IDMagazynu] = @WarID GROUP BY st.[IDElementuPZ];
+                EXEC [dbo].[AllocateIssueElement] @ElemID, @G;
+                DELETE FROM [dbo].[Parameters] WHERE [GUID] = @G;
                 UPDATE e SET [CenaJednostkowa] = ISNULL((SELECT SUM(z.[Ilosc] * ISNULL(d.[CenaJednostkowa], 0)) / NULLIF(SUM(z.[Ilosc]), 0)
                     FROM [dbo].[ZaleznosciPZWZ] z JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = z.[IDElementuPZ]
                     WHERE z.[IDElementuWZ] = @ElemID), e.[CenaJednostkowa])

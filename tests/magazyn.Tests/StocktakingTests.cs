@@ -82,6 +82,68 @@ namespace magazyn.Tests
                 new System.Data.SqlClient.SqlParameter("@W", s.warehouse)));
         }
 
+        /// <summary>A warehouse of its own opened as the current one, with the plain date pickers (Session.Open goes back).</summary>
+        static (string symbol, int warehouse) OpenOwnWarehouse(string prefix)
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int warehouse = SelvaRioDAO.Instance.CreateWarehouse(prefix + "-" + symbol, symbol);
+            Magazyny.AktualnyMagazyn = new Magazyn(warehouse, prefix + "-" + symbol, symbol);
+            Ustawienia.UseWeekBasedDateControl = false;
+            return (symbol, warehouse);
+        }
+
+        /// <summary>
+        /// Issue 105: serial numbers on, an item received with …1 and, later, …2 and …3; a Remanent as Utwórz nowy remanent
+        /// opens it empty, the item counted 2 with …1 and …2 kept in its serial window, approved (Zatwierdź remanent): …3
+        /// goes off the stock on the correction's line, taken from the delivery it came with.
+        /// </summary>
+        [Fact]
+        public void ApprovedStocktakeTakesTheNumbersCountedOffFromTheirDelivery()
+        {
+            var (symbol, warehouse) = OpenOwnWarehouse("REMSN");
+            Ustawienia.NumerySeryjne = true;
+            try
+            {
+                int item = ArticlesDAO.Instance.AddArticle("REMSN-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
+                ArticlesDAO.Instance.UpdateUseSerialNumbers(item, true);
+                var pz = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+                pz.SaveElement(pz.CreateDocument(RRM.Dostawa, DateTime.Now.AddHours(-2), warehouse, Ustawienia.IdUzytkownika), 0, item, 1m, 5m, "", null, -1,
+                    new List<string> { symbol + "1" });
+                int later = pz.SaveElement(pz.CreateDocument(RRM.Dostawa, DateTime.Now.AddHours(-1), warehouse, Ustawienia.IdUzytkownika), 0, item, 2m, 5m, "", null, -1,
+                    new List<string> { symbol + "2", symbol + "3" });
+                using (var editor = new Forms.Documents.WarehouseTransfer.frmDocumentEdit(RRM.Remanent))
+                {
+                    editor.Show();
+                    WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null), f =>
+                    {
+                        ((HintTextBoxNS.HintTextBox)f.Controls.Find("lormenexArticles", true)[0]).SelectedID = item;
+                        f.Controls.Find("txtNewAmount", true)[0].Text = "2";
+                        WarehouseDocumentEditorJobTests.Handle(f, "btnOK_Click", f, EventArgs.Empty);
+                    }, f =>
+                    {
+                        ((CheckBox)f.Controls.Find("chkLooseMode", true)[0]).Checked = true;
+                        foreach (ListViewItem number in ((ListView)f.Controls.Find("lvAvailableSN", true)[0]).Items)
+                            number.Selected = number.Text != symbol + "3";
+                        WarehouseDocumentEditorJobTests.Handle(f, "btnAdd_Click", f, EventArgs.Empty);
+                        WarehouseDocumentEditorJobTests.Handle(f, "btnOK_Click", f, EventArgs.Empty);
+                    });
+                    // the line in the editor's grid, as the user sees it before approving
+                    Session.Rows(editor, "dgElements");
+                    Application.DoEvents();
+                    WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(editor, "ctxApproveInventory_Click", editor, EventArgs.Empty));
+                }
+
+                Assert.Equal(2m, Session.Stock(item));
+                Assert.Equal(new[] { symbol + "1", symbol + "2" }, SerialNumbersDAO.Instance.GetSerialNumbersForArticle(item).OrderBy(n => n));
+                Assert.Equal(later, db.SqlIntQ("SELECT z.IDElementuPZ FROM dbo.ZaleznosciPZWZ z JOIN dbo.ElementRuchuMagazynowego e " +
+                    "ON e.IDElementuRuchuMagazynowego = z.IDElementuWZ WHERE e.IDTowaru = @ID", new SqlParameter("@ID", item)));
+            }
+            finally
+            {
+                Session.Open();
+            }
+        }
+
         [Fact]
         public void OpeningBalanceChangesStockOnlyOnceApproved()
         {
@@ -109,10 +171,7 @@ namespace magazyn.Tests
         [Fact]
         public void CountSheetLineIsNotPricedWithAnUnapprovedOpeningBalance()
         {
-            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
-            int warehouse = SelvaRioDAO.Instance.CreateWarehouse("ASBO-" + symbol, symbol);
-            Magazyny.AktualnyMagazyn = new Magazyn(warehouse, "ASBO-" + symbol, symbol);
-            Ustawienia.UseWeekBasedDateControl = false;
+            var (symbol, warehouse) = OpenOwnWarehouse("ASBO");
             try
             {
                 int item = ArticlesDAO.Instance.AddArticle("ASBO-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
