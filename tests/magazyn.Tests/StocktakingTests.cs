@@ -109,6 +109,42 @@ namespace magazyn.Tests
         [Fact]
         public void CountSheetLineIsNotPricedWithAnUnapprovedOpeningBalance()
         {
+            Assert.Equal(1.50m, CountSheetLinePrice(1m, item =>
+            {
+                Session.Document(RRM.Dostawa, DateTime.Now.AddDays(-1), 0, (item, 10m, 1.50m));
+                Session.Document(RRM.BilansOtwarcia, DateTime.Now, 0, (item, 3m, 1.40m));
+            }));
+        }
+
+        /// <summary>
+        /// Issue 104: PZ 3 @5,00 and then 4 @6,00 in FIFO, Arkusze spisowe › Dodaj a line of 5: priced as the 5 taken from
+        /// stock oldest first, (3 × 5 + 2 × 6) / 5 = 5,40, not at the average of the deliveries (5,5714).
+        /// </summary>
+        [Fact]
+        public void CountSheetLineIsPricedByTheValuationMethod()
+        {
+            CalculatingMode mode = SelvaRioDAO.Instance.GetCurrentCalculatingMode();
+            SelvaRioDAO.Instance.SetCalculatingMode(CalculatingMode.FIFO);
+            try
+            {
+                Assert.Equal(5.40m, CountSheetLinePrice(5m, item =>
+                {
+                    Session.Delivery(item, 3m, 5m, DateTime.Now.AddDays(-2));
+                    Session.Delivery(item, 4m, 6m, DateTime.Now.AddDays(-1));
+                }));
+            }
+            finally
+            {
+                SelvaRioDAO.Instance.SetCalculatingMode(mode);
+            }
+        }
+
+        /// <summary>
+        /// In a warehouse of its own, an item given its stock by <paramref name="stock"/>, then Arkusze spisowe › Dodaj a
+        /// line of <paramref name="qty"/> as the user enters it and Zapisz: the price the line was stored at.
+        /// </summary>
+        static decimal CountSheetLinePrice(decimal qty, Action<int> stock)
+        {
             string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
             int warehouse = SelvaRioDAO.Instance.CreateWarehouse("ASBO-" + symbol, symbol);
             Magazyny.AktualnyMagazyn = new Magazyn(warehouse, "ASBO-" + symbol, symbol);
@@ -116,16 +152,15 @@ namespace magazyn.Tests
             try
             {
                 int item = ArticlesDAO.Instance.AddArticle("ASBO-" + symbol, symbol, UnitOfMeasureDAO.Instance.GetDefaultUnitID(), -1, warehouse);
-                Session.Document(RRM.Dostawa, DateTime.Now.AddDays(-1), 0, (item, 10m, 1.50m));
-                Session.Document(RRM.BilansOtwarcia, DateTime.Now, 0, (item, 3m, 1.40m));
+                stock(item);
                 using (var editor = new Forms.Documents.WarehouseTransfer.frmDocumentEdit(RRM.ArkuszSpisowy))
                 {
                     editor.Show();
                     WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null),
-                        WarehouseDocumentEditorJobTests.Line(item, 1m));
+                        WarehouseDocumentEditorJobTests.Line(item, qty));
                     int sheet = (int)typeof(Forms.Base.SelvaRioDocForm).GetProperty("DocID", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(editor);
                     WarehouseDocumentEditorJobTests.Answering(() => WarehouseDocumentEditorJobTests.Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
-                    Assert.Equal(1.50m, ((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.ArkuszSpisowy)).GetElements(sheet).Single().Price);
+                    return ((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.ArkuszSpisowy)).GetElements(sheet).Single().Price;
                 }
             }
             finally
