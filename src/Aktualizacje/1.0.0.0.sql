@@ -2089,16 +2089,19 @@ BEGIN
     RETURN ISNULL(@Ilosc, 0);
 END');
 
--- Quantity of the item on customer orders (ZO, type 15).
-EXEC (N'CREATE FUNCTION [dbo].[ItemOrderedAmount] (@ItemID int)
+-- Quantity of the item still to be delivered on open customer orders (ZO, type 15), as "Zamówione u odbiorcy"
+-- counts it; with @IncludeProforma also on proformas (20) from which no sell document has been made.
+EXEC (N'CREATE FUNCTION [dbo].[ItemOrderedAmount] (@ItemID int, @IncludeProforma bit)
 RETURNS decimal(18,4)
 AS
 BEGIN
     DECLARE @Ilosc decimal(18,4);
     SELECT @Ilosc = SUM(l.[Quantity])
-    FROM [dbo].[OrderLines] l JOIN [dbo].[Orders] o ON o.[IDOrder] = l.[IDOrder]
-    WHERE l.[IDItem] = @ItemID AND o.[IDOrderType] = 15;
-    RETURN ISNULL(@Ilosc, 0);
+    FROM [dbo].[InvoiceLines] l JOIN [dbo].[Invoices] i ON i.[IDInvoice] = l.[IDInvoice]
+    WHERE @IncludeProforma = 1 AND i.[IDInvoiceType] = 20 AND l.[IDItem] = @ItemID
+      AND NOT EXISTS (SELECT 1 FROM [dbo].[DocumentRelations] r WHERE (r.[ID1] = i.[IDInvoice] AND r.[IDType1] = 20 AND r.[IDType2] IN (17, 19, 22, 23))
+                                                               OR (r.[ID2] = i.[IDInvoice] AND r.[IDType2] = 20 AND r.[IDType1] IN (17, 19, 22, 23)));
+    RETURN [dbo].[GetNotRealizedOrdersQuantities](@ItemID, 15, 2, 9) + ISNULL(@Ilosc, 0);
 END');
 
 -- Libraries (sets of items): how many whole sets the stock of their items makes, and their prices.

@@ -226,6 +226,39 @@ namespace magazyn.Tests
             }
         }
 
+        /// <summary>
+        /// Towary › Kartoteka towarów (#101): "Zamówione" is what open customer orders still lack (an order of 3 delivered on its WZ: 0),
+        /// and with "Uwzględniaj przy liczeniu kolumny 'Zamówione'" ticked a proforma of 2 until an invoice is made from it; "Dostępne" follows.
+        /// </summary>
+        [Fact]
+        public void OrderedCountsOpenOrdersAndUninvoicedProformasOnly()
+        {
+            int tea = Item("Herbata");
+            Delivery(tea, 10m, 5m, DateTime.Now.AddHours(-1));
+            int zo = Order(RRM.ZamowienieOdOdbiorcy, tea, 3m);
+            Func<decimal[]> list = () =>
+            {
+                using (var form = new frmArticles())
+                {
+                    Answered(form.Show);
+                    var rows = Rows(form, "dgcArticles");
+                    return new[] { "Zamówione", "Dostępne" }.Select(c => Convert.ToDecimal(Cell(rows, RowWhere(rows, "IDTowaru", tea), c))).ToArray();
+                }
+            };
+            Assert.Equal(new[] { 3m, 7m }, list());
+            new OrderDAO().GenerateWZfromOrders(new List<int> { zo }, RRM.Sprzedaz, Ustawienia.IdUzytkownika, OrderDAO.GenerateWZfromOrdersFlags.CopyOnlyQtysToRealize);
+            int proforma = Invoice(RRM.FakturaProforma, DateTime.Now, Vat23, (tea, 2m, 10m));
+            Assert.Equal(new[] { 0m, 7m }, list());
+            try
+            {
+                Ustawienia.IncludeProformaInOrderedItems = true;
+                Assert.Equal(new[] { 2m, 5m }, list());
+                ((InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura)).GenerateInvoiceFromProforma(proforma, RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+                Assert.Equal(new[] { 0m, 7m }, list());
+            }
+            finally { Ustawienia.IncludeProformaInOrderedItems = false; }
+        }
+
         /// <summary>Towary › Kartoteka towarów › Usuń: an item on a delivery stays, with the message that names why; an unused one goes.</summary>
         [Fact]
         public void ItemOnADocumentIsNotDeleted()

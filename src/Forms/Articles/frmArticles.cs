@@ -173,7 +173,7 @@ namespace magazyn.Forms.Articles
                 }
 
                 //przepisanie parametrów do listy
-                SqlParameter[] artParams = new SqlParameter[] { new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id), new SqlParameter("@Lang", T.Language) };
+                SqlParameter[] artParams = new SqlParameter[] { new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id), new SqlParameter("@Lang", T.Language), new SqlParameter("@IncludeProforma", Ustawienia.IncludeProformaInOrderedItems) };
                 // Rows are keyed by IDTowaru. The query gets the current warehouse id and the UI
                 // language.
                 this.dgcArticles.Bind(articleQuery, "IDTowaru", artParams);
