@@ -14,9 +14,8 @@ SELECT e.[IDElementuRuchuMagazynowego] AS [ID],
         WHERE x.[IDDeliveryLine] = e.[IDElementuRuchuMagazynowego] AND x.[IDReservationLine] <> @IDElementuRuchuMagazynowego), 0) AS decimal(18,4)) AS [Rezerwacje dostaw]
 FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
-JOIN [dbo].[RodzajRuchuMagazynowego] k ON k.[IDRodzajuRuchuMagazynowego] = r.[IDRodzajuRuchuMagazynowego]
 LEFT JOIN [dbo].[WarehouseLocations] wl ON wl.[IDWarehouseLocation] = e.[IDWarehouseLocation]
-WHERE e.[IDTowaru] = @IDTowaru AND k.[Operator] = 1 AND r.[Data] <= @DataMax
+WHERE e.[IDTowaru] = @IDTowaru AND r.[Operator] = 1 AND r.[Data] <= @DataMax
   AND (ISNULL(e.[Ilosc], 0) - ISNULL(e.[Wydano], 0) > 0
     OR EXISTS (SELECT 1 FROM [dbo].[ReservationsDeliveriesRelations] x WHERE x.[IDDeliveryLine] = e.[IDElementuRuchuMagazynowego] AND x.[IDReservationLine] = @IDElementuRuchuMagazynowego))
 ORDER BY r.[Data], e.[IDElementuRuchuMagazynowego]

@@ -510,6 +510,31 @@ namespace magazyn.Tests
             }
         }
 
+        // In the MM's receiving warehouse (issue 110): a reservation line's "Dostawy" lists the MM's line with its 3, and
+        // "Dodaj wszystkie" with separate lines adds them
+        [Fact]
+        public void TransferredGoodsAreListedForAReservationLineAndAddedAllWithSeparateLines()
+        {
+            var mm = Transfer("MM-R");
+            int moved = (int)Destination(RRM.PrzesuniecieMM, mm.doc, "IDTowaru");
+            Magazyny.AktualnyMagazyn = new Magazyn(mm.warehouse, "MM-R", "");
+            Ustawienia.SaveDocElementAsSeparateLines = true;
+            try
+            {
+                int reservation = DocumentDAOFactory.CreateDAO(RRM.Rezerwacja).CreateDocument(RRM.Rezerwacja, mm.warehouse, 1);
+                using (var line = new magazyn.Forms.Documents.Reservations.frmReservationElementEdit(reservation, -1))
+                {
+                    line.Show();
+                    Control<HintTextBox>(line, "lormenexArticles").SelectedID = moved;
+                    Control<CheckBox>(line, "chkShowDeliveries").Checked = true;
+                    Assert.Equal(new[] { 3m }, Control<magazyn.Controls.DocUtils.ucDeliveries>(line, "uxDeliveries").Deliveries.Select(d => d.AvailableAmount));
+                }
+                var wz = Edit(new frmDocumentEdit(RRM.Sprzedaz), f => Answering(() => Handle(f, "btnAddAll_Click", f, EventArgs.Empty)));
+                Assert.Equal(3m, LineOf(wz.doc, moved).Amount);
+            }
+            finally { Session.Open(); }
+        }
+
         // user-defined type (Ustawienia › typy dokumentów › Dodaj): saved, and its name refused a second time
         [Fact]
         public void DocumentTypeEditorAddsTheTypeAndRefusesItsNameAgain()
