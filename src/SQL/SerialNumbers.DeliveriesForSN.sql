@@ -4,5 +4,4 @@ JOIN [dbo].[ElementRuchuMagazynowego] d ON d.[IDElementuRuchuMagazynowego] = s.[
 JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = d.[IDRuchuMagazynowego]
 WHERE s.[Number] = @Number AND m.[IDMagazynu] = @MagazineID AND m.[Data] <= @MaxDate AND m.[Operator] = 1 AND d.[Ilosc] > 0
   AND (@SNUniqeMode = 0 OR d.[IDTowaru] = @ItemID)
-  AND [dbo].[DeliveryRemaining](d.[IDElementuRuchuMagazynowego], @MaxDate) > 0
 ORDER BY m.[Data], d.[IDElementuRuchuMagazynowego]

@@ -151,6 +151,22 @@ namespace magazyn.Tests
             return ((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa)).GetElements(doc).Single(e => e.ArticleID == item);
         }
 
+        /// <summary>A new item with serial numbers, "Numery seryjne" switched on.</summary>
+        static int SerialItem(string prefix)
+        {
+            Ustawienia.NumerySeryjne = true;
+            int item = Item(prefix);
+            ArticlesDAO.Instance.UpdateUseSerialNumbers(item, true);
+            return item;
+        }
+
+        /// <summary>A PZ of the item at 5 with the given serial numbers, one piece each.</summary>
+        static void SerialDelivery(int item, DateTime date, params string[] numbers)
+        {
+            var dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            dao.SaveElement(dao.CreateDocument(RRM.Dostawa, date, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika), 0, item, numbers.Length, 5m, "", null, -1, numbers.ToList());
+        }
+
         // WZ: the line editor reads the item's margin (Towar.SelectBiblioteka.sql) and issues the typed
         // quantity; the free number is saved without the duplicate question
         [Fact]
@@ -286,13 +302,9 @@ namespace magazyn.Tests
         [Fact]
         public void CorrectionLineRaisingAnItemWithSerialNumbersSavesItsNewNumbers()
         {
-            Ustawienia.NumerySeryjne = true;
-            int item = Item("KOR-SN");
-            ArticlesDAO.Instance.UpdateUseSerialNumbers(item, true);
+            int item = SerialItem("KOR-SN");
             string sn = Unique("SN");
-            var pzDao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
-            int pz = pzDao.CreateDocument(RRM.Dostawa, DateTime.Now.AddHours(-1), Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
-            pzDao.SaveElement(pz, 0, item, 2m, 5m, "", null, -1, new List<string> { sn + "1", sn + "2" });
+            SerialDelivery(item, DateTime.Now.AddHours(-1), sn + "1", sn + "2");
             Action<Form> line = f =>
             {
                 Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
@@ -319,6 +331,56 @@ namespace magazyn.Tests
             Assert.Empty(messages);
             Assert.Equal(4m, Stock(item));
             Assert.Equal(new[] { sn + "1", sn + "2", sn + "3", sn + "4" }, SerialNumbersDAO.Instance.GetSerialNumbersForArticle(item).OrderBy(n => n));
+        }
+
+        // a saved WZ line's serial window (#112): PZ/1 of 1, 2 and PZ/2 of 3, 4; a WZ issued 1, a WZ of 3 took 2, 3, 4;
+        // that line opened again shows its own three on the document and nothing on stock, and its OK keeps them
+        [Fact]
+        public void ReopenedIssueLineShowsItsOwnSerialNumbers()
+        {
+            int item = SerialItem("WZ-SN");
+            string sn = Unique("SN");
+            SerialDelivery(item, DateTime.Now.AddHours(-3), sn + 1, sn + 2);
+            SerialDelivery(item, DateTime.Now.AddHours(-1), sn + 3, sn + 4);
+            Func<ListView, string[]> numbers = v => v.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
+            Action<Form> pick(params int[] picked) => f =>
+            {
+                foreach (ListViewItem i in Control<ListView>(f, "lvAvailableSN").Items)
+                    i.Selected = picked.Any(n => i.Text == sn + n);
+                Handle(f, "btnAdd_Click", f, EventArgs.Empty);
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+            int wz = 0;
+            foreach (var (qty, picked) in new[] { (1m, new[] { 1 }), (3m, new[] { 2, 3, 4 }) })
+                using (var editor = new frmDocumentEdit(RRM.Sprzedaz))
+                {
+                    editor.Show();
+                    Assert.Empty(Answering(() => Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null), Line(item, qty), pick(picked)));
+                    wz = (int)typeof(magazyn.Forms.Base.SelvaRioDocForm).GetProperty("DocID", Any).GetValue(editor);
+                    Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
+                }
+            int line = LineOf(wz, item).ID;
+            string[] onDocument = null, onStock = null;
+            List<string> messages;
+            using (var editor = new frmDocumentEdit(wz))
+            {
+                editor.Show();
+                var grid = Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(editor, "dgElements");
+                Rows(editor, "dgElements");
+                grid.SelectRowWithID(line);
+                for (int i = 0; i < 200 && grid.GetSelectedRowID() != line; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                messages = Answering(() => Handle(editor, "gridToolbar_BtnEditRowClicked", editor, null), f => Handle(f, "btnOK_Click", f, EventArgs.Empty), f =>
+                {
+                    onDocument = numbers(Control<ListView>(f, "lvDocumentSN"));
+                    onStock = numbers(Control<ListView>(f, "lvAvailableSN"));
+                    Handle(f, "btnOK_Click", f, EventArgs.Empty);
+                });
+                Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
+            }
+            Assert.Equal(new[] { sn + 2, sn + 3, sn + 4 }, onDocument);
+            Assert.Empty(onStock);
+            Assert.Empty(messages);
+            Assert.Equal(new[] { sn + 2, sn + 3, sn + 4 }, SerialNumbersDAO.Instance.GetSerialNumbers(line).OrderBy(n => n));
         }
 
         // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned

@@ -12,19 +12,16 @@ namespace magazyn.Forms.SerialNumbers
     /// </summary>
     public class frmSerialNumbersRR : frmSerialNumbersWZ
     {
-        private List<Delivery> m_rentals;
-
         public frmSerialNumbersRR(List<Delivery> rentals, int elementID, int articleID, DateTime docDate, int amount)
             : base(rentals, elementID, articleID, docDate)
         {
-            m_rentals = rentals;
             Amount = amount;
         }
 
-        // zwraca wypożyczone i niezwrócone numery seryjne z pozycji wypożyczenia
+        // zwraca wypożyczone i niezwrócone numery seryjne z pozycji wypożyczenia (oraz zwracane pozycją zwrotu)
         protected override List<string> GetSerialNumbersOnStock(int rentElementID, int returnElementID)
         {
-            return SerialNumbersDAO.Instance.GetRentedNotReturnedSerials(rentElementID);
+            return SerialNumbersDAO.Instance.GetRentedNotReturnedSerials(rentElementID, returnElementID);
         }
 
         /// <summary>
@@ -33,14 +30,12 @@ namespace magazyn.Forms.SerialNumbers
         /// </summary>
         protected override Delivery GetLocalDeliveryForSN(string sn, DateTime docDate)
         {
-            if (m_rentals == null)
-                return null;
-            foreach (Delivery rental in m_rentals)
+            foreach (Delivery rental in Deliveries)
             {
                 if (GetSerialNumbersOnStock(rental.Id, ElementID).Contains(sn))
                     return rental;
             }
-            return m_rentals.Count == 1 ? m_rentals[0] : null;
+            return Deliveries.Count == 1 ? Deliveries[0] : null;
         }
     }
 }

@@ -398,8 +398,8 @@ namespace magazyn.Logika.DAO
         }
 
         /// <summary>
-        /// Returns the serials of delivery element PZelementID and, when WZelementID is positive,
-        /// also those present on both elements, so a serial can appear twice in the result.
+        /// Returns the serials of delivery element PZelementID still on stock in its warehouse and,
+        /// when WZelementID is positive, also those issue element WZelementID took from it.
         /// </summary>
         public List<string> GetSerialNumbersOnStock(int PZelementID, int WZelementID)
         {
@@ -844,11 +844,11 @@ namespace magazyn.Logika.DAO
         }
 
 
-        internal List<string> GetRentedNotReturnedSerials(int rentElementID)
+        internal List<string> GetRentedNotReturnedSerials(int rentElementID, int returnElementID = -1)
         {
 
             return db.SelectStringList("SerialNumbers.RentedNotReturnedSerials2.sql", "Number",
-                db.Par("@RentElementID", rentElementID));
+                db.Par("@RentElementID", rentElementID), db.Par("@ReturnElementID", returnElementID));
         }
 
         internal void EnableSerialNumbers(int itemID)
