@@ -3153,6 +3153,9 @@ BEGIN
     SELECT @ItemID = e.[IDTowaru], @Qty = ABS(ISNULL(e.[Ilosc], 0)), @WarID = m.[IDMagazynu], @Date = m.[Data], @LocID = e.[IDWarehouseLocation]
     FROM [dbo].[ElementRuchuMagazynowego] e JOIN [dbo].[RuchMagazynowy] m ON m.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
     WHERE e.[IDElementuRuchuMagazynowego] = @ElementID;
+    UPDATE d SET [Wydano] = ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] <> @ElementID), 0)
+    FROM [dbo].[ElementRuchuMagazynowego] d
+    WHERE d.[IDElementuRuchuMagazynowego] IN (SELECT [IDElementuPZ] FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @ElementID);
     DELETE FROM [dbo].[ZaleznosciPZWZ] WHERE [IDElementuWZ] = @ElementID;
     SELECT @Service = ISNULL([Usluga], 0) FROM [dbo].[Towar] WHERE [IDTowaru] = @ItemID;
     IF ISNULL(@Service, 0) <> 0 RETURN;

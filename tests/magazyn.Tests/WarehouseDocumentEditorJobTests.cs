@@ -496,6 +496,28 @@ namespace magazyn.Tests
             Assert.Equal(mm.documents, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
         }
 
+        // Dokumenty › Wydania z magazynu › Usuń (issue 109): the PZ the WZ took 3 from is whole again on the item card's Dostawy
+        [Fact]
+        public void IssueDeletedFromItsListLeavesItsDeliveryWholeOnTheCard()
+        {
+            int item = Item("WZ-U");
+            Delivery(item, 10m, 5m, DateTime.Now.AddHours(-1));
+            var wz = Edit(new frmDocumentEdit(RRM.Sprzedaz), null, Line(item, 3m));
+
+            using (var list = new frmDocuments(RRM.Sprzedaz))
+            {
+                list.Show();
+                Answering(() => Call(list, "gridToolbar_BtnDeleteRowClicked", list, new GridToolbar.UI.GridToolbarEventArgs(wz.doc, new List<object> { wz.doc })));
+            }
+            using (var card = new frmEdycjaTowaru(item))
+            {
+                card.Show();
+                Field<TabControl>(card, "tabControl").SelectedTab = Field<TabPage>(card, "tabDeliveries");
+                var rows = Rows(card, "dgDeliveries");
+                Assert.Equal(new[] { 10m }, rows.Rows.Select(r => Convert.ToDecimal(Cell(rows, r, "Ilość"))));
+            }
+        }
+
         // Kartoteka towarów › Edytuj › Dostawy of the moved item (issue 103): the MM's receiving line with its 3, as on stock
         [Fact]
         public void TransferredItemsCardListsTheReceivingLineAsItsDelivery()
