@@ -914,9 +914,12 @@ namespace magazyn
 			// Hides the delivery id column. Code still reads it by index.
 			dgvSupplies.Columns[0].Visible = false;
 
-			// A stock count shows the saved quantity. A correction keeps the current stock.
+			// A stock count shows the saved quantity. A correction keeps the current stock, which
+			// holds the line's own change, so its old stock is that stock without the line.
 			if (m_documentType == RRM.Remanent) // w remanentach dajemy poprzednią wartość
 				txtNewAmount.Text = m_element.Amount.ToString(Fmt.FormatIlosci());
+			else
+				txtOldAmount.Text = (txtNewAmount.DecValue - m_element.Amount).ToString(Fmt.FormatIlosci());
 
 			// Przeliczamy aktualną cenę
 			decimal totalSum = 0;

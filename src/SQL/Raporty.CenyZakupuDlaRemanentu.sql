@@ -1,7 +1,7 @@
 -- Deliveries of the item a stock-taking (remanent) line can change, as for a correction; the remanent's
 -- own receipt lines are no deliveries for it.
 SELECT d.[IDElementuRuchuMagazynowego] AS [ID],
-    CAST(d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] <> @IDElementuRuchuMagazynowego), 0) - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] = @IDElementuRuchuMagazynowego), 0) AS decimal(18,4)) AS [Nowa ilość],
+    CAST(ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] = @IDElementuRuchuMagazynowego), 0) AS decimal(18,4)) AS [Nowa ilość],
     CAST(d.[Ilosc] - ISNULL((SELECT SUM(z.[Ilosc]) FROM [dbo].[ZaleznosciPZWZ] z WHERE z.[IDElementuPZ] = d.[IDElementuRuchuMagazynowego] AND z.[IDElementuWZ] <> @IDElementuRuchuMagazynowego), 0) AS decimal(18,4)) AS [Ilość],
     CAST(ISNULL(d.[CenaJednostkowa], 0) AS decimal(18,4)) AS [Cena],
     d.[NumerSerii] AS [Numer serii], d.[DataWaznosci] AS [Data ważności],

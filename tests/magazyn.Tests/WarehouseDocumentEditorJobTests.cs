@@ -321,6 +321,41 @@ namespace magazyn.Tests
             Assert.Equal(new[] { sn + "1", sn + "2", sn + "3", sn + "4" }, SerialNumbersDAO.Instance.GetSerialNumbersForArticle(item).OrderBy(n => n));
         }
 
+        // Korekta opened again (#111): each line's Edytuj, OK untouched, then Zapisz leave the lines as saved: Mąka
+        // 10 → 7 taking its 3 from the older delivery at 2,86, Sól 6 → 8 at 1,20
+        [Fact]
+        public void ReopenedCorrectionLinesKeepTheirDeliveriesAndPrices()
+        {
+            int flour = Item("KOR-M"), salt = Item("KOR-S");
+            int older = Delivery(flour, 4m, 2m, DateTime.Now.AddHours(-2));
+            Delivery(flour, 6m, 3m, DateTime.Now.AddHours(-1));
+            Delivery(salt, 6m, 1.20m, DateTime.Now.AddHours(-1));
+            Action<Form> line(int item, string amount) => f =>
+            {
+                Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                Control<TextBox>(f, "txtNewAmount").Text = amount;
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+            int doc = Edit(new frmDocumentEdit(RRM.Korekta), null, line(flour, "7"), line(salt, "8")).doc;
+            using (var editor = new frmDocumentEdit(doc))
+            {
+                editor.Show();
+                var grid = Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(editor, "dgElements");
+                foreach (int id in new[] { LineOf(doc, flour).ID, LineOf(doc, salt).ID })
+                {
+                    GridRows(grid);
+                    grid.SelectRowWithID(id);
+                    for (int i = 0; i < 200 && grid.GetSelectedRowID() != id; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    Answering(() => Handle(editor, "gridToolbar_BtnEditRowClicked", editor, null), f => Handle(f, "btnOK_Click", f, EventArgs.Empty));
+                }
+                Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
+            }
+
+            var dao = (CorrectionDAO)DocumentDAOFactory.CreateDAO(RRM.Korekta);
+            Assert.Equal(new[] { -3m, 2.86m, 2m, 1.20m }, new[] { LineOf(doc, flour).Amount, LineOf(doc, flour).Price, LineOf(doc, salt).Amount, LineOf(doc, salt).Price });
+            Assert.Equal(new Dictionary<int, decimal> { { older, 3m } }, dao.GetDeliveriesMap(LineOf(doc, flour).ID));
+        }
+
         // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned
         [Fact]
         public void NumberOfAnotherDocumentIsQuestioned()
