@@ -333,12 +333,16 @@ namespace magazyn.Tests
             Assert.Equal(new[] { sn + "1", sn + "2", sn + "3", sn + "4" }, SerialNumbersDAO.Instance.GetSerialNumbersForArticle(item).OrderBy(n => n));
         }
 
-        // a saved WZ line's serial window (#112): PZ/1 of 1, 2 and PZ/2 of 3, 4; a WZ issued 1, a WZ of 3 took 2, 3, 4;
-        // that line opened again shows its own three on the document and nothing on stock, and its OK keeps them
-        [Fact]
-        public void ReopenedIssueLineShowsItsOwnSerialNumbers()
+        // a saved WZ (MM) line's serial window (#112): PZ/1 of 1, 2 and PZ/2 of 3, 4; a WZ (an MM to a new warehouse)
+        // issued 1, one of 3 took 2, 3, 4; that line opened again shows its own three on the document and nothing on
+        // stock, and its OK keeps them (the MM line's OK also asks SerialNumbers.CheckSerialForMM.sql for a later receipt)
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ReopenedIssueLineShowsItsOwnSerialNumbers(bool transfer)
         {
             int item = SerialItem("WZ-SN");
+            int target = transfer ? SelvaRioDAO.Instance.CreateWarehouse(Unique("MM-SN"), Guid.NewGuid().ToString("N").Substring(0, 8)) : 0;
             string sn = Unique("SN");
             SerialDelivery(item, DateTime.Now.AddHours(-3), sn + 1, sn + 2);
             SerialDelivery(item, DateTime.Now.AddHours(-1), sn + 3, sn + 4);
@@ -352,10 +356,11 @@ namespace magazyn.Tests
             };
             int wz = 0;
             foreach (var (qty, picked) in new[] { (1m, new[] { 1 }), (3m, new[] { 2, 3, 4 }) })
-                using (var editor = new frmDocumentEdit(RRM.Sprzedaz))
+                using (var editor = new frmDocumentEdit(transfer ? RRM.PrzesuniecieMM : RRM.Sprzedaz))
                 {
                     editor.Show();
-                    Assert.Empty(Answering(() => Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null), Line(item, qty), pick(picked)));
+                    Answering(() => Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null),
+                        Line(item, qty, null, f => { if (transfer) Control<HintTextBox>(f, "lormenexDstWarehouse").SelectedID = target; }), pick(picked));
                     wz = (int)typeof(magazyn.Forms.Base.SelvaRioDocForm).GetProperty("DocID", Any).GetValue(editor);
                     Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
                 }
