@@ -82,19 +82,19 @@ public sealed partial class Exec
         return cmd.ExecuteScalar() != null;
     }
 
-    public sealed record ColInfo(string Name, TType Type, bool Identity, bool NotNull, bool HasDefault);
+    public sealed record ColInfo(string Name, TType Type, bool Identity, bool NotNull, bool HasDefault, bool Computed);
 
     public List<ColInfo> TableInfo(string table)
     {
         var res = new List<ColInfo>();
         using var cmd = Conn.CreateCommand();
-        cmd.CommandText = $"PRAGMA table_info({Translator.Q(table)})";
+        cmd.CommandText = $"PRAGMA table_xinfo({Translator.Q(table)})";
         using (var r = cmd.ExecuteReader())
             while (r.Read())
             {
                 string decl = r.IsDBNull(2) ? "" : r.GetString(2);
                 bool ident = decl.Equals("INTEGER", StringComparison.OrdinalIgnoreCase) && r.GetInt32(5) == 1;
-                res.Add(new ColInfo(r.GetString(1), TType.Parse(decl) ?? TType.NVar4000, ident, r.GetInt32(3) == 1, !r.IsDBNull(4)));
+                res.Add(new ColInfo(r.GetString(1), TType.Parse(decl) ?? TType.NVar4000, ident, r.GetInt32(3) == 1, !r.IsDBNull(4), r.GetInt32(6) != 0));
             }
         if (res.Count > 0)
         {
@@ -297,7 +297,7 @@ public sealed partial class Exec
         var info = TableInfo(table);
         if (info.Count == 0) throw new TsqlError(208, 16, 1, $"Invalid object name '{table}'.");
         List<string> cols = spec.Columns.Count > 0 ? spec.Columns.Select(c => c.MultiPartIdentifier.Identifiers.Last().Value).ToList()
-            : info.Where(c => !c.Identity).Select(c => c.Name).ToList();
+            : info.Where(c => !c.Identity && !c.Computed).Select(c => c.Name).ToList();
         TType ColType(string c) => info.FirstOrDefault(i => i.Name.Equals(c, StringComparison.OrdinalIgnoreCase))?.Type ?? TType.NVar4000;
         var tr = new Translator(this);
         string sql;
@@ -690,6 +690,13 @@ public sealed partial class Exec
         foreach (var cd in s.Definition.ColumnDefinitions)
         {
             var t = TType.From(cd.DataType);
+            if (cd.ComputedColumnExpression != null)
+            {   // a computed column, worked out from the row when read (SQLite takes only deterministic functions there); its text for sys.computed_columns
+                var tr = new Translator(this); var sc = new Scope(null); sc.Sources.Add((table, () => TableColumns(table)));
+                Raw($"ALTER TABLE {Translator.Q(table)} ADD COLUMN {Translator.Q(cd.ColumnIdentifier.Value)} {(tr.Infer(cd.ComputedColumnExpression, sc) ?? TType.NVar4000).SqliteDecl()} GENERATED ALWAYS AS ({tr.Expr(cd.ComputedColumnExpression, sc).Replace("ts_udf(", "ts_udfc(")}) VIRTUAL");
+                RawP("INSERT OR REPLACE INTO __computed(tbl, col, definition) VALUES (@p0, @p1, @p2)", table, cd.ColumnIdentifier.Value, ScriptText(cd.ComputedColumnExpression));
+                continue;
+            }
             var sb = new StringBuilder($"ALTER TABLE {Translator.Q(table)} ADD COLUMN {Translator.Q(cd.ColumnIdentifier.Value)} {(cd.IdentityOptions != null ? "INTEGER" : t.SqliteDecl())}");
             var dflt = cd.DefaultConstraint?.Expression;
             bool notNull = cd.Constraints.OfType<NullableConstraintDefinition>().Any(n => !n.Nullable);

@@ -333,6 +333,8 @@ public sealed partial class Exec
         ["sys.sql_modules"] = new(new[] { ("object_id", TType.Int), ("definition", TType.NVarCharMax) },
             x => x.Objects().Select(o => new object[] { StableId(o.Name), o.Definition })),
         ["sys.parameters"] = new(new[] { ("object_id", TType.Int), ("name", NV128), ("parameter_id", TType.Int), ("is_output", TType.Bit) }, x => Array.Empty<object[]>()),
+        ["sys.computed_columns"] = new(new[] { ("object_id", TType.Int), ("name", NV128), ("definition", TType.NVarCharMax) },
+            x => x.RunQuery("SELECT tbl, col, definition FROM __computed", new()).rows.Select(r => new object[] { StableId((string)r[0]), r[1], r[2] })),
         ["sys.default_constraints"] = new(new[] { ("name", NV128), ("object_id", TType.Int), ("parent_object_id", TType.Int), ("parent_column_id", TType.Int), ("definition", TType.NVarCharMax) }, x => Array.Empty<object[]>()),
         ["sys.foreign_keys"] = new(new[] { ("name", NV128), ("object_id", TType.Int), ("parent_object_id", TType.Int), ("referenced_object_id", TType.Int) }, x => Array.Empty<object[]>()),
         ["sys.key_constraints"] = new(new[] { ("name", NV128), ("object_id", TType.Int), ("parent_object_id", TType.Int), ("type", new TType("nvarchar", 2)) }, x => Array.Empty<object[]>()),

@@ -134,7 +134,8 @@ public sealed partial class Exec
         cmd.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=30000; PRAGMA foreign_keys=OFF;" +
             "CREATE TABLE IF NOT EXISTS __objects(name TEXT PRIMARY KEY COLLATE NOCASE, type TEXT, parent TEXT COLLATE NOCASE, info TEXT, definition TEXT);" +
             "CREATE TABLE IF NOT EXISTS __coltypes(tbl TEXT COLLATE NOCASE, col TEXT COLLATE NOCASE, type TEXT, PRIMARY KEY(tbl, col));" +
-            "CREATE TABLE IF NOT EXISTS __defaults(tbl TEXT COLLATE NOCASE, col TEXT COLLATE NOCASE, expr TEXT, PRIMARY KEY(tbl, col));";
+            "CREATE TABLE IF NOT EXISTS __defaults(tbl TEXT COLLATE NOCASE, col TEXT COLLATE NOCASE, expr TEXT, PRIMARY KEY(tbl, col));" +
+            "CREATE TABLE IF NOT EXISTS __computed(tbl TEXT COLLATE NOCASE, col TEXT COLLATE NOCASE, definition TEXT, PRIMARY KEY(tbl, col));";
         cmd.ExecuteNonQuery();
         return c;
     }
@@ -344,9 +345,15 @@ public sealed partial class Exec
             case CreateTableStatement s: CreateTable(s); return Flow.Next;
             case AlterTableAddTableElementStatement s: AlterTableAdd(s); return Flow.Next;
             case AlterTableDropTableElementStatement s:
+                // the trigger capture (EnsureCapture) names every column of the table, so SQLite won't drop one: it goes first, made again when needed
+                foreach (var tp in new[] { "__ti_", "__tu_", "__td_" }) Raw($"DROP TRIGGER IF EXISTS temp.{Translator.Q(tp + MapTable(s.SchemaObjectName.BaseIdentifier.Value))}");
+                _captureReady.Clear();
                 foreach (var el in s.AlterTableDropTableElements)
                     if (el.TableElementType == TableElementType.Column)
+                    {
                         Raw($"ALTER TABLE {Translator.Q(MapTable(s.SchemaObjectName.BaseIdentifier.Value))} DROP COLUMN {Translator.Q(el.Name.Value)}");
+                        RawP("DELETE FROM __computed WHERE tbl = @p0 AND col = @p1", MapTable(s.SchemaObjectName.BaseIdentifier.Value), el.Name.Value);
+                    }
                 _tableCols.Clear();
                 return Flow.Next;
             case AlterTableStatement: return Flow.Next;   // constraint and column-type changes: nothing for SQLite to do

@@ -209,6 +209,7 @@ public static class Functions
             return Like(pat, esc).IsMatch(s) ? 1L : 0L;
         });
         c.CreateFunction("ts_udf", (object[] a) => x.CallScalarFunction(S(a[0]), a.Skip(1).Select(N).ToArray()));
+        c.CreateFunction("ts_udfc", (object[] a) => x.CallScalarFunction(S(a[0]), a.Skip(1).Select(N).ToArray()), true);   // in computed columns
     }
 
     static long PatIndex(string pat, string s)

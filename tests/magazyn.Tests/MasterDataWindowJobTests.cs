@@ -8,12 +8,14 @@ using System.Text;
 using System.Windows.Forms;
 using magazyn.Forms.Accounts;
 using magazyn.Forms.Articles;
+using magazyn.Forms.DedicatedColumns;
 using magazyn.Forms.Import;
 using magazyn.Forms.Utils;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
 using magazyn.Logika.DataImport;
+using magazyn.Logika.DbUtils;
 using magazyn.Logika.Model.Documents;
 using Xunit;
 using static magazyn.Tests.Session;
@@ -257,6 +259,67 @@ namespace magazyn.Tests
                 Assert.Equal(new[] { 0m, 7m }, list());
             }
             finally { Ustawienia.IncludeProformaInOrderedItems = false; }
+        }
+
+        /// <summary>
+        /// Program › Ustawienia › Kolumny, "Towar" › Dodaj a "Kolumna obliczeniowa" of "Zamówione u odbiorcy": Kartoteka towarów
+        /// works it out from each row, 3 for the item on an open customer order of 3, 0 for the other, 0 after the order's WZ (#108).
+        /// </summary>
+        [Fact]
+        public void ComputedDedicatedColumnIsWorkedOutFromTheRow()
+        {
+            int tea = Item("Herbata"), coffee = Item("Kawa");
+            Delivery(tea, 10m, 5m, DateTime.Now.AddHours(-1));
+            int zo = Order(RRM.ZamowienieOdOdbiorcy, tea, 3m);
+            string name = Unique("Zamówione u odbiorcy");
+            var answered = new HashSet<Form>();
+            var messages = new List<string>();
+            using (var settings = new frmUstawienia(false))
+            {
+                Call(settings, "InitDedicatedColumnsTab");      // the Kolumny tab as the window's Load fills it
+                var table = Field<ComboBox>(settings, "cmbDCTable");
+                table.SelectedItem = table.Items.Cast<DCTableItem>().Single(i => i.TableName == "Towar");
+                Timer timer = MasterDataJobTests.Answer(messages, f =>
+                {
+                    if (!f.Visible || !answered.Add(f)) return;
+                    if (f is frmNewDedicatedColumn add)
+                    {
+                        Field<TextBox>(add, "txtName").Text = name;
+                        Field<RadioButton>(add, "rbExpression").Checked = true;
+                        add.BeginInvoke((Action)(() => Call(add, "btnOK_Click", add, EventArgs.Empty)));   // it opens the expression window
+                    }
+                    else if (f is frmComputedColumn expression)
+                    {
+                        Field<FlowLayoutPanel>(expression, "flowColumns").Controls.OfType<Button>().Single(b => b.Text == "Zamówione u odbiorcy").PerformClick();
+                        Call(expression, "btnOK_Click", expression, EventArgs.Empty);
+                    }
+                }, DialogResult.OK);
+                try { Call(settings, "btnAddDC_Click", settings, EventArgs.Empty); }
+                finally { timer.Stop(); }
+            }
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            var column = DedicatedColumnsDAO.Instance.GetDedicatedColumns("Towar").SingleOrDefault(c => c.Name == name);
+            Assert.True(column != null, string.Join("; ", messages));
+            try
+            {
+                Func<decimal[]> list = () =>
+                {
+                    using (var form = new frmArticles())
+                    {
+                        Answered(form.Show);
+                        var rows = Rows(form, "dgcArticles");
+                        return new[] { tea, coffee }.Select(item => Convert.ToDecimal(Cell(rows, RowWhere(rows, "IDTowaru", item), name))).ToArray();
+                    }
+                };
+                Assert.Equal(new[] { 3m, 0m }, list());
+                new OrderDAO().GenerateWZfromOrders(new List<int> { zo }, RRM.Sprzedaz, Ustawienia.IdUzytkownika, OrderDAO.GenerateWZfromOrdersFlags.CopyOnlyQtysToRealize);
+                Assert.Equal(new[] { 0m, 0m }, list());
+            }
+            finally
+            {
+                DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(column);
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            }
         }
 
         /// <summary>Towary › Kartoteka towarów › Usuń: an item on a delivery stays, with the message that names why; an unused one goes.</summary>
