@@ -2286,6 +2286,7 @@ namespace magazyn
             this.btnAddDC.Click += this.btnAddDC_Click;
             this.btnDeleteDC.Click += this.btnDeleteDC_Click;
             this.btnEditDCValues.Click += this.btnEditDCValues_Click;
+            this.btnEditDCExpression.Click += this.btnEditExpression_Click;
             this.btnAddGTU.Click += this.btnAddGTU_Click;
             this.chkSqlPort.CheckedChanged += this.chkSqlPort_CheckedChanged;
             this.btnServerInstances.Click += this.btnServerInstances_Click;

@@ -691,9 +691,9 @@ public sealed partial class Exec
         {
             var t = TType.From(cd.DataType);
             if (cd.ComputedColumnExpression != null)
-            {   // a computed column, worked out from the row when read (SQLite takes only deterministic functions there); its text for sys.computed_columns
+            {   // a computed column, worked out from the row when read (SQLite takes only deterministic functions there, and the row's own columns unqualified); its text for sys.computed_columns
                 var tr = new Translator(this); var sc = new Scope(null); sc.Sources.Add((table, () => TableColumns(table)));
-                Raw($"ALTER TABLE {Translator.Q(table)} ADD COLUMN {Translator.Q(cd.ColumnIdentifier.Value)} {(tr.Infer(cd.ComputedColumnExpression, sc) ?? TType.NVar4000).SqliteDecl()} GENERATED ALWAYS AS ({tr.Expr(cd.ComputedColumnExpression, sc).Replace("ts_udf(", "ts_udfc(")}) VIRTUAL");
+                Raw($"ALTER TABLE {Translator.Q(table)} ADD COLUMN {Translator.Q(cd.ColumnIdentifier.Value)} {(tr.Infer(cd.ComputedColumnExpression, sc) ?? TType.NVar4000).SqliteDecl()} GENERATED ALWAYS AS ({tr.Expr(cd.ComputedColumnExpression, sc).Replace("ts_udf(", "ts_udfc(").Replace(Translator.Q(table) + ".", "", StringComparison.OrdinalIgnoreCase)}) VIRTUAL");
                 RawP("INSERT OR REPLACE INTO __computed(tbl, col, definition) VALUES (@p0, @p1, @p2)", table, cd.ColumnIdentifier.Value, ScriptText(cd.ComputedColumnExpression));
                 continue;
             }

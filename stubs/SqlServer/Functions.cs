@@ -191,7 +191,7 @@ public static class Functions
         c.CreateFunction("ts_cast", (object v, object type, object style, object tryIt) => Cast(N(v), S(type), L(style), (L(tryIt) ?? 0) != 0));
         c.CreateFunction("ts_cast", (object v, object type, object style, object tryIt, object scale) =>
             N(v) is double or long && L(scale) is long sc ? Cast(Convert.ToDecimal(N(v), CultureInfo.InvariantCulture).ToString("F" + sc, CultureInfo.InvariantCulture), S(type), null, false) : Cast(N(v), S(type), L(style), (L(tryIt) ?? 0) != 0));
-        c.CreateFunction("ts_add", (object a, object b) => Add(N(a), N(b)));
+        c.CreateFunction("ts_add", (object a, object b) => Add(N(a), N(b)), true);   // deterministic: computed columns take them
         c.CreateFunction("ts_div", object (object a, object b) =>
         {
             a = N(a); b = N(b);
@@ -200,7 +200,7 @@ public static class Functions
             if (b is long lb && lb == 0 || b is double db && db == 0) throw Err(8134, "Divide by zero error encountered.");
             if (a is long la && b is long lb2) return (object)(la / lb2);
             return Convert.ToDouble(a) / Convert.ToDouble(b);
-        });
+        }, true);
         c.CreateFunction("ts_like", (object[] a) =>
         {
             string pat = S(a[0]), s = S(a[1]);

@@ -263,7 +263,8 @@ namespace magazyn.Tests
 
         /// <summary>
         /// Program › Ustawienia › Kolumny, "Towar" › Dodaj a "Kolumna obliczeniowa" of "Zamówione u odbiorcy": Kartoteka towarów
-        /// works it out from each row, 3 for the item on an open customer order of 3, 0 for the other, 0 after the order's WZ (#108).
+        /// works it out from each row, 3 for the item on an open customer order of 3, 0 for the other, 0 after the order's WZ;
+        /// its "Wyrażenie" changed to stock / 2 + ordered gives 3.5 for the 7 left (#108).
         /// </summary>
         [Fact]
         public void ComputedDedicatedColumnIsWorkedOutFromTheRow()
@@ -314,6 +315,25 @@ namespace magazyn.Tests
                 Assert.Equal(new[] { 3m, 0m }, list());
                 new OrderDAO().GenerateWZfromOrders(new List<int> { zo }, RRM.Sprzedaz, Ustawienia.IdUzytkownika, OrderDAO.GenerateWZfromOrdersFlags.CopyOnlyQtysToRealize);
                 Assert.Equal(new[] { 0m, 0m }, list());
+                using (var settings = new frmUstawienia(false))
+                {   // the column selected, "Wyrażenie": stock / 2 + ordered, from the buttons
+                    Call(settings, "InitDedicatedColumnsTab");
+                    var table = Field<ComboBox>(settings, "cmbDCTable");
+                    table.SelectedItem = table.Items.Cast<DCTableItem>().Single(i => i.TableName == "Towar");
+                    Field<DataGridView>(settings, "dgvDedicatedColumns").Rows.Cast<DataGridViewRow>().Single(r => ((magazyn.Logika.Model.DedicatedColumns.DedicatedColumn)r.DataBoundItem).Name == name).Selected = true;
+                    Timer timer = MasterDataJobTests.Answer(messages, f =>
+                    {
+                        if (!(f is frmComputedColumn expression) || !f.Visible || !answered.Add(f)) return;
+                        Field<Button>(expression, "btnClear").PerformClick();
+                        Button Key(string text) => Field<FlowLayoutPanel>(expression, text.Length == 1 ? "flowOperators" : "flowColumns").Controls.OfType<Button>().Single(b => b.Text == text);
+                        Key("Ilość towaru na stanie").PerformClick(); Key("/").PerformClick(); Field<TextBox>(expression, "txtExpression").Text += "2";
+                        Key("+").PerformClick(); Key("Zamówione u odbiorcy").PerformClick();
+                        Call(expression, "btnOK_Click", expression, EventArgs.Empty);
+                    }, DialogResult.OK);
+                    try { Field<ToolStripButton>(settings, "btnEditDCExpression").PerformClick(); }
+                    finally { timer.Stop(); }
+                }
+                Assert.True(new[] { 3.5m, 0m }.SequenceEqual(list()), string.Join("; ", messages));
             }
             finally
             {
