@@ -423,6 +423,57 @@ namespace magazyn.Tests
             Assert.Equal(new Dictionary<int, decimal> { { older, 3m } }, dao.GetDeliveriesMap(LineOf(doc, flour).ID));
         }
 
+        // Remanent opened again before approval (#115): Kawa 10 (5 @4,00, then 5 @5,00) counted 6 and Cukier 6 counted 9,
+        // saved; Kawa's Edytuj shows what approval takes (the older delivery keeps 1, the later 5, 29,00 / 6 = 4,83), its
+        // OK and Zapisz keep both lines, and Zatwierdź remanent takes Kawa's 4 from the older delivery
+        [Fact]
+        public void ReopenedStocktakeLineShowsWhatApprovalTakes()
+        {
+            int coffee = Item("REM-K"), sugar = Item("REM-C");
+            int older = Delivery(coffee, 5m, 4m, DateTime.Now.AddHours(-2));
+            Delivery(coffee, 5m, 5m, DateTime.Now.AddHours(-1));
+            Delivery(sugar, 6m, 2.50m, DateTime.Now.AddHours(-1));
+            Action<Form> line(int item, string amount) => f =>
+            {
+                Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                Control<TextBox>(f, "txtNewAmount").Text = amount;
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+            int doc = Edit(new frmDocumentEdit(RRM.Remanent), null, line(coffee, "6"), line(sugar, "9")).doc;
+            var shown = new List<decimal>();
+            List<string> messages;
+            using (var editor = new frmDocumentEdit(doc))
+            {
+                editor.Show();
+                var grid = Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(editor, "dgElements");
+                GridRows(grid);
+                grid.SelectRowWithID(LineOf(doc, coffee).ID);
+                for (int i = 0; i < 200 && grid.GetSelectedRowID() != LineOf(doc, coffee).ID; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                messages = Answering(() => Handle(editor, "gridToolbar_BtnEditRowClicked", editor, null), f =>
+                {
+                    shown.AddRange(Control<DataGridView>(f, "dgvSupplies").Rows.Cast<DataGridViewRow>().Select(r => (decimal)r.Cells[1].Value));
+                    shown.Add(decimal.Parse(Control<TextBox>(f, "txtPrice").Text));
+                    Handle(f, "btnOK_Click", f, EventArgs.Empty);
+                });
+                messages.AddRange(Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty)));
+            }
+            using (var editor = new frmDocumentEdit(doc))
+            {
+                editor.Show();
+                GridRows(Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(editor, "dgElements"));
+                Application.DoEvents();
+                // the other items on stock left out ("Nie")
+                Answering(() => Handle(editor, "ctxApproveInventory_Click", editor, EventArgs.Empty), f => Control<Button>(f, "btnNo").PerformClick());
+            }
+
+            Assert.Equal(new[] { 1m, 5m, 4.83m }, shown);
+            Assert.Empty(messages);
+            Assert.Equal(new[] { 6m, 4.83m, 9m, 2.50m }, new[] { LineOf(doc, coffee).Amount, LineOf(doc, coffee).Price, LineOf(doc, sugar).Amount, LineOf(doc, sugar).Price });
+            int correction = ((InventoryDAO)DocumentDAOFactory.CreateDAO(RRM.Remanent)).GetGeneratedCorrectionID(doc);
+            Assert.Equal(new Dictionary<int, decimal> { { older, 4m } }, ((CorrectionDAO)DocumentDAOFactory.CreateDAO(RRM.Korekta)).GetDeliveriesMap(LineOf(correction, coffee).ID));
+            Assert.Equal(new[] { 6m, 9m }, new[] { Stock(coffee), Stock(sugar) });
+        }
+
         // the number check (RuchMagazynowy.VerifyNumberDuplicate.sql): a number another document has is questioned
         [Fact]
         public void NumberOfAnotherDocumentIsQuestioned()
