@@ -160,11 +160,13 @@ namespace magazyn.Tests
             return item;
         }
 
-        /// <summary>A PZ of the item at 5 with the given serial numbers, one piece each.</summary>
-        static void SerialDelivery(int item, DateTime date, params string[] numbers)
+        /// <summary>A PZ of the item at 5 with the given serial numbers, one piece each: the PZ.</summary>
+        static int SerialDelivery(int item, DateTime date, params string[] numbers)
         {
             var dao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
-            dao.SaveElement(dao.CreateDocument(RRM.Dostawa, date, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika), 0, item, numbers.Length, 5m, "", null, -1, numbers.ToList());
+            int doc = dao.CreateDocument(RRM.Dostawa, date, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            dao.SaveElement(doc, 0, item, numbers.Length, 5m, "", null, -1, numbers.ToList());
+            return doc;
         }
 
         // WZ: the line editor reads the item's margin (Towar.SelectBiblioteka.sql) and issues the typed
@@ -386,6 +388,73 @@ namespace magazyn.Tests
             Assert.Empty(onStock);
             Assert.Empty(messages);
             Assert.Equal(new[] { sn + 2, sn + 3, sn + 4 }, SerialNumbersDAO.Instance.GetSerialNumbers(line).OrderBy(n => n));
+        }
+
+        // A number back on a rental return (#116): PZ/1 of 1, 2 and PZ/2 of 3, 4; a rental of 1 (Wypożyczenia › Dodaj,
+        // its line's serial window) and its generated return; the return's line Edytuj shows the rental's date in its
+        // serial window; a WZ of 1 offers 1 under the return alone and 2 under PZ/1, 2 picked; a WZ of the other 3 saves
+        [Fact]
+        public void NumberBackOnARentalReturnIsOfferedUnderTheReturnAlone()
+        {
+            int item = SerialItem("ZW-SN");
+            string sn = Unique("SN");
+            int pz1 = SerialDelivery(item, DateTime.Now.AddDays(-3), sn + 1, sn + 2);
+            int pz2 = SerialDelivery(item, DateTime.Now.AddDays(-2), sn + 3, sn + 4);
+            Action<Form> pick(params int[] picked) => f =>
+            {
+                foreach (ListViewItem i in Control<ListView>(f, "lvAvailableSN").Items)
+                    i.Selected = picked.Any(n => i.Text == sn + n);
+                Handle(f, "btnAdd_Click", f, EventArgs.Empty);
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+            var dao = new RentalDocDAO();
+            int rental;
+            using (var form = new magazyn.Forms.Documents.RentalDocuments.frmRentalDocEdit(RRM.Wypozyczenie))
+            {
+                Answering(() => form.Show());
+                rental = (int)form.GetType().GetProperty("DocID", Any).GetValue(form);
+                Answering(() => Handle(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
+                {
+                    Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                    Control<TextBox>(f, "txtAmount").Text = "1";
+                    Handle(f, "btnOK_Click", f, EventArgs.Empty);
+                }, pick(1));
+                Answering(() => Handle(form, "btnSave_Click", form, EventArgs.Empty));
+            }
+            int ret = dao.GenerateRentalReturnDocument(rental);
+            string[] dates = null;
+            using (var form = new magazyn.Forms.Documents.RentalDocuments.frmRentalDocEdit(RRM.ZwrotWypozyczenia, ret))
+            {
+                Answering(() => form.Show());
+                Answering(() => Handle(form, "gridToolbar_BtnEditRowClicked", form, new magazyn.GridToolbar.UI.GridToolbarEventArgs(LineOf(ret, item).ID, null)),
+                    f => Handle(f, "btnOK_Click", f, EventArgs.Empty), f =>
+                    {
+                        dates = Control<ListView>(f, "lvDocumentSN").Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).ToArray();
+                        Handle(f, "btnOK_Click", f, EventArgs.Empty);
+                    });
+                Answering(() => Handle(form, "btnSave_Click", form, EventArgs.Empty));
+            }
+            var offered = new List<string[]>();
+            var messages = new List<string>();
+            foreach (var (qty, picked) in new[] { (1m, new[] { 2 }), (3m, new[] { 1, 3, 4 }) })
+                using (var editor = new frmDocumentEdit(RRM.Sprzedaz))
+                {
+                    editor.Show();
+                    messages.AddRange(Answering(() => Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null), Line(item, qty), f =>
+                    {
+                        offered.Add(Control<ListView>(f, "lvAvailableSN").Items.Cast<ListViewItem>()
+                            .Select(i => i.Text + " " + ((magazyn.Logika.Model.Delivery)i.Tag).Id).OrderBy(n => n).ToArray());
+                        pick(picked)(f);
+                    }));
+                    messages.AddRange(Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty)));
+                }
+
+            Assert.Equal(new[] { dao.GetDocumentDate(rental).ToString() }, dates);
+            int pz1Line = LineOf(pz1, item).ID, pz2Line = LineOf(pz2, item).ID, retLine = LineOf(ret, item).ID;
+            Assert.Equal(new[] { sn + 1 + " " + retLine, sn + 2 + " " + pz1Line, sn + 3 + " " + pz2Line, sn + 4 + " " + pz2Line }, offered[0]);
+            Assert.Equal(new[] { sn + 1 + " " + retLine, sn + 3 + " " + pz2Line, sn + 4 + " " + pz2Line }, offered[1]);
+            Assert.Empty(messages);
+            Assert.Equal(0m, Stock(item));
         }
 
         // Korekta opened again (#111): each line's Edytuj, OK untouched, then Zapisz leave the lines as saved: Mąka

@@ -398,7 +398,7 @@ namespace magazyn.Logika.DAO
         }
 
         /// <summary>
-        /// Returns the serials of delivery element PZelementID still on stock in its warehouse and,
+        /// Returns the serials of delivery element PZelementID still on stock on it (last received on it) and,
         /// when WZelementID is positive, also those issue element WZelementID took from it.
         /// </summary>
         public List<string> GetSerialNumbersOnStock(int PZelementID, int WZelementID)

@@ -122,7 +122,8 @@ namespace magazyn.Forms.Documents.RentalDocuments
                     continue;
                 KeyValuePair<int, decimal> rental = (KeyValuePair<int, decimal>)item.Tag;
                 decimal part = Math.Min(amount, rental.Value);
-                rentals.Add(new Delivery() { Id = rental.Key, Amount = part, AvailableAmount = rental.Value, DocumentNumber = item.Text });
+                rentals.Add(new Delivery() { Id = rental.Key, Amount = part, AvailableAmount = rental.Value, DocumentNumber = item.Text,
+                    DocumentDate = m_dao.GetDocumentDate(m_dao.GetDocumentIDForElementID(rental.Key)) });
                 amount -= part;
             }
             return amount > 0 ? null : rentals;
