@@ -120,6 +120,17 @@ namespace magazyn.Tests
             };
         }
 
+        /// <summary>A correction or Remanent line: the item chosen, its new stock typed, OK.</summary>
+        static Action<Form> Counted(int item, string amount)
+        {
+            return f =>
+            {
+                Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                Control<TextBox>(f, "txtNewAmount").Text = amount;
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+        }
+
         /// <summary>
         /// A new document of the type as its list's Dodaj opens it: the header set, the lines added one by one
         /// with its add button, then "Zapisz i zamknij".
@@ -466,13 +477,7 @@ namespace magazyn.Tests
             int older = Delivery(flour, 4m, 2m, DateTime.Now.AddHours(-2));
             Delivery(flour, 6m, 3m, DateTime.Now.AddHours(-1));
             Delivery(salt, 6m, 1.20m, DateTime.Now.AddHours(-1));
-            Action<Form> line(int item, string amount) => f =>
-            {
-                Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
-                Control<TextBox>(f, "txtNewAmount").Text = amount;
-                Handle(f, "btnOK_Click", f, EventArgs.Empty);
-            };
-            int doc = Edit(new frmDocumentEdit(RRM.Korekta), null, line(flour, "7"), line(salt, "8")).doc;
+            int doc = Edit(new frmDocumentEdit(RRM.Korekta), null, Counted(flour, "7"), Counted(salt, "8")).doc;
             using (var editor = new frmDocumentEdit(doc))
             {
                 editor.Show();
@@ -502,13 +507,7 @@ namespace magazyn.Tests
             int older = Delivery(coffee, 5m, 4m, DateTime.Now.AddHours(-2));
             Delivery(coffee, 5m, 5m, DateTime.Now.AddHours(-1));
             Delivery(sugar, 6m, 2.50m, DateTime.Now.AddHours(-1));
-            Action<Form> line(int item, string amount) => f =>
-            {
-                Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
-                Control<TextBox>(f, "txtNewAmount").Text = amount;
-                Handle(f, "btnOK_Click", f, EventArgs.Empty);
-            };
-            int doc = Edit(new frmDocumentEdit(RRM.Remanent), null, line(coffee, "6"), line(sugar, "9")).doc;
+            int doc = Edit(new frmDocumentEdit(RRM.Remanent), null, Counted(coffee, "6"), Counted(sugar, "9")).doc;
             var shown = new List<decimal>();
             List<string> messages;
             using (var editor = new frmDocumentEdit(doc))
