@@ -384,6 +384,10 @@ namespace magazyn
 			// only for a surplus over the deliveries.
 			txtPrice.ReadOnly = (newDocAmount >= editedAmount);
 			pnlSeries.Enabled = (newDocAmount < editedAmount);
+			// Cena and Wartość follow the deliveries picked, as after a change of "Nowy stan". While the window
+			// loads a saved line (m_recalculateSupplies off), LoadData works them out itself.
+			if (m_recalculateSupplies)
+				RecalculateValueAndPriceFields(false);
 			m_blockReloading = false;
 		}
 

@@ -120,13 +120,14 @@ namespace magazyn.Tests
             };
         }
 
-        /// <summary>A correction or Remanent line: the item chosen, its new stock typed, OK.</summary>
-        static Action<Form> Counted(int item, string amount)
+        /// <summary>A correction or Remanent line: the item chosen, its new stock typed (and more set), OK.</summary>
+        static Action<Form> Counted(int item, string amount, Action<Form> more = null)
         {
             return f =>
             {
                 Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
                 Control<TextBox>(f, "txtNewAmount").Text = amount;
+                more?.Invoke(f);
                 Handle(f, "btnOK_Click", f, EventArgs.Empty);
             };
         }
@@ -495,6 +496,27 @@ namespace magazyn.Tests
             var dao = (CorrectionDAO)DocumentDAOFactory.CreateDAO(RRM.Korekta);
             Assert.Equal(new[] { -3m, 2.86m, 2m, 1.20m }, new[] { LineOf(doc, flour).Amount, LineOf(doc, flour).Price, LineOf(doc, salt).Amount, LineOf(doc, salt).Price });
             Assert.Equal(new Dictionary<int, decimal> { { older, 3m } }, dao.GetDeliveriesMap(LineOf(doc, flour).ID));
+        }
+
+        // Korekta line whose deliveries are picked in its grid (#119): Kasza 10 (4 @2,00, then 6 @3,00) set to 7, the grid
+        // typed to keep 4 and 3: Cena and Wartość follow the grid (17,00 / 7 = 2,43), and that price is saved
+        [Fact]
+        public void CorrectionLinePickedInTheDeliveryGridIsPricedFromIt()
+        {
+            int groats = Item("KOR-K");
+            Delivery(groats, 4m, 2m, DateTime.Now.AddHours(-2));
+            Delivery(groats, 6m, 3m, DateTime.Now.AddHours(-1));
+            var shown = new List<decimal>();
+            int doc = Edit(new frmDocumentEdit(RRM.Korekta), null, Counted(groats, "7", f =>
+            {
+                foreach (DataGridViewRow row in Control<DataGridView>(f, "dgvSupplies").Rows)
+                    row.Cells[1].Value = (decimal)row.Cells[3].Value == 2m ? 4m : 3m;
+                shown.Add(decimal.Parse(Control<TextBox>(f, "txtPrice").Text));
+                shown.Add(decimal.Parse(Control<TextBox>(f, "txtValue").Text));
+            })).doc;
+
+            Assert.Equal(new[] { 2.43m, 17m }, shown);
+            Assert.Equal(new[] { -3m, 2.43m }, new[] { LineOf(doc, groats).Amount, LineOf(doc, groats).Price });
         }
 
         // Remanent opened again before approval (#115): Kawa 10 (5 @4,00, then 5 @5,00) counted 6 and Cukier 6 counted 9,
