@@ -15,7 +15,7 @@ SELECT e.[IDElementuRuchuMagazynowego] AS [ID],
 FROM [dbo].[ElementRuchuMagazynowego] e
 JOIN [dbo].[RuchMagazynowy] r ON r.[IDRuchuMagazynowego] = e.[IDRuchuMagazynowego]
 LEFT JOIN [dbo].[WarehouseLocations] wl ON wl.[IDWarehouseLocation] = e.[IDWarehouseLocation]
-WHERE e.[IDTowaru] = @IDTowaru AND r.[Operator] = 1 AND r.[Data] <= @DataMax
+WHERE e.[IDTowaru] = @IDTowaru AND r.[Operator] = 1 AND r.[Data] <= @DataMax AND [dbo].[OBCutOff](r.[IDRuchuMagazynowego], r.[IDMagazynu], r.[Data], @DataMax) = 0
   AND (ISNULL(e.[Ilosc], 0) - ISNULL(e.[Wydano], 0) > 0
     OR EXISTS (SELECT 1 FROM [dbo].[ReservationsDeliveriesRelations] x WHERE x.[IDDeliveryLine] = e.[IDElementuRuchuMagazynowego] AND x.[IDReservationLine] = @IDElementuRuchuMagazynowego))
 ORDER BY r.[Data], e.[IDElementuRuchuMagazynowego]

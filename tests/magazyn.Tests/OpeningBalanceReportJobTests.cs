@@ -153,5 +153,34 @@ namespace magazyn.Tests
             }
             finally { Session.Open(); }
         }
+
+        /// <summary>Rezerwacje › Dodaj, a line of 3 B with "Dostawy" ticked: the list offers the BO's 4 alone and the line holds 3 of it (#122).</summary>
+        [Fact]
+        public void ReservationLineDeliveriesLeaveOutWhatTheOpeningBalanceCutOff()
+        {
+            try
+            {
+                var s = Scenario();
+                var listed = new decimal[0];
+                using (var form = new magazyn.Forms.Documents.Reservations.frmReservationEdit(-1))
+                {
+                    form.Show();
+                    WarehouseDocumentEditorJobTests.Answering(() => Call(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
+                    {
+                        Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = s.b;
+                        Field<CheckBox>(f, "chkShowDeliveries").Checked = true;
+                        listed = Field<magazyn.Controls.DocUtils.ucDeliveries>(f, "uxDeliveries").Deliveries.Select(d => d.AvailableAmount).ToArray();
+                        Field<Controls.LMTextBox>(f, "txtQuantity").Text = "3";
+                        Call(f, "btnOK_Click", f, EventArgs.Empty);
+                    });
+                    WarehouseDocumentEditorJobTests.Answering(() => Call(form, "btnSave_Click", form, EventArgs.Empty));
+                }
+                var held = Query("SELECT d.IDRuchuMagazynowego, x.Quantity FROM dbo.ReservationsDeliveriesRelations x JOIN dbo.ElementRuchuMagazynowego d ON d.IDElementuRuchuMagazynowego = x.IDDeliveryLine WHERE d.IDTowaru = @B",
+                    new SqlParameter("@B", s.b)).Rows.Cast<System.Data.DataRow>().Select(r => ((int)r[0], Convert.ToDecimal(r[1])));
+                Assert.Equal(new[] { 4m }, listed);
+                Assert.Equal(new[] { (s.bo, 3m) }, held);
+            }
+            finally { Session.Open(); }
+        }
     }
 }
