@@ -5544,33 +5544,49 @@ BEGIN
         UPDATE [dbo].[ElementRuchuMagazynowego] SET [IDWarehouseLocation] = @LocationID WHERE [IDRuchuMagazynowego] = @DocumentID;
 END');
 
--- Warehouse document of type @DocumentType from a reservation: its lines, in its warehouse, to its account.
--- State 2: the number is taken.
+-- Warehouse document of type @DocumentType from a reservation: its lines, in its warehouse, to its account; an issuing
+-- document's goods line no more than the warehouse holds, a line with nothing left out. State 2: the number is taken.
 EXEC (N'CREATE PROCEDURE [dbo].[GenerateWarehouseTransferFromReservation] @ReservationID int, @Number nvarchar(255), @DocumentType int, @UserID int, @DocumentID int OUTPUT
 AS
 BEGIN
-    DECLARE @War int, @Acc int, @Item int, @Qty decimal(18,4), @Rem nvarchar(max), @OrderLine int, @El int;
+    DECLARE @War int, @Acc int, @Item int, @Qty decimal(18,4), @Rem nvarchar(max), @OrderLine int, @El int, @Op int, @Stock decimal(18,4);
     IF @Number IS NOT NULL AND EXISTS (SELECT 1 FROM [dbo].[RuchMagazynowy] WHERE [NrDokumentu] = @Number AND [IDRodzajuRuchuMagazynowego] = @DocumentType)
     BEGIN
         RAISERROR (@Number, 16, 2);
         RETURN;
     END
     SELECT @War = [IDWarehouse], @Acc = [IDAccount] FROM [dbo].[Reservations] WHERE [IDReservation] = @ReservationID;
-    EXEC [dbo].[CreateDocument] NULL, N'''', @DocumentType, @War, @Number, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
-    DECLARE curResLines CURSOR LOCAL FOR
-        SELECT [IDItem], [Quantity], [Remarks], [IDOrderLine] FROM [dbo].[ReservationLines]
-        WHERE [IDReservation] = @ReservationID AND ISNULL([Quantity], 0) > 0 ORDER BY [IDReservationLine];
-    OPEN curResLines;
-    FETCH NEXT FROM curResLines INTO @Item, @Qty, @Rem, @OrderLine;
-    WHILE @@FETCH_STATUS = 0
-    BEGIN
-        EXEC [dbo].[InsertWarehouseElement] @DocumentID, @Item, @Qty, NULL, @Rem, @UserID, @OrderLine, NULL, NULL, @El OUTPUT;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        EXEC [dbo].[CreateDocument] NULL, N'''', @DocumentType, @War, @Number, @Acc, @UserID, NULL, NULL, @DocumentID OUTPUT;
+        SELECT @Op = ISNULL([Operator], 0) FROM [dbo].[RuchMagazynowy] WHERE [IDRuchuMagazynowego] = @DocumentID;
+        DECLARE curResLines CURSOR LOCAL FOR
+            SELECT [IDItem], [Quantity], [Remarks], [IDOrderLine] FROM [dbo].[ReservationLines]
+            WHERE [IDReservation] = @ReservationID AND ISNULL([Quantity], 0) > 0 ORDER BY [IDReservationLine];
+        OPEN curResLines;
         FETCH NEXT FROM curResLines INTO @Item, @Qty, @Rem, @OrderLine;
-    END
-    CLOSE curResLines;
-    DEALLOCATE curResLines;
-    INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
-    SELECT r.[IDReservation], r.[IDType], @DocumentID, @DocumentType, GETDATE() FROM [dbo].[Reservations] r WHERE r.[IDReservation] = @ReservationID;
+        WHILE @@FETCH_STATUS = 0
+        BEGIN
+            IF @Op = -1 AND EXISTS (SELECT 1 FROM [dbo].[Towar] WHERE [IDTowaru] = @Item AND ISNULL([Usluga], 0) = 0)
+            BEGIN
+                SET @Stock = [dbo].[IloscTowaru](@Item, NULL, NULL, @War);
+                IF @Stock < @Qty SET @Qty = CASE WHEN @Stock > 0 THEN @Stock ELSE 0 END;
+            END
+            IF @Qty > 0
+                EXEC [dbo].[InsertWarehouseElement] @DocumentID, @Item, @Qty, NULL, @Rem, @UserID, @OrderLine, NULL, NULL, @El OUTPUT;
+            FETCH NEXT FROM curResLines INTO @Item, @Qty, @Rem, @OrderLine;
+        END
+        CLOSE curResLines;
+        DEALLOCATE curResLines;
+        INSERT INTO [dbo].[DocumentRelations] ([ID1], [IDType1], [ID2], [IDType2], [Date])
+        SELECT r.[IDReservation], r.[IDType], @DocumentID, @DocumentType, GETDATE() FROM [dbo].[Reservations] r WHERE r.[IDReservation] = @ReservationID;
+        COMMIT TRANSACTION;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @DocumentID = NULL;
+        THROW;
+    END CATCH
 END');
 
 -- Warehouse document of type @DocumentType from a weight ticket: a line per ticket line (its quantity, else its

@@ -197,6 +197,54 @@ namespace magazyn.Tests
             Assert.True(shown.Width > 0 && Screen.PrimaryScreen.WorkingArea.Contains(shown), shown.ToString());
         }
 
+        // Rezerwacje › Dodaj of Mąka 8 (6 on stock) and Sól 2, opened again, Aktywuj, Generuj › WZ, Tak to "ze zmniejszonymi
+        // ilościami": the WZ takes Mąka 6 and Sól 2, which its Zapisz stores
+        [Fact]
+        public void WzFromAReservationBeyondTheStockTakesWhatTheWarehouseHolds()
+        {
+            int flour = Session.Item("RezMaka"), salt = Session.Item("RezSol");
+            Session.Document(RRM.Dostawa, DateTime.Today.AddDays(-5), 0, (flour, 6, 2m), (salt, 8, 1m));
+            int reservation;
+            using (var form = new frmReservationEdit(-1))
+            {
+                form.Show();
+                reservation = DocID(form);
+                // the customer chosen (the line window it may open cancelled), then the lines added with Dodaj
+                WarehouseDocumentEditorJobTests.Answering(() => Field<HintTextBoxNS.HintTextBox>(form, "lormenexAccount").SelectedID = Session.Contractor("RezWZ"));
+                foreach (var (item, qty) in new[] { (flour, "8"), (salt, "2") })
+                    WarehouseDocumentEditorJobTests.Answering(() => Call(form, "gridToolbar_BtnAddRowClicked", form, null), f =>
+                    {
+                        Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                        Field<Controls.LMTextBox>(f, "txtQuantity").Text = qty;
+                        Call(f, "btnOK_Click", f, EventArgs.Empty);
+                    });
+                WarehouseDocumentEditorJobTests.Answering(() => Call(form, "btnSave_Click", form, EventArgs.Empty));
+            }
+            frmMain previous = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                using (var form = new frmReservationEdit(reservation))
+                {
+                    Program.g_FormaGlowna = main;
+                    form.Show();
+                    var messages = WarehouseDocumentEditorJobTests.Answering(() => Call(form, "docStatusStrip_AcceptDocumentEventHandler", form, EventArgs.Empty));
+                    var generate = Field<ContextMenuStrip>(form, "ctxGenerate").Items.Cast<ToolStripItem>().First(i => RRM.Sprzedaz.Equals(i.Tag));
+                    messages.AddRange(WarehouseDocumentEditorJobTests.Answering(() => generate.PerformClick()));
+                    // no box after Aktywuj's question and the stock question, both answered Tak
+                    Assert.Empty(messages.Skip(2));
+                    var wz = main.MdiChildren.OfType<magazyn.Forms.Documents.WarehouseTransfer.frmDocumentEdit>().Single();
+                    Assert.Empty(WarehouseDocumentEditorJobTests.Answering(() => Call(wz, "frmDocumentEdit_Load", wz, EventArgs.Empty)));
+                    Assert.Empty(WarehouseDocumentEditorJobTests.Answering(() => Call(wz, "btnSave_Click", wz, EventArgs.Empty)));
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = previous;
+            }
+            Assert.Equal(new[] { 0m, 6m }, new[] { Session.Stock(flour), Session.Stock(salt) });
+        }
+
         [Fact]
         public void RentalsPerItemCountTheDaysOfAReturnWithoutDeclaredUnits()
         {
