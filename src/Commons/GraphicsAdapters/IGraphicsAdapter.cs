@@ -11,7 +11,7 @@ namespace magazyn.Commons.GraphicsAdapters
         None = 0,
         Rotate90 = 90,
         Rotate180 = 180,
-        Rotate270 = 170
+        Rotate270 = 270
     }
 
     /// <summary>
