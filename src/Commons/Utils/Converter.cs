@@ -37,8 +37,8 @@ namespace magazyn.Commons.Utils
                 return (T)Convert.ChangeType((long)value, typeof(T));
             if(value is uint)
                 return (T)Convert.ChangeType((uint)value, typeof(T));
-            if(value is short)
-                return (T)Convert.ChangeType((short)value, typeof(T));
+            if(value is int)
+                return (T)Convert.ChangeType((int)value, typeof(T));
             if(value is ushort)
                 return (T)Convert.ChangeType((ushort)value, typeof(T));
             if(value is byte)
@@ -57,13 +57,13 @@ namespace magazyn.Commons.Utils
             return (int)dec;
         }
         /// <summary>
-        /// Tries the current culture first; on failure a comma without any dot is read as a Polish
-        /// decimal comma, otherwise a dot is read invariantly, so "1,5" gives 1.5.
+        /// A comma without any dot is read as a Polish decimal comma; otherwise the current culture
+        /// is tried first and on failure a dot is read invariantly, so "1,5" gives 1.5.
         /// </summary>
         public static bool ToDec(string str, out decimal val)
         {
             val = 0;
-            if (decimal.TryParse(str, out val))
+            if (!(str.Contains(",") && !str.Contains(".")) && decimal.TryParse(str, out val))
             {
                 Trace.TraceInformation("Parsed 1");
                 return true;
