@@ -49,6 +49,32 @@ namespace magazyn.Tests
             }
         }
 
+        // Raporty › Obrót towarami with week-based dates: "Tydzień 2" of 2015 (1 January a Thursday, in week 1) runs from
+        // Monday 5 to Sunday 11 January, so a PZ of Monday 5 January is in that week's turnover
+        [Fact]
+        public void TurnoverOfAWeekStartsOnItsMonday()
+        {
+            int item = Session.Item("ObrotTydzien");
+            Session.Document(RRM.Dostawa, new DateTime(2015, 1, 5, 12, 0, 0), 0, (item, 2, 3m));
+            Ustawienia.UseWeekBasedDateControl = true;
+            try
+            {
+                using (var form = new frmObrotTowarami())
+                {
+                    form.Show();
+                    var dates = Field<Controls.TreeDateSelectors.ucDrzewoDat>(form, "treDaty");
+                    var tree = Field<TreeView>(dates, "treDaty");
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "2015").Nodes[1];
+                    Assert.Equal(new DateTime(2015, 1, 5), dates.DataOd);
+                    Assert.Equal(new DateTime(2015, 1, 12).AddMilliseconds(-1), dates.DataDo);
+                    var rows = Rows(form, "grdResults");
+                    var row = RowWhere(rows, "IDTowaru", item);
+                    Assert.Equal(new[] { 0m, 2m }, new[] { Convert.ToDecimal(Cell(rows, row, "Stan początkowy")), Convert.ToDecimal(Cell(rows, row, "Stan końcowy")) });
+                }
+            }
+            finally { Session.Open(); }
+        }
+
         // §11 Raport zapotrzebowania: a new layout shows its first ten columns, and the stock and shortfall are among them
         [Fact]
         public void DemandReportShowsTheStockAndTheShortfallAtFirst()

@@ -107,11 +107,14 @@ namespace magazyn.Commons.Utils
             DateTime date = new DateTime(year, 1, 1);
 
             // This finds the first day of the year that lies in week 1. When January 1 is already
-            // in week 1, the start of week 1 is January 1 itself, even mid-week.
+            // in week 1, the start is moved back to the first day of that week.
             while (Cal.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, FirstDayOfWeek) != 1)
             {
                 date = date.AddDays(1);
             }
+
+            while (date.DayOfWeek != FirstDayOfWeek)
+                date = date.AddDays(-1);
 
             return date.AddDays(7 * (week - 1));
         }
@@ -124,6 +127,9 @@ namespace magazyn.Commons.Utils
             {
                 date = date.AddDays(1);
             }
+
+            while (date.DayOfWeek != FirstDayOfWeek)
+                date = date.AddDays(-1);
 
             // Ends 1 ms before the start of the following week.
             return date.AddDays(7 * week).AddMilliseconds(-1);
@@ -145,7 +151,7 @@ namespace magazyn.Commons.Utils
             }
             catch (ArgumentOutOfRangeException)
             {
-                return DateTime.MaxValue;
+                return days < 0 ? DateTime.MinValue : DateTime.MaxValue;
             }
         }
 
