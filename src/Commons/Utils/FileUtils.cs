@@ -522,7 +522,7 @@ namespace magazyn.Commons.Utils
 
         internal static byte[] ToBinary(string path)
         {
-            using (FileStream source = new FileStream(path, FileMode.Open))
+            using (FileStream source = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 // 2GB files are enough
                 if (source.Length > int.MaxValue)
