@@ -21,7 +21,7 @@ namespace magazyn.Commons.Utils
             if(lang != T.PL)
                 lang = T.EN;
 
-            ResourceManager resManager = new ResourceManager("magazyn.Properties.Resources", assembly);
+            ResourceManager resManager = new ResourceManager(baseName, assembly);
             resManager.IgnoreCase = true;
 
             object returned = resManager.GetObject(objectName + "_" + lang);
