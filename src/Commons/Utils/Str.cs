@@ -208,13 +208,14 @@ namespace magazyn.Commons.Utils
         internal static string ReplaceNoCase(string str, string pattern, string replacement)
         {
             int ix;
-            // The test is greater than 0, so a match at position 0 is never replaced.
-            while ((ix = str.IndexOf(pattern, StringComparison.InvariantCultureIgnoreCase)) > 0)
+            int start = 0;
+            // Searching resumes after each inserted replacement, so inserted text is never matched again.
+            while (pattern.Length > 0 && (ix = str.IndexOf(pattern, start, StringComparison.InvariantCultureIgnoreCase)) >= 0)
             {
                 var old = str.Substring(ix, pattern.Length);
-                // Replace is case-sensitive on the exact matched spelling, so all copies in that
-                // spelling go at once.
-                str = str.Replace(old, replacement);
+                // Only the match found at ix is replaced on each pass.
+                str = str.Substring(0, ix) + replacement + str.Substring(ix + old.Length);
+                start = ix + replacement.Length;
             }
             return str;
         }
