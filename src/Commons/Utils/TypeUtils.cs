@@ -142,9 +142,11 @@ namespace magazyn.Commons.Utils
 
         public static object GetEmptyValue(Type type)
         {
-            // Boxed int 0 is returned for long too, so unboxing the result as long throws.
-            if (type == typeof(int) || type == typeof(long))
+            // A boxed zero of the requested numeric type is returned.
+            if (type == typeof(int))
                 return 0;
+            if (type == typeof(long))
+                return 0L;
             if (type == typeof(decimal))
                 return 0M;
             if (type == typeof(bool))
