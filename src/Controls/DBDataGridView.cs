@@ -1032,6 +1032,20 @@ namespace magazyn.Controls
                 this.Text = m_prefix + " " + Value;
         }
 
+        override protected void ValidateEditText()
+        {
+            // The number after the prefix is taken from typed text. Setting Text here would run
+            // this validation again and again, so the value is set directly.
+            decimal typed;
+            if (UserEdit && !string.IsNullOrEmpty(m_prefix) && Text.StartsWith(m_prefix)
+                && decimal.TryParse(Text.Substring(m_prefix.Length), out typed))
+            {
+                UserEdit = false;
+                Value = Math.Max(Minimum, Math.Min(Maximum, typed));
+            }
+            base.ValidateEditText();
+        }
+
         #endregion
 
         #region Private members
