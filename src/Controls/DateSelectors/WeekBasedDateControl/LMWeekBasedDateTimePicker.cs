@@ -227,7 +227,7 @@ namespace magazyn.Controls.DateSelectors.WeekBasedDateControl {
             /// leave 2 and then 0, so j is 1 and the second part of DateFormat is stepped.
             /// </summary>
             private void IncrementDate(int increment) {
-                char[] delimiters = new char[] { ' ', ':', ',', '\t', ';', '-' };
+                char[] delimiters = new char[] { ' ', ':', ',', '\t', ';', '-', '/', '.' };
                 int selStart = this.SelectionStart;
                 int selLength = this.SelectionLength;
 
