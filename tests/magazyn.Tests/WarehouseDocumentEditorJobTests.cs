@@ -916,5 +916,37 @@ namespace magazyn.Tests
             Assert.Equal(6m, Stock(material));
             Assert.Equal(2m, Stock(product));
         }
+
+        // WZ with week-based dates, dated Monday 31 December 2012 (a leap year begun on a Sunday, week 54 by the
+        // picker's week rule): the date's calendar opens on that day, its week spinner at its last week, 53
+        [Fact]
+        public void WeekCalendarOpensOnTheLastDayOfALeapYearBegunOnASunday()
+        {
+            Ustawienia.UseWeekBasedDateControl = true;
+            try
+            {
+                using (var editor = new frmDocumentEdit(RRM.Sprzedaz))
+                {
+                    editor.Show();
+                    var picker = Field<Controls.DateSelectors.WeekBasedDateControl.LMWeekBasedDateTimePicker>(editor, "wbdtpDate");
+                    var dropDown = Field<ToolStripDropDown>(picker, "dropDown");
+                    try
+                    {
+                        picker.Value = new DateTime(2012, 12, 31, 12, 0, 0);
+                        Call(picker, "btnDropDown_Click", picker, EventArgs.Empty);
+                        var calendar = Field<Controls.DateSelectors.WeekBasedDateControl.LMWeekBasedCalendarCtrl>(picker, "ctrlCalendar");
+                        Assert.Equal(new DateTime(2012, 12, 31, 12, 0, 0), calendar.SelectedDate);
+                        Assert.Equal(53m, Field<NumericUpDown>(calendar, "numWeek").Value);
+                    }
+                    finally
+                    {
+                        // the drop-down is no child of the editor: disposed here, not left to the finalizer
+                        dropDown.Close();
+                        dropDown.Dispose();
+                    }
+                }
+            }
+            finally { Ustawienia.UseWeekBasedDateControl = false; }
+        }
     }
 }

@@ -286,13 +286,13 @@ namespace magazyn.Controls.DateSelectors.WeekBasedDateControl
 
             if (DayPanelRect.Contains(e.X, e.Y))
             {
-                float x = e.X - DayPanelRect.X;
+                float x = e.X - DayPanelRect.X - m_margin;
                 float y = e.Y - DayPanelRect.Y;
 
-                float dayWidth = DayPanelRect.Width / 7;
+                float dayWidth = m_dayWidth + m_dayMargin;
                 float dayHeight = DayPanelRect.Height / 5;
 
-                float column = (float)Math.Floor(x / dayWidth);
+                float column = Math.Min(6, Math.Max(0, (float)Math.Floor(x / dayWidth)));
                 float row = (float)Math.Floor(y / dayHeight);
 
                 Console.WriteLine("Row " + row.ToString() + "     col " + column.ToString());
@@ -487,7 +487,7 @@ namespace magazyn.Controls.DateSelectors.WeekBasedDateControl
             // rebuild Value from them and could move it.
             m_blockControlsValueChagnedEvents = true;
             numYear.Value = Value.Year;
-            numWeek.Value = CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(Value, CalendarWeekRule.FirstDay, DayOfWeek.Monday);
+            numWeek.Value = Math.Min(numWeek.Maximum, CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(Value, CalendarWeekRule.FirstDay, DayOfWeek.Monday));
             m_blockControlsValueChagnedEvents = false;
         }
 
