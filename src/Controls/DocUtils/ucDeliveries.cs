@@ -543,10 +543,10 @@ namespace magazyn.Controls.DocUtils
                 potentialCanCancel += ColEditValue( r);
             }
             // If the grid already holds exactly the requested total and no obligating map is
-            // given, the current split is kept, including any hand-edited values. Zero is returned
-            // and no row is touched.
+            // given, the current split is kept, including any hand-edited values. The whole amount
+            // is returned and no row is touched.
             if( potentialCanCancel == amount && mapObligatingDeliveries == null)
-                return amount - amount;
+                return amount;
 
 
             // Every write below goes through the grid and raises CellValueChanged. The flag makes
