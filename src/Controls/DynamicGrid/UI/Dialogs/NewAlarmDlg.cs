@@ -128,10 +128,10 @@ namespace magazyn.Controls.DynamicGrid.UI.Dialogs
             }
             else if (e.ColumnIndex == 1) // Relation parsing
             {
-                // When the relation changes, the value cell is reset to the matching type: a
+                // When the relation on a date column changes, the value cell is reset to the matching type: a
                 // number becomes now, a date becomes 0. DBNull values are left alone.
                 object value = DGV[3, e.RowIndex].Value;
-                if (value is DBNull)
+                if (value is DBNull || SubAlarm.ColumnType != typeof(DateTime))
                     return;
                 
                 Type type = SubAlarm.ColumnType;
