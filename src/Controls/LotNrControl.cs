@@ -82,7 +82,7 @@ namespace magazyn.Controls
         public void SetCustomBindingValue(Control ctrl, object obj)
         {
             if (m_showCombo)
-                cmb.SelectedItem = obj?.ToString() ?? "";
+                cmb.SelectedIndex = cmb.Items.IndexOf(obj?.ToString() ?? "");
             else
                 txt.Text = obj?.ToString() ?? "";
         }
