@@ -131,6 +131,7 @@ namespace magazyn.Controls.MDITab {
 
         private void ParentForm_MdiChildActivate(object sender, EventArgs e) {
             UpdateVisible();
+            this.Invalidate();
         }
 
         /// <summary>
