@@ -229,7 +229,7 @@ namespace magazyn.Controls
             if (m_contextMenuStrip == null) return null;
             foreach (ToolStripItem tmp in m_contextMenuStrip.Items)
             {
-                if (((ToolStripMenuItem)tmp).Checked)
+                if (tmp is ToolStripMenuItem && ((ToolStripMenuItem)tmp).Checked)
                     return tmp as ToolStripMenuItem;
             }
             return null;
@@ -244,7 +244,7 @@ namespace magazyn.Controls
         {
             for (int i = 0; i < m_contextMenuStrip.Items.Count; i++)
             {
-                if (((ToolStripMenuItem)m_contextMenuStrip.Items[i]).Checked)
+                if (m_contextMenuStrip.Items[i] is ToolStripMenuItem && ((ToolStripMenuItem)m_contextMenuStrip.Items[i]).Checked)
                 {
                     return i;
                 }
@@ -256,7 +256,8 @@ namespace magazyn.Controls
         {
             for (int i = 0; i < m_contextMenuStrip.Items.Count; i++)
             {
-                ToolStripMenuItem item = (ToolStripMenuItem)m_contextMenuStrip.Items[i];
+                ToolStripMenuItem item = m_contextMenuStrip.Items[i] as ToolStripMenuItem;
+                if (item == null) continue;
                 if (i == index)
                     item.Checked = true;
                 else
@@ -313,7 +314,7 @@ namespace magazyn.Controls
             {
                 foreach (ToolStripItem item in m_contextMenuStrip.Items)
                 {
-                    if (((ToolStripMenuItem)item).Checked)
+                    if (item is ToolStripMenuItem && ((ToolStripMenuItem)item).Checked)
                     {
                         item.PerformClick();
                         return;
