@@ -101,9 +101,8 @@ namespace magazyn.Controls
 
         public void SetCustomBindingValue(Control ctrl, object obj)
         {
-            // Null and DBNull leave the current text unchanged.
-            if (obj != null && !(obj is DBNull))
-                textBox.Text = obj?.ToString() ?? "";
+            // Null and DBNull clear the text.
+            textBox.Text = (obj == null || obj is DBNull) ? "" : (obj.ToString() ?? "");
         }
 
         public object GetCustomBindingValue(Control ctrl)
