@@ -81,6 +81,7 @@ namespace magazyn.Controls.StatusStrips
             this.m_fontExclamation = new Font(this.Font, FontStyle.Bold);
             // The title shows the KSeF environment, so it is refreshed whenever settings change.
             Ustawienia.ZmodyfikowanoDaneUstawienEvent += new Ustawienia.ZmodyfikowanoDaneUstawienDelegate(this.Ustawienia_ZmodyfikowanoDaneUstawienEvent);
+            this.UpdateLabels();
         }
 
         private void Ustawienia_ZmodyfikowanoDaneUstawienEvent(object sender, EventArgs e) { this.UpdateLabels(); }
