@@ -421,7 +421,8 @@ namespace magazyn.Controls
             // FindNode and EnsureVisible undo mouse and box coordinates with this vector. Until
             // the first paint it is empty, so hit tests use untranslated coordinates.
             m_translationVector = new Size(Math.Abs(LeftUpCorner.X), Math.Abs(LeftUpCorner.Y));
-            DrawRelations(m_centralDocNode, e.Graphics);
+            if (m_centralDocNode != null)
+                DrawRelations(m_centralDocNode, e.Graphics);
             foreach (var pair in m_locationMap.Values)
             {
 
