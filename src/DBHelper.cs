@@ -26,6 +26,10 @@ namespace magazyn
                 {
                     return IDElementuRuchuMagazynowego;
                 }
+                if (string.Compare(RuchMagazynowy, table, true) == 0)
+                {
+                    return IDRuchuMagazynowego;
+                }
                 // Tables not listed here throw rather than get a guessed column name.
                 throw new Exception("Unknown ID column for table: " + table);
 
