@@ -108,7 +108,7 @@ namespace magazyn
                     // Parameter names are the column names with forbidden characters replaced.
                     string sqlparamName = "@" + SqlUtils.ReplaceForbiddenChars(k);
                     sqlValues += sqlparamName + ",";
-                    paramList.Add(new SqlParameter(sqlparamName, parameters[idx++]));
+                    paramList.Add(new SqlParameter(sqlparamName, parameters[idx++] ?? DBNull.Value));
                 }
                 //usun ostatnie przecinki
                 sqlQuery = sqlQuery.Trim(',') + ")" + sqlValues.Trim(',') + ");";
