@@ -67,6 +67,7 @@ namespace magazyn
                 // Keyed by DisplayIndex so sheet columns follow the on-screen order rather than
                 // the collection order; Visible columns have distinct display indices.
                 SortedList<int, Object> columns = new SortedList<int, Object>();
+                List<DataGridViewColumn> skippedColumns = new List<DataGridViewColumn>();
 
                 foreach (DataGridViewColumn c in grid.Columns)
                 {
@@ -85,9 +86,8 @@ namespace magazyn
                         // braces; "Cena [PLN]" turns into "Cena {PLN}".
                         String headerText = c.HeaderText.Replace("[", "{").Replace("]", "}");
 
-                        // Columns with a type not listed here are left out of the table, while the
-                        // insert loop below throws for them, so both switches must list the same
-                        // types.
+                        // Columns with a type not listed here are left out of the table, and the
+                        // insert loop below skips them too, so the values match the columns.
                         switch (type.ToString())
                         {
                             case ("System.String"):
@@ -114,6 +114,10 @@ namespace magazyn
 
                             case "System.Byte[]":
                                 command += "[" + headerText + "] Binary,";
+                                break;
+
+                            default:
+                                skippedColumns.Add(c);
                                 break;
                         }
                     }
@@ -156,9 +160,9 @@ namespace magazyn
                             {
                                 Type type = c.ValueType;
 
-                                // This repeats the null-type skip from the CREATE TABLE loop, so
-                                // values stay in step with the created columns.
-                                if (type != null)
+                                // This repeats the null-type and unlisted-type skip from the CREATE
+                                // TABLE loop, so values stay in step with the created columns.
+                                if (type != null && !skippedColumns.Contains(c))
                                 {
                                     // Both DBNull and null become SQL NULL, so the type casts
                                     // below only ever see a non-null value.

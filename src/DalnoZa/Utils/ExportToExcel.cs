@@ -45,13 +45,14 @@ namespace magazyn.DalnoZa.Utils {
         // Keyed by DisplayIndex so the columns come out in on-screen order rather than collection
         // order; two columns with the same DisplayIndex would make Add throw.
         System.Collections.Generic.SortedList<int, object> colToRowIndexMap = new System.Collections.Generic.SortedList<int, object>();
+        List<DataGridViewColumn> skippedColumns = new List<DataGridViewColumn>();
         foreach (DataGridViewColumn o in grid.Columns)
           if (o.Visible && o.HeaderText != "")
             colToRowIndexMap.Add(o.DisplayIndex, o);
         foreach (DataGridViewColumn col in colToRowIndexMap.Values) {
           // Columns with no ValueType or an unlisted type are left out of CREATE TABLE, and the
-          // insert loop skips the same null-type columns, so the value count matches the column
-          // count.
+          // insert loop skips the same null-type and unlisted-type columns, so the value count
+          // matches the column count.
           System.Type coltype = col.ValueType;
           if (coltype != null) {
             // Square brackets delimit the column name in Jet SQL, so any bracket in the header
@@ -83,6 +84,7 @@ namespace magazyn.DalnoZa.Utils {
                 queryCreateTable += "[" + str + "] Binary,";
                 continue;
               default:
+                skippedColumns.Add(col);
                 continue;
             }
           }
@@ -111,7 +113,7 @@ namespace magazyn.DalnoZa.Utils {
 
             foreach (DataGridViewColumn col1 in colToRowIndexMap.Values) {
               System.Type colType = col1.ValueType;
-              if (colType != null) {
+              if (colType != null && !skippedColumns.Contains(col1)) {
                 // Null and DBNull cells are written as SQL NULL whatever the column type.
                 if (row.Cells[col1.Name].Value == System.DBNull.Value || row.Cells[col1.Name].Value == null) {
                   queryInsert += "NULL,";
@@ -163,8 +165,8 @@ namespace magazyn.DalnoZa.Utils {
                       queryInsert += "'',";
                       break;
                     default:
-                      // A column type not listed here aborts the whole export through the catch,
-                      // leaving the rows already inserted in the file.
+                      // Unlisted column types are skipped above; reaching here aborts the whole
+                      // export through the catch, leaving the rows already inserted in the file.
                       throw new Exception(colType.ToString() + " not handled.");
                   }
               }

@@ -181,6 +181,7 @@ namespace magazyn.Logika.DataExport
                 string sqlStr = "CREATE TABLE SelvaRio(";
 
                 SortedList<int, object> cols = new SortedList<int, object>();
+                List<DataGridViewColumn> skippedCols = new List<DataGridViewColumn>();
                 foreach (DataGridViewColumn col in grid.Columns)
                 {
                     if (col.Visible && col.HeaderText != "")
@@ -200,9 +201,8 @@ namespace magazyn.Logika.DataExport
                         // zamieniam nawiasy kwadratowe na klamrowe
                         string txt = col.HeaderText.Replace("[", "{").Replace("]", "}");
                         
-                        // Value types not listed here get no column, but the insert switch below
-                        // still emits a value for them (or throws), so the value count no longer
-                        // matches.
+                        // Value types not listed here get no column, and the insert loop below
+                        // skips them too, so the value count matches the column count.
                         switch (tType.ToString())
                         {
                             case "System.String": sqlStr = sqlStr + "[" + txt + "] MEMO,"; break;
@@ -213,6 +213,7 @@ namespace magazyn.Logika.DataExport
                             case "System.Double": sqlStr = sqlStr + "[" + txt + "] Double,"; break;
                             case "System.Boolean": sqlStr = sqlStr + "[" + txt + "] BIT,"; break;
                             case "System.Byte[]": sqlStr = sqlStr + "[" + txt + "] Binary,"; break;
+                            default: skippedCols.Add(col); break;
                         }
                     }
                 }
@@ -251,7 +252,7 @@ namespace magazyn.Logika.DataExport
                             //jeżeli Visible = true to w połączeniu z IsDBNull daje tylko widoczne wkolumny
                             Type tType = col.ValueType;
                             //jeżeli null to kolumna niewidoczna -> przejdź do następnej
-                            if (tType != null)
+                            if (tType != null && !skippedCols.Contains(col))
                             {
                                 if (row.Cells[col.Name].Value == System.DBNull.Value || row.Cells[col.Name].Value == null)
                                 {
