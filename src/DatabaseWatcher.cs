@@ -74,11 +74,12 @@ namespace magazyn
             void SqlDependency_OnChange(object sender, SqlNotificationEventArgs e)
             {
                 Trace.TraceInformation("Otrzymałem powiadomienie o modyfikacji danych w bazie.");
-                // Invalid means the query cannot be watched. This throw is outside the try below
-                // and happens on the notification thread.
+                // Invalid means the query cannot be watched. It is traced and watching ends,
+                // since this runs on the notification thread.
                 if (e.Info == SqlNotificationInfo.Invalid)
                 {
-                    throw new Exception("Invalid sql notify statement.");
+                    Trace.TraceError("Invalid sql notify statement. Zapytanie bazowe: " + m_query);
+                    return;
                 }
                 try
                 {
