@@ -104,6 +104,7 @@ namespace magazyn.Dedicated.OBREREN
 			}
 			//6. Performs Search
 			var frmArt = new frmOBRERENSearchResult(m_obrerenTable.DbTableName, Magazyny.AktualnyMagazyn.Id);
+			frmArt.FormClosed += frmArticles_FormClosed;
 			FrmMain.OtworzFormeMDI(frmArt);
 			return true;
 		}
