@@ -156,9 +156,9 @@ namespace magazyn.DynamicGrid.Model.Filters
         public void FilterValueColumn(string column, object value)
         {
             // The column type comes from the runtime type of the value, and value must not be
-            // null. The value is stored as its ToString() text.
+            // null. The value is stored as the typed object itself.
             SubFilter subFilter = new SubFilter(column, value.GetType());
-            subFilter.AddRow("=", value.ToString(), Filter.OPERATORS_JOIN[0]);
+            subFilter.AddRow("=", value, Filter.OPERATORS_JOIN[0]);
             SubFilter subFilter2 = this.GetSubFilter(column);
             if (subFilter2 != null)
             {
