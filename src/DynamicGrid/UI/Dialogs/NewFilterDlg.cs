@@ -428,7 +428,9 @@ namespace magazyn.DynamicGrid.UI.Dialogs {
                     (DataGridViewComboBoxEditingControl)dataGridView.EditingControl;
                 e.Value = combo.SelectedItem;
                 e.ParsingApplied = true;
-                return;
+                if (e.ColumnIndex != COL_INDEX_RELATION || SubFilter.ColumnType != typeof(System.DateTime)) {
+                    return;
+                }
             }
 
             if (e.ColumnIndex == COL_INDEX_VALUE) {
