@@ -57,11 +57,12 @@ namespace magazyn.Forms.Accounts
                 }
                 // Save returns the row id, so after the first save of a new address AddressID
                 // holds the real id and a second OK updates that row instead of inserting another.
-                AddressID = MyBinding.Save(this, "IDSupplyAddress", AddressID, "IDAccount", AccountID.ToString());
+                int savedID = MyBinding.Save(this, "IDSupplyAddress", AddressID, "IDAccount", AccountID.ToString());
                 // A result of -1 leaves the dialog open with no result set, so the caller sees no
                 // OK.
-                if (AddressID != -1)
+                if (savedID != -1)
                 {
+                    AddressID = savedID;
                     // A failure here is only logged as a warning: the address itself is already
                     // saved and the dialog still closes with OK.
                     bool success = db.SqlNonQuery("SupplyAddress.IfDefaultUpdateAccount.sql",

@@ -59,11 +59,12 @@ namespace magazyn.Forms.SerialNumbers
                     return;
                 }
                     
-                this.m_ID = Logika.Binding.MyBinding.Save(this, "IDBatchNumberDC", m_ID, new String[] { "IDDocumentElement", m_relatedElementID.ToString() });
+                int savedID = Logika.Binding.MyBinding.Save(this, "IDBatchNumberDC", m_ID, new String[] { "IDDocumentElement", m_relatedElementID.ToString() });
                 // The dialog closes only when Save returns an ID other than minus one. Otherwise
                 // it stays open with the user's input kept.
-                if (m_ID != -1)
+                if (savedID != -1)
                 {
+                    this.m_ID = savedID;
                     DialogResult = DialogResult.OK;
                     this.Close();
                 }

@@ -203,11 +203,12 @@ namespace magazyn.Forms.Documents.Reservations
                     // Saving the bound fields must come first so a new line gets its ID before
                     // deliveries and serial numbers are linked to it; -1 means the save did not
                     // happen and nothing further is written.
-                    m_elementID = MyBinding.Save(this, "IDReservationLine", m_elementID, "IDReservation", DocumentID.ToString());
-                    if (m_elementID == -1)
+                    int savedID = MyBinding.Save(this, "IDReservationLine", m_elementID, "IDReservation", DocumentID.ToString());
+                    if (savedID == -1)
                     {
                         return;
                     }
+                    m_elementID = savedID;
 
                     // Deliveries chosen in the visible grid win unless the serial number dialog
                     // switched to loose mode; then the delivery mapping from that dialog is used,
