@@ -99,9 +99,9 @@ namespace magazyn.Forms.Accounts
         return;
 
       IDocumentDAO dao = null;
-      // Supplier orders are the fallback when neither other button is checked. The document opens
+      // Warehouse movements are the fallback when no button is checked, as in ShowResults. The document opens
       // only if that DAO still finds it.
-      if (btnWarehouseHistory.Checked)
+      if (!btnInvoiceHistory.Checked && !btnOrderHistory.Checked)
         dao = DocumentDAOFactory.CreateDAO(RRM.Dostawa);
       else if (btnInvoiceHistory.Checked)
         dao = DocumentDAOFactory.CreateDAO(RRM.Faktura);
