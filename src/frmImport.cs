@@ -510,8 +510,9 @@ namespace magazyn
             try
             {
                 using ( MemoryStream ms = new MemoryStream() )
+                using ( Image img = Image.FromFile( path ) )
                 {
-                    Image.FromFile( path ).Save( ms, ImageFormat.Jpeg );
+                    img.Save( ms, ImageFormat.Jpeg );
                     return ms.ToArray();
                 }
             }

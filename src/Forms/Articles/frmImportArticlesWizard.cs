@@ -989,7 +989,7 @@ namespace magazyn.Forms.Articles
                 }
                 else
                 {
-                    var img = Image.FromFile(path);
+                    using (var img = Image.FromFile(path))
                     using (MemoryStream ms = new MemoryStream())
                     {
                         // Every picture is re-encoded as JPEG, whatever its source format, before

@@ -478,7 +478,7 @@ namespace magazyn.Forms.Import
         {
             try
             {
-                System.Drawing.Image img = System.Drawing.Image.FromFile(path);
+                using (System.Drawing.Image img = System.Drawing.Image.FromFile(path))
                 using (MemoryStream strm = new MemoryStream())
                 {
                     img.Save(strm, System.Drawing.Imaging.ImageFormat.Jpeg);
