@@ -146,6 +146,11 @@ namespace magazyn.Forms.Articles
             else if (ucWizard1.ActivePanel == pnlModifyLORMENEX)
             {
                 var col = (EntityColumn)lbColumns.CheckedItems[0];
+                if (chkAllWarehouses.Checked && (col.Name == "IDGrupyTowarow" || col.Type == EntityColumnTypes.Location))
+                {
+                    MsgBox.ShowWarning("Nie można zmodyfikować tej własności we wszystkich magazynach, gdyż jej wartości pochodzą z aktualnego magazynu.");
+                    return false;
+                }
                 if (col.Type == EntityColumnTypes.Location)
                 {
                     // The new location is applied to every stock document for these items in the
@@ -202,8 +207,7 @@ namespace magazyn.Forms.Articles
             else if (ucWizard1.NrKroku == 3)
             {
                 // Sibling items are looked up by name, barcode and unit in every other warehouse
-                // of the user. An item with no match (-1) is left out, and there are no duplicates
-                // only as long as FindItem returns one ID per warehouse.
+                // of the user. An item with no match (-1) or one already in the list is left out.
                 if (chkAllWarehouses.Checked)
                 {
                     var newArticles = new List<Article>();
@@ -216,7 +220,7 @@ namespace magazyn.Forms.Articles
                             if (warehouseID != a.WarehouseID)
                             {
                                 int itemID = ArticlesDAO.Instance.FindItem(a.Name, a.Barcode, a.UnitID, warehouseID);
-                                if (itemID != -1)
+                                if (itemID != -1 && !m_articles.Exists(x => x.ID == itemID) && !newArticles.Exists(x => x.ID == itemID))
                                 {
                                     newArticles.Add(ArticlesDAO.Instance.GetArticle(itemID));
                                 }
