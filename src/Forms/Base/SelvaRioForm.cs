@@ -692,20 +692,21 @@ namespace magazyn.Forms.Base
             //wygenerować TabControl jeżeli go jeszcze nie ma oraz jeżeli jako MainPanel uzyto MainPanel na którym jest reszta formatki
             if (MainPanel != null)
             {
-                // A temporary tab control is rebuilt from scratch on every move. A tab control
-                // assigned through TabCtrl is reused, and only new pages are added to it.
-                if (m_tabControl == null || m_isTabTemporaryCreated)
+                // A temporary tab control is built when none is on the form yet and is then
+                // reused. A tab control assigned through TabCtrl is reused, and only new pages are added to it.
+                bool isNewTabControl = m_tabControl == null || (m_isTabTemporaryCreated && m_tabControl.Parent == null);
+                if (isNewTabControl)
                 {
                     m_tabControl = new TabControl();
                     m_isTabTemporaryCreated = true;
                 }
 
                 //jeżeli tabcontrol tymczasowy, to uzupełnij go kompletnym MainPanelem oraz przenieś całość na tabcontroll i podmień go na mainpanel
-                if (m_isTabTemporaryCreated)
+                if (isNewTabControl)
                 {
                     // The height is taken before any change so that UnTabControl can restore it
-                    // later. This branch runs again on every call while the tab control is
-                    // temporary, so the value is refreshed each time.
+                    // later. This branch runs only when the temporary tab control is built, so
+                    // the value is kept while it stays on the form.
                     m_formHeightBeforeTabbed = Height;
                     m_tabControl.Size = MainPanel.Size;
                     m_tabControl.Location = MainPanel.Location;
