@@ -342,6 +342,67 @@ namespace magazyn.Tests
             }
         }
 
+        /// <summary>
+        /// Program › Ustawienia › Kolumny, "Towar" › Dodaj a "Kolumna obliczeniowa" whose "Wyrażenie" is a bracketed quotient from the
+        /// buttons, ( stock / ordered ): the expression window takes it and Kartoteka towarów shows 3 for 9 on stock and 3 ordered,
+        /// 0 for an item with nothing ordered, as an unbracketed quotient gives.
+        /// </summary>
+        [Fact]
+        public void ComputedColumnTakesABracketedQuotient()
+        {
+            int tea = Item("Herbata"), coffee = Item("Kawa");
+            Delivery(tea, 9m, 5m, DateTime.Now.AddHours(-1));
+            Order(RRM.ZamowienieOdOdbiorcy, tea, 3m);
+            string name = Unique("Stan na zamówienie");
+            var answered = new HashSet<Form>();
+            var messages = new List<string>();
+            using (var settings = new frmUstawienia(false))
+            {
+                Call(settings, "InitDedicatedColumnsTab");
+                var table = Field<ComboBox>(settings, "cmbDCTable");
+                table.SelectedItem = table.Items.Cast<DCTableItem>().Single(i => i.TableName == "Towar");
+                Timer timer = MasterDataJobTests.Answer(messages, f =>
+                {
+                    if (!f.Visible || !answered.Add(f)) return;
+                    if (f is frmNewDedicatedColumn add)
+                    {
+                        Field<TextBox>(add, "txtName").Text = name;
+                        Field<RadioButton>(add, "rbExpression").Checked = true;
+                        add.BeginInvoke((Action)(() => { Call(add, "btnOK_Click", add, EventArgs.Empty); if (add.DialogResult != DialogResult.OK) add.DialogResult = DialogResult.Cancel; }));
+                    }
+                    else if (f is frmComputedColumn expression)
+                    {
+                        Button Key(string text) => Field<FlowLayoutPanel>(expression, text.Length == 1 ? "flowOperators" : "flowColumns").Controls.OfType<Button>().Single(b => b.Text == text);
+                        foreach (string key in new[] { "(", "Ilość towaru na stanie", "/", "Zamówione u odbiorcy", ")" }) Key(key).PerformClick();
+                        expression.BeginInvoke((Action)(() =>
+                        {
+                            Call(expression, "btnOK_Click", expression, EventArgs.Empty);
+                            if (expression.DialogResult != DialogResult.OK) expression.DialogResult = DialogResult.Cancel;   // refused
+                        }));
+                    }
+                }, DialogResult.OK);
+                try { Call(settings, "btnAddDC_Click", settings, EventArgs.Empty); }
+                finally { timer.Stop(); }
+            }
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            var column = DedicatedColumnsDAO.Instance.GetDedicatedColumns("Towar").SingleOrDefault(c => c.Name == name);
+            Assert.True(column != null, string.Join("; ", messages));
+            try
+            {
+                using (var form = new frmArticles())
+                {
+                    Answered(form.Show);
+                    var rows = Rows(form, "dgcArticles");
+                    Assert.Equal(new[] { 3m, 0m }, new[] { tea, coffee }.Select(item => Convert.ToDecimal(Cell(rows, RowWhere(rows, "IDTowaru", item), name))));
+                }
+            }
+            finally
+            {
+                DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(column);
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            }
+        }
+
         /// <summary>Towary › Kartoteka towarów › Usuń: an item on a delivery stays, with the message that names why; an unused one goes.</summary>
         [Fact]
         public void ItemOnADocumentIsNotDeleted()

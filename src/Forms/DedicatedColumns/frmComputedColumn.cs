@@ -44,7 +44,7 @@ namespace magazyn.Forms.DedicatedColumns
                     bool modified = false;
                     while (NullifyDivision(ref exp))
                         modified = true;
-                    if (!modified) // no '/' operator found
+                    if (!modified && exp == SqlUtils.SecureString(this.txtExpression.Text)) // no '/' operator found
                         return exp;
 
                     exp = "ISNULL(" + exp + ", 0)";
@@ -457,7 +457,7 @@ namespace magazyn.Forms.DedicatedColumns
                     }
                     else if (c == ')' && brackets < 0)
                     {
-                        endInx = i;
+                        endInx = i - 1;
                         if (ReplaceSection(ref expr, startInx, endInx, out int lenInc))
                             i += lenInc;
                         state = NullifyDivisionState.Start;
