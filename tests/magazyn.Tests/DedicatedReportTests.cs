@@ -48,6 +48,22 @@ namespace magazyn.Tests
             Assert.False(DedicatedReportsDAO.Instance.Exists(report));
         }
 
+        /// <summary>
+        /// A report whose pre-query gathers the open warehouse's items into a temp table, with no temp-table statement, and whose
+        /// query reads it, both naming @WarehouseID: the pre-query runs on the report's own connection and the item is listed.
+        /// </summary>
+        [Fact]
+        public void ReportWithAPreQueryAndNoTempTableStatementRuns()
+        {
+            int item = Session.Item("Przygotowany");
+            var report = new SelvaRioReport { Name = Session.Unique("Raport"),
+                PreQueryStatement = "SELECT IDTowaru, Nazwa INTO #Towary FROM Towar WHERE IDMagazynu = @WarehouseID",
+                Query = new SelvaRioReportQuery { IdColumn = "IDTowaru", Sql = "SELECT p.IDTowaru, p.Nazwa FROM #Towary p JOIN Towar t ON t.IDTowaru = p.IDTowaru " +
+                    "WHERE t.IDMagazynu = @WarehouseID AND p.IDTowaru = " + item } };
+            var t = Run(report);
+            Assert.Equal(item, System.Convert.ToInt32(Session.Cell(t, Assert.Single(t.Rows), "IDTowaru")));
+        }
+
         [Fact]
         public void GalberaPurchaseReportLoadsFromItsResourceAndRuns()
         {

@@ -373,7 +373,7 @@ namespace magazyn.Forms.DedicatedReports
             // we need to run any sql statement for temp table creation. We must use singleconnection
             // to temporarily store data in it. We cannot afford to use pool.
             #region Create and use single connection
-            if (!Str.IsEmpty(m_report.CreateTempTableStatement))
+            if (!Str.IsEmpty(m_report.CreateTempTableStatement) || !Str.IsEmpty(m_report.PreQueryStatement))
             {
                 // Temp tables live only in the session that created them. Both the temp-table
                 // statement and the grid must therefore run on this one connection rather than on
@@ -383,7 +383,8 @@ namespace magazyn.Forms.DedicatedReports
                 // below.
                 dgElements.DAO.ExternalSqlConn = m_sqlConnection;
 
-                if (!db.SqlNonQueryQC(m_sqlConnection, m_report.CreateTempTableStatement,
+                if (!Str.IsEmpty(m_report.CreateTempTableStatement) &&
+                    !db.SqlNonQueryQC(m_sqlConnection, m_report.CreateTempTableStatement,
                     m_sqlConnection.ConnectionTimeout))
                 {
                     // The throw reaches the Load handler, which shows the error and leaves the
@@ -501,12 +502,14 @@ namespace magazyn.Forms.DedicatedReports
             }
 
             // Predefined parameters come after the field parameters and are added for both the
-            // main SQL and the pre-query when each mentions them.
+            // main SQL and the pre-query when either mentions them, each name once.
             lstSqlParams.AddRange(GetPredefinedSqlParams(m_report.Query.Sql));
 
             if (!Str.IsEmpty(m_report.PreQueryStatement))
             {
-                lstSqlParams.AddRange(GetPredefinedSqlParams(m_report.PreQueryStatement));
+                lstSqlParams.AddRange(GetPredefinedSqlParams(m_report.PreQueryStatement)
+                    .Where(p => !lstSqlParams.Any(q => string.Equals(q.ParameterName, p.ParameterName, StringComparison.OrdinalIgnoreCase)))
+                    .ToArray());
             }
             #endregion
 
