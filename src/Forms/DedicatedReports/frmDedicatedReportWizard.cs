@@ -172,7 +172,7 @@ namespace magazyn.Forms.DedicatedReports
         private void btnGrouppedColumnDown_Click(object sender, EventArgs e)
         {
             int index = this.lbGroupableColumns.SelectedIndex;
-            if (index < lbGroupableColumns.Items.Count - 1)
+            if (index >= 0 && index < lbGroupableColumns.Items.Count - 1)
             {
                 object selected = this.lbGroupableColumns.SelectedItem;
 
@@ -239,7 +239,7 @@ namespace magazyn.Forms.DedicatedReports
         private void btnOrderDown_Click(object sender, EventArgs e)
         {
             int index = this.lbSearchableColumns.SelectedIndex;
-            if (index < this.lbSearchableColumns.Items.Count - 1)
+            if (index >= 0 && index < this.lbSearchableColumns.Items.Count - 1)
             {
                 // The check state is read before removal because removing and reinserting the item
                 // drops it; it is set again at the new index.
@@ -458,6 +458,7 @@ namespace magazyn.Forms.DedicatedReports
         private bool FetchColumnsFromQuery(string query)
         {
             this.m_baseQueryColumns.Clear();
+            this.m_warehouseIdColumn = null;
 
             try
             {
@@ -585,7 +586,7 @@ namespace magazyn.Forms.DedicatedReports
                 if (!string.IsNullOrEmpty(columnsText))
                     columnsText += ", ";
 
-                if (!string.IsNullOrEmpty(queryColumn.AgregateFunction))
+                if (this.chkGroup.Checked && !string.IsNullOrEmpty(queryColumn.AgregateFunction))
                     columnsText += queryColumn.AgregateFunction + "([" + column + "]) AS '" + column + " -" + queryColumn.AgregateFunction + "'";
                 else
                     columnsText += "\"" + column + "\"";
@@ -597,7 +598,7 @@ namespace magazyn.Forms.DedicatedReports
             //wygenerowanie warunków WHERE
             string filter = "";
 
-            if (chkOnlyCurrentWarehouse.Checked)
+            if (chkOnlyCurrentWarehouse.Checked && !string.IsNullOrEmpty(m_warehouseIdColumn))
             {
                 // The current warehouse id is written into the SQL as a literal, so the saved
                 // report stays bound to the warehouse active when it was created.
