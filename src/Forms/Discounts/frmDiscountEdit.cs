@@ -68,7 +68,8 @@ namespace magazyn.Forms.Discounts
 				if (m_discountID == -1)
 				{
 					MsgBox.ShowError("Nie udało się utworzyć nowego rabatu: @1", db.LastError);
-					this.Close();
+					m_isSaved = true;
+					this.Load += delegate { this.Invoke(new MethodInvoker(Close)); };
 					return;
 				}
 			}
@@ -76,7 +77,12 @@ namespace magazyn.Forms.Discounts
 			if (m_discount == null)
 			{
 				MsgBox.ShowError("Brak rabatu o ID: @1", m_discountID);
-				this.Close();
+				if (m_isNew)
+				{
+					m_dao.DeleteDiscount(m_discountID);
+					m_isSaved = true;
+				}
+				this.Load += delegate { this.Invoke(new MethodInvoker(Close)); };
 				return;
 			}
 			#endregion //utworzenie lub załadowan edytowanego rabatu
