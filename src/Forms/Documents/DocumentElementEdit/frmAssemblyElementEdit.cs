@@ -639,6 +639,7 @@ namespace magazyn.Forms.Documents.DocumentElementEdit
 
 			if (isService) //dla us³ug wszystko ustawiamy na sztywno...
 			{
+				m_amountLimit = -1;
 				// This assignment raises txtAmount_TextChanged. Because the service branch there
 				// reads txtPrice, the value is computed from the current price.
 				txtAmount.Text = "1";
@@ -712,8 +713,7 @@ namespace magazyn.Forms.Documents.DocumentElementEdit
 				return -1;
 			}
 
-			// A limit of -1 means no limit applies. This happens with no article, and a service
-			// keeps the value it had before.
+			// A limit of -1 means no limit applies. This happens with no article or with a service.
 			if (m_amountLimit > 0 && amount > m_amountLimit) //wyœwietlaj tylko tam,gdzie ograniczenie wiêksze od 0...
 			{
 				errorP.SetError(txtAmount, T.R("Maksymalna ilość to:") + " " + m_amountLimit.ToString(Formatowanie.FormatIlosci()));
