@@ -752,6 +752,7 @@ namespace magazyn.Forms.Documents.Import {
             }
 
             int createdDocID = localDAO.CreateDocument(document.Type, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            try {
 
             string account = null;
             if(document.ContractorID != -1) {
@@ -846,6 +847,11 @@ namespace magazyn.Forms.Documents.Import {
                 element.UserID = Ustawienia.IdUzytkownika;
                 SaveElement(localDAO, element);
             }
+            } catch(Exception) {
+                // The partially filled local document is removed so nothing half-imported stays.
+                localDAO.DeleteDocument(createdDocID);
+                throw;
+            }
 
             return createdDocID;
         }
@@ -930,7 +936,7 @@ namespace magazyn.Forms.Documents.Import {
         /// </summary>
         private int LocalizeItem(Article remoteArticle) {
             //Tabela Towaru
-            LMSynchronizedItem syncItem = new LMSynchronizedItem(-1, new DatabaseFacade(GetRemoteSqlConnection), new DatabaseFacade(db.GetConnection), false);
+            LMSynchronizedItem syncItem = new LMSynchronizedItem(-1, new DatabaseFacade(GetConnection), new DatabaseFacade(db.GetConnection), false);
             syncItem.IgnoreDedicatedColumns = true;
             syncItem.WarehouseID = Magazyny.AktualnyMagazyn.Id;
             syncItem.Synchronize(remoteArticle.ID);
