@@ -18,6 +18,7 @@ namespace magazyn.Forms.Documents.Import {
 	public class frmImportMultipleDocuments : frmImportDokumentow {
 		private bool m_onlyUpdate;
 		private string m_customColumnIdent = "";
+		private int m_groupAccountID = -1;
 
 		public frmImportMultipleDocuments(MetaDane metaDane, int documentID, RRM documentType, PriceCalculatorDelegate priceCalculator) : base(metaDane, documentID, documentType, priceCalculator) {
 			// Transfers and orders group rows by document number; every other type groups by
@@ -135,7 +136,13 @@ namespace magazyn.Forms.Documents.Import {
 									// group gets a fresh generated number.
 									string newNumber = DocumentNumberManager.Instance.GenerateNumberMCA(m_documentType);
 									//
-									Document document = CreateDocument(newNumber, m_preparedDataTable.Columns, rows);
+									m_groupAccountID = accountID;
+									Document document;
+									try {
+										document = CreateDocument(newNumber, m_preparedDataTable.Columns, rows);
+									} finally {
+										m_groupAccountID = -1;
+									}
 
 									if (document == null) {
 										throw new Exception("Error creating document");
@@ -197,10 +204,12 @@ namespace magazyn.Forms.Documents.Import {
 				string accountAddr = TryGetString(columns, rows, row, Col_KontrahentUlica, "");
 
 				if (!string.IsNullOrEmpty(accountName)) {
-					int accountID = -1;
+					int accountID = m_groupAccountID;
 
 					// znajdź kontrahenta
-					if (columns.Contains(Col_KontrahentKod) &&
+					if (accountID != -1) {
+						// kontrahent już ustalony dla tej grupy
+					} else if (columns.Contains(Col_KontrahentKod) &&
 						columns.Contains(Col_KontrahentMiasto) &&
 						columns.Contains(Col_KontrahentUlica)) {
 						accountID = db.SqlInt("Kontrahent.FindAccountByNameAndAddress.sql",
