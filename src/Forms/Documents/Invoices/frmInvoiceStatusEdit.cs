@@ -114,9 +114,10 @@ namespace magazyn.Forms.Documents.Invoices {
 			// The flags below need the status ID, so they are written after this save, which
 			// creates the row for a new status. -1 means the save failed and the dialog stays
 			// open.
-			m_statusID = MyBinding.Save( this, "IDInvoiceStatus", m_statusID, "SetUpAction", GetActionValue().ToString() );
+			int savedID = MyBinding.Save( this, "IDInvoiceStatus", m_statusID, "SetUpAction", GetActionValue().ToString() );
 
-			if ( m_statusID != -1 ) {
+			if ( savedID != -1 ) {
+				m_statusID = savedID;
 				// inne flagi:
 				m_dao.UpdateStatusFlag( m_statusID, InvoiceStatusFlags.IsPaid, chkIsPaid.Checked );
 				m_dao.UpdateStatusFlag( m_statusID, InvoiceStatusFlags.IgnoreBlockingItems, chkIgnoreBlockingItems.Checked );
