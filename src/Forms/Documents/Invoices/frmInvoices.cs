@@ -516,11 +516,12 @@ namespace magazyn.Forms.Documents.Invoices
             if (this.SearchQuery != null)
             {
                 // The search query gets the invoice type and the current warehouse on top of the
-                // parameters set by the caller. These are appended to the same list on every
-                // BindGrid call.
-                SearchQuerySqlParams.Add(new SqlParameter("@InvoiceType", m_documentType));
-                SearchQuerySqlParams.Add(new SqlParameter("@WarehouseID", Magazyny.AktualnyMagazyn.Id));
-                dgDocuments.Bind(this.SearchQuery, "IDInvoice", SearchQuerySqlParams.ToArray());
+                // parameters set by the caller. These are added to a copy of the caller's list on
+                // every BindGrid call.
+                List<SqlParameter> searchParams = new List<SqlParameter>(SearchQuerySqlParams);
+                searchParams.Add(new SqlParameter("@InvoiceType", m_documentType));
+                searchParams.Add(new SqlParameter("@WarehouseID", Magazyny.AktualnyMagazyn.Id));
+                dgDocuments.Bind(this.SearchQuery, "IDInvoice", searchParams.ToArray());
             }
             else
             {
@@ -2056,6 +2057,10 @@ namespace magazyn.Forms.Documents.Invoices
 
                 dgDocuments.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
                 MsgBoxDgv.ShowInfo("Następujące faktury zostały przeprocesowane przez KSEF:", dt);
+            }
+            catch (Exception ex)
+            {
+                MsgBox.ShowError(ex, "Błąd: @1", ex.Message);
             }
             finally
             {
