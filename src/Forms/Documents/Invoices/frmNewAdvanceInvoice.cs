@@ -53,6 +53,7 @@ namespace magazyn.Forms.Documents.Invoices {
 			try {
 				// -1 means no parent, which is used for a brand-new advance invoice.
 				int parentID = -1;
+				RRM invoiceType = m_invoiceType;
 
 				if ( !rbNewAdvance.Checked ) {
 					parentID = dgInvoices.GetSelectedRowID();
@@ -62,16 +63,17 @@ namespace magazyn.Forms.Documents.Invoices {
 					}
 
 					if ( rbFinalAdvance.Checked ) {
-						m_invoiceType = RRM.FakturaZaliczkowaKoncowa;
+						invoiceType = RRM.FakturaZaliczkowaKoncowa;
 						// Non-basic document types create their own related type instead of the
 						// generic final advance invoice.
 						if ( !m_docType.IsBasicType() ) {
-							m_invoiceType = (RRM)DocumentTypeManager.Instance[m_docType].RelatedTypeID;
+							invoiceType = (RRM)DocumentTypeManager.Instance[m_docType].RelatedTypeID;
 						}
 					}
 				}
 
-				m_invoiceID = m_dao.CreateAdvanceInvoice( parentID, m_invoiceType, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika );
+				m_invoiceID = m_dao.CreateAdvanceInvoice( parentID, invoiceType, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika );
+				m_invoiceType = invoiceType;
 				this.DialogResult = DialogResult.OK;
 				this.Close();
 			} catch ( Exception ex ) {
