@@ -204,6 +204,40 @@ namespace magazyn.Tests
             Assert.Equal(8m, Session.Stock(item));
         }
 
+        // §5 Faktura zakupowa › Generuj › PZ when its PZ exists: Tak opens that PZ, and Anuluj in its editor leaves it (and its
+        // stock) in place
+        [Fact]
+        public void ExistingPzOpenedFromThePurchaseInvoiceStaysWhenItsEditorIsCancelled()
+        {
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.FakturaZakupowa);
+            int item = Session.Item("FVZ-PZ");
+            int invoice = Session.Invoice(RRM.FakturaZakupowa, DateTime.Today, Session.Vat23, (item, 2m, 10m));
+            dao.SetDocumentAccount(invoice, Session.Contractor("FVZ-PZ"));
+            dao.SetDocumentNumber(invoice, Session.Unique("FVZ"));
+            int pz = dao.GenerateWarehouseTransferFromInvoice(invoice, RRM.Dostawa, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            frmMain previous = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                using (var form = new frmPurchaseInvoiceEdit(RRM.FakturaZakupowa, invoice, false))
+                {
+                    Program.g_FormaGlowna = main;
+                    Answering(() => Load(form, typeof(frmInvoiceEdit), "frmInvoiceEdit_Load"));
+                    main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "frmMain_Load");
+                    main.Show();
+                    WarehouseDocumentEditorJobTests.Answering(() => Session.Call(form, "ctxGeneratePZ_Click", form, EventArgs.Empty));
+                    var editor = main.MdiChildren.OfType<Forms.Documents.WarehouseTransfer.frmDocumentEdit>().Single();
+                    WarehouseDocumentEditorJobTests.Answering(() => Session.Call(editor, "btnCancel_Click", editor, EventArgs.Empty));
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = previous;
+            }
+            Assert.True(DocumentDAOFactory.CreateDAO(RRM.Dostawa).Exists(pz));
+            Assert.Equal(2m, Session.Stock(item));
+        }
+
         // §5 Faktury zakupowe › Dodaj with "Algorytm liczenia faktur zakupowych" from gross (the sales one from net)
         [Fact]
         public void NewPurchaseInvoiceTakesThePurchaseAlgorithm()

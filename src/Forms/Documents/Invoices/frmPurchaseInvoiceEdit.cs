@@ -296,7 +296,7 @@ namespace magazyn.Forms.Documents.Invoices
                     == DialogResult.Yes)
                 {
                     Program.g_FormaGlowna.OtworzDokument(
-                        relatedPzDocId, RRM.Dostawa, frmMain.OpenDocumentFlags.DeleteIfCancel);
+                        relatedPzDocId, RRM.Dostawa, default(frmMain.OpenDocumentFlags));
                 }
             }
         }
@@ -400,8 +400,10 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 // Sprawdzam, czy istnieje już korekta utworzona na podstawie bieżącego dokumentu.
                 int relatedFkzDocId = this.InvDao.FindRelatedDocument(this.DocID, this.DocType, RRM.KorektaFakturyZakupowej);
+                frmMain.OpenDocumentFlags openFlags = frmMain.OpenDocumentFlags.DeleteIfCancel;
                 if (relatedFkzDocId != -1)
                 {
+                    openFlags = default(frmMain.OpenDocumentFlags);
                     if (MsgBox.ShowQuestion("Faktura korygująca utworzona na podstawie bieżacego dokumentu już istnieje. Czy chcesz ją otworzyć?")
                         != DialogResult.Yes)
                         return;
@@ -417,7 +419,7 @@ namespace magazyn.Forms.Documents.Invoices
 
                 Program.g_FormaGlowna.OtworzDokument(
                     relatedFkzDocId, RRM.KorektaFakturyZakupowej,
-                    frmMain.OpenDocumentFlags.DeleteIfCancel);
+                    openFlags);
             }
             catch (Logika.Exceptions.DocumentNumberDuplicateException)
             {
