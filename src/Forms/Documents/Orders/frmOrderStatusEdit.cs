@@ -159,10 +159,11 @@ namespace magazyn.Forms.Documents.Orders
             // GetActionValue() is recomputed here, so the Default and Canceled bits cleared above
             // only affected the uniqueness check; the saved SetUpAction keeps every ticked bit.
             // MyBinding.Save returns -1 when saving fails, and the dialog then stays open.
-            m_statusID = MyBinding.Save(this, "IDOrderStatus", m_statusID, "SetUpAction", GetActionValue().ToString(), "Flags", GetFlagsValue().ToString());
+            int savedID = MyBinding.Save(this, "IDOrderStatus", m_statusID, "SetUpAction", GetActionValue().ToString(), "Flags", GetFlagsValue().ToString());
 
-            if (m_statusID != -1)
+            if (savedID != -1)
             {
+                m_statusID = savedID;
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
