@@ -107,7 +107,7 @@ namespace magazyn.Forms.Documents.Orders {
 
                 // Ewentualna informacja o kolumnie używanej do zaokrąglania wartości ilości
                 string amountRoundingColumn = null;
-                if(cmbAmountRounding.SelectedItem is ComboItem<Logika.Model.DedicatedColumns.DedicatedColumn>) {
+                if(chkAmountRounding.Checked && cmbAmountRounding.SelectedItem is ComboItem<Logika.Model.DedicatedColumns.DedicatedColumn>) {
                     var dc = ((ComboItem<Logika.Model.DedicatedColumns.DedicatedColumn>)cmbAmountRounding.SelectedItem).Value;
                     amountRoundingColumn = dc.Column;
                 }
