@@ -1015,6 +1015,7 @@ namespace magazyn.Forms.Documents.Payments
             if (base.Locked)
             {
                 LocksDAO.Instance.ReleaseLock(DocType, m_doc.ID);
+                base.Locked = false;
             }
             // The selected row may be of a different type, so the type is reset before the
             // document is read.
@@ -1123,7 +1124,7 @@ namespace magazyn.Forms.Documents.Payments
                 // document's stored amount, so the stored and typed amounts are not both
                 // subtracted. Example: realization 100, operator 1, typed 30, stored 20 gives 100
                 // - 30 + 20 = 90.
-                decimal leftToPay = m_invoiceDAO.GetInvoicePaymentRealization(m_relatedInvoiceID, documentType) * Operator(DocType, documentType) - txtAmount.DecValue + Math.Abs(m_doc.Amount);
+                decimal leftToPay = m_invoiceDAO.GetInvoicePaymentRealization(m_doc.RelatedInvoiceID, documentType) * Operator(DocType, documentType) - txtAmount.DecValue + Math.Abs(m_doc.Amount);
                 int currencyID = Csharp.Coalesce(new int[] { m_invoiceDAO.GetCurrencyID(m_doc.RelatedInvoiceID), Ustawienia.DefaultCurrency.ID });
                 string format = (DocHlpr.IsOutPaymentDocument(DocType) ? T.R("Pozostało do zwrotu: @1 @2") : T.R("Pozostało do zapłaty: @1 @2"));
                 toolTip1.Show(Str.Fmt(format, Fmt.Price(leftToPay), CurrencyDAO.Instance.GetCurrencySymbol(currencyID)), txtAmount, 0, txtAmount.Height);
