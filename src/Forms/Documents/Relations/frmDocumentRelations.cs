@@ -104,6 +104,12 @@ namespace magazyn.Forms.Documents.Relations
 
                 m_dao.DropRelation(m_docID, m_docType, (int)dict["ID"], docType);
 
+                if (DocHlpr.IsOrderType(m_docType))
+                    (m_dao as OrderDAO).UpdateOrderStatus(new DocumentID(m_docID, m_docType), OrderDAO.UpdateOrderStatusFlags.UpdateRealizations);
+
+                if (DocHlpr.IsOrderType(docType))
+                    new OrderDAO().UpdateOrderStatus(new DocumentID((int)dict["ID"], docType), OrderDAO.UpdateOrderStatusFlags.UpdateRealizations);
+
                 // Reload only after a successful drop; on an exception the grid keeps its old
                 // rows.
                 ReloadData();
