@@ -1345,10 +1345,10 @@ namespace magazyn.Forms.Documents.RentalDocuments
                     // This loop runs only for rentals with the reservations module active, and it
                     // stops at the first article that breaks the rule. A non-silent call lets the
                     // user decide with a yes/no question; a silent call just returns false.
-                    decimal reservedQty = ArticlesHelper.Instance.CalculateReservation(dElement.ArticleID, dtpDateFrom.Value, dtpDateTo.Value);
+                    decimal reservedQty = ArticlesHelper.Instance.CalculateReservation(dElement.ArticleID, DtpDateFromValue, DtpDateToValue);
                     if (reservedQty > 0)
                     {
-                        decimal onStock = ArticlesHelper.Instance.OnStock(dElement.ArticleID, dtpDateFrom.Value);
+                        decimal onStock = ArticlesHelper.Instance.OnStock(dElement.ArticleID, DtpDateFromValue);
                         decimal qtyReturnedInRentaEle = DocDAO.GetReturnedQty(dElement.ID);
                         // The reservation check passes only if stock plus this line's returned
                         // quantity, minus the reserved quantity, covers the part still out on
@@ -1841,8 +1841,8 @@ namespace magazyn.Forms.Documents.RentalDocuments
             if (Ustawienia.NumerySeryjne && MsgBox.ShowQuestion("Czy importowane dane obsługują numery seryjne w formacie <Kod kreskowy>+<SN>?") == DialogResult.Yes)
                 hasSNsSameAsBarcode = true;
 
-            // The import uses the issue date from the standard picker.
-            frmRentalImport frmImport = new frmRentalImport(DocID, DocType, dtpDate.Value, hasSNsSameAsBarcode);
+            // The import uses the document's issue date as shown on the form.
+            frmRentalImport frmImport = new frmRentalImport(DocID, DocType, DtpDateValue, hasSNsSameAsBarcode);
             frmImport.ImportDoneEventHandler += frmRentalImport_ImportDoneEventHandler;
             Program.g_FormaGlowna.OtworzFormeMDI(frmImport);
         }
