@@ -333,9 +333,9 @@ namespace magazyn.Forms.Documents.RentalDocuments
 			if (m_docType == RRM.Wypozyczenie)
 			{
 				element.RentUnit = RentalUnitsDAO.Instance.GetRentalUnitID(importUnit);
-				// An empty unit cell is let through with whatever ID the lookup gives. Only a
-				// named unit that cannot be found rejects the row.
-				if (!Str.IsEmpty(importUnit) && element.RentUnit == -1)
+				// A row is rejected when its unit cell is empty or names a unit that cannot be
+				// found.
+				if (element.RentUnit == -1)
 				{
 					MsgBox.ShowWarning("Brak jednostki rozliczeniowej @1 w wierszu @2.", importUnit, rowIndex);
 					return null;
