@@ -83,12 +83,8 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
                 , new SqlParameter("@_UserID", Ustawienia.IdUzytkownika)
                 );
 
-			// Once disabled for an empty list, the sheet option is not re-enabled by later reloads
-			// in this method.
-			if (clbArticlesSheets.Items.Count == 0)
-			{
-				rbArticlesListBased.Enabled = false;
-			}
+			// The sheet option is enabled only while the list holds at least one sheet.
+			rbArticlesListBased.Enabled = clbArticlesSheets.Items.Count > 0;
         }
 
         private void rbArticlesListBased_CheckedChanged(object sender, EventArgs e)
