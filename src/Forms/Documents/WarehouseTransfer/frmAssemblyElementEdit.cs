@@ -625,6 +625,8 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
                 return;
             }
 
+            m_amountLimit = -1;
+
             if (isService || m_isProduct)
             {
                 // Services and products start at amount 1. No delivery grid is used for them.
