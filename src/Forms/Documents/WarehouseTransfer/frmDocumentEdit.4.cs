@@ -338,6 +338,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
             queries.Add( subQuery );
 
             subQuery = new SubQuery( T.R( "Pogrupowane pozycje dokumentu" ), db.R( "Szablony.3.DokumentyPozycjeSuma.sql" ) );
+            queries.Add( subQuery );
             subQuery = new SubQuery( T.R("Dokumenty powiązane"), 
                     db.R( "Szablony.3.DokumentyPowiazane.sql" ).Replace("@TypeID", ((int)DocType).ToString() ?? "") );
             queries.Add( subQuery );
