@@ -893,6 +893,29 @@ namespace magazyn.Tests
             Assert.Equal(10m, Stock(item));
         }
 
+        // WZ › Generuj › FV when an invoice of one of its two lines exists: the box offering to open it or make one of the
+        // rest, closed by its title bar, makes no invoice (the invoiced line is not invoiced twice)
+        [Fact]
+        public void ClosingTheExistingInvoiceBoxOfAnIssueMakesNoInvoice()
+        {
+            int invoiced = Item("WZ-FV1"), rest = Item("WZ-FV2");
+            Delivery(invoiced, 10m, 5m, DateTime.Now.AddHours(-1));
+            Delivery(rest, 10m, 5m, DateTime.Now.AddHours(-1));
+            int wz = Document(RRM.Sprzedaz, DateTime.Now, Contractor("WZ-FV"), (invoiced, 1m, 8m), (rest, 1m, 8m));
+            DocumentDAOFactory.CreateDAO(RRM.Sprzedaz).SetDocumentNumber(wz, Unique("WZ"));
+            new InvoiceDAO().GenerateInvoiceFromWZ(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, true, false, false,
+                new[] { wz }, new[] { LineOf(wz, invoiced).ID });
+            var messages = new List<string>();
+            using (var editor = new frmDocumentEdit(wz))
+            using (MasterDataJobTests.Answer(messages, f => f.DialogResult = DialogResult.Cancel, DialogResult.Cancel))
+            {
+                editor.Show();
+                Handle(editor, "ctxGenerateDocument_Click", new ToolStripMenuItem { Tag = RRM.Faktura }, EventArgs.Empty);
+            }
+            Assert.Contains(messages, m => m.StartsWith("Powiązany dokument sprzedaży juz istnieje"));
+            Assert.Equal(1, db.SqlIntQ("SELECT COUNT(*) FROM InvoiceLines WHERE IDItem = @ID", new SqlParameter("@ID", invoiced)));
+        }
+
         // KM: a material and a product added in the assembly editor, then "Zapisz i zamknij"
         [Fact]
         public void AssemblyEditorIssuesTheMaterialAndReceivesTheProduct()

@@ -640,15 +640,14 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
                                     invDAO.GetNumber(relatedDocID));
                         }
 
-                        // Closing the three-button dialog in a way that returns something other
-                        // than Yes, No or Retry falls through to generation with
-                        // addOnlyNonInvoicedElements false.
+                        // Any result other than Yes or Retry, including closing the dialog,
+                        // stops generation.
                         if (res == DialogResult.Yes)
                         {
                             Program.g_FormaGlowna.OtworzDokument(relatedDocID, dstDoc);
                             return;
                         }
-                        if (res == DialogResult.No)
+                        if (res != DialogResult.Retry)
                         {
                             return;
                         }
