@@ -270,7 +270,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
                 if (Dao.GetElementsCount(DocID) > 0) {
                     // Switching back to the default currency only shows a notice; recalculation is
                     // offered only for a foreign currency with a rate selected.
-                    if ((int)cmbCurrencies.SelectedValue == Ustawienia.DefaultCurrency.ID && m_doc.CurrencyID != (int)cmbCurrencies.SelectedValue) {
+                    if (cmbCurrencies.SelectedValue is int && (int)cmbCurrencies.SelectedValue == Ustawienia.DefaultCurrency.ID && m_doc.CurrencyID != (int)cmbCurrencies.SelectedValue) {
                          MsgBox.ShowInfo("Uwaga: zmiana waluty na bazową spowoduje zmianę wartości pól 'cena w walucie obcej' dokumentu.");
                     }
                     else
@@ -698,6 +698,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
 
                     } catch {
                         db.RollbackTransaction();
+                        throw;
                     }
                     dgElements.ReloadData(ReloadDataType.LeaveCurrentPageWithSelection);
 
