@@ -165,7 +165,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
       }
       else if (m_documentType == RRM.Sprzedaz)
       {
-        if (PermissionsDAO.Instance.IsOperationAllowed("Dodaj WZ"))
+        if (PermissionsDAO.Instance.IsOperationAllowed(OperationNames.GetAddDocumentOperationName(RRM.Faktura)))
           AddGenerateButton(RRM.Faktura);
       }
       else if (m_documentType == RRM.ZmianaLokalizacji)
