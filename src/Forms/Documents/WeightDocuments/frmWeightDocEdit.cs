@@ -441,6 +441,10 @@ namespace magazyn.Forms.Documents.WeightDocuments
                 DialogResult = DialogResult.OK;
                 Close();
             }
+            else
+            {
+                SkipCloseEvent = false;
+            }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
