@@ -25,6 +25,7 @@ namespace magazyn.Forms.Documents
         }
 
         int m_typeID = -1;
+        bool m_openedAsNew;
         /// <summary>
         /// Id of the paired final invoice type; it stays -1 until that type exists, which lets the
         /// uniqueness queries exclude nothing for a new pair.
@@ -44,6 +45,7 @@ namespace magazyn.Forms.Documents
         public frmDocumentTypeEdit(int typeID)
         {
             m_typeID = typeID;
+            m_openedAsNew = typeID == -1;
             
             if (typeID == -1)
             {
@@ -360,9 +362,9 @@ namespace magazyn.Forms.Documents
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // Captured before saving, because SaveCore assigns m_typeID and IsNew turns false
+            // Taken from the state at opening, because SaveCore assigns m_typeID and IsNew turns false
             // afterwards, which would pick the wrong permissions branch.
-            bool isnew = this.IsNew;
+            bool isnew = m_openedAsNew;
             try
             {
                 if (VerifyInput() == false)
@@ -376,17 +378,19 @@ namespace magazyn.Forms.Documents
                 {
                     // SaveCore returns -1 on failure; db.LastError holds the cause, and the
                     // exception ends up in the generic handler below.
-                    m_typeID = DocumentTypeManager.Instance.SaveCore(m_type);
-                    if (m_typeID == -1)
+                    int savedID = DocumentTypeManager.Instance.SaveCore(m_type);
+                    if (savedID == -1)
                         throw new Exception(db.LastError);
+                    m_typeID = savedID;
 
                     if (IsAdvanceSelectedAsBaseType)
                     {
                         // The advance invoice type is saved first so its id exists before the two
                         // types are linked to each other.
-                        m_typeIDFZk = DocumentTypeManager.Instance.SaveCore(m_typeFZk);
-                        if (m_typeIDFZk == -1)
+                        int savedIDFZk = DocumentTypeManager.Instance.SaveCore(m_typeFZk);
+                        if (savedIDFZk == -1)
                             throw new Exception(db.LastError);
+                        m_typeIDFZk = savedIDFZk;
 
                         DocumentTypeManager.Instance.UpdateRelatedTypes(m_typeID, m_typeIDFZk);
                     }
