@@ -375,6 +375,23 @@ namespace magazyn.Tests
             Assert.NotEqual(numbers[0], numbers[1]);
         }
 
+        // §5 Faktury › Dodaj, "Zapisz i zamknij" on the new invoice with no line (refused), then its window closed: the empty
+        // invoice is deleted as any close of a new invoice without lines does (#126; it was left in the list)
+        [Fact]
+        public void NewInvoiceRefusedForNoLinesIsDeletedOnClose()
+        {
+            int id;
+            using (var form = new frmInvoiceEdit(RRM.Faktura))
+            {
+                form.Show();
+                id = Session.Field<int>(form, "m_docID");
+                Assert.Equal(new[] { "Brak towarów na dokumencie. Przed zapisaniem dokumentu dodaj towary." },
+                    Answering(() => Session.Call(form, "btnSave_Click", form, EventArgs.Empty)));
+                Assert.Empty(Answering(form.Close));
+            }
+            Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM Invoices WHERE IDInvoice = @ID", new SqlParameter("@ID", id)));
+        }
+
         // §5 Faktury, editing in the list (#71): a click on a date or Status cell opens its picker or list (it ended the
         // program), a cell left as it opened stores nothing, what is picked there is stored, and the fully paid status
         // also sets the paid date

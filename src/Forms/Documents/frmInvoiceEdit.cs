@@ -406,7 +406,7 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 e.Cancel = (DeleteDocument() == false);
             }
-            if (gridToolbar != null && !(gridToolbar.IsDisposed))
+            if (!e.Cancel && gridToolbar != null && !(gridToolbar.IsDisposed))
             {
                 gridToolbar.Dispose();
             }
@@ -790,7 +790,10 @@ namespace magazyn.Forms.Documents.Invoices
         {
             m_skipCloseEvent = true;
             if (!SaveData(true, true))
+            {
+                m_skipCloseEvent = false;
                 return;
+            }
 
             PostSaveGenerateDocuments();
             DialogResult = DialogResult.OK;

@@ -264,6 +264,8 @@ namespace magazyn.Forms.Documents.Custom
                 DialogResult = DialogResult.OK;
                 Close();
             }
+            else
+                SkipCloseEvent = false;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

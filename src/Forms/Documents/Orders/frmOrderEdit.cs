@@ -422,6 +422,8 @@ namespace magazyn.Forms.Documents.Orders
 				this.DialogResult = DialogResult.OK;
 				this.Close( );
 			}
+			else
+				SkipCloseEvent = false;
 		}
 
 		private void btnCancel_Click( object sender, EventArgs e )

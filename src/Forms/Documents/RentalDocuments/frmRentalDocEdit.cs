@@ -820,7 +820,10 @@ namespace magazyn.Forms.Documents.RentalDocuments
         {
             SkipCloseEvent = true;
             if (!SaveData(true, true))
+            {
+                SkipCloseEvent = false;
                 return;
+            }
 
             Dedicated_Telrifen_ClearDedicatedColumns();
 

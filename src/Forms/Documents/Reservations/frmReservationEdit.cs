@@ -496,6 +496,8 @@ namespace magazyn.Forms.Documents.Reservations
 				this.DialogResult = DialogResult.OK;
 				this.Close( );
 			}
+			else
+				SkipCloseEvent = false;
 		}
 
 		/// <summary>
