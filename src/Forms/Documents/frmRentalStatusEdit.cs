@@ -95,11 +95,12 @@ namespace magazyn.Forms.Documents
 
             // Save returns the row ID, which is new for a new status; -1 means the save did not
             // succeed, so the dialog stays open.
-            m_statusID = MyBinding.Save(this, "IDRentalStatus", m_statusID, "SetUpAction", GetActionValue().ToString());
+            int savedID = MyBinding.Save(this, "IDRentalStatus", m_statusID, "SetUpAction", GetActionValue().ToString());
 
 
-            if (m_statusID != -1)
+            if (savedID != -1)
             {
+                m_statusID = savedID;
                 DialogResult = DialogResult.OK;
                 Close();
             }
