@@ -36,6 +36,7 @@ namespace magazyn.Forms.Import
         public event EventHandler<EventArgs> ImportDoneEventHandler;
         public bool CloseAfterImport { get { return m_closeAfterImport; } set { m_closeAfterImport = value; } }
         bool m_closeAfterImport = true;
+        bool m_importing;
 
         protected string BtnOpenText   { get { return btnOpen   != null ? btnOpen.Text :   ""; } set { if (btnOpen != null) btnOpen.Text = value; } }
         protected string BtnImportText { get { return btnImport != null ? btnImport.Text : ""; } set { if (btnImport != null) btnImport.Text = value; } }
@@ -82,6 +83,9 @@ namespace magazyn.Forms.Import
 
         private void btnImport_Click(object sender, EventArgs e)
         {
+            if (m_importing)
+                return;
+            m_importing = true;
             try
             {
                 ImportDanych();
@@ -94,6 +98,10 @@ namespace magazyn.Forms.Import
             catch (Exception ex)
             {
                 MsgBox.ShowError(ex, "Wystąpił błąd podczas importu. Szczegóły błędu: @1", ex.Message);
+            }
+            finally
+            {
+                m_importing = false;
             }
 		}
 
