@@ -225,7 +225,24 @@ namespace magazyn.Forms.JPK
 
                 // The selected object is returned instead of the displayed text, so the bound
                 // FieldValue stays a FieldValueItem rather than becoming its DisplayName string.
-                e.Value = cb.SelectedItem;
+                object selected = cb.SelectedItem;
+
+                // Free text typed into the combo has no selected item; the matching entry added
+                // to the cell's list during validation is used instead.
+                if (selected == null && e.Value != null)
+                {
+                    string text = e.Value.ToString();
+                    foreach (object _item in ((DataGridViewComboBoxCell)dgv.CurrentCell).Items)
+                    {
+                        if (_item is FieldValueItem && ((FieldValueItem)_item).DisplayName == text)
+                        {
+                            selected = _item;
+                            break;
+                        }
+                    }
+                }
+
+                e.Value = selected;
                 e.ParsingApplied = true;
             } 
         }
