@@ -322,7 +322,7 @@ namespace magazyn.Forms.Libraries {
                     m_library.ID = m_dao.SaveLibrary(m_library);
                     MyBinding.Save(this, "IDBiblioteki", m_library.ID);
 
-                    int newProdID = lormenexProduct.SelectedID;
+                    int newProdID = lormenexProduct.NothingSelected ? -1 : lormenexProduct.SelectedID;
                     DialogResult dres = DialogResult.Yes;
                     if(newProdID != -1) {
                         int usedLibID = ArticlesDAO.Instance.GetMaterialLibID(newProdID);
