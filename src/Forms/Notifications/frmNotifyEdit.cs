@@ -263,7 +263,7 @@ namespace magazyn.Forms.Notifications
 
                 // Passing 0 as the key makes Save insert a new row; the returned ID is -1 when
                 // saving did not succeed, and the dialog then stays open.
-                m_ID = MyBinding.Save(this, "IDNotification", m_isNew ? 0 : m_ID, new string[]
+                int savedID = MyBinding.Save(this, "IDNotification", m_isNew ? 0 : m_ID, new string[]
                 {
                     "Type", ((int)notifyType).ToString(),
                     "IDDocumentType", docType == -1 ? "NULL" : docType.ToString(),
@@ -271,8 +271,9 @@ namespace magazyn.Forms.Notifications
                     "ItemGroup", SqlUtils.ToSQLString(itemGroup)
                 });
 
-                if (m_ID != -1)
+                if (savedID != -1)
                 {
+                    m_ID = savedID;
                     // Triggers are reloaded so the edited definition takes effect without
                     // restarting the application.
                     DocumentEventManager.Instance.ReloadTriggers();
