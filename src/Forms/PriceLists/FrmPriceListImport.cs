@@ -35,7 +35,7 @@ namespace magazyn.Forms.PriceLists
       int unitID = -1;
       if (mapMetaColumnToValue.ContainsKey("Jednostka"))
       {
-        string unitName = mapMetaColumnToValue["Jednostka"].ToString();
+        string unitName = Convert.ToString(mapMetaColumnToValue["Jednostka"]);
         int unitIDTest = UnitOfMeasureDAO.Instance.GetUnitID(unitName);
         if (unitIDTest != -1)
           unitID = unitIDTest;
@@ -46,7 +46,7 @@ namespace magazyn.Forms.PriceLists
       int warehouseID = Magazyny.AktualnyMagazyn.Id;
       if (mapMetaColumnToValue.ContainsKey("Magazyn"))
       {
-        string warehouseName = mapMetaColumnToValue["Magazyn"].ToString();
+        string warehouseName = Convert.ToString(mapMetaColumnToValue["Magazyn"]);
         if (!Str.IsEmpty(warehouseName))
         {
           int warehouseIDTest = SelvaRioDAO.Instance.FindWarehouseByName(warehouseName);
@@ -73,7 +73,7 @@ namespace magazyn.Forms.PriceLists
 
       string remarks = "";
       if (mapMetaColumnToValue.ContainsKey("Uwagi"))
-        remarks = mapMetaColumnToValue["Uwagi"].ToString();
+        remarks = Convert.ToString(mapMetaColumnToValue["Uwagi"]);
 
       // When warehouses were picked in the pre-import dialog, the row goes to each of them and
       // per-warehouse failures are ignored, so the row still counts as imported.
