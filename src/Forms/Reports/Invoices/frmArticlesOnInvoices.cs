@@ -168,7 +168,7 @@ namespace magazyn.Forms.Reports.Invoices
                 {T.R("Data od"), treDates.DataOd.ToShortDateString()},
                 {T.R("Data do"), treDates.DataDo.ToShortDateString()},
                 {T.R("Towar"), String.IsNullOrEmpty(lormenexItem.Text) ? T.R("Wszystkie towary") : lormenexItem.Text},
-                {T.R("Magazyn"), Magazyny.AktualnyMagazyn.Nazwa},
+                {T.R("Magazyn"), cmbWarehouse.Text.Trim()},
                 {T.R("Status"), cmbStatus.Text},
                 {T.R("Typ dokumentu"), cmbType.Text},
                 {T.R("Waluta"), currency }
