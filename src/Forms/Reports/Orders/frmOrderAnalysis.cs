@@ -143,8 +143,18 @@ namespace magazyn.Forms.Reports.Orders
             {
                 { T.R("Data od"), treDates.DataOd.ToShortDateString() },
                 { T.R("Data do"), treDates.DataDo.ToShortDateString() },
-                { T.R("Magazyn"), Magazyny.AktualnyMagazyn.Nazwa }
+                { T.R("Magazyn"), CheckedWarehousesNames() }
             };
+        }
+
+        private string CheckedWarehousesNames()
+        {
+            var names = new List<string>();
+            foreach (var item in lbWarehouses.CheckedItems)
+            {
+                names.Add(lbWarehouses.GetItemText(item));
+            }
+            return string.Join(", ", names.ToArray());
         }
 
 
