@@ -42,9 +42,9 @@ namespace magazyn.Forms.Reports
         {
             btnPrintFiscalDailyReport.Visible = pnlPointsOfSale.Visible = PointOfSaleManager.Instance.IsActivePointOfSale;
 
-            // The list's visibility follows pnlPointsOfSale, set just above, so it is filled only
-            // when a point of sale is active. Only the active point of sale starts checked.
-            if (clbPointsOfSale.Visible)
+            // The list is filled only when a point of sale is active, the same condition that
+            // shows pnlPointsOfSale just above. Only the active point of sale starts checked.
+            if (PointOfSaleManager.Instance.IsActivePointOfSale)
             {
                 int activePointOfSaleID = PointOfSaleManager.Instance.ActivePointOfSaleID;
                 using (dbReader dbR = new dbReader(dbReaderTypes.Query, "SELECT * FROM [dbo].[FiscalPrinters] WHERE [IsPointOfSale] = 1"))
@@ -104,7 +104,7 @@ namespace magazyn.Forms.Reports
                 new SqlParameter("@DateTo", treDates.DataDo),
                 new SqlParameter("@WarehouseID", Magazyny.AktualnyMagazyn.Id),
                 new SqlParameter("@DefaultCurrencyID", Ustawienia.DefaultCurrency.ID),
-                new SqlParameter("@IsPointOfSalesActive", clbPointsOfSale.Visible && !chkShowAllPOS.Checked)
+                new SqlParameter("@IsPointOfSalesActive", PointOfSaleManager.Instance.IsActivePointOfSale && !chkShowAllPOS.Checked)
             );
             //kwoty beg. i koniec kasy:
             txtBeginCashStock.Text = m_dao.GetCashStock(treDates.DataOd, Magazyny.AktualnyMagazyn.Id, true).ToString(Fmt.FormatCeny());
