@@ -372,6 +372,7 @@ namespace magazyn.Forms.Users
                     item.DedicatedFormPermissions = false;
                     node.BackColor = SystemColors.Window;
                     FillPermissionsTree(m_mapMenuIdToTreeDataNode[item.ID], node);
+                    CheckTree(node, permissions, CheckTreeMode.CheckByPermissions);
                 }
 
                 if (dedicatedPermissions.Contains(item.ID))
@@ -593,7 +594,17 @@ namespace magazyn.Forms.Users
                 node.BackColor = SystemColors.Window;
                 // Unticking rebuilds the subtree from the menu data loaded in InitPermissionsTree.
                 if (m_mapMenuIdToTreeDataNode.ContainsKey(menuItem.ID))
+                {
                     FillPermissionsTree(m_mapMenuIdToTreeDataNode[menuItem.ID], node);
+                    List<int> permissions = new List<int>();
+                    using (dbReader reader = new dbReader("UprawnienieRoli.SelectForRole.sql",
+                        new SqlParameter("@RoleID", m_roleID)))
+                    {
+                        while (reader.Read())
+                            permissions.Add(reader.ColumnInt("IDMenu"));
+                    }
+                    CheckTree(node, permissions, CheckTreeMode.CheckByPermissions);
+                }
             }
             treRights.Refresh();
         }
