@@ -183,9 +183,39 @@ namespace magazyn.Forms.Warehouses
 
                 this.Cursor = Cursors.WaitCursor;
 
-                SelvaRioDAO.Instance.DeleteWarehouse(key);
+                try
 
-                this.Cursor = Cursors.Default;
+                {
+
+                    SelvaRioDAO.Instance.DeleteWarehouse(key);
+
+                }
+
+                catch (Exception ex)
+
+                {
+
+                    this.Cursor = Cursors.Default;
+
+                    Trace.TraceError("Nie udało się usunąć magazynu [ID = " + key.ToString() + "] " + ex);
+
+                    MsgBox.ShowError(ex, "Nie udało się usunąć magazynu. @1", new object[]
+
+                    {
+
+                        ex.Message
+
+                    });
+
+                }
+
+                finally
+
+                {
+
+                    this.Cursor = Cursors.Default;
+
+                }
 
             }
 

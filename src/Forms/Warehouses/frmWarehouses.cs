@@ -227,7 +227,14 @@ namespace magazyn.Forms.Warehouses
         if (MsgBox.ShowQuestion("Tej operacji nie będzie można cofnąć. Dane zostaną usunięte nieodwracalnie. Czy na pewno chcesz usunąć magazyn @1?", nam) == DialogResult.Yes)
         {
           this.Cursor = Cursors.WaitCursor;
-          SelvaRioDAO.Instance.DeleteWarehouse(id);
+          try
+          {
+            SelvaRioDAO.Instance.DeleteWarehouse(id);
+          }
+          catch (Exception ex)
+          {
+            MsgBox.ShowError(ex, "Nie udało się usunąć magazynu. @1", ex.Message);
+          }
           this.Cursor = Cursors.Default;
         }
       }
