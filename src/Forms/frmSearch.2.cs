@@ -380,7 +380,8 @@ namespace magazyn.Forms
             // If the handler rejects the selection, it sets m_canClose to false, and the Close
             // below is then cancelled by FormClosing.
             this.btnSelectAccount_Click(this, new System.EventArgs());
-            this.DialogResult = DialogResult.OK;
+            if (m_canClose)
+                this.DialogResult = DialogResult.OK;
             this.Close();
         }
         /// <summary>
@@ -394,7 +395,8 @@ namespace magazyn.Forms
             }
 
             this.btnSelectDocument_Click(this, new System.EventArgs());
-            this.DialogResult = DialogResult.OK;
+            if (m_canClose)
+                this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
