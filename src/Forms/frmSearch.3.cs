@@ -429,6 +429,7 @@ namespace magazyn.Forms {
                         break;
                     }
                 }
+                lormenexDocumentText.SqlParameters = GenerateDocumentsParameters();
             }
 
             lblSeries.Visible = txtSeries.Visible = Ustawienia.Serie;
