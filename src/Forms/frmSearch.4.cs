@@ -75,7 +75,7 @@ namespace magazyn.Forms
                     label.Margin = new Padding(0);
                     table.Controls.Add(label);
 
-                    if (dc.Type == "Decimal")
+                    if (dc.Type == "Decimal" || dc.Type == "Expression")
                     {
                         var pnl = new Panel();
                         var tb = new LMTextBox();
@@ -100,7 +100,7 @@ namespace magazyn.Forms
                         table.Controls.Add(pnl);
 
                         // The dictionary key is the column name. Its value type depends on the
-                        // column type: KeyValuePair<LMTextBox, ComboBox> for Decimal,
+                        // column type: KeyValuePair<LMTextBox, ComboBox> for Decimal and Expression,
                         // KeyValuePair<DateTimePicker, ComboBox> for Date, CheckBox for Bool, and
                         // TextBox for everything else. GenerateContractorsParameters and
                         // AccountDC_ComboBox_SelectedIndexChanged cast back using the same type
@@ -174,8 +174,8 @@ namespace magazyn.Forms
 
             // Each slot takes label width plus editor width, so a 700-pixel panel with columnCount
             // 120 and panelWidth 180 fits floor(700 / 300) = 2 label-editor pairs per row. If the
-            // panel is narrower than one pair, this is 0 and the row count below divides by zero.
-            var elementsPerRow = (int)Math.Floor((decimal)pnlAccountDC.Width / (panelWidth + columnCount));
+            // panel is narrower than one pair, one pair per row is still used.
+            var elementsPerRow = Math.Max(1, (int)Math.Floor((decimal)pnlAccountDC.Width / (panelWidth + columnCount)));
             var RowCount = (int)Math.Ceiling((double)tableVisibleCount / (double)elementsPerRow);
             var rowMargin = 10;
 
@@ -236,9 +236,8 @@ namespace magazyn.Forms
                 object ctrl;
                 if (m_dictAccountDC.TryGetValue(dc.Column, out ctrl))
                 {
-                    // A column typed Expression would be cast here as an LMTextBox pair. In
-                    // InitAccountDedicatedColumns it was stored as a plain TextBox, so this cast
-                    // throws if such a column is visible.
+                    // A column typed Expression is stored as an LMTextBox pair, like a Decimal one, in
+                    // InitAccountDedicatedColumns, and the query compares it the same way.
                     if (dc.Type == "Decimal" || dc.Type == "Expression")
                     {
                         var tb = ((KeyValuePair<LMTextBox, ComboBox>)ctrl).Key;
@@ -249,7 +248,7 @@ namespace magazyn.Forms
 
                         // The value and operator are sent only as a pair. A format error, empty
                         // text or no operator sends both as NULL.
-                        if (!tb.FormatError && !string.IsNullOrEmpty(tb.Text) && op.SelectedItem != null)
+                        if (!tb.FormatError && !string.IsNullOrEmpty(tb.Text) && op.SelectedIndex > 0)
                         {
                             val = tb.DecValue;
                             op_val = op.SelectedItem;
@@ -263,7 +262,7 @@ namespace magazyn.Forms
                         var op = ((KeyValuePair<DateTimePicker, ComboBox>)ctrl).Value;
                         object op_val = DBNull.Value;
                         object val = DBNull.Value;
-                        if (tb.Value != null && op.SelectedItem != null)
+                        if (tb.Value != null && op.SelectedIndex > 0)
                         {
                             val = tb.Value;
 
@@ -384,7 +383,7 @@ namespace magazyn.Forms
                 enabled = false;
             
             DedicatedColumn dc = (DedicatedColumn)cmb.Tag;
-            if (dc.Type == "Decimal")
+            if (dc.Type == "Decimal" || dc.Type == "Expression")
             {
                 object value;
                 if (m_dictAccountDC.TryGetValue(dc.Column, out value))

@@ -80,6 +80,32 @@ namespace magazyn.Tests
             }
         }
 
+        // Towary › Wyszukiwanie with a computed (Expression) dedicated column of the contractors shown (#126): the window
+        // opens (the column's box was cast as a value and operator pair and opening failed) and the contractors' search
+        // gets the column's value and operator, the pair its filter compares, unset
+        [Fact]
+        public void SearchOpensWithAComputedContractorColumn()
+        {
+            int id = DedicatedColumnsDAO.Instance.AddDedicatedColumn("Kontrahent", "Expression", Session.Unique("Obliczana"), "1", 2, -1);
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            string column = "@" + DedicatedColumnsDAO.Instance.GetDedicatedColumns("Kontrahent").Single(c => c.Id == id).Column;
+            try
+            {
+                using (var form = new frmSearch(null))
+                {
+                    form.Show();
+                    var search = Session.Field<HintTextBox>(form, "lormenexContractorsText").SqlParameters;
+                    Assert.Equal(new object[] { DBNull.Value, DBNull.Value },
+                        new[] { column, column + "oper" }.Select(n => search.Single(p => p.ParameterName == n).Value));
+                }
+            }
+            finally
+            {
+                DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(DedicatedColumnsDAO.Instance.GetDedicatedColumns("Kontrahent").Single(c => c.Id == id));
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            }
+        }
+
         /// <summary>The window shown as Towary › Wyszukiwanie opens it, the text typed in its documents tab and Odśwież pressed, once its grid is bound.</summary>
         static DynamicGridCtrl DocumentsTab(frmSearch form, string text)
         {
