@@ -209,7 +209,7 @@ namespace Galbera.Forms
             }
             else if (col.Column == "_OrderLinesTempAccountLink2")
             {
-                m_dao.UpdateElement(id, "_OrderLinesTempComboDef1", blankValue ? DBNull.Value : (object)"Krawcowa / gotowy");
+                m_dao.UpdateElement(id, "_OrderLinesTempComboDef1", blankValue ? DBNull.Value : (object)"Krawcowa");
             }
             else if (col.Column == "_OrderLinesTempComboDef2")
             {
