@@ -440,17 +440,17 @@ namespace magazyn.GridToolbar.Generators
                 float val = (float)value;
                 // Floating types use the column precision; integer types always print with no
                 // decimals but with group separators.
-                textValue = val.ToString("N" + props.Precision.ToString());
+                textValue = val.ToString(props.Precision >= 0 ? "N" + props.Precision.ToString() : "N2");
             }
             else if (value is double)
             {
                 double val = (double)value;
-                textValue = val.ToString("N" + props.Precision.ToString());
+                textValue = val.ToString(props.Precision >= 0 ? "N" + props.Precision.ToString() : "N2");
             }
             else if (value is decimal)
             {
                 decimal val = (decimal)value;
-                textValue = val.ToString("N" + props.Precision.ToString());
+                textValue = val.ToString(props.Precision >= 0 ? "N" + props.Precision.ToString() : "N2");
             }
             else if (value is sbyte)
             {

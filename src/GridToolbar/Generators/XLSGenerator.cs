@@ -342,7 +342,7 @@ namespace magazyn.GridToolbar.Generators
                         {
                             // The format object is shared across columns, so each numeric column
                             // needs its own precision set before it is formatted.
-                            format.NumberDecimalDigits = prop.Precision;
+                            format.NumberDecimalDigits = prop.Precision >= 0 ? prop.Precision : 2;
                         }
 
                         object value = val[m_columnLocalizer[i]];

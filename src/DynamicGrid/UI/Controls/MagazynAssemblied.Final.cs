@@ -986,7 +986,7 @@ namespace magazyn.DynamicGrid.UI.Controls
 
 				if (dgcColumnProperties.IsPrecisionable) {
 					int precision = dgcColumnProperties.Precision;
-					column.DefaultCellStyle.Format = "N" + precision;
+					column.DefaultCellStyle.Format = precision >= 0 ? "N" + precision : "N2";
 					column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 				}
 
@@ -1293,7 +1293,7 @@ namespace magazyn.DynamicGrid.UI.Controls
 			foreach (ColumnSumarizeItem sumCol in m_sumarizedColumns) {
 				string format = "N2";
 				DGCColumnProperties cp = m_dataGridSettings.GetColumnProperties(sumCol.Column);
-				if (cp != null)
+				if (cp != null && cp.Precision >= 0)
 					format = "N" + cp.Precision;
 
 				if (sumCol.Value != null) {
