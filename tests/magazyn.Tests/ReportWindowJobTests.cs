@@ -75,6 +75,26 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
+        // Obrót towarami's CSV export as in the first test, of an item whose name holds the separator (a comma): the name is quoted, its line keeps its columns
+        [Fact]
+        public void TurnoverWindowExportsANameWithTheSeparatorQuoted()
+        {
+            int item = Session.Item("Śruba M8, ocynk");
+            Session.Document(RRM.Dostawa, DateTime.Now, 0, (item, 2, 3m));
+            using (var form = new frmObrotTowarami())
+            {
+                form.Show();
+                var grid = Field<DynamicGridCtrl>(form, "grdResults");
+                Session.GridRows(grid);
+                Application.DoEvents();
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+                new XLSGenerator(grid, file).Generate(XLSGeneratorTypes.CSV);
+                string[] lines = File.ReadAllLines(file);
+                File.Delete(file);
+                Assert.Contains(lines, l => l.Contains("\"" + magazyn.Logika.DAO.ArticlesDAO.Instance.GetArticleName(item) + "\""));
+            }
+        }
+
         // §11 Raport zapotrzebowania: a new layout shows its first ten columns, and the stock and shortfall are among them
         [Fact]
         public void DemandReportShowsTheStockAndTheShortfallAtFirst()

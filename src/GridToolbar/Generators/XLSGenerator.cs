@@ -210,6 +210,10 @@ namespace magazyn.GridToolbar.Generators
                                 float s = (float)val;
                                 insert.Append(SqlUtils.ToSQLString(s)).Append(",");
                                 break;
+                            case "System.Int16":
+                                short i16 = (short)val;
+                                insert.Append(SqlUtils.ToSQLString((int)i16)).Append(",");
+                                break;
                             case "System.Int32":
                                 int i32 = (int)val;
                                 insert.Append(SqlUtils.ToSQLString(i32)).Append(",");
@@ -397,6 +401,12 @@ namespace magazyn.GridToolbar.Generators
                             }
                         }
 
+                        string csvSep = GetCSVSeparator();
+                        if (strValue.IndexOfAny(new char[] { '"', '\r', '\n' }) != -1
+                            || (!string.IsNullOrEmpty(csvSep) && strValue.Contains(csvSep)))
+                        {
+                            strValue = "\"" + strValue.Replace("\"", "\"\"") + "\"";
+                        }
                         sw.Write(strValue);
                         if (i + 1 < m_columns.Count)
                         {
