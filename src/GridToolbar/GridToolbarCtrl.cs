@@ -726,7 +726,7 @@ namespace magazyn.GridToolbar
             if (value == null)
                 return;
 
-            // DBNull is checked first, because the string casts below would throw on it.
+            // DBNull is checked first and is applied as a filter value.
             if (value is System.DBNull)
             {
                 // Each filter change is wrapped in Detach and Attach so
@@ -736,13 +736,13 @@ namespace magazyn.GridToolbar
                 m_dynamicGrid.Filter.FilterValueColumn(column, value);
                 AttachFilterHandler();
             }
-            else if ((string)value == GROUPED_ALL)
+            else if ((value as string) == GROUPED_ALL)
             {
                 DetachFilterHandler();
                 m_dynamicGrid.Filter.RemoveSubFilter(column);
                 AttachFilterHandler();
             }
-            else if ((string)value == GROUPED_OTHER)
+            else if ((value as string) == GROUPED_OTHER)
             {
                 m_dynamicGrid.ShowAddEditFiltersDialog(column);
             }
