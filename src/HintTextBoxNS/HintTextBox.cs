@@ -231,6 +231,7 @@ namespace magazyn.HintTextBoxNS
                     return;
                 // Finding is suspended so that writing the looked-up name into the text box does
                 // not start a new search through TextChanged.
+                bool wasFindingAllowed = m_textFindingAllowed;
                 SuspendTextFinding();
                 try
                 {
@@ -260,7 +261,7 @@ namespace magazyn.HintTextBoxNS
                 }
                 finally
                 {
-                    ResumeTextFinding();
+                    m_textFindingAllowed = wasFindingAllowed;
                 }
                 // The event fires only when the assigned value differs from the previous one. If
                 // the value is unchanged but the lookup fails and the ID is reset, no event is
@@ -468,13 +469,13 @@ namespace magazyn.HintTextBoxNS
                 if (m_dynamicGrid == null)
                 {
                     m_manageDynamicGrid = true;
+                    // GetParentForm throws when the control is not on a form. The catch below
+                    // turns this into a warning and Initialize returns false.
+                    m_parentForm = GetParentForm();
                     m_dynamicGrid = new DynamicGridCtrl();
                     m_dynamicGrid.Visible = false;
                     m_dynamicGrid.ShowCloseButton = true;
                     m_dynamicGrid.Name = this.Name + "_DGC";
-                    // GetParentForm throws when the control is not on a form. The catch below
-                    // turns this into a warning and Initialize returns false.
-                    m_parentForm = GetParentForm();
                     m_parentForm.Controls.Add(m_dynamicGrid);
                     m_parentForm.ResizeEnd += parentForm_ResizeEnd;
                     m_dynamicGrid.BringToFront();
