@@ -521,7 +521,7 @@ namespace magazyn.Logika.Binding
                                 if (cbb.DataSource != null || cbb is TreeComboBox)
                                 {
                                     val = ((ComboBox)c).SelectedValue?.ToString() ?? "";
-                                    if ((c as ComboBox).SelectedValue == (object)DBNull.Value)
+                                    if ((c as ComboBox).SelectedValue == (object)DBNull.Value || (c as ComboBox).SelectedValue == null)
                                     {
                                         val = "NULL";
                                     }
@@ -894,7 +894,7 @@ namespace magazyn.Logika.Binding
                 }
                 if (lmtxt.ValueType == ValueTypes.Int)
                 {
-                    return lmtxt.Value?.ToString() ?? "";
+                    return lmtxt.Value?.ToString() ?? "NULL";
                 }
 
                 throw new Exception("MyBinding.Encode -> value type " + lmtxt.ValueType + " not implemented!");
