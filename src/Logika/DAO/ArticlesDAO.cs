@@ -405,7 +405,7 @@ namespace magazyn.Logika.DAO
             // with an empty string.
             Update("KodKreskowy", itemID, newBarcode);
 
-            var syncItem = new LMSynchronizedItem();
+            var syncItem = item;
             syncItem.SynchronizeEdit("KodKreskowy");
 
             // kopiujemy bibliotekę materiałów:
