@@ -188,6 +188,8 @@ namespace magazyn.Logika.DAO
                 new SqlParameter("@NazwaKonta", contractor.AccountName),
                 new SqlParameter("@CountryID", contractor.CountryID),
                 new SqlParameter("@CzyFirma", contractor.IsCompanyAccount));
+            if (result == -1)
+                throw new Exception(db.LastError);
             // A new contractor has Id -1, and the id the save returns is written back so the
             // caller's object refers to the stored row.
             if (contractor.Id == -1)
