@@ -20,7 +20,11 @@ namespace magazyn.Logika.DAO.Documents
 			string query = db.R("SerialNumbers.DuplicatesInSheets.sql");
 			string whereClause = "";
 			// Sheet IDs are ints, so they are put into the SQL text directly, joined with OR. An
-			// empty list gives a bare WHERE.
+			// empty list gives an empty result without running the query.
+			if (sheets.Count == 0)
+			{
+				return dictionary;
+			}
 			foreach (int sheet in sheets)
 			{
 				if (whereClause.Length > 0)
