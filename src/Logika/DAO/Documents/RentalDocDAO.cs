@@ -608,7 +608,7 @@ namespace magazyn.Logika.DAO.Documents
                 db.Par("@RentDocID", docID),
                 db.Par("@InvoiceType", outInvoiceType),
                 db.Par("@InvAlg", alg),
-                db.Par("@Nr", DocumentNumberManager.Instance.GenerateNumberMCA(RRM.FakturaProforma))
+                db.Par("@Nr", DocumentNumberManager.Instance.GenerateNumberMCA(outInvoiceType))
                 ));
             return (int)invId.Value;
         }
