@@ -83,6 +83,14 @@ namespace magazyn.Tests
             Assert.Contains("25,00", text);
         }
 
+        // PDF of the documents list "sorted as in the table" (frmDocuments) when the editor's grid has no saved layout: no sort, no error
+        [Fact]
+        public void DocumentsPdfSortOfAnEditorGridWithoutALayoutIsNone()
+        {
+            bool ascending;
+            Assert.Null(Logika.DAO.GridSettingsDAO.Instance.GetGridSortedColumn("frmDocumentEdit_panelDG_dgElements_" + Session.Unique("Brak"), out ascending));
+        }
+
         // A receipt printed with its editor's "Drukuj" (the editor of invoices, which knew no receipt)
         [Fact]
         public void PrintedReceiptReachesThePrinterWithItsNumberLinesAndTotal()

@@ -63,6 +63,11 @@ namespace magazyn.Logika.DAO
         public string GetGridSortedColumn(string key, out bool sortAsc)
         {
             string xml = LoadSettings(key, Ustawienia.IdUzytkownika, GridSettingsTypes.DynamicGrid);
+            if (string.IsNullOrEmpty(xml))
+            {
+                sortAsc = false;
+                return null;
+            }
             XmlSerializer ser = SelvaRioSerializerFactory.Create(typeof(DataGridSettings));
             StringReader sr = new StringReader(xml);
             DataGridSettings settings = (DataGridSettings)ser.Deserialize(sr);
