@@ -442,10 +442,9 @@ namespace magazyn.Logika.DataExport.EDI
                         }
                         xml.WriteElementString("CorrectionInvoiceQuantity", DecToStr3(corrAmount));
 
-                        // This is the undiscounted net price column, while InvoiceUnitNetPrice
-                        // above uses the discounted one, so the two unit prices can differ on
-                        // discounted lines.
-                        decimal corrUnitNetPrice = rdr.ColumnDec("Cena Netto");
+                        // This is the discounted net price column, the same one that
+                        // InvoiceUnitNetPrice above uses.
+                        decimal corrUnitNetPrice = rdr.ColumnDec("Cena Netto z rabatem");
                         if (el != null)
                         {
                             corrUnitNetPrice = corrUnitNetPrice - el.PriceNet;
