@@ -66,9 +66,9 @@ namespace magazyn.Logika.DataExport
                                     }
                                     else
                                     {
-                                        // Text goes into the cell without escaping, so '<' or '&'
-                                        // in the data is read as markup.
-                                        sb.Append(r[i].ToString());
+                                        // Text is HTML-encoded, so '<' or '&' in the data is shown
+                                        // as text.
+                                        sb.Append(System.Net.WebUtility.HtmlEncode(r[i].ToString()));
                                     }
                                     sb.Append("</td>");
                                 }
