@@ -266,6 +266,13 @@ namespace magazyn.Logika.DataExport.Optima
                         }
 
                         string paymentTypeName = GetOptimaPaymentType(inv.PaymentTypeID);
+                        string invoiceRateString = invoiceCurrency.ID != Ustawienia.DefaultCurrency.ID ? GetRateString(invoiceRate, invoiceCurrency) : "1";
+                        string vatRateString = vatCurrency.ID != invoiceCurrency.ID ? GetRateString(vatRate, vatCurrency) : "1";
+
+                        List<InvoiceItem> vatValues = GetInvoiceItems(inv, invoiceCurrency, vatCurrency, vatRate, SellTypes.Item);
+                        // Goods lines are written before service lines. Each group comes from its
+                        // own query call, and for a correction each group gets its own difference.
+                        vatValues.AddRange(GetInvoiceItems(inv, invoiceCurrency, vatCurrency, vatRate, SellTypes.Service));
 
                         // Progress is reported before the record is written. The first value is
                         // the number of invoices completed so far.
@@ -344,11 +351,11 @@ namespace magazyn.Logika.DataExport.Optima
                         AddNode(xml, "FORMA_PLATNOSCI", paymentTypeName);
                         AddNode(xml, "WALUTA", CurrencyHelper.IsPLN(invoiceCurrency.ShortName) ? "" : invoiceCurrency.ShortName);
                         AddNode(xml, "KURS_WALUTY", invoiceCurrency == Ustawienia.DefaultCurrency ? Xml_NIE : Xml_NA);
-                        AddNode(xml, "NOTOWANIE_WALUTY_ILE", invoiceCurrency.ID != Ustawienia.DefaultCurrency.ID ? GetRateString(invoiceRate, invoiceCurrency) : "1");
+                        AddNode(xml, "NOTOWANIE_WALUTY_ILE", invoiceRateString);
                         AddNode(xml, "NOTOWANIE_WALUTY_ZA_ILE", "1");
                         AddNode(xml, "DATA_KURSU", invoiceRate != null ? invoiceRate.Date.ToString(DateFormat) : "");
                         AddNode(xml, "KURS_WALUTY_2", vatCurrency.ID == invoiceCurrency.ID ? Xml_NIE : Xml_NA);
-                        AddNode(xml, "NOTOWANIE_WALUTY_ILE_2", vatCurrency.ID != invoiceCurrency.ID ? GetRateString(vatRate, vatCurrency) : "1");
+                        AddNode(xml, "NOTOWANIE_WALUTY_ILE_2", vatRateString);
                         AddNode(xml, "NOTOWANIE_WALUTY_ZA_ILE_2", "1");
                         AddNode(xml, "DATA_KURSU_2", vatRate != null ? vatRate.Date.ToString(DateFormat) : "");
 
@@ -367,11 +374,6 @@ namespace magazyn.Logika.DataExport.Optima
                         xml.WriteEndElement();
 
                         xml.WriteStartElement("POZYCJE");
-
-                        List<InvoiceItem> vatValues = GetInvoiceItems(inv, invoiceCurrency, vatCurrency, vatRate, SellTypes.Item);
-                        // Goods lines are written before service lines. Each group comes from its
-                        // own query call, and for a correction each group gets its own difference.
-                        vatValues.AddRange(GetInvoiceItems(inv, invoiceCurrency, vatCurrency, vatRate, SellTypes.Service));
 
                         foreach (InvoiceItem item in vatValues)
                         {
@@ -605,8 +607,6 @@ namespace magazyn.Logika.DataExport.Optima
                                 continue;
                             }
 
-                            xml.WriteStartElement("KONTRAHENT");
-
                             string partnerAkr = GenerateContractorAcronim(c.Name);
                             string partnerAkrLower = partnerAkr.ToLower();
                             // Acronyms are compared without regard to case. An acronym already
@@ -617,6 +617,8 @@ namespace magazyn.Logika.DataExport.Optima
                             }
                             else
                             {
+                                xml.WriteStartElement("KONTRAHENT");
+                                partnerAkronim[partnerAkrLower] = c.Id;
                                 AddNode(xml, "AKRONIM", partnerAkr);
                             }
 
