@@ -341,7 +341,7 @@ namespace magazyn.Logika.DataImport {
                         if (preciseDeliveryLinking) {
                             // Each line stays separate here, and the raw line is kept so failed
                             // lines can be listed later.
-                            var dr = new ImportDataRow(id, amount, priceField >= 0 ? price : -1, "", dstLoc, expiry);
+                            var dr = new ImportDataRow(id, amount, priceField > 0 ? price : -1, "", dstLoc, expiry);
                             dr.SrcWarehouse = Magazyny.AktualnyMagazyn.Id;
                             dr.DstWarehouse = dstMagID;
                             dr.DataLine = line;
