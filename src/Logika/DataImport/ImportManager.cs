@@ -777,7 +777,7 @@ namespace magazyn.Logika.DataImport {
                 elem.Amount = amount;
                 elem.Comment = comment;
                 elem.DocumentID = docID;
-                ((ReservationsDAO)dao).SaveElement(elem);
+                elementID = ((ReservationsDAO)dao).SaveElement(elem);
             } else {
                 ExceptionHelper.ThrowLMExceptionSoft("Unsupported type of document: " + docType);
             }
