@@ -143,5 +143,32 @@ namespace magazyn.Tests
             // the same line of the next statement is known
             Assert.True(m_manager.ExistsPaymentForBankTransaction(transactions[0], account, currency));
         }
+
+        // MT940 over the year end: a booking in January of a December value date is in the new year; a reversal of a
+        // credit (RC) is a debit, and a line that ends with its code is read
+        [Fact]
+        public void Mt940StatementReadsTheYearEndAndAReversal()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] {
+                ":20:MT940",
+                ":25:/PL61109010140000071219812874",
+                ":28C:1",
+                ":60F:C231231PLN000000001000,00",
+                ":61:2312310102CN123,45NTRFNONREF",
+                ":86:020~20Zaplata FV 2/2023",
+                ":61:2312310102RCN50,00NTRF",
+                ":86:020~20Zwrot",
+                ":62F:C240102PLN000000001073,45" });
+            var transactions = new List<BankTransaction>();
+            var importer = new Mt940Importer();
+            importer.BankOperationReadEvent += (s, t) => transactions.Add(t);
+            importer.DoImport(file);
+            File.Delete(file);
+            Assert.Equal(2, transactions.Count);
+            Assert.Equal(new DateTime(2024, 1, 2), transactions[0].BookDate);
+            Assert.Equal(-50m, transactions[1].AmountWithSign);
+            Assert.Equal("NTRF", transactions[1].OperationCode);
+        }
     }
 }

@@ -223,9 +223,18 @@ namespace magazyn.Logika.DataImport.Payments
             // operation code, for example "0906121206DN7100,00NMSC".
             tr.CurrencyDate = ExtractDate(line, ref inx);
             year = tr.CurrencyDate.Year;
-            // The booking date takes its year from the value date, so a booking date in the next
-            // January keeps the old year.
-            tr.BookDate = ExtractShortDate(line, ref inx, year);
+            // The booking date takes its year from the value date, moved by one year when the two
+            // dates fall on opposite sides of a year end.
+            DateTime bookDate = ExtractShortDate(line, ref inx, year);
+            if ((bookDate - tr.CurrencyDate).TotalDays > 180)
+            {
+                bookDate = bookDate.AddYears(-1);
+            }
+            else if ((tr.CurrencyDate - bookDate).TotalDays > 180)
+            {
+                bookDate = bookDate.AddYears(1);
+            }
+            tr.BookDate = bookDate;
             tr.Sign = ExtractSign(line, ref inx);
             //find first number
             while (!Char.IsNumber(line[inx]))
@@ -235,7 +244,7 @@ namespace magazyn.Logika.DataImport.Payments
 
             tr.Amount = ExtractAmount(line, ref inx);
             //operation code, i.e. NMSC
-            tr.OperationCode = line.Substring(inx + 1, 4);
+            tr.OperationCode = line.Substring(inx, 4);
 
             return tr;
         }
@@ -424,7 +433,7 @@ namespace magazyn.Logika.DataImport.Payments
             }
             else if (sign.Equals("R"))
             {
-                return ExtractSign(line, ref inx);
+                return -ExtractSign(line, ref inx);
             }
 
             Error("Wrong sign: " + line);
