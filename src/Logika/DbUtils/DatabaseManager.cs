@@ -474,9 +474,21 @@ namespace magazyn.Logika.DbUtils
                     try
                     {
                         s.Start();
-                        // WaitForStatus has no timeout here, so this blocks until the service
-                        // reaches Running.
-                        s.WaitForStatus(ServiceControllerStatus.Running);
+                        // The wait goes on while the service is starting, and ends with an error
+                        // if the service falls back to Stopped.
+                        while (s.Status != ServiceControllerStatus.Running)
+                        {
+                            try
+                            {
+                                s.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(1));
+                            }
+                            catch (System.ServiceProcess.TimeoutException)
+                            {
+                            }
+                            s.Refresh();
+                            if (s.Status == ServiceControllerStatus.Stopped)
+                                throw new Exception(T.R("Usługa SQL Server zatrzymała się podczas uruchamiania."));
+                        }
                     }
                     catch (Exception e)
                     {
