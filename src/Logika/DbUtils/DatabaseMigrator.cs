@@ -38,7 +38,7 @@ namespace magazyn.Logika.DbUtils
             level1Table3.IdStartFrom = 200;
             level1.Tables.Add(level1Table3);
             level1.Tables.Add(new Table("[dbo].[UprawnienieRoli]", "[IDUprawnieniaRoli]", new ForeignKey[] { new ForeignKey("[IDRoli]", "[dbo].[Rola]", "[IDRoli]", "rola"), new ForeignKey("[IDMenu]", "[dbo].[Menu]", "[IDMenu]", "menu") }, new string[] { "[Wartosc]" }));
-            level1.Tables.Add(new Table("[dbo].[Uzytkownik]", "[IDUzytkownika]", new ForeignKey[] { new ForeignKey("[IDRoli]", "[dbo].[Rola]", "[IDRoli]", "rola"), new ForeignKey("IDDefaultWarehouse", "dbo.Magazyn", "IDMagazynu", "mag") }, new string[] { "NazwaUzytkownika", "Login", "Haslo", "Aktywny", "IDLanguage", "EmailUserSpecificSettings", "EmailSender", "EmailServer", "EmailLogin", "EmailPassword", "EmailPort", "EmailSSL" }, new string[] { "Login", "[IDRoli]" }));
+            level1.Tables.Add(new Table("[dbo].[Uzytkownik]", "[IDUzytkownika]", new ForeignKey[] { new ForeignKey("[IDRoli]", "[dbo].[Rola]", "[IDRoli]", "rola"), new ForeignKey("IDDefaultWarehouse", "dbo.Magazyn", "IDMagazynu", "mag") }, new string[] { "NazwaUzytkownika", "Login", "Haslo", "Aktywny", "IDLanguage", "EmailUserSpecificSettings", "EmailSender", "EmailServer", "EmailLogin", "EmailPassword", "EmailPort", "EmailSSL" }, new string[] { "Login" }));
             level1.Tables.Add(new Table("[dbo].[WarehouseLocations]", "[IDWarehouseLocation]", new ForeignKey[] { new ForeignKey("IDMagazynu", "[dbo].[Magazyn]", "IDMagazynu", "mag") }, new string[] { "[LocationCode]", "[LocationName]", "[IsArchive]" }));
 
             MigrationLevel level2 = new MigrationLevel();
