@@ -45,7 +45,9 @@ namespace magazyn.Logika.DbUtils
                 // The amount list is parsed from the match itself. When it exists, a four-part
                 // split means the fourth part is the amount list, not a table alias.
                 List<AmountPostfix> amountPostfix = PrepareAmountPostfix(query, m.Value);
-                var varSplit = m.Value.Split('_');
+                int braceIdx = m.Value.IndexOf("_{");
+                var varSplit = braceIdx < 0 ? m.Value.Split('_')
+                    : m.Value.Substring(0, braceIdx).Split('_').Concat(new[] { m.Value.Substring(braceIdx + 1) }).ToArray();
                 if ( (varSplit.Length != 3 && varSplit.Length != 4 && varSplit.Length != 5) || (string.IsNullOrEmpty(varSplit[1]) || string.IsNullOrEmpty(varSplit[2])) )
                 {
                     throw new Exception("Improper syntax of @DEDICATED parameter in query: " + query);
