@@ -50,8 +50,8 @@ namespace magazyn.Logika.DocumentEvents.Triggers.Notifications
             decimal onStock = ArticlesHelper.Instance.OnStock(newElement.ArticleID, doc.Date);
             decimal assemblyReservedQuantity = ArticlesHelper.Instance.CalculateWithdrawAmount(newElement.ArticleID, RRM.Kompletacja);
 
-            // A minimum of 0 means no threshold is set for the article.
-            if (minStock == 0)
+            // A minimum of 0, or -1 from the lookup, means no threshold is set for the article.
+            if (minStock == 0 || minStock == -1)
                 return false;
 
             // For example, 50 on stock, 20 ordered and 15 reserved for assembly give 15. With a
