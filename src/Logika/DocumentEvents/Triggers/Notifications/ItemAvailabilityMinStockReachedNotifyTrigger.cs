@@ -73,8 +73,8 @@ namespace magazyn.Logika.DocumentEvents.Triggers.Notifications
 
             decimal onStock = ArticlesHelper.Instance.OnStock(newElement.ArticleID, doc.Date);
 
-            // Zero is treated as no minimum being set, so the alert is never raised.
-            if (minStock == 0)
+            // Zero or the -1 marker is treated as no minimum being set, so the alert is never raised.
+            if (minStock == 0 || minStock == -1)
                 return false;
 
             decimal newStock = onStock - orderedQuantity;
