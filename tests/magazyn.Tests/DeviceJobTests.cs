@@ -136,6 +136,16 @@ namespace magazyn.Tests
             Assert.Equal(new[] { "raport dobowy" }, Journal()["Journal"].Skip(before).Select(j => (string)j["Kind"]).ToArray());
         }
 
+        // Ustawienia › drukarka fiskalna domyślna changed from one printer to another: the one chosen last is the default
+        [Fact]
+        public void DefaultPrinterIsTheOneChosenLast()
+        {
+            int first = AddPrinter(FiscalPrinterProtocols.Thermal, PrinterPort + 2), second = AddPrinter(FiscalPrinterProtocols.Thermal, PrinterPort + 2);
+            FiscalPrinterManager.Instance.SaveDefaultFiscalPrinterID(first);
+            FiscalPrinterManager.Instance.SaveDefaultFiscalPrinterID(second);
+            Assert.Equal(second, FiscalPrinterManager.Instance.GetDefaultFiscalPrinterID());
+        }
+
         // Wagi: a scale added in its edit window; the weight ticket's "pobierz wagę" (gross) reads the stand-in's weight
         [Fact]
         public void WeightTicketTakesTheScalesWeight()

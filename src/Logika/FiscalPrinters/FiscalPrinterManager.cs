@@ -439,10 +439,10 @@ namespace magazyn.Logika.FiscalPrinters
 
         internal void SaveDefaultFiscalPrinterID(int printerID)
         {
-            // Sets the flag only; other printers that are already flagged IsDefault are not
-            // cleared here.
-            if (!db.SqlNonQueryQ("UPDATE [dbo].[FiscalPrinters] SET IsDefault = 1 WHERE [IDFiscalPrinter] = @ID",
-                new SqlParameter("@ID", printerID)))
+            // Sets the flag on this printer and clears it on this computer's other printers.
+            if (!db.SqlNonQueryQ("UPDATE [dbo].[FiscalPrinters] SET IsDefault = CASE WHEN [IDFiscalPrinter] = @ID THEN 1 ELSE 0 END WHERE [IDFiscalPrinter] = @ID OR ([ComputerName] = @ComputerName AND IsDefault = 1)",
+                new SqlParameter("@ID", printerID),
+                new SqlParameter("@ComputerName", m_machineName)))
             {
                 ExceptionHelper.ThrowLMExceptionSoft(db.LastError);
             }
