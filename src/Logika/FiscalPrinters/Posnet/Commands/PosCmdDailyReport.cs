@@ -15,7 +15,7 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Commands
         public PosCmdDailyReport(IFPConnection conn, DateTime date)
             : base(conn, "dailyrep")
         {
-
+            m_date = date;
         }
                 
         protected override System.Collections.Generic.Dictionary<string, string> PrepareRequestParameters()
