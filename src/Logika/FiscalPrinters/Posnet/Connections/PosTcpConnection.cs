@@ -140,6 +140,7 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Connections
                 m_socket.Close();
                 m_socket = null;
             }
+            m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             Open();
         }
 

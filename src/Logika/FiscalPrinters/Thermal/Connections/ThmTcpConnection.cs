@@ -232,8 +232,7 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Connections
         /// </summary>
         public override void Reset()
         {
-            // Reset has to build a new socket because Open cannot connect a null socket; as
-            // written, Open hits a null m_socket and throws FPConnectionException.
+            // Reset has to build a new socket because Open cannot connect a null socket.
             if (m_socket != null)
             {
                 m_socket.Shutdown(SocketShutdown.Both);
@@ -242,6 +241,7 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Connections
                 m_socket = null;
             }
 
+            CreateSocket();
             Open();
         }
         #endregion public
