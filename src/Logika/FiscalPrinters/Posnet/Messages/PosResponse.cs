@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using magazyn.Logika.FiscalPrinters.Commons.Messages;
 using magazyn.Logika.FiscalPrinters.Posnet.Exceptions;
@@ -52,7 +53,9 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Messages {
 			}
 				
 			// parse parameters
-			while ((data = ReadToNextTab(bytes, ref inx)) != null) {
+			while ((data = (inx < bytes.Length && bytes[inx] == PosCommons.HASH)
+				       ? ReadCrcField(bytes, inx)
+				       : ReadToNextTab(bytes, ref inx)) != null) {
 				// A '?' field throws through PosErrors, so parsing stops at the first command
 				// error.
 				if (data[0] == '?') {
@@ -66,12 +69,10 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Messages {
 					Token = ExtractString(data, 0, data.Length);
 				} else if (data[0] == 0x23) {
 					// parse crc
-					byte[] crcData = new byte[data.Length - 2];
+					byte[] crcData = new byte[data.Length - 1];
 					Buffer.BlockCopy(data, 1, crcData, 0, crcData.Length);
-					inx++;
-					data = ReadToNextTab(bytes, ref inx);
 
-					if (!CheckCRC(bytes, 1, bytes.Length - data.Length - 1, crcData)) {
+					if (!CheckCRC(bytes, 1, inx - 1, crcData)) {
 						throw new PosCrcException("Wrong CRC", bytes);
 					}
 					
@@ -92,7 +93,22 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Messages {
 
 			var crc = Crc16Ccitt.ComputeChecksum(checkData);
 
-			return (ushort) ExtractInt(crcData, 0, crcData.Length) == crc;
+			ushort expected;
+			if (!ushort.TryParse(Encoding.ASCII.GetString(crcData), NumberStyles.HexNumber,
+			                     CultureInfo.InvariantCulture, out expected)) {
+				return false;
+			}
+
+			return expected == crc;
+		}
+
+		/// <summary>
+		/// Returns the bytes from the HASH at inx up to, but not including, the closing ETX.
+		/// </summary>
+		private byte[] ReadCrcField(byte[] bytes, int inx) {
+			byte[] field = new byte[bytes.Length - 1 - inx];
+			Buffer.BlockCopy(bytes, inx, field, 0, field.Length);
+			return field;
 		}
 
 		/// <summary>
