@@ -162,7 +162,8 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Connections
         {
             if (m_socket != null)
             {
-                m_socket.Shutdown(SocketShutdown.Both);
+                if (m_socket.Connected)
+                    m_socket.Shutdown(SocketShutdown.Both);
                 m_socket.Close();
                 m_socket = null;
             }

@@ -121,6 +121,7 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Connections
 
                 Trace.TraceInformation("Zamykam bieżące gniazdo i tworzę nowe..");
                 m_socket.Close();
+                m_socket = null;
 
                 CreateSocket();
 
@@ -221,7 +222,10 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Connections
                 return;
             }
 
-            m_socket.Shutdown(SocketShutdown.Both);
+            if (m_socket.Connected)
+            {
+                m_socket.Shutdown(SocketShutdown.Both);
+            }
             m_socket.Close(); //Without Shutdown we will have CLOSE_WAIT problem on printer
 
             m_socket = null;
