@@ -245,6 +245,9 @@ namespace magazyn.Logika.GS1
 					DateTime dt;
 					if (DateTime.TryParseExact(date, Gs1Commons.DateFormat, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dt))
 						return dt;
+					// Day 00 means the last day of the month.
+					if (date.EndsWith("00") && DateTime.TryParseExact(date.Substring(0, 4) + "01", Gs1Commons.DateFormat, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dt))
+						return dt.AddMonths(1).AddDays(-1);
 					Trace.TraceWarning("Błąd parsowania daty: " + date);
 					return null;
 
@@ -412,7 +415,7 @@ namespace magazyn.Logika.GS1
 					return -1;
 
 				case 37://GS1 - Liczba jednostek logistycznych (EX)
-					return 8;
+					return -1;
 			}
 
 
