@@ -168,7 +168,7 @@ namespace magazyn.Logika.GUS
             {
                 var captchaForm = new frmCaptcha(gus);
                 if (captchaForm.ShowDialog() != DialogResult.OK)
-                    return true;
+                    return false;
             }
 
             var matchedContractors = gus.SearchByNIP(nip);
