@@ -194,6 +194,7 @@ namespace magazyn.Logika.DataImport {
                     // must always be set and must lie within the line.
                     if (codeField > ss.Length || nameField > ss.Length || codeField == 0) {
                         MsgBox.ShowError("Nieprawidłowa konfiguracja danych z kolektora. Proszę poprawić konfigurację w menu Program/Ustawienia/Kolektor");
+                        sr.Dispose();
                         return importedCount;
                     }
                     var kod = ss[codeField - 1].Trim();
@@ -234,6 +235,7 @@ namespace magazyn.Logika.DataImport {
                             // so the user is asked to confirm the file format.
                             if (decimal.TryParse(sn, out d) && d < 10) {
                                 if (MsgBox.ShowQuestion("Program SelvaRio oczekuje danych 'Kod + numer seryjny'. W polu 'numer seryjny' odczytano wartość: @1 \r\n Czy kontynuować import danych?", new object[] { d }) == DialogResult.No) {
+                                    sr.Dispose();
                                     return importedCount;
                                 }
                             }
@@ -257,6 +259,7 @@ namespace magazyn.Logika.DataImport {
                             var ok = decimal.TryParse(ss[qtyField - 1].Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out amount);
                             if (!importError && !ok) {
                                 MsgBox.ShowError("Niepoprawny format danych. Odczytana ilość to: @1", ss[qtyField - 1]);
+                                sr.Dispose();
                                 return importedCount;
                             }
                         }
@@ -272,6 +275,7 @@ namespace magazyn.Logika.DataImport {
                         if (priceField > 0 && priceField <= ss.Length) {
                             if (!decimal.TryParse(ss[priceField - 1].Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out price)) {
                                 MsgBox.ShowError("Niepoprawny format danych. Odczytana cena to: @1", ss[priceField - 1]);
+                                sr.Dispose();
                                 return importedCount;
                             }
                         }
@@ -333,6 +337,7 @@ namespace magazyn.Logika.DataImport {
                                     expiry = DateTime.ParseExact(date, "dd-MM-yyyy", null);
                                 } catch (FormatException) {
                                     MsgBox.ShowWarning("Nieprawidłowy format daty @1. Data powinna być w formacie: dzień-miesiąc-rok", date);
+                                    sr.Dispose();
                                     return importedCount;
                                 }
                             }

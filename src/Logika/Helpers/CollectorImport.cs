@@ -237,6 +237,7 @@ namespace magazyn.Logika.Helpers
                     {
                         MsgBox.ShowError("Nieprawidłowa konfiguracja danych z kolektora. Proszę poprawić" 
                             + " konfigurację w menu Program/Ustawienia/Kolektor");
+                        dataFile.Close();
                         return I;
                     }
 
@@ -297,6 +298,7 @@ namespace magazyn.Logika.Helpers
                                     if (MsgBox.ShowQuestion("Program SelvaRio oczekuje danych 'Kod + numer seryjny'. W polu 'numer seryjny'" +
                                         " odczytano wartość: @1 \r\n Czy kontynuować import danych?", Test) == DialogResult.No)
                                     {
+                                        dataFile.Close();
                                         return I;
                                     }
                                 }
@@ -333,6 +335,7 @@ namespace magazyn.Logika.Helpers
                             if (!isReaderWithImei && !areQtysCorrect)
                             {
                                 MsgBox.ShowError("Niepoprawny format danych. Odczytana ilość to: @1", Row[qtyIndex - 1]);
+                                dataFile.Close();
                                 return I;
                             }
                         }
@@ -355,6 +358,7 @@ namespace magazyn.Logika.Helpers
                             if (!isPriceSet)
                             {
                                 MsgBox.ShowError("Niepoprawny format danych. Odczytana cena to: @1", Row[priceIndex - 1]);
+                                dataFile.Close();
                                 return I;
                             }
                         }
@@ -413,6 +417,7 @@ namespace magazyn.Logika.Helpers
                                 catch (FormatException)
                                 {
                                     MsgBox.ShowWarning("Nieprawidłowy format daty @1. Data powinna być w formacie: dzień-miesiąc-rok", exDate);
+                                    dataFile.Close();
                                     return I;
                                 }
                             }
