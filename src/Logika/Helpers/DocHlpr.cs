@@ -527,9 +527,9 @@ namespace magazyn.Logika.Helpers
 			}
 
 			IDocumentDAO dao = DocumentDAOFactory.CreateDAO(docType);
-			// The document is always created in the current warehouse, even when the user picked a
-			// different source warehouse in the transfer dialog.
-			int newDocID = CreateDocument(dao, docType, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+			// The document is created in the source warehouse, which is the current warehouse
+			// unless the user picked a different one in the transfer dialog.
+			int newDocID = CreateDocument(dao, docType, srcWarehouseID, Ustawienia.IdUzytkownika);
 
 			if (newDocID == -1)
 				return -1;
@@ -673,7 +673,7 @@ namespace magazyn.Logika.Helpers
 
 			//utworzenie dokumentu
 			IDocumentDAO dao = DocumentDAOFactory.CreateDAO(docType);
-			int newDocID = CreateDocument(dao, docType, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+			int newDocID = CreateDocument(dao, docType, srcWarehouseID, Ustawienia.IdUzytkownika);
 			if (newDocID == -1)
 				return -1;
 
