@@ -50,5 +50,34 @@ namespace magazyn.Tests
                 decimal.Parse((string)faktura.Element(ns + "P_13_1"), CultureInfo.InvariantCulture));
             Directory.Delete(dir, true);
         }
+
+        // JPK_FA of an invoice at 3%: its net and VAT are in the totals of the 5% and 3% rates (P_13_3, P_14_3)
+        [Fact]
+        public void JpkFakturyCountsTheThreePercentRateWithFivePercent()
+        {
+            int vat = Logika.Helpers.VatHelper.Instance.AddVatRate("T" + Guid.NewGuid().ToString("N").Substring(0, 4), "test", 3m, false);
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int id = dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            Session.InvoiceLine(dao, id, Session.Item("JPKFA"), 2m, 50m, 51.50m, vat);
+            var invoice = new Invoice { ID = id, Type = RRM.Faktura };
+            dao.FillDocument(invoice);
+            var jpk = new Inv.JPK { Naglowek = new Inv.JPKNaglowek(), Podmiot1 = new Inv.JPKPodmiot1() };
+            jpk.Podmiot1.IdentyfikatorPodmiotu = new Inv.TIdentyfikatorOsobyNiefizycznej1 { NIP = "1234563218", PelnaNazwa = "Firma" };
+            jpk.Podmiot1.AdresPodmiotu = new Inv.TAdresPolski1();
+            jpk.Naglowek.DataOd = DateTime.Today;
+            jpk.Naglowek.DataDo = DateTime.Today.AddDays(1).AddMilliseconds(-3);
+            var builder = new JPKInvoicesBuilder(jpk, JPKInvoiceMapping.GetDefaultMapping());
+            builder.AddInvoice(invoice);
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            builder.SaveJPK(dir);
+
+            XDocument xml = XDocument.Load(Directory.GetFiles(dir, "*.xml").Single());
+            XNamespace ns = xml.Root.Name.Namespace;
+            XElement faktura = xml.Descendants(ns + "Faktura").Single();
+            Assert.Equal(100m, decimal.Parse((string)faktura.Element(ns + "P_13_3"), CultureInfo.InvariantCulture));
+            Assert.Equal(3m, decimal.Parse((string)faktura.Element(ns + "P_14_3"), CultureInfo.InvariantCulture));
+            Directory.Delete(dir, true);
+        }
     }
 }

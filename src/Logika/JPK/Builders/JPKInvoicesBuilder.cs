@@ -318,10 +318,12 @@ namespace magazyn.Logika.JPK.Builders {
                                         VatValueForRate(invoice.ID, 8, exportFC, fullVatFraction);
 
                     // Suma wartości netto dla towarów i usług opodatkowanych stawką 5% i 3%
-                    jpkInvoice.P_13_3 = NetValueForRate(invoice.ID, 5, VatRateOptions.None, exportFC, fullNetFraction);
+                    jpkInvoice.P_13_3 = NetValueForRate(invoice.ID, 5, VatRateOptions.None, exportFC, fullNetFraction) +
+                                        NetValueForRate(invoice.ID, 3, VatRateOptions.None, exportFC, fullNetFraction);
 
                     // Kwota podatku dla towarów i usług opodatkowanych stawką 5% i 3%
-                    jpkInvoice.P_14_3 = VatValueForRate(invoice.ID, 5, exportFC, fullVatFraction);
+                    jpkInvoice.P_14_3 = VatValueForRate(invoice.ID, 5, exportFC, fullVatFraction) +
+                                        VatValueForRate(invoice.ID, 3, exportFC, fullVatFraction);
 
                     // Suma wartości netto dla towarów i usług opodatkowanych stawką "oo"
                     jpkInvoice.P_13_4 = NetValueForRate(invoice.ID, 0, VatRateOptions.ProcOO, exportFC, fullNetFraction);
@@ -353,7 +355,8 @@ namespace magazyn.Logika.JPK.Builders {
                                                 VatValueForRate(invoice.ID, 8, false, fullVatFraction);
 
                         // Kwota podatku oraz kwota korekty podatku lub kwota podatku naliczonego, dla towarów i usług opodatkowanych stawką 5% i 3%
-                        jpkInvoice.P_14_3W = VatValueForRate(invoice.ID, 5, false, fullVatFraction);
+                        jpkInvoice.P_14_3W = VatValueForRate(invoice.ID, 5, false, fullVatFraction) +
+                                                VatValueForRate(invoice.ID, 3, false, fullVatFraction);
 
                         // Kwota podatku oraz kwota korekty podatku lub kwota podatku naliczonego, dla towarów i usług opodatkowanych stawką "oo"
                         jpkInvoice.P_14_4W = decimal.Zero;
