@@ -93,6 +93,8 @@ namespace magazyn.Logika.JPK.Import
                         m_parentForm.Cursor = Cursors.Default;
                         if (MsgBox.ShowQuestion("Faktura o numerze @1 już istnieje. Czy chcesz dodać dokument o tym samym numerze z pliku XML?", faktura.P_2A) == DialogResult.No)
                         {
+                            if (!mapJpkFakturaNr_LmInvID.ContainsKey(faktura.P_2A))
+                                mapJpkFakturaNr_LmInvID[faktura.P_2A] = -1;
                             continue;
                         }
                     }
@@ -131,8 +133,8 @@ namespace magazyn.Logika.JPK.Import
             {
                 try
                 {
-                    // Lines refer to their header by number (P_2B), so a header skipped by the
-                    // user at the "already exists" question also makes its lines fail here.
+                    // Lines refer to their header by number (P_2B); a header skipped by the
+                    // user at the "already exists" question is mapped to -1, so its lines are skipped.
                     if (!mapJpkFakturaNr_LmInvID.ContainsKey(fakturaWiersz.P_2B))
                     {
                         throw new LMLogicException(Str.FormatMessage(T.R("Brak danych nagłówka faktury @1 w pliku JPK."), fakturaWiersz.P_2B));
@@ -493,8 +495,9 @@ namespace magazyn.Logika.JPK.Import
                 {
                     // Without P_12 the rate is derived from the unit prices, e.g. gross 123 and
                     // net 100 give (1.23 - 1) x 100 = 23. A zero net or a negative result gives 0.
-                    // Prices rounded to cents can give non-whole rates such as 22.99.
-                    stawka = ((brutto / netto) - 1) * 100.0M;
+                    // Prices rounded to cents can give values such as 22.99, so the result is
+                    // rounded to a whole rate.
+                    stawka = Math.Round(((brutto / netto) - 1) * 100.0M);
                 }
 
                 if (stawka < 0)

@@ -86,7 +86,7 @@ namespace magazyn.Logika.JPK.Import
                 else
                 {
                     // Same price-based calculation as in version 1, e.g. 108 / 100 gives 8.
-                    stawka = ((brutto / netto) - 1) * 100.0M;
+                    stawka = Math.Round(((brutto / netto) - 1) * 100.0M);
                 }
 
                 if (stawka < 0)
