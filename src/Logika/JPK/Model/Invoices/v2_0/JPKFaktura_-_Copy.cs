@@ -503,6 +503,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v2_0 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [System.ComponentModel.DefaultValueAttribute("false")]
         public string P_21A {
             get {
                 return this.p_21AField;
@@ -513,6 +514,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v2_0 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [System.ComponentModel.DefaultValueAttribute("false")]
         public string P_21B {
             get {
                 return this.p_21BField;
@@ -523,6 +525,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v2_0 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [System.ComponentModel.DefaultValueAttribute("false")]
         public string P_21C {
             get {
                 return this.p_21CField;
