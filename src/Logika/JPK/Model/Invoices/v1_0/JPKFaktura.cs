@@ -651,6 +651,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v1_0
 		}
 
 		[XmlElement(DataType = "token")]
+		[DefaultValue("false")]
 		public string P_21A
 		{
 			get
@@ -664,6 +665,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v1_0
 		}
 
 		[XmlElement(DataType = "token")]
+		[DefaultValue("false")]
 		public string P_21B
 		{
 			get
@@ -677,6 +679,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v1_0
 		}
 
 		[XmlElement(DataType = "token")]
+		[DefaultValue("false")]
 		public string P_21C
 		{
 			get

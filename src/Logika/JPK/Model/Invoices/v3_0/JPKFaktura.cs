@@ -638,6 +638,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v3_0 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [System.ComponentModel.DefaultValueAttribute("false")]
         public string P_21A {
             get {
                 return this.p_21AField;
@@ -648,6 +649,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v3_0 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [System.ComponentModel.DefaultValueAttribute("false")]
         public string P_21B {
             get {
                 return this.p_21BField;
@@ -658,6 +660,7 @@ namespace magazyn.Logika.JPK.Model.Invoices.v3_0 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="token")]
+        [System.ComponentModel.DefaultValueAttribute("false")]
         public string P_21C {
             get {
                 return this.p_21CField;
