@@ -324,7 +324,7 @@ namespace magazyn.Logika.Managers.Documents
             if (transaction.Sign < 0)
                 docType = RRM.BankWyda;
             int res = db.SqlInt("CashDocuments.ExistsPayment.sql", db.Par("@Type", docType), db.Par("@AccountID", accountID),
-                db.Par("@CurrencyID", currID), db.Par("@Amount", transaction.AmountWithSign), db.Par("@Remarks", transaction.Details),
+                db.Par("@CurrencyID", currID), db.Par("@Amount", transaction.Amount), db.Par("@Remarks", transaction.Details),
                 db.Par("@Date", transaction.BookDate), db.Par("@WarehouseID", Magazyny.AktualnyMagazyn.Id));
             // -1 from the query means a database error; any value other than 1 counts as not
             // found.
