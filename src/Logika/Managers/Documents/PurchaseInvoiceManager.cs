@@ -42,7 +42,7 @@ namespace magazyn.Logika.Managers.Documents
                 // not a prefix of the longer one, so the order only matters if the templates
                 // change.
                 query = query.Replace( "@VatCurrencyRateInfo", CurrencyHelper.GenerateDocumentCurrencyRateInfoAsSQL( invoice.VatCurrencyRateID ) );
-                query = query.Replace( "@CurrencyRateInfo", CurrencyHelper.GenerateDocumentCurrencyRateInfoAsSQL( invoice.CurrencyID ) );
+                query = query.Replace( "@CurrencyRateInfo", CurrencyHelper.GenerateDocumentCurrencyRateInfoAsSQL( invoice.CurrencyRateID ) );
             }
             else if (DocType == RRM.KorektaFakturyZakupowej)
             {
@@ -57,7 +57,7 @@ namespace magazyn.Logika.Managers.Documents
                 query = query.Replace( "@InvoiceID", invoice.ID.ToString() );
                 
                 query = query.Replace( "@VatCurrencyRateInfo", CurrencyHelper.GenerateDocumentCurrencyRateInfoAsSQL( invoice.VatCurrencyRateID ) );
-                query = query.Replace( "@CurrencyRateInfo", CurrencyHelper.GenerateDocumentCurrencyRateInfoAsSQL( invoice.CurrencyID ) );
+                query = query.Replace( "@CurrencyRateInfo", CurrencyHelper.GenerateDocumentCurrencyRateInfoAsSQL( invoice.CurrencyRateID ) );
             }
             else
             {
