@@ -180,7 +180,14 @@ namespace magazyn.Logika.Model.Currencies
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (Name != null ? Name.GetHashCode() : 0);
+                hash = hash * 31 + (ShortName != null ? ShortName.GetHashCode() : 0);
+                hash = hash * 31 + (Symbol != null ? Symbol.GetHashCode() : 0);
+                return hash;
+            }
         }
 
         /// <summary>
