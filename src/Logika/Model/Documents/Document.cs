@@ -253,7 +253,7 @@ namespace magazyn.Logika.Model.Documents
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_ID.GetHashCode();
         }
 
         /// <summary>
