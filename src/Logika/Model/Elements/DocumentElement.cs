@@ -89,6 +89,7 @@ public class DocumentElement
         Created = e.Created;
         Document = e.Document;
         DocumentID = e.DocumentID;
+        DocumentType = e.DocumentType;
         Emitted = e.Emitted;
         ID = e.ID;
         Location = e.Location;
