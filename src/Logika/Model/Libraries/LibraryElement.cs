@@ -133,7 +133,7 @@ namespace magazyn.Logika.Model.Libraries
 
             list.Sort((i1, i2) =>
             {
-                return (int)(stockMap[i1] - stockMap[i2]);
+                return stockMap[i2].CompareTo(stockMap[i1]);
             });
 
             return list;
