@@ -60,7 +60,7 @@ namespace magazyn.Logika.NumberGenerators.LotNumbers
             foreach (Match m in reDocField.Matches(prefix))
             {
                 // Column names in @DOCFIELD[...] are upper-cased before the template is filled.
-                prefix = reDocField.Replace(prefix, m.Value.ToUpper());
+                prefix = prefix.Replace(m.Value, m.Value.ToUpper());
             }
             return prefix;
         }
