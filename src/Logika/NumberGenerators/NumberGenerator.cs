@@ -263,10 +263,9 @@ namespace magazyn.Logika.NumberGenerators
             }
             catch (Exception ex)
             {
-                // Any failure is logged and treated as no existing number, so numbering restarts
-                // at 1.
+                // Any failure is logged and passed on to the caller.
                 Trace.TraceWarning("Wyjątek podczas szukania najwyższego numeru dla wzorca: " + wzorzec + ": " + ex?.ToString());
-                return 0;
+                throw;
             }
         }
     }
