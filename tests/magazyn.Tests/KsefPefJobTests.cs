@@ -203,5 +203,29 @@ namespace magazyn.Tests
             }
             Assert.Contains(told, m => m.PefDocumentId == document && m.Message.Contains("Odczytany"));
         }
+
+        /// <summary>
+        /// Udostępnij w PEF to a buyer that is no participant of the broker: the broker's send-error message, with no
+        /// main window listening for it, is taken off the queue and the next poll goes on.
+        /// </summary>
+        [Fact]
+        public async Task PefSendErrorForAnUnknownBuyerLeavesTheQueue()
+        {
+            Properties.Settings.Default["PefInfiniteTestAuthUrl"] = StandIn + "/pef-infinite-test";
+            Ustawienia.PefBroker = PefBrokers.Infinite;
+            Ustawienia.PefUseTestServer = true;
+            PefService.Instance.ClearAuthorization();
+            Ustawienia.PefLogin = CompanyNip;
+            Ustawienia.PefPass = "haslo " + CompanyNip;
+            await PefService.Instance.GetPendingMessages();
+            int invoice = NewInvoice();
+            int unknown = ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Nabywca"), "Gdańsk", "80-001", "Długa 3", "9542751368", "123456785", null);
+            ContractorDAO.Instance.SetCountryID(unknown, "PL");
+            m_dao.SetDocumentAccount(invoice, unknown);
+            await PefService.Instance.PostInvoice(invoice);
+
+            Assert.Empty(await PefService.Instance.GetPendingMessages());
+            Assert.Empty(await PefService.Instance.GetPendingMessages());
+        }
     }
 }

@@ -161,11 +161,11 @@ namespace magazyn.Logika.PEF
                     PefMessage message = PefMessageAdapter.FromRestGetMessageData(data);
 
                     // Send-error messages are only raised as an event and deleted; they are
-                    // neither stored nor returned. The event has no null check, so with no
-                    // subscriber this throws.
+                    // neither stored nor returned. With no subscriber the event is skipped.
                     if (message.MessageType == PefMessageTypes.ErrorSendingDocument)
                     {
-                        PefSentDocumentError(this, new PefSentDocumentErrorEventArgs(message.Message, message.PefDocumentId));
+                        if (PefSentDocumentError != null)
+                            PefSentDocumentError(this, new PefSentDocumentErrorEventArgs(message.Message, message.PefDocumentId));
                         await DeleteMessage(message.PefMessageId);
                         // In a do-while, continue still evaluates the MessagesCount condition.
                         continue;
@@ -249,12 +249,14 @@ namespace magazyn.Logika.PEF
             if (!selvario_was_set)
                 throw new PefLogicException(T.R("Dokument został już wysłany."));
 
+            bool sent = false;
             try
             {
                 var response = await restPostDocument.Execute();
                 RestPostDocument.RestPostDocumentData data = (RestPostDocument.RestPostDocumentData)response;
                 if (data == null)
                     throw new PefSyntaxException("no data returned for Post Document method");
+                sent = true;
 
                 m_invDAO.UpdatePefData(invoice.ID, data.DocumentId, Trilean.False, DateTime.Now, Ustawienia.IdUzytkownika);
 
@@ -262,8 +264,9 @@ namespace magazyn.Logika.PEF
             }
             catch
             {
-                // Any failure after the claim releases it, so the invoice can be posted again.
-                m_invDAO.ClearPefDate(invoice.ID);
+                // A failure before the server accepts the invoice releases the claim, so the invoice can be posted again.
+                if (!sent)
+                    m_invDAO.ClearPefDate(invoice.ID);
                 throw;
             }
         }
