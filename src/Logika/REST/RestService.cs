@@ -103,11 +103,11 @@ namespace magazyn.Logika.REST
             foreach (string paramName in paramMap.Keys)
             {
                 if (!Str.IsEmpty(url)) url += "&";
-                url += paramName + "=" + paramMap[paramName];
+                url += Uri.EscapeDataString(paramName) + "=" + Uri.EscapeDataString(paramMap[paramName] ?? "");
             }
-            // The whole query string is escaped, including '=' and '&', and is resolved as a path
-            // relative to the request URI.
-            request.RequestUri = new Uri(request.RequestUri, Uri.EscapeDataString(url));
+            // Each name and value is escaped, and the query string is appended to the request URI.
+            string baseUri = request.RequestUri.OriginalString;
+            request.RequestUri = new Uri(baseUri + (baseUri.Contains("?") ? "&" : "?") + url, UriKind.RelativeOrAbsolute);
         }
         protected virtual async Task<object> ParseResponse(HttpResponseMessage response)
         {
