@@ -171,9 +171,9 @@ namespace magazyn.Logika.Synchronization
             Dictionary<string, object> map;
             using (SqlConnection conn = LocalDB.GetSqlConnection())
             {
-                // With no column names given, the whole row is presumably read; the count check
-                // below still rejects an empty result.
-                map = SqlUtils.GetColumnsMapForRowIDC(conn, "Kontrahent", "IDKontrahenta", ID, columnsToSynchronize);
+                // Dedicated columns are left out, and when column names are given only those are
+                // kept; the count check below still rejects an empty result.
+                map = SqlUtils.GetColumnsMapForRowIDC(conn, "Kontrahent", "IDKontrahenta", ID, this.IgnoreDedicatedColumns, columnsToSynchronize);
             }
 
             if (map.Count == 0)
