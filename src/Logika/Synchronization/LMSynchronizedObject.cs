@@ -186,6 +186,8 @@ namespace magazyn.Logika.Synchronization
             {
                 // Przygotowanie zapytania insert
                 {
+                    if (warehouseIDColumn != null)
+                        map[warehouseIDColumn] = warehouseID;
                     string sqlAdd = SqlUtils.PrepareSqlInsert(sqlTable, map);
                     // Returns the identity of the new row from the same batch, so remoteID becomes
                     // the inserted ID.
