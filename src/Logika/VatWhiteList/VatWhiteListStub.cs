@@ -31,7 +31,8 @@ namespace magazyn.Logika.VatWhiteList
             process.OutputDataReceived += process_OutputDataReceived;
             process.BeginOutputReadLine();
             // Waits at most 10 seconds; on timeout whatever output has arrived so far is parsed.
-            process.WaitForExit(10 * 1000);
+            if (process.WaitForExit(10 * 1000))
+                process.WaitForExit(); // ensures all redirected output events have been delivered
 
             Trace.TraceInformation("Otrzymałem odpowiedź: " + m_output);
 
