@@ -82,6 +82,7 @@ namespace magazyn.Logika.Weighing
                 {
                     NetworkStream stream = client.GetStream();
                     byte[] buffor = new byte[1024];
+                    String pending = "";
 
                     while (!m_breakLiveThread)
                     {
@@ -94,8 +95,20 @@ namespace magazyn.Logika.Weighing
                         // thread without raising an error.
                         if (l == 0) 
                             break;
-                        String responseData = Encoding.ASCII.GetString(buffor, 0, l);
-                        LiveWeightRead(ParseLiveWeighingResponse(responseData));
+                        String responseData = pending + Encoding.ASCII.GetString(buffor, 0, l);
+                        string weight;
+                        try
+                        {
+                            weight = ParseLiveWeighingResponse(responseData);
+                        }
+                        catch (WeighingSyntaxException)
+                        {
+                            // No complete frame yet; keep the tail and wait for more data.
+                            pending = responseData.Length > 1024 ? responseData.Substring(responseData.Length - 1024) : responseData;
+                            continue;
+                        }
+                        pending = "";
+                        LiveWeightRead(weight);
                     }
                 }
             }
@@ -135,6 +148,8 @@ namespace magazyn.Logika.Weighing
                 using (TcpClient client = new TcpClient(m_host, m_port))
                 {
                     NetworkStream stream = client.GetStream();
+                    // Longer than the scale's own 10-second settle limit, so a silent scale cannot block forever.
+                    stream.ReadTimeout = 30 * 1000;
 
                     // Translate the passed message into ASCII and store it as a Byte array.
                     Byte[] data = System.Text.Encoding.ASCII.GetBytes(cmd);
