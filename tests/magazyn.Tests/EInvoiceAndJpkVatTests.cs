@@ -134,6 +134,23 @@ namespace magazyn.Tests
             Assert.Equal(24.60m, decimal.Parse((string)doc.Descendants(ns + "P_15").Single(), CultureInfo.InvariantCulture));
         }
 
+        // Wyślij do KSeF of a correction: NrFaKorygowany holds the corrected invoice's number, not the correction's own
+        [Fact]
+        public void KsefCorrectionXmlNamesTheCorrectedInvoicesNumber()
+        {
+            Invoice invoice = NewInvoice();
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int correction = dao.GenerateInvoiceCorrection(invoice.ID, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            dao.SetDocumentNumber(correction, Session.Unique("KOR"));
+            var errors = new List<string>();
+            string xml = new magazyn.Logika.eFaktury.KSeF.Adapters.v_2.InvoiceAdapter(correction, new KsefMapping())
+                .ToKsefInvoiceXML((msg, ex) => errors.Add(msg));
+            Assert.Empty(errors);
+            XDocument doc = XDocument.Parse(xml);
+            XNamespace ns = doc.Root.Name.Namespace;
+            Assert.Equal(invoice.Number, (string)doc.Descendants(ns + "NrFaKorygowany").Single());
+        }
+
         [Fact]
         public void PefInvoiceIsWrittenAsUbl()
         {

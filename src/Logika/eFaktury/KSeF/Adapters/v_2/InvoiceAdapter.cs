@@ -578,7 +578,7 @@ namespace magazyn.Logika.eFaktury.KSeF.Adapters.v_2
                 }
 
                 if(m_invoice.Number != srcInv.Number) //korekta samej wartosci brutto nie jest wymagana
-                    ksefInv.Fa.NrFaKorygowany = m_invoice.Number;
+                    ksefInv.Fa.NrFaKorygowany = srcInv.Number;
 
                 ksefInv.Fa.DaneFaKorygowanej = new FakturaFADaneFaKorygowanej[]
                 {
