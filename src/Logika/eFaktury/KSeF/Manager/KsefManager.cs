@@ -70,11 +70,12 @@ namespace magazyn.Logika.eFaktury.KSeF.Manager
                 }
                 // Errors are only logged; a null result skips this round and the next delay is
                 // tried.
-                invoice = await ksef.CheckInvoiceStatus(invoice,
+                var checkedInvoice = await ksef.CheckInvoiceStatus(invoice,
                     ex => System.Diagnostics.Trace.TraceWarning("Wyjątek podczas pobierania statusu fv (ignoruję): " + ex));
 
-                if (invoice != null)
+                if (checkedInvoice != null)
                 {
+                    invoice = checkedInvoice;
                     // Any status other than Rejected is saved as a KSeF number, even if it may
                     // still be empty.
                     if (invoice.KsefStatus == InvoiceKsefStatuses.Rejected)
