@@ -286,9 +286,10 @@ namespace magazyn.MIRALIO.Model.DAO
             catch (Exception e)
             {
                 // Errors are logged and shown but not rethrown. Partially loaded rows stay in
-                // QueryData, and AllDataLoaded still becomes true unless cancelled.
+                // QueryData, but AllDataLoaded stays false so the data is loaded again next time.
                 System.Diagnostics.Trace.TraceError("Wyjątek podczas pobierania danych z bazy: " + e);
                 MsgBox.ShowError(e, "Wystąpił problem podczas pobierania danych z bazy: @1", e.Message);
+                return;
             }
             if (!m_cancelLoading)
             {
@@ -690,7 +691,8 @@ namespace magazyn.MIRALIO.Model.DAO
         }
         /// <summary>
         /// Rebuilds the active-column map from the report items before loading. Passing null
-        /// disables column limiting. Returns false only when the user cancels the dialog.
+        /// disables column limiting. Returns false when the user cancels the dialog or the load
+        /// does not complete.
         /// </summary>
         public bool InitializeDataFromDB(List<Model.Items.MIRALIOItemBase> list)
         {
@@ -734,6 +736,10 @@ namespace magazyn.MIRALIO.Model.DAO
                 if (pd.StartLoading() == System.Windows.Forms.DialogResult.Cancel)
                 {
                     System.Diagnostics.Trace.TraceInformation("Pobieranie danych anulowane przez użytkownika");
+                    return false;
+                }
+                if (!AllDataLoaded)
+                {
                     return false;
                 }
             }
