@@ -262,11 +262,12 @@ namespace magazyn.MIRALIO.Model.History
         {
             foreach (HistoryItem hi in m_history)
                 hi.Dispose();
-            // Only the clones are disposed; the dictionary keeps its keys and the disposed values.
+            // The clones are disposed and the dictionary is emptied so no disposed value is reused.
             foreach (MIRALIOItemBase vi in m_lastValueItems.Values)
             {
                 if (vi != null) vi.Dispose();
             }
+            m_lastValueItems.Clear();
             m_history.Clear();
             m_current = null;
             OnHistoryChanged();
