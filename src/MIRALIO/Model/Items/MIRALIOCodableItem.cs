@@ -154,7 +154,7 @@ namespace magazyn.MIRALIO.Model.Items
 
             var txt_value = Value;
             // An empty value is replaced by sample digits only in the designer; when printing, an
-            // empty value yields no linear barcode image at all.
+            // empty value yields no barcode image at all.
             if(String.IsNullOrEmpty(txt_value) && isPrintMode == false)
             {
                 txt_value = DesignModeValue;
@@ -164,10 +164,14 @@ namespace magazyn.MIRALIO.Model.Items
             {
                 BarcodeWriter barcodeWriter = QRUtils.GenerateBarcodeWriter(width, height);
                 barcodeWriter.Options.GS1Format = GS1Format;
-                Bitmap qrImg = barcodeWriter.Write(txt_value);
-                // The image is copied through a GDI handle; neither qrImg nor the handle is
-                // released here.
-                m_image = Image.FromHbitmap(qrImg.GetHbitmap());
+                if (String.IsNullOrEmpty(txt_value) == false)
+                {
+                    // The image is copied and the temporary bitmap is released.
+                    using (Bitmap qrImg = barcodeWriter.Write(txt_value))
+                    {
+                        m_image = new Bitmap(qrImg);
+                    }
+                }
             }
             else
             {
