@@ -91,13 +91,19 @@ namespace magazyn.MIRALIO.Model.Items
                         {
                             image.RotateFlip(RotateFlipType.Rotate270FlipNone);
                         }
-                        // The size swaps after rotating to match the turned bitmap, while posX and
-                        // posY stay as computed for the unrotated size.
+                        // The size and position are fitted again to the turned bitmap, whose
+                        // width and height are now swapped.
                         if(IsOrthogonalRotation)
                         {
-                            int tmp = heigth;
-                            heigth = width;
-                            width = tmp;
+                            resizeRatio = ((double)m_size.Width / image.Width);
+                            if ((resizeRatio * (double)image.Height) > m_size.Height)
+                            {
+                                resizeRatio = (double)m_size.Height / image.Height;
+                            }
+                            width = (int)(resizeRatio * image.Width);
+                            heigth = (int)(resizeRatio * image.Height);
+                            posX = m_point.X + ((m_size.Width - width) / 2);
+                            posY = m_point.Y + ((m_size.Height - heigth) / 2);
                         }
                     }
                     graphics.DrawImage(image, posX, posY, width, heigth);
