@@ -75,9 +75,12 @@ namespace magazyn.MIRALIO.Model.Items
                             {
                                 using (WebResponse response = WebRequest.Create(m_fileName).GetResponse())
                                 {
-                                    // Image.FromStream is used on a stream that is closed when the
-                                    // response is disposed.
-                                    m_image = Image.FromStream(response.GetResponseStream());
+                                    // The response is copied into memory, because the image keeps
+                                    // using its stream after the response is disposed.
+                                    var ms = new MemoryStream();
+                                    response.GetResponseStream().CopyTo(ms);
+                                    ms.Position = 0;
+                                    m_image = Image.FromStream(ms);
                                 }
                             }
                             else m_image = Image.FromFile(m_fileName);
