@@ -374,6 +374,7 @@ namespace magazyn.MIRALIO.Model.Items
             // pixels, using integer division. For example, weights 10, 10 and 20 across a width of
             // 400 give 100, 100 and 200.
             int totalWidthWeight = GetTotalWidthWeight();
+            ColumnProperties[] visibleColumns = GetVisibleColumns();
 
             SubQueryData sqData = DataManager.Instance.GetSubQueryData(m_tableName);
 
@@ -545,7 +546,7 @@ namespace magazyn.MIRALIO.Model.Items
                     if (rowHeight < m_minRowHeight) rowHeight = m_minRowHeight;
                     for (int i = 0; i < rowObjects.Length; i++)
                     {
-                        int colWidth = m_columnProperties[i].WidthWeight * m_size.Width / totalWidthWeight;
+                        int colWidth = visibleColumns[i].WidthWeight * m_size.Width / totalWidthWeight;
                         if (rowObjects[i] is Image)
                         {
                             ImageHeight = GetImageNormalizedSize((Image)rowObjects[i], colWidth).Height;
@@ -564,7 +565,7 @@ namespace magazyn.MIRALIO.Model.Items
                                 SizeF barcodeNumberIndexSize = graphics.MeasureString("X", fontToUse);
                                 // Barcode cell height is the bars, plus the label text height,
                                 // plus three vertical margins.
-                                ImageHeight = (int)(3 * BarcodeTableItem.VERTICAL_MARGIN_PT + barcodeNumberIndexSize.Height + m_columnProperties[i].BarcodeHeight);
+                                ImageHeight = (int)(3 * BarcodeTableItem.VERTICAL_MARGIN_PT + barcodeNumberIndexSize.Height + visibleColumns[i].BarcodeHeight);
                             }
                             if (ImageHeight > rowHeight)
                                 rowHeight = ImageHeight;
@@ -589,13 +590,13 @@ namespace magazyn.MIRALIO.Model.Items
                     Rectangle columnNumberColumnRect = Rectangle.Empty; // do ustawiania rysowania wiersza z opisem np. "Poprzednie salda"
                     for (int i = 0; i < rowText.Length; i++)
                     {
-                        int colWidth = m_columnProperties[i].WidthWeight * m_size.Width / totalWidthWeight;
+                        int colWidth = visibleColumns[i].WidthWeight * m_size.Width / totalWidthWeight;
                         Rectangle bounds = new Rectangle(horPos, tmp, colWidth, rowHeight);
                         // The background is filled for each cell before anything is drawn inside
                         // it.
                         graphics.FillRectangle(backBrush, bounds);
 
-                        sf.Alignment = m_columnProperties[i].Alignment;
+                        sf.Alignment = visibleColumns[i].Alignment;
                         //Tunelowanie miedzy rysowaniem obrazków zamiast tekstu
                         if (rowObjects[i] is Image)
                         {
@@ -619,7 +620,7 @@ namespace magazyn.MIRALIO.Model.Items
                             {
                                 SizeF barcodeNumberIndexSize = graphics.MeasureString("X", fontToUse);
                                 int width = (int)(colWidth * (1 - 2 * BarcodeTableItem.HORIZONTAL_MARGIN_PERCENT));
-                                int height = m_columnProperties[i].BarcodeHeight;
+                                int height = visibleColumns[i].BarcodeHeight;
                                 int barcodeLocationX = (int)(horPos + BarcodeTableItem.HORIZONTAL_MARGIN_PERCENT * colWidth);
                                 // Centers the bars and the label below them vertically within the
                                 // row.
@@ -639,11 +640,11 @@ namespace magazyn.MIRALIO.Model.Items
                         else
                         {
                             //rysowanie tekstu
-                            Font effectFont = new Font(fontToUse, m_columnProperties[i].FontStyle);
-                            if (m_columnProperties[i] is ComplexColumnProperties && (m_columnProperties[i] as ComplexColumnProperties).Layout == ComplexColumnLayouts.Table)
+                            Font effectFont = new Font(fontToUse, visibleColumns[i].FontStyle);
+                            if (visibleColumns[i] is ComplexColumnProperties && (visibleColumns[i] as ComplexColumnProperties).Layout == ComplexColumnLayouts.Table)
                             {
                                 PrintOrMeasureComplexColumnTableInRow(graphics, rowText[i].ToString(), sf, effectFont, brush,
-                                     m_columnProperties[i] as ComplexColumnProperties, bounds.Width, bounds, true,
+                                     visibleColumns[i] as ComplexColumnProperties, bounds.Width, bounds, true,
                                      rowObjects[i]);
                             }
                             else
@@ -677,7 +678,7 @@ namespace magazyn.MIRALIO.Model.Items
 
                         // Remembers the cell of the row-number column, so the description row can
                         // leave it visible and write its text beside it.
-                        if (!Str.IsEmpty(sqData.SubQuery.DescRowNrColumn) && String.Compare(m_columnProperties[i].ColumnName, sqData.SubQuery.DescRowNrColumn, true) == 0)
+                        if (!Str.IsEmpty(sqData.SubQuery.DescRowNrColumn) && String.Compare(visibleColumns[i].ColumnName, sqData.SubQuery.DescRowNrColumn, true) == 0)
                         {
                             columnNumberColumnRect = bounds;
                         }
@@ -740,9 +741,9 @@ namespace magazyn.MIRALIO.Model.Items
 
                         for (int i = 0; i < footerRow.Length; i++)
                         {
-                            int colWidth = m_columnProperties[i].WidthWeight * m_size.Width / totalWidthWeight;
+                            int colWidth = visibleColumns[i].WidthWeight * m_size.Width / totalWidthWeight;
                             Rectangle bounds = new Rectangle(footerHorPos, tmp, colWidth, footerRowHeight);
-                            sf.Alignment = m_columnProperties[i].Alignment;
+                            sf.Alignment = visibleColumns[i].Alignment;
                             graphics.DrawString(footerRow[i].ToString(), footerFont, brush, bounds, sf);
                             sf.Alignment = StringAlignment.Near;
                             footerHorPos += colWidth;
@@ -1156,6 +1157,11 @@ namespace magazyn.MIRALIO.Model.Items
             return false;
         }
 
+        private ColumnProperties[] GetVisibleColumns()
+        {
+            return m_columnProperties.Where(cp => !cp.Hidden).ToArray();
+        }
+
         /// <summary>
         /// Generuje obraz kodu kreskowego
         /// </summary>
@@ -1168,9 +1174,10 @@ namespace magazyn.MIRALIO.Model.Items
             if (code == Utils.BARCODETYPE.QR_CODE)
             {
                 Bitmap bmp = QRUtils.GenerateBarcodeWriter(width, height).Write(value);
-                // The barcode image is created again from a GDI bitmap handle, so it does not
-                // share GDI+ state with the writer's bitmap.
-                bti.Image  = Image.FromHbitmap(bmp.GetHbitmap());
+                // The barcode image is a copy of the writer's bitmap, so it does not share GDI+
+                // state with it, and the writer's bitmap is released here.
+                bti.Image  = new Bitmap(bmp);
+                bmp.Dispose();
                
                 return bti;
             }
@@ -1244,18 +1251,19 @@ namespace magazyn.MIRALIO.Model.Items
             // Returns the tallest cell height across the row. Values may be null for headers and
             // the footer, and then complex cells are measured without images.
             int totalWidthWeight = GetTotalWidthWeight();
+            ColumnProperties[] visibleColumns = GetVisibleColumns();
             int result = 0;
             for (int i = 0; i < row.Length; i++)
             {
                 // Each column is measured with its own style, because bold text can wrap earlier.
-                using (Font f = new Font(font, m_columnProperties[i].FontStyle))
+                using (Font f = new Font(font, visibleColumns[i].FontStyle))
                 {
-                    int width = m_columnProperties[i].WidthWeight * m_size.Width / totalWidthWeight;
+                    int width = visibleColumns[i].WidthWeight * m_size.Width / totalWidthWeight;
 
-                    if (m_columnProperties[i] is ComplexColumnProperties && (m_columnProperties[i] as ComplexColumnProperties).Layout == ComplexColumnLayouts.Table)
+                    if (visibleColumns[i] is ComplexColumnProperties && (visibleColumns[i] as ComplexColumnProperties).Layout == ComplexColumnLayouts.Table)
                     {
                         int x = PrintOrMeasureComplexColumnTableInRow(graphics, row[i], sf, f, Brushes.Black,
-                           m_columnProperties[i] as ComplexColumnProperties, width, RectangleF.Empty, false, values == null ? null : values[i]);
+                           visibleColumns[i] as ComplexColumnProperties, width, RectangleF.Empty, false, values == null ? null : values[i]);
 
                         if (x > result)
                         {
@@ -1266,7 +1274,7 @@ namespace magazyn.MIRALIO.Model.Items
                     {
                         if (isDescriptionRow)
                         {
-                            if (String.Compare(m_columnProperties[i].ColumnName, subQuery.DescRowTextColumn) == 0)
+                            if (String.Compare(visibleColumns[i].ColumnName, subQuery.DescRowTextColumn) == 0)
                             {
                                 // A description text cell is measured against the full table
                                 // width, because its text is drawn across the row.
