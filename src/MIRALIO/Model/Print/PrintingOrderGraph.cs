@@ -528,6 +528,11 @@ namespace magazyn.MIRALIO.Model.Print
                 belowItemRect = this.GetConcatenatedItemRect(belowItem);
             }
 
+            if (aboveItemRect.X + aboveItemRect.Width <= belowItemRect.X || belowItemRect.X + belowItemRect.Width <= aboveItemRect.X)
+            {
+                return false;
+            }
+
             if (aboveItemRect.Y + aboveItemRect.Height >= belowItemRect.Y)
             {
                 return false;
