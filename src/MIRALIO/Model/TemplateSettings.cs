@@ -284,22 +284,22 @@ namespace magazyn.MIRALIO.Model
         public TemplateSettings(String lang, bool allowShowRoundingsOnDocs)
         {
             InitCurrency();
-            // The lang argument is not used; the current application language is set instead.
-            m_language = T.Language;
+            // The lang argument sets the document language.
+            m_language = lang;
             m_allowShowRoundingsOnReports = allowShowRoundingsOnDocs;
             
         }
         public TemplateSettings(String lang, bool allowShowRoundingsOnDocs,Currency curr)
         {
             // Does not call InitCurrency. curr must be non-null, since its ID is read.
-            m_language = T.Language;
+            m_language = lang;
             m_allowShowRoundingsOnReports = allowShowRoundingsOnDocs;
             m_currencyID = curr.ID;
         }
 
         public TemplateSettings(String lang, bool allowShowRoundingsOnDocs, int currID)
         {
-            m_language = T.Language;
+            m_language = lang;
             m_allowShowRoundingsOnReports = allowShowRoundingsOnDocs;
             m_currencyID = currID;
         }
