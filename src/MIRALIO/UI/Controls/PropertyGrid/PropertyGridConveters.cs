@@ -274,8 +274,13 @@ namespace magazyn.MIRALIO.UI.Controls.PropertyGrid
                     {
                         prevPath = ofd.FileName;
                     }
-                    // After a local file dialog is cancelled this returns prevPath, which is empty
-                    // when the old file was missing, so that missing path is cleared.
+                    else if (prevValue != null && prevValue.StartsWith("db://"))
+                    {
+                        return prevValue;
+                    }
+                    // After a local file dialog is cancelled a database reference is kept; otherwise
+                    // this returns prevPath, which is empty when the old file was missing, so that
+                    // missing path is cleared.
                     return prevPath;
                 }
             }
