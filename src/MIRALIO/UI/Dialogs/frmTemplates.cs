@@ -217,6 +217,8 @@ namespace magazyn.MIRALIO.UI.Dialogs
                 db.SqlNonQuery("Szablony.Update.sql",
                    new SqlParameter("@IDSzablonu", id),
                    new SqlParameter("@Dane", selectedXML));
+                selectedID = id;
+                selectedName = (chlTemplates.SelectedItem as ListItem).NazwaSzablonu;
 
                 // Writes DBNull when no document type is chosen, which clears any earlier binding.
                 db.SqlNonQuery("Szablony.UpdateDocType.sql",
@@ -226,7 +228,10 @@ namespace magazyn.MIRALIO.UI.Dialogs
 
             else if (m_mode == TemplateMode.SetDefault)
             {
-                int templateId = (chlTemplates.SelectedItem as ListItem).IDSzablonu;
+                ListItem defaultItem = chlTemplates.CheckedItems.Count > 0
+                    ? chlTemplates.CheckedItems[0] as ListItem
+                    : chlTemplates.SelectedItem as ListItem;
+                int templateId = defaultItem.IDSzablonu;
 
                 int warehouseId = Magazyny.AktualnyMagazyn.Id;
 
