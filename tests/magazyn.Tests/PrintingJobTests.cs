@@ -215,6 +215,47 @@ namespace magazyn.Tests
             Assert.Contains("szt.", text);
         }
 
+        // Towary > Edytor etykiet: a template changed, then "Zapisz jako" cancelled: it is still changed (closing asks to save it);
+        // then saved under a new name: it is saved, and the editor edits the new one
+        [Fact]
+        public void LabelTemplateSavedAsIsUnchangedOnlyOnceSaved()
+        {
+            string name = Session.Unique("Zapisana jako");
+            frmMain previous = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    Session.Call(main, "mnuEdytorEtykiet_Click", null, EventArgs.Empty);
+                    using (var form = Application.OpenForms.OfType<MIRALIO.UI.Forms.MIRALIOMainForm>().Last())
+                    {
+                        form.Open(db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", "10 etykiet na A4")));
+                        var printer = Session.Field<ToolStripComboBox>(form, "toolStripComboBoxPrinter");
+                        printer.SelectedIndex = printer.Items.IndexOf("PDF");   // it names no printer
+                        var view = Session.Field<MIRALIO.UI.Controls.TemplateView>(form, "templateView");
+                        var item = view.ItemList.First();
+                        item.Point = new System.Drawing.Point(item.Point.X + 10, item.Point.Y);   // moved
+
+                        WarehouseDocumentEditorJobTests.Answering(() => Session.Call(form, "mnuSaveAs_Click", null, EventArgs.Empty));
+                        Assert.True(view.IsTemplateChanged);   // marked unchanged though nothing was saved
+
+                        WarehouseDocumentEditorJobTests.Answering(() => Session.Call(form, "mnuSaveAs_Click", null, EventArgs.Empty), f =>
+                        {
+                            Session.Field<TextBox>(f, "txtNewTemplate").Text = name;
+                            Session.Call(f, "btnSave_Click", null, EventArgs.Empty);
+                        });
+                        Assert.False(view.IsTemplateChanged);
+                        Assert.Equal(db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", name)), Session.Field<int>(form, "m_ID"));
+                    }
+                }
+            }
+            finally
+            {
+                Program.g_FormaGlowna = previous;
+            }
+        }
+
         /// <summary>Presses the editor's print button (of the form, or of its control), then the preview's Drukuj and the print dialog's OK; the text of the PDF the queue writes
         /// (the one holding <paramref name="expect"/>, when given: other programs may print to the queue at the same time), or what <paramref name="read"/> reads of it.</summary>
         internal static string Printed(Form form, string handler = "btnPrint_Click", string control = null, string expect = null, Func<string, string> read = null)

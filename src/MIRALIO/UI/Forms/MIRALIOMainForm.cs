@@ -906,7 +906,7 @@ namespace magazyn.MIRALIO.UI.Forms
                 if (dialogResult == DialogResult.Yes)
                 {
                     SaveTemplate();
-                    return true;
+                    return !templateView.IsTemplateChanged;
                 }
 
                 if (dialogResult == DialogResult.No)
@@ -1023,12 +1023,14 @@ namespace magazyn.MIRALIO.UI.Forms
             frmTemplates fTemplates = new frmTemplates(TemplateMode.Save, m_TemplateType, m_templateSubType, m_ID);
             fTemplates.languageCode = templateView.Settings.Language;
             fTemplates.selectedXML = Serialize();
-            // The change flag is reset after the XML is captured and before the dialog is shown,
-            // so cancelling the dialog still leaves the template marked unchanged.
-            templateView.ResetChangeFlag();
+            // The change flag is reset only when the dialog is confirmed, so cancelling the
+            // dialog leaves the template marked changed.
+            fTemplates.ShowDialog();
 
-            if (fTemplates.ShowDialog() == DialogResult.OK)
+            // An empty selected name means the dialog was cancelled.
+            if (fTemplates.selectedName != "")
             {
+                templateView.ResetChangeFlag();
                 Text = T.R("Edytor szablonów etykiet") + " - " + fTemplates.selectedName;
                 m_ID = fTemplates.selectedID;
             }
