@@ -80,6 +80,7 @@ namespace magazyn
 
         private static int ZwrocNumerEx(string wzorzec, RodzajRuchowMagazynowych rodzajRuchu)
         {
+            if (wzorzec == null) return 0;
             // The number of "$" characters decides the LIKE form. With one "$", it becomes "%" and
             // matches any length. With several, each becomes "_" and matches exactly one
             // character.
@@ -130,10 +131,10 @@ namespace magazyn
             }
             catch (Exception ex)
             {
-                // Any database failure falls back to 0 and only logs a warning, so a failed lookup
-                // restarts the counter at 1.
+                // Any database failure is logged and passed on, so a failed lookup does not
+                // restart the counter at 1.
                 Trace.TraceWarning("Wyjątek podczas szukania najwyższego numeru dla wzorca: " + wzorzec + ": " + ex);
-                return 0;
+                throw;
             }
         }
 

@@ -231,6 +231,7 @@ namespace magazyn.Logika.NumberGenerators
 
         protected int GetCurrentTopNumber(string wzorzec)
         {
+            if (wzorzec == null) return 0;
             // A lone '$' becomes '%' (any length) in the SQL pattern; each '$' of a longer run
             // becomes '_' (one character).
             wzorzec = Str.TrimEnd(wzorzec);
