@@ -104,27 +104,15 @@ namespace magazyn.Plugins
                 // resolved there.
                 appDomain = AppDomain.CreateDomain("tmp", AppDomain.CurrentDomain.Evidence, appSetup, pSet);
 
-                AssemblyName assemblyName = new AssemblyName();
-                // With CodeBase set, the load goes by file path rather than by display name.
-                assemblyName.CodeBase = path;
-
-                Assembly assembly = appDomain.Load(assemblyName);
-                foreach (Type type in assembly.GetTypes())
+                PluginNameReader reader = (PluginNameReader)appDomain.CreateInstanceAndUnwrap(
+                    typeof(PluginNameReader).Assembly.FullName, typeof(PluginNameReader).FullName);
+                string pluginName = reader.ReadName(path);
+                if (pluginName != null)
                 {
-                    // Only strict subclasses match, so LMPluginDescriptorBase itself is skipped.
-                    // The first matching type wins and any others are ignored.
-                    if (type.IsSubclassOf(typeof(LMPluginDescriptorBase)))
-                    {
-                        // The descriptor type needs a public parameterless constructor, otherwise
-                        // CreateInstance throws.
-                        ILMPluginDescriptor plDesc = (ILMPluginDescriptor)Activator.CreateInstance(type);
-
-                        LMPlugin resultPlugin = new LMPlugin() { Name = plDesc.Name };
-                        object[] attr = assembly.GetCustomAttributes(typeof(AssemblyVersionAttribute), true);
-                        resultPlugin.Version = "1.0.0.0";
-                        resultPlugin.Path = path;
-                        return resultPlugin;
-                    }
+                    LMPlugin resultPlugin = new LMPlugin() { Name = pluginName };
+                    resultPlugin.Version = "1.0.0.0";
+                    resultPlugin.Path = path;
+                    return resultPlugin;
                 }
             }
             finally
@@ -139,6 +127,35 @@ namespace magazyn.Plugins
 
             // Null means the assembly contains no descriptor type.
             return null;
+        }
+
+        /// <summary>
+        /// Loads a plugin assembly inside the domain it is created in and reads the descriptor name.
+        /// </summary>
+        private class PluginNameReader : MarshalByRefObject
+        {
+            public string ReadName(string path)
+            {
+                AssemblyName assemblyName = new AssemblyName();
+                // With CodeBase set, the load goes by file path rather than by display name.
+                assemblyName.CodeBase = path;
+
+                Assembly assembly = Assembly.Load(assemblyName);
+                foreach (Type type in assembly.GetTypes())
+                {
+                    // Only strict subclasses match, so LMPluginDescriptorBase itself is skipped.
+                    // The first matching type wins and any others are ignored.
+                    if (type.IsSubclassOf(typeof(LMPluginDescriptorBase)))
+                    {
+                        // The descriptor type needs a public parameterless constructor, otherwise
+                        // CreateInstance throws.
+                        ILMPluginDescriptor plDesc = (ILMPluginDescriptor)Activator.CreateInstance(type);
+                        object[] attr = assembly.GetCustomAttributes(typeof(AssemblyVersionAttribute), true);
+                        return plDesc.Name;
+                    }
+                }
+                return null;
+            }
         }
 
         /// <summary>
