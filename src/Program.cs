@@ -238,6 +238,7 @@ namespace magazyn
                 MsgBox.ShowWarning("Operacja wymaga skonfigurowania aktywnego punktu kasowego.");
                 frmUstawienia ust = new frmUstawienia(false);
                 ust.ShowDialog();
+                return;
             }
 
             frmError blad = new frmError(e.Exception);
