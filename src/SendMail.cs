@@ -146,7 +146,7 @@ namespace magazyn {
         recipients = recipients.TrimEnd(',',';');
         string[] rr = recipients.Split(',', ';');
 
-        MailMessage m = new MailMessage();
+        using (MailMessage m = new MailMessage()) {
         foreach (string r in rr)
           m.To.Add(r.Trim());
         // The body is sent as HTML, so carriage returns are turned into <br/> to keep the line
@@ -169,6 +169,7 @@ namespace magazyn {
 
         client.Send(m);
         return true;
+        }
       } catch (Exception ex) {
         MsgBox.ShowError(ex, "Nie udało się wysłać wiadomości: @1", ex.Message);
         return false;

@@ -312,7 +312,8 @@ namespace magazyn.Logika.Mail
         recipients = recipients.TrimEnd(',', ';');
         string[] rr = recipients.Split(',', ';');
 
-        MailMessage m = new MailMessage();
+        using (MailMessage m = new MailMessage())
+        {
         foreach (string r in rr)
           m.To.Add(r.Trim());
         // The body is sent as HTML, so carriage returns are turned into <br/> to keep the line
@@ -335,6 +336,7 @@ namespace magazyn.Logika.Mail
 
         client.Send(m);
         return true;
+        }
       }
       catch (Exception ex)
       {
