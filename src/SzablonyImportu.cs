@@ -848,7 +848,7 @@ namespace magazyn
             kolumny.Add(new MetaDaneKolumn("", T.R("Nie Importuj"), false, typeof(string)));
             kolumny.Add(new MetaDaneKolumn("NazwaTowaru", T.R("Nazwa towaru"), false, typeof(string)));
             kolumny.Add(new MetaDaneKolumn("KodTowaru", T.R("Kod kreskowy"), false, typeof(string)));
-            kolumny.Add(new MetaDaneKolumn("Jednostka", T.R("Jednostka"), false, typeof(DateTime)));
+            kolumny.Add(new MetaDaneKolumn("Jednostka", T.R("Jednostka"), false, typeof(string)));
             kolumny.Add(new MetaDaneKolumn("Cena", T.R("Cena"), false, typeof(decimal)));
             kolumny.Add(new MetaDaneKolumn("Rabat", T.R("Rabat"), false, typeof(decimal)));
             kolumny.Add(new MetaDaneKolumn("Magazyn", T.R("Magazyn"), false, typeof(decimal)));
