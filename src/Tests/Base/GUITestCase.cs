@@ -1178,9 +1178,9 @@ namespace magazyn.Tests.Base
                 new SqlParameter("@ArticleID", articleID));
             if (desiredAmount == 0 && amount == -1)
                 return;
-            // Unlike the other checks, a result of -1 is never reported as a mismatch here, so an
-            // article with no stock row passes even when a nonzero amount is expected.
-            if (amount != desiredAmount && amount != -1)
+            // A result of -1 is accepted only when zero is expected; with any other expectation
+            // it fails as a mismatch.
+            if (amount != desiredAmount)
                 throw new Exception("Niewłaściwa ilość towaru. Oczekiwana: " + desiredAmount +
                    ", Aktualna: " + amount);
         }
