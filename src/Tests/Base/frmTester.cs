@@ -664,8 +664,8 @@ namespace magazyn.Tests.Base
 			reader.Options.PossibleFormats = new List<BarcodeFormat>();
 			reader.Options.PossibleFormats.Add(BarcodeFormat.QR_CODE);
 			// Decode returns null when it finds no QR code in the image.
-			Result result = reader.Decode((Bitmap)this.pictureBox1.Image);
-			this.txtBarcodeDecoded.Text = result.Text;
+			Result result = this.pictureBox1.Image == null ? null : reader.Decode((Bitmap)this.pictureBox1.Image);
+			this.txtBarcodeDecoded.Text = result == null ? "" : result.Text;
 		}
 
 		private void button4_Click(object sender, System.EventArgs e)
