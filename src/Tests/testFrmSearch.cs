@@ -58,8 +58,9 @@ namespace magazyn.Tests
                 m_frmSearch = new frmSearch(m_frmMain, SearchFormSelectModes.Items);
                 m_frmSearch.ArticlesGridDataLoaded += new EventHandler(m_frmSearch_ArticlesGridDataLoaded);
                 m_frmSearch.ShowDialog();
-                // Dropping the reference lets the closed form be collected; the memory read that
-                // follows would otherwise count it.
+                // Disposing the form and dropping the reference lets the closed form be collected;
+                // the memory read that follows would otherwise count it.
+                m_frmSearch.Dispose();
                 m_frmSearch = null;
                 memUsageList.Add(GC.GetTotalMemory(true));
                 print("closing window");
