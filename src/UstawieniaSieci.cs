@@ -817,7 +817,7 @@ namespace magazyn
             //2.a najpierw odłączamy bazę od poprzedniego serwera - jeżeli była
             try
             {
-                DeAttachBazy(m_lastWorkingServerConnectionString, Program.g_SciezkaProgramu + @"\Baza danych\firma.mdf", true);
+                DeAttachBazy(m_lastWorkingServerConnectionString, new SqlConnectionStringBuilder(m_lastWorkingServerConnectionString).InitialCatalog, true);
             }
             catch { }
 
