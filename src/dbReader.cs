@@ -30,10 +30,15 @@ namespace magazyn{
         ///                    value = the value predestined for the parameters     
         ///  </param>
         public dbReader(SqlConnection sqlConnection, dbReaderTypes type, String fileOrQuery, params SqlParameter[] list)
+            : this(sqlConnection, false, type, fileOrQuery, list)
         {
-            // A connection passed in is owned by the caller; the delegating constructor sets this
-            // back to true after this body runs.
-            m_manageSqlConnection = false;
+        }
+
+        private dbReader(SqlConnection sqlConnection, bool manageSqlConnection, dbReaderTypes type, String fileOrQuery, SqlParameter[] list)
+        {
+            // A connection passed in is owned by the caller; a connection from db.GetConnection
+            // is owned by this object.
+            m_manageSqlConnection = manageSqlConnection;
             this.m_Connection = sqlConnection;
 
             // With no connection, command and reader stay null, so Read returns false,
@@ -65,8 +70,17 @@ namespace magazyn{
                 db.AddGlobalParameters(m_Command);
 
                 // If ExecuteReader throws, the constructor fails and Dispose is never reached, so
-                // an owned connection is left for the caller of db.GetConnection.
+                // an owned connection is closed here before the exception leaves.
                 m_Reader = m_Command.ExecuteReader();
+            }
+            catch
+            {
+                if (m_manageSqlConnection)
+                {
+                    this.m_Connection.Close();
+                    this.m_Connection.Dispose();
+                }
+                throw;
             }
             finally
             {
@@ -105,7 +119,7 @@ namespace magazyn{
         ///list.Add(new SqlParameter("@param4", System.Data.SqlDbType.Char, 3));
         /// </example>
         // nie wspolne polaczenie
-        public dbReader(dbReaderTypes type, String fileOrQuery, params SqlParameter[] list) : this(db.GetConnection(), type, fileOrQuery, list)
+        public dbReader(dbReaderTypes type, String fileOrQuery, params SqlParameter[] list) : this(db.GetConnection(), true, type, fileOrQuery, list)
         {
             // Runs after the chained constructor, so this object closes the connection it got from
             // db.GetConnection.
