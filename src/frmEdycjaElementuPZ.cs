@@ -1053,10 +1053,11 @@ namespace magazyn
         private void btnAnuluj_Click(object sender, EventArgs e)
         {
             // Cancel also closes the dialog through its DialogResult. For a new line, a row
-            // already written (for example through the batch columns menu) is deleted first.
+            // already written (for example through the batch columns menu) is deleted first,
+            // unless it was grouped into a line the document already had.
             if (m_czyNowy)
             {
-                if (m_elementID != 0)
+                if (m_elementID != 0 && !m_elementMerged)
                 {
                     db.SqlNonQuery("ElementuRuchuMagazynowego.Delete.sql", new SqlParameter("@IDElementuRuchuMagazynowego", m_elementID));
                 }
@@ -1403,11 +1404,7 @@ namespace magazyn
 
                     if (documentLocation != selectedLocationID)
                     {
-                        if (MsgBox.ShowQuestion("Wybrana lokalizacja nie zgadza się z domyślną lokalizacją dokumentu: @1. Czy na pewno chcesz kontynuować?", LocationDAO.Instance.GetLocationCode(documentLocation, T.R("<Pusta lokalizacja>"))) == DialogResult.Yes)
-                        {
-                            return true;
-                        }
-                        else
+                        if (MsgBox.ShowQuestion("Wybrana lokalizacja nie zgadza się z domyślną lokalizacją dokumentu: @1. Czy na pewno chcesz kontynuować?", LocationDAO.Instance.GetLocationCode(documentLocation, T.R("<Pusta lokalizacja>"))) != DialogResult.Yes)
                         {
                             return false;
                         }
@@ -1508,6 +1505,7 @@ namespace magazyn
         }
 
         private bool m_batchNrChanged;
+        private bool m_elementMerged;
 
         private void PostSaveElement(int elementID)
         {
@@ -1520,6 +1518,7 @@ namespace magazyn
                     if (Ustawienia.ItemGroupingOnWarehouseDocuments)
                     {
                         m_elementID = m_documentDAO.TryGroupElement(elementID, m_documentID);
+                        m_elementMerged = m_elementID != elementID;
                     }
                 }
                 catch (Exception exception)
@@ -2009,7 +2008,7 @@ namespace magazyn
                 this.PreSaveElement();
 
                 List<int> elementIDs;
-                if (!this.ZapiszZmiany(out elementIDs))
+                if (!this.ZapiszZmiany(out elementIDs) || elementIDs.Count == 0)
                 {
                     return;
                 }

@@ -591,6 +591,38 @@ namespace magazyn.Tests
                 new SqlParameter("@ID", pz.doc)).Rows[0][0]);
         }
 
+        // PZ with item grouping and a batch column: the second line's "Kolumny dedykowane" saves it into the first
+        // line of the item, then Anuluj: the first line stays, with both amounts
+        [Fact]
+        public void CancelledLineGroupedByTheBatchColumnsKeepsTheLineItJoined()
+        {
+            int item = Item("PZ-G");
+            Ustawienia.Serie = Ustawienia.ItemGroupingOnWarehouseDocuments = true;
+            int id = DedicatedColumnsDAO.Instance.AddDedicatedColumn("BatchNumbersDC", "String", Unique("Partia"));
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            try
+            {
+                var pz = Edit(new frmDocumentEdit(RRM.Dostawa), null, Line(item, 3m, 2m), f =>
+                {
+                    Control<HintTextBox>(f, "lormenexArticles").SelectedID = item;
+                    var amount = Control<TextBox>(f, "txtIlosc");
+                    amount.Text = "2";
+                    Handle(f, "txtIlosc_KeyUp", amount, new KeyEventArgs(Keys.None));
+                    Control<TextBox>(f, "txtCenaJednostkowa").Text = "2";
+                    Handle(f, "mnuLotDedCols_Click", f, EventArgs.Empty);   // its window cancelled
+                    Handle(f, "btnAnuluj_Click", f, EventArgs.Empty);
+                    f.DialogResult = DialogResult.Cancel;
+                });
+
+                Assert.Equal(5m, LineOf(pz.doc, item).Amount);   // the joined line was deleted
+            }
+            finally
+            {
+                DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(DedicatedColumnsDAO.Instance.GetDedicatedColumns("BatchNumbersDC").Single(c => c.Id == id));
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            }
+        }
+
         // KPZ as the list's Dodaj opens it: the "Wybór dokumentu korygowanego" picker (its type given) gives the
         // chosen PZ, whose lines the return copies and takes off the stock
         [Fact]
