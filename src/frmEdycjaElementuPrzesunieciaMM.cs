@@ -1481,9 +1481,12 @@ namespace magazyn
                 }
                 catch
                 {
-                    // On failure the element is deleted by its negative ID and the exception is
-                    // rethrown to btnOK_Click.
-                    db.SqlNonQuery("ElementuRuchuMagazynowego.Delete.sql", new SqlParameter("@IDElementuRuchuMagazynowego", this.m_idElementUjemny));
+                    // On failure a newly added element is deleted by its negative ID and the
+                    // exception is rethrown to btnOK_Click.
+                    if (m_czyNowy)
+                    {
+                        db.SqlNonQuery("ElementuRuchuMagazynowego.Delete.sql", new SqlParameter("@IDElementuRuchuMagazynowego", this.m_idElementUjemny));
+                    }
                     throw;
                 }
 

@@ -402,6 +402,52 @@ namespace magazyn.Tests
             Assert.Equal(new[] { sn + 2, sn + 3, sn + 4 }, SerialNumbersDAO.Instance.GetSerialNumbers(line).OrderBy(n => n));
         }
 
+        // a saved MM line's serial window with verification off (Pomoc's "ignore verification"): a second number added
+        // to its one piece is refused by the database check (AssertSN); the line stays on the document (#128)
+        [Fact]
+        public void TransferLineWhoseNewSerialNumbersAreRefusedStaysOnTheDocument()
+        {
+            int item = SerialItem("MM-AS");
+            int target = SelvaRioDAO.Instance.CreateWarehouse(Unique("MM-AS"), Guid.NewGuid().ToString("N").Substring(0, 8));
+            string sn = Unique("SN");
+            SerialDelivery(item, DateTime.Now.AddHours(-3), sn + 1, sn + 2);
+            Action<Form> pick(int number) => f =>
+            {
+                foreach (ListViewItem i in Control<ListView>(f, "lvAvailableSN").Items)
+                    i.Selected = i.Text == sn + number;
+                Handle(f, "btnAdd_Click", f, EventArgs.Empty);
+                Handle(f, "btnOK_Click", f, EventArgs.Empty);
+            };
+            int mm;
+            using (var editor = new frmDocumentEdit(RRM.PrzesuniecieMM))
+            {
+                editor.Show();
+                Answering(() => Handle(editor, "gridToolbar_BtnAddRowClicked", editor, null),
+                    Line(item, 1m, null, f => Control<HintTextBox>(f, "lormenexDstWarehouse").SelectedID = target), pick(1));
+                mm = (int)typeof(magazyn.Forms.Base.SelvaRioDocForm).GetProperty("DocID", Any).GetValue(editor);
+                Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
+            }
+            int line = LineOf(mm, item).ID;
+            List<string> messages;
+            Ustawienia.IgnoreVerification = true;
+            try
+            {
+                using (var editor = new frmDocumentEdit(mm))
+                {
+                    editor.Show();
+                    var grid = Field<magazyn.DynamicGrid.UI.Controls.DynamicGridCtrl>(editor, "dgElements");
+                    Rows(editor, "dgElements");
+                    grid.SelectRowWithID(line);
+                    for (int i = 0; i < 200 && grid.GetSelectedRowID() != line; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    messages = Answering(() => Handle(editor, "gridToolbar_BtnEditRowClicked", editor, null), f => Handle(f, "btnOK_Click", f, EventArgs.Empty), pick(2));
+                    Answering(() => Handle(editor, "btnSave_Click", editor, EventArgs.Empty));
+                }
+            }
+            finally { Ustawienia.IgnoreVerification = false; }
+            Assert.Contains(messages, m => m.Contains("przekracza ilość"));
+            Assert.Contains(((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa)).GetElements(mm), e => e.ID == line);
+        }
+
         // A number back on a rental return (#116): PZ/1 of 1, 2 and PZ/2 of 3, 4; a rental of 1 (Wypożyczenia › Dodaj,
         // its line's serial window) and its generated return; the return's line Edytuj shows the rental's date in its
         // serial window; a WZ of 1 offers 1 under the return alone and 2 under PZ/1, 2 picked; a WZ of the other 3 saves
