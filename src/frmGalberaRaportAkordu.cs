@@ -504,6 +504,7 @@ namespace magazyn
             this.lormenexKrawcowa.SqlParameters = null;
             this.lormenexKrawcowa.SqlQuery = null;
             this.lormenexKrawcowa.TabIndex = 23;
+            this.lormenexKrawcowa.SelectedItemChanged += new EventHandler<EventArgs>(this.lormenexAccount_SelectedItemChanged);
             // frmGalberaRaportAkordu
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;

@@ -125,6 +125,26 @@ namespace magazyn.Tests
             Assert.Equal(6m, Convert.ToDecimal(Session.Cell(t, row, "Ilość (pon. - pt.)")) + Convert.ToDecimal(Session.Cell(t, row, "Ilość (sob.)")));
         }
 
+        // Raport akordu: picking a seamstress in "Krawcowa" refreshes the grid to the lines whose remarks name her
+        [Fact]
+        public void GalberaPieceWorkShowsTheLinesOfTheSeamstressPicked()
+        {
+            int seamstress = Session.Contractor("KRW");
+            db.SqlNonQueryQ("UPDATE dbo.Kontrahent SET Pracownik = 1, Uwagi = N'KRAWCOWA' WHERE IDKontrahenta = @ID", new SqlParameter("@ID", seamstress));
+            int hers = Session.Document(RRM.PrzychodWewnetrzny, DateTime.Now, 0, (Session.Item("AKORD"), 1m, 2m));
+            int other = Session.Document(RRM.PrzychodWewnetrzny, DateTime.Now, 0, (Session.Item("AKORD"), 1m, 2m));
+            db.SqlNonQueryQ("UPDATE dbo.ElementRuchuMagazynowego SET Uwagi = @Uwagi WHERE IDRuchuMagazynowego = @ID",
+                new SqlParameter("@Uwagi", "szycie {AID:" + seamstress + "}"), new SqlParameter("@ID", hers));
+            using (var form = new frmGalberaRaportAkordu())
+            {
+                Assert.NotNull(Session.RowWhere(Session.RunForm(form, "OdswiezWyniki", "grdResults", "treDaty"), "IDRuchuMagazynowego", other));
+                Session.Field<HintTextBoxNS.HintTextBox>(form, "lormenexKrawcowa").SelectedID = seamstress;
+                var t = Session.Rows(form, "grdResults");
+                Assert.NotNull(Session.RowWhere(t, "IDRuchuMagazynowego", hers));
+                Assert.Null(Session.RowWhere(t, "IDRuchuMagazynowego", other));
+            }
+        }
+
         [Fact]
         public void GalberaIntrastatListsInvoicesOfForeignContractors()
         {
