@@ -952,6 +952,8 @@ public class frmImportDokumentow : SelvaRioForm
 								: docWarehouseID;
 						}
 						locationID = GetOrCreateLocationID(locationCode, locWarehouseID);
+						if (locationID == -1)
+							continue;
 
 					}
 

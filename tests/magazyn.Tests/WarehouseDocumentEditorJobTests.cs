@@ -956,6 +956,35 @@ namespace magazyn.Tests
             Assert.Equal(10m, Stock(item));
         }
 
+        // PZ › Import with locations on (#128): a row whose location code does not exist, answered No ("pominąć import
+        // dla tego towaru"), is left out; the row without a location is imported
+        [Fact]
+        public void ImportLeavesOutARowWhoseNewLocationIsDeclined()
+        {
+            int declined = Item("IMP-N"), kept = Item("IMP-K");
+            Ustawienia.WarehouseLocations = true; // Session.Open of the next test reads the setting back
+            int pz = Document(RRM.Dostawa, DateTime.Now, 0);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            System.IO.File.WriteAllText(file, "Nazwa;KodKreskowy;Ilosc;CenaJednostkowa;KodLokalizacji\r\n"
+                + ArticlesDAO.Instance.GetArticleName(declined) + ";" + ArticlesDAO.Instance.GetBarcode(declined) + ";2;5;" + Guid.NewGuid().ToString("N").Substring(0, 8) + "\r\n"
+                + ArticlesDAO.Instance.GetArticleName(kept) + ";" + ArticlesDAO.Instance.GetBarcode(kept) + ";3;5;\r\n", new System.Text.UTF8Encoding(true));
+            var messages = new List<string>();
+            try
+            {
+                // as the PZ editor's Import opens it
+                using (var import = new frmImportDokumentow(SzablonyImportu.Dokumenty(RRM.Dostawa), pz, RRM.Dostawa, (id, amount) => 5m * amount))
+                using (MasterDataJobTests.Answer(messages, f => f.DialogResult = DialogResult.Cancel, DialogResult.No))
+                {
+                    import.Show();
+                    import.OdczytExcela(file, magazyn.Logika.DataImport.XLSImportTypes.CSV);
+                    Handle(import, "btnImport_Click", import, EventArgs.Empty);
+                }
+            }
+            finally { System.IO.File.Delete(file); }
+            Assert.Contains(messages, m => m.StartsWith("Lokalizacja o nazwie"));
+            Assert.Equal(new[] { kept }, ((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa)).GetElements(pz).Select(e => e.ArticleID));
+        }
+
         // ZNS (batch numbers on): the amount is received again under the new batch number
         [Fact]
         public void BatchNumberChangeEditorGivesTheAmountTheNewNumber()
