@@ -198,8 +198,8 @@ namespace magazyn
                 }
 
                 // Picks the order template by VAT mode and language. If T.Language is neither EN
-                // nor PL, none of the four branches matches, and szablonFaktury keeps the value
-                // from the last label script.
+                // nor PL, none of the four branches matches, and szablonFaktury stays -1.
+                szablonFaktury = -1;
                 if (Ustawienia.UseVat && T.Language == T.EN)
                     szablonFaktury = szablonZamowienieVat;
                 if (Ustawienia.UseVat && T.Language == T.PL)
@@ -211,11 +211,14 @@ namespace magazyn
                     szablonFaktury = szablonZamowieniePL;
 
                 // Orders to suppliers, orders from customers and offers all use the same chosen
-                // template. These calls are made whether or not that template's restore returned
-                // -1.
-                TemplatesHelper.UpdateDocumentTemplate(RRM.ZamowienieDoDostawcy, szablonFaktury);
-                TemplatesHelper.UpdateDocumentTemplate(RRM.ZamowienieOdOdbiorcy, szablonFaktury);
-                TemplatesHelper.UpdateDocumentTemplate(RRM.Oferta, szablonFaktury);
+                // template. These calls are skipped when no template was chosen or its restore
+                // returned -1.
+                if (szablonFaktury != -1)
+                {
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.ZamowienieDoDostawcy, szablonFaktury);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.ZamowienieOdOdbiorcy, szablonFaktury);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.Oferta, szablonFaktury);
+                }
 
                 // The Russian, German, Romanian and Bulgarian templates are only restored and
                 // counted. No document type is pointed at them here, whatever the language.

@@ -370,6 +370,37 @@ namespace magazyn.Tests
         }
 
         /// <summary>
+        /// The same restore with the program in German (neither Polish nor English): the order and offer types keep
+        /// their template, none is pointed at the label template restored just before.
+        /// </summary>
+        [Fact]
+        public void RestoringTemplatesInGermanKeepsTheOrderTemplates()
+        {
+            const string query = "SELECT IDSzablonu FROM RodzajRuchuMagazynowego WHERE IDRodzajuRuchuMagazynowego = @DocType";
+            var types = new[] { RRM.ZamowienieDoDostawcy, RRM.ZamowienieOdOdbiorcy, RRM.Oferta };
+            var before = types.Select(t => Session.Query(query, new SqlParameter("@DocType", (int)t)).Rows[0][0]).ToList();
+            // the language as the login sets it for a German user, without rewriting the user's grid settings
+            FieldInfo language = typeof(T).GetField("_language", BindingFlags.Static | BindingFlags.NonPublic);
+            object previous = language.GetValue(null);
+            var messages = new List<string>();
+            try
+            {
+                language.SetValue(null, T.DE);
+                using (var main = new frmMain())
+                {
+                    Timer timer = Answer(messages);
+                    typeof(frmMain).GetMethod("mnuRestorePrintLayouts_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                    timer.Stop();
+                }
+            }
+            finally
+            {
+                language.SetValue(null, previous);
+            }
+            Assert.Equal(before, types.Select(t => Session.Query(query, new SqlParameter("@DocType", (int)t)).Rows[0][0]).ToList());
+        }
+
+        /// <summary>
         /// Closing the program with KSeF on and an invoice of today not sent: the close prompt's "KSeF" button keeps
         /// the program open and lists the unsent invoices (frmMain_FormClosing).
         /// </summary>
