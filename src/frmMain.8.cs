@@ -636,7 +636,7 @@ namespace magazyn
             if (czestotliwosc == "rdoCoTydzien")
                 czas2 = 24 * 7;
             if (czestotliwosc == "rdoCoMiesiac")
-                czas2 = 24 * 7 * 30;
+                czas2 = 24 * 30;
             if (czestotliwosc == "rdoPoUplywie")
                 int.TryParse(czas, out czas2);
             TimeSpan roznica = DateTime.Now.Subtract(data);

@@ -158,6 +158,41 @@ namespace magazyn.Tests
             Assert.True(between);
         }
 
+        // §1 Exit program: in Server mode, with a monthly backup reminder and the last backup 40 days ago, the close
+        // prompt offers the backup
+        [Fact]
+        public void ClosePromptOffersTheMonthlyBackupDue()
+        {
+            string client = (string)Properties.Settings.Default["firmaConnectionString"];
+            var server = new SqlConnectionStringBuilder(client);
+            server.DataSource = Environment.MachineName + server.DataSource.Substring(server.DataSource.IndexOf(','));
+            var names = new[] { "ArchiwizacjaOpcja", "ArchiwizacjaCzestotliwosc", "DataArchiwizacji" };
+            var old = names.Select(n => Ustawienia.WczytajUstawienie(n) ?? "").ToList();
+            bool offered = false;
+            try
+            {
+                Properties.Settings.Default["firmaConnectionString"] = server.ConnectionString;
+                Ustawienia.ZapiszUstawienie("rdoPrzypominaj", "ArchiwizacjaOpcja");
+                Ustawienia.ZapiszUstawienie("rdoCoMiesiac", "ArchiwizacjaCzestotliwosc");
+                Ustawienia.ZapiszUstawienie(db.ToString(DateTime.Now.AddDays(-40)), "DataArchiwizacji");
+                using (Answer<MsgBox>(box =>
+                {
+                    offered = Field<Dictionary<string, CheckBox>>(box, "m_checkBoxes").ContainsKey("Archive");
+                    box.DialogResult = DialogResult.Cancel;
+                }))
+                using (var main = new frmMain())
+                    Session.Call(main, "frmMain_FormClosing", main, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            }
+            finally
+            {
+                for (int i = 0; i < names.Length; i++)
+                    Ustawienia.ZapiszUstawienie(old[i], names[i]);
+                Properties.Settings.Default["firmaConnectionString"] = client;
+                SqlConnection.ClearAllPools();
+            }
+            Assert.True(offered);
+        }
+
         // §1 Locked documents: the list shows who holds a document's lock
         [Fact]
         public void LockedDocumentIsListedWithItsUser()
