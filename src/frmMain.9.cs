@@ -342,7 +342,7 @@ namespace magazyn
             
             // Downloads are awaited one after another. A failure on one document is reported, and
             // the loop goes on with the next.
-            foreach (ToolStripItem item in ssbtnDocuments.DropDownItems) {
+            foreach (ToolStripItem item in new System.Collections.ArrayList(ssbtnDocuments.DropDownItems)) {
                 if (item.Tag is Logika.eFaktury.PEF.Model.PefMessage) {
                     Logika.eFaktury.PEF.Model.PefMessage msg = item.Tag as Logika.eFaktury.PEF.Model.PefMessage;
 
