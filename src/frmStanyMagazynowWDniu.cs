@@ -197,6 +197,10 @@ namespace magazyn
                 chlWarehouses.SetItemCheckState(i, chkSelectAll.Checked ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked);
             }
             m_blockRefreshing = false;
+            if (m_isInitialized)
+            {
+                RebindCombo(true);
+            }
             OdswiezWyniki();
         }
 
@@ -267,6 +271,7 @@ namespace magazyn
                     new SqlParameter("@StanMax", chkMaxState.Checked),
                     new SqlParameter("@IncArchive", btnIncludeArchive.Checked));
                 this.Text = T.R("Suma stanów we wszystkich magazynach na dzień") + " " + m_data.ToShortDateString();
+                this.Tag = null;
                 if (cmbGrupa.SelectedValue != null && cmbGrupa.SelectedValue.ToString() != "0")
                     this.Tag = T.R("Grupa:") + cmbGrupa.Text;
                 if (cmbJednostka.SelectedValue.ToString() != "0")

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace magazyn.Tests
@@ -68,6 +69,52 @@ namespace magazyn.Tests
                 new SqlParameter("@StanMax", false), new SqlParameter("@IncArchive", false)), "IDTowaru", item);
             Assert.Equal(7m, (decimal)row["ilość"]);
             Assert.Equal(21m, (decimal)row["Wartość"]);
+        }
+
+        /// <summary>
+        /// Raporty › Stany magazynowe w dniu: unticking "Zaznacz lub odznacz wszystkie" leaves no warehouse chosen, and
+        /// the group list then offers none of their groups.
+        /// </summary>
+        [Fact]
+        public void StockInAllWarehousesRebindsTheGroupsAfterSelectAll()
+        {
+            string name = Session.Unique("GrupaMag");
+            db.SqlNonQueryQ("INSERT INTO GrupyTowarow (IDMagazynu, Nazwa) VALUES (@M, @N)",
+                new SqlParameter("@M", Magazyny.AktualnyMagazyn.Id), new SqlParameter("@N", name));
+            using (var form = new frmStanyMagazynowWDniu())
+            {
+                form.Show();
+                var groups = Session.Field<ComboBox>(form, "cmbGrupa");
+                Func<bool> listed = () => groups.Items.Cast<DataRowView>().Any(r => r.Row["Nazwa"].ToString() == name);
+                Assert.True(listed());
+                Session.Field<CheckBox>(form, "chkSelectAll").Checked = false;
+                Assert.False(listed());
+                Session.Rows(form, "grdResults");
+            }
+        }
+
+        /// <summary>
+        /// Raporty › Stany magazynowe w dniu: the printout header (the window's Tag) names the chosen unit once however
+        /// often the report refreshes, and no longer names a group set back to all groups.
+        /// </summary>
+        [Fact]
+        public void StockInAllWarehousesHeaderNamesOnlyTheChosenFilters()
+        {
+            string name = Session.Unique("GrupaNag");
+            db.SqlNonQueryQ("INSERT INTO GrupyTowarow (IDMagazynu, Nazwa) VALUES (@M, @N)",
+                new SqlParameter("@M", Magazyny.AktualnyMagazyn.Id), new SqlParameter("@N", name));
+            using (var form = new frmStanyMagazynowWDniu())
+            {
+                form.Show();
+                var groups = Session.Field<ComboBox>(form, "cmbGrupa");
+                var units = Session.Field<ComboBox>(form, "cmbJednostka");
+                groups.SelectedItem = groups.Items.Cast<DataRowView>().Single(r => r.Row["Nazwa"].ToString() == name);
+                units.SelectedItem = units.Items.Cast<DataRowView>().First(r => r.Row["IDJednostkiMiary"].ToString() != "0");
+                groups.SelectedItem = groups.Items.Cast<DataRowView>().Single(r => r.Row["IDGrupyTowarow"].ToString() == "0");
+                Session.Field<CheckBox>(form, "chkMinState").Checked = true;
+                Assert.Equal("   Jednostka:" + units.Text, form.Tag);
+                Session.Rows(form, "grdResults");
+            }
         }
 
         [Fact]
