@@ -100,15 +100,18 @@ public partial class frmUstawienia : Form {
 			
 			if (String.IsNullOrEmpty(newName) && m_dedicatedColumnsBL[e.RowIndex].Visible) {					// odrzucamy wartości puste
 				MsgBox.ShowWarning("Nazwa widocznej kolumny nie może być pusta.");
+				e.Value = m_dedicatedColumnsBL[e.RowIndex].Name; e.ParsingApplied = true;
 				return;
 			}
 			if (newName.Length > 20) {						// maksymalny rozmiar nazwy kolumny dedykowanej - 20 znaków, gdyż 8 dopisujemy w procedurze kolumny (tbl z przyrostkem i przedrostkiem)
 				MsgBox.ShowWarning("Maksymalna długość nazwy kolumny dedykowanej to 20 znaków. " +
 								   "Prosze wprowadzić nazwę o odpowiedniej długości.");
+				e.Value = m_dedicatedColumnsBL[e.RowIndex].Name; e.ParsingApplied = true;
 				return;
 			}
 			if (!SqlUtils.VerifyChars(newName)) {	// odrzucamy wartości z niedozwolonymi znakami
 				MsgBox.ShowWarning("Nazwa zawiera niedozwolone znaki.");
+				e.Value = m_dedicatedColumnsBL[e.RowIndex].Name; e.ParsingApplied = true;
 				return;
 			}
 
@@ -118,12 +121,21 @@ public partial class frmUstawienia : Form {
 				for (int i = 0; i < m_dedicatedColumnsBL.Count; i++)
 					if (i != e.RowIndex && newName == m_dedicatedColumnsBL[i].Name) {
 						MsgBox.ShowWarning("Kolumna o nazwie '@1' już istnieje. Prosze wprowadzić inną nazwę.", newName);
+						e.Value = m_dedicatedColumnsBL[e.RowIndex].Name; e.ParsingApplied = true;
 					return;
 				}
 		}
 	}
 
 	private void dgvDedicatedColumns_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
+		// Mono raises no CellParsing: a changed name is checked here too, a refused one is put back.
+		if (e.ColumnIndex == 3 && !Equals(e.FormattedValue, m_dedicatedColumnsBL[e.RowIndex].Name)) {
+			var parsing = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, e.FormattedValue, typeof(string), null);
+			dgvDedicatedColumns_CellParsing(sender, parsing);
+			e.Cancel = parsing.ParsingApplied;
+			if (e.Cancel)
+				dgvDedicatedColumns.CancelEdit();
+		}
 		if (dgvDedicatedColumns.Columns[e.ColumnIndex] == colMaxLength
 			&& m_dedicatedColumnsBL[e.RowIndex].Type == "String") { // tekst - sprawdzenie czy wartość w kolumnie wydłużana
 			int newMaxLength = 0;

@@ -8,7 +8,9 @@ using magazyn.Commons.Utils;
 using magazyn.Forms.Settings;
 using magazyn.Forms.Users;
 using magazyn.Logika.DAO;
+using magazyn.Logika.DbUtils;
 using magazyn.Logika.Model;
+using magazyn.Logika.Model.DedicatedColumns;
 using Xunit;
 using static magazyn.Tests.Session;
 
@@ -88,6 +90,57 @@ namespace magazyn.Tests
             Program.g_FormaGlowna = main0;
             Assert.NotEqual(0, shown);
             Assert.Empty(cut);
+        }
+
+        /// <summary>Program › Ustawienia › Kolumny: a column's name typed longer than 20 characters is refused with the warning and keeps its name; a shorter one is saved.</summary>
+        [Fact]
+        public void DedicatedColumnNameLongerThan20IsRefused()
+        {
+            string name = Unique("Kolor"), renamed = Unique("Barwa");
+            int id = DedicatedColumnsDAO.Instance.AddDedicatedColumn("Kontrahent", "String", name);
+            var names = new System.Collections.Generic.List<string>();
+            frmMain main0 = Program.g_FormaGlowna;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    main.KontrolaWersji.AktualizujBazeDanych();
+                    var messages = SettingsAndServiceJobTests.Answering(() => Call(main, "ustawieniaToolStripMenuItem_Click", main, EventArgs.Empty), answer: f =>
+                    {
+                        if (f is MsgBox && ((MsgBox)f).Message.Contains("pracy sieciowej"))
+                        {
+                            f.DialogResult = DialogResult.No;
+                            return true;
+                        }
+                        if (!(f is frmUstawienia)) return false;
+                        Field<TabControl>(f, "tabMain").SelectedTab = Field<TabPage>(f, "tabKolumny");
+                        var table = Field<ComboBox>(f, "cmbDCTable");
+                        table.SelectedItem = table.Items.Cast<DCTableItem>().Single(i => i.TableName == "Kontrahent");
+                        var grid = Field<DataGridView>(f, "dgvDedicatedColumns");
+                        DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DedicatedColumn)r.DataBoundItem).Id == id);
+                        foreach (string typed in new[] { name + " zielony", renamed })
+                        {
+                            grid.CurrentCell = row.Cells["colName"];
+                            grid.BeginEdit(true);
+                            grid.EditingControl.Text = typed;                               // as typed
+                            grid.EndEdit();                                                 // Enter
+                            names.Add(((DedicatedColumn)row.DataBoundItem).Name);
+                        }
+                        f.DialogResult = DialogResult.Cancel;
+                        return true;
+                    });
+                    Assert.Contains(messages, m => m.Contains("Maksymalna długość nazwy kolumny dedykowanej to 20 znaków"));
+                }
+                Assert.Equal(new[] { name, renamed }, names);
+            }
+            finally
+            {
+                Program.g_FormaGlowna = main0;
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+                DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(DedicatedColumnsDAO.Instance.GetDedicatedColumns("Kontrahent").Single(c => c.Id == id));
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            }
         }
 
         static TreeNode Node(TreeNodeCollection nodes, string text)
