@@ -440,7 +440,7 @@ namespace magazyn {
 					// A blockade value of -1 leaves the numeric box unchanged. When blocking by
 					// day of month, the value is capped at 31 to stay within the day range.
 					if(docType.BlockadeValue != -1)
-						numBlockDocumentDays.Value = docType.BlockadeValue;
+						numBlockDocumentDays.Value = Math.Min(docType.BlockadeValue, numBlockDocumentDays.Maximum);
 					if(docType.BlockadeType == BlockadeDocumentTypes.DayOfMonth && docType.BlockadeValue > 31)
 						numBlockDocumentDays.Value = 31;
 				}

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -9,8 +10,10 @@ using magazyn.Forms.Settings;
 using magazyn.Forms.Users;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DbUtils;
+using magazyn.Logika.Managers;
 using magazyn.Logika.Model;
 using magazyn.Logika.Model.DedicatedColumns;
+using magazyn.Logika.Model.Documents;
 using Xunit;
 using static magazyn.Tests.Session;
 
@@ -90,6 +93,50 @@ namespace magazyn.Tests
             Program.g_FormaGlowna = main0;
             Assert.NotEqual(0, shown);
             Assert.Empty(cut);
+        }
+
+        /// <summary>Program › Ustawienia › Dokumenty, "Przecena" stored blocked from day 45 of the month: its options load, the day shows 31.</summary>
+        [Fact]
+        public void DocumentTypeBlockedFromADayPast31ShowsDay31()
+        {
+            decimal shown = -1;
+            Exception thrown = null;
+            frmMain main0 = Program.g_FormaGlowna;
+            DocumentType repricing = DocumentTypeManager.Instance[RRM.Przecena];
+            var before = new { repricing.BlockadeType, repricing.BlockadeValue };
+            Action<object, int> store = (type, value) =>
+            {
+                db.SqlNonQueryQ("UPDATE dbo.RodzajRuchuMagazynowego SET BlockadeType = @T, BlockadeValue = @V WHERE IDRodzajuRuchuMagazynowego = @ID",
+                    new SqlParameter("@T", type), new SqlParameter("@V", value), new SqlParameter("@ID", repricing.Id));
+                DocumentTypeManager.Instance.ReloadDocumentTypes();
+            };
+            store(BlockadeDocumentTypes.DayOfMonth, 45);
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    Program.g_FormaGlowna = main;
+                    main.KontrolaWersji.AktualizujBazeDanych();
+                    SettingsAndServiceJobTests.Answering(() => Call(main, "ustawieniaToolStripMenuItem_Click", main, EventArgs.Empty), answer: f =>
+                    {
+                        if (!(f is frmUstawienia)) return false;
+                        Field<TabControl>(f, "tabMain").SelectedTab = Field<TabPage>(f, "tabDocuments");
+                        var types = Field<ListBox>(f, "lbDocumentTypes");
+                        try { types.SelectedItem = types.Items.Cast<object>().First(t => t.ToString() == "Przecena"); }
+                        catch (Exception x) { thrown = x; }
+                        shown = Field<NumericUpDown>(f, "numBlockDocumentDays").Value;
+                        f.DialogResult = DialogResult.Cancel;
+                        return true;
+                    });
+                }
+                Assert.Null(thrown);
+                Assert.Equal(31m, shown);
+            }
+            finally
+            {
+                Program.g_FormaGlowna = main0;
+                store(before.BlockadeType, before.BlockadeValue);
+            }
         }
 
         /// <summary>Program › Ustawienia › Kolumny: a column's name typed longer than 20 characters is refused with the warning and keeps its name; a shorter one is saved.</summary>
