@@ -464,9 +464,9 @@ namespace magazyn
             // new one and would otherwise leak GDI handles.
             if (m_imgToolTip.Image != null)
                 m_imgToolTip.Image.Dispose();
-            // FromHbitmap makes a separate image from a GDI handle. The bitmap from the writer and
-            // that handle are not disposed here.
-            m_imgToolTip.Image = System.Drawing.Image.FromHbitmap(bmp.GetHbitmap());
+            // The bitmap from the writer becomes the preview image and is released on the next
+            // mouse-enter.
+            m_imgToolTip.Image = bmp;
             Point locationToShow = tabPracaWSieci.PointToScreen(picSettingsQR.Location + picSettingsQR.Size);
             // When the QR icon is on the right half of the primary screen, the preview is shifted
             // left by its own width plus the icon's, so it stays on screen.
