@@ -242,7 +242,7 @@ namespace magazyn.Forms.Documents.Invoices
                 dgDocuments.BlockSaveSettings = true;
             }
 
-            // #486: niektóre kolumny ukrywane są na podstawie ustawienia lub licencji
+            // niektóre kolumny ukrywane są na podstawie ustawienia lub licencji
             if (!Ustawienia.RodzajeTransportu)
             {
                 dgDocuments.HideColumn("Rodzaj transportu");
@@ -352,7 +352,6 @@ namespace magazyn.Forms.Documents.Invoices
                 btnExportToEDI.Visible = false;
             }
 
-            //#7127
             if (!Ustawienia.UseKsef || !DocHlpr.In(DocumentType, new RRM[] { RRM.Faktura, RRM.KorektaFaktury, RRM.FakturaZaliczkowa, RRM.FakturaZaliczkowaKoncowa }) || DocumentType.IsPurchaseRecord())
             {
                 mnuKSEF.Visible = false;
@@ -365,7 +364,7 @@ namespace magazyn.Forms.Documents.Invoices
                 gridToolbar.Items.Insert(0, mnuKSEF);
             }
 
-            //#19567 Ukryj kolumny PEF jeżeli nie włączone ustawienie:
+            //Ukryj kolumny PEF jeżeli nie włączone ustawienie:
             if (!Ustawienia.UsePEF)
             {
                 dgDocuments.HideColumns("Identyfikator w PEF", "Status w PEF", "Platforma Elektronicznego Fakturowania", "Data wysłania/odebrania z PEF", "Do PEF wysłał/odebrał");
@@ -438,7 +437,7 @@ namespace magazyn.Forms.Documents.Invoices
                             items.Add(new ComboItem(item, 0));
                         }
 
-                        //#10894: dodaj wartość puste (-1), aby móc wyczyścić pole
+                        //dodaj wartość puste (-1), aby móc wyczyścić pole
                         items.Add(new ComboItem("", -1));
 
                         dgDocuments.SetColumnComboEditMode(dc.Name, items, false);
@@ -525,7 +524,7 @@ namespace magazyn.Forms.Documents.Invoices
             }
             else
             {
-                //#19526 #19529 Dodaj opcję Archiwum
+                //Dodaj opcję Archiwum
                 if (chkArchive.Checked)
                 {
                     // Archive mode uses its own query, so the advance-specific and
@@ -634,7 +633,6 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void gridToolbar_BtnAddRowClicked(object sender, GridToolbarEventArgs e)
         {
-            //#19526
             if (chkArchive.Checked)
             {
                 return;
@@ -718,14 +716,14 @@ namespace magazyn.Forms.Documents.Invoices
                 }
             }
 
-            //odśwież zawsze, bo do edita może nie wejść #10882 a kopia i tak została zrobiona
+            //odśwież zawsze, bo do edita może nie wejść a kopia i tak została zrobiona
             dgDocuments.ReloadData(magazyn.DynamicGrid.UI.Controls.ReloadDataType.LeaveCurrentPageWithSelection);
         }
 
         private void gridToolbar_BtnEditRowClicked(object sender, GridToolbarEventArgs e)
         {
             frmMain.OpenDocumentFlags OpenDocFlag = frmMain.OpenDocumentFlags.None;
-            #region #19526 #19529 chęć podglądu z dokumentu z archiwum
+            #region chęć podglądu z dokumentu z archiwum
             if (chkArchive.Checked)
             {
                 OpenDocFlag = frmMain.OpenDocumentFlags.IsArchive;
@@ -736,7 +734,7 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 var invoiceId = e.SelectedRowID;
 
-                //#485: dokument mógł zostać w międzyczasie usunięty przez innego użytkownika,
+                //dokument mógł zostać w międzyczasie usunięty przez innego użytkownika,
                 //dlatego sprawdzamy, czy faktura na pewno istnieje
                 if (!chkArchive.Checked && !m_dao.Exists(invoiceId))
                 {
@@ -757,7 +755,6 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void gridToolbar_BtnDeleteRowClicked(object sender, GridToolbarEventArgs e)
         {
-            //#19526 #19529
             if (chkArchive.Checked)
             {
                 return;
@@ -1097,7 +1094,7 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void dgDocuments_DGCCanEditCell(Object sender, magazyn.DynamicGrid.UI.Controls.DynamicGridCtrlEditCellEventArgs e)
         {
-            //#19526 Zabezpieczenie przed edycją w archiwum
+            //Zabezpieczenie przed edycją w archiwum
             if (chkArchive.Checked)
             {
                 // Archived rows are never editable in the grid, whatever the permissions.
@@ -1192,7 +1189,7 @@ namespace magazyn.Forms.Documents.Invoices
                     else if (newInvoiceDate < oldInvoiceDate)
                     {
                         String oldNumber = m_dao.GetNumber(invoiceID);
-                        //Sprawdź czy zmiana daty nie zaburzy kolejności numerów - blokuj tylko jeśli ustawienie jest włączone #16315
+                        //Sprawdź czy zmiana daty nie zaburzy kolejności numerów - blokuj tylko jeśli ustawienie jest włączone
                         if (!m_manager.CheckNumberOrderViolation(invoiceID, newInvoiceDate, oldInvoiceDate, oldNumber) && Ustawienia.BlockWhenInvoiceNumberOrderIsViolated)
                         {
                             e.ErrorMsg = T.R("Zmiana daty została zablokowana, gdyż spowodowałaby zaburzenie kolejności numerów faktur.");
@@ -1219,7 +1216,6 @@ namespace magazyn.Forms.Documents.Invoices
                         // the full document is loaded.
                         m_manager.VerifyBlockingDocumentDate(newDate);
 
-                        //#4093
                         Invoice document = new Invoice();
                         document.ID = e.RowID;
                         document.Type = m_dao.GetDocumentType(document.ID);
@@ -1256,7 +1252,7 @@ namespace magazyn.Forms.Documents.Invoices
         }
 
         /// <summary>
-        /// #721 Obsługa ręcznej zmiany wartości pól na liście. Finalne zapisanie wartosci.
+        /// Obsługa ręcznej zmiany wartości pól na liście. Finalne zapisanie wartosci.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -1312,7 +1308,7 @@ namespace magazyn.Forms.Documents.Invoices
                     {
                         m_dao.SetInvoiceStatus(e.RowID, (String)e.Value);
 
-                        // #15946: jeżeli nowy status oznacza pełne opłacenie, ustaw datę opłacenia
+                        // jeżeli nowy status oznacza pełne opłacenie, ustaw datę opłacenia
                         int statusIDToSet = m_dao.GetStatusForAction(InvoiceStatusSetUpActions.FireIfFullyPaid);
                         // When the new status is the one set up to fire on full payment, the paid
                         // date is set to now and the grid reloads to show it.
@@ -1365,7 +1361,7 @@ namespace magazyn.Forms.Documents.Invoices
         /// <summary>
         /// Wysyłanie maila do kontrahentów na fakturach. Na podstawie zaznaczonych elementów grida.
         /// 
-        /// (#8190) funkcjonalność ta pozwala na załączenie dowolnej liczby dokumentów z szablonów wydruku
+        /// funkcjonalność ta pozwala na załączenie dowolnej liczby dokumentów z szablonów wydruku
         /// oraz załączników z kolumn dedykowanych, w zależności od decyzji użytkownika. 
         /// </summary>
         /// <param name="sender"></param>
@@ -1383,7 +1379,7 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 foreach (int selectedID in dgDocuments.GetSelectedRowsIDsInt())
                 {
-                    //#6355 Pobranie ID kontrahenta
+                    //Pobranie ID kontrahenta
                     int idAccount = m_dao.GetAccountID(selectedID);
                     // Documents with no contractor (-1), or whose contractor cannot be loaded, are
                     // skipped without a message. Documents with an invalid address are skipped
@@ -1428,7 +1424,7 @@ namespace magazyn.Forms.Documents.Invoices
                     });
                 }
 
-                // #19587 Dodaj możliwość wysłania w załączniku ukł. dedykowanych typu Attachment:
+                // Dodaj możliwość wysłania w załączniku ukł. dedykowanych typu Attachment:
 
                 List<DedicatedColumn> dedicatedColumns = new List<DedicatedColumn>();
                 dedicatedColumns.AddRange(DedicatedColumnsDAO.Instance.GetDedicatedColumns("Invoices", true));
@@ -1498,7 +1494,7 @@ namespace magazyn.Forms.Documents.Invoices
 
                             TemplateType templateType = TemplateType.Faktury;
 
-                            // #19587 Dodaj możliwość wysłania w załączniku ukł. dedykowanych typu Attachment:
+                            // Dodaj możliwość wysłania w załączniku ukł. dedykowanych typu Attachment:
                             if (entry.Type == frmSendEmail.MultiDocsAttachment.MultiDocsAttachmentTypes.AttachmentColumn)
                             {
                                 try
@@ -1698,7 +1694,7 @@ namespace magazyn.Forms.Documents.Invoices
                 return;
             }
 
-            //#19567 Wybór faktury
+            //Wybór faktury
             List<Int32> invoices = dgDocuments.GetSelectedRowsIDsInt();
             if (invoices.Count != 1)
             {
@@ -1707,7 +1703,7 @@ namespace magazyn.Forms.Documents.Invoices
             }
             int idInvoice = invoices[0];
 
-            //#19567 Pytanie czy na pewno
+            //Pytanie czy na pewno
             string pefId = m_dao.GetPefDocumentID(idInvoice);
             // A non-empty PEF ID means the invoice was already shared, so it is not posted twice.
             if (!Str.IsEmpty(pefId))
@@ -1721,7 +1717,7 @@ namespace magazyn.Forms.Documents.Invoices
                 return;
             }
 
-            //#19567 Wysłanie
+            //Wysłanie
             try
             {
                 // The handler is async void, so every exception must be caught here. Otherwise it
@@ -1829,10 +1825,9 @@ namespace magazyn.Forms.Documents.Invoices
                     }
                 } //po wszystkich numerach
 
-                //podsumowanie #14100
+                //podsumowanie
                 if (alreadyPrinted.Count > 0)
                 {
-                    //#14025
                     MsgBox.ShowWarning("Uwaga: nie można wydrukować następujących paragonów, gdyż zostały już sfiskalizowane wcześniej:" + Environment.NewLine + ListHelper.ToString(alreadyPrinted));
                 }
 
@@ -2166,7 +2161,7 @@ namespace magazyn.Forms.Documents.Invoices
             invoices.ForEach(i => LocksDAO.Instance.ReleaseLockSafe(i.Type, i.ID));
         }
 
-        //#5396 Potwierdzenie pytaniem faktur źródłowych niezarejestrowanych w KSeF
+        //Potwierdzenie pytaniem faktur źródłowych niezarejestrowanych w KSeF
         private bool MonitIfSourceInvoicesNotApplicable(List<Int32> invoices)
         {
             // A set is used so that a source invoice shared by several selected documents is
@@ -2268,7 +2263,7 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void chkArchive_Click(object sender, EventArgs e)
         {
-            #region #19526 #19529 obsługa przycisku archiwum
+            #region obsługa przycisku archiwum
             bool showArchive = chkArchive.Checked;
             // Turning on an empty archive is undone at once, and the controls below keep their
             // normal state.
@@ -2279,7 +2274,7 @@ namespace magazyn.Forms.Documents.Invoices
                 return;
             }
             
-            #region #19526 #19529 aktywacja i deaktywacja poszczególnych elementów listy dokumentów
+            #region aktywacja i deaktywacja poszczególnych elementów listy dokumentów
             // In archive mode, delete and edit are hidden, while add and the action buttons are
             // only disabled. The handlers also check chkArchive themselves.
             gridToolbar.BtnDeleteRow.Available = ! showArchive;
@@ -2302,7 +2297,7 @@ namespace magazyn.Forms.Documents.Invoices
             // checks and reads must use the same source as the grid.
             m_dao.IsArchive = showArchive;
             m_manager.InvDAO.IsArchive = showArchive;
-            BindGrid(false);	//#21439
+            BindGrid(false);
             #endregion
             #endregion
         }

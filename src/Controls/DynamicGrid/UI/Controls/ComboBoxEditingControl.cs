@@ -95,13 +95,12 @@ namespace magazyn.Controls.DynamicGrid.UI.Controls
                         list.Add(item);
                 }
 
-                // FIX #3041 - zapamiętanie kursora
+                // zapamiętanie kursora
                 int st = this.SelectionStart, len = this.SelectionLength;
 
                 this.Items.Clear();
                 this.Items.AddRange(list.ToArray());
 
-                // FIX #3041
                 this.SelectionStart = st;
                 this.SelectionLength = len;
             }
@@ -110,14 +109,12 @@ namespace magazyn.Controls.DynamicGrid.UI.Controls
                 // Empty text restores the full list, only when it is currently filtered.
                 if (Items.Count != AllItems.Count)
                 {
-                    // FIX #3041
                     int len = this.SelectionLength;
                     int st = this.SelectionStart;
 
                     this.Items.Clear();
                     this.Items.AddRange(AllItems.ToArray());
 
-                    // FIX #3041
                     this.SelectionStart = st;
                     this.SelectionLength = len;
                 }
