@@ -2029,7 +2029,7 @@ BEGIN
     RETURN ISNULL(@sum, 0);
 END');
 
--- Items, contractors, warehouses, libraries, dedicated columns (SQL scripts of issue 20).
+-- Items, contractors, warehouses, libraries, dedicated columns.
 
 -- Average purchase price of an item: its receipts (Operator 1) weighted by quantity, else the card price.
 EXEC (N'CREATE FUNCTION [dbo].[ItemAvgPurchasePrice] (@ItemID int, @DataDo datetime)
@@ -2370,7 +2370,7 @@ BEGIN
     RETURN 0;
 END');
 
--- end of issue 20 objects (dedicated columns, libraries, discounts, joins)
+-- end of the item, contractor and warehouse objects (dedicated columns, libraries, discounts, joins)
 
 -- Seed rows
 INSERT INTO [dbo].[AssemblyState] ([Status], [IsBlocking], [IsFinishState], [IsDefault]) VALUES (N'W trakcie', 0, 0, 1);
@@ -2837,7 +2837,7 @@ FROM (VALUES (N'dostawyToolStripMenuItem.Visible', N'PZ', N'Przyjęcie zewnętrz
 INNER JOIN [dbo].[Menu] p ON p.[Klasa] = N'frmMain' AND p.[Zmienna] = d.[Zmienna]
 CROSS JOIN (VALUES (N'Dodaj'), (N'Edytuj'), (N'Usuń')) o([Op]);
 
--- Document archiving (issue 23): dbo.DoArchiveData moves documents dated before a day into the Archived_* tables.
+-- Document archiving: dbo.DoArchiveData moves documents dated before a day into the Archived_* tables.
 -- Rows of @Table whose @KeyColumn is listed under @KeysGUID (Parameters.IntParam) moved to Archived_<@Table>,
 -- tagged with @ArchiveID: every column the two tables share (dedicated columns included) is copied.
 EXEC (N'CREATE PROCEDURE [dbo].[ArchiveRows] @Table nvarchar(128), @KeyColumn nvarchar(128), @KeysGUID nvarchar(50), @ArchiveID int
@@ -3024,7 +3024,7 @@ BEGIN
 END');
 
 
--- Warehouse documents, stock, serial numbers, assembly, locations (issue 17)
+-- Warehouse documents, stock, serial numbers, assembly, locations
 -- 1 when the movements of document @DocID (of warehouse @WarehouseID, dated @Date) no longer count in the stock on
 -- @DataMax (NULL: all dates): an approved opening balance (type 12, Operator 1) defines the warehouse''s stock anew, cutting
 -- off its documents dated before or at the latest one on or before @DataMax, other than that balance itself.
@@ -3219,7 +3219,7 @@ RETURN (
     GROUP BY s.[Number], e.[IDTowaru], m.[IDMagazynu]
 )');
 
--- Document links, warehouse document acceptance, stocktaking, opening balance, warehouse clearing (issue 17 procedures)
+-- Document links, warehouse document acceptance, stocktaking, opening balance, warehouse clearing
 -- Links two documents (any pair of types); the caller checks first that the link is not there yet.
 EXEC (N'CREATE PROCEDURE [dbo].[CreateRelation] @ID1 int, @IDType1 int, @ID2 int, @IDType2 int
 AS
@@ -3698,7 +3698,7 @@ BEGIN
 END');
 
 
--- Serial numbers, assembly, document generation and type change (issue 17 procedures, continued)
+-- Serial numbers, assembly, document generation and type change (warehouse document procedures, continued)
 -- Switches serial numbers on for an item and gives its past documents numbers: each line bringing the item
 -- in gets one generated number per piece, each line taking it out the numbers of the deliveries it was
 -- taken from (else any still on stock). State 1: a document holds a quantity that is not whole.
@@ -4227,7 +4227,7 @@ BEGIN
     END
 END');
 
--- Warehouse functions called by the program (issue 17, continued)
+-- Warehouse functions called by the program (continued)
 -- Most recent opening balance (type 12) of a warehouse dated up to @Date; @ActiveOnly = 1 takes only an
 -- approved one (Operator 1). -1 when there is none.
 EXEC (N'CREATE FUNCTION [dbo].[MostRecentOB] (@Date datetime, @WarehouseID int, @ActiveOnly bit)
@@ -4281,8 +4281,8 @@ RETURN (
     WHERE (r.[TypeID] = @RelatedType OR k.[IDParent] = @RelatedType) AND NOT (r.[ID] = @DocID AND r.[TypeID] = @DocType)
 )');
 
--- end of issue 17 objects
--- Reports, dedicated reports, repairs and migration (issue 21)
+-- end of the warehouse document objects
+-- Reports, dedicated reports, repairs and migration
 -- Copies an item to another warehouse (the warehouse comparison report offers it for items missing there):
 -- an item of the same name, code and unit already there is kept, else a copy is made with the group of the
 -- same name in that warehouse and the item's prices; returns the target item's ID.
@@ -4313,8 +4313,8 @@ BEGIN
     RETURN ISNULL(@ID, -1);
 END');
 
--- end of issue 21 objects
--- Invoices, orders and rental: document creation and generation procedures (issues 18, 19)
+-- end of the report, repair and migration objects
+-- Invoices, orders and rental: document creation and generation procedures
 -- New empty document of any type (user-defined types by their base type), in the table its DAO reads:
 -- invoices, payment documents, orders, reservations, weight tickets, user documents, or warehouse
 -- documents (with the rental row of rentals/returns, a rental due back a day after its date, and the assembly row of assemblies). A payment
@@ -5935,7 +5935,7 @@ BEGIN
     END
 END');
 
--- end of issues 18, 19 procedures
+-- end of the invoice, order and rental procedures
 -- Event log (Użytkownicy › Dziennik zdarzeń, Logs.Select.sql): each table frmLogs names records its inserts (Operation 0),
 -- updates (1) and deletes (2) into Logs with the session's CONTEXT_INFO (user, warehouse, computer; db.InjectContextInfo).
 -- One trigger a table, <Table>_Log, made from the row below: the Logs columns it fills, their values from x (the changed
