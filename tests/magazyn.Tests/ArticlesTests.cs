@@ -11,7 +11,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Jobs of jobs.md §9: items, groups, units, libraries, VAT, discounts, currencies, price lists.</summary>
+    /// <summary>Jobs: items, groups, units, libraries, VAT, discounts, currencies, price lists.</summary>
     [Collection("Database")]
     public class ArticlesTests
     {

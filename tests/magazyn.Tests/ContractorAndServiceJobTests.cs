@@ -11,7 +11,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Jobs the sweep mended: list actions that ask first, contractors (jobs.md §14) and service functions (§20), through their windows' own handlers.</summary>
+    /// <summary>List actions that ask first, contractors and service functions, through their windows' own handlers.</summary>
     [Collection("Database")]
     public class ContractorAndServiceJobTests
     {
@@ -20,7 +20,7 @@ namespace magazyn.Tests
             Session.Open();
         }
 
-        // §5 Faktury › Zmiana › Zmiana statusu: the chosen invoice takes the status (the dialog cleared the list's selection first) and the list shows it
+        // Faktury › Zmiana › Zmiana statusu: the chosen invoice takes the status (the dialog cleared the list's selection first) and the list shows it
         [Fact]
         public void InvoiceStatusChangeReachesTheChosenInvoice()
         {
@@ -58,7 +58,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §14 Kontrahenci › Bilans kontrahenta › Historia: the history opens for the item of the chosen row (the row's ID was its row number)
+        // Kontrahenci › Bilans kontrahenta › Historia: the history opens for the item of the chosen row (the row's ID was its row number)
         [Fact]
         public void ContractorBalanceHistoryOpensTheItemOfTheRow()
         {
@@ -88,7 +88,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §14 Kontrahenci › Odbiorcy › Usuń: a contractor on an order stays, and the message names the document
+        // Kontrahenci › Odbiorcy › Usuń: a contractor on an order stays, and the message names the document
         [Fact]
         public void ContractorOnADocumentIsNotDeletedFromTheList()
         {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Jobs of jobs.md §14: suppliers, customers and employees (frmAccounts and its editor).</summary>
+    /// <summary>Jobs: suppliers, customers and employees (frmAccounts and its editor).</summary>
     [Collection("Database")]
     public class ContractorsTests
     {

@@ -21,7 +21,7 @@ namespace magazyn.Tests
             Properties.Settings.Default["NbpUrl"] = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("MAGAZYN_GUSNBP_PORT") ?? "14380") + "/kursy/xml/";
         }
 
-        // §5 Faktury › Zmiana › Kurs › Kurs z dnia poprzedzającego dokument: a EUR invoice of 8.12.2026 takes the rate of 7.12 (4.2378) and its PLN prices
+        // Faktury › Zmiana › Kurs › Kurs z dnia poprzedzającego dokument: a EUR invoice of 8.12.2026 takes the rate of 7.12 (4.2378) and its PLN prices
         [Fact]
         public void EuroInvoiceTakesTheRateOfTheDayBeforeAndItsPlnPrices()
         {

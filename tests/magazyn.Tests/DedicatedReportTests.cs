@@ -8,7 +8,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Dedicated reports (jobs.md §13): a report the wizard saves, read back and run in frmDedicatedReport
+    /// Dedicated reports: a report the wizard saves, read back and run in frmDedicatedReport
     /// the way the report menu opens it, and the embedded Galbera purchase report.
     /// </summary>
     [Collection("Database")]

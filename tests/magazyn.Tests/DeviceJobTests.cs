@@ -101,7 +101,7 @@ namespace magazyn.Tests
             }
         }
 
-        // Ustawienia › Drukarki fiskalne › Edytuj (issue 76): a printer added there opens in its editor, and its new name is stored
+        // Ustawienia › Drukarki fiskalne › Edytuj: a printer added there opens in its editor, and its new name is stored
         [Fact]
         public void AddedPrinterIsEditedFromItsList()
         {

@@ -24,7 +24,7 @@ using Vat = magazyn.Logika.JPK.Model.Vat.v2_0;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// JPK_V7M and the JPK_FA import (jobs.md §7), the KSeF FA(2) and PEF UBL invoices (§6) built from an
+    /// JPK_V7M and the JPK_FA import, the KSeF FA(2) and PEF UBL invoices built from an
     /// invoice made through InvoiceDAO, with the builders and adapters the wizards and services call.
     /// </summary>
     [Collection("Database")]

@@ -38,7 +38,7 @@ namespace magazyn.Tests
             Assert.Equal(3m, Convert.ToDecimal(Session.Cell(t, row, "Ilość")));
         }
 
-        // Raport załadunków (#81): the window binds its grid twice while it opens; the second bind's reset clears the
+        // Raport załadunków: the window binds its grid twice while it opens; the second bind's reset clears the
         // columns, and a fetch of the first bind reading them then was shown as a "Nie udało się odczytać danych" box
         [Fact]
         public void GalberaLoadingsShowNoErrorOfAFetchTheirNextBindResets()
@@ -71,7 +71,7 @@ namespace magazyn.Tests
             }
         }
 
-        // Raport załadunków (#71): the window edits the lines' dedicated columns by their names, and what is picked in
+        // Raport załadunków: the window edits the lines' dedicated columns by their names, and what is picked in
         // such a cell is stored on the order line
         [Fact]
         public void GalberaLoadingsStoreTheValuePickedInALinesDedicatedCell()

@@ -34,7 +34,7 @@ namespace magazyn.Tests
             Assert.NotNull(Session.RowWhere(t, "IDTowaru", item));
         }
 
-        // the documents tab with prices shown (found with #73): a document's value and the footer's sum of the values
+        // the documents tab with prices shown: a document's value and the footer's sum of the values
         [Fact]
         public void DocumentsTabShowsTheValueAndItsSum()
         {
@@ -59,7 +59,7 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
-        // the documents tab's filters (found with #73): a contractor and an item picked, only that contractor's documents with the item
+        // the documents tab's filters: a contractor and an item picked, only that contractor's documents with the item
         [Fact]
         public void DocumentsTabFiltersByContractorAndItem()
         {
@@ -80,7 +80,7 @@ namespace magazyn.Tests
             }
         }
 
-        // Towary › Wyszukiwanie with a computed (Expression) dedicated column of the contractors shown (#126): the window
+        // Towary › Wyszukiwanie with a computed (Expression) dedicated column of the contractors shown: the window
         // opens (the column's box was cast as a value and operator pair and opening failed) and the contractors' search
         // gets the column's value and operator, the pair its filter compares, unset
         [Fact]

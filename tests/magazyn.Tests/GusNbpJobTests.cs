@@ -10,7 +10,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Issue 37: the REGON register (GUS button of the settings), NBP's rates and the activation server, on their
+    /// The REGON register (GUS button of the settings), NBP's rates and the activation server, on their
     /// stand-in stubs/GusNbp (tests/run starts it, MAGAZYN_GUSNBP_PORT), where the settings point the program.
     /// </summary>
     [Collection("Database")]
@@ -47,7 +47,7 @@ namespace magazyn.Tests
         [Fact]
         public void FiftyGusPressesInARowEachAnswerAtOnce()
         {
-            // issue 61: now and then a press waited out WCF's minute and showed a timeout box; on a loaded machine a
+            // now and then a press waited out WCF's minute and showed a timeout box; on a loaded machine a
             // press that does not hang takes a few seconds (3,6 s seen), so the bound stands between the two
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full").SetValue("Release", 528040);
             using (var form = new frmUstawienia(false))

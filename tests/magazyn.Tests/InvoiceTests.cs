@@ -9,7 +9,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Invoices and receipts (jobs.md §5) through InvoiceDAO / InvoiceManager as the editors call them.</summary>
+    /// <summary>Invoices and receipts through InvoiceDAO / InvoiceManager as the editors call them.</summary>
     [Collection("Database")]
     public class InvoiceTests
     {

@@ -20,7 +20,7 @@ using Inv = magazyn.Logika.JPK.Model.Invoices.v4_0;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// JPK jobs (jobs.md §7) and the document import wizard (§8) through their windows' handlers: the JPK_FA
+    /// JPK jobs and the document import wizard through their windows' handlers: the JPK_FA
     /// import, JPK_MAG and the document import from another database.
     /// </summary>
     [Collection("Database")]

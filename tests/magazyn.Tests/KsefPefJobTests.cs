@@ -17,7 +17,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Sending invoices to KSeF and sharing them in PEF (jobs.md §6) through the program's service classes as the
+    /// Sending invoices to KSeF and sharing them in PEF through the program's service classes as the
     /// invoice list's buttons call them, against the e-invoicing stand-in (tests/run, MAGAZYN_EINVOICING_PORT),
     /// with the company's data saved as the settings window saves them.
     /// </summary>

@@ -14,7 +14,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// The program's mail (jobs.md §17, §19) sent through its own windows and managers to the SMTP stand-in
+    /// The program's mail sent through its own windows and managers to the SMTP stand-in
     /// (tests/run: MAGAZYN_SMTP_PORT), each message read back from the .eml the stand-in saved (MAGAZYN_SMTP_DATA).
     /// The user's mail settings and the maker's route (MakerSmtpServer/Port) point at the stand-in.
     /// </summary>

@@ -13,7 +13,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Maintenance jobs (jobs.md §19) run through frmMain's own menu handlers, their dialogs answered: optimise,
+    /// Maintenance jobs run through frmMain's own menu handlers, their dialogs answered: optimise,
     /// check and repair, backup in Server mode, the files of "send database", the event log and the archive cut-off.
     /// </summary>
     [Collection("Database")]
@@ -48,7 +48,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>
-        /// Issue 60: the repair's question draws every letter of the items (on the line after " \r\n"), as a plain label
+        /// The repair's question draws every letter of the items (on the line after " \r\n"), as a plain label
         /// does: as many shapes, not as many dark pixels, which differ by a pixel or two where a line ends in an "f".
         /// </summary>
         [Fact]

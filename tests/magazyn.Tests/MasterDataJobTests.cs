@@ -33,7 +33,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Jobs of jobs.md §6–§10 not reached by the other test classes, run through the handlers and forms the
+    /// Jobs not reached by the other test classes, run through the handlers and forms the
     /// menu entries open, their dialogs answered from a timer.
     /// </summary>
     [Collection("Database")]
@@ -483,7 +483,7 @@ namespace magazyn.Tests
 
         /// <summary>
         /// Program › Ustawienia › Waluty...: rows the grid's fetch thread hands over while Mono is still making the grid's handle
-        /// (IsHandleCreated already true, InvokeRequired still false) are shown on the UI thread (issue 80).
+        /// (IsHandleCreated already true, InvokeRequired still false) are shown on the UI thread.
         /// </summary>
         [Fact]
         public void ListRowsLoadedWhileTheGridsHandleIsMadeAreShownOnTheUIThread()

@@ -21,7 +21,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Jobs of jobs.md §1, §9 and §18 behind dialogs: opening a warehouse, item import and copy, the
+    /// Jobs behind dialogs: opening a warehouse, item import and copy, the
     /// transport-type and batch-number lists, document types with their numbering, shortcuts.
     /// </summary>
     [Collection("Database")]

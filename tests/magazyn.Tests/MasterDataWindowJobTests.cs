@@ -23,7 +23,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// The master data windows of Towary and Kontrahenci (issue 29), each opened as its menu opens it and
+    /// The master data windows of Towary and Kontrahenci, each opened as its menu opens it and
     /// driven through its own handlers.
     /// </summary>
     [Collection("Database")]
@@ -113,7 +113,7 @@ namespace magazyn.Tests
         /// <summary>
         /// Towary › Kartoteka towarów › Dodaj: a new item with "Stan początkowy" 5 is 5 on stock and a delivered item keeps its
         /// stock; one saved with none has no opening balance line. Usuń deletes both new items, the first with its opening
-        /// balance line (#96), and still refuses the delivered item, naming its PZ.
+        /// balance line, and still refuses the delivered item, naming its PZ.
         /// </summary>
         [Fact]
         public void NewItemsOpeningStockIsOnStockAndUsunDeletesItWithItsOpeningBalanceLine()
@@ -182,7 +182,7 @@ namespace magazyn.Tests
 
         /// <summary>
         /// Ctrl+Alt+T › Tester: a case's callback on the window its click opens runs on that window's thread also while Mono
-        /// is still making the window's handle (IsHandleCreated already true, InvokeRequired still false) (#84).
+        /// is still making the window's handle (IsHandleCreated already true, InvokeRequired still false).
         /// </summary>
         [Fact]
         public void GuiTesterCallbackRunsOnTheOpenedWindowsThreadWhileItsHandleIsMade()
@@ -212,7 +212,7 @@ namespace magazyn.Tests
 
         class GuiTesterOpenedWindow : Form { }
 
-        /// <summary>Towary › Kartoteka towarów: a service on a PZ of 2 and a WZ of 5 shows no stock, value or availability (#61.1).</summary>
+        /// <summary>Towary › Kartoteka towarów: a service on a PZ of 2 and a WZ of 5 shows no stock, value or availability.</summary>
         [Fact]
         public void ServiceOnDocumentsHasNoStockInTheItemList()
         {
@@ -229,7 +229,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>
-        /// Towary › Kartoteka towarów (#101): "Zamówione" is what open customer orders still lack (an order of 3 delivered on its WZ: 0),
+        /// Towary › Kartoteka towarów: "Zamówione" is what open customer orders still lack (an order of 3 delivered on its WZ: 0),
         /// and with "Uwzględniaj przy liczeniu kolumny 'Zamówione'" ticked a proforma of 2 until an invoice is made from it; "Dostępne" follows.
         /// </summary>
         [Fact]
@@ -264,7 +264,7 @@ namespace magazyn.Tests
         /// <summary>
         /// Program › Ustawienia › Kolumny, "Towar" › Dodaj a "Kolumna obliczeniowa" of "Zamówione u odbiorcy": Kartoteka towarów
         /// works it out from each row, 3 for the item on an open customer order of 3, 0 for the other, 0 after the order's WZ;
-        /// its "Wyrażenie" changed to stock / 2 + ordered gives 3.5 for the 7 left (#108).
+        /// its "Wyrażenie" changed to stock / 2 + ordered gives 3.5 for the 7 left.
         /// </summary>
         [Fact]
         public void ComputedDedicatedColumnIsWorkedOutFromTheRow()
@@ -421,7 +421,7 @@ namespace magazyn.Tests
 
         /// <summary>
         /// Towary › Kartoteka towarów › Etykiety, "Etykiety dostaw": labels only of the deliveries with something left; an item
-        /// wholly issued gets the warning and no label window (#90).
+        /// wholly issued gets the warning and no label window.
         /// </summary>
         [Fact]
         public void DeliveryLabelsTakeOnlyDeliveriesWithStockLeft()
@@ -454,7 +454,7 @@ namespace magazyn.Tests
             Assert.Equal("Wybrany towar nie posiada żadnych aktualnych dostaw.", Assert.Single(messages));
         }
 
-        /// <summary>Towary › Kartoteka towarów, two items › Połącz: the instruction shows whole in the window (#60).</summary>
+        /// <summary>Towary › Kartoteka towarów, two items › Połącz: the instruction shows whole in the window.</summary>
         [Fact]
         public void JoinWindowShowsItsWholeInstruction()
         {

@@ -14,7 +14,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// The other warehouse documents (jobs.md §2, §3): location and batch-number changes, assembly,
+    /// The other warehouse documents: location and batch-number changes, assembly,
     /// user-defined types, count-sheet stocktakes and the link of a return to its source,
     /// through the DAOs and managers the document editors use.
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Notification rules (jobs.md §17) as they are checked when a document's lines are saved; the
+    /// Notification rules as they are checked when a document's lines are saved; the
     /// e-mail itself is not sent.
     /// </summary>
     [Collection("Database")]

@@ -12,7 +12,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Issue 47: after PZ yesterday of 10 × A @1,50 and 20 × B @0,40, a BO today of 3 @1,40 and 4 @0,35 approved and a WZ of
+    /// After PZ yesterday of 10 × A @1,50 and 20 × B @0,40, a BO today of 3 @1,40 and 4 @0,35 approved and a WZ of
     /// 1 A, the item card's deliveries and the reports give the stock and value of the stock functions (A 2, B 4).
     /// </summary>
     [Collection("Database")]
@@ -88,7 +88,7 @@ namespace magazyn.Tests
 
         /// <summary>
         /// Raporty › Obrót towarami over today after a WZ of 4 A before the BO: the BO brings 3 (4,20) and replaces 6 (9,00),
-        /// counted once, so A's in is 3 (4,20) and its out 7 (10,40) with the WZ of 1 (#55.1).
+        /// counted once, so A's in is 3 (4,20) and its out 7 (10,40) with the WZ of 1.
         /// </summary>
         [Fact]
         public void TurnoverCountsTheOpeningBalanceOnceAsTheChangeItMakes()
@@ -132,7 +132,7 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
-        /// <summary>Raporty › Stan magazynu w dniu, "Lokalizacje": A's only the BO line's location, not the cut-off PZ's (#55.3).</summary>
+        /// <summary>Raporty › Stan magazynu w dniu, "Lokalizacje": A's only the BO line's location, not the cut-off PZ's.</summary>
         [Fact]
         public void StockOnDayListsOnlyTheLocationsOfDeliveriesNotCutOff()
         {
@@ -154,7 +154,7 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
-        /// <summary>Rezerwacje › Dodaj, a line of 3 B with "Dostawy" ticked: the list offers the BO's 4 alone and the line holds 3 of it (#122).</summary>
+        /// <summary>Rezerwacje › Dodaj, a line of 3 B with "Dostawy" ticked: the list offers the BO's 4 alone and the line holds 3 of it.</summary>
         [Fact]
         public void ReservationLineDeliveriesLeaveOutWhatTheOpeningBalanceCutOff()
         {

@@ -10,7 +10,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Reports of jobs.md §11: stock with order analysis, items on ZL documents, raw-material demand and
+    /// Reports: stock with order analysis, items on ZL documents, raw-material demand and
     /// serial numbers, each running its own SQL with the parameters its form passes.
     /// </summary>
     [Collection("Database")]

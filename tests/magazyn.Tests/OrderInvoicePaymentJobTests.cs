@@ -17,7 +17,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Order, invoice and payment jobs (jobs.md §4, §5, §16) through their windows' own handlers.</summary>
+    /// <summary>Order, invoice and payment jobs through their windows' own handlers.</summary>
     [Collection("Database")]
     public class OrderInvoicePaymentJobTests
     {
@@ -52,7 +52,7 @@ namespace magazyn.Tests
             declaring.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
-        // §4 Orders from customers: the list and the list of chosen orders show the order
+        // Orders from customers: the list and the list of chosen orders show the order
         [Fact]
         public void OrderListsShowTheOrder()
         {
@@ -66,7 +66,7 @@ namespace magazyn.Tests
                 Assert.NotNull(Session.RowWhere(Session.Rows(chosen, "dgDocuments"), "IDOrder", zo));
         }
 
-        // §4 WZ from a customer order (the list's Generuj › WZ): the lines keep the order's net price, not the delivery's
+        // WZ from a customer order (the list's Generuj › WZ): the lines keep the order's net price, not the delivery's
         [Fact]
         public void WzFromACustomerOrderTakesTheOrderPrice()
         {
@@ -77,7 +77,7 @@ namespace magazyn.Tests
             Assert.Equal(10.00m, db.SqlDecQ("SELECT CenaJednostkowa FROM ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID", new SqlParameter("@ID", wz)));
         }
 
-        // §4 Zamówienia od odbiorcy › Generuj › WZ with gross prices (#95): the WZ line takes the order's gross price less the
+        // Zamówienia od odbiorcy › Generuj › WZ with gross prices: the WZ line takes the order's gross price less the
         // discount in gross (12,30 less 1,00 net at 23 %: 11,07), not the net price less the discount (9,00)
         [Fact]
         public void WzFromACustomerOrderTakesTheGrossPriceWhenPricesAreGross()
@@ -119,7 +119,7 @@ namespace magazyn.Tests
             }
         }
 
-        // the GUI tester's "Zamówienie od odbiorcy i WZ" (#96): in gross prices the order of 2,33 at 105,13 (100,12 net, 5 %)
+        // the GUI tester's "Zamówienie od odbiorcy i WZ": in gross prices the order of 2,33 at 105,13 (100,12 net, 5 %)
         // is worth 233,2796 and its WZ takes the net price grossed up unrounded, valued at the price places (244,94)
         [Fact]
         public void GuiTesterCaseOrderFromCustomerAndWzPasses()
@@ -134,7 +134,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 Advance invoices, purchase invoices, receipt corrections: their editors open
+        // Advance invoices, purchase invoices, receipt corrections: their editors open
         [Fact]
         public void AdvancePurchaseAndReceiptCorrectionEditorsOpen()
         {
@@ -149,7 +149,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 Faktury zakupowe › Dodaj: the supplier's number typed (checked against the other invoices' numbers when the
+        // Faktury zakupowe › Dodaj: the supplier's number typed (checked against the other invoices' numbers when the
         // line's Dodaj and "Zapisz i zamknij" save the invoice), a line added, saved
         [Fact]
         public void NewPurchaseInvoiceSavesItsNumberAndLine()
@@ -181,7 +181,7 @@ namespace magazyn.Tests
             Assert.Equal(6m, dao.GetNetValue(id, true, true));
         }
 
-        // §5 Faktury korygujące zakupowe › Dodaj, a line of -2 of an item of 10 on stock, saved with Tak to its
+        // Faktury korygujące zakupowe › Dodaj, a line of -2 of an item of 10 on stock, saved with Tak to its
         // stock document: the stock goes down to 8 (the document opens in the main window, not opened here)
         [Fact]
         public void PurchaseCorrectionOnItsOwnTakesItsLinesOffTheStock()
@@ -204,7 +204,7 @@ namespace magazyn.Tests
             Assert.Equal(8m, Session.Stock(item));
         }
 
-        // §5 Faktura zakupowa › Generuj › PZ when its PZ exists: Tak opens that PZ, and Anuluj in its editor leaves it (and its
+        // Faktura zakupowa › Generuj › PZ when its PZ exists: Tak opens that PZ, and Anuluj in its editor leaves it (and its
         // stock) in place
         [Fact]
         public void ExistingPzOpenedFromThePurchaseInvoiceStaysWhenItsEditorIsCancelled()
@@ -238,7 +238,7 @@ namespace magazyn.Tests
             Assert.Equal(2m, Session.Stock(item));
         }
 
-        // §5 Faktury zakupowe › Dodaj with "Algorytm liczenia faktur zakupowych" from gross (the sales one from net)
+        // Faktury zakupowe › Dodaj with "Algorytm liczenia faktur zakupowych" from gross (the sales one from net)
         [Fact]
         public void NewPurchaseInvoiceTakesThePurchaseAlgorithm()
         {
@@ -251,7 +251,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 The invoice and order line windows: a net price typed gives its gross, a gross typed its net (23 %)
+        // The invoice and order line windows: a net price typed gives its gross, a gross typed its net (23 %)
         [Fact]
         public void InvoiceAndOrderLineTypedPriceGivesTheOther()
         {
@@ -270,7 +270,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 The invoice and order line windows: OK keeps the price typed last, "0,99" gross of 7 at 23 % (net 0,80) stays 0,99
+        // The invoice and order line windows: OK keeps the price typed last, "0,99" gross of 7 at 23 % (net 0,80) stays 0,99
         [Fact]
         public void InvoiceAndOrderLineKeepTheTypedGrossOnOK()
         {
@@ -292,7 +292,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §4 Zamówienia od odbiorcy › Dodaj with "Obsługa rabatów" and "Automatycznie wybieraj najkorzystniejszy rabat" on: the item
+        // Zamówienia od odbiorcy › Dodaj with "Obsługa rabatów" and "Automatycznie wybieraj najkorzystniejszy rabat" on: the item
         // brings the best discount of the order's contractor (40 % of 100), which sets the line's price and is stored with it
         [Fact]
         public void OrderLineTakesTheBestDiscountOfItsContractor()
@@ -322,7 +322,7 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
-        // §5 The invoice line window: a service's name typed in Towar, then Return, takes the listed item with its price (not OK)
+        // The invoice line window: a service's name typed in Towar, then Return, takes the listed item with its price (not OK)
         [Fact]
         public void InvoiceLineTakesTheListedItemOnReturn()
         {
@@ -346,7 +346,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 Faktury zakupowe › Dodaj › Dodaj: an item picked in Towar brings its purchase price (the list's "Cena zakupu"), not its sell price
+        // Faktury zakupowe › Dodaj › Dodaj: an item picked in Towar brings its purchase price (the list's "Cena zakupu"), not its sell price
         [Fact]
         public void PurchaseInvoiceLineTakesThePurchasePrice()
         {
@@ -360,7 +360,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 Sales invoices: a new invoice in the editor takes the number after the last saved one
+        // Sales invoices: a new invoice in the editor takes the number after the last saved one
         [Fact]
         public void NewInvoiceTakesTheNextNumber()
         {
@@ -375,8 +375,8 @@ namespace magazyn.Tests
             Assert.NotEqual(numbers[0], numbers[1]);
         }
 
-        // §5 Faktury › Dodaj, "Zapisz i zamknij" on the new invoice with no line (refused), then its window closed: the empty
-        // invoice is deleted as any close of a new invoice without lines does (#126; it was left in the list)
+        // Faktury › Dodaj, "Zapisz i zamknij" on the new invoice with no line (refused), then its window closed: the empty
+        // invoice is deleted as any close of a new invoice without lines does (it was left in the list)
         [Fact]
         public void NewInvoiceRefusedForNoLinesIsDeletedOnClose()
         {
@@ -392,7 +392,7 @@ namespace magazyn.Tests
             Assert.Equal(0, db.SqlIntQ("SELECT COUNT(*) FROM Invoices WHERE IDInvoice = @ID", new SqlParameter("@ID", id)));
         }
 
-        // §5 Faktury, editing in the list (#71): a click on a date or Status cell opens its picker or list (it ended the
+        // Faktury, editing in the list: a click on a date or Status cell opens its picker or list (it ended the
         // program), a cell left as it opened stores nothing, what is picked there is stored, and the fully paid status
         // also sets the paid date
         [Fact]
@@ -442,7 +442,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 Faktury (found with #71): the list shows the invoices' dedicated columns under their own names, which the
+        // Faktury: the list shows the invoices' dedicated columns under their own names, which the
         // window puts in edit mode, and what is picked in a "Combo" one's cell is stored
         [Fact]
         public void InvoiceListStoresTheValuePickedInADedicatedCell()
@@ -480,7 +480,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §16 Kasa przyjmie › Dodaj with an invoice picked: the KP pays the invoice and stays in the warehouse's list
+        // Kasa przyjmie › Dodaj with an invoice picked: the KP pays the invoice and stays in the warehouse's list
         [Fact]
         public void CashReceiptForAPickedInvoicePaysIt()
         {
@@ -503,7 +503,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §16 Ewidencja płatności: the contractor's row shows the value of its invoices
+        // Ewidencja płatności: the contractor's row shows the value of its invoices
         [Fact]
         public void PaymentRecordsShowTheContractorsInvoiceValue()
         {
@@ -521,7 +521,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 Paragony › Fiskalizuj: after the printer is chosen, the chosen receipt goes to the printer (here none answers)
+        // Paragony › Fiskalizuj: after the printer is chosen, the chosen receipt goes to the printer (here none answers)
         [Fact]
         public void FiscalizingHandsTheChosenReceiptToThePrinter()
         {
@@ -555,7 +555,7 @@ namespace magazyn.Tests
             }
         }
 
-        /// <summary>Issue 44: Pomoc › Funkcje dedykowane "kopiowanie zamówień" opens the order-copying window, which copies two orders of the warehouse into the second one.</summary>
+        /// <summary>Pomoc › Funkcje dedykowane "kopiowanie zamówień" opens the order-copying window, which copies two orders of the warehouse into the second one.</summary>
         [Fact]
         public void OrdersCopyingCodeCopiesTwoOrdersIntoTheSecondWarehouse()
         {

@@ -7,7 +7,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Reports on order and invoice lines and the sales register by VAT rate (jobs.md §12), run through
+    /// Reports on order and invoice lines and the sales register by VAT rate, run through
     /// the report forms' own reload without showing them.
     /// </summary>
     [Collection("Database")]

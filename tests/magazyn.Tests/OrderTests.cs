@@ -7,7 +7,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Orders and offers (jobs.md §4) through OrderDAO as frmOrderEdit / frmOrders call it.</summary>
+    /// <summary>Orders and offers through OrderDAO as frmOrderEdit / frmOrders call it.</summary>
     [Collection("Database")]
     public class OrderTests
     {

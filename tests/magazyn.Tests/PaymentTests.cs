@@ -14,7 +14,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Payments and cash (jobs.md §16) through PaymentDocumentManager / CashDocDAO as the payment forms call them.</summary>
+    /// <summary>Payments and cash through PaymentDocumentManager / CashDocDAO as the payment forms call them.</summary>
     [Collection("Database")]
     public class PaymentTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Sales profit reports (jobs.md §12): per item, per document and per invoice, run through the
+    /// Sales profit reports: per item, per document and per invoice, run through the
     /// forms' own refresh logic without showing them.
     /// </summary>
     [Collection("Database")]

@@ -6,7 +6,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Relation reports (jobs.md §12): deliveries behind issues, and invoices linked with WZ documents
+    /// Relation reports: deliveries behind issues, and invoices linked with WZ documents
     /// through DocumentDAO.CreateRelation as the relations window links them.
     /// </summary>
     [Collection("Database")]

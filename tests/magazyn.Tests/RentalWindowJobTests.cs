@@ -22,7 +22,7 @@ namespace magazyn.Tests
 {
     /// <summary>
     /// Rental and reservation editors opened as their lists' Dodaj and "Generuj Zwrot" open them, and the reports
-    /// of issue 30 (rentals per item, item turnover, detailed serial numbers, Galbera purchases) run in their windows.
+    /// (rentals per item, item turnover, detailed serial numbers, Galbera purchases) run in their windows.
     /// </summary>
     [Collection("Database")]
     public class RentalWindowJobTests

@@ -14,7 +14,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Report windows of jobs.md §11-§13 opened as their menu items open them, filtered and refreshed through their
+    /// Report windows opened as their menu items open them, filtered and refreshed through their
     /// own handlers: what they fetch for printing and export, and the document types they offer.
     /// </summary>
     [Collection("Database")]
@@ -95,7 +95,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §11 Raport zapotrzebowania: a new layout shows its first ten columns, and the stock and shortfall are among them
+        // Raport zapotrzebowania: a new layout shows its first ten columns, and the stock and shortfall are among them
         [Fact]
         public void DemandReportShowsTheStockAndTheShortfallAtFirst()
         {
@@ -111,7 +111,7 @@ namespace magazyn.Tests
             }
         }
 
-        // Raporty › Daty ważności with series, locations and prices shown (#73): a new layout's first ten columns hold each
+        // Raporty › Daty ważności with series, locations and prices shown: a new layout's first ten columns hold each
         // delivery's stock, price and value
         [Fact]
         public void ExpiryReportShowsTheStockPriceAndValueAtFirst()
@@ -229,7 +229,7 @@ namespace magazyn.Tests
             }
         }
 
-        // Raporty › Dokumenty w aktywnym magazynie with "Widoczność cen" off (found with #73): the document's value is hidden
+        // Raporty › Dokumenty w aktywnym magazynie with "Widoczność cen" off: the document's value is hidden
         [Fact]
         public void DocumentsInTheWarehouseHideTheValueWhenPricesAreHidden()
         {

@@ -25,7 +25,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Jobs of jobs.md §11-§15 no other test runs: report forms reloaded without showing them, the contractor
+    /// Jobs no other test runs: report forms reloaded without showing them, the contractor
     /// list and its import from a spreadsheet, dedicated report management and rental statuses.
     /// </summary>
     [Collection("Database")]
@@ -320,7 +320,7 @@ namespace magazyn.Tests
                     }
                 });
                 var grid = Field<DataGridView>(form, "dgvItems");
-                // the caption beside its box, each header as wide as its text (#60)
+                // the caption beside its box, each header as wide as its text
                 Assert.True(captionClear);
                 Assert.All(grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible), c => Assert.True(c.Width >= TextRenderer.MeasureText(c.HeaderText, grid.Font).Width, c.HeaderText));
                 var row = grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells["Name"].Value, name));
@@ -335,7 +335,7 @@ namespace magazyn.Tests
             Assert.True(Convert.ToBoolean(saved["WorkingDaysWithSaturday"]));
         }
 
-        // §11 assembly working time: an assembly (KM) made as the assembly editor makes it is listed with its product
+        // assembly working time: an assembly (KM) made as the assembly editor makes it is listed with its product
         [Fact]
         public void AssemblyReportListsTheAssemblyWithItsProduct()
         {

@@ -8,7 +8,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Repricing (jobs.md §2, "Przecena"): a line saved through DiscountDocumentDAO as the repricing line
+    /// Repricing ("Przecena"): a line saved through DiscountDocumentDAO as the repricing line
     /// editor saves it; stock and its value read back with the stock-on-a-date report.
     /// </summary>
     [Collection("Database")]

@@ -9,7 +9,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Jobs of jobs.md §9 and §14 that read the movements back: global search, item and serial-number
+    /// Jobs that read the movements back: global search, item and serial-number
     /// history, batch numbers, expiry dates, contractor history, balance and turnover.
     /// </summary>
     [Collection("Database")]

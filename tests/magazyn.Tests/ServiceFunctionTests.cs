@@ -7,7 +7,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Service functions typed into Pomoc › Funkcje dedykowane (jobs.md §20): the scripts and helpers
+    /// Service functions typed into Pomoc › Funkcje dedykowane: the scripts and helpers
     /// frmMain's handlers run, without their confirmation and result dialogs.
     /// </summary>
     [Collection("Database")]

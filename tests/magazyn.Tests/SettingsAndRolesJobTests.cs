@@ -19,7 +19,7 @@ using static magazyn.Tests.Session;
 
 namespace magazyn.Tests
 {
-    /// <summary>Issue 31: company data of Program › Ustawienia, a role's rights on the main menu, the role window, shortcut keys.</summary>
+    /// <summary>Company data of Program › Ustawienia, a role's rights on the main menu, the role window, shortcut keys.</summary>
     [Collection("Database")]
     public class SettingsAndRolesJobTests
     {
@@ -66,7 +66,7 @@ namespace magazyn.Tests
             }
         }
 
-        /// <summary>Program › Ustawienia › Dokumenty, "Wydanie zewnętrzne": its options' check boxes are as wide as their texts (#60).</summary>
+        /// <summary>Program › Ustawienia › Dokumenty, "Wydanie zewnętrzne": its options' check boxes are as wide as their texts.</summary>
         [Fact]
         public void DocumentOptionsOfAnIssueShowWhole()
         {
@@ -273,7 +273,7 @@ namespace magazyn.Tests
             }
         }
 
-        /// <summary>Issue 44: a role without the toolbar's right: its user's main window keeps the toolbar hidden although his setting shows it (shown empty, Mono threw on its zero height).</summary>
+        /// <summary>A role without the toolbar's right: its user's main window keeps the toolbar hidden although his setting shows it (shown empty, Mono threw on its zero height).</summary>
         [Fact]
         public void ToolbarStaysHiddenForARoleWithoutItsRight()
         {
@@ -303,7 +303,7 @@ namespace magazyn.Tests
             }
         }
 
-        /// <summary>Issue 44: Pomoc › Funkcje dedykowane "log": the log file stamps a line of 00:30 with 00:30, not 12:30.</summary>
+        /// <summary>Pomoc › Funkcje dedykowane "log": the log file stamps a line of 00:30 with 00:30, not 12:30.</summary>
         [Fact]
         public void LogFileStampsHalfPastMidnightAsZeroHour()
         {

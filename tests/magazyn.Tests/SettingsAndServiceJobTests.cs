@@ -13,7 +13,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Jobs of jobs.md §16–§20 and the other entry points not covered elsewhere: the service codes typed into
+    /// Jobs and other entry points not covered elsewhere: the service codes typed into
     /// Pomoc › Funkcje dedykowane (through frmMain's own handler, its dialogs answered), settings wizard, UI
     /// customisation, manual, mail and event logs, payment records, document archive.
     /// </summary>
@@ -91,7 +91,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §20 Service functions
+        // Service functions
 
         [Fact]
         public void CustomerModuleCodeTogglesAndSavesTheModule()
@@ -298,7 +298,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §18 Settings, UI & help
+        // Settings, UI & help
 
         [Fact]
         public void ProgramSettingsDialogSavesEveryTabWithTheChangedValue()
@@ -470,7 +470,7 @@ namespace magazyn.Tests
                     });
                     var order = UserDAO.Instance.GetUser(1).UserSettings.MainToolbarButtonsOrder;
                     Assert.NotNull(removed);
-                    // the list names the buttons by their own texts, not their field names (#60)
+                    // the list names the buttons by their own texts, not their field names
                     Assert.Contains("Kartoteka towarów", texts);
                     Assert.DoesNotContain(removed, order);
                     Assert.NotEmpty(order);
@@ -516,7 +516,7 @@ namespace magazyn.Tests
             Assert.Contains(KA.CzyPelnaWersja() ? T.R("Licencja: pełna wersja") : T.R("Licencja: wersja demonstracyjna"), info);
         }
 
-        // §19 Archive
+        // Archive
 
         [Fact]
         public void ArchivingMovesInvoicesBeforeTheCutOffDate()
@@ -547,7 +547,7 @@ namespace magazyn.Tests
             return Session.Rows(form, grid);
         }
 
-        // §16 Payments
+        // Payments
 
         [Fact]
         public void PaymentRecordsListTheDebtorItsInvoiceAndThePayment()
@@ -583,7 +583,7 @@ namespace magazyn.Tests
                 Assert.Null(Session.RowWhere(Rows(payments, "dgDocuments", "frmDocuments_Load", payments, EventArgs.Empty), "IDCashDocument", id));
         }
 
-        // §17 E-mail and audit
+        // E-mail and audit
 
         [Fact]
         public void SentMailLogListsAndDeletesTheUsersMessages()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Jobs of jobs.md §18: program settings (frmUstawienia saves through Ustawienia), company data, currencies.</summary>
+    /// <summary>Jobs: program settings (frmUstawienia saves through Ustawienia), company data, currencies.</summary>
     [Collection("Database")]
     public class SettingsTests
     {

@@ -18,7 +18,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Jobs of jobs.md §1-§5 (start-up and users, warehouse documents, stocktaking, orders, invoices) that no
+    /// Jobs of start-up and users, warehouse documents, stocktaking, orders and invoices that no
     /// other test runs, each through the handler's own form or DAO.
     /// </summary>
     [Collection("Database")]
@@ -61,7 +61,7 @@ namespace magazyn.Tests
             return number;
         }
 
-        // §1 Log in: with several users frmMain.PerformLogin shows frmLogin; the chosen user with its password logs in
+        // Log in: with several users frmMain.PerformLogin shows frmLogin; the chosen user with its password logs in
         [Fact]
         public void LoginWithSeveralUsersLogsInTheChosenUser()
         {
@@ -86,7 +86,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §1 User list
+        // User list
         [Fact]
         public void UserListShowsUsersWithTheirRole()
         {
@@ -101,7 +101,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §1 First-run settings wizard: finishing it saves the settings and turns the wizard off for the next start
+        // First-run settings wizard: finishing it saves the settings and turns the wizard off for the next start
         [Fact]
         public void FinishedWizardIsNotShownAtTheNextStart()
         {
@@ -118,7 +118,7 @@ namespace magazyn.Tests
             Assert.True(UserDAO.Instance.CheckPassword(1, ""));
         }
 
-        // §1 Exit program: the close prompt offers the overdue optimization; Anuluj keeps the program open
+        // Exit program: the close prompt offers the overdue optimization; Anuluj keeps the program open
         [Fact]
         public void ClosePromptOffersOptimizationAndCancelKeepsTheProgramOpen()
         {
@@ -139,7 +139,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §1 Exit program: the close prompt's "Optymalizuj" check box lies between its message and its buttons
+        // Exit program: the close prompt's "Optymalizuj" check box lies between its message and its buttons
         [Fact]
         public void ClosePromptShowsTheOptimizationBoxAboveItsButtons()
         {
@@ -158,7 +158,7 @@ namespace magazyn.Tests
             Assert.True(between);
         }
 
-        // §1 Exit program: in Server mode, with a monthly backup reminder and the last backup 40 days ago, the close
+        // Exit program: in Server mode, with a monthly backup reminder and the last backup 40 days ago, the close
         // prompt offers the backup
         [Fact]
         public void ClosePromptOffersTheMonthlyBackupDue()
@@ -193,7 +193,7 @@ namespace magazyn.Tests
             Assert.True(offered);
         }
 
-        // §1 Locked documents: the list shows who holds a document's lock
+        // Locked documents: the list shows who holds a document's lock
         [Fact]
         public void LockedDocumentIsListedWithItsUser()
         {
@@ -211,7 +211,7 @@ namespace magazyn.Tests
             LocksDAO.Instance.ReleaseLock(RRM.Dostawa, doc);
         }
 
-        // §2 KWZ return from customer: the editor copies the WZ's lines at their purchase price, the goods come back
+        // KWZ return from customer: the editor copies the WZ's lines at their purchase price, the goods come back
         [Fact]
         public void ReturnFromCustomerBringsBackTheGoodsAtThePurchasePrice()
         {
@@ -229,7 +229,7 @@ namespace magazyn.Tests
             Assert.Equal(sale.wz, dao.FindRelatedDocument(kwz, RRM.ZwrotOdOdbiorcy, RRM.Sprzedaz));
         }
 
-        // §2 PW internal receipt and RW internal issue
+        // PW internal receipt and RW internal issue
         [Fact]
         public void InternalIssueTakesFromTheInternalReceipt()
         {
@@ -245,7 +245,7 @@ namespace magazyn.Tests
             Assert.Equal(4m, dao.GetDeliveriesMap(line).Values.Sum());
         }
 
-        // §3 Archived stocktakes: the list of stocktakes (frmDocuments for RRM.Remanent)
+        // Archived stocktakes: the list of stocktakes (frmDocuments for RRM.Remanent)
         [Fact]
         public void StocktakeListShowsTheStocktakes()
         {
@@ -260,7 +260,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §3 Print empty count sheets: every item of the warehouse with its stock, nothing counted yet
+        // Print empty count sheets: every item of the warehouse with its stock, nothing counted yet
         [Fact]
         public void EmptyCountSheetListsTheItemsWithTheirStock()
         {
@@ -275,7 +275,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §3 Physical inventory report (spis z natury): stock and value on the report's date
+        // Physical inventory report (spis z natury): stock and value on the report's date
         [Fact]
         public void PhysicalInventoryValuesTheStock()
         {
@@ -290,7 +290,7 @@ namespace magazyn.Tests
             }
         }
 
-        // §5 Sale-document wizard: an invoice from an uninvoiced WZ picked in the wizard's list
+        // Sale-document wizard: an invoice from an uninvoiced WZ picked in the wizard's list
         [Fact]
         public void SaleWizardInvoicesAnUninvoicedWZ()
         {

@@ -175,7 +175,7 @@ namespace magazyn.Tests
             Assert.Equal(7m, (decimal)perType["Ilość"]);
         }
 
-        /// <summary>Raporty › Stan magazynu w dniu, Stany szczegółowo, Obrót towarami: a service on a PZ and a WZ has no stock there (#65).</summary>
+        /// <summary>Raporty › Stan magazynu w dniu, Stany szczegółowo, Obrót towarami: a service on a PZ and a WZ has no stock there.</summary>
         [Fact]
         public void StockReportsLeaveAServiceOut()
         {

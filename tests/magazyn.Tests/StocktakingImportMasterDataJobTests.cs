@@ -17,7 +17,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Stocktaking, import/export and master data windows (jobs.md §3, §8, §9), each opened as its menu opens it
+    /// Stocktaking, import/export and master data windows, each opened as its menu opens it
     /// and driven through its own handlers.
     /// </summary>
     [Collection("Database")]

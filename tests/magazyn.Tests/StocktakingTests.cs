@@ -13,7 +13,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Stocktaking (jobs.md §3): a stocktake made from the actual stock the way the new-stocktake
+    /// Stocktaking: a stocktake made from the actual stock the way the new-stocktake
     /// wizard makes it, counted, and approved into a stock correction, in a warehouse of its own.
     /// </summary>
     [Collection("Database")]
@@ -93,7 +93,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>
-        /// Issue 105: serial numbers on, an item received with …1 and, later, …2 and …3; a Remanent as Utwórz nowy remanent
+        /// Serial numbers on, an item received with …1 and, later, …2 and …3; a Remanent as Utwórz nowy remanent
         /// opens it empty, the item counted 2 with …1 and …2 kept in its serial window, approved (Zatwierdź remanent): …3
         /// goes off the stock on the correction's line, taken from the delivery it came with.
         /// </summary>
@@ -179,7 +179,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>
-        /// Issue 104: PZ 3 @5,00 and then 4 @6,00 in FIFO, Arkusze spisowe › Dodaj a line of 5: priced as the 5 taken from
+        /// PZ 3 @5,00 and then 4 @6,00 in FIFO, Arkusze spisowe › Dodaj a line of 5: priced as the 5 taken from
         /// stock oldest first, (3 × 5 + 2 × 6) / 5 = 5,40, not at the average of the deliveries (5,5714).
         /// </summary>
         [Fact]
@@ -229,7 +229,7 @@ namespace magazyn.Tests
         }
 
         /// <summary>
-        /// Issue 97: PZ 1 @2 and 2 @1 moved by an MM to a warehouse holding an older PZ 4 @6 (the MM's line at 4/3 to seven
+        /// PZ 1 @2 and 2 @1 moved by an MM to a warehouse holding an older PZ 4 @6 (the MM's line at 4/3 to seven
         /// places, 3,9999999), count sheets of 5 and 4 there and Dokumenty › Remanent › Utwórz nowy from both in LIFO: the 7
         /// on stock are worth 27,9999999, the sheets' 5 and 4 taken newest first 15,9999999 and 9,9999999, so the 2 over
         /// the stock come at 25,9999998 / 9 each and the line at (27,9999999 + 2 × 2,8888889) / 9.

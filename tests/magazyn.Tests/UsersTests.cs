@@ -4,7 +4,7 @@ using Xunit;
 
 namespace magazyn.Tests
 {
-    /// <summary>Jobs of jobs.md §1: log in, users, password, roles, active users, locks.</summary>
+    /// <summary>Jobs: log in, users, password, roles, active users, locks.</summary>
     [Collection("Database")]
     public class UsersTests
     {

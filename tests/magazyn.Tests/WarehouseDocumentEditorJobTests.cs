@@ -19,7 +19,7 @@ using static magazyn.Tests.Session;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// The warehouse document editors (jobs.md §2, issue 27): each job opened as its list or menu opens it,
+    /// The warehouse document editors: each job opened as its list or menu opens it,
     /// its lines added through the editor's own add button and line editors, saved with its OK.
     /// </summary>
     [Collection("Database")]
@@ -196,7 +196,7 @@ namespace magazyn.Tests
             Assert.DoesNotContain(wz.messages, m => m.Contains("już istnieje"));
         }
 
-        /// <summary>Issue 60: the WZ line window's warning bars (minimum stock, two deliveries) hold a line inside their border, which Mono needs to draw it.</summary>
+        /// <summary>The WZ line window's warning bars (minimum stock, two deliveries) hold a line inside their border, which Mono needs to draw it.</summary>
         [Fact]
         public void IssueLineWarningBarsHoldALine()
         {
@@ -223,7 +223,7 @@ namespace magazyn.Tests
             Assert.Empty(low);
         }
 
-        // WZ after an approved BO (#47): the line editor's delivery list leaves out the PZ the BO cuts off, so the
+        // WZ after an approved BO: the line editor's delivery list leaves out the PZ the BO cuts off, so the
         // line takes the BO's goods
         [Fact]
         public void IssueAfterAnApprovedOpeningBalanceTakesTheBalancesGoods()
@@ -246,7 +246,7 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
-        // WZ "Dodaj wszystkie" with separate lines after an approved BO (#55.2): the stock's deliveries leave out the PZ
+        // WZ "Dodaj wszystkie" with separate lines after an approved BO: the stock's deliveries leave out the PZ
         // the BO cut off, so the button adds the BO's 3 and the stock ends at 0
         [Fact]
         public void AddAllWithSeparateLinesAfterAnApprovedOpeningBalanceAddsTheBalancesGoods()
@@ -271,7 +271,7 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
-        // WZ "Dodaj wszystkie" (#61.2): the line takes the price of the deliveries it is taken from, 3 @1,40 and 4 @0,35
+        // WZ "Dodaj wszystkie": the line takes the price of the deliveries it is taken from, 3 @1,40 and 4 @0,35
         [Fact]
         public void AddAllPricesTheLineFromItsDeliveries()
         {
@@ -287,7 +287,7 @@ namespace magazyn.Tests
             Assert.Equal(0.80m, LineOf(wz.doc, item).Price);
         }
 
-        // WZ "Dodaj wszystkie" with "Widoczność cen" on and the price from the item card (#67.2): the line takes the price
+        // WZ "Dodaj wszystkie" with "Widoczność cen" on and the price from the item card: the line takes the price
         // the line window stores, the item's sell price 2,50, not its deliveries' cost 1,00
         [Fact]
         public void AddAllWithPricesVisiblePricesTheLineAsTheLineWindow()
@@ -311,7 +311,7 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
-        // Korekta with serial numbers on (#92): 2 received with their numbers, the line raised to 4 asks for two new
+        // Korekta with serial numbers on: 2 received with their numbers, the line raised to 4 asks for two new
         // numbers, which are checked as not on stock, and saves them
         [Fact]
         public void CorrectionLineRaisingAnItemWithSerialNumbersSavesItsNewNumbers()
@@ -347,7 +347,7 @@ namespace magazyn.Tests
             Assert.Equal(new[] { sn + "1", sn + "2", sn + "3", sn + "4" }, SerialNumbersDAO.Instance.GetSerialNumbersForArticle(item).OrderBy(n => n));
         }
 
-        // a saved WZ (MM) line's serial window (#112): PZ/1 of 1, 2 and PZ/2 of 3, 4; a WZ (an MM to a new warehouse)
+        // a saved WZ (MM) line's serial window: PZ/1 of 1, 2 and PZ/2 of 3, 4; a WZ (an MM to a new warehouse)
         // issued 1, one of 3 took 2, 3, 4; that line opened again shows its own three on the document and nothing on
         // stock, and its OK keeps them (the MM line's OK also asks SerialNumbers.CheckSerialForMM.sql for a later receipt)
         [Theory]
@@ -403,7 +403,7 @@ namespace magazyn.Tests
         }
 
         // a saved MM line's serial window with verification off (Pomoc's "ignore verification"): a second number added
-        // to its one piece is refused by the database check (AssertSN); the line stays on the document (#128)
+        // to its one piece is refused by the database check (AssertSN); the line stays on the document
         [Fact]
         public void TransferLineWhoseNewSerialNumbersAreRefusedStaysOnTheDocument()
         {
@@ -448,7 +448,7 @@ namespace magazyn.Tests
             Assert.Contains(((DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa)).GetElements(mm), e => e.ID == line);
         }
 
-        // A number back on a rental return (#116): PZ/1 of 1, 2 and PZ/2 of 3, 4; a rental of 1 (Wypożyczenia › Dodaj,
+        // A number back on a rental return: PZ/1 of 1, 2 and PZ/2 of 3, 4; a rental of 1 (Wypożyczenia › Dodaj,
         // its line's serial window) and its generated return; the return's line Edytuj shows the rental's date in its
         // serial window; a WZ of 1 offers 1 under the return alone and 2 under PZ/1, 2 picked; a WZ of the other 3 saves
         [Fact]
@@ -515,7 +515,7 @@ namespace magazyn.Tests
             Assert.Equal(0m, Stock(item));
         }
 
-        // Korekta opened again (#111): each line's Edytuj, OK untouched, then Zapisz leave the lines as saved: Mąka
+        // Korekta opened again: each line's Edytuj, OK untouched, then Zapisz leave the lines as saved: Mąka
         // 10 → 7 taking its 3 from the older delivery at 2,86, Sól 6 → 8 at 1,20
         [Fact]
         public void ReopenedCorrectionLinesKeepTheirDeliveriesAndPrices()
@@ -544,7 +544,7 @@ namespace magazyn.Tests
             Assert.Equal(new Dictionary<int, decimal> { { older, 3m } }, dao.GetDeliveriesMap(LineOf(doc, flour).ID));
         }
 
-        // Korekta line whose deliveries are picked in its grid (#119): Kasza 10 (4 @2,00, then 6 @3,00) set to 7, the grid
+        // Korekta line whose deliveries are picked in its grid: Kasza 10 (4 @2,00, then 6 @3,00) set to 7, the grid
         // typed to keep 4 and 3: Cena and Wartość follow the grid (17,00 / 7 = 2,43), and that price is saved
         [Fact]
         public void CorrectionLinePickedInTheDeliveryGridIsPricedFromIt()
@@ -565,7 +565,7 @@ namespace magazyn.Tests
             Assert.Equal(new[] { -3m, 2.43m }, new[] { LineOf(doc, groats).Amount, LineOf(doc, groats).Price });
         }
 
-        // Remanent opened again before approval (#115): Kawa 10 (5 @4,00, then 5 @5,00) counted 6 and Cukier 6 counted 9,
+        // Remanent opened again before approval: Kawa 10 (5 @4,00, then 5 @5,00) counted 6 and Cukier 6 counted 9,
         // saved; Kawa's Edytuj shows what approval takes (the older delivery keeps 1, the later 5, 29,00 / 6 = 4,83), its
         // OK and Zapisz keep both lines, and Zatwierdź remanent takes Kawa's 4 from the older delivery
         [Fact]
@@ -712,7 +712,7 @@ namespace magazyn.Tests
 
         // Przyjęcia › Dodaj from a list outside the main window opens the editor modally (as for the GUI tester): "Anuluj i
         // zamknij" pressed on a PZ with a line deletes it, "Zapisz i zamknij" saves it, each closing the editor without
-        // asking "Czy chcesz zapisać dokument …?" (#96)
+        // asking "Czy chcesz zapisać dokument …?"
         [Fact]
         public void ModalEditorsButtonsCloseItWithoutAskingToSave()
         {
@@ -736,7 +736,7 @@ namespace magazyn.Tests
             Assert.Equal(2m, Stock(item));
         }
 
-        // a PZ of two lines saved in its editor holds their value, as its printout's query computes it (#96)
+        // a PZ of two lines saved in its editor holds their value, as its printout's query computes it
         [Fact]
         public void SavedDocumentHoldsTheValueOfItsLines()
         {
@@ -799,7 +799,7 @@ namespace magazyn.Tests
             return (item, warehouse, documents, mm.doc);
         }
 
-        // Dokumenty › Przesunięcia MM › Usuń (issue 91): the MM goes with its receiving half, both warehouses' stock as before it
+        // Dokumenty › Przesunięcia MM › Usuń: the MM goes with its receiving half, both warehouses' stock as before it
         [Fact]
         public void TransferDeletedFromItsListTakesItsReceivingHalf()
         {
@@ -817,7 +817,7 @@ namespace magazyn.Tests
             Assert.Equal(mm.documents, Query("SELECT * FROM dbo.RuchMagazynowy").Rows.Count);
         }
 
-        // Dokumenty › Wydania z magazynu › Usuń (issue 109): the PZ the WZ took 3 from is whole again on the item card's Dostawy
+        // Dokumenty › Wydania z magazynu › Usuń: the PZ the WZ took 3 from is whole again on the item card's Dostawy
         [Fact]
         public void IssueDeletedFromItsListLeavesItsDeliveryWholeOnTheCard()
         {
@@ -839,7 +839,7 @@ namespace magazyn.Tests
             }
         }
 
-        // Kartoteka towarów › Edytuj › Dostawy of the moved item (issue 103): the MM's receiving line with its 3, as on stock
+        // Kartoteka towarów › Edytuj › Dostawy of the moved item: the MM's receiving line with its 3, as on stock
         [Fact]
         public void TransferredItemsCardListsTheReceivingLineAsItsDelivery()
         {
@@ -853,7 +853,7 @@ namespace magazyn.Tests
             }
         }
 
-        // In the MM's receiving warehouse (issue 110): a reservation line's "Dostawy" lists the MM's line with its 3, and
+        // In the MM's receiving warehouse: a reservation line's "Dostawy" lists the MM's line with its 3, and
         // "Dodaj wszystkie" with separate lines adds them
         [Fact]
         public void TransferredGoodsAreListedForAReservationLineAndAddedAllWithSeparateLines()
@@ -956,7 +956,7 @@ namespace magazyn.Tests
             Assert.Equal(10m, Stock(item));
         }
 
-        // PZ › Import with locations on (#128): a row whose location code does not exist, answered No ("pominąć import
+        // PZ › Import with locations on: a row whose location code does not exist, answered No ("pominąć import
         // dla tego towaru"), is left out; the row without a location is imported
         [Fact]
         public void ImportLeavesOutARowWhoseNewLocationIsDeclined()

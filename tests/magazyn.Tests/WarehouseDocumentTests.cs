@@ -8,7 +8,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Warehouse documents (jobs.md §2): documents made, filled and accepted through the document
+    /// Warehouse documents: documents made, filled and accepted through the document
     /// DAOs and managers the document editor uses; stock read back with ArticlesDAO.OnStock.
     /// </summary>
     [Collection("Database")]

@@ -11,7 +11,7 @@ using Xunit;
 namespace magazyn.Tests
 {
     /// <summary>
-    /// Weight tickets (jobs.md §2, §15, "Kwit wagowy"): a line added through the ticket's line editor
+    /// Weight tickets ("Kwit wagowy"): a line added through the ticket's line editor
     /// (frmWeightDocElementEdit, saved by its OK logic without showing it) and read back the way the
     /// editor loads an existing line; the ticket's net weight from dbo.CalculateWeightNet.
     /// </summary>
