@@ -651,7 +651,7 @@ public sealed class Translator
             case "ascii": case "unicode": return $"unicode({A(0)})";
             case "checksum": case "binary_checksum": return $"ts_checksum({All()})";
             case "db_name": return ps.Count == 0 ? P(X.Database) : $"ts_db_name({A(0)})";
-            case "db_id": return ps.Count == 0 ? P((long)X.DatabaseId(X.Database)) : $"ts_db_id({A(0)})";
+            case "db_id": return ps.Count == 0 ? P(X.DatabaseId(X.Database)) : $"ts_db_id({A(0)})";
             case "object_id": return $"ts_object_id({A(0)})";
             case "object_name": return $"ts_object_name({A(0)})";
             case "col_length": return $"ts_col_length({A(0)}, {A(1)})";
