@@ -428,12 +428,12 @@ namespace magazyn
             // one mask, and a checkbox with an empty Tag adds nothing.
             var lormenexChecks = new[] { chkLormenexAlg1Step, chkLormenexAlg2Step, chkLormenexAlg3Step, chkLormenexAlg4Step, chkLormenexAlg5Step, chkLormenexAlg6and7Step };
             var lormenexSettings = 0;
-            foreach (var i in lormenexChecks)
+            foreach (var lormenexCheck in lormenexChecks)
             {
-                if (i.Checked
-                    && !string.IsNullOrEmpty(i.Tag.ToString()))
+                if (lormenexCheck.Checked
+                    && !string.IsNullOrEmpty(lormenexCheck.Tag.ToString()))
                 {
-                    lormenexSettings |= int.Parse(i.Tag.ToString());
+                    lormenexSettings |= int.Parse(lormenexCheck.Tag.ToString());
 
                 }
             }

@@ -539,7 +539,7 @@ namespace magazyn {
 
 			try {
 				// sprawdzimy jeszcze czy jakis dokument nimi jest
-				int documentIDWithType = db.SqlInt("RodzajuRuchuMagazynowego.DocumentCountInType.sql",
+				int documentCountWithType = db.SqlInt("RodzajuRuchuMagazynowego.DocumentCountInType.sql",
 					new SqlParameter("@TypeID", EditedDocumentType.Id),
 					new SqlParameter("@IsInvoiceType", DocHlpr.IsInvoiceType(EditedDocumentType.Id)),
 					new SqlParameter("@IsOrderType", DocHlpr.IsOrderType(EditedDocumentType.Id)),
@@ -549,8 +549,8 @@ namespace magazyn {
 				);
 				// Deletion is refused while any document uses the type. The count appears in the
 				// warning.
-				if(documentIDWithType > 0) {
-					MsgBox.ShowWarning("Nie można usunąć typu @1 gdyż istnieją dokumenty o tym typie: @2", EditedDocumentType.Name, documentIDWithType);
+				if(documentCountWithType > 0) {
+					MsgBox.ShowWarning("Nie można usunąć typu @1 gdyż istnieją dokumenty o tym typie: @2", EditedDocumentType.Name, documentCountWithType);
 					return;
 				}
 				if(MsgBox.ShowQuestion("Czy na pewno chcesz usunąć typ: @1?", EditedDocumentType.Name) != DialogResult.Yes)
@@ -609,9 +609,9 @@ namespace magazyn {
 			// Any '@' in the pattern shows a list of available placeholders under the box for 5
 			// seconds.
 			if(txtSzablonNumeracji.Text.Contains("@")) {
-				string os = Environment.NewLine;
+				string newLine = Environment.NewLine;
 				string info = string.Concat(
-					T.R("Możliwe wzorce numeracji:"), os, T.R("@USER_NAME - nazwa użytkownika,"), os, T.R("@USER_LOGIN - login użytkownika,"), Environment.NewLine,
+					T.R("Możliwe wzorce numeracji:"), newLine, T.R("@USER_NAME - nazwa użytkownika,"), newLine, T.R("@USER_LOGIN - login użytkownika,"), Environment.NewLine,
 					T.R("@PKAS - nazwa punktu kasowego,"), Environment.NewLine,
 					T.R("@DAY_OF_YEAR - liczba dni od początku roku,"), Environment.NewLine,
 					T.R("@COMPANY - nazwa konta firmowego."));

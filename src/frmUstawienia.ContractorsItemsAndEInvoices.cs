@@ -479,25 +479,25 @@ namespace magazyn
 
         private string GenerateNetworkSettingsQRString()
         {
-            string compInst = "";
+            string serverName = "";
             string serverInst = "";
             
             if (rdoServer.Checked)
             {
                 serverInst = txtComputerInstance.Text;
-                compInst = txtComputerName.Text;
+                serverName = txtComputerName.Text;
             }
             else
             {
                 serverInst = txtServerInst.Text;
-                compInst = txtServer.Text;
+                serverName = txtServer.Text;
             }
 
             // An empty server name falls back to this machine's name, so a server that leaves the
             // field blank still hands out a code that clients can reach.
-            if (Str.IsEmpty(compInst))
+            if (Str.IsEmpty(serverName))
             {
-                compInst = Environment.MachineName;
+                serverName = Environment.MachineName;
             }
             
             string pass = "";
@@ -512,12 +512,12 @@ namespace magazyn
 
             // The password is masked here on purpose, but the login and every other field are
             // written to the trace in plain text.
-            Trace.TraceInformation("Koduję ustawienia sieciowe: "+compInst+"|"+login+"|******PASS******|"+txtDbName.Text+"|"+numSqlPort.Text+"|"+serverInst);
+            Trace.TraceInformation("Koduję ustawienia sieciowe: "+serverName+"|"+login+"|******PASS******|"+txtDbName.Text+"|"+numSqlPort.Text+"|"+serverInst);
             // Fields are joined with '|' in the order
             // server|login|password|database|port|instance; InputNetworkSettings reads them back
             // by these positions, so both must change together. A '|' inside any field shifts the
             // count away from 6 and the code is rejected on input.
-            return compInst + "|" + login + "|" + pass + "|" + txtDbName.Text + "|" + numSqlPort.Text + "|" + serverInst;
+            return serverName + "|" + login + "|" + pass + "|" + txtDbName.Text + "|" + numSqlPort.Text + "|" + serverInst;
         }
 
         private void KillSettingsQRTooltip()
@@ -600,14 +600,14 @@ namespace magazyn
                 {
                     // Only the random name is kept from the temp file; it gets a .jpg extension so
                     // that Process.Start opens it in the image viewer.
-                    string tempBmpFile = Path.GetFileNameWithoutExtension(FileUtils.GetTempFileName()) + ".jpg";
-                    tempBmpFile = Path.Combine(Path.GetTempPath(), tempBmpFile);
+                    string tempJpgFile = Path.GetFileNameWithoutExtension(FileUtils.GetTempFileName()) + ".jpg";
+                    tempJpgFile = Path.Combine(Path.GetTempPath(), tempJpgFile);
 
-                    m_imgToolTip.Image.Save(tempBmpFile, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    m_imgToolTip.Image.Save(tempJpgFile, System.Drawing.Imaging.ImageFormat.Jpeg);
                     // The file is registered so the program can find it later; the viewer opened
                     // on the next line still needs it to exist.
-                    Program.TemporaryFiles.Add(tempBmpFile);
-                    System.Diagnostics.Process.Start(tempBmpFile);
+                    Program.TemporaryFiles.Add(tempJpgFile);
+                    System.Diagnostics.Process.Start(tempJpgFile);
                 }
                 catch (Exception ex)
                 {

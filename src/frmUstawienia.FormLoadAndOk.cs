@@ -512,8 +512,8 @@ namespace magazyn
             chkUseMinSellPrice.Enabled = chkWidocznoscCen.Checked;
 
             // At least one price mode must stay selected; if neither is, margin mode is chosen.
-            bool allChkBoxesAreChecked = (chkCenaJakoMarza.Checked | chkCenaZKartoteki.Checked);
-            if (allChkBoxesAreChecked == false)
+            bool anyPriceModeChecked = (chkCenaJakoMarza.Checked | chkCenaZKartoteki.Checked);
+            if (anyPriceModeChecked == false)
             {
                 chkCenaJakoMarza.Checked = true;
             }

@@ -155,59 +155,59 @@ namespace magazyn
 			}
 			ZapiszUstawienieCached(widocznoscCen, "WidocznoscCen");
 
-			String cenaZKartoteki = "Tak";
+			String takNie = "Tak";
 			if (Ustawienia.CenaBranaZKartoteki == false)
 			{
-				cenaZKartoteki = "Nie";
+				takNie = "Nie";
 			}
-			ZapiszUstawienieCached(cenaZKartoteki, "CenaBranaZKartoteki");
+			ZapiszUstawienieCached(takNie, "CenaBranaZKartoteki");
 
-			cenaZKartoteki = "Tak";
+			takNie = "Tak";
 			if (Ustawienia.UseMinSellPrice == false)
 			{
-				cenaZKartoteki = "Nie";
+				takNie = "Nie";
 			}
-			ZapiszUstawienieCached(cenaZKartoteki, "UseMinSellPrice");
+			ZapiszUstawienieCached(takNie, "UseMinSellPrice");
 
-			cenaZKartoteki = "Tak";
+			takNie = "Tak";
 			if (Ustawienia.CenaJakoMarza == false)
 			{
-				cenaZKartoteki = "Nie";
+				takNie = "Nie";
 			}
-			ZapiszUstawienieCached(cenaZKartoteki, "CenaJakoMarza");
+			ZapiszUstawienieCached(takNie, "CenaJakoMarza");
 
-			cenaZKartoteki = "Tak";
+			takNie = "Tak";
 			if (Ustawienia.ObslugaOpakowan == false)
 			{
-				cenaZKartoteki = "Nie";
+				takNie = "Nie";
 			}
-			ZapiszUstawienieCached(cenaZKartoteki, "ObslugaOpakowan");
+			ZapiszUstawienieCached(takNie, "ObslugaOpakowan");
 
-			cenaZKartoteki = "Tak";
+			takNie = "Tak";
 			if (Ustawienia.ObslugaOpakowan == false)
 			{
-				cenaZKartoteki = "Nie";
+				takNie = "Nie";
 			}
-			ZapiszUstawienieCached(cenaZKartoteki, "ObslugaOpakowan");
+			ZapiszUstawienieCached(takNie, "ObslugaOpakowan");
 
-			cenaZKartoteki = Ustawienia.KursorWPoluKodu ? "Tak" : "Nie";
-			ZapiszUstawienieCached(cenaZKartoteki, "KursorWPoluKodu");
+			takNie = Ustawienia.KursorWPoluKodu ? "Tak" : "Nie";
+			ZapiszUstawienieCached(takNie, "KursorWPoluKodu");
 
-			cenaZKartoteki = Ustawienia.OtworzOknoDodawania ? "Tak" : "Nie";
-			ZapiszUstawienieCached(cenaZKartoteki, "OtworzOknoDodawania");
+			takNie = Ustawienia.OtworzOknoDodawania ? "Tak" : "Nie";
+			ZapiszUstawienieCached(takNie, "OtworzOknoDodawania");
 
 			// These overloads are passed the bool directly rather than the "Tak"/"Nie" text used
 			// above.
 			ZapiszUstawienieCached(Ustawienia.AddItemAfterAccountSelect, "AddItemAfterAccountSelect");
 
-			cenaZKartoteki = Ustawienia.NumerySeryjne ? "Tak" : "Nie";
-			ZapiszUstawienieCached(cenaZKartoteki, "NumerySeryjne");
+			takNie = Ustawienia.NumerySeryjne ? "Tak" : "Nie";
+			ZapiszUstawienieCached(takNie, "NumerySeryjne");
 
-			cenaZKartoteki = Ustawienia.AutoConfirmQuantity ? "Tak" : "Nie";
-			ZapiszUstawienieCached(cenaZKartoteki, "AutoConfirmQuantity");
+			takNie = Ustawienia.AutoConfirmQuantity ? "Tak" : "Nie";
+			ZapiszUstawienieCached(takNie, "AutoConfirmQuantity");
 
-			cenaZKartoteki = Ustawienia.SumDuplicatesAtImport ? "Tak" : "Nie";
-			ZapiszUstawienieCached(cenaZKartoteki, "SumDuplicatesAtImport");
+			takNie = Ustawienia.SumDuplicatesAtImport ? "Tak" : "Nie";
+			ZapiszUstawienieCached(takNie, "SumDuplicatesAtImport");
 
 			ZapiszUstawienieCached(Ustawienia.DomyslnaIlosc.ToString(), "DomyslnaIlosc");
 
