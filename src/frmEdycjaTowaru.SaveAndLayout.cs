@@ -621,35 +621,35 @@ namespace magazyn
 
         bool WybierzZdjecie()
         {
-            OpenFileDialog OpenFileDialog1 = new OpenFileDialog();
-            OpenFileDialog1.Filter = "Image File (*.jpg;*.jpeg;*.gif;*.png;*.bmp;*.tif)|*.jpg;*.jpeg;*.gif;*.png;*.bmp;*.tif";
-            OpenFileDialog1.Multiselect = false;
-            OpenFileDialog1.Title = T.R("Wybierz plik");
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Image File (*.jpg;*.jpeg;*.gif;*.png;*.bmp;*.tif)|*.jpg;*.jpeg;*.gif;*.png;*.bmp;*.tif";
+            openFileDialog.Multiselect = false;
+            openFileDialog.Title = T.R("Wybierz plik");
 
-            if (OpenFileDialog1.ShowDialog() == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
-                    Image imgsrcSmall = Image.FromFile(OpenFileDialog1.FileName);
+                    Image image = Image.FromFile(openFileDialog.FileName);
 
 
                     // A BMP file is re-encoded as JPEG in memory, so the stored picture is no
                     // larger than a BMP would be.
-                    if (OpenFileDialog1.FileName.EndsWith("bmp", StringComparison.OrdinalIgnoreCase))
+                    if (openFileDialog.FileName.EndsWith("bmp", StringComparison.OrdinalIgnoreCase))
                     {
                         System.IO.MemoryStream ms = new MemoryStream();
-                        imgsrcSmall.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
-                        imgsrcSmall = Image.FromStream(ms);
+                        image.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        image = Image.FromStream(ms);
                     }
 
                     // Only images larger than MAX_ROZMIAR are scaled down. Smaller images are kept
                     // at their own size.
-                    if (imgsrcSmall.Width > MAX_ROZMIAR || imgsrcSmall.Height > MAX_ROZMIAR)
+                    if (image.Width > MAX_ROZMIAR || image.Height > MAX_ROZMIAR)
                     {
-                        imgsrcSmall = ResizeImageFile(imgsrcSmall, MAX_ROZMIAR);
+                        image = ResizeImageFile(image, MAX_ROZMIAR);
                     }
 
-                    picZdjecie.Image = imgsrcSmall;
+                    picZdjecie.Image = image;
                 }
                 catch
                 {
@@ -736,8 +736,8 @@ namespace magazyn
             height += btnAnuluj.Height * 2;
             // This adds the frame and title bar height, because the sum above only covers the
             // client area.
-            int contentHeight = this.Height - this.ClientSize.Height;
-            this.Height = height + contentHeight;
+            int frameHeight = this.Height - this.ClientSize.Height;
+            this.Height = height + frameHeight;
         }
 
         private void UpdateFormWidth()

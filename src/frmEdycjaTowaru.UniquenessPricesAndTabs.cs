@@ -744,10 +744,10 @@ namespace magazyn
                 return;
 
             string label = T.R("<brak>");
-            int materialBiblioteka = ArticlesDAO.Instance.GetMaterialLibID(m_IDTowaru);
-            if (materialBiblioteka != -1)
+            int materialBibliotekaID = ArticlesDAO.Instance.GetMaterialLibID(m_IDTowaru);
+            if (materialBibliotekaID != -1)
             {
-                label = LibraryDAO.Instance.GetName(materialBiblioteka);
+                label = LibraryDAO.Instance.GetName(materialBibliotekaID);
             }
             grpMaterials.Text = T.R("Biblioteka surowców:") + " " + label;
         }
