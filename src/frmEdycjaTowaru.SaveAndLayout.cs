@@ -755,11 +755,11 @@ namespace magazyn
             {
                 // The form is 900 pixels wide when the side area with dedicated fields or the
                 // picture is shown, and 442 without it, both scaled.
-                this.Width = (int)(900 * factorX);
+                this.Width = (int)(WideWidth * factorX);
             }
             else
             {
-                this.Width = (int)(442 * factorX);
+                this.Width = (int)(NormalWidth * factorX);
             }
 
             if (showColumns)
