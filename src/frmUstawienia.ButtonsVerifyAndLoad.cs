@@ -540,7 +540,7 @@ namespace magazyn
         private void LoadDocumentSettings()
         {
             db.BindCombo(cmbSzablonWydruku, "Szablony.Select.sql", "IDSzablonu", "NazwaSzablonu",
-                new SqlParameter("@IDTypuSzablonu", 3));
+                new SqlParameter("@IDTypuSzablonu", (int)TemplateType.Dokumenty));
 
             cmbBlockDocumentDays.Items.Add(ComboItemDays);
             cmbBlockDocumentDays.Items.Add(ComboItemDayOfMonth);
