@@ -567,7 +567,7 @@ namespace magazyn {
 				//usun uprawnienia
 				PermissionsDAO.Instance.DeletePermissionsForDerivedDocType(derivedTypeID);
 				// Permissions of the related type are removed only when its ID is 200 or above.
-				if(relatedTypeID >= 200)
+				if(relatedTypeID >= DocumentType.DerievedTypeIDThreshold)
 					PermissionsDAO.Instance.DeletePermissionsForDerivedDocType(relatedTypeID);
 			} catch(LMPermissionsException x) {
 				MsgBox.ShowError("Błąd podczas usuwania uprawnień dokumentu: @1", x.Message);
