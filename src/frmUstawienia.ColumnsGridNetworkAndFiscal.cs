@@ -496,8 +496,7 @@ public partial class frmUstawienia : Form {
 			sb.InitialCatalog = txtDbName.Text;
 		}
 
-		cs = sb.ConnectionString;
-		return cs;
+		return sb.ConnectionString;
 	}
 	private void btnServerInstances_Click(object sender, EventArgs e) {
 		Forms.Settings.frmFindSqlInstances form = new Forms.Settings.frmFindSqlInstances(onlyLocalInstances: true);
