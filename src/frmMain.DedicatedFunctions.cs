@@ -153,26 +153,26 @@ namespace magazyn
                             MsgBox.ShowInfo("Usunięto numery seryjne dla towaru: @1.", ArticlesDAO.Instance.GetArticleName(frmSearch.SelectedElement));
                             break;
                         case "belbevik":
-                            bool newValueaja = !Ustawienia.BELBEVIK;
-                            if (newValueaja) MsgBox.ShowInfo("Funkcje dedykowane BELBEVIK - włączone.");
+                            bool newValueBelbevik = !Ustawienia.BELBEVIK;
+                            if (newValueBelbevik) MsgBox.ShowInfo("Funkcje dedykowane BELBEVIK - włączone.");
                             else MsgBox.ShowInfo("Funkcje dedykowane BELBEVIK - wyłączone.");
-                            Ustawienia.BELBEVIK = newValueaja;
-                            Ustawienia.ZapiszUstawienie(newValueaja, "BELBEVIK");
+                            Ustawienia.BELBEVIK = newValueBelbevik;
+                            Ustawienia.ZapiszUstawienie(newValueBelbevik, "BELBEVIK");
                             break;
                         case "obreren":
-                            bool newValuemdp = !Ustawienia.IsOBREREN;
-                            if (newValuemdp) MsgBox.ShowInfoT("Funkcje dedykowane OBREREN - włączone.");
+                            bool newValueObreren = !Ustawienia.IsOBREREN;
+                            if (newValueObreren) MsgBox.ShowInfoT("Funkcje dedykowane OBREREN - włączone.");
                             else MsgBox.ShowInfoT("Funkcje dedykowane OBREREN - wyłączone.");
-                            Ustawienia.IsOBREREN = newValuemdp;
-                            Ustawienia.ZapiszUstawienie(newValuemdp, "IsOBREREN");
+                            Ustawienia.IsOBREREN = newValueObreren;
+                            Ustawienia.ZapiszUstawienie(newValueObreren, "IsOBREREN");
                             this.mnuObrerenAdvanceItemSearch.Visible = Ustawienia.IsOBREREN;
                             break;
                         case "mpi":
-                            bool newValuempi = !Ustawienia.IsMPI;
-                            if (newValuempi) MsgBox.ShowInfoT("Funkcje dedykowane MPI - włączone.");
+                            bool newValueMpi = !Ustawienia.IsMPI;
+                            if (newValueMpi) MsgBox.ShowInfoT("Funkcje dedykowane MPI - włączone.");
                             else MsgBox.ShowInfoT("Funkcje dedykowane MPI - wyłączone.");
-                            Ustawienia.IsMPI = newValuempi;
-                            Ustawienia.ZapiszUstawienie(newValuempi, "IsMPI");
+                            Ustawienia.IsMPI = newValueMpi;
+                            Ustawienia.ZapiszUstawienie(newValueMpi, "IsMPI");
                             break;
                         case "telrifen":
                             Ustawienia.IsTelrifen = !Ustawienia.IsTelrifen;
