@@ -327,8 +327,8 @@ namespace magazyn
 
             // The remarks for every document come from column 2 of its row. Article columns start
             // at 14, so columns 0 to 13 are never read as quantities.
-            int colCntIDX = 2;
-            int refrIDX = 0;
+            int remarksColIdx = 2;
+            int barcodeRowIdx = 0;
             var dao = (DocumentDAO) DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
             var docMap = new System.Collections.Generic.Dictionary<int, int>();
 
@@ -337,17 +337,17 @@ namespace magazyn
 
             try
             {
-                // Row 0 holds the article barcodes and is read by the column loop through refrIDX,
-                // so only rows from 1 on become documents. One sale document is created per data
-                // row before any line is added, so every document exists even if its row ends up
-                // with no quantities.
+                // Row 0 holds the article barcodes and is read by the column loop through
+                // barcodeRowIdx, so only rows from 1 on become documents. One sale document is
+                // created per data row before any line is added, so every document exists even if
+                // its row ends up with no quantities.
                 for (int rIdx = 1; rIdx < tbl.Rows.Count; rIdx++)		// utworz dokumenty sprzedazy
                 {
                     // Every document gets the moment its own row was processed as its date. Stock
                     // and price checks later read this date back from the database rather than
                     // using the variable.
                     DateTime d = DateTime.Now;
-                    string rem = Str.ToString(tbl.Rows[rIdx][colCntIDX]);
+                    string rem = Str.ToString(tbl.Rows[rIdx][remarksColIdx]);
 
                     int id = dao.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
                     dao.SetDocumentDate(id, d);
@@ -377,22 +377,22 @@ namespace magazyn
                     string headerExpr = tbl.Columns[colIdx].ColumnName;
                     // The article code comes from the cell in row 0, not from the column name. A
                     // column whose row-0 cell is empty is skipped and never validated.
-                    var headerExprTrimmed = Str.ToString(tbl.Rows[refrIDX][colIdx]);
+                    var barcode = Str.ToString(tbl.Rows[barcodeRowIdx][colIdx]);
 
-                    if (string.IsNullOrEmpty(headerExprTrimmed))
+                    if (string.IsNullOrEmpty(barcode))
                         continue;
 
                     headerExpr = headerExpr.Trim();
-                    headerExprTrimmed = headerExprTrimmed.Trim();
+                    barcode = barcode.Trim();
 
-                    int id = ArticlesDAO.Instance.FindByBarcode(headerExprTrimmed);
+                    int id = ArticlesDAO.Instance.FindByBarcode(barcode);
 
                     #region Walidacja danych
                     // An id of 0 means the barcode was not found. This throws a plain Exception,
                     // so the import is rolled back through the general handler and shown as an
                     // error rather than a warning.
                     if (id == 0)
-                        throw new Exception("Brak towaru o kodzie " + headerExprTrimmed + " w bieżącym magazynie.");
+                        throw new Exception("Brak towaru o kodzie " + barcode + " w bieżącym magazynie.");
                     #endregion
 
                     #region Import pojedynczych pozycji
@@ -495,11 +495,11 @@ namespace magazyn
         /// </summary>
         private decimal SellPriceForAmount(int itemID, int docID, decimal ilosc)
         {
-            DateTime tmp = db.SqlDate("RuchMagazynowy.Data.sql", new SqlParameter("@IDRuchuMagazynowego", docID));
+            DateTime docDate = db.SqlDate("RuchMagazynowy.Data.sql", new SqlParameter("@IDRuchuMagazynowego", docID));
             return db.SqlDec("Towar.CenaSprzedazyDlaIlosci.sql"
                 , new SqlParameter("@IDTowaru", itemID)
                 , new SqlParameter("@Ilosc", ilosc)
-                , new SqlParameter("@DataMax", tmp)
+                , new SqlParameter("@DataMax", docDate)
                 );
         }
         #endregion
