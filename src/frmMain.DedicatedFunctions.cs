@@ -219,7 +219,7 @@ namespace magazyn
                             MsgBox.ShowInfo("Opcja 'Eksportowanie danych do Optima' włączona.");
                             break;
                         case "glimport":
-                            ImportBrareRelXml();
+                            ImportBrareRelXls();
                             break;
                         case "usuń MM":
                             DeleteZombieMM();

@@ -286,7 +286,7 @@ namespace magazyn
         public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         #region Import XLS Brarerel
-        private void ImportBrareRelXml()
+        private void ImportBrareRelXls()
         {
             System.Data.DataTable tbl = null;
 
