@@ -74,79 +74,79 @@ namespace magazyn
                 // SqlInt returns the template id, or -1 on failure; only -1 is treated as failure.
                 // Both the Polish and English variants are always restored, but only the one
                 // matching T.Language is assigned to the document types.
-                int szablonFaktury = db.SqlInt("Szablony.Wzorce.Faktura.sql", new SqlParameter("@Delete", 1));
+                int szablon = db.SqlInt("Szablony.Wzorce.Faktura.sql", new SqlParameter("@Delete", 1));
 
-                if (szablonFaktury != -1)
+                if (szablon != -1)
                 {
                     iRestore++;
                     // The invoice, purchase invoice and pro forma types all share this one
                     // template.
                     if (T.Language == T.PL)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.Faktura, szablonFaktury);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZakupowa, szablonFaktury);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaProforma, szablonFaktury);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.Faktura, szablon);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZakupowa, szablon);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaProforma, szablon);
                     }
                 }
 
-                // szablonFaktury is reused for each script. Its value is only needed until the
+                // szablon is reused for each script. Its value is only needed until the
                 // assignment inside its own block.
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.Invoice.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.Invoice.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                     if (T.Language == T.EN)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.Faktura, szablonFaktury);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZakupowa, szablonFaktury);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaProforma, szablonFaktury);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.Faktura, szablon);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZakupowa, szablon);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaProforma, szablon);
                     }
                 }
                 // Correction templates apply to both sales and purchase invoice corrections.
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.Korekta faktury.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.Korekta faktury.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                     if (T.Language == T.PL)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaFaktury, szablonFaktury);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaFakturyZakupowej, szablonFaktury);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaFaktury, szablon);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaFakturyZakupowej, szablon);
                     }
                 }
 
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.Invoice Correction.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.Invoice Correction.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                     if (T.Language == T.EN)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaFaktury, szablonFaktury);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaFakturyZakupowej, szablonFaktury);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaFaktury, szablon);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaFakturyZakupowej, szablon);
                     }
                 }
 
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.Kompletacja.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.Kompletacja.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                     if (T.Language == T.PL)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.Kompletacja, szablonFaktury);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.Kompletacja, szablon);
                     }
                 }
 
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.Assembly.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.Assembly.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                     if (T.Language == T.EN)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.Kompletacja, szablonFaktury);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.Kompletacja, szablon);
                     }
                 }
 
                 // The four order ids are kept in their own variables because one of them is chosen
-                // below, after other scripts have overwritten szablonFaktury.
+                // below, after other scripts have overwritten szablon.
                 int szablonZamowienieVat = db.SqlInt("Szablony.Wzorce.Order (VAT).sql", new SqlParameter("@Delete", 1));
                 if (szablonZamowienieVat != -1)
                 {
@@ -173,51 +173,51 @@ namespace magazyn
 
                 // These label templates are restored and counted but not assigned to any document
                 // type.
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.8 etykiet na A4 - SN.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.8 etykiet na A4 - SN.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                 }
 
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.8 etykiet na A4 - dostawy.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.8 etykiet na A4 - dostawy.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                 }
 
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.8 labels on A4 - SN.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.8 labels on A4 - SN.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                 }
 
-                szablonFaktury = db.SqlInt("Szablony.Wzorce.8 labels on A4 - receipts.sql", new SqlParameter("@Delete", 1));
-                if (szablonFaktury != -1)
+                szablon = db.SqlInt("Szablony.Wzorce.8 labels on A4 - receipts.sql", new SqlParameter("@Delete", 1));
+                if (szablon != -1)
                 {
                     iRestore++;
                 }
 
                 // Picks the order template by VAT mode and language. If T.Language is neither EN
-                // nor PL, none of the four branches matches, and szablonFaktury stays -1.
-                szablonFaktury = -1;
+                // nor PL, none of the four branches matches, and szablon stays -1.
+                szablon = -1;
                 if (Ustawienia.UseVat && T.Language == T.EN)
-                    szablonFaktury = szablonZamowienieVat;
+                    szablon = szablonZamowienieVat;
                 if (Ustawienia.UseVat && T.Language == T.PL)
-                    szablonFaktury = szablonZamowienieVatPL;
+                    szablon = szablonZamowienieVatPL;
 
                 if (!Ustawienia.UseVat && T.Language == T.EN)
-                    szablonFaktury = szablonZamowienie;
+                    szablon = szablonZamowienie;
                 if (!Ustawienia.UseVat && T.Language == T.PL)
-                    szablonFaktury = szablonZamowieniePL;
+                    szablon = szablonZamowieniePL;
 
                 // Orders to suppliers, orders from customers and offers all use the same chosen
                 // template. These calls are skipped when no template was chosen or its restore
                 // returned -1.
-                if (szablonFaktury != -1)
+                if (szablon != -1)
                 {
-                    TemplatesHelper.UpdateDocumentTemplate(RRM.ZamowienieDoDostawcy, szablonFaktury);
-                    TemplatesHelper.UpdateDocumentTemplate(RRM.ZamowienieOdOdbiorcy, szablonFaktury);
-                    TemplatesHelper.UpdateDocumentTemplate(RRM.Oferta, szablonFaktury);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.ZamowienieDoDostawcy, szablon);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.ZamowienieOdOdbiorcy, szablon);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.Oferta, szablon);
                 }
 
                 // The Russian, German, Romanian and Bulgarian templates are only restored and
@@ -439,155 +439,155 @@ namespace magazyn
                 if (TemplatesHelper.RestoreTemplate("Дефинируем документ", 20, false) != -1)
                     iRestore++;
 
-                // paragonPL is reused for each receipt and cash template. The 0 is overwritten
-                // straight away by the restore result.
-                int paragonPL = 0;
+                // szablonParagonu is reused for each receipt and cash template. The 0 is
+                // overwritten straight away by the restore result.
+                int szablonParagonu = 0;
                 // The Polish variant is restored first, then its English counterpart; only the one
                 // matching T.Language is assigned.
-                paragonPL = TemplatesHelper.RestoreTemplate("Paragon", 8, true);
-                if (paragonPL != -1)
+                szablonParagonu = TemplatesHelper.RestoreTemplate("Paragon", 8, true);
+                if (szablonParagonu != -1)
                 {
                     iRestore++;
                     if (T.Language == T.PL)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.Paragon, paragonPL);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.Paragon, szablonParagonu);
                     }
                 }
 
-                paragonPL = 0;
-                paragonPL = TemplatesHelper.RestoreTemplate("Receipt", 8, false);
-                if (paragonPL != -1)
+                szablonParagonu = 0;
+                szablonParagonu = TemplatesHelper.RestoreTemplate("Receipt", 8, false);
+                if (szablonParagonu != -1)
                 {
                     iRestore++;
                     if (T.Language == T.EN)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.Paragon, paragonPL);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.Paragon, szablonParagonu);
                     }
                 }
 
-                paragonPL = 0;
-                paragonPL = TemplatesHelper.RestoreTemplate("Korekta paragonu", 18, true);
-                if (paragonPL != -1)
+                szablonParagonu = 0;
+                szablonParagonu = TemplatesHelper.RestoreTemplate("Korekta paragonu", 18, true);
+                if (szablonParagonu != -1)
                 {
                     iRestore++;
                     if (T.Language == T.PL)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaParagonu, paragonPL);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaParagonu, szablonParagonu);
                     }
                 }
 
-                paragonPL = 0;
-                paragonPL = TemplatesHelper.RestoreTemplate("Receipt correction", 18, false);
-                if (paragonPL != -1)
+                szablonParagonu = 0;
+                szablonParagonu = TemplatesHelper.RestoreTemplate("Receipt correction", 18, false);
+                if (szablonParagonu != -1)
                 {
                     iRestore++;
                     if (T.Language == T.EN)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaParagonu, paragonPL);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KorektaParagonu, szablonParagonu);
                     }
                 }
 
 
-                paragonPL = 0;
+                szablonParagonu = 0;
                 // One template serves both the cash-in and cash-out document types.
-                paragonPL = TemplatesHelper.RestoreTemplate("Kasa przyjmie", 9, true);
-                if (paragonPL != -1)
+                szablonParagonu = TemplatesHelper.RestoreTemplate("Kasa przyjmie", 9, true);
+                if (szablonParagonu != -1)
                 {
                     iRestore++;
                     if (T.Language == T.PL)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KasaPrzyjmie, paragonPL);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KasaWyda, paragonPL);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KasaPrzyjmie, szablonParagonu);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KasaWyda, szablonParagonu);
                     }
                 }
 
-                paragonPL = 0;
-                paragonPL = TemplatesHelper.RestoreTemplate("Cash receipt", 9, false);
-                if (paragonPL != -1)
+                szablonParagonu = 0;
+                szablonParagonu = TemplatesHelper.RestoreTemplate("Cash receipt", 9, false);
+                if (szablonParagonu != -1)
                 {
                     iRestore++;
                     if (T.Language == T.EN)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KasaPrzyjmie, paragonPL);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.KasaWyda, paragonPL);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KasaPrzyjmie, szablonParagonu);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.KasaWyda, szablonParagonu);
                     }
                 }
 
                 // Restored and counted only; not assigned to a document type.
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Pusty arkusz spisowy", 10, true);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Pusty arkusz spisowy", 10, true);
+                if (szablon != -1)
                     iRestore++;
 
                 // The advance invoice template is used for both advance invoices and final advance
                 // invoices.
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Faktura zaliczkowa", 11, true);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Faktura zaliczkowa", 11, true);
+                if (szablon != -1)
                 {
                     iRestore++;
                     if (T.Language == T.PL)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZaliczkowaKoncowa, szablonFaktury);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZaliczkowa, szablonFaktury);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZaliczkowaKoncowa, szablon);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZaliczkowa, szablon);
                     }
                 }
 
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Advance invoice", 11, false);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Advance invoice", 11, false);
+                if (szablon != -1)
                 {
                     iRestore++;
                     if (T.Language == T.EN)
                     {
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZaliczkowaKoncowa, szablonFaktury);
-                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZaliczkowa, szablonFaktury);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZaliczkowaKoncowa, szablon);
+                        TemplatesHelper.UpdateDocumentTemplate(RRM.FakturaZaliczkowa, szablon);
                     }
                 }
 
                 // Restored and counted only; the document types keep whatever template the earlier
                 // invoice steps gave them.
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Faktura z odbiorcą", 6, false);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Faktura z odbiorcą", 6, false);
+                if (szablon != -1)
                     iRestore++;
 
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Faktura korekta z płatnikiem", 7, false);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Faktura korekta z płatnikiem", 7, false);
+                if (szablon != -1)
                     iRestore++;
 
                 // Rental, rental return, reservation and weight ticket are assigned without any
                 // language check, so the Polish templates take over these types in every language.
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Wypożyczenie", 14, false);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Wypożyczenie", 14, false);
+                if (szablon != -1)
                 {
                     iRestore++;
-                    TemplatesHelper.UpdateDocumentTemplate(RRM.Wypozyczenie, szablonFaktury);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.Wypozyczenie, szablon);
                 }
 
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Zwrot wypożyczenia", 15, false);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Zwrot wypożyczenia", 15, false);
+                if (szablon != -1)
                 {
                     iRestore++;
-                    TemplatesHelper.UpdateDocumentTemplate(RRM.ZwrotWypozyczenia, szablonFaktury);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.ZwrotWypozyczenia, szablon);
                 }
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Rezerwacja", 17, false);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Rezerwacja", 17, false);
+                if (szablon != -1)
                 {
                     iRestore++;
-                    TemplatesHelper.UpdateDocumentTemplate(RRM.Rezerwacja, szablonFaktury);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.Rezerwacja, szablon);
                 }
 
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Kwit wagowy", 19, false);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Kwit wagowy", 19, false);
+                if (szablon != -1)
                 {
                     iRestore++;
-                    TemplatesHelper.UpdateDocumentTemplate(RRM.KwitWagowy, szablonFaktury);
+                    TemplatesHelper.UpdateDocumentTemplate(RRM.KwitWagowy, szablon);
                 }
 
                 // Restored and counted only; not assigned to a document type.
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Wezwanie do zapłaty", 103, true);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Wezwanie do zapłaty", 103, true);
+                if (szablon != -1)
                     iRestore++;
 
-                szablonFaktury = TemplatesHelper.RestoreTemplate("Dokument definiowalny", 20, true);
-                if (szablonFaktury != -1)
+                szablon = TemplatesHelper.RestoreTemplate("Dokument definiowalny", 20, true);
+                if (szablon != -1)
                     iRestore++;
 
                 return iRestore;
