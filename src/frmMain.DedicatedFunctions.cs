@@ -348,12 +348,12 @@ namespace magazyn
             MsgBox.ShowInfo("Dokładność cen dla faktur została ustawiona na @1 miejsc po przecinku.", precision.ToString());
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void btnNowyPZ_Click(object sender, EventArgs e)
         {
             OtworzFormeMDI(new frmDocumentEdit(RRM.Dostawa));
         }
 
-        private void toolStripButton3_Click(object sender, EventArgs e)
+        private void btnNowyWZ_Click(object sender, EventArgs e)
         {
             OtworzFormeMDI(new frmDocumentEdit(RRM.Sprzedaz));
         }
@@ -404,27 +404,27 @@ namespace magazyn
             OtworzFormeMDI(frm);
         }
 
-        private void toolStripButton6_Click(object sender, EventArgs e)
+        private void btnNowaKorekta_Click(object sender, EventArgs e)
         {
             OtworzFormeMDI(new frmDocumentEdit(RRM.Korekta));
         }
 
-        private void toolStripButton7_Click(object sender, EventArgs e)
+        private void btnNowaPrzecena_Click(object sender, EventArgs e)
         {
             OtworzFormeMDI(new frmDocumentEdit(RRM.Przecena));
         }
 
-        private void toolStripButton13_Click(object sender, EventArgs e)
+        private void btnNowyMM_Click(object sender, EventArgs e)
         {
             OtworzFormeMDI(new frmDocumentEdit(RRM.PrzesuniecieMM));
         }
 
-        private void toolStripButton15_Click(object sender, EventArgs e)
+        private void btnNowyPW_Click(object sender, EventArgs e)
         {
             OtworzFormeMDI(new frmDocumentEdit(RRM.PrzychodWewnetrzny));
         }
 
-        private void toolStripButton16_Click(object sender, EventArgs e)
+        private void btnNowyRW_Click(object sender, EventArgs e)
         {
             OtworzFormeMDI(new frmDocumentEdit(RRM.RozchodWewnetrzny));
         }

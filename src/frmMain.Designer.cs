@@ -2106,7 +2106,7 @@ namespace magazyn
             this.btnNowyPZ.Size = new System.Drawing.Size(36, 36);
             this.btnNowyPZ.Text = "Nowy dokument PZ ";
             this.btnNowyPZ.ToolTipText = "Nowy dokument PZ";
-            this.btnNowyPZ.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.btnNowyPZ.Click += new System.EventHandler(this.btnNowyPZ_Click);
             // 
             // btnNowyWZ
             // 
@@ -2118,7 +2118,7 @@ namespace magazyn
             this.btnNowyWZ.Size = new System.Drawing.Size(36, 36);
             this.btnNowyWZ.Text = "Nowy dokument WZ";
             this.btnNowyWZ.ToolTipText = "Nowy dokument WZ";
-            this.btnNowyWZ.Click += new System.EventHandler(this.toolStripButton3_Click);
+            this.btnNowyWZ.Click += new System.EventHandler(this.btnNowyWZ_Click);
             // 
             // btnNowaKPZ
             // 
@@ -2154,7 +2154,7 @@ namespace magazyn
             this.btnNowaKorekta.Size = new System.Drawing.Size(36, 36);
             this.btnNowaKorekta.Text = "Nowa korekta stanu magazynu";
             this.btnNowaKorekta.ToolTipText = "Nowa korekta stanu magazynu";
-            this.btnNowaKorekta.Click += new System.EventHandler(this.toolStripButton6_Click);
+            this.btnNowaKorekta.Click += new System.EventHandler(this.btnNowaKorekta_Click);
             // 
             // btnNowyMM
             // 
@@ -2166,7 +2166,7 @@ namespace magazyn
             this.btnNowyMM.Size = new System.Drawing.Size(36, 36);
             this.btnNowyMM.Text = "Nowe przesunięcie międzymagazynowe (MM)";
             this.btnNowyMM.ToolTipText = "Nowe przesunięcie międzymagazynowe (MM)";
-            this.btnNowyMM.Click += new System.EventHandler(this.toolStripButton13_Click);
+            this.btnNowyMM.Click += new System.EventHandler(this.btnNowyMM_Click);
             // 
             // btnNowaPrzecena
             // 
@@ -2178,7 +2178,7 @@ namespace magazyn
             this.btnNowaPrzecena.Size = new System.Drawing.Size(36, 36);
             this.btnNowaPrzecena.Text = "Nowa przecena";
             this.btnNowaPrzecena.ToolTipText = "Nowa przecena";
-            this.btnNowaPrzecena.Click += new System.EventHandler(this.toolStripButton7_Click);
+            this.btnNowaPrzecena.Click += new System.EventHandler(this.btnNowaPrzecena_Click);
             // 
             // btnNowyPW
             // 
@@ -2190,7 +2190,7 @@ namespace magazyn
             this.btnNowyPW.Size = new System.Drawing.Size(36, 36);
             this.btnNowyPW.Text = "Nowy przychód wewnętrzny PW";
             this.btnNowyPW.ToolTipText = "Nowy przychód wewnętrzny PW";
-            this.btnNowyPW.Click += new System.EventHandler(this.toolStripButton15_Click);
+            this.btnNowyPW.Click += new System.EventHandler(this.btnNowyPW_Click);
             // 
             // btnNowyRW
             // 
@@ -2202,7 +2202,7 @@ namespace magazyn
             this.btnNowyRW.Size = new System.Drawing.Size(36, 36);
             this.btnNowyRW.Text = "Nowy rozchód wewnętrzny RW";
             this.btnNowyRW.ToolTipText = "Nowy rozchód wewnętrzny RW";
-            this.btnNowyRW.Click += new System.EventHandler(this.toolStripButton16_Click);
+            this.btnNowyRW.Click += new System.EventHandler(this.btnNowyRW_Click);
             // 
             // btnRemanent
             // 
