@@ -632,13 +632,13 @@ namespace magazyn
             string czas = Ustawienia.WczytajUstawienie("ArchiwizacjaPoUplywie");
             DateTime data = db.FromString(Ustawienia.WczytajUstawienie("DataArchiwizacji"));
 
-            int czas2 = 24;
+            int odstepGodzin = 24;
             if (czestotliwosc == "rdoCoTydzien")
-                czas2 = 24 * 7;
+                odstepGodzin = 24 * 7;
             if (czestotliwosc == "rdoCoMiesiac")
-                czas2 = 24 * 30;
+                odstepGodzin = 24 * 30;
             if (czestotliwosc == "rdoPoUplywie")
-                int.TryParse(czas, out czas2);
+                int.TryParse(czas, out odstepGodzin);
             TimeSpan roznica = DateTime.Now.Subtract(data);
             string str_dni = T.R("nieznany czas temu.");
             if(roznica.Days < 1000 && roznica.Days > 2)
@@ -646,7 +646,7 @@ namespace magazyn
             if(roznica.Days < 1000 && roznica.Days <= 2)
                 str_dni = ((int)roznica.TotalHours).ToString() + " " + T.R("godzin temu.") + " ";
             strDays = str_dni;
-            bool czas_minal = data.AddHours(czas2) < DateTime.Now;
+            bool czas_minal = data.AddHours(odstepGodzin) < DateTime.Now;
 
             if (opcja == "rdoPrzypominaj")
             {

@@ -335,9 +335,9 @@ namespace magazyn
                         MsgBox.ShowError("Wystapił nieoczekiwany problem podczas optymalizacji bazy danych: @1", frm.Error);
                     }
                 }
-                catch (Exception zx)
+                catch (Exception ex)
                 {
-                    MsgBox.ShowError(zx, "Wystąpił nieoczekiwany błąd podczas wykonywania optymalizacji bazy danych: @1", zx.Message);
+                    MsgBox.ShowError(ex, "Wystąpił nieoczekiwany błąd podczas wykonywania optymalizacji bazy danych: @1", ex.Message);
                 }
             }
 

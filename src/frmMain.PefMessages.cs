@@ -170,8 +170,8 @@ namespace magazyn
             // they are appended.
             ssDropDownButton.DropDownItems.Clear();
             foreach(Logika.eFaktury.PEF.Model.PefMessage msg in Logika.eFaktury.PEF.DAO.PefMessagesDAO.Instance.GetNotConsumedMessages(msgType)) {
-                int item = ssDropDownButton.DropDownItems.Add(new ToolStripMenuItem { Text = msg.Message, Tag = msg, Font = strpPEF.Font});
-                ssDropDownButton.DropDownItems[item].Click += eventHandler;
+                int index = ssDropDownButton.DropDownItems.Add(new ToolStripMenuItem { Text = msg.Message, Tag = msg, Font = strpPEF.Font});
+                ssDropDownButton.DropDownItems[index].Click += eventHandler;
             }
         }
 
