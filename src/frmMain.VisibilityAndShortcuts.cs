@@ -458,8 +458,8 @@ namespace magazyn
             mnuWarehouseValueChangeReport.Visible = Ustawienia._WidocznoscCen();
 
             mnuDocImport.Visible = Logika.Modules.ModuleManager.IsActive(Logika.Modules.ModuleCodes.Orders);
-            // This repeats the assignment at line 396 with the same condition and ends with the
-            // same value.
+            // This repeats the assignment above with the same condition and ends with the same
+            // value.
             mnuRelationsFVWZReport.Visible = Logika.Modules.ModuleManager.IsInvoicesActive() && Logika.Modules.ModuleManager.IsWarehouseActive();
             mnuRelationsWZFVReport.Visible = Logika.Modules.ModuleManager.IsInvoicesActive() && Logika.Modules.ModuleManager.IsWarehouseActive();
             mnuRelationsZOWZFVDetailed.Visible = Logika.Modules.ModuleManager.IsInvoicesActive() && Logika.Modules.ModuleManager.IsWarehouseActive() && Logika.Modules.ModuleManager.IsOrdersActive();
