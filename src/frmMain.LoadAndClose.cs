@@ -541,9 +541,9 @@ namespace magazyn
             Cursor = Cursors.WaitCursor;
             try
             {
-                // 300 is passed with the query, giving this bulk update across all documents a
-                // longer run than the usual call.
-                result = db.SqlNonQuery("ElementuRuchuMagazynowego.UstawCenyWZnaCenyZakupu.sql", 300);
+                // The five-minute timeout gives this bulk update across all documents a longer run
+                // than the usual call.
+                result = db.SqlNonQuery("ElementuRuchuMagazynowego.UstawCenyWZnaCenyZakupu.sql", db.SQL_TIMEOUT_5_MINUTES);
             }
             finally
             {
@@ -741,9 +741,9 @@ namespace magazyn
             // Lets the progress window paint before the long, blocking query starts on the UI
             // thread.
             Application.DoEvents();
-            // 600 is passed with the query, giving the rewrite of every barcode the longest run in
-            // this form.
-            bool result = db.SqlNonQueryQ(query, 600);
+            // The ten-minute timeout gives the rewrite of every barcode the longest run in this
+            // form.
+            bool result = db.SqlNonQueryQ(query, db.SQL_TIMEOUT_10_MINUTES);
             frmProgress.ForceClose();
 
             if (!result)
