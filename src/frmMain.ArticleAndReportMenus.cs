@@ -367,8 +367,8 @@ namespace magazyn
 
         private void historiakontrahentówToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var fDostawcyHistory = new frmAccountsHistory();
-            OtworzFormeMDI(fDostawcyHistory);
+            var fKontrahenciHistory = new frmAccountsHistory();
+            OtworzFormeMDI(fKontrahenciHistory);
         }
 
         private void importZExcelaToolStripMenuItem_Click(object sender, EventArgs e)
@@ -571,8 +571,8 @@ namespace magazyn
         }
 
         private void mnuOrdersAnalysis_Click(object sender, EventArgs e) {
-            var frmOrders = new magazyn.Forms.Reports.Orders.frmOrderAnalysis();
-            OtworzFormeMDI(frmOrders);
+            var frmAnalysis = new magazyn.Forms.Reports.Orders.frmOrderAnalysis();
+            OtworzFormeMDI(frmAnalysis);
         }
 
         private void mnuNotRealizedItemsOnOrders_Click(object sender, EventArgs e) {

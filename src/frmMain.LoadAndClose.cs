@@ -247,7 +247,7 @@ namespace magazyn
         {
             #region Pytanie o zamkniecie i zrobienie backupu
 
-            var result = T.R("Potwierdzenie zamknięcia programu.");
+            var message = T.R("Potwierdzenie zamknięcia programu.");
             List<MsgBox.CustomButtonData> msgBoxCustomButtonDatas = new List<MsgBox.CustomButtonData>();
 
             // The unsent e-invoice warning is shown only when e-invoicing is on and the user may
@@ -264,8 +264,8 @@ namespace magazyn
 
                 if (numberOfNotSentInvoices > 0)
                 {
-                    result += Environment.NewLine + Environment.NewLine;
-                    result += Str.FormatMessage(T.R("UWAGA: masz niewysłane faktury do KSeF. Ilość niewysłanych dzisiaj: @1"), numberOfNotSentInvoices);
+                    message += Environment.NewLine + Environment.NewLine;
+                    message += Str.FormatMessage(T.R("UWAGA: masz niewysłane faktury do KSeF. Ilość niewysłanych dzisiaj: @1"), numberOfNotSentInvoices);
                     // Abort is used as a private result meaning "show the unsent invoices" and not
                     // close.
                     msgBoxCustomButtonDatas.Add(MsgBox.CustomButtonData.Button(T.R("KSeF"), DialogResult.Abort));
@@ -274,8 +274,8 @@ namespace magazyn
 
             if (CheckIfOptimizeDB())
             {
-                result += Environment.NewLine + Environment.NewLine;
-                result += Str.FormatMessage(T.R("Ostatnia optymalizacja bazy danych została wykonana ponad @1 dni temu. Zaleca się wykonanie optymalizacji bazy danych."), Ustawienia.OptimizeDbDays);
+                message += Environment.NewLine + Environment.NewLine;
+                message += Str.FormatMessage(T.R("Ostatnia optymalizacja bazy danych została wykonana ponad @1 dni temu. Zaleca się wykonanie optymalizacji bazy danych."), Ustawienia.OptimizeDbDays);
                 msgBoxCustomButtonDatas.Add(MsgBox.CustomButtonData.CheckBox(T.R("Optymalizuj"), "Optimize"));
             }
 
@@ -286,8 +286,8 @@ namespace magazyn
             // automatically.
             if (createBackupResult == Trilean.Unset)
             {
-                result += Environment.NewLine + Environment.NewLine;
-                result += Str.FormatMessage(T.R("Ostatnia archiwizacja została wykonana @1. Zaleca się wykonanie kopii bazy do katalogu @2."), lastBackupDate, Ustawienia.WczytajUstawienie("ArchiwizacjaKatalog"));
+                message += Environment.NewLine + Environment.NewLine;
+                message += Str.FormatMessage(T.R("Ostatnia archiwizacja została wykonana @1. Zaleca się wykonanie kopii bazy do katalogu @2."), lastBackupDate, Ustawienia.WczytajUstawienie("ArchiwizacjaKatalog"));
                 msgBoxCustomButtonDatas.Add(MsgBox.CustomButtonData.CheckBox(T.R("Archiwizuj"), "Archive"));
             }
 
@@ -299,7 +299,7 @@ namespace magazyn
             ComplexDialogResult dialogResult = ComplexDialogResult.Empty;
 
             if (ShowCloseMonit)
-                dialogResult = MsgBox.ShowQuestionCB(result, msgBoxCustomButtonDatas.ToArray());
+                dialogResult = MsgBox.ShowQuestionCB(message, msgBoxCustomButtonDatas.ToArray());
 
             if (dialogResult.DialogResult == DialogResult.Cancel)
             {

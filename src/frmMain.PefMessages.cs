@@ -55,8 +55,8 @@ namespace magazyn
         }        
 
         private void mnuPlugins_Click(object sender, EventArgs e) {
-            frmManagePlugins frmMenu = new frmManagePlugins();
-            OtworzFormeMDI(frmMenu);
+            frmManagePlugins frmPlugins = new frmManagePlugins();
+            OtworzFormeMDI(frmPlugins);
         }
 
         #endregion

@@ -563,8 +563,8 @@ namespace magazyn
             }
             else
             {
-                string napis = db.SqlString("Uzytkownik.NazwaUzytkownika.sql", new SqlParameter("@IdUzytkownika", Ustawienia.IdUzytkownika));
-                Text = napisTytulowy + " - " + T.R("magazyn:") + " " + Magazyny.AktualnyMagazyn.Nazwa + " - " + T.R("użytkownik:") + " " + napis;
+                string nazwaUzytkownika = db.SqlString("Uzytkownik.NazwaUzytkownika.sql", new SqlParameter("@IdUzytkownika", Ustawienia.IdUzytkownika));
+                Text = napisTytulowy + " - " + T.R("magazyn:") + " " + Magazyny.AktualnyMagazyn.Nazwa + " - " + T.R("użytkownik:") + " " + nazwaUzytkownika;
                 if (Logika.Managers.PointOfSaleManager.Instance.IsActivePointOfSale)
                 {
                     Text += " - " + T.R("punkt kasowy:") + " " + Logika.Managers.PointOfSaleManager.Instance.ActivePointOfSaleName;
