@@ -34,7 +34,7 @@ namespace magazyn
 
 	    #region Optima
 
-	    private void mnuExportToOptima_Click(object sender, EventArgs e) {
+	    private void mnuExportToOptimaBelbevik_Click(object sender, EventArgs e) {
             var wizard = new frmExportToOptimaBelbevikWizard();
             wizard.ShowDialog(this);
         }
@@ -663,12 +663,12 @@ namespace magazyn
             OtworzFormeMDI(new Forms.Reports.RentalReports.frmRentalInvoicingDetailsReport());
         }
 
-        private void mnuReservationDocuments_Click(object sender, EventArgs e) {
+        private void btnNewReservation_Click(object sender, EventArgs e) {
             // -1 opens the reservation editor for a new document rather than an existing one.
             OtworzFormeMDI(new Forms.Documents.Reservations.frmReservationEdit(-1));
         }
 
-        private void mnuReservations_Click(object sender, EventArgs e) {
+        private void mnuReservationDocuments_Click(object sender, EventArgs e) {
             OtworzFormeMDI(new Forms.Documents.Reservations.frmReservations(RRM.Rezerwacja));
         }
 

@@ -1672,7 +1672,7 @@ namespace magazyn
             this.mnuReservationDocuments.Size = new System.Drawing.Size(254, 22);
             this.mnuReservationDocuments.Tag = "28";
             this.mnuReservationDocuments.Text = "Rezerwacje (RZ)";
-            this.mnuReservationDocuments.Click += new System.EventHandler(this.mnuReservations_Click);
+            this.mnuReservationDocuments.Click += new System.EventHandler(this.mnuReservationDocuments_Click);
             // 
             // mnuReservedItemsReport
             // 
@@ -2007,7 +2007,7 @@ namespace magazyn
             this.mnuExportToOptimaBelbevik.Size = new System.Drawing.Size(320, 22);
             this.mnuExportToOptimaBelbevik.Text = "Eksport do Optima";
             this.mnuExportToOptimaBelbevik.Visible = false;
-            this.mnuExportToOptimaBelbevik.Click += new System.EventHandler(this.mnuExportToOptima_Click);
+            this.mnuExportToOptimaBelbevik.Click += new System.EventHandler(this.mnuExportToOptimaBelbevik_Click);
             // 
             // mainToolbar
             // 
@@ -2359,7 +2359,7 @@ namespace magazyn
             this.btnNewReservation.Name = "btnNewReservation";
             this.btnNewReservation.Size = new System.Drawing.Size(36, 36);
             this.btnNewReservation.Text = "Nowa rezerwacja";
-            this.btnNewReservation.Click += new System.EventHandler(this.mnuReservationDocuments_Click);
+            this.btnNewReservation.Click += new System.EventHandler(this.btnNewReservation_Click);
             // 
             // toolStripSeparator14
             // 
