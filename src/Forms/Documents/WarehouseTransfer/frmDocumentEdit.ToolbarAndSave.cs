@@ -50,41 +50,41 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 			{
 				if (sender is ToolStripMenuItem && (sender as ToolStripMenuItem).Tag is RRM)
 				{
-					RRM rRM = (RRM)(sender as ToolStripMenuItem).Tag;
-					if (DocHlpr.IsInvoiceType(rRM))
+					RRM targetType = (RRM)(sender as ToolStripMenuItem).Tag;
+					if (DocHlpr.IsInvoiceType(targetType))
 					{
-						if (rRM.IsSalesRecord())
+						if (targetType.IsSalesRecord())
 						{
-							GenerateFV(rRM);
+							GenerateFV(targetType);
 						}
 						else
 						{
 							GenerateFVZ(false);
 						}
 					}
-					else if (DocHlpr.In(rRM, RRM.RozchodWewnetrzny, RRM.Sprzedaz))
+					else if (DocHlpr.In(targetType, RRM.RozchodWewnetrzny, RRM.Sprzedaz))
 					{
-						GenerateRWWZ(base.DocID, rRM);
+						GenerateRWWZ(base.DocID, targetType);
 					}
-					else if (DocHlpr.IsOrderType(rRM))
+					else if (DocHlpr.IsOrderType(targetType))
 					{
-						GenerateOrder(rRM);
+						GenerateOrder(targetType);
 					}
-					else if (base.DocType == RRM.ZmianaLokalizacji && rRM == RRM.Kompletacja)
+					else if (base.DocType == RRM.ZmianaLokalizacji && targetType == RRM.Kompletacja)
 					{
 						GenerateAssembly();
 					}
-					else if (DocHlpr.In(rRM, RRM.PrzesuniecieMM, RRM.ZmianaLokalizacji, RRM.ZmianaNrSerii))
+					else if (DocHlpr.In(targetType, RRM.PrzesuniecieMM, RRM.ZmianaLokalizacji, RRM.ZmianaNrSerii))
 					{
-						Generate_MM_ZL_ZNR(rRM);
+						Generate_MM_ZL_ZNR(targetType);
 					}
-					else if (rRM == RRM.Kompletacja)
+					else if (targetType == RRM.Kompletacja)
 					{
-						GenerateKM(rRM);
+						GenerateKM(targetType);
 					}
-					else if (DocHlpr.IsWarehouseTransferType(rRM))
+					else if (DocHlpr.IsWarehouseTransferType(targetType))
 					{
-						GenerateWT(rRM);
+						GenerateWT(targetType);
 					}
 				}
 			}
@@ -103,10 +103,10 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 			// Only the sale type is handled here. Other tags are saved but produce nothing.
 			if (SaveData(true, false) && sender is ToolStripMenuItem && (sender as ToolStripMenuItem).Tag is RRM)
 			{
-				RRM rRM = (RRM)(sender as ToolStripMenuItem).Tag;
-				if (rRM == RRM.Sprzedaz)
+				RRM targetType = (RRM)(sender as ToolStripMenuItem).Tag;
+				if (targetType == RRM.Sprzedaz)
 				{
-					GenerateRWWZ(base.DocID, rRM, DocumentDAO.GenerateWTFromWTDocumentFlags.UseSellPrices);
+					GenerateRWWZ(base.DocID, targetType, DocumentDAO.GenerateWTFromWTDocumentFlags.UseSellPrices);
 				}
 			}
 		}
@@ -193,10 +193,10 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 			{
 				// The grid row ID is a line ID, so the item ID is looked up from it. A result of
 				// -1 means no such line.
-				int num = db.SqlIntQ("SELECT IDTowaru FROM dbo.ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @ID", new SqlParameter("@ID", selectedRowID));
-				if (num != -1)
+				int itemID = db.SqlIntQ("SELECT IDTowaru FROM dbo.ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @ID", new SqlParameter("@ID", selectedRowID));
+				if (itemID != -1)
 				{
-					FormDispatcher.OpenItemForm(num);
+					FormDispatcher.OpenItemForm(itemID);
 				}
 			}
 		}
@@ -466,20 +466,20 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 
 		private string GetPrintLabelsQuery(GetPrintLabelsQueryMode mode, List<int> selectedIDs)
 		{
-			string text = "Szablony.1.TowaryZdokumentuPZ.sql";
+			string queryFile = "Szablony.1.TowaryZdokumentuPZ.sql";
 			if (DocHlpr.IsEmissionOrCorrection(base.DocType))
 			{
-				text = "Szablony.1.TowaryZdokumentu.sql";
+				queryFile = "Szablony.1.TowaryZdokumentu.sql";
 			}
 			// In AllItems mode the ID list is "0", because the query still needs some value for
 			// @IDs. The values are put into the SQL text by string replacement.
-			string text2 = "0";
+			string ids = "0";
 			if (mode != GetPrintLabelsQueryMode.AllItems)
 			{
-				text2 = ListHelper.ToString(selectedIDs);
+				ids = ListHelper.ToString(selectedIDs);
 			}
-			return db.R(text).Replace("@IDRuchuMagazynowego", base.DocID.ToString()).Replace("@Mode", ((int)mode).ToString())
-				.Replace("@IDs", text2);
+			return db.R(queryFile).Replace("@IDRuchuMagazynowego", base.DocID.ToString()).Replace("@Mode", ((int)mode).ToString())
+				.Replace("@IDs", ids);
 		}
 
 		private void mnuLabelsAllItems_Click(object sender, EventArgs e)
@@ -504,12 +504,12 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 			string printLabelsQuery = GetPrintLabelsQuery(GetPrintLabelsQueryMode.AllItems, null);
 			printLabelsQuery = db.InjectOrderBy(printLabelsQuery, dgElements.SortedColumn, dgElements.SortAscending);
 			TemplatePrinting templatePrinting = new TemplatePrinting();
-			string text = templatePrinting.PrintTemplate(defaultTemplate, printLabelsQuery, 1);
+			string error = templatePrinting.PrintTemplate(defaultTemplate, printLabelsQuery, 1);
 			// PrintTemplate returns an empty string on success; any other text is the error
 			// message.
-			if (text != "")
+			if (error != "")
 			{
-				MsgBox.ShowError("Wystąpił błąd podczas wydruku: @1", text);
+				MsgBox.ShowError("Wystąpił błąd podczas wydruku: @1", error);
 			}
 		}
 
@@ -584,15 +584,15 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 					{
 						// The return value is the number of lines added; 0 means no stock on that
 						// date.
-						int num = (Dao as EmissionDAO).AddCurrentStockToDocument(base.DocID, dtpDateValue, Magazyny.AktualnyMagazyn.Id, Ustawienia.SaveDocElementAsSeparateLines);
+						int addedCount = (Dao as EmissionDAO).AddCurrentStockToDocument(base.DocID, dtpDateValue, Magazyny.AktualnyMagazyn.Id, Ustawienia.SaveDocElementAsSeparateLines);
 						ReloadData();
-						if (num == 0)
+						if (addedCount == 0)
 						{
 							MsgBox.ShowInfo("Brak towarów na stanie.");
 						}
 						else
 						{
-							MsgBox.ShowInfo("Pomyślnie dodano @1 elementów.", num);
+							MsgBox.ShowInfo("Pomyślnie dodano @1 elementów.", addedCount);
 						}
 					}
 					catch (Exception ex)
@@ -623,18 +623,18 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 			}
 			// A remembered destination location is used without asking. A newly picked one is
 			// remembered only if the user asks for that.
-			int num = m_defaultDstLocationID;
-			if (num == -1 && DocHlpr.In(base.DocType, RRM.ZmianaLokalizacji, RRM.PrzesuniecieMM))
+			int dstLocationID = m_defaultDstLocationID;
+			if (dstLocationID == -1 && DocHlpr.In(base.DocType, RRM.ZmianaLokalizacji, RRM.PrzesuniecieMM))
 			{
 				frmLocationSelect frmLocationSelect = new frmLocationSelect((base.DocType == RRM.PrzesuniecieMM) ? m_defaultDstWarehouseID : Magazyny.AktualnyMagazyn.Id);
 				if (frmLocationSelect.ShowDialog(this) != DialogResult.OK)
 				{
 					return;
 				}
-				num = frmLocationSelect.SelectedLocationID;
+				dstLocationID = frmLocationSelect.SelectedLocationID;
 				if (frmLocationSelect.RememberChoice)
 				{
-					m_defaultDstLocationID = num;
+					m_defaultDstLocationID = dstLocationID;
 				}
 			}
 			try
@@ -643,7 +643,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 				frmSelectSerials.SrcWarehouseID = m_defaultSrcWarehouseID;
 				if (frmSelectSerials.ShowDialog() == DialogResult.OK)
 				{
-					Manager.AddItemsForSerials(base.DocID, m_documentDate, m_defaultSrcWarehouseID, m_defaultDstWarehouseID, num, frmSelectSerials.SerialNumbers);
+					Manager.AddItemsForSerials(base.DocID, m_documentDate, m_defaultSrcWarehouseID, m_defaultDstWarehouseID, dstLocationID, frmSelectSerials.SerialNumbers);
 					ReloadData();
 				}
 			}
@@ -663,9 +663,9 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 			proImport.Value = 0;
 			// The import runs synchronously on the UI thread. Progress comes from ImportStep,
 			// which sets Maximum before Value so that Value stays within range.
-			int num = collectorImporter.Import();
+			int importedCount = collectorImporter.Import();
 			ReloadData();
-			MsgBox.ShowInfo("Zaimportowano poprawnie @1 wpisy. \r\n Zawartość pliku log: @2 \r\n", num, collectorImporter.GetLog());
+			MsgBox.ShowInfo("Zaimportowano poprawnie @1 wpisy. \r\n Zawartość pliku log: @2 \r\n", importedCount, collectorImporter.GetLog());
 			grpImport.Visible = false;
 			Cursor.Current = Cursors.Default;
 			SuggestReceiptOrInvoiceGenerationBasedOnDocValue();
@@ -764,13 +764,13 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 			{
 				// The binding save writes the header of this document; its returned ID is then
 				// used to find the paired document for two-sided types.
-				int num = MyBinding.Save(this, "IDRuchuMagazynowego", base.DocID, "IDMagazynu", m_warehouseID.ToString());
+				int savedID = MyBinding.Save(this, "IDRuchuMagazynowego", base.DocID, "IDMagazynu", m_warehouseID.ToString());
 				// Shift, location change and serial number change documents are stored as a pair
 				// of linked movements, so the same header values are saved onto the linked one
 				// too, or the two halves would disagree.
 				if (base.DocType == RRM.PrzesuniecieMM || base.DocType == RRM.ZmianaLokalizacji || base.DocType == RRM.ZmianaNrSerii)
 				{
-					int id = db.SqlInt("RuchMagazynowy.IdPowiazanego.sql", new SqlParameter("@IDRuchuMagazynowegoZ", num));
+					int id = db.SqlInt("RuchMagazynowy.IdPowiazanego.sql", new SqlParameter("@IDRuchuMagazynowegoZ", savedID));
 					MyBinding.Save(this, "IDRuchuMagazynowego", id, "IDMagazynu", m_warehouseID.ToString());
 				}
 				PostSaveCurrencies();
