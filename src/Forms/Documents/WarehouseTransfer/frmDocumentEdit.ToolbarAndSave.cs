@@ -605,9 +605,9 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 
 		private void btnAddSN_Click(object sender, EventArgs e)
 		{
-			// Adding by serial numbers works only when the uniqueness setting is 0; otherwise the
+			// Adding by serial numbers works only when the uniqueness setting is Global; otherwise the
 			// button does nothing.
-			if (Ustawienia.SerialsUniqueness != 0)
+			if (Ustawienia.SerialsUniqueness != SerialNumbersUniquenessTypes.Global)
 			{
 				return;
 			}
