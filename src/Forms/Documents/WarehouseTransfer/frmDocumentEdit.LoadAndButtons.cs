@@ -263,23 +263,22 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
 
             gridToolbar.ShowHintTextBox("Nazwa", 100);
 
-            bool isNew = false;
+            bool reselectRow = false;
             if(SelectedRowID != -1)
             {
-                isNew = true;
+                reselectRow = true;
             }
 
-            // isNew is true only when a row ID was requested (SelectedRowID is not -1), not when
-            // the document is new; it decides whether the bound grid keeps a row to reselect after
-            // loading.
-            dgElements.Bind(db.R(qry), "IDElementuRuchuMagazynowego", isNew,
+            // reselectRow is true only when a row ID was requested (SelectedRowID is not -1); it
+            // decides whether the bound grid keeps a row to reselect after loading.
+            dgElements.Bind(db.R(qry), "IDElementuRuchuMagazynowego", reselectRow,
                 new SqlParameter("@RuchMagazynowy", DocID),
                 new SqlParameter("@IDMagazynu", m_warehouseID),
                 new SqlParameter("@BaseCurr", strBaseCurr),
                 new SqlParameter("@DocCurrID", magazyn.Commons.Utils.SqlUtils.NullableObj(cmbCurrencies.SelectedValue)),
                 new SqlParameter("@CenaJakoMarza", Ustawienia.CenaJakoMarza));
 
-            if (isNew)
+            if (reselectRow)
             {
                 dgElements.SelectRowWithID(SelectedRowID);
             }
