@@ -448,10 +448,10 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
             {
                 // The found document may be a delivery, an internal receipt or a markdown, so its
                 // actual type is read back from the database instead of assuming a delivery.
-                int saleID = Dao.FindRelatedDocument(DocID, DocType, RRM.Dostawa, RRM.PrzychodWewnetrzny, RRM.Przecena);
-                if (saleID != -1)
+                int sourceID = Dao.FindRelatedDocument(DocID, DocType, RRM.Dostawa, RRM.PrzychodWewnetrzny, RRM.Przecena);
+                if (sourceID != -1)
                 {
-                    m_relatedDocumentID = new DocumentID(saleID, Dao.GetDocumentType(saleID));
+                    m_relatedDocumentID = new DocumentID(sourceID, Dao.GetDocumentType(sourceID));
                 }
             }
 
