@@ -267,7 +267,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
             else if (DocType == RRM.Przecena) {
                 // The current warehouse ID is written straight into the SQL text, not passed as a
                 // parameter.
-                query = db.R("Szablony.3.DokumentyPozycjePrzecena.sql").Replace("@IDMagazynu", Magazyny.AktualnyMagazyn.Id.ToString() ?? "");
+                query = db.R("Szablony.3.DokumentyPozycjePrzecena.sql").Replace("@IDMagazynu", Magazyny.AktualnyMagazyn.Id.ToString());
             }
             else if (DocType == RRM.Remanent) {
                 query = db.R("Szablony.3.DokumentyPozycjeREM.sql"); 
@@ -340,7 +340,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
             subQuery = new SubQuery( T.R( "Pogrupowane pozycje dokumentu" ), db.R( "Szablony.3.DokumentyPozycjeSuma.sql" ) );
             queries.Add( subQuery );
             subQuery = new SubQuery( T.R("Dokumenty powiązane"), 
-                    db.R( "Szablony.3.DokumentyPowiazane.sql" ).Replace("@TypeID", ((int)DocType).ToString() ?? "") );
+                    db.R( "Szablony.3.DokumentyPowiazane.sql" ).Replace("@TypeID", ((int)DocType).ToString()) );
             queries.Add( subQuery );
 
             return queries.ToArray();
