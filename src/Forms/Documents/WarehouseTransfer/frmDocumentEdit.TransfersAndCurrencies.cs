@@ -53,14 +53,14 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
             this.PreGenerateDocument(false, RRM.Kompletacja);
 
             try {
-                int SecWarehouseID = ((ArticleShiftDAO)this.Dao).GetDestinationShiftDocument(this.DocID);
+                int dstShiftDocID = ((ArticleShiftDAO)this.Dao).GetDestinationShiftDocument(this.DocID);
                 // -1 means no destination shift document. The exception is caught below and shown
                 // as an error.
-                if (SecWarehouseID == -1) {
+                if (dstShiftDocID == -1) {
                     throw new Exception("No related document.");
                 }
 
-                int NewDocID = Dao.GenerateWTFromWTDocument(SecWarehouseID, this.DocType, RRM.Kompletacja, DocumentDAO.GenerateWTFromWTDocumentFlags.SourceDocIssueOnly);
+                int NewDocID = Dao.GenerateWTFromWTDocument(dstShiftDocID, this.DocType, RRM.Kompletacja, DocumentDAO.GenerateWTFromWTDocumentFlags.SourceDocIssueOnly);
                 Program.g_FormaGlowna.OtworzDokument(NewDocID, RRM.Kompletacja);
                 
             } catch (Exception x) {
@@ -83,8 +83,8 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
 
                 if (!this.ValidateDocumentGeneration(this.DocID, this.DocType, dstDocType)) return;
 
-                int DocID = Dao.GenerateWTFromWTDocument(this.DocID, this.DocType, dstDocType, DocumentDAO.GenerateWTFromWTDocumentFlags.None);
-                Program.g_FormaGlowna.OtworzDokument(DocID, dstDocType);
+                int newDocID = Dao.GenerateWTFromWTDocument(this.DocID, this.DocType, dstDocType, DocumentDAO.GenerateWTFromWTDocumentFlags.None);
+                Program.g_FormaGlowna.OtworzDokument(newDocID, dstDocType);
             } catch (Exception x) {
                 MsgBox.ShowError(x, "Błąd: @1", x.Message);
             }
@@ -133,12 +133,12 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
                 }
 
                 // Szukamy powiązanego dokumentu, dla danego rodzaju przesunięcia
-                int NewDocID = this.Dao.FindRelatedDocument(SourceDocID, this.DocType, dstDocType);
+                int relatedDocID = this.Dao.FindRelatedDocument(SourceDocID, this.DocType, dstDocType);
                 // If a related document of the target type already exists, no second one is
                 // generated. The user may only open the existing one.
-                if (NewDocID != -1) {
-                    if (MsgBox.ShowQuestion("Powiązany dokument @1 już istnieje. Czy chcesz go otworzyć?", this.Dao.GetNumber(NewDocID)) == DialogResult.Yes) {
-                        Program.g_FormaGlowna.OtworzDokument (NewDocID, dstDocType);
+                if (relatedDocID != -1) {
+                    if (MsgBox.ShowQuestion("Powiązany dokument @1 już istnieje. Czy chcesz go otworzyć?", this.Dao.GetNumber(relatedDocID)) == DialogResult.Yes) {
+                        Program.g_FormaGlowna.OtworzDokument (relatedDocID, dstDocType);
                     }
                     return;
                 }
@@ -183,10 +183,10 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
         protected override bool VerifyItemsExceedingStock() {
             // Names of items whose quantity exceeds stock on the document date. An empty list
             // continues without asking.
-            List<string> L = db.SelectStringList("RuchMagazynowy.ItemsExceedingStock.sql", "Nazwa", db.Par("@DocDate", DtpDateValue), db.Par("@DocID", DocID));
+            List<string> itemNames = db.SelectStringList("RuchMagazynowy.ItemsExceedingStock.sql", "Nazwa", db.Par("@DocDate", DtpDateValue), db.Par("@DocID", DocID));
 
-            if (L.Count > 0) {
-                if (MsgBox.ShowQuestion("UWAGA: Na wygenerowanym dokumencie nie zostaną dodane poniższe towary z powodu braku stanów magazynowych. Czy chcesz kontynuować? \n\n@1", ListHelper.ToString(L)) != DialogResult.Yes)
+            if (itemNames.Count > 0) {
+                if (MsgBox.ShowQuestion("UWAGA: Na wygenerowanym dokumencie nie zostaną dodane poniższe towary z powodu braku stanów magazynowych. Czy chcesz kontynuować? \n\n@1", ListHelper.ToString(itemNames)) != DialogResult.Yes)
                     return false;
             }
             return true;
@@ -579,10 +579,10 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
             docStatusStrip.RefreshStripControls();
             // The acceptance state shown on the strip is read from the destination shift document,
             // matching what ModfiyMMStatus changes.
-            int mmID2 = (Manager as ArticleShiftManager).EnsureDestinationShiftDocument(DocID);
-            bool accepted = Manager.IsDocumentAccepted(mmID2, DocType);
+            int dstShiftDocID = (Manager as ArticleShiftManager).EnsureDestinationShiftDocument(DocID);
+            bool accepted = Manager.IsDocumentAccepted(dstShiftDocID, DocType);
             if (accepted) {
-                Document doc = Dao.GetDocument(new DocumentID(mmID2, DocType));
+                Document doc = Dao.GetDocument(new DocumentID(dstShiftDocID, DocType));
                 // The rollback button is hidden and the label replaced only when both an
                 // acceptance date and an accepting user are recorded. Otherwise the strip keeps
                 // what RefreshStripControls set.
@@ -720,11 +720,11 @@ namespace magazyn.Forms.Documents.WarehouseTransfer {
                         // The entered value is a total, so the linked element gets a unit price of
                         // value / amount, e.g. 100 / 4 = 25. Elements without a link (-1) or with
                         // zero amount are skipped.
-                        int relatedField = Dao.GetElementForParentID(selectedElementID);
-                        if (relatedField != -1) {
-                            DocumentElement element = Dao.GetElement(relatedField);
+                        int relatedElementID = Dao.GetElementForParentID(selectedElementID);
+                        if (relatedElementID != -1) {
+                            DocumentElement element = Dao.GetElement(relatedElementID);
                             if (element != null && element.Amount != 0)
-                                Dao.UpdateElementPrice(relatedField, (decimal)frm.Result / element.Amount);
+                                Dao.UpdateElementPrice(relatedElementID, (decimal)frm.Result / element.Amount);
                         }
                     }
 
