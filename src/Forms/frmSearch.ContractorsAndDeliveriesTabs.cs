@@ -607,12 +607,12 @@ namespace magazyn.Forms
             OnDeliveriesTabParametersChanged();
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbDeliveriesItemGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
             OnDeliveriesTabParametersChanged();
         }
 
-        private void hintTextBox1_SelectedItemChanged(object sender, EventArgs e)
+        private void lormenexDlvLocations_SelectedItemChanged(object sender, EventArgs e)
         {
             OnDeliveriesTabParametersChanged();
         }

@@ -1681,7 +1681,7 @@ namespace magazyn.Forms
             this.lormenexDlvLocations.SqlParameters = null;
             this.lormenexDlvLocations.SqlQuery = null;
             this.lormenexDlvLocations.TabIndex = 40;
-            this.lormenexDlvLocations.SelectedItemChanged += new System.EventHandler<System.EventArgs>(this.hintTextBox1_SelectedItemChanged);
+            this.lormenexDlvLocations.SelectedItemChanged += new System.EventHandler<System.EventArgs>(this.lormenexDlvLocations_SelectedItemChanged);
             // 
             // lblDlvLocation
             // 
@@ -1700,7 +1700,7 @@ namespace magazyn.Forms
             this.cmbDeliveriesItemGroup.Size = new System.Drawing.Size(215, 21);
             this.cmbDeliveriesItemGroup.TabIndex = 38;
             this.cmbDeliveriesItemGroup.Text = "Wszystkie";
-            this.cmbDeliveriesItemGroup.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.cmbDeliveriesItemGroup.SelectedIndexChanged += new System.EventHandler(this.cmbDeliveriesItemGroup_SelectedIndexChanged);
             // 
             // label10
             // 
