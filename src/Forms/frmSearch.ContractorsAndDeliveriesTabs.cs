@@ -33,7 +33,7 @@ namespace magazyn.Forms
             int panelWidth = textboxWidth + 5 + opWidth;
             int vertMargin = 5;
             int labelHeight = 20;
-            int columnCount = 0;
+            int maxLabelWidth = 0;
             int tableVisibleCount = 0;
 
             //Tabela kolumn o stałej szerokości, w których rozmieszczane są kontrolki z listDC.
@@ -62,11 +62,11 @@ namespace magazyn.Forms
                     else
                         label.Text = "";//zachowane dla czytelności kontrolek checkbox
 
-                    // columnCount holds the widest label width in pixels, not a count of columns.
-                    // Every label is later resized to it so the label column lines up.
+                    // maxLabelWidth holds the widest label width in pixels. Every label is later
+                    // resized to it so the label column lines up.
                     var szerokosc = (int)grapics.MeasureString(label.Text, label.Font).Width;
-                    if (szerokosc > columnCount)
-                        columnCount = szerokosc;
+                    if (szerokosc > maxLabelWidth)
+                        maxLabelWidth = szerokosc;
 
                     label.AutoSize = false;
                     label.Width = szerokosc;
@@ -168,14 +168,14 @@ namespace magazyn.Forms
             //wyrównanie wszystkich szerokości do tej maksymalnie szerokiej
             foreach (var label in listLabels)
             {
-                label.Width = columnCount;
+                label.Width = maxLabelWidth;
             }
 
 
-            // Each slot takes label width plus editor width, so a 700-pixel panel with columnCount
+            // Each slot takes label width plus editor width, so a 700-pixel panel with maxLabelWidth
             // 120 and panelWidth 180 fits floor(700 / 300) = 2 label-editor pairs per row. If the
             // panel is narrower than one pair, one pair per row is still used.
-            var elementsPerRow = Math.Max(1, (int)Math.Floor((decimal)pnlAccountDC.Width / (panelWidth + columnCount)));
+            var elementsPerRow = Math.Max(1, (int)Math.Floor((decimal)pnlAccountDC.Width / (panelWidth + maxLabelWidth)));
             var RowCount = (int)Math.Ceiling((double)tableVisibleCount / (double)elementsPerRow);
             var rowMargin = 10;
 
@@ -198,7 +198,7 @@ namespace magazyn.Forms
                 // Even-indexed columns take the widest label width and odd-indexed ones take the
                 // editor panel width. This relies on controls being added strictly in label,
                 // editor order in the loop above.
-                table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, (i % 2 == 1) ? panelWidth : columnCount));
+                table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, (i % 2 == 1) ? panelWidth : maxLabelWidth));
             }
 
             //Panel który zawiera tabelę ma stałą wysokość
