@@ -743,10 +743,10 @@ namespace magazyn.Forms
 
 			DedicatedColumn DC = (DedicatedColumn)combo.Tag;
 
-			object dico;
-			if (DC.Type == "Date" && m_dictDedicatedControls.TryGetValue(DC.Column, out dico))
+			object dateControls;
+			if (DC.Type == "Date" && m_dictDedicatedControls.TryGetValue(DC.Column, out dateControls))
 			{
-				((KeyValuePair<DateTimePicker, ComboBox>)dico).Key.Enabled = enabled;
+				((KeyValuePair<DateTimePicker, ComboBox>)dateControls).Key.Enabled = enabled;
 			}
 
 			OnArticlesTabParametersChanged();
