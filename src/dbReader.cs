@@ -309,9 +309,9 @@ namespace magazyn{
         public decimal ColumnDecPrec(String ColumnName, int prec)
         {
             // A missing value becomes -1 before rounding, so it comes back as -1 at any precision.
-            var deor = ColumnDec(ColumnName, Decimal.MinusOne);
+            var value = ColumnDec(ColumnName, Decimal.MinusOne);
             // Example with prec 2: 2.345 becomes 2.35 and -2.345 becomes -2.35.
-            return Math.Round(deor, prec, MidpointRounding.AwayFromZero);
+            return Math.Round(value, prec, MidpointRounding.AwayFromZero);
         }
 
         public decimal ColumnDec(String ColumnName)

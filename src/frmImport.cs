@@ -147,15 +147,15 @@ namespace magazyn
 
             if (Ustawienia.IsOBREREN && m_metaDane.NazwaTabeli == "ElementBiblioteki" && dane.Rows.Count > 8) // ten hack i tak nie zadziała z jednombiblioteka
             {
-                int iRownaijak3over17k = 8;
+                int wierszNaglowka = 8;
                 for (int i = 0; i < dane.Columns.Count; i++)
                 {
-                    string nazwaKol = dane.Rows[iRownaijak3over17k][i]?.ToString() ?? "";
+                    string nazwaKol = dane.Rows[wierszNaglowka][i]?.ToString() ?? "";
                     if (Commons.Utils.Str.IsEmpty(nazwaKol))
                         nazwaKol = T.R("Kolumna") + " " + (i + 1).ToString();
                     grdItems.Columns.Add(nazwaKol, T.R(nazwaKol));
                 }
-                for (int i = 0; i <= iRownaijak3over17k; i++)
+                for (int i = 0; i <= wierszNaglowka; i++)
                     dane.Rows.RemoveAt(0);
             }
             else

@@ -744,20 +744,20 @@ namespace magazyn.Controls.DocUtils
                     number = dgvDeliveries.Rows[ e.RowIndex].Cells[ COL_DOC_NR].Value.ToString();
 
                 var deliveryAmount = dgvDeliveries.Rows[ e.RowIndex].Cells[ COL_EDIT].Value.ToDec();
-                var dvilveryMaxAmount = dgvDeliveries.Rows[ e.RowIndex].Cells[ COL_QUANTITY].Value.ToDec();
-                var dvilveryReserved = ColDecValue( dgvDeliveries.Rows[ e.RowIndex], COL_RESERVED, 0);
+                var deliveryMaxAmount = dgvDeliveries.Rows[ e.RowIndex].Cells[ COL_QUANTITY].Value.ToDec();
+                var deliveryReserved = ColDecValue( dgvDeliveries.Rows[ e.RowIndex], COL_RESERVED, 0);
 
-                if( dvilveryReserved > 0)
+                if( deliveryReserved > 0)
                 {
                     if( Ustawienia.BlockEmissionsOfReservedItems || DocHlpr.IsReservationType( DocType))
                     {
-                        dvilveryMaxAmount -= dvilveryReserved;
+                        deliveryMaxAmount -= deliveryReserved;
                     }
                 }
                 // The floor at zero means a delivery fully covered by reservations allows nothing,
                 // rather than a negative maximum.
-                if( dvilveryMaxAmount < 0)
-                    dvilveryMaxAmount = 0;
+                if( deliveryMaxAmount < 0)
+                    deliveryMaxAmount = 0;
 
 
                 // Jeżeli wartość jest ujemna, to dajemy zero.
@@ -771,11 +771,11 @@ namespace magazyn.Controls.DocUtils
 
                 // Jeżeli zbyt duża ilość ze względu na rezerwację to poprawiamy ilość
                 // w grid-zie i wyświetlamy ostrzeżenie
-                if( deliveryAmount > dvilveryMaxAmount)
+                if( deliveryAmount > deliveryMaxAmount)
                 {
-                    dgvDeliveries.Rows[ e.RowIndex].Cells[ e.ColumnIndex].Value = dvilveryMaxAmount;
+                    dgvDeliveries.Rows[ e.RowIndex].Cells[ e.ColumnIndex].Value = deliveryMaxAmount;
                     errorProvider.SetError( label, T.R( @"Ze względu na rezerwację towaru maksymalna ilość do wykorzystania na dokumencie to: ") 
-                                                 + dvilveryMaxAmount.ToString( Fmt.FormatIlosci()));
+                                                 + deliveryMaxAmount.ToString( Fmt.FormatIlosci()));
                 }
 
                 // Jeżeli wartość w jakiej korzystamy z dostawy jest mniejsza niż minimum to komunikat.

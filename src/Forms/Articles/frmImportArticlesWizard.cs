@@ -312,8 +312,8 @@ namespace magazyn.Forms.Articles
             if (Ustawienia.UseVat && VatHelper.Instance.GetDefaultVatRateID() == -1)
             {
                 MsgBox.ShowWarning("Brak ustawionej domyślnej stawki VAT. Przed importowaniem towarów, proszę ustawić domyślną stawkę VAT.");
-                var flrm = new frmVatRates();
-                flrm.ShowDialog(this);
+                var frmRates = new frmVatRates();
+                frmRates.ShowDialog(this);
                 return false;
             }
 

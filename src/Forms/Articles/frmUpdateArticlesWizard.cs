@@ -417,7 +417,7 @@ namespace magazyn.Forms.Articles
         {
             // Once the user ticks "remember", the first answer is reused for every later item that
             // needs serial numbers generated for its history.
-            var idnioneChoice = ComplexDialogResult.Empty;
+            var generateSerialsChoice = ComplexDialogResult.Empty;
             var cannotDisable = new List<string>();
             foreach (var article in m_articles)
             {
@@ -431,11 +431,11 @@ namespace magazyn.Forms.Articles
                         // No, the item stays unchanged.
                         if (db.SqlInt("SerialNumbers.ExistNonSnWarehouseTransfers.sql", db.Par("@ID", article.ID)) == 1)
                         {
-                            if (!idnioneChoice.RememberChoice)
+                            if (!generateSerialsChoice.RememberChoice)
                             {
-                                idnioneChoice = MsgBox.ShowQuestionRC("Czy wygenerować numery seryjne dla historycznych ruchów magazynowych dla towaru @1?", article.Name);
+                                generateSerialsChoice = MsgBox.ShowQuestionRC("Czy wygenerować numery seryjne dla historycznych ruchów magazynowych dla towaru @1?", article.Name);
                             }
-                            if (idnioneChoice.DialogResult == DialogResult.Yes)
+                            if (generateSerialsChoice.DialogResult == DialogResult.Yes)
                             {
 
                                 try

@@ -680,14 +680,14 @@ namespace magazyn.Forms.Documents
 
             this.Cursor = Cursors.WaitCursor;
 
-            MIRALIOMainForm vtcrapor = new MIRALIOMainForm();
+            MIRALIOMainForm miralioMainForm = new MIRALIOMainForm();
             string query = db.R("Szablony.3.Dokumenty.sql");
             query = query.Replace("@IDRuchuMagazynowego", m_documentID.ToString());
-            vtcrapor.Initialize(TemplateType.Dokumenty, db.GetConnection(), query, new SubQuery[] { GetSubQuery() });
+            miralioMainForm.Initialize(TemplateType.Dokumenty, db.GetConnection(), query, new SubQuery[] { GetSubQuery() });
 
             int sIdSzablonu = db.SqlInt("RodzajuRuchuMagazynowego.IDSzablonu.sql", new SqlParameter("@IDRodzajuRuchuMagazynowego", (int)m_documentType));
-            vtcrapor.Open(sIdSzablonu, -1, T.R("Edytor szablonów dokumentów"));
-            vtcrapor.ShowDialog();
+            miralioMainForm.Open(sIdSzablonu, -1, T.R("Edytor szablonów dokumentów"));
+            miralioMainForm.ShowDialog();
 
             this.Cursor = Cursors.Default;
         }

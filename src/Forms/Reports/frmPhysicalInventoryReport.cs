@@ -140,10 +140,10 @@ namespace magazyn.Forms.Reports
                 itemprint.Click += new EventHandler(itemPrint_Click);
                 mnuDDPrint.DropDownItems.Add(itemprint);
 
-                ToolStripMenuItem itemvtc = new ToolStripMenuItem(TemplateName);
-                itemvtc.Tag = tempid;
-                itemvtc.Click += new EventHandler(itemMIRALIO_Click);
-                mnuDDMiralio.DropDownItems.Add(itemvtc);
+                ToolStripMenuItem itemMiralio = new ToolStripMenuItem(TemplateName);
+                itemMiralio.Tag = tempid;
+                itemMiralio.Click += new EventHandler(itemMIRALIO_Click);
+                mnuDDMiralio.DropDownItems.Add(itemMiralio);
             }
         }
 

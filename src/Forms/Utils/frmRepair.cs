@@ -111,7 +111,7 @@ namespace magazyn.Forms.Utils
         private bool RepairWrongWydanoFields(int id, bool silent)
         {
             List<string> updated = new List<string>();
-            int repferdigvalues = 0;
+            int repairedCount = 0;
             try
             {
                 // SafeMode is a plain flag: the finally below always sets it to false, even when
@@ -135,7 +135,7 @@ namespace magazyn.Forms.Utils
                                 continue;
                             if (db.SqlNonQueryQ("UPDATE ElementRuchuMagazynowego SET Wydano = @wydano WHERE IDElementuRuchuMagazynowego = @ID", new SqlParameter("@wydano", suma_wydan), new SqlParameter("@ID", idelement)))
                             {
-                                repferdigvalues++;
+                                repairedCount++;
                                 updated.Add("'" + magazyn.Logika.DAO.ArticlesDAO.Instance.GetArticleName(id) + "' w dokumencie dostawy '" + nr_dokumentu + "'");
                             }
                             else 
@@ -155,12 +155,12 @@ namespace magazyn.Forms.Utils
             {
                 db.SafeMode = false;
             }
-            if(repferdigvalues > 0 && !silent)
+            if(repairedCount > 0 && !silent)
             {
                 MsgBox.ShowInfoT("Dokonano poprawienia wartości pola WYDANO dla następujących towarów:\n\t" + updated.ToString("\n\t"));
             }
             // A return of false covers both "nothing needed fixing" and "every update failed".
-            return repferdigvalues > 0 ? true : false;
+            return repairedCount > 0 ? true : false;
         }
 
         /// <summary>
