@@ -107,7 +107,7 @@ namespace magazyn.Forms.Warehouses
 
                 // SqlNonQueryQ returns false on failure and leaves the text in db.LastError, which
                 // is thrown so the catch shows it.
-                bool flag = !db.SqlNonQueryQ("EXEC dbo.ClearWarehouse @MagID, @BOID", commandTimeout, new SqlParameter[]
+                if (!db.SqlNonQueryQ("EXEC dbo.ClearWarehouse @MagID, @BOID", commandTimeout, new SqlParameter[]
 
                 {
 
@@ -115,9 +115,7 @@ namespace magazyn.Forms.Warehouses
 
                     new SqlParameter("@BOID", num)
 
-                });
-
-                if (flag)
+                }))
 
                 {
 

@@ -91,13 +91,11 @@ namespace magazyn.Forms.Documents.Invoices
         /// </summary>
         private void ucWizard1_NaciscietoPrzyciskZakoncz(object sender, EventArgs e)
         {
-            bool flag = !this.VerifyInputData();
-            if (!flag)
+            if (this.VerifyInputData())
             {
                 try
                 {
-                    bool flag2 = !this.SavePanelData();
-                    if (!flag2)
+                    if (this.SavePanelData())
                     {
                         Magazyny.OdswiezDaneTowarow(this);
                         base.DialogResult = DialogResult.OK;
@@ -134,8 +132,7 @@ namespace magazyn.Forms.Documents.Invoices
             openFileDialog.Filter = "JPK files (*.xml)|*.xml";
             openFileDialog.Title = T.R("Wybierz plik");
             DialogResult dialogResult = openFileDialog.ShowDialog();
-            bool flag = dialogResult == DialogResult.OK;
-            if (flag)
+            if (dialogResult == DialogResult.OK)
             {
                 this.txtPath.Text = openFileDialog.FileName;
             }
@@ -143,8 +140,7 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void LoadPanelData()
         {
-            bool flag = this.ucWizard1.ActivePanel == this.pnlDocuments;
-            if (flag)
+            if (this.ucWizard1.ActivePanel == this.pnlDocuments)
             {
                 this.ShowDocuments();
             }
@@ -157,15 +153,13 @@ namespace magazyn.Forms.Documents.Invoices
         private bool SavePanelData()
         {
             bool result;
-            bool flag = this.ucWizard1.ActivePanel == this.pnlFileSelect;
-            if (flag)
+            if (this.ucWizard1.ActivePanel == this.pnlFileSelect)
             {
                 result = this.ReadJPK(this.txtPath.Text);
             }
             else
             {
-                bool flag2 = this.ucWizard1.ActivePanel != this.pnlDocuments;
-                if (flag2)
+                if (this.ucWizard1.ActivePanel != this.pnlDocuments)
                 {
                     result = true;
                 }
@@ -243,9 +237,8 @@ namespace magazyn.Forms.Documents.Invoices
         {
             // Only step 1 is validated, by requiring a selected path; every other step always
             // passes.
-            bool flag = this.ucWizard1.ActivePanel == this.pnlFileSelect && string.IsNullOrEmpty(this.txtPath.Text);
             bool result;
-            if (flag)
+            if (this.ucWizard1.ActivePanel == this.pnlFileSelect && string.IsNullOrEmpty(this.txtPath.Text))
             {
                 MsgBox.ShowWarning("Proszę wybrać plik JPK_FA.");
                 result = false;
@@ -264,17 +257,15 @@ namespace magazyn.Forms.Documents.Invoices
             // below. m_version is only ever set, never reset, so after a second file is chosen the
             // version found for an earlier file can remain.
             string fileName2 = this.VerifyJPK(fileName);
-            bool flag = this.m_version == JPK_FA_Versions.Nieokreślona;
             bool result;
-            if (flag)
+            if (this.m_version == JPK_FA_Versions.Nieokreślona)
             {
                 MsgBox.ShowWarning("Nieobsługiwana wersja pliku JPK_FA.");
                 result = false;
             }
             else
             {
-                bool flag2 = fileName2 == null;
-                if (flag2)
+                if (fileName2 == null)
                 {
                     result = false;
                 }
@@ -337,8 +328,7 @@ namespace magazyn.Forms.Documents.Invoices
                 // carry it, and the prefix is registered so SelectNodes can resolve it. An
                 // unprefixed default namespace is not registered, so the XPath below matches
                 // nothing for such files.
-                bool flag2 = !Str.IsEmpty(xmlDocument.DocumentElement.Prefix);
-                if (flag2)
+                if (!Str.IsEmpty(xmlDocument.DocumentElement.Prefix))
                 {
                     str = xmlDocument.DocumentElement.Prefix + ":";
                     xmlNamespaceManager.AddNamespace(xmlDocument.DocumentElement.Prefix, xmlDocument.DocumentElement.NamespaceURI);
@@ -346,32 +336,27 @@ namespace magazyn.Forms.Documents.Invoices
                 // Naglowek must occur exactly once; with zero or several headers the version stays
                 // Nieokreślona and the file is rejected.
                 XmlNodeList elementsByTagName = documentElement.GetElementsByTagName(str + "Naglowek");
-                bool flag3 = elementsByTagName.Count == 1;
-                if (flag3)
+                if (elementsByTagName.Count == 1)
                 {
                     foreach (XmlNode xmlNode in elementsByTagName[0].ChildNodes)
                     {
-                        bool flag4 = xmlNode.Name == str + "KodFormularza";
-                        if (flag4)
+                        if (xmlNode.Name == str + "KodFormularza")
                         {
                             XmlAttribute xmlAttribute = xmlNode.Attributes["kodSystemowy"];
                             // The system-code match ignores case, so "jpk_fa (2)" is accepted too.
                             // A KodFormularza with no kodSystemowy attribute throws here; the
                             // catch below turns that into an error box and a null result.
-                            bool flag5 = string.Compare(xmlAttribute.Value, "JPK_FA (2)", true) == 0;
-                            if (flag5)
+                            if (string.Compare(xmlAttribute.Value, "JPK_FA (2)", true) == 0)
                             {
                                 this.m_version = JPK_FA_Versions.v2_0;
                                 break;
                             }
-                            bool flag6 = string.Compare(xmlAttribute.Value, "JPK_FA (1)", true) == 0;
-                            if (flag6)
+                            if (string.Compare(xmlAttribute.Value, "JPK_FA (1)", true) == 0)
                             {
                                 this.m_version = JPK_FA_Versions.v1_0;
                                 break;
                             }
-                            bool flag7 = string.Compare(xmlAttribute.Value, "JPK_FA (3)", true) == 0;
-                            if (flag7)
+                            if (string.Compare(xmlAttribute.Value, "JPK_FA (3)", true) == 0)
                             {
                                 this.m_version = JPK_FA_Versions.v3_0;
                                 break;
@@ -379,8 +364,7 @@ namespace magazyn.Forms.Documents.Invoices
                             // Only the first KodFormularza is examined: every branch breaks, so an
                             // unknown code leaves m_version at Nieokreślona and ReadJPK rejects
                             // the file.
-                            bool flag8 = string.Compare(xmlAttribute.Value, "JPK_FA (4)", true) != 0;
-                            if (flag8)
+                            if (string.Compare(xmlAttribute.Value, "JPK_FA (4)", true) != 0)
                             {
                                 break;
                             }
@@ -389,8 +373,7 @@ namespace magazyn.Forms.Documents.Invoices
                         }
                     }
                 }
-                bool flag9 = this.m_version == JPK_FA_Versions.Nieokreślona;
-                if (flag9)
+                if (this.m_version == JPK_FA_Versions.Nieokreślona)
                 {
                     result = null;
                 }
@@ -433,8 +416,7 @@ namespace magazyn.Forms.Documents.Invoices
                         xmlNode3.InnerText = "PL";
                         flag = true;
                     }
-                    bool flag10 = flag;
-                    if (flag10)
+                    if (flag)
                     {
                         // When any invoice was patched, the corrected XML goes to a temporary
                         // file, which is registered in Program.TemporaryFiles, and that path is
@@ -512,8 +494,7 @@ namespace magazyn.Forms.Documents.Invoices
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && this.components != null;
-            if (flag)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
