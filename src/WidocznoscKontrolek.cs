@@ -47,16 +47,16 @@ namespace magazyn
 
         private static object ZwrocWartoscPola(MemberInfo mi, object o)
         {
-            object obj2 = null;
+            object wartosc = null;
             if (mi is FieldInfo)
             {
-                obj2 = ((FieldInfo)mi).GetValue(o);
+                wartosc = ((FieldInfo)mi).GetValue(o);
             }
             if (mi is PropertyInfo)
             {
-                obj2 = ((PropertyInfo)mi).GetValue(o, null);
+                wartosc = ((PropertyInfo)mi).GetValue(o, null);
             }
-            return obj2;
+            return wartosc;
         }
 
         /// <summary>
@@ -65,20 +65,20 @@ namespace magazyn
         /// </summary>
         public static void UstawWlasciwoscDlaObiektu(object o, string zmienna, string wartosc)
         {
-            string str = zmienna;
+            string nazwa = zmienna;
             int index = zmienna.IndexOf('.');
-            string str2 = "";
+            string reszta = "";
             if (index > 0)
             {
                 // Only the first dot splits the path; the remainder, which may contain more dots,
                 // is handled by the recursive call.
-                str = zmienna.Substring(0, zmienna.IndexOf('.'));
-                str2 = zmienna.Substring(index + 1);
+                nazwa = zmienna.Substring(0, zmienna.IndexOf('.'));
+                reszta = zmienna.Substring(index + 1);
             }
             Type objectType = o.GetType();
             // Members are searched first, including private ones, so designer fields win over a
             // control found by name in the form tree.
-            MemberInfo[] member = objectType.GetMember(str, BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
+            MemberInfo[] member = objectType.GetMember(nazwa, BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
             if (member.Length != 0)
             {
                 // If the name is overloaded only the first match is used.
@@ -90,15 +90,15 @@ namespace magazyn
                 else
                 {
                     // A null intermediate member makes the recursive call throw on o.GetType().
-                    UstawWlasciwoscDlaObiektu(ZwrocWartoscPola(mi, o), str2, wartosc);
+                    UstawWlasciwoscDlaObiektu(ZwrocWartoscPola(mi, o), reszta, wartosc);
                 }
             }
             else if ((o is Form) && (index > 0))
             {
-                object obj2 = FindControlWithName((Form)o, str);
-                if (obj2 != null)
+                object kontrolka = FindControlWithName((Form)o, nazwa);
+                if (kontrolka != null)
                 {
-                    UstawWlasciwoscDlaObiektu(obj2, str2, wartosc);
+                    UstawWlasciwoscDlaObiektu(kontrolka, reszta, wartosc);
                 }
             }
             // Hiding or showing a menu item also disables or enables it with the same value, so
@@ -124,10 +124,10 @@ namespace magazyn
             {
                 if (item is ToolStripDropDownItem)
                 {
-                    object obj2 = FindControlWithName(((ToolStripDropDownItem)item).DropDownItems, name);
-                    if (obj2 != null)
+                    object found = FindControlWithName(((ToolStripDropDownItem)item).DropDownItems, name);
+                    if (found != null)
                     {
-                        return obj2;
+                        return found;
                     }
                 }
                 if (string.Compare(item.Name, name, true) == 0)
@@ -148,18 +148,18 @@ namespace magazyn
             {
                 if (control.Controls.Count > 0)
                 {
-                    object obj2 = FindControlWithName(control.Controls, name);
-                    if (obj2 != null)
+                    object found = FindControlWithName(control.Controls, name);
+                    if (found != null)
                     {
-                        return obj2;
+                        return found;
                     }
                 }
                 if (control is ToolStrip)
                 {
-                    object obj3 = FindControlWithName(((ToolStrip)control).Items, name);
-                    if (obj3 != null)
+                    object found = FindControlWithName(((ToolStrip)control).Items, name);
+                    if (found != null)
                     {
-                        return obj3;
+                        return found;
                     }
                 }
                 if (string.Compare(control.Name, name, true) == 0)

@@ -109,8 +109,8 @@ namespace magazyn
             Dictionary<string, object> row = this.grdResults.GetFirstSelectedRow();
             if (!row.ContainsKey("ID"))
                 return;
-            int num = (int)row["ID"];
-            int rrmid = db.SqlIntQ("SELECT IDRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @IDElementu", new SqlParameter("@IDElementu", (object)num));
+            int elementID = (int)row["ID"];
+            int rrmid = db.SqlIntQ("SELECT IDRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @IDElementu", new SqlParameter("@IDElementu", (object)elementID));
             // A negative result is treated as no document found, and nothing is opened.
             if (rrmid < 0)
                 return;
@@ -126,7 +126,7 @@ namespace magazyn
             this.mnuResults.ShowHintTextBox("Towar", 100);
             this.grdResults.AddSummedColumn("Ilość (pon. - pt.)", T.R("Ilość pon. - pt. razem:"));
             this.grdResults.AddSummedColumn("Ilość (sob.)", T.R("Ilość sob. razem:"));
-            object obj1 = (object)DBNull.Value;
+            object krawcowaPhrase = (object)DBNull.Value;
             // int.MinValue is the picker's "nothing selected" value; then DBNull goes to the query
             // and the worker filter is off.
             if (this.lormenexKrawcowa.SelectedID != int.MinValue)
@@ -134,17 +134,17 @@ namespace magazyn
                 // Builds a LIKE pattern for a tagged worker id, e.g. id 42 gives "%{AID:42}",
                 // which matches any text that ends with that tag.
                 string str = "%{AID:" + this.lormenexKrawcowa.SelectedID.ToString() + "}";
-                obj1 = (object)str;
+                krawcowaPhrase = (object)str;
             }
-            object obj3 = (object)DBNull.Value;
+            object tapicerPhrase = (object)DBNull.Value;
             if (this.lormenexTapicer.SelectedID != int.MinValue)
             {
                 string str = "%{AID:" + this.lormenexTapicer.SelectedID.ToString() + "}";
-                obj3 = (object)str;
+                tapicerPhrase = (object)str;
             }
             // cmbDocumentTypes must hold a ComboItem here, or the cast yields null and reading
             // Value throws. An empty barcode box gives "%%", which matches every barcode.
-            this.grdResults.BindFromFile("Raporty.Galbera.RaportAkordu.sql", "ID", new SqlParameter("@DataOd", (object)this.treDaty.DataOd), new SqlParameter("@DataDo", (object)this.treDaty.DataDo), new SqlParameter("@IDMagazynu", this.cmbWarehouses.SelectedValue), new SqlParameter("@IDRodzajuRuchuMagazynowego", (object)(this.cmbDocumentTypes.SelectedItem as ComboItem).Value), new SqlParameter("@TapicerIDPhrase", obj3), new SqlParameter("@KrawcowaIDPhrase", obj1), new SqlParameter("@NazwaGrupy", this.cmbGrupa.SelectedValue), new SqlParameter("@Nazwa", SqlUtils.Nullable(this.lormenexItem.Text)), new SqlParameter("@KodKreskowy", (object)("%" + this.txtIndex.Text + "%")), new SqlParameter("@IDGrupyKosztow", this.cmbGrupyKosztow.SelectedValue));
+            this.grdResults.BindFromFile("Raporty.Galbera.RaportAkordu.sql", "ID", new SqlParameter("@DataOd", (object)this.treDaty.DataOd), new SqlParameter("@DataDo", (object)this.treDaty.DataDo), new SqlParameter("@IDMagazynu", this.cmbWarehouses.SelectedValue), new SqlParameter("@IDRodzajuRuchuMagazynowego", (object)(this.cmbDocumentTypes.SelectedItem as ComboItem).Value), new SqlParameter("@TapicerIDPhrase", tapicerPhrase), new SqlParameter("@KrawcowaIDPhrase", krawcowaPhrase), new SqlParameter("@NazwaGrupy", this.cmbGrupa.SelectedValue), new SqlParameter("@Nazwa", SqlUtils.Nullable(this.lormenexItem.Text)), new SqlParameter("@KodKreskowy", (object)("%" + this.txtIndex.Text + "%")), new SqlParameter("@IDGrupyKosztow", this.cmbGrupyKosztow.SelectedValue));
             // Tag collects a caption of the active filters for printouts; it is reset first so
             // earlier filters do not pile up.
             this.Tag = (object)"";

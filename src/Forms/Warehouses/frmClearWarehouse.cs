@@ -94,7 +94,7 @@ namespace magazyn.Forms.Warehouses
                 // The opening balance is built from current stock before any document is deleted,
                 // because the stock is gone once clearing runs. Its id is passed to the procedure
                 // as @BOID.
-                int num = inventoryDAO.CreateActualStateBasedInventory(RRM.BilansOtwarcia, this.m_magID, DateTime.Now, number, true, false);
+                int openingBalanceID = inventoryDAO.CreateActualStateBasedInventory(RRM.BilansOtwarcia, this.m_magID, DateTime.Now, number, true, false);
 
                 this.ActivateLabel(this.lblBO, false);
 
@@ -113,7 +113,7 @@ namespace magazyn.Forms.Warehouses
 
                     new SqlParameter("@MagID", this.m_magID),
 
-                    new SqlParameter("@BOID", num)
+                    new SqlParameter("@BOID", openingBalanceID)
 
                 }))
 
@@ -127,7 +127,7 @@ namespace magazyn.Forms.Warehouses
 
                 // Approved only after clearing succeeded. If clearing fails, the opening balance
                 // stays as created, without approval.
-                openingBalanceDAO.Approve(openingBalanceDAO.GetDocument(new DocumentID(num, RRM.BilansOtwarcia)));
+                openingBalanceDAO.Approve(openingBalanceDAO.GetDocument(new DocumentID(openingBalanceID, RRM.BilansOtwarcia)));
 
                 base.DialogResult = DialogResult.OK;
 

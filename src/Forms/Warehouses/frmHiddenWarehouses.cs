@@ -78,7 +78,7 @@ namespace magazyn.Forms.Warehouses
             }
 
             // The IDMagazynu key comes back as object and is unboxed to int.
-            int num = (int)selectedRowsIDs[0];
+            int warehouseID = (int)selectedRowsIDs[0];
 
             try
 
@@ -88,7 +88,7 @@ namespace magazyn.Forms.Warehouses
 
                 {
 
-                    SelvaRioDAO.Instance.RestoreWarehouse(num);
+                    SelvaRioDAO.Instance.RestoreWarehouse(warehouseID);
 
                     // Reloads from the first page; a restored warehouse no longer belongs to the
                     // hidden list.
@@ -103,7 +103,7 @@ namespace magazyn.Forms.Warehouses
             {
 
                 // The trace keeps the warehouse id, which the message box does not show.
-                Trace.TraceError("Nie udało się odkryć magazynu [ID = " + num.ToString() + "] " + ex);
+                Trace.TraceError("Nie udało się odkryć magazynu [ID = " + warehouseID.ToString() + "] " + ex);
 
                 MsgBox.ShowError(ex, "Nie udało się odkryć magazynu. @1", new object[]
 

@@ -166,11 +166,11 @@ namespace magazyn.Forms.Documents.Invoices
                 else
                 {
                     // Only the file name, not the full path, is written to the log entries.
-                    string text = Path.GetFileName(this.txtPath.Text);
+                    string fileName = Path.GetFileName(this.txtPath.Text);
                     try
                     {
-                        LogsDAO.Instance.AddCustomLog(T.R("Rozpoczęcie importowania faktur z pliku JPK_FA."), text);
-                        List<int> list;
+                        LogsDAO.Instance.AddCustomLog(T.R("Rozpoczęcie importowania faktur z pliku JPK_FA."), fileName);
+                        List<int> createdIDs;
                         JpkFaImporter jpk_FAImporter = null;
                         JPK_FA_Versions version = this.m_version;
                         // Picks the importer matching the file version; JpkFaImporter itself
@@ -208,24 +208,24 @@ namespace magazyn.Forms.Documents.Invoices
                         // Must be set before DoImport so the invoices are created as sales or
                         // purchase records according to the radio choice.
                         jpk_FAImporter.ImportAsSellRecord = this.ImportAsSellRecord;
-                        int result2 = jpk_FAImporter.DoImport(out list);
-                        if (list.Count > 0)
+                        int createdCount = jpk_FAImporter.DoImport(out createdIDs);
+                        if (createdIDs.Count > 0)
                         {
                             frmInvoices frmInvoices = new frmInvoices(RRM.Faktura, false);
                             // Opens a read-only invoice list limited to the created document IDs, by
                             // substituting the ID list for @IDS in the SQL text.
-                            frmInvoices.SearchQuery = db.R("Invoices.InvoicesDetailedForIDS.sql").Replace("@IDS", ListHelper.ToString<int>(list));
+                            frmInvoices.SearchQuery = db.R("Invoices.InvoicesDetailedForIDS.sql").Replace("@IDS", ListHelper.ToString<int>(createdIDs));
                             frmInvoices.Text = T.R("Dokumenty zaimportowane z pliku JPK_FA: " + Path.GetFileName(this.txtPath.Text));
                             frmInvoices.EnableModify = false;
                             Program.g_FormaGlowna.OtworzFormeMDI(frmInvoices);
                         }
-                        MsgBox.ShowInfo("Utworzono @1 dokumentów.", new object[] { result2 });
+                        MsgBox.ShowInfo("Utworzono @1 dokumentów.", new object[] { createdCount });
                     }
                     finally
                     {
                         // The closing log entry is written even when the import throws, so every
                         // start entry has a matching end entry.
-                        LogsDAO.Instance.AddCustomLog(T.R("Zakończenie importowania faktur z pliku JPK_FA."), text);
+                        LogsDAO.Instance.AddCustomLog(T.R("Zakończenie importowania faktur z pliku JPK_FA."), fileName);
                     }
                     result = true;
                 }
@@ -256,7 +256,7 @@ namespace magazyn.Forms.Documents.Invoices
             // VerifyJPK sets m_version as a side effect, so it must run before the version check
             // below. m_version is only ever set, never reset, so after a second file is chosen the
             // version found for an earlier file can remain.
-            string fileName2 = this.VerifyJPK(fileName);
+            string jpkPath = this.VerifyJPK(fileName);
             bool result;
             if (this.m_version == JPK_FA_Versions.Nieokreślona)
             {
@@ -265,7 +265,7 @@ namespace magazyn.Forms.Documents.Invoices
             }
             else
             {
-                if (fileName2 == null)
+                if (jpkPath == null)
                 {
                     result = false;
                 }
@@ -297,7 +297,7 @@ namespace magazyn.Forms.Documents.Invoices
 
                         // The path read here may be the patched temporary copy, not the file the
                         // user picked.
-                        using (StreamReader fileStream = new StreamReader(fileName2))
+                        using (StreamReader fileStream = new StreamReader(jpkPath))
                         {
                             this.m_jpk = (IJPK)xmlSerializer.Deserialize(fileStream);
                         }
@@ -320,9 +320,9 @@ namespace magazyn.Forms.Documents.Invoices
             {
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.Load(fileName);
-                bool flag = false;
+                bool patched = false;
                 XmlElement documentElement = xmlDocument.DocumentElement;
-                string str = "";
+                string prefix = "";
                 XmlNamespaceManager xmlNamespaceManager = new XmlNamespaceManager(xmlDocument.NameTable);
                 // When the root element uses a prefix, every element name and XPath below must
                 // carry it, and the prefix is registered so SelectNodes can resolve it. An
@@ -330,17 +330,17 @@ namespace magazyn.Forms.Documents.Invoices
                 // nothing for such files.
                 if (!Str.IsEmpty(xmlDocument.DocumentElement.Prefix))
                 {
-                    str = xmlDocument.DocumentElement.Prefix + ":";
+                    prefix = xmlDocument.DocumentElement.Prefix + ":";
                     xmlNamespaceManager.AddNamespace(xmlDocument.DocumentElement.Prefix, xmlDocument.DocumentElement.NamespaceURI);
                 }
                 // Naglowek must occur exactly once; with zero or several headers the version stays
                 // Nieokreślona and the file is rejected.
-                XmlNodeList elementsByTagName = documentElement.GetElementsByTagName(str + "Naglowek");
+                XmlNodeList elementsByTagName = documentElement.GetElementsByTagName(prefix + "Naglowek");
                 if (elementsByTagName.Count == 1)
                 {
                     foreach (XmlNode xmlNode in elementsByTagName[0].ChildNodes)
                     {
-                        if (xmlNode.Name == str + "KodFormularza")
+                        if (xmlNode.Name == prefix + "KodFormularza")
                         {
                             XmlAttribute xmlAttribute = xmlNode.Attributes["kodSystemowy"];
                             // The system-code match ignores case, so "jpk_fa (2)" is accepted too.
@@ -385,38 +385,38 @@ namespace magazyn.Forms.Documents.Invoices
                     elementsByTagName = documentElement.SelectNodes(string.Concat(new string[]
                     {
                 "/",
-                str,
+                prefix,
                 "JPK/",
-                str,
+                prefix,
                 "Faktura[",
-                str,
+                prefix,
                 "P_5A='' or starts-with(",
-                str,
+                prefix,
                 "P_5A, ' ')]"
                     }), xmlNamespaceManager);
                     foreach (object obj in elementsByTagName)
                     {
-                        XmlNode xmlNode2 = (XmlNode)obj;
-                        XmlNode xmlNode3 = xmlNode2.SelectSingleNode(str + "P_5A", xmlNamespaceManager);
-                        XmlNode xmlNode4 = xmlNode2.SelectSingleNode(str + "P_2A", xmlNamespaceManager);
-                        XmlNode xmlNode5 = xmlNode2.SelectSingleNode(str + "P_3A", xmlNamespaceManager);
+                        XmlNode invoiceNode = (XmlNode)obj;
+                        XmlNode countryNode = invoiceNode.SelectSingleNode(prefix + "P_5A", xmlNamespaceManager);
+                        XmlNode numberNode = invoiceNode.SelectSingleNode(prefix + "P_2A", xmlNamespaceManager);
+                        XmlNode buyerNode = invoiceNode.SelectSingleNode(prefix + "P_3A", xmlNamespaceManager);
                         // P_3A and P_2A are read without a null check; an invoice lacking either
                         // throws, and the whole file is rejected through the catch below.
-                        System.Diagnostics.Trace.TraceWarning("Brak kraju kontrahenta " + xmlNode5.InnerText + " w fakturze " + xmlNode4.InnerText);
+                        System.Diagnostics.Trace.TraceWarning("Brak kraju kontrahenta " + buyerNode.InnerText + " w fakturze " + numberNode.InnerText);
                         this.AddLog(string.Concat(new string[]
                         {
                     "Brak kraju kontrahenta ",
-                    xmlNode5.InnerText,
+                    buyerNode.InnerText,
                     " w fakturze ",
-                    xmlNode4.InnerText,
+                    numberNode.InnerText,
                     ". Przyjmuję domyślną wartość PL"
                         }));
                         // Fills the missing country with PL in the in-memory document only; the
                         // chosen file on disk is left unchanged.
-                        xmlNode3.InnerText = "PL";
-                        flag = true;
+                        countryNode.InnerText = "PL";
+                        patched = true;
                     }
-                    if (flag)
+                    if (patched)
                     {
                         // When any invoice was patched, the corrected XML goes to a temporary
                         // file, which is registered in Program.TemporaryFiles, and that path is

@@ -133,10 +133,10 @@ namespace magazyn.Forms.Documents.WeightDocuments
 
     private void btnSelectArticle_Click(object sender, EventArgs e)
     {
-      int num = this.SelectArticle(this.lormenexArticles.Text);
-      if (num == -1)
+      int articleID = this.SelectArticle(this.lormenexArticles.Text);
+      if (articleID == -1)
         return;
-      this.lormenexArticles.SelectedID = num;
+      this.lormenexArticles.SelectedID = articleID;
     }
 
     private void lormenexArticles_SelectedItemChanged(object sender, EventArgs e)
@@ -155,11 +155,11 @@ namespace magazyn.Forms.Documents.WeightDocuments
     {
       if (this.txtBarcode.Text.Trim() != "")
       {
-        int num = ArticlesDAO.Instance.FindByBarcode(this.txtBarcode.Text);
+        int articleID = ArticlesDAO.Instance.FindByBarcode(this.txtBarcode.Text);
         // FindByBarcode returns 0 when nothing matches; any other value is taken as an item ID.
-        if (num != 0)
+        if (articleID != 0)
         {
-          this.lormenexArticles.SelectedID = num;
+          this.lormenexArticles.SelectedID = articleID;
           // With auto-confirm on, a barcode found by Enter saves the line at once, and
           // ValidateInput still requires a weighing first.
           if (autoSave && Ustawienia.AutoConfirmQuantity)
@@ -197,9 +197,9 @@ namespace magazyn.Forms.Documents.WeightDocuments
         try
         {
           // Any scale error is shown and leaves the earlier reading and m_lastWeighing unchanged.
-          decimal num = ScalesFactory.CreateScales(this.m_scaleID).ReadWeight();
-          this.m_lastWeighing = num;
-          this.txtCurrentWeight.Value = (object) num;
+          decimal weight = ScalesFactory.CreateScales(this.m_scaleID).ReadWeight();
+          this.m_lastWeighing = weight;
+          this.txtCurrentWeight.Value = (object) weight;
         }
         catch (Exception ex)
         {
