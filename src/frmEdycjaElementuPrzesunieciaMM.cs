@@ -1067,7 +1067,7 @@ namespace magazyn
 
                 if (ModuleManager.IsReservationsActive() && DocType != RestrictionRaport_DokumentyMagazynowe.ZmianaLokalizacji)
                 {
-                    decimal rezerwacja = (decimal)LibraryDAO.Instance.GetReservedAmount(zLibID, m_documentDate);
+                    decimal rezerwacja = LibraryDAO.Instance.GetReservedAmount(zLibID, m_documentDate);
 
                     if (rezerwacja > 0 && iDostepneWMagazynie - rezerwacja < dIlosc)
                     {

@@ -777,9 +777,9 @@ namespace magazyn
 
                     // The article's sell price in the document currency, converted to the default
                     // currency at the document rate, replaces the card price.
-                    if (IsForeignCurrency && m_selectedArticle != null && m_selectedArticle.CurrencyToSellPrice.ContainsKey((int)m_document.CurrencyID))
+                    if (IsForeignCurrency && m_selectedArticle != null && m_selectedArticle.CurrencyToSellPrice.ContainsKey(m_document.CurrencyID))
                     {
-                        m_CenaSprzedazy = CurrencyHelper.Recalculate(m_selectedArticle.CurrencyToSellPrice[(int)m_document.CurrencyID],(int) m_document.CurrencyID, Ustawienia.DefaultCurrency.ID, m_document.CurrencyRateID);
+                        m_CenaSprzedazy = CurrencyHelper.Recalculate(m_selectedArticle.CurrencyToSellPrice[m_document.CurrencyID],m_document.CurrencyID, Ustawienia.DefaultCurrency.ID, m_document.CurrencyRateID);
                     }
 
                     m_Usluga = dbR.ColumnInt("Usluga") == 1;
@@ -907,7 +907,7 @@ namespace magazyn
                 {
                     // The foreign price is converted to the default currency at the document's
                     // rate. Everything else then follows as for a typed price.
-                    _cenaJednostkowa = CurrencyHelper.Recalculate(txtCurrencyPrice.DecValue, (int)m_document.CurrencyID, Ustawienia.DefaultCurrency.ID, m_document.CurrencyRateID);
+                    _cenaJednostkowa = CurrencyHelper.Recalculate(txtCurrencyPrice.DecValue, m_document.CurrencyID, Ustawienia.DefaultCurrency.ID, m_document.CurrencyRateID);
                     _wartosc = _ilosc * _cenaJednostkowa;
                     _marzaKwota = _cenaJednostkowa - _cenaZakupu;
                     _marzaProcent = (_cenaZakupu != 0) ? (100 * _marzaKwota / _cenaZakupu) : 0;
@@ -979,7 +979,7 @@ namespace magazyn
                 // Derived from the main price box after it was written above, converting from the
                 // default currency to the document currency.
                 if (zablokuj != ZABLOKUJ.CeneWWalucieObcej && IsForeignCurrency)
-                    txtCurrencyPrice.Value = CurrencyHelper.Recalculate(txtCenaJednostkowa.DecValue, Ustawienia.DefaultCurrency.ID, (int)m_document.CurrencyID, m_document.CurrencyRateID);
+                    txtCurrencyPrice.Value = CurrencyHelper.Recalculate(txtCenaJednostkowa.DecValue, Ustawienia.DefaultCurrency.ID, m_document.CurrencyID, m_document.CurrencyRateID);
 
             }
         }
@@ -1334,7 +1334,7 @@ namespace magazyn
                                                                     amountDependencies);
 
                         if (IsForeignCurrency)
-                            m_documentDAO.UpdateElementForeignCurrencyPrice(elId, CurrencyHelper.Recalculate(price, Ustawienia.DefaultCurrency.ID, (int)m_document.CurrencyID, m_document.CurrencyRateID));
+                            m_documentDAO.UpdateElementForeignCurrencyPrice(elId, CurrencyHelper.Recalculate(price, Ustawienia.DefaultCurrency.ID, m_document.CurrencyID, m_document.CurrencyRateID));
 
                         elementsIds.Add(elId);
 
@@ -1364,7 +1364,7 @@ namespace magazyn
                             ArticlesDAO.Instance.AddPackaging(m_elementID, -1);
 
                         if (IsForeignCurrency)
-                            m_documentDAO.UpdateElementForeignCurrencyPrice(m_elementID, CurrencyHelper.Recalculate(cena, Ustawienia.DefaultCurrency.ID, (int)m_document.CurrencyID, m_document.CurrencyRateID));
+                            m_documentDAO.UpdateElementForeignCurrencyPrice(m_elementID, CurrencyHelper.Recalculate(cena, Ustawienia.DefaultCurrency.ID, m_document.CurrencyID, m_document.CurrencyRateID));
 
                         if (DedicatedColumnsDAO.Instance.ExistForTable("ElementRuchuMagazynowego") && m_IDTowaru > 0)
                             MyBinding.Save("ElementRuchuMagazynowego", uxDedicatedFields.Controls, "IDElementuRuchuMagazynowego", m_elementID);
@@ -1413,7 +1413,7 @@ namespace magazyn
                                     elementsIds.Add(elid);
 
                                     if (IsForeignCurrency)
-                                        m_documentDAO.UpdateElementForeignCurrencyPrice(elid, CurrencyHelper.Recalculate(m_documentDAO.GetElementPrice(elid),Ustawienia.DefaultCurrency.ID,(int)m_document.CurrencyID,m_document.CurrencyRateID));
+                                        m_documentDAO.UpdateElementForeignCurrencyPrice(elid, CurrencyHelper.Recalculate(m_documentDAO.GetElementPrice(elid),Ustawienia.DefaultCurrency.ID,m_document.CurrencyID,m_document.CurrencyRateID));
 
                                     //uzupełnienie sn
                                     if (serialDependencies != null)

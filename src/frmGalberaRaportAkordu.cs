@@ -58,16 +58,16 @@ namespace magazyn
             // Preselects the internal receipt document type; the report opens on that type, not on
             // "all".
             ComboHelper.SelectItemWithValue(this.cmbDocumentTypes, (int)RRM.PrzychodWewnetrzny);
-            db.BindComboAll(this.cmbWarehouses, "Magazyn.Combo.sql", "IDMagazynu", "Nazwa", " " + T.R("Wszystkie magazyny"), new SqlParameter("IDUzytkownika", (object)Ustawienia.IdUzytkownika));
-            ComboHelper.SelectItemWithValue((ComboBox)this.cmbWarehouses, Magazyny.AktualnyMagazyn.Id);
-            db.BindComboAll(this.cmbGrupyKosztow, "GrupyKosztow.Combo.sql", "IDGrupyKosztow", "Nazwa", " " + T.R("Wszystkie koszty"), new SqlParameter("@IDMagazynu", (object)Magazyny.AktualnyMagazyn.Id));
-            db.BindComboAll((ComboBox)this.cmbGrupa, "GrupyTowarow.ComboNazwa.sql", "NazwaGrupy", "NazwaGrupy", " " + T.R("Wszystkie grupy"));
+            db.BindComboAll(this.cmbWarehouses, "Magazyn.Combo.sql", "IDMagazynu", "Nazwa", " " + T.R("Wszystkie magazyny"), new SqlParameter("IDUzytkownika", Ustawienia.IdUzytkownika));
+            ComboHelper.SelectItemWithValue(this.cmbWarehouses, Magazyny.AktualnyMagazyn.Id);
+            db.BindComboAll(this.cmbGrupyKosztow, "GrupyKosztow.Combo.sql", "IDGrupyKosztow", "Nazwa", " " + T.R("Wszystkie koszty"), new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id));
+            db.BindComboAll(this.cmbGrupa, "GrupyTowarow.ComboNazwa.sql", "NazwaGrupy", "NazwaGrupy", " " + T.R("Wszystkie grupy"));
             // The "all groups" entry is the translated text with a leading space, so the same
             // string must be rebuilt wherever this choice is tested.
-            this.cmbGrupa.SelectedValue = (object)(" " + T.R("Wszystkie grupy"));
-            this.lormenexItem.BindFromFile("Towar.LORMENEXComboNazwa.sql", "IDTowaru", "Nazwa", new SqlParameter("@Lang", (object)T.Language), new SqlParameter("@Pracownik", (object)true), new SqlParameter("@Odbiorca", (object)true), new SqlParameter("@Dostawca", (object)true));
-            this.lormenexTapicer.BindFromFile("Raporty.Galbera.SelectWorkersForType.sql", "IDKontrahenta", "Nazwa", new SqlParameter("@Lang", (object)T.Language), new SqlParameter("@Type", (object)"TAPICER"));
-            this.lormenexKrawcowa.BindFromFile("Raporty.Galbera.SelectWorkersForType.sql", "IDKontrahenta", "Nazwa", new SqlParameter("@Lang", (object)T.Language), new SqlParameter("@Type", (object)"KRAWCOWA"));
+            this.cmbGrupa.SelectedValue = " " + T.R("Wszystkie grupy");
+            this.lormenexItem.BindFromFile("Towar.LORMENEXComboNazwa.sql", "IDTowaru", "Nazwa", new SqlParameter("@Lang", T.Language), new SqlParameter("@Pracownik", true), new SqlParameter("@Odbiorca", true), new SqlParameter("@Dostawca", true));
+            this.lormenexTapicer.BindFromFile("Raporty.Galbera.SelectWorkersForType.sql", "IDKontrahenta", "Nazwa", new SqlParameter("@Lang", T.Language), new SqlParameter("@Type", "TAPICER"));
+            this.lormenexKrawcowa.BindFromFile("Raporty.Galbera.SelectWorkersForType.sql", "IDKontrahenta", "Nazwa", new SqlParameter("@Lang", T.Language), new SqlParameter("@Type", "KRAWCOWA"));
         }
 
         private void frmGalberaRaportAkordu_Load(object sender, EventArgs e)
@@ -110,7 +110,7 @@ namespace magazyn
             if (!row.ContainsKey("ID"))
                 return;
             int elementID = (int)row["ID"];
-            int rrmid = db.SqlIntQ("SELECT IDRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @IDElementu", new SqlParameter("@IDElementu", (object)elementID));
+            int rrmid = db.SqlIntQ("SELECT IDRuchuMagazynowego FROM dbo.ElementRuchuMagazynowego WHERE IDElementuRuchuMagazynowego = @IDElementu", new SqlParameter("@IDElementu", elementID));
             // A negative result is treated as no document found, and nothing is opened.
             if (rrmid < 0)
                 return;
@@ -126,7 +126,7 @@ namespace magazyn
             this.mnuResults.ShowHintTextBox("Towar", 100);
             this.grdResults.AddSummedColumn("Ilość (pon. - pt.)", T.R("Ilość pon. - pt. razem:"));
             this.grdResults.AddSummedColumn("Ilość (sob.)", T.R("Ilość sob. razem:"));
-            object krawcowaPhrase = (object)DBNull.Value;
+            object krawcowaPhrase = DBNull.Value;
             // int.MinValue is the picker's "nothing selected" value; then DBNull goes to the query
             // and the worker filter is off.
             if (this.lormenexKrawcowa.SelectedID != int.MinValue)
@@ -134,34 +134,34 @@ namespace magazyn
                 // Builds a LIKE pattern for a tagged worker id, e.g. id 42 gives "%{AID:42}",
                 // which matches any text that ends with that tag.
                 string str = "%{AID:" + this.lormenexKrawcowa.SelectedID.ToString() + "}";
-                krawcowaPhrase = (object)str;
+                krawcowaPhrase = str;
             }
-            object tapicerPhrase = (object)DBNull.Value;
+            object tapicerPhrase = DBNull.Value;
             if (this.lormenexTapicer.SelectedID != int.MinValue)
             {
                 string str = "%{AID:" + this.lormenexTapicer.SelectedID.ToString() + "}";
-                tapicerPhrase = (object)str;
+                tapicerPhrase = str;
             }
             // cmbDocumentTypes must hold a ComboItem here, or the cast yields null and reading
             // Value throws. An empty barcode box gives "%%", which matches every barcode.
-            this.grdResults.BindFromFile("Raporty.Galbera.RaportAkordu.sql", "ID", new SqlParameter("@DataOd", (object)this.treDaty.DataOd), new SqlParameter("@DataDo", (object)this.treDaty.DataDo), new SqlParameter("@IDMagazynu", this.cmbWarehouses.SelectedValue), new SqlParameter("@IDRodzajuRuchuMagazynowego", (object)(this.cmbDocumentTypes.SelectedItem as ComboItem).Value), new SqlParameter("@TapicerIDPhrase", tapicerPhrase), new SqlParameter("@KrawcowaIDPhrase", krawcowaPhrase), new SqlParameter("@NazwaGrupy", this.cmbGrupa.SelectedValue), new SqlParameter("@Nazwa", SqlUtils.Nullable(this.lormenexItem.Text)), new SqlParameter("@KodKreskowy", (object)("%" + this.txtIndex.Text + "%")), new SqlParameter("@IDGrupyKosztow", this.cmbGrupyKosztow.SelectedValue));
+            this.grdResults.BindFromFile("Raporty.Galbera.RaportAkordu.sql", "ID", new SqlParameter("@DataOd", this.treDaty.DataOd), new SqlParameter("@DataDo", this.treDaty.DataDo), new SqlParameter("@IDMagazynu", this.cmbWarehouses.SelectedValue), new SqlParameter("@IDRodzajuRuchuMagazynowego", (this.cmbDocumentTypes.SelectedItem as ComboItem).Value), new SqlParameter("@TapicerIDPhrase", tapicerPhrase), new SqlParameter("@KrawcowaIDPhrase", krawcowaPhrase), new SqlParameter("@NazwaGrupy", this.cmbGrupa.SelectedValue), new SqlParameter("@Nazwa", SqlUtils.Nullable(this.lormenexItem.Text)), new SqlParameter("@KodKreskowy", "%" + this.txtIndex.Text + "%"), new SqlParameter("@IDGrupyKosztow", this.cmbGrupyKosztow.SelectedValue));
             // Tag collects a caption of the active filters for printouts; it is reset first so
             // earlier filters do not pile up.
-            this.Tag = (object)"";
+            this.Tag = "";
             // Warehouse value "0" is taken as the "all warehouses" entry and left out of the
             // caption.
             if (this.cmbWarehouses.SelectedValue.ToString() != "0")
-                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Magazyn:") + this.cmbWarehouses.Text);
+                this.Tag = this.Tag?.ToString() + "   " + T.R("Magazyn:") + this.cmbWarehouses.Text;
             if ((this.cmbDocumentTypes.SelectedItem as ComboItem).Value.ToString() != "0")
-                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Typ dokumentu:") + this.cmbDocumentTypes.Text);
+                this.Tag = this.Tag?.ToString() + "   " + T.R("Typ dokumentu:") + this.cmbDocumentTypes.Text;
             // Compared against the same space-prefixed translated text used when the combo was
             // bound.
             if (this.cmbGrupa.SelectedValue.ToString() != " " + T.R("Wszystkie grupy"))
-                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Grupa:") + this.cmbGrupa.Text);
+                this.Tag = this.Tag?.ToString() + "   " + T.R("Grupa:") + this.cmbGrupa.Text;
             if (this.lormenexItem.SelectedID != int.MinValue)
-                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Towar:") + this.lormenexItem.Text);
+                this.Tag = this.Tag?.ToString() + "   " + T.R("Towar:") + this.lormenexItem.Text;
             if (this.txtIndex.Text != "")
-                this.Tag = (object)(this.Tag?.ToString() + "   " + T.R("Kod Kreskowy:") + this.txtIndex.Text);
+                this.Tag = this.Tag?.ToString() + "   " + T.R("Kod Kreskowy:") + this.txtIndex.Text;
             // Lot number and expiry date columns are hidden when lot tracking is switched off in
             // settings.
             if (!Ustawienia.Serie)

@@ -333,11 +333,11 @@ namespace magazyn.Controls
             
             //PZWZ
             docsToRemove = new List<DocumentID>();
-            relatedIDs = DocumentRelationsHelper.GetPZWZRelatedDocuments(node.Document.DocumentID, (DRDirection)dir);
+            relatedIDs = DocumentRelationsHelper.GetPZWZRelatedDocuments(node.Document.DocumentID, dir);
 
             if (node.Document.Type.In(RRM.PrzesuniecieMM, RRM.ZmianaLokalizacji))
             {
-                relatedIDs.AddRange(DocumentRelationsHelper.GetPZWZRelatedDocuments(GetArticleShiftMirrorDocument(node.Document.DocumentID), (DRDirection)dir));
+                relatedIDs.AddRange(DocumentRelationsHelper.GetPZWZRelatedDocuments(GetArticleShiftMirrorDocument(node.Document.DocumentID), dir));
             }
 
             foreach (DocumentID relDoc in relatedIDs)
@@ -361,12 +361,12 @@ namespace magazyn.Controls
             BuildEdges(node, relatedIDs, Logika.Model.Documents.DocumentRelationTypes.PZWZRelation, dir);
 
             //RENTAL
-            relatedIDs = DocumentRelationsHelper.GetRentalRelatedDocuments(node.Document.DocumentID, (DRDirection)dir);
+            relatedIDs = DocumentRelationsHelper.GetRentalRelatedDocuments(node.Document.DocumentID, dir);
 
             BuildEdges(node, relatedIDs, Logika.Model.Documents.DocumentRelationTypes.RentalRelation, dir);
 
             //Payment
-            relatedIDs = DocumentRelationsHelper.GetPaymentRelatedDocuments(node.Document.DocumentID, (DRDirection)dir);
+            relatedIDs = DocumentRelationsHelper.GetPaymentRelatedDocuments(node.Document.DocumentID, dir);
 
             BuildEdges(node, relatedIDs, Logika.Model.Documents.DocumentRelationTypes.PaymentRelation, dir);
         }

@@ -163,7 +163,7 @@ namespace magazyn.Forms.Discounts
 				dtpStart.Value = m_discount.StartDate;
 			}
 
-			if ((int)m_discount.ValueType == (int)DiscountValueTypes.Percent)
+			if (m_discount.ValueType == (int)DiscountValueTypes.Percent)
 			{
 				rbPercent.Checked = true;
 				numPercent.Value = m_discount.Value;

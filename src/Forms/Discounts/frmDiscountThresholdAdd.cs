@@ -44,11 +44,11 @@ namespace magazyn.Forms.Discounts
             numPrice.Maximum = numValue.Maximum = 
                 numCeil.Maximum = numFloor.Maximum = decimal.MaxValue;
 
-            numPrice.DecimalPlaces = (int)Ustawienia.MiejscaCeny;
+            numPrice.DecimalPlaces = Ustawienia.MiejscaCeny;
             numFloor.DecimalPlaces =
-                numCeil.DecimalPlaces = (int)Ustawienia.MiejscaIlosci;
+                numCeil.DecimalPlaces = Ustawienia.MiejscaIlosci;
             numPercent.DecimalPlaces = 2;
-            numValue.DecimalPlaces = (int)Ustawienia.MiejscaCeny;
+            numValue.DecimalPlaces = Ustawienia.MiejscaCeny;
         }
 
         private void frmDiscountThresholdAdd_Load( object sender, EventArgs e )

@@ -475,7 +475,7 @@ namespace magazyn.Forms.JPK
 				string sqlCount = sql.Replace("SELECT IDInvoice", "SELECT Count(IDInvoice)");
 
 				sql += " ORDER BY [IssuedDate] ASC";
-				int iCount = (int)db.SqlIntQ(sqlCount, new SqlParameter("@DateMax", this.m_jpk.Naglowek.DataDo), new SqlParameter("@DateMin", this.m_jpk.Naglowek.DataOd),
+				int iCount = db.SqlIntQ(sqlCount, new SqlParameter("@DateMax", this.m_jpk.Naglowek.DataDo), new SqlParameter("@DateMin", this.m_jpk.Naglowek.DataOd),
 					new SqlParameter("@OmitInvWithReceipts", this.chkOmitInvoicesWithReceipts.Checked),
 					db.Par("@CompanyID", SqlUtils.Nullable(idCompany)),
 					db.Par("@SalesRecord", this.rbPurchaseInvoices.Checked == false)

@@ -93,11 +93,11 @@ namespace magazyn.Forms.PriceLists
       int itemID = -1;
       if (unitID != -1)
       {
-        itemID = db.SqlInt("Towar.ZnajdzPoKodzieNazwieIJedn.sql", new SqlParameter("@Kod", SqlUtils.Nullable(itemBarcode)), new SqlParameter("@Nazwa", SqlUtils.Nullable(itemName)), new SqlParameter("@IDMagazynu", (object)warehouseID), new SqlParameter("@IDJednostki", SqlUtils.Nullable(unitID)));
+        itemID = db.SqlInt("Towar.ZnajdzPoKodzieNazwieIJedn.sql", new SqlParameter("@Kod", SqlUtils.Nullable(itemBarcode)), new SqlParameter("@Nazwa", SqlUtils.Nullable(itemName)), new SqlParameter("@IDMagazynu", warehouseID), new SqlParameter("@IDJednostki", SqlUtils.Nullable(unitID)));
       }
       else
       {
-        itemID = db.SqlInt("Towar.ZnajdzPoKodzieINazwie.sql", new SqlParameter("@Kod", SqlUtils.Nullable(itemBarcode)), new SqlParameter("@Nazwa", SqlUtils.Nullable(itemName)), new SqlParameter("@IDMagazynu", (object)warehouseID));
+        itemID = db.SqlInt("Towar.ZnajdzPoKodzieINazwie.sql", new SqlParameter("@Kod", SqlUtils.Nullable(itemBarcode)), new SqlParameter("@Nazwa", SqlUtils.Nullable(itemName)), new SqlParameter("@IDMagazynu", warehouseID));
       }
 
       // A lookup result of zero means no match; only then may the user create the item, and only

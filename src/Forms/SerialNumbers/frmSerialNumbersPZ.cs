@@ -116,7 +116,7 @@ namespace magazyn.Forms.SerialNumbers
 
                 // Serials expected per tab are the document amount times the library quantity,
                 // e.g. amount 3 and quantity 2 give 6 serials.
-                var ux = new ucSerialNumbersPZ(m_docType, key, docDate, m_elementID, (decimal)m_amount * m_articlesFromLibrary[key], new IsSerialNumberUniqueDelegate(IsSerialNumberUnique));
+                var ux = new ucSerialNumbersPZ(m_docType, key, docDate, m_elementID, m_amount * m_articlesFromLibrary[key], new IsSerialNumberUniqueDelegate(IsSerialNumberUnique));
                 ux.Dock = DockStyle.Fill;
                 ux.AmountToEnterValueChanged += new EventHandler<EventArgs>(ux_AmountToEnterValueChanged);
 
@@ -158,7 +158,7 @@ namespace magazyn.Forms.SerialNumbers
 
             // passiveMode is passed only to the single-article tab; the library constructor has no
             // such option.
-            ucSerialNumbersPZ ux = new ucSerialNumbersPZ(m_docType, m_articleID, docDate, m_elementID, (decimal)m_amount, new IsSerialNumberUniqueDelegate(IsSerialNumberUnique),passiveMode);
+            ucSerialNumbersPZ ux = new ucSerialNumbersPZ(m_docType, m_articleID, docDate, m_elementID, m_amount, new IsSerialNumberUniqueDelegate(IsSerialNumberUnique),passiveMode);
             ux.Dock = DockStyle.Fill;
             ux.AmountToEnterValueChanged += new EventHandler<EventArgs>(ux_AmountToEnterValueChanged);
 

@@ -954,13 +954,13 @@ namespace magazyn.Forms.SerialNumbers
                                 assNum++;
                             }
                         }
-                        if ((decimal)assNum != d.Amount)
+                        if (assNum != d.Amount)
                         {
                             lblExclamation.Visible = true;
                             lblOK.Visible = false;
                             btnOK.Enabled = false;
 
-                            if ((decimal)assNum > d.Amount)
+                            if (assNum > d.Amount)
                             {
                                 lblExclamation.Text = T.R("Za duża ilość numerów seryjnych") + " "
                                     + (String.IsNullOrEmpty(d.ArticleName) ? "" : T.R("dla towaru") + " " + d.ArticleName) + " "
@@ -975,7 +975,7 @@ namespace magazyn.Forms.SerialNumbers
                                     + (String.IsNullOrEmpty(d.ArticleName) ? "" : T.R("dla towaru") + " " + d.ArticleName) + " "
                                     + T.R("z dostawy") + " " + (String.IsNullOrEmpty(d.DocumentNumber) ? T.R("[pusta nazwa]") : d.DocumentNumber)
                                     + ". " + T.R("Oczekiwana ilość numerów to:") + " " + ((int)d.Amount).ToString()
-                                    + "\n\n" + T.R("Pozostało do wprowadzenia") + ": " + ((int)(d.Amount - (decimal)assNum)).ToString();
+                                    + "\n\n" + T.R("Pozostało do wprowadzenia") + ": " + ((int)(d.Amount - assNum)).ToString();
                             }
 
                             return false;

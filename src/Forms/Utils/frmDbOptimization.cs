@@ -64,7 +64,7 @@ namespace magazyn.Forms.Utils
       bool result = false;
       try
       {
-        string dbName = (string)db.SqlStringQ( @"SELECT DB_NAME()" );
+        string dbName = db.SqlStringQ( @"SELECT DB_NAME()" );
         // Brackets are doubled for the identifier and quotes for the string literal: a name a]b'c
         // becomes [a]]b'c] and 'a]b''c'.
         string quotedName = dbName == null ? null : dbName.Replace( "]", "]]" );

@@ -89,7 +89,7 @@ namespace magazyn.Forms.Documents.Invoices
         /// <summary>Prices can be typed in; on a sales document only while no price list applies.</summary>
         protected virtual bool AllowEditValues()
         {
-            return !cmbPriceList.Visible || cmbPriceList.SelectedItem == null || cmbPriceList.SelectedItem == (object)PriceListComboItem.EmptyItem;
+            return !cmbPriceList.Visible || cmbPriceList.SelectedItem == null || cmbPriceList.SelectedItem == PriceListComboItem.EmptyItem;
         }
 
         /// <summary>

@@ -649,7 +649,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
                 {
                     // For a material library, the limit is the number of library units that stock
                     // allows on the document date.
-                    m_amountLimit = (decimal)LibraryDAO.Instance.GetAvailableAmount(-artId, m_assembly.Date);
+                    m_amountLimit = LibraryDAO.Instance.GetAvailableAmount(-artId, m_assembly.Date);
                 }
                 else
                 {
@@ -756,7 +756,7 @@ namespace magazyn.Forms.Documents.WarehouseTransfer
                 }
                 else if (artId < 0)
                 {
-                    toReserve = (decimal)LibraryDAO.Instance.GetReservedAmount(-artId, m_assembly.Date);
+                    toReserve = LibraryDAO.Instance.GetReservedAmount(-artId, m_assembly.Date);
                 }
                 if (m_amountLimit - toReserve < txtAmount.DecValue)
                 {

@@ -34,7 +34,7 @@ namespace magazyn.Forms.Documents.WeightDocuments
       this.m_docDate = this.m_dao.GetDocumentDate(this.DocumentID);
       this.DocType = RRM.KwitWagowy;
       this.InitializeComponent();
-      T.Translate((Form) this);
+      T.Translate(this);
     }
 
     private void frmWeightDocElementEdit_Load(object sender, EventArgs e)
@@ -48,20 +48,20 @@ namespace magazyn.Forms.Documents.WeightDocuments
       if (this.m_isNew)
       {
         if (Ustawienia.KursorWPoluKodu)
-          this.ActiveControl = (Control) this.txtBarcode;
+          this.ActiveControl = this.txtBarcode;
       }
       else
       {
-        MyBinding.Read((Form) this, "IDWeightDocumentLine=" + this.m_elementID.ToString());
+        MyBinding.Read(this, "IDWeightDocumentLine=" + this.m_elementID.ToString());
         // The item of a saved line cannot be changed, because its mass came from weighing that
         // item.
         this.grpArticle.Enabled = false;
-        this.ActiveControl = (Control) this.txtWeight;
+        this.ActiveControl = this.txtWeight;
       }
       // The previous weight is read after binding an existing line and stays read-only, so edits
       // never change it.
-      this.txtPreviousWeight.Value = (object) this.m_dao.GetLastWeight(this.DocumentID);
-      WidocznoscKontrolek.UstawDlaObiektu((object) this);
+      this.txtPreviousWeight.Value = this.m_dao.GetLastWeight(this.DocumentID);
+      WidocznoscKontrolek.UstawDlaObiektu(this);
     }
 
     private void ReloadArticles()
@@ -69,8 +69,8 @@ namespace magazyn.Forms.Documents.WeightDocuments
       // Offers only items in the scale's unit and the current warehouse.
       this.lormenexArticles.BindFromFile("Towar.LORMENEXArticlesNoArchiveUnit.sql", "IDTowaru", "Nazwa", new SqlParameter[2]
       {
-        new SqlParameter("@UnitID", (object) WeighingMachineDAO.Instance.GetUnitID(this.m_scaleID)),
-        new SqlParameter("@IDMagazynu", (object) Magazyny.AktualnyMagazyn.Id)
+        new SqlParameter("@UnitID", WeighingMachineDAO.Instance.GetUnitID(this.m_scaleID)),
+        new SqlParameter("@IDMagazynu", Magazyny.AktualnyMagazyn.Id)
       });
     }
 
@@ -82,7 +82,7 @@ namespace magazyn.Forms.Documents.WeightDocuments
           return;
         // A save result of -1 stops the close, so the dialog stays open with the user's input
         // intact.
-        if (this.lormenexArticles.SelectedID > 0 && MyBinding.Save((Form) this, "IDWeightDocumentLine", this.m_elementID, new string[4]
+        if (this.lormenexArticles.SelectedID > 0 && MyBinding.Save(this, "IDWeightDocumentLine", this.m_elementID, new string[4]
         {
           "IDWeightDocument",
           this.DocumentID.ToString(),
@@ -99,7 +99,7 @@ namespace magazyn.Forms.Documents.WeightDocuments
       }
       catch (Exception ex)
       {
-        MsgBox.ShowError(ex, "Błąd: @1", (object) ex.Message);
+        MsgBox.ShowError(ex, "Błąd: @1", ex.Message);
       }
     }
 
@@ -110,14 +110,14 @@ namespace magazyn.Forms.Documents.WeightDocuments
       if (this.lormenexArticles.SelectedID == int.MinValue)
       {
         string error = T.R("Proszę wybrać towar.");
-        this.errorProvider.SetError((Control) this.lormenexArticles, error);
+        this.errorProvider.SetError(this.lormenexArticles, error);
         MsgBox.ShowWarningT(error);
         return false;
       }
       if (this.txtWeight.DecValue <= 0M)
       {
         string error = T.R("Proszę wprowadzić poprawną wagę towaru.");
-        this.errorProvider.SetError((Control) this.txtWeight, error);
+        this.errorProvider.SetError(this.txtWeight, error);
         MsgBox.ShowWarningT(error);
         return false;
       }
@@ -126,7 +126,7 @@ namespace magazyn.Forms.Documents.WeightDocuments
       if (!this.m_isNew || this.m_lastWeighing != -1M)
         return true;
       string error1 = T.R("Przed zapisaniem towaru należy wykonać ważenie.");
-      this.errorProvider.SetError((Control) this.btnDoWeighing, error1);
+      this.errorProvider.SetError(this.btnDoWeighing, error1);
       MsgBox.ShowWarningT(error1);
       return false;
     }
@@ -166,7 +166,7 @@ namespace magazyn.Forms.Documents.WeightDocuments
             this.btnOK.PerformClick();
           return true;
         }
-        if (PermissionsDAO.Instance.IsOperationAllowed("Dodaj Towar", Ustawienia.IdUzytkownika) && MsgBox.ShowQuestion("Brak towaru o kodzie kreskowym: @1 \r\n Czy dodać do programu brakujący towar?", (object) this.txtBarcode.Text) == DialogResult.Yes)
+        if (PermissionsDAO.Instance.IsOperationAllowed("Dodaj Towar", Ustawienia.IdUzytkownika) && MsgBox.ShowQuestion("Brak towaru o kodzie kreskowym: @1 \r\n Czy dodać do programu brakujący towar?", this.txtBarcode.Text) == DialogResult.Yes)
         {
           frmEdycjaTowaru frmEdycjaTowaru = new frmEdycjaTowaru(this.txtBarcode.Text, this.txtBarcode.Text);
           frmEdycjaTowaru.ShowDialog();
@@ -199,11 +199,11 @@ namespace magazyn.Forms.Documents.WeightDocuments
           // Any scale error is shown and leaves the earlier reading and m_lastWeighing unchanged.
           decimal weight = ScalesFactory.CreateScales(this.m_scaleID).ReadWeight();
           this.m_lastWeighing = weight;
-          this.txtCurrentWeight.Value = (object) weight;
+          this.txtCurrentWeight.Value = weight;
         }
         catch (Exception ex)
         {
-          MsgBox.ShowError(ex, "Błąd: @1", (object) ex.Message);
+          MsgBox.ShowError(ex, "Błąd: @1", ex.Message);
         }
       }
     }
@@ -217,9 +217,9 @@ namespace magazyn.Forms.Documents.WeightDocuments
       // Issue weighings take current minus previous, others previous minus current; e.g. previous
       // 1200, current 950 gives a net mass of 250 for a non-issue document.
       if (this.m_dao.IsIssueWeighing(this.m_documentID))
-        this.txtWeight.Value = (object) (this.txtCurrentWeight.DecValue - this.txtPreviousWeight.DecValue);
+        this.txtWeight.Value = this.txtCurrentWeight.DecValue - this.txtPreviousWeight.DecValue;
       else
-        this.txtWeight.Value = (object) (this.txtPreviousWeight.DecValue - this.txtCurrentWeight.DecValue);
+        this.txtWeight.Value = this.txtPreviousWeight.DecValue - this.txtCurrentWeight.DecValue;
     }
 
     private void txtCurrentWeight_KeyUp(object sender, KeyEventArgs e)

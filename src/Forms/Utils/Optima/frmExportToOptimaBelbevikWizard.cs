@@ -281,7 +281,7 @@ namespace magazyn.Forms.Utils.Optima
 
             // The warehouse IDs are inserted as text into the SQL, since a list cannot be one
             // parameter. The dates are passed as parameters.
-            String sql = (string)db.R("Invoices.InvoicesForOptimaBelbevik.sql").Replace("@MagIDs", ListHelper.ToString(warehouses, ", "));
+            String sql = db.R("Invoices.InvoicesForOptimaBelbevik.sql").Replace("@MagIDs", ListHelper.ToString(warehouses, ", "));
 
             int count = db.SqlIntQ(db.R("Invoices.InvoicesForOptimaBelbevikCount.sql").Replace("@MagIDs", ListHelper.ToString(warehouses, ", ")),
                                     new SqlParameter("@DateFrom", dateFrom), new SqlParameter("@DateTo", dateTo));
@@ -925,7 +925,7 @@ namespace magazyn.Forms.Utils.Optima
             int count;
             if (rbExportContractorsFromDocuments.Checked)
             {
-                sql = (string)db.R("Invoices.AccountsForInvoicesBelbevik.sql").Replace("@MagIDs", ListHelper.ToString(warehouses, ", "));
+                sql = db.R("Invoices.AccountsForInvoicesBelbevik.sql").Replace("@MagIDs", ListHelper.ToString(warehouses, ", "));
                 count = db.SqlIntQ(db.R("Invoices.AccountsForInvoicesBelbevikCount.sql").Replace("@MagIDs", ListHelper.ToString(warehouses, ", ")),
                                     new SqlParameter("@DateFrom", dateFrom), new SqlParameter("@DateTo", dateTo));
             }

@@ -29,7 +29,7 @@ namespace magazyn.Controls.DynamicGrid.UI.Controls
                 {
                     DateTime? oldVal = null;
                     if (Value is DateTime)
-                        oldVal = (DateTime)Value;
+                        oldVal = Value;
                     try
                     {
                         Value = DateTime.Parse((String)value);
