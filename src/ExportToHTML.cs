@@ -71,8 +71,7 @@ namespace magazyn
             }
             catch (Exception err)
             {
-              string current = "Podczas generowanie raportu wystąpił błąd:" + err.ToString();
-                return current;
+                return "Podczas generowanie raportu wystąpił błąd:" + err.ToString();
             }
             return returnValue.ToString();
         }
