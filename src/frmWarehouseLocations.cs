@@ -80,7 +80,7 @@ namespace magazyn.Locations
 
         private void frmWarehouseLocations_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }

@@ -414,7 +414,7 @@ namespace magazyn.Forms.Documents.Invoices
 
         private void txtComment_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13 && pnlRemarks.Height < 100)
+            if (e.KeyChar == (char)Keys.Enter && pnlRemarks.Height < 100)
             {
                 // KeyPress fires before the new line is inserted, so Lines.Length does not yet
                 // count it. The +2 covers the new line plus one spare, at 15 px per line. Example:

@@ -184,7 +184,7 @@ namespace magazyn.Forms.Warehouses
 
     private void frmWarehouses_KeyPress(object sender, KeyPressEventArgs e)
     {
-      if (e.KeyChar == 27) // Escape
+      if (e.KeyChar == (char)Keys.Escape)
       {
         Close();
       }

@@ -69,7 +69,7 @@ namespace magazyn.Forms.Documents.Invoices {
 		}
 
 		private void txtValue_KeyPress( object sender, KeyPressEventArgs e ) {
-			if ( e.KeyChar == 13 ) {
+			if ( e.KeyChar == (char)Keys.Enter ) {
 				Save();
 			}
 		}

@@ -549,7 +549,7 @@ namespace magazyn.Forms.Documents.Reservations
 		/// </summary>
 		private void txtComment_KeyPress( object sender, KeyPressEventArgs e )
 		{
-			if( e.KeyChar == '\r' || e.KeyChar == 8 || e.KeyChar == '.' )
+			if( e.KeyChar == '\r' || e.KeyChar == (char)Keys.Back || e.KeyChar == '.' )
 			{
 				const int MAX_HEIGHT = 100;
 				// Grows 15 pixels per line plus two lines of margin, capped at 100. For example 3

@@ -509,7 +509,7 @@ namespace magazyn.Forms.Documents.WeightDocuments
         /// </summary>
         private void txtComment_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13 || e.KeyChar == 8 || e.KeyChar == '.')
+            if (e.KeyChar == (char)Keys.Enter || e.KeyChar == (char)Keys.Back || e.KeyChar == '.')
             {
                 int newHeight = 15 * (txtRemarks.Lines.Length + 2);
                 if (newHeight > 100)
