@@ -500,7 +500,7 @@ namespace magazyn
         {
             // Affects only this connection's session, and only until it is closed or reset by the
             // pool.
-            SqlNonQueryQC(conn, "SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED", 120);
+            SqlNonQueryQC(conn, "SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED", SQL_TIMEOUT);
         }
 		
 		/// <summary>

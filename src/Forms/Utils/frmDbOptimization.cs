@@ -13,7 +13,7 @@ namespace magazyn.Forms.Utils
     /// <summary>
     /// In seconds, set on each long command separately: 600 s is ten minutes per script.
     /// </summary>
-    private const int SqlCommandTimeout = 600;
+    private const int SqlCommandTimeout = db.SQL_TIMEOUT_10_MINUTES;
     private bool m_finished = false;
     private string m_error = "";
 
