@@ -649,10 +649,10 @@ public class frmImportDokumentow : SelvaRioForm
 				// db.ERROR_DATE stands for "no expiry date".
 				DateTime date2 = TryGetDate(columns, rows, wlasciwycounter, Col_DataWażności, db.ERROR_DATE);
                 string docNumber = TryGetString(columns, rows, wlasciwycounter, Col_NrDokumentu, "");
-				string customIdenttCol = null;
+				string customIdentValue = null;
 				if (IsCustomItemIdentification)
 				{
-					customIdenttCol = TryGetString(columns, rows, wlasciwycounter, m_customItemIdentColumn.Column, "");
+					customIdentValue = TryGetString(columns, rows, wlasciwycounter, m_customItemIdentColumn.Column, "");
 				}
 				string nameOnDocument = TryGetString(columns, rows, wlasciwycounter, "ItemNameOnDocument", "");
 				string contractor = TryGetString(columns, rows, wlasciwycounter, "IDKontrahenta", "");
@@ -668,7 +668,7 @@ public class frmImportDokumentow : SelvaRioForm
 				// A row becomes a description line only when it has no name, barcode or custom
 				// identifier. If the description cell is also empty, the row goes on as an item
 				// row.
-				if (IsImportDescriptionRowsEnabled && Str.IsEmpty(name) && Str.IsEmpty(barcode) && Str.IsEmpty(customIdenttCol))
+				if (IsImportDescriptionRowsEnabled && Str.IsEmpty(name) && Str.IsEmpty(barcode) && Str.IsEmpty(customIdentValue))
 				{
 					string descr = TryGetString(columns, rows, wlasciwycounter, m_descRowTextColumn, "");
 					if (!Str.IsEmpty(descr))
@@ -781,7 +781,7 @@ public class frmImportDokumentow : SelvaRioForm
 				{
 					// -1 from custom identification is turned into 0 so the shared "item not
 					// found" path below handles it.
-					itemID = ArticlesDAO.Instance.CustomItemIdentification(m_customItemIdentColumn.Column, customIdenttCol, Magazyny.AktualnyMagazyn.Id);
+					itemID = ArticlesDAO.Instance.CustomItemIdentification(m_customItemIdentColumn.Column, customIdentValue, Magazyny.AktualnyMagazyn.Id);
 					if (itemID == -1)
 					{
 						itemID = 0;
@@ -882,7 +882,7 @@ public class frmImportDokumentow : SelvaRioForm
 							form.IsProduct = IsAssemblyProductImport;
 							if (IsCustomItemIdentification)
 							{
-								form.DedicatedFieldsInitValues.Add(m_customItemIdentColumn.Column, customIdenttCol);
+								form.DedicatedFieldsInitValues.Add(m_customItemIdentColumn.Column, customIdentValue);
 							}
 							form.ShowDialog(this);
 							itemID = form.m_IDTowaru;

@@ -22,9 +22,9 @@ namespace magazyn.Forms.Accounts
       Construct();
     }
 
-    public frmAccountsHistory(int AcconutID)
+    public frmAccountsHistory(int accountID)
     {
-      m_accountID = AcconutID;
+      m_accountID = accountID;
       Construct();
     }
 
@@ -32,7 +32,7 @@ namespace magazyn.Forms.Accounts
     /// The chained constructor has already run Construct and ShowResults with the warehouse
     /// default. The module chosen here takes effect only in Load.
     /// </summary>
-    public frmAccountsHistory(int AcconutID, ModuleCodes module) : this(AcconutID)
+    public frmAccountsHistory(int accountID, ModuleCodes module) : this(accountID)
     {
       m_initModule = module;
     }

@@ -1839,17 +1839,17 @@ namespace magazyn.Forms.Documents
                             }
                         }
 
-                        int correctionkID = ((InventoryDAO)m_documentDAO).ApproveInventory(m_documentID);
-                        Trace.TraceInformation("Remanent o ID = " + m_documentID + " utworzył korektę o ID = " + correctionkID);
+                        int correctionID = ((InventoryDAO)m_documentDAO).ApproveInventory(m_documentID);
+                        Trace.TraceInformation("Remanent o ID = " + m_documentID + " utworzył korektę o ID = " + correctionID);
 
                         // The correction gets its number from the pattern only after approval has
                         // created it.
-                        string correctionNr = NumeracjaDokumentow.NumeracjaZeWzoru(correctionkID);
-                        m_documentDAO.SetDocumentName(correctionkID, correctionNr);
+                        string correctionNr = NumeracjaDokumentow.NumeracjaZeWzoru(correctionID);
+                        m_documentDAO.SetDocumentName(correctionID, correctionNr);
 
                         MsgBox.ShowInfo("Stany magazynowe zostały zmienione przez dokument Korekta @1", correctionNr);
 
-                        frmInventoryReport frm = new frmInventoryReport(m_documentID, correctionkID);
+                        frmInventoryReport frm = new frmInventoryReport(m_documentID, correctionID);
                         frm.Show(this);
 
                     }
