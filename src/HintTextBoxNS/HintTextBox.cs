@@ -1045,7 +1045,7 @@ namespace magazyn.HintTextBoxNS
                 m_dropDownButton.Location = new Point(m_textBox.Width, 0);
             }
             // The "x" label sits inside the right edge of the text box and is centred vertically.
-            m_lblClear.Location = new Point(m_textBox.Width - m_lblClear.Width - m_textBox.Margin.Right, (int)((m_textBox.Height - m_lblClear.Height) / 2));
+            m_lblClear.Location = new Point(m_textBox.Width - m_lblClear.Width - m_textBox.Margin.Right, (m_textBox.Height - m_lblClear.Height) / 2);
         }
         protected override void Dispose(bool disposing)
         {

@@ -311,12 +311,12 @@ namespace magazyn.Logika.DAO
                 new SqlParameter("@Odbiorca", receiver),
                 new SqlParameter("@Dostawca", supplier),
                 new SqlParameter("@Pracownik", worker),
-                new SqlParameter("@NIP", (object)SqlUtils.Nullable(nip)),
-                new SqlParameter("@Regon", (object)SqlUtils.Nullable(regon)),
-                new SqlParameter("@Uwagi", (object)SqlUtils.Nullable(remarks)),
-                new SqlParameter("@KodPocztowy", (object)SqlUtils.Nullable(code)),
-                new SqlParameter("@Miejscowosc", (object)SqlUtils.Nullable(Str.TrimLength(city, 50))),
-                new SqlParameter("@UlicaLokal", (object)SqlUtils.Nullable(Str.TrimLength(street, 100))));
+                new SqlParameter("@NIP", SqlUtils.Nullable(nip)),
+                new SqlParameter("@Regon", SqlUtils.Nullable(regon)),
+                new SqlParameter("@Uwagi", SqlUtils.Nullable(remarks)),
+                new SqlParameter("@KodPocztowy", SqlUtils.Nullable(code)),
+                new SqlParameter("@Miejscowosc", SqlUtils.Nullable(Str.TrimLength(city, 50))),
+                new SqlParameter("@UlicaLokal", SqlUtils.Nullable(Str.TrimLength(street, 100))));
 
             if (result == -1)
                 throw new Exception(db.LastError);
@@ -528,7 +528,7 @@ namespace magazyn.Logika.DAO
             // the price list.
             if (!db.SqlNonQuery("Kontrahent.UpdatePriceList.sql",
                 new SqlParameter("@AccountID", accountID),
-                new SqlParameter("@PriceListID", (object)SqlUtils.Nullable(priceListID))))
+                new SqlParameter("@PriceListID", SqlUtils.Nullable(priceListID))))
                 ExceptionHelper.ThrowSoft(new LMException(db.LastError));
             new LMSynchronizedAccount(accountID).SynchronizeEdit(new string[] { "IDPriceList" });
         }

@@ -65,7 +65,7 @@ namespace magazyn.Logika.DataExport
                 {
                     // zamieniam nawiasy kwadratowe na klamrowe
                     string txt = grid.Columns[j].HeaderText.Replace("[", "{").Replace("]", "}");
-                    worksheet.Cells[(int)(0), j] = new Cell(txt);
+                    worksheet.Cells[0, j] = new Cell(txt);
                 }
 
                 int i = 0;
@@ -136,7 +136,7 @@ namespace magazyn.Logika.DataExport
                         }
 
              
-                        worksheet.Cells[(int)(i), j] = new Cell(value);
+                        worksheet.Cells[i, j] = new Cell(value);
 
                         cellsAdded++;
                     }

@@ -320,7 +320,7 @@ namespace magazyn.Logika.DAO.Documents
 
     public int GetAccountID( int documentID )
     {
-      return (int)SelectInt( CashDocuments, "IDAccount", IDCashDocument, documentID );
+      return SelectInt( CashDocuments, "IDAccount", IDCashDocument, documentID );
     }
 
 
@@ -332,7 +332,7 @@ namespace magazyn.Logika.DAO.Documents
 
     public string GetDocumentRemarks( int docID )
     {
-      return (string)this.SelectString( "Remarks", docID );
+      return this.SelectString( "Remarks", docID );
     }
 
 

@@ -95,7 +95,7 @@ namespace magazyn.Logika.DAO.Documents
           idParameter
                 }))
                     ExceptionHelper.ThrowLMExceptionSoft(T.R("Nie udało się zapisać elementu przeceny") + ": " + db.LastError);
-                return SafeConverter.ToInt((object)idParameter.Value);
+                return SafeConverter.ToInt(idParameter.Value);
             }
             finally
             {

@@ -26,7 +26,7 @@ public static IDocumentDAO CreateDAO(DocumentType type) {
     /// to the generic DocumentDAO, which is also used for unknown values.
     /// </summary>
     public static IDocumentDAO CreateDAO(RRM documentKind, bool isArchive) {
-      switch ( (int)documentKind.BaseTypeID ) {
+      switch ( documentKind.BaseTypeID ) {
         case RRM.REMANENT_TYPE_ID:
           return new InventoryDAO() { IsArchive = isArchive };
         case RRM.KOREKTA_MAGAZYNU_TYPE_ID:

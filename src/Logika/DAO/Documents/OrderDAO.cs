@@ -413,7 +413,7 @@ namespace magazyn.Logika.DAO.Documents
                         docNr,
                         new SqlParameter("@UserID", userID),
                         new SqlParameter("@InvoiceType", dstDocType),
-                        new SqlParameter("@InvoiceAlgorithm", (InvoiceAlgorithms)alg),
+                        new SqlParameter("@InvoiceAlgorithm", alg),
                         new SqlParameter("@UseCurrencies", useCurrencies),
                         db.Par("ElementsGUID", gripGuid.Nullable()));
                     // Error code 2 from the procedure means the document number is already taken.
@@ -438,7 +438,7 @@ namespace magazyn.Logika.DAO.Documents
                         docNr,
                         new SqlParameter("@UserID", userID),
                         new SqlParameter("@InvoiceType", dstDocType),
-                        new SqlParameter("@InvoiceAlgorithm", (InvoiceAlgorithms)alg),
+                        new SqlParameter("@InvoiceAlgorithm", alg),
                         new SqlParameter("@UseCurrencies", useCurrencies));
                     if (!result && db.LastErrorCode == 2)
                         throw new DocumentNumberDuplicateException(db.LastError);

@@ -395,7 +395,7 @@ namespace magazyn.Logika.DataExport.EDI
                     }
 
                     // jeśli nie zezwolono na zmianę nazwy towaru, pobieramy nazwę z tabeli towarów
-                    string itemName = (string)rdr.Column("Nazwa");
+                    string itemName = rdr.Column("Nazwa");
                     xml.WriteElementString("ItemDescription", Str.TrimLength(itemName, 70));
 
                     // typ towaru - typy mogą być następujące +LIST, +SA, +ZZ, +CU,

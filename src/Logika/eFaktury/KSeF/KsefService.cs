@@ -503,7 +503,7 @@ namespace magazyn.Logika.eFaktury.KSeF
                     // The body is deserialised by hand because the typed result could not be read.
                     // If parsing fails, the plain exception message is kept and the error code
                     // list is empty.
-                    var response = JsonConvert.DeserializeObject<ExceptionResponse>((string)te.Response);
+                    var response = JsonConvert.DeserializeObject<ExceptionResponse>(te.Response);
                     message = ExtractApiExceptionDetails(te, response, out errorCodes);
                 }
                 catch { }

@@ -633,7 +633,7 @@ namespace magazyn.MIRALIO.Model.Items
                                 indexFormat.LineAlignment = StringAlignment.Center;
                                 // The label is drawn even for the empty placeholder, so the value
                                 // text still appears when encoding failed.
-                                graphics.DrawString(rowText[i].ToString(), fontToUse, Brushes.Black, new RectangleF(barcodeLocationX, barcodeLocationY + height + (int)BarcodeTableItem.VERTICAL_MARGIN_PT, width, barcodeNumberIndexSize.Height), indexFormat);
+                                graphics.DrawString(rowText[i].ToString(), fontToUse, Brushes.Black, new RectangleF(barcodeLocationX, barcodeLocationY + height + BarcodeTableItem.VERTICAL_MARGIN_PT, width, barcodeNumberIndexSize.Height), indexFormat);
                             }
                             graphics.DisposeObject(b);
                         }

@@ -98,7 +98,7 @@ namespace magazyn.MIRALIO.UI.Controls.PropertyGrid
                 // description.
                 if (value is String && destinationType == typeof(System.String))
                 {
-                    return GetEnumDescription((Type)myVal, (String)value);
+                    return GetEnumDescription(myVal, (String)value);
                 }
                 else
                 {
