@@ -114,10 +114,9 @@ namespace magazyn.Logika.DAO
         /// </summary>
         internal int GetGroupID(string groupName, int magID)
         {
-            int res = db.SqlIntQ("SELECT [IDGrupyTowarow] FROM [dbo].[GrupyTowarow] WHERE [Nazwa] = @Name AND [IDMagazynu] = @MagID",
+            return db.SqlIntQ("SELECT [IDGrupyTowarow] FROM [dbo].[GrupyTowarow] WHERE [Nazwa] = @Name AND [IDMagazynu] = @MagID",
                 new SqlParameter("@Name", groupName),
                 new SqlParameter("@MagID", magID));
-            return res;
         }
 
         internal void Delete(int id)

@@ -280,8 +280,7 @@ namespace magazyn.Logika.DAO
 
         internal decimal GetLibraryValue(int libraryID)
         {
-            var val = db.SqlDec("ElementBiblioteki.LibraryValue.sql", new SqlParameter("@ID", libraryID));
-            return val;
+            return db.SqlDec("ElementBiblioteki.LibraryValue.sql", new SqlParameter("@ID", libraryID));
         }
 
         public int CreateCopy(int srcLibID, String newName, int dstWarehouseID, bool overwrite)

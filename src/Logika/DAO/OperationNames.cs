@@ -82,14 +82,12 @@ namespace magazyn.Logika.DAO
 
         public static string GetDeleteDocumentOperationName(RRM docType)
         {
-            string op = "Usuń " + GetPermissionTypeShortDocName(docType);
-            return op;
+            return "Usuń " + GetPermissionTypeShortDocName(docType);
         }
 
         public static string GetEditDocumentOperationName(RRM docType)
         {
-            string op = "Edytuj " + GetPermissionTypeShortDocName(docType);
-            return op;
+            return "Edytuj " + GetPermissionTypeShortDocName(docType);
         }
         
         /// <summary>
@@ -103,8 +101,7 @@ namespace magazyn.Logika.DAO
                 return "Utwórz nowy remanent";
             if (docType.Equals(RRM.ArkuszSpisowy))
                 return "Arkusze spisowe";
-            string op = "Dodaj " + GetPermissionTypeShortDocName(docType);
-            return op;
+            return "Dodaj " + GetPermissionTypeShortDocName(docType);
         }
 
         /// <summary>

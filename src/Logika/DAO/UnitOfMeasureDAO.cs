@@ -44,8 +44,7 @@ namespace magazyn.Logika.DAO
 		internal string GetDefaultUnit()
 		{
 			int defaultUnitID = GetDefaultUnitID();
-			string defaultUnit = GetUnitOfMeasure(defaultUnitID);
-			return defaultUnit;
+			return GetUnitOfMeasure(defaultUnitID);
 		}
 
         /// <summary>

@@ -116,8 +116,7 @@ namespace magazyn.Logika.GUS
                 ParametryWyszukiwania parametry = new ParametryWyszukiwania();
                 parametry.Nip = nip;
                 // Returns the raw result string from the service.
-                string result = m_gus.DaneSzukaj(parametry);
-                return result;
+                return m_gus.DaneSzukaj(parametry);
             }
         }
 
@@ -134,8 +133,7 @@ namespace magazyn.Logika.GUS
                 HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
                 httpRequestProperty.Headers.Add("sid", m_sid);
                 OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = httpRequestProperty;
-                string result = m_gus.DanePobierzPelnyRaport(regon, raport);
-                return result;
+                return m_gus.DanePobierzPelnyRaport(regon, raport);
             }
         }
     }

@@ -18,8 +18,7 @@ namespace magazyn.Logika.Helpers
             try
             {
                 Trace.TraceInformation("Creating XML SERIALIZER for type: " + type.Name);
-                var x = new XmlSerializer(type);
-                return x;
+                return new XmlSerializer(type);
             }
             catch (Exception ex)
             {

@@ -1967,7 +1967,7 @@ namespace magazyn.Logika.DAO.Documents
 
 		internal int FindGroupableElementID(int invID, int itemID, decimal discount, decimal priceNet, decimal priceGross, int vatID, bool isForeignCurrencyInvoice)
 		{
-			int val = db.SqlInt("Invoices.GroupableElementID.sql",
+			return db.SqlInt("Invoices.GroupableElementID.sql",
 				new SqlParameter("@ItemID", itemID),
 				new SqlParameter("@InvoiceID", invID),
 				new SqlParameter("@PriceNet", priceNet),
@@ -1976,8 +1976,6 @@ namespace magazyn.Logika.DAO.Documents
 				new SqlParameter("@Discount", discount),
 				new SqlParameter("@ForeignCurrency", isForeignCurrencyInvoice)
 				);
-
-			return val;
 		}
 
 		internal void UpdateGroupableElement(int elementID, decimal amount)
@@ -2004,8 +2002,7 @@ namespace magazyn.Logika.DAO.Documents
 				Trace.TraceError("To nie jest faktura/paragon korygujący: " + type);
 				return -1;
 			}
-			int val = db.SqlInt("Invoices.RelatedInvoice.sql", new SqlParameter("@CorrectionID", id));
-			return val;
+			return db.SqlInt("Invoices.RelatedInvoice.sql", new SqlParameter("@CorrectionID", id));
 		}
 
 

@@ -75,8 +75,7 @@ namespace magazyn.Logika.FiscalPrinters.Commons
         /// </summary>
         protected virtual Dictionary<string, string> PrepareRequestParameters()
         {
-            Dictionary<string, string> par = new Dictionary<string, string>();
-            return par;
+            return new Dictionary<string, string>();
         }
 
 

@@ -658,14 +658,12 @@ namespace magazyn.Logika.JPK.Import
 
         public virtual IJPKFaktura[] GetIJPKFakturaCollection()
         {
-            IJPKFaktura[] fakturaCollection = ((Model.Invoices.v1_0.JPK)m_jpk).Faktura;
-            return fakturaCollection;
+            return ((Model.Invoices.v1_0.JPK)m_jpk).Faktura;
         }
 
         protected virtual IJPKFakturaWiersz[] GetIJPKFakturaWierszCollection()
         {
-            IJPKFakturaWiersz[] fakturaWierszCollection = ((Model.Invoices.v1_0.JPK)m_jpk).FakturaWiersz;
-            return fakturaWierszCollection;
+            return ((Model.Invoices.v1_0.JPK)m_jpk).FakturaWiersz;
         }
 
         protected virtual bool IsCorrectionInvoice(IJPKFaktura faktura)

@@ -138,14 +138,12 @@ namespace magazyn.Logika.JPK.Import
 
         public override IJPKFaktura[] GetIJPKFakturaCollection()
         {
-            var fakturaCollection = ((Model.Invoices.v2_0.JPK)m_jpk).Faktura;
-            return fakturaCollection;
+            return ((Model.Invoices.v2_0.JPK)m_jpk).Faktura;
         }
 
         protected override IJPKFakturaWiersz[] GetIJPKFakturaWierszCollection()
         {
-            var fakturaWierszCollection = ((Model.Invoices.v2_0.JPK)m_jpk).FakturaWiersz;
-            return fakturaWierszCollection;
+            return ((Model.Invoices.v2_0.JPK)m_jpk).FakturaWiersz;
         }
 
         protected override bool IsCorrectionInvoice(IJPKFaktura faktura)
