@@ -189,7 +189,7 @@ namespace magazyn.Dedicated.Commons
                 
                 // Timeout of 300 seconds for the correction script; on failure the empty document
                 // is deleted before throwing, so no numbered but empty correction remains.
-                if (!db.SqlNonQuery("Naprawa.CreateSNMismatchCorrection.sql", 300, _params))
+                if (!db.SqlNonQuery("Naprawa.CreateSNMismatchCorrection.sql", db.SQL_TIMEOUT_5_MINUTES, _params))
                 {
                     korektoryDAO.DeleteDocument(docID);
                     throw new Exception(Str.FormatMessage(T.R("Nie udało się utworzyć korekty: @1"), db.LastError));

@@ -60,7 +60,7 @@ namespace magazyn.Logika.DbUtils
             using (SqlConnection conn = GetSqlConnection())
             {
                 // The command timeout is 120 seconds.
-                if (!db.SqlNonQueryQC(conn, sql, 120, sqlParameters))
+                if (!db.SqlNonQueryQC(conn, sql, db.SQL_TIMEOUT, sqlParameters))
                 {
                     LastError = db.LastError;
                     return false;

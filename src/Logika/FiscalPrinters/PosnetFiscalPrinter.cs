@@ -102,7 +102,7 @@ namespace magazyn.Logika.FiscalPrinters
             cmdEnd.Paid = paid;
             // The read timeout is raised to 20 s before closing the receipt. The new value stays
             // set on the shared connection for later commands.
-            Connection.ReadTimeout = 20 * 1000;
+            Connection.ReadTimeout = Posnet.Utils.PosCommons.BIG_TIMEOUT;
             cmdEnd.Execute();
         }
 
@@ -120,7 +120,7 @@ namespace magazyn.Logika.FiscalPrinters
             // Tells the printer a footer follows, so the closing command must be followed by
             // PrintSystemNr.
             cmdEnd.FooterWillBePrinted = true;
-            Connection.ReadTimeout = 20 * 1000;
+            Connection.ReadTimeout = Posnet.Utils.PosCommons.BIG_TIMEOUT;
             cmdEnd.Execute();
 
             //teraz drukujemy dodatkowa linie zeby podac nr sys. paragonu w naglowku

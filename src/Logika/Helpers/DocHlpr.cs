@@ -1039,7 +1039,7 @@ namespace magazyn.Logika.Helpers
 		{
 			// Both the type's own id and its base type id are compared with 34, so a custom type
 			// and any type derived from it both count as custom.
-			return (type.TypeID == 34 || type.BaseTypeID == 34);
+			return (type.TypeID == RRM.CUSTOM_DOC_TABLE_TYPE_ID || type.BaseTypeID == RRM.CUSTOM_DOC_TABLE_TYPE_ID);
 		}
 
 		internal static bool IsCustomDocTypeCreated()

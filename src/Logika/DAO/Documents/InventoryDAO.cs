@@ -117,7 +117,7 @@ namespace magazyn.Logika.DAO.Documents {
           // With noTimeout the command has no time limit, otherwise it is limited to 120 seconds.
           if (!db.SqlNonQueryQ(
               "EXEC dbo.CreateActualStateBasedInventory @WarehouseID, @Date, @UserID, @DocumentNr, @DocumentType, @SepLines, @DocumentID out",
-              noTimeout ? 0 : 120,
+              noTimeout ? 0 : db.SQL_TIMEOUT,
               new SqlParameter("@WarehouseID", warehouseID),
               new SqlParameter("@Date", documentDate),
               new SqlParameter("@DocumentType", dstDocType),
@@ -158,7 +158,7 @@ namespace magazyn.Logika.DAO.Documents {
       gui = CopyParametersToDB(sheets);
       if (! db.SqlNonQueryQ(
             "EXEC [dbo].[CreateArticlesSheetsBasedInventory] @WarehouseID, @UserID, @DocumentNr, @SheetsGUID, @DocumentType, @DocumentID out",
-            noTimeout ? 0 : 120,
+            noTimeout ? 0 : db.SQL_TIMEOUT,
             new SqlParameter("@WarehouseID", warehouseID),
             new SqlParameter("@UserID", Ustawienia.IdUzytkownika),
             new SqlParameter("@DocumentType", dstDocType),

@@ -105,7 +105,7 @@ namespace magazyn.Logika.DAO.Documents {
             db.LastError = "";
       if (! db.SqlNonQueryQ(
             "EXEC [dbo].[CreateArticlesSheetsBasedOpeningBalance] @WarehouseID, @Date, @UserID, @DocumentNr, @SheetsGUID, @DocumentID OUTPUT",
-            noTimeout ? 0: 120,
+            noTimeout ? 0: db.SQL_TIMEOUT,
             new SqlParameter("@WarehouseID", warehouseID),
             new SqlParameter("@Date", documentDate),
             new SqlParameter("@UserID", Ustawienia.IdUzytkownika),

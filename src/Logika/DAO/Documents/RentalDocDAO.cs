@@ -205,7 +205,7 @@ namespace magazyn.Logika.DAO.Documents
                         throw new LMLogicException(T.R("Nie można zmniejszyć ilości. Towar został już zwrócony."));
                     // Error code 63 means the selected item was already returned by another
                     // document.
-                    if (db.LastErrorCode == 63)
+                    if (db.LastErrorCode == db.SqlErrorState_RentAmountCheckFailed)
                         throw new LMLogicException(T.R("Wybrany towar został już zwrócony innym dokumentem."));
                     throw new Exception(db.LastError);
                 }

@@ -188,7 +188,7 @@ namespace magazyn.Logika.Managers.Documents
             {
                 // Rate not stored locally, so it is fetched from NBP with a 3-second timeout and
                 // saved for reuse.
-                var proxy = new Helpers.NBPproxy() {RequestTimeout = 3000};
+                var proxy = new Helpers.NBPproxy() {RequestTimeout = Helpers.NBPproxy.RequestTimeout_3sec};
                 Logika.Model.Currencies.CurrencyRate rate = proxy.GetCurrencyRate(Ustawienia.DefaultCurrency.ID, currencyID, date.AddDays(-1));
                 if (rate == null)
                 {

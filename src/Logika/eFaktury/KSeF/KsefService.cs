@@ -150,7 +150,7 @@ namespace magazyn.Logika.eFaktury.KSeF
             {
                 // Error code 21301 is turned into KsefWrongTokenException so callers can tell a
                 // bad token apart from other failures. All other exceptions go through unchanged.
-                ParseException(ex, e => onException(e is KsefException ke && ke.ErrorCodes.Contains(21301) ? new KsefWrongTokenException() : e), cancellationTokenSource);
+                ParseException(ex, e => onException(e is KsefException ke && ke.ErrorCodes.Contains(KsefErrorCodes.BRAK_AUTORYZACJI) ? new KsefWrongTokenException() : e), cancellationTokenSource);
             }
             return null;
         }
