@@ -83,13 +83,13 @@ namespace magazyn.MIRALIO
                                 // Odczyt danych
                                 StringReader stringReader = new StringReader(Dane);
                                 XmlSerializer serializer = new XmlSerializer(typeof(MIRALIOSerializer));
-                                MIRALIOSerializer vtcs;
+                                MIRALIOSerializer miralioSerializer;
 
-                                vtcs = (MIRALIOSerializer)serializer.Deserialize(stringReader);
+                                miralioSerializer = (MIRALIOSerializer)serializer.Deserialize(stringReader);
 
                                 bool updated = false;
 
-                                foreach (MIRALIOItemBase item in vtcs.ItemList)
+                                foreach (MIRALIOItemBase item in miralioSerializer.ItemList)
                                 {
                                     // A float column item is rewritten only when its own column
                                     // name matches a pattern. A table item is checked column by
@@ -122,7 +122,7 @@ namespace magazyn.MIRALIO
                                     StringWriter data = new StringWriter();
                                     // The template is written back with the same XmlSerializer
                                     // that read it, so the stored XML keeps the same root type.
-                                    serializer.Serialize(data, vtcs);
+                                    serializer.Serialize(data, miralioSerializer);
 
                                     // Aktualizacja w bazie.
                                     db.SqlNonQuery("Szablony.Update.sql",

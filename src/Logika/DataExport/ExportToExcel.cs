@@ -285,8 +285,8 @@ namespace magazyn.Logika.DataExport
                                             break;
 
                                         case "System.Double":
-                                            double dum = (double)row.Cells[col.Name].Value; //konversja typu
-                                            sqlStr = sqlStr + Fmt.ToString(dum) + ",";  //wstaw dane
+                                            double dbl = (double)row.Cells[col.Name].Value; //konversja typu
+                                            sqlStr = sqlStr + Fmt.ToString(dbl) + ",";  //wstaw dane
                                             break;
 
                                         case "System.Boolean":

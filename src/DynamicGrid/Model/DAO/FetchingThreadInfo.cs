@@ -199,9 +199,9 @@ namespace magazyn.DynamicGrid.Model.DAO
             String colsToSumArr = "";
             if (this.ColumnsToSum != null)
             {
-                foreach (ColumnSumarizeItem legion in this.ColumnsToSum)
+                foreach (ColumnSumarizeItem sumItem in this.ColumnsToSum)
                 {
-                    colsToSumArr += " [" + legion.ToString() + "] ";
+                    colsToSumArr += " [" + sumItem.ToString() + "] ";
                 }
             }
 
