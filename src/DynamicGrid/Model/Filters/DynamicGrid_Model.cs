@@ -119,14 +119,14 @@ namespace magazyn.DynamicGrid.Model.Filters
             // whatever text was set most recently.
             if (T.Language != "PL")
             {
-                Filter.RELATION_STRING[0] = T.R(Filter.ZAWIERA);
-                Filter.OPERATORS_JOIN[0] = T.R(Filter.LUB);
-                Filter.OPERATORS_JOIN[1] = T.R(Filter.ORAZ);
+                Filter.RELATION_STRING[Filter.ZAWIERA_INX] = T.R(Filter.ZAWIERA);
+                Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_OR_INX] = T.R(Filter.LUB);
+                Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_AND_INX] = T.R(Filter.ORAZ);
                 return;
             }
-            Filter.RELATION_STRING[0] = Filter.ZAWIERA;
-            Filter.OPERATORS_JOIN[0] = Filter.LUB;
-            Filter.OPERATORS_JOIN[1] = Filter.ORAZ;
+            Filter.RELATION_STRING[Filter.ZAWIERA_INX] = Filter.ZAWIERA;
+            Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_OR_INX] = Filter.LUB;
+            Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_AND_INX] = Filter.ORAZ;
         }
 
         public void FilterDateColumn(string columnName, DateTime start, DateTime end)
@@ -135,15 +135,15 @@ namespace magazyn.DynamicGrid.Model.Filters
             // With no end date (MinValue) the only row keeps the OR operator. Because it is the
             // last row, that operator is never emitted. With an end date the two rows are joined
             // by AND, giving a closed range.
-            string oper = Filter.OPERATORS_JOIN[0];
+            string oper = Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_OR_INX];
             if (end != DateTime.MinValue)
             {
-                oper = Filter.OPERATORS_JOIN[1];
+                oper = Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_AND_INX];
             }
             subFilter.AddRow(">=", start, oper);
             if (end != DateTime.MinValue)
             {
-                subFilter.AddRow("<=", end, Filter.OPERATORS_JOIN[0]);
+                subFilter.AddRow("<=", end, Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_OR_INX]);
             }
             SubFilter subFilter2 = this.GetSubFilter(columnName);
             if (subFilter2 != null)
@@ -158,7 +158,7 @@ namespace magazyn.DynamicGrid.Model.Filters
             // The column type comes from the runtime type of the value, and value must not be
             // null. The value is stored as the typed object itself.
             SubFilter subFilter = new SubFilter(column, value.GetType());
-            subFilter.AddRow("=", value, Filter.OPERATORS_JOIN[0]);
+            subFilter.AddRow("=", value, Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_OR_INX]);
             SubFilter subFilter2 = this.GetSubFilter(column);
             if (subFilter2 != null)
             {
@@ -173,7 +173,7 @@ namespace magazyn.DynamicGrid.Model.Filters
         /// </summary>
         public static bool IsAlternative(string rel)
         {
-            if (rel == Filter.OPERATORS_JOIN[0])
+            if (rel == Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_OR_INX])
             {
                 return true;
             }
@@ -400,7 +400,7 @@ namespace magazyn.DynamicGrid.Model.Filters
         {
             // Indexes 6 to 9 are the localized day-count relations. They are compared by their
             // current translated text.
-            if (!(relation == Filter.RELATION_DATE[6]) && !(relation == Filter.RELATION_DATE[8]) && !(relation == Filter.RELATION_DATE[7]) && !(relation == Filter.RELATION_DATE[9]))
+            if (!(relation == Filter.RELATION_DATE[Filter.INX_DAYS_LEFT]) && !(relation == Filter.RELATION_DATE[Filter.INX_DAYS_PASSED]) && !(relation == Filter.RELATION_DATE[Filter.INX_NOT_DAYS_LEFT]) && !(relation == Filter.RELATION_DATE[Filter.INX_NOT_DAYS_PASSED]))
             {
                 return false;
             }
@@ -551,7 +551,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                     // Values are spliced into the text here, not passed as parameters. This string
                     // is used for trace messages and the simple form of the filter.
                     str = SqlUtils.SecureString(str);
-                    if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[0])
+                    if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.ZAWIERA_INX])
                     {
                         text = string.Concat(new string[]
                         {
@@ -562,7 +562,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                             "%'"
                         });
                     }
-                    else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[1])
+                    else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.NIE_ZAWIERA_INX])
                     {
                         text = string.Concat(new string[]
                         {
@@ -573,7 +573,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                             "%'"
                         });
                     }
-                    else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[2])
+                    else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.ZACZYNA_SIE_OD_INX])
                     {
                         text = string.Concat(new string[]
                         {
@@ -670,7 +670,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                     {
                         list.Add(new SqlParameter(text2, this.m_subFilterItems[i].Value));
                     }
-                    if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[0])
+                    if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.ZAWIERA_INX])
                     {
                         text = string.Concat(new string[]
                         {
@@ -681,7 +681,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                             " + '%'"
                         });
                     }
-                    else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[1])
+                    else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.NIE_ZAWIERA_INX])
                     {
                         text = string.Concat(new string[]
                         {
@@ -692,7 +692,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                             " + '%'"
                         });
                     }
-                    else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[2])
+                    else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.ZACZYNA_SIE_OD_INX])
                     {
                         text = string.Concat(new string[]
                         {
@@ -708,7 +708,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                         // The four day-count relations take an integer parameter, not a date. For
                         // DAYS LEFT, a value of 3 matches rows whose date is at least 3 calendar
                         // days after today, counted by DATEDIFF on day boundaries.
-                        if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[6])
+                        if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[Filter.INX_DAYS_LEFT])
                         {
                             text = string.Concat(new string[]
                             {
@@ -719,7 +719,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                                 text2
                             });
                         }
-                        else if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[7])
+                        else if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[Filter.INX_NOT_DAYS_LEFT])
                         {
                             text = string.Concat(new string[]
                             {
@@ -731,7 +731,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                                 ")"
                             });
                         }
-                        else if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[8])
+                        else if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[Filter.INX_DAYS_PASSED])
                         {
                             // DAYS PASSED uses a strict ">", while DAYS LEFT uses ">=". With a
                             // value of 3, a date exactly 3 days ago does not match.
@@ -744,7 +744,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                                 text2
                             });
                         }
-                        else if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[9])
+                        else if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[Filter.INX_NOT_DAYS_PASSED])
                         {
                             text = string.Concat(new string[]
                             {
@@ -1043,7 +1043,7 @@ namespace magazyn.DynamicGrid.Model.Filters
         /// </summary>
         public bool IsConjunction()
         {
-            if (this.Relation == Filter.OPERATORS_JOIN[1])
+            if (this.Relation == Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_AND_INX])
             {
                 return true;
             }
@@ -1052,7 +1052,7 @@ namespace magazyn.DynamicGrid.Model.Filters
 
         public bool IsAlternative()
         {
-            if (this.Relation == Filter.OPERATORS_JOIN[0])
+            if (this.Relation == Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_OR_INX])
             {
                 return true;
             }

@@ -513,7 +513,7 @@ namespace magazyn.DynamicGrid.UI.Dialogs {
         /// handler.
         /// </summary>
         protected virtual SubFilterItem GenerateNewSubFilterItem() {
-            return new SubFilterItem(m_columnName, m_defaultOperator, Filter.OPERATORS_JOIN[0], DBNull.Value, ValueModeItem.Value);
+            return new SubFilterItem(m_columnName, m_defaultOperator, Filter.OPERATORS_JOIN[Filter.OPERATORS_JOIN_OR_INX], DBNull.Value, ValueModeItem.Value);
         }
 
         /// <summary>
