@@ -633,10 +633,9 @@ namespace magazyn.Commons.Utils
         internal static string ReplaceForbiddenChars(string text)
         {
             string text2 = "";
-            string text3 = text;
-            for (int i = 0; i < text3.Length; i++)
+            for (int i = 0; i < text.Length; i++)
             {
-                char c = text3[i];
+                char c = text[i];
                 // Every character other than a letter, a digit or "_" becomes "_". For example,
                 // "a-b c" becomes "a_b_c".
                 if (!char.IsLetterOrDigit(c) && c != '_')
@@ -880,8 +879,7 @@ namespace magazyn.Commons.Utils
             {
                 set.Add(match.Groups["name"].Value);
             }
-            string[] array = set.ToArray();
-            foreach (string name in array)
+            foreach (string name in set.ToArray())
             {
                 list.Add(new SqlParameter(name, DBNull.Value));
             }

@@ -247,10 +247,9 @@ namespace magazyn.DynamicGrid.Model.Filters
             {
                 if (!string.IsNullOrEmpty(text))
                 {
-                    string text2 = text;
                     text = string.Concat(new string[]
                     {
-                        text2,
+                        text,
                         (!this.SubFilterJoinOperator) ? " OR " : " AND ",
                         " ( ",
                         current.ToSimpleSqlString(),
@@ -292,10 +291,9 @@ namespace magazyn.DynamicGrid.Model.Filters
                     {
                         if (!string.IsNullOrEmpty(text))
                         {
-                            string text2 = text;
                             text = string.Concat(new string[]
                             {
-                                text2,
+                                text,
                                 (!this.SubFilterJoinOperator) ? " OR " : " AND ",
                                 " ( ",
                                 keyValuePair.Key,
