@@ -262,16 +262,16 @@ namespace magazyn.Commons.Utils
                 cmd.Parameters.Add(sqlParam);
                 return;
             }
-            object obj = sqlParam.Value;
+            object value = sqlParam.Value;
             // An RRM value is converted to its int form before binding.
-            if (obj is RRM)
+            if (value is RRM)
             {
-                obj = (int)(RRM)obj;
+                value = (int)(RRM)value;
             }
             // AddWithValue infers the SQL type from the value. DBNull gives no usable type, so the
             // declared SqlDbType is copied onto the new parameter.
-            SqlParameter sqlParameter = cmd.Parameters.AddWithValue(sqlParam.ParameterName, obj);
-            if (obj == DBNull.Value)
+            SqlParameter sqlParameter = cmd.Parameters.AddWithValue(sqlParam.ParameterName, value);
+            if (value == DBNull.Value)
             {
                 sqlParameter.SqlDbType = sqlParam.SqlDbType;
             }
@@ -546,7 +546,7 @@ namespace magazyn.Commons.Utils
 
 		internal static string DecryptPasswordInConnectionString(string connectionString)
 		{
-			string text = null;
+			string password = null;
 			try
 			{
 				SqlConnectionStringBuilder sqlConnectionStringBuilder = new SqlConnectionStringBuilder(connectionString);
@@ -569,29 +569,29 @@ namespace magazyn.Commons.Utils
 					{
 						// The prefix is cut off before decrypting, so only the payload after it
 						// reaches SecurityUtils.
-						text = sqlConnectionStringBuilder.Password.Substring(SqlUtils.EncryptedPasswordUserPrefix.Length);
-						text = SecurityUtils.Decrypt(text, DataProtectionScope.CurrentUser);
+						password = sqlConnectionStringBuilder.Password.Substring(SqlUtils.EncryptedPasswordUserPrefix.Length);
+						password = SecurityUtils.Decrypt(password, DataProtectionScope.CurrentUser);
 					}
 					else if (passwordEncryptionMode == SqlUtils.PasswordEncryptionMode.LocalMachineKey)
 					{
-						text = sqlConnectionStringBuilder.Password.Substring(SqlUtils.EncryptedPasswordLocalMachinePrefix.Length);
-						text = SecurityUtils.Decrypt(text, DataProtectionScope.LocalMachine);
+						password = sqlConnectionStringBuilder.Password.Substring(SqlUtils.EncryptedPasswordLocalMachinePrefix.Length);
+						password = SecurityUtils.Decrypt(password, DataProtectionScope.LocalMachine);
 					}
 					else if (passwordEncryptionMode == SqlUtils.PasswordEncryptionMode.DES)
 					{
-						text = sqlConnectionStringBuilder.Password.Substring(SqlUtils.EncryptedPasswordDesPrefix.Length);
-						text = SecurityUtils.DecryptDES(text);
+						password = sqlConnectionStringBuilder.Password.Substring(SqlUtils.EncryptedPasswordDesPrefix.Length);
+						password = SecurityUtils.DecryptDES(password);
 					}
 					else
 					{
 						throw new Exception("Unsupported PasswordEncryptionMode: " + passwordEncryptionMode);
 					}
 					// The same 128-character limit applies to the decrypted result.
-					if (text.Length > 128)
+					if (password.Length > 128)
 					{
-						throw new Exception("Too long password after decrypting in Connection String: " + text.Length);
+						throw new Exception("Too long password after decrypting in Connection String: " + password.Length);
 					}
-					sqlConnectionStringBuilder.Password = text;
+					sqlConnectionStringBuilder.Password = password;
 					return sqlConnectionStringBuilder.ToString();
 				}
 			}
@@ -632,7 +632,7 @@ namespace magazyn.Commons.Utils
 
         internal static string ReplaceForbiddenChars(string text)
         {
-            string text2 = "";
+            string result = "";
             for (int i = 0; i < text.Length; i++)
             {
                 char c = text[i];
@@ -640,45 +640,45 @@ namespace magazyn.Commons.Utils
                 // "a-b c" becomes "a_b_c".
                 if (!char.IsLetterOrDigit(c) && c != '_')
                 {
-                    text2 += "_";
+                    result += "_";
                 }
                 else
                 {
-                    text2 += c;
+                    result += c;
                 }
             }
-            return text2;
+            return result;
         }
 
         public static SqlParameter[] CloneSqlParams(List<SqlParameter> sqlParams)
         {
-            SqlParameter[] array = new SqlParameter[sqlParams.Count];
-            int num = 0;
+            SqlParameter[] clones = new SqlParameter[sqlParams.Count];
+            int index = 0;
             foreach (SqlParameter sqlParameter in sqlParams)
             {
                 // Only the name and value are copied. Type, direction and size fall back to what
                 // SqlParameter infers.
-                array[num++] = new SqlParameter(sqlParameter.ParameterName, sqlParameter.Value);
+                clones[index++] = new SqlParameter(sqlParameter.ParameterName, sqlParameter.Value);
             }
-            return array;
+            return clones;
         }
 
         public static string PrepareSqlUpdate(string table, string idColumn, int id, Dictionary<string, object> mapColumnToValue)
         {
             // Each key is used both as the column name and as the parameter name @key. Pass the
             // same dictionary to PrepareSqlParams. The id is written inline as a number.
-            string text = "UPDATE " + table + " SET ";
-            foreach (string current in mapColumnToValue.Keys)
+            string sql = "UPDATE " + table + " SET ";
+            foreach (string column in mapColumnToValue.Keys)
             {
-                text = text + current + " = @" + current + ",";
+                sql = sql + column + " = @" + column + ",";
             }
-            text = text.TrimEnd(new char[]
+            sql = sql.TrimEnd(new char[]
             {
                 ','
             });
             return string.Concat(new string[]
             {
-                text,
+                sql,
                 " WHERE ",
                 idColumn,
                 " = ",
@@ -688,46 +688,46 @@ namespace magazyn.Commons.Utils
 
         public static SqlParameter[] PrepareSqlParams(Dictionary<string, object> mapColumnToValue)
         {
-            List<SqlParameter> list = new List<SqlParameter>();
-            foreach (string current in mapColumnToValue.Keys)
+            List<SqlParameter> parameters = new List<SqlParameter>();
+            foreach (string column in mapColumnToValue.Keys)
             {
                 // The "Zdjecie" column is bound explicitly as Image. Every other value's type is
                 // inferred from its value.
-                if (current == "Zdjecie")
+                if (column == "Zdjecie")
                 {
-                    SqlParameter sqlParameter = new SqlParameter("@" + current, SqlDbType.Image);
-                    sqlParameter.Value = mapColumnToValue[current];
-                    list.Add(sqlParameter);
+                    SqlParameter sqlParameter = new SqlParameter("@" + column, SqlDbType.Image);
+                    sqlParameter.Value = mapColumnToValue[column];
+                    parameters.Add(sqlParameter);
                 }
                 else
                 {
-                    list.Add(new SqlParameter("@" + current, mapColumnToValue[current]));
+                    parameters.Add(new SqlParameter("@" + column, mapColumnToValue[column]));
                 }
             }
-            return list.ToArray();
+            return parameters.ToArray();
         }
 
         public static string PrepareSqlInsert(string table, Dictionary<string, object> mapColumnToValue)
         {
             // Columns and placeholders are produced in the dictionary's enumeration order. They
             // line up with PrepareSqlParams because both methods walk the same Keys.
-            string text = "INSERT INTO " + table + " (";
-            string text2 = "VALUES (";
-            foreach (string current in mapColumnToValue.Keys)
+            string sql = "INSERT INTO " + table + " (";
+            string values = "VALUES (";
+            foreach (string column in mapColumnToValue.Keys)
             {
-                text = text + current + ",";
-                text2 = text2 + "@" + current + ",";
+                sql = sql + column + ",";
+                values = values + "@" + column + ",";
             }
-            text = text.TrimEnd(new char[]
+            sql = sql.TrimEnd(new char[]
             {
                 ','
             });
-            text2 = text2.TrimEnd(new char[]
+            values = values.TrimEnd(new char[]
             {
                 ','
             });
-            text = text + ") " + text2 + " )";
-            return text;
+            sql = sql + ") " + values + " )";
+            return sql;
         }
 
         internal static Dictionary<string, object> GetColumnsMapForRowID(string sqlTable, string idColumn, int id, params string[] columns)
@@ -775,14 +775,14 @@ namespace magazyn.Commons.Utils
 		{
 			// The column is matched with LIKE, so % and _ in the name act as wildcards, and only
 			// the first row returned is used. Returns "" when no column matches.
-			object obj = db.SqlObjectQ("select t.name from sys.columns c inner join sys.types t on c.user_type_id = t.user_type_id where object_id = OBJECT_ID(@Table) and c.name like @Column", new SqlParameter[]
+			object typeName = db.SqlObjectQ("select t.name from sys.columns c inner join sys.types t on c.user_type_id = t.user_type_id where object_id = OBJECT_ID(@Table) and c.name like @Column", new SqlParameter[]
 			{
 				new SqlParameter("@Table", table),
 				new SqlParameter("@Column", column)
 			});
-			if (obj is string)
+			if (typeName is string)
 			{
-				return (string)obj;
+				return (string)typeName;
 			}
 			return "";
 		}
@@ -807,14 +807,14 @@ namespace magazyn.Commons.Utils
 		internal static int GetColumnMaxLength(string table, string column)
 		{
 			string columnType = SqlUtils.GetColumnType(table, column);
-			int num = db.SqlIntQ("select c.max_length from sys.columns c inner join sys.types t on c.user_type_id = t.user_type_id where object_id = OBJECT_ID(@Table) and c.name like @Column", new SqlParameter[]
+			int maxLength = db.SqlIntQ("select c.max_length from sys.columns c inner join sys.types t on c.user_type_id = t.user_type_id where object_id = OBJECT_ID(@Table) and c.name like @Column", new SqlParameter[]
 			{
 				new SqlParameter("@Table", table),
 				new SqlParameter("@Column", column)
 			});
 			// A value of -1 is passed through before any scaling, so the division below never
 			// turns it into 0.
-			if (num == -1)
+			if (maxLength == -1)
 			{
 				return -1;
 			}
@@ -822,15 +822,15 @@ namespace magazyn.Commons.Utils
 			// own max_length and is then halved.
 			if (columnType == "text")
 			{
-				num = 65535;
+				maxLength = 65535;
 			}
 			// Types whose names start with "n" (nchar, nvarchar, ntext) store two bytes per
 			// character in max_length. For example, nvarchar(50) reports 100 bytes and returns 50.
 			if (columnType.ToLower().StartsWith("n"))
 			{
-				return num / 2;
+				return maxLength / 2;
 			}
-			return num;
+			return maxLength;
 		}
 
         internal static bool QueryContainsColumn(string query, string sortColumn, params string[] sqlParamsNames)
@@ -889,12 +889,12 @@ namespace magazyn.Commons.Utils
         public static string CopyParametersToDB(IEnumerable<int> intParams)
         {
             // Duplicate ids collapse into a single row, and each row's DecParam is 0.
-            Dictionary<int, decimal> dictionary = new Dictionary<int, decimal>();
+            Dictionary<int, decimal> map = new Dictionary<int, decimal>();
             foreach (int key in intParams)
             {
-                dictionary[key] = 0m;
+                map[key] = 0m;
             }
-            return SqlUtils.CopyParametersToDB(dictionary);
+            return SqlUtils.CopyParametersToDB(map);
         }
 
         /// <summary>
@@ -909,19 +909,19 @@ namespace magazyn.Commons.Utils
             {
                 return null;
             }
-            string text = Guid.NewGuid().ToString();
+            string guid = Guid.NewGuid().ToString();
             using (DataTable dataTable = new DataTable("Parameters"))
             {
                 dataTable.Columns.Add("GUID", typeof(string));
                 dataTable.Columns.Add("IntParam", typeof(int));
                 dataTable.Columns.Add("DecParam", typeof(decimal));
-                foreach (KeyValuePair<int, decimal> current in map)
+                foreach (KeyValuePair<int, decimal> pair in map)
                 {
                     dataTable.Rows.Add(new object[]
                     {
-                        text,
-                        current.Key,
-                        current.Value
+                        guid,
+                        pair.Key,
+                        pair.Value
                     });
                 }
                 using (SqlConnection connection = db.GetConnection())
@@ -936,7 +936,7 @@ namespace magazyn.Commons.Utils
                     }
                 }
             }
-            return text;
+            return guid;
         }
 
 		/// <summary>
@@ -964,23 +964,23 @@ namespace magazyn.Commons.Utils
             {
                 return null;
             }
-            string text = Guid.NewGuid().ToString();
+            string guid = Guid.NewGuid().ToString();
             using (DataTable dataTable = new DataTable("Parameters"))
             {
                 dataTable.Columns.Add("GUID", typeof(string));
                 dataTable.Columns.Add("IntParam", typeof(int));
                 dataTable.Columns.Add("StringParam", typeof(string));
-                foreach (KeyValuePair<int, List<string>> current in map)
+                foreach (KeyValuePair<int, List<string>> pair in map)
                 {
                     // Each string becomes its own row under the same IntParam, so the key is
                     // repeated. A key with an empty list contributes no rows.
-                    foreach (string current2 in current.Value)
+                    foreach (string value in pair.Value)
                     {
                         dataTable.Rows.Add(new object[]
                         {
-                            text,
-                            current.Key,
-                            current2
+                            guid,
+                            pair.Key,
+                            value
                         });
                     }
                 }
@@ -996,7 +996,7 @@ namespace magazyn.Commons.Utils
                     }
                 }
             }
-            return text;
+            return guid;
         }
 
         public static string CopyParametersToDB(IEnumerable<string> list)
@@ -1007,17 +1007,17 @@ namespace magazyn.Commons.Utils
             {
                 return null;
             }
-            string text = Guid.NewGuid().ToString();
+            string guid = Guid.NewGuid().ToString();
             using (DataTable dataTable = new DataTable("Parameters"))
             {
                 dataTable.Columns.Add("GUID", typeof(string));
                 dataTable.Columns.Add("StringParam", typeof(string));
-                foreach (string current in list)
+                foreach (string value in list)
                 {
                     dataTable.Rows.Add(new object[]
                     {
-                        text,
-                        current
+                        guid,
+                        value
                     });
                 }
                 using (SqlConnection connection = db.GetConnection())
@@ -1031,7 +1031,7 @@ namespace magazyn.Commons.Utils
                     }
                 }
             }
-            return text;
+            return guid;
         }
 
         public static void ClearParametersTable(string guid)
@@ -1052,12 +1052,12 @@ namespace magazyn.Commons.Utils
             // Table and column names are substituted into the script text, not bound as
             // parameters. A result of -1 is treated as a query failure.
             string query = db.R("ExistsSqlColumn.sql").Replace("@Table", table).Replace("@Column", column);
-            int num = db.SqlIntQ(query, new SqlParameter[0]);
-            if (num == -1)
+            int result = db.SqlIntQ(query, new SqlParameter[0]);
+            if (result == -1)
             {
                 ExceptionHelper.ThrowLMExceptionSoft(db.LastError);
             }
-            return num == 1;
+            return result == 1;
         }
 
         internal static int Compare(string str1, string str2)
@@ -1121,18 +1121,18 @@ namespace magazyn.Commons.Utils
             {
                 return "";
             }
-            string text = "";
-            foreach (KeyValuePair<string, bool> current in columnToOrderMap)
+            string columns = "";
+            foreach (KeyValuePair<string, bool> pair in columnToOrderMap)
             {
                 // A value of true means ASC and false means DESC. Each key is wrapped in brackets,
                 // and columns follow the dictionary's order.
-                text = text + "[" + current.Key + "] " + (current.Value ? "ASC" : "DESC") + ",";
+                columns = columns + "[" + pair.Key + "] " + (pair.Value ? "ASC" : "DESC") + ",";
             }
-            text = text.TrimEnd(new char[]
+            columns = columns.TrimEnd(new char[]
             {
                 ','
             });
-            return "ORDER BY " + text;
+            return "ORDER BY " + columns;
         }
     }
 }

@@ -99,13 +99,13 @@ namespace magazyn.DynamicGrid.Model.Filters
             }
             set
             {
-                bool flag = false;
+                bool changed = false;
                 if (value != this.m_subFilterJoinOperator)
                 {
-                    flag = true;
+                    changed = true;
                 }
                 this.m_subFilterJoinOperator = value;
-                if (flag)
+                if (changed)
                 {
                     this.OnFilterChanged();
                 }
@@ -197,11 +197,11 @@ namespace magazyn.DynamicGrid.Model.Filters
 
         public SubFilter GetSubFilter(string columnName)
         {
-            foreach (SubFilter current in this.m_subFilters)
+            foreach (SubFilter subFilter in this.m_subFilters)
             {
-                if (current.ColumnName == columnName)
+                if (subFilter.ColumnName == columnName)
                 {
-                    return current;
+                    return subFilter;
                 }
             }
             return null;
@@ -242,26 +242,26 @@ namespace magazyn.DynamicGrid.Model.Filters
 
         public string ToSimpleSqlString()
         {
-            string text = "";
-            foreach (SubFilter current in this.m_subFilters)
+            string sql = "";
+            foreach (SubFilter subFilter in this.m_subFilters)
             {
-                if (!string.IsNullOrEmpty(text))
+                if (!string.IsNullOrEmpty(sql))
                 {
-                    text = string.Concat(new string[]
+                    sql = string.Concat(new string[]
                     {
-                        text,
+                        sql,
                         (!this.SubFilterJoinOperator) ? " OR " : " AND ",
                         " ( ",
-                        current.ToSimpleSqlString(),
+                        subFilter.ToSimpleSqlString(),
                         " ) "
                     });
                 }
                 else
                 {
-                    text = text + " ( " + current.ToSimpleSqlString() + " ) ";
+                    sql = sql + " ( " + subFilter.ToSimpleSqlString() + " ) ";
                 }
             }
-            return text;
+            return sql;
         }
 
         public KeyValuePair<string, SqlParameter[]> ToParametrizedSqlString()
@@ -271,8 +271,8 @@ namespace magazyn.DynamicGrid.Model.Filters
 
         public KeyValuePair<string, SqlParameter[]> ToParametrizedSqlString(string[] fetchedColumns)
         {
-            string text = "";
-            List<SqlParameter> list = new List<SqlParameter>();
+            string sql = "";
+            List<SqlParameter> parameters = new List<SqlParameter>();
             foreach (SubFilter subFilter in this.m_subFilters)
             {
                 // A null fetchedColumns means no restriction. A filter on a column that was not
@@ -289,11 +289,11 @@ namespace magazyn.DynamicGrid.Model.Filters
                     // "( )" appears in the clause.
                     if (!string.IsNullOrEmpty(keyValuePair.Key))
                     {
-                        if (!string.IsNullOrEmpty(text))
+                        if (!string.IsNullOrEmpty(sql))
                         {
-                            text = string.Concat(new string[]
+                            sql = string.Concat(new string[]
                             {
-                                text,
+                                sql,
                                 (!this.SubFilterJoinOperator) ? " OR " : " AND ",
                                 " ( ",
                                 keyValuePair.Key,
@@ -302,13 +302,13 @@ namespace magazyn.DynamicGrid.Model.Filters
                         }
                         else
                         {
-                            text = text + " ( " + keyValuePair.Key + " ) ";
+                            sql = sql + " ( " + keyValuePair.Key + " ) ";
                         }
-                        list.AddRange(keyValuePair.Value);
+                        parameters.AddRange(keyValuePair.Value);
                     }
                 }
             }
-            return new KeyValuePair<string, SqlParameter[]>(text, list.ToArray());
+            return new KeyValuePair<string, SqlParameter[]>(sql, parameters.ToArray());
         }
 
         public static string ToXml(Filter filter)
@@ -337,16 +337,16 @@ namespace magazyn.DynamicGrid.Model.Filters
 
         public void Nullify()
         {
-            foreach (SubFilter current in this.SubFilters)
+            foreach (SubFilter subFilter in this.SubFilters)
             {
-                foreach (SubFilterItem current2 in current.SubFilterItems)
+                foreach (SubFilterItem item in subFilter.SubFilterItems)
                 {
                     // IsSerializing is set after Value is assigned, because the Value setter
                     // ignores assignments over a non-null value while it is true.
-                    if (current2.Value == DBNull.Value)
+                    if (item.Value == DBNull.Value)
                     {
-                        current2.Value = null;
-                        current2.IsSerializing = true;
+                        item.Value = null;
+                        item.IsSerializing = true;
                     }
                 }
             }
@@ -354,16 +354,16 @@ namespace magazyn.DynamicGrid.Model.Filters
 
         public void UnNullify()
         {
-            foreach (SubFilter current in this.SubFilters)
+            foreach (SubFilter subFilter in this.SubFilters)
             {
-                foreach (SubFilterItem current2 in current.SubFilterItems)
+                foreach (SubFilterItem item in subFilter.SubFilterItems)
                 {
-                    if (current2.Value == null)
+                    if (item.Value == null)
                     {
                         // IsSerializing is cleared first so the DBNull assignment below goes
                         // through the setter.
-                        current2.IsSerializing = false;
-                        current2.Value = DBNull.Value;
+                        item.IsSerializing = false;
+                        item.Value = DBNull.Value;
                     }
                 }
             }
@@ -385,10 +385,10 @@ namespace magazyn.DynamicGrid.Model.Filters
         {
             Filter filter = new Filter();
             filter.SubFilterJoinOperator = this.SubFilterJoinOperator;
-            foreach (SubFilter current in this.m_subFilters)
+            foreach (SubFilter source in this.m_subFilters)
             {
                 SubFilter subFilter = new SubFilter();
-                subFilter.CopyFrom(current);
+                subFilter.CopyFrom(source);
                 filter.SubFilters.Add(subFilter);
             }
             return filter;
@@ -514,125 +514,125 @@ namespace magazyn.DynamicGrid.Model.Filters
             this.ColumnName = subFilter.ColumnName;
             this.ColumnType = subFilter.ColumnType;
             this.m_subFilterItems = new List<SubFilterItem>(subFilter.SubFilterItems.Count);
-            foreach (SubFilterItem current in subFilter.SubFilterItems)
+            foreach (SubFilterItem item in subFilter.SubFilterItems)
             {
-                this.m_subFilterItems.Add(current.Clone());
+                this.m_subFilterItems.Add(item.Clone());
             }
         }
 
         public string ToSimpleSqlString()
         {
-            string text = "";
+            string sql = "";
             for (int i = 0; i < this.m_subFilterItems.Count; i++)
             {
-                string str = "";
+                string value = "";
                 // A null ValueMode is treated as a literal value, which covers items created
                 // without a mode.
                 if (this.m_subFilterItems[i].ValueMode == null || this.m_subFilterItems[i].ValueMode.ValueModeType == magazyn.Controls.DynamicGrid.Model.Filters.ValueModeTypes.Value)
                 {
                     if (this.m_subFilterItems[i].Value == null)
                     {
-                        str = "";
+                        value = "";
                     }
                     else if (TypeUtils.IsNumeric(this.m_columnType))
                     {
-                        str = this.m_subFilterItems[i].Value.ToString();
+                        value = this.m_subFilterItems[i].Value.ToString();
                     }
                     else if (this.m_subFilterItems[i].Value != null && this.m_subFilterItems[i].Value is DateTime)
                     {
-                        str = ((DateTime)this.m_subFilterItems[i].Value).ToString();
+                        value = ((DateTime)this.m_subFilterItems[i].Value).ToString();
                     }
                     else if (this.m_subFilterItems[i].Value != null && this.m_subFilterItems[i].Value != DBNull.Value)
                     {
-                        str = this.m_subFilterItems[i].Value.ToString();
+                        value = this.m_subFilterItems[i].Value.ToString();
                     }
                     // Values are spliced into the text here, not passed as parameters. This string
                     // is used for trace messages and the simple form of the filter.
-                    str = SqlUtils.SecureString(str);
+                    value = SqlUtils.SecureString(value);
                     if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.ZAWIERA_INX])
                     {
-                        text = string.Concat(new string[]
+                        sql = string.Concat(new string[]
                         {
-                            text,
+                            sql,
                             SubFilter.QuoteName(T.R(this.m_columnName)),
                             " LIKE '%",
-                            str,
+                            value,
                             "%'"
                         });
                     }
                     else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.NIE_ZAWIERA_INX])
                     {
-                        text = string.Concat(new string[]
+                        sql = string.Concat(new string[]
                         {
-                            text,
+                            sql,
                             SubFilter.QuoteName(T.R(this.m_columnName)),
                             " NOT LIKE '%",
-                            str,
+                            value,
                             "%'"
                         });
                     }
                     else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.ZACZYNA_SIE_OD_INX])
                     {
-                        text = string.Concat(new string[]
+                        sql = string.Concat(new string[]
                         {
-                            text,
+                            sql,
                             SubFilter.QuoteName(T.R(this.m_columnName)),
                             " LIKE '",
-                            str,
+                            value,
                             "%'"
                         });
                     }
                     else if (TypeUtils.IsNumeric(this.m_columnType))
                     {
-                        text = string.Concat(new string[]
+                        sql = string.Concat(new string[]
                         {
-                            text,
+                            sql,
                             SubFilter.QuoteName(T.R(this.m_columnName)),
                             " ",
                             SubFilter.CheckRelation(this.m_subFilterItems[i].Relation),
                             " ",
-                            str
+                            value
                         });
                     }
                     else
                     {
-                        text = string.Concat(new string[]
+                        sql = string.Concat(new string[]
                         {
-                            text,
+                            sql,
                             SubFilter.QuoteName(T.R(this.m_columnName)),
                             " ",
                             SubFilter.CheckRelation(this.m_subFilterItems[i].Relation),
                             " '",
-                            str,
+                            value,
                             "'"
                         });
                     }
                 }
                 else
                 {
-                    str = this.m_subFilterItems[i].ValueMode.ColumnName;
-                    str = SubFilter.QuoteName(str);
-                    text = string.Concat(new string[]
+                    value = this.m_subFilterItems[i].ValueMode.ColumnName;
+                    value = SubFilter.QuoteName(value);
+                    sql = string.Concat(new string[]
                     {
-                        text,
+                        sql,
                         SubFilter.QuoteName(T.R(this.m_columnName)),
                         " ",
                         SubFilter.CheckRelation(this.m_subFilterItems[i].Relation),
                         " ",
-                        str
+                        value
                     });
                 }
                 if (i < this.m_subFilterItems.Count - 1 && !string.IsNullOrEmpty(this.m_subFilterItems[i].Operator))
                 {
-                    int num = Array.IndexOf<string>(Filter.OPERATORS_JOIN, this.m_subFilterItems[i].Operator);
-                    if (num < 0)
+                    int operatorIndex = Array.IndexOf<string>(Filter.OPERATORS_JOIN, this.m_subFilterItems[i].Operator);
+                    if (operatorIndex < 0)
                     {
                         throw new Exception(T.R("Niewłaściwa wartość w filtrze") + ": " + this.m_subFilterItems[i].Operator);
                     }
-                    text = text + " " + Filter.OPERATORS_JOIN_EN[num] + " ";
+                    sql = sql + " " + Filter.OPERATORS_JOIN_EN[operatorIndex] + " ";
                 }
             }
-            return text;
+            return sql;
         }
 
         public KeyValuePair<string, SqlParameter[]> ToParametrizedSqlString()
@@ -641,63 +641,63 @@ namespace magazyn.DynamicGrid.Model.Filters
             // bracket-quoted separately. Every non-alphanumeric character becomes '_', so "Data
             // ważności" gives "@Data_ważności_0" for the first item.
             string invalidChars = " \t\n~`!@#$%^&*()-_=+[{]}'\"\\|;:/?.>,<";
-            string value = Str.Replace(this.ColumnName, invalidChars, '_');
-            value = new string(value.Select(c => char.IsLetterOrDigit(c) ? c : '_').ToArray());
+            string paramStem = Str.Replace(this.ColumnName, invalidChars, '_');
+            paramStem = new string(paramStem.Select(c => char.IsLetterOrDigit(c) ? c : '_').ToArray());
             string column = SubFilter.QuoteName(this.m_columnName);
-            string text = "";
-            List<SqlParameter> list = new List<SqlParameter>();
+            string sql = "";
+            List<SqlParameter> parameters = new List<SqlParameter>();
             for (int i = 0; i < this.m_subFilterItems.Count; i++)
             {
-                text += " ( ";
+                sql += " ( ";
                 if (this.m_subFilterItems[i].ValueMode == null || this.m_subFilterItems[i].ValueMode.ValueModeType == magazyn.Controls.DynamicGrid.Model.Filters.ValueModeTypes.Value)
                 {
-                    bool flag = false;
+                    bool isNull = false;
                     // The item index is the suffix, so names are unique inside one SubFilter. Two
                     // columns that map to the same sanitized name (e.g. "a b" and "a-b") would
                     // produce duplicate parameter names once Filter joins their parameters.
-                    string text2 = "@" + value + "_" + i.ToString();
-                    // Both null and DBNull become a DBNull parameter, and flag marks that case so
+                    string paramName = "@" + paramStem + "_" + i.ToString();
+                    // Both null and DBNull become a DBNull parameter, and isNull marks that case so
                     // "=" and "<>" below turn into NULL tests instead of comparisons that never
                     // match.
                     if (this.m_subFilterItems[i].Value == null || this.m_subFilterItems[i].Value is DBNull)
                     {
-                        list.Add(new SqlParameter(text2, DBNull.Value));
-                        flag = true;
+                        parameters.Add(new SqlParameter(paramName, DBNull.Value));
+                        isNull = true;
                     }
                     else
                     {
-                        list.Add(new SqlParameter(text2, this.m_subFilterItems[i].Value));
+                        parameters.Add(new SqlParameter(paramName, this.m_subFilterItems[i].Value));
                     }
                     if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.ZAWIERA_INX])
                     {
-                        text = string.Concat(new string[]
+                        sql = string.Concat(new string[]
                         {
-                            text,
+                            sql,
                             column,
                             " LIKE '%' + ",
-                            text2,
+                            paramName,
                             " + '%'"
                         });
                     }
                     else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.NIE_ZAWIERA_INX])
                     {
-                        text = string.Concat(new string[]
+                        sql = string.Concat(new string[]
                         {
-                            text,
+                            sql,
                             column,
                             " NOT LIKE '%' + ",
-                            text2,
+                            paramName,
                             " + '%'"
                         });
                     }
                     else if (this.m_subFilterItems[i].Relation == Filter.RELATION_STRING[Filter.ZACZYNA_SIE_OD_INX])
                     {
-                        text = string.Concat(new string[]
+                        sql = string.Concat(new string[]
                         {
-                            text,
+                            sql,
                             column,
                             " LIKE ",
-                            text2,
+                            paramName,
                             " + '%'"
                         });
                     }
@@ -708,24 +708,24 @@ namespace magazyn.DynamicGrid.Model.Filters
                         // days after today, counted by DATEDIFF on day boundaries.
                         if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[Filter.INX_DAYS_LEFT])
                         {
-                            text = string.Concat(new string[]
+                            sql = string.Concat(new string[]
                             {
-                                text,
+                                sql,
                                 "DATEDIFF(day, GETDATE(), ",
                                 column,
                                 ") >= ",
-                                text2
+                                paramName
                             });
                         }
                         else if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[Filter.INX_NOT_DAYS_LEFT])
                         {
-                            text = string.Concat(new string[]
+                            sql = string.Concat(new string[]
                             {
-                                text,
+                                sql,
                                 "NOT(DATEDIFF(day, GETDATE(), ",
                                 column,
                                 ") >= ",
-                                text2,
+                                paramName,
                                 ")"
                             });
                         }
@@ -733,78 +733,78 @@ namespace magazyn.DynamicGrid.Model.Filters
                         {
                             // DAYS PASSED uses a strict ">", while DAYS LEFT uses ">=". With a
                             // value of 3, a date exactly 3 days ago does not match.
-                            text = string.Concat(new string[]
+                            sql = string.Concat(new string[]
                             {
-                                text,
+                                sql,
                                 "DATEDIFF(day, ",
                                 column,
                                 ", GETDATE() ) > ",
-                                text2
+                                paramName
                             });
                         }
                         else if (this.m_subFilterItems[i].Relation == Filter.RELATION_DATE[Filter.INX_NOT_DAYS_PASSED])
                         {
-                            text = string.Concat(new string[]
+                            sql = string.Concat(new string[]
                             {
-                                text,
+                                sql,
                                 "NOT (DATEDIFF(day, ",
                                 column,
                                 ", GETDATE() ) > ",
-                                text2,
+                                paramName,
                                 ")"
                             });
                         }
                     }
                     else
                     {
-                        string text3 = SubFilter.CheckRelation(this.m_subFilterItems[i].Relation);
-                        if (flag && text3 == "=")
+                        string relation = SubFilter.CheckRelation(this.m_subFilterItems[i].Relation);
+                        if (isNull && relation == "=")
                         {
                             // For string columns an empty string counts the same as NULL, so "=
                             // empty" matches both NULL and ''.
                             if (TypeUtils.IsString(this.m_columnType))
                             {
-                                text += "ISNULL(";
-                                text += column;
-                                text += ", '') = ''";
+                                sql += "ISNULL(";
+                                sql += column;
+                                sql += ", '') = ''";
                             }
                             else
                             {
-                                text += column;
-                                text += " IS NULL";
+                                sql += column;
+                                sql += " IS NULL";
                             }
                         }
-                        else if (flag && text3 == "<>")
+                        else if (isNull && relation == "<>")
                         {
                             if (TypeUtils.IsString(this.m_columnType))
                             {
-                                text += "ISNULL(";
-                                text += column;
-                                text += ", '') <> ''";
+                                sql += "ISNULL(";
+                                sql += column;
+                                sql += ", '') <> ''";
                             }
                             else
                             {
-                                text += column;
-                                text += " IS NOT NULL";
+                                sql += column;
+                                sql += " IS NOT NULL";
                             }
                         }
                         else
                         {
-                            text = string.Concat(new string[]
+                            sql = string.Concat(new string[]
                             {
-                                text,
+                                sql,
                                 column,
                                 " ",
-                                text3,
+                                relation,
                                 " ",
-                                text2
+                                paramName
                             });
                             // A plain "<>" comparison is false for NULL in SQL. The OR keeps NULL
                             // rows in the result. The item is wrapped in parentheses, so this OR
                             // stays local to the item.
-                            if (text3 == "<>")
+                            if (relation == "<>")
                             {
-                                text = text + " OR " + column + " IS NULL";
+                                sql = sql + " OR " + column + " IS NULL";
                             }
                         }
                     }
@@ -814,9 +814,9 @@ namespace magazyn.DynamicGrid.Model.Filters
                     // In column-to-column mode no parameter is added, so the parameter list can be
                     // shorter than the number of items.
                     string columnName = this.m_subFilterItems[i].ValueMode.ColumnName;
-                    text = string.Concat(new string[]
+                    sql = string.Concat(new string[]
                     {
-                        text,
+                        sql,
                         column,
                         " ",
                         SubFilter.CheckRelation(this.m_subFilterItems[i].Relation),
@@ -824,7 +824,7 @@ namespace magazyn.DynamicGrid.Model.Filters
                         SubFilter.QuoteName(columnName)
                     });
                 }
-                text += " ) ";
+                sql += " ) ";
                 // The join operator is stored on the left item of each pair, so the last item's
                 // operator is ignored. An empty operator adds no join word, which leaves two
                 // conditions side by side with nothing between them.
@@ -833,15 +833,15 @@ namespace magazyn.DynamicGrid.Model.Filters
                     // The operator is matched against the current OPERATORS_JOIN text. That text
                     // changes with the language in the Filter constructor, so items saved under
                     // another language throw here.
-                    int num = Array.IndexOf<string>(Filter.OPERATORS_JOIN, this.m_subFilterItems[i].Operator);
-                    if (num < 0)
+                    int operatorIndex = Array.IndexOf<string>(Filter.OPERATORS_JOIN, this.m_subFilterItems[i].Operator);
+                    if (operatorIndex < 0)
                     {
                         throw new Exception(T.R("Niewłaściwa wartość w filtrze") + ": " + this.m_subFilterItems[i].Operator);
                     }
-                    text = text + " " + Filter.OPERATORS_JOIN_EN[num] + " ";
+                    sql = sql + " " + Filter.OPERATORS_JOIN_EN[operatorIndex] + " ";
                 }
             }
-            return new KeyValuePair<string, SqlParameter[]>(text, list.ToArray());
+            return new KeyValuePair<string, SqlParameter[]>(sql, parameters.ToArray());
         }
 
         private static string QuoteName(string name)
