@@ -67,7 +67,7 @@ namespace magazyn.Logika.FiscalPrinters.Posnet.Messages {
 				} else if (data[0] == '@') {
 					// token
 					Token = ExtractString(data, 0, data.Length);
-				} else if (data[0] == 0x23) {
+				} else if (data[0] == PosCommons.HASH) {
 					// parse crc
 					byte[] crcData = new byte[data.Length - 1];
 					Buffer.BlockCopy(data, 1, crcData, 0, crcData.Length);

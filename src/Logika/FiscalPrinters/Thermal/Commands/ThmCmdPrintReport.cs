@@ -21,7 +21,7 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Commands {
 		protected override string PrepareRequestBody() {
 			// The body ends with the text "13" (the byte value printed as decimal) followed by a
 			// carriage return.
-			return m_startNr + "/" + m_endNr + "/" + ((byte)0x0D).ToString() + "\r";
+			return m_startNr + "/" + m_endNr + "/" + ThmCommons.CR.ToString() + "\r";
 		}
 	}
 }

@@ -64,7 +64,7 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Commands {
 			if (Ustawienia.FiscalItemLengthLimit > 0) {
 				maxChars = Math.Min(40, Ustawienia.FiscalItemLengthLimit);
 			}
-			data += ThmUtils.TrimLength(m_itemName, maxChars, new char[]{(char)0x0D}) + "\r";
+			data += ThmUtils.TrimLength(m_itemName, maxChars, new char[]{(char)ThmCommons.CR}) + "\r";
 
 			//add amounts field with unit
 			string amount = ThmUtils.DecToStr(m_amount, 2); //add amounts field
@@ -73,7 +73,7 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Commands {
 			// trimmed together to 16 characters, for example "2.50 kg".
 			if (!Str.IsEmpty(m_unit) && !Str.ContainsNumbers(m_unit)) {
 				//if there is unit, the unit should be added to amount on 16 chars
-				amount += " " + ThmUtils.SecureString(m_unit, new char[]{(char)0x0D}); //add unit
+				amount += " " + ThmUtils.SecureString(m_unit, new char[]{(char)ThmCommons.CR}); //add unit
 				amount = Str.TrimLength(amount, 16);
 			}
 

@@ -74,14 +74,14 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Messages
                 throw new Exception("incorrect data error");
             }
 
-            if (buffer[0] != 0x1B || buffer[1] != 0x50)
+            if (buffer[0] != ThmCommons.ESC || buffer[1] != ThmCommons.P)
             {
                 throw new Exception("incorrect data error");
             }
 
             // The frame must end with ESC followed by a backslash; the reader stops on exactly
             // this pair.
-            if (buffer[count - 1] != '\\' || buffer[count - 2] != 0x1B)
+            if (buffer[count - 1] != ThmCommons.BACKSLASH || buffer[count - 2] != ThmCommons.ESC)
             {
                 throw new Exception("incorrect data error");
             }
