@@ -552,7 +552,7 @@ namespace magazyn.Commons.Utils
 				SqlConnectionStringBuilder sqlConnectionStringBuilder = new SqlConnectionStringBuilder(connectionString);
 				// The stored password's prefix selects how it was encrypted. A password without a
 				// known prefix is treated as plain text.
-				SqlUtils.PasswordEncryptionMode passwordEncryptionMode = SqlUtils.IsPasswordEncrypted(sqlConnectionStringBuilder.Password);
+				SqlUtils.PasswordEncryptionMode passwordEncryptionMode = SqlUtils.GetPasswordEncryptionMode(sqlConnectionStringBuilder.Password);
 				if (passwordEncryptionMode == SqlUtils.PasswordEncryptionMode.None)
 				{
 					// A plain-text password longer than 128 characters is rejected. The exception
@@ -602,7 +602,7 @@ namespace magazyn.Commons.Utils
 			}
 		}
 
-        private static PasswordEncryptionMode IsPasswordEncrypted(string password)
+        private static PasswordEncryptionMode GetPasswordEncryptionMode(string password)
         {
             if (string.IsNullOrEmpty(password)) return PasswordEncryptionMode.None;
             if (password.StartsWith(EncryptedPasswordUserPrefix)) return PasswordEncryptionMode.UserKey;
