@@ -34,14 +34,14 @@ namespace magazyn.Logika.Helpers
                 foreach (DataGridViewRow row in grid.Rows)
                     ret.Add(new Delivery
                     (
-                        (int)row.Cells[0].Value,
-                        row.Cells[8].Value?.ToString() ?? "",
-                        TypeHelper.ToDateTime(row.Cells[9].Value),
-                        row.Cells[4].Value?.ToString() ?? "",
-                        TypeHelper.ToDateTime(row.Cells[5].Value, db.ERROR_DATE),
-                        (decimal)row.Cells[3].Value,
-                        (decimal)row.Cells[1].Value,
-                        (decimal)row.Cells[2].Value
+                        (int)row.Cells[Delivery.COL_ID].Value,
+                        row.Cells[Delivery.COL_NR_DOKUMENTU].Value?.ToString() ?? "",
+                        TypeHelper.ToDateTime(row.Cells[Delivery.COL_DATA_DOKUMENTU].Value),
+                        row.Cells[Delivery.COL_SERIA].Value?.ToString() ?? "",
+                        TypeHelper.ToDateTime(row.Cells[Delivery.COL_DATA_WAZNOSC].Value, db.ERROR_DATE),
+                        (decimal)row.Cells[Delivery.COL_CENA].Value,
+                        (decimal)row.Cells[Delivery.COL_EDYCJA].Value,
+                        (decimal)row.Cells[Delivery.COL_ILOSC].Value
                     ));
             }
             catch (Exception ex)
@@ -172,8 +172,8 @@ namespace magazyn.Logika.Helpers
             Dictionary<int, decimal> ret = new Dictionary<int, decimal>();
             foreach (DataGridViewRow row in grid.Rows)
             {
-                var key = (int)row.Cells[0].Value;
-                var value = (decimal)row.Cells[1].Value;
+                var key = (int)row.Cells[Delivery.COL_ID].Value;
+                var value = (decimal)row.Cells[Delivery.COL_EDYCJA].Value;
                 // Add throws on a duplicate delivery ID in column 0.
                 ret.Add(key, value);
             }
@@ -225,8 +225,8 @@ namespace magazyn.Logika.Helpers
                 {
                     // One database query per row per comparison, so sorting n rows issues on the
                     // order of n log n queries.
-                    var cmpa = LocationDAO.Instance.GetPriorityForElementID((int)rowA.Cells[0].Value);
-                    var cmpb = LocationDAO.Instance.GetPriorityForElementID((int)rowB.Cells[0].Value);
+                    var cmpa = LocationDAO.Instance.GetPriorityForElementID((int)rowA.Cells[Delivery.COL_ID].Value);
+                    var cmpb = LocationDAO.Instance.GetPriorityForElementID((int)rowB.Cells[Delivery.COL_ID].Value);
                     // Lower priority value sorts first.
                     if (cmpa == cmpb) return 0;
                     return cmpa < cmpb ? -1 : 1;
@@ -236,10 +236,10 @@ namespace magazyn.Logika.Helpers
                     // A missing expiry sorts as db.MAX_DATE, i.e. after every dated delivery.
                     DateTime expira = db.MAX_DATE;
                     DateTime expirb = db.MAX_DATE;
-                    if (rowA.Cells[5].Value is DateTime)
-                        expira = (DateTime)rowA.Cells[5].Value;
-                    if (rowB.Cells[5].Value is DateTime)
-                        expirb = (DateTime)rowB.Cells[5].Value;
+                    if (rowA.Cells[Delivery.COL_DATA_WAZNOSC].Value is DateTime)
+                        expira = (DateTime)rowA.Cells[Delivery.COL_DATA_WAZNOSC].Value;
+                    if (rowB.Cells[Delivery.COL_DATA_WAZNOSC].Value is DateTime)
+                        expirb = (DateTime)rowB.Cells[Delivery.COL_DATA_WAZNOSC].Value;
                     // Earliest expiry first. The calculating mode has no effect here.
                     return DateTime.Compare(expira, expirb);
                 }
@@ -248,16 +248,16 @@ namespace magazyn.Logika.Helpers
                     // A missing document date sorts as the oldest.
                     DateTime datea = DateTime.MinValue;
                     DateTime dateb = DateTime.MinValue;
-                    if (rowA.Cells[9].Value is DateTime)
-                        datea = (DateTime)rowA.Cells[9].Value;
-                    if (rowB.Cells[9].Value is DateTime)
-                        dateb = (DateTime)rowB.Cells[9].Value;
+                    if (rowA.Cells[Delivery.COL_DATA_DOKUMENTU].Value is DateTime)
+                        datea = (DateTime)rowA.Cells[Delivery.COL_DATA_DOKUMENTU].Value;
+                    if (rowB.Cells[Delivery.COL_DATA_DOKUMENTU].Value is DateTime)
+                        dateb = (DateTime)rowB.Cells[Delivery.COL_DATA_DOKUMENTU].Value;
                     // On equal dates the delivery ID breaks the tie: ascending for FIFO,
                     // descending for every other mode.
                     if (datea == dateb)
                     {
-                        compa = (int)rowA.Cells[0].Value;
-                        compb = (int)rowB.Cells[0].Value;
+                        compa = (int)rowA.Cells[Delivery.COL_ID].Value;
+                        compb = (int)rowB.Cells[Delivery.COL_ID].Value;
                         if (compa == compb) return 0;
                         if (m_calcMode == CalculatingMode.FIFO)
                             return compa < compb ? -1 : 1;

@@ -183,7 +183,7 @@ namespace magazyn.DynamicGrid.UI.Dialogs {
             }
 
             DataGridViewComboBoxColumn relationCol = (DataGridViewComboBoxColumn)
-                dataGridView.Columns[1];
+                dataGridView.Columns[COL_INDEX_RELATION];
             // This also sets m_defaultOperator, so it must run before the grouped default below,
             // which overrides it whenever any predefined values exist.
             PrepareRelationColumnDataSource(relationCol);
