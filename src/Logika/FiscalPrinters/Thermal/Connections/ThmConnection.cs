@@ -347,17 +347,17 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Connections
         /// <returns>stan logiczny</returns>
         public bool IsLastCommandSuccess()
         {
-            byte status = SendControlByte(5); //ENQ
+            byte status = SendControlByte(ThmCommons.ENQ);
 
             // A valid ENQ status has bit 32 or 64 set. Without them the byte is not a status, so
             // leftover input is cleared and an exception is thrown.
-            if ((status & 96) == 0)
+            if ((status & ThmCommons.ENQCheck) == 0)
             {
                 PrintAndDiscardInBufferSafe(); //Odbierz zagrubioną odpowiedź jeżeli jest
                 throw new ThmException("Wrong answer to ENQ: " + ThmUtils.StatusByteToString(status));
             }
 
-            return (status & 4) != 0;
+            return (status & ThmCommons.ENQ_CMD_SUCCESS) != 0;
         }
 
         /// <summary>
@@ -366,15 +366,15 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Connections
         /// <returns>stan logiczny</returns>
         public bool IsTransaction()
         {
-            byte status = SendControlByte(5); //ENQ
+            byte status = SendControlByte(ThmCommons.ENQ);
 
-            if ((status & 96) == 0)
+            if ((status & ThmCommons.ENQCheck) == 0)
             {
                 PrintAndDiscardInBufferSafe(); //Odbierz zagrubioną odpowiedź jeżeli jest
                 throw new ThmException("Wrong answer to ENQ: " + ThmUtils.StatusByteToString(status));
             }
 
-            return (status & 2) != 0;
+            return (status & ThmCommons.ENQ_IS_TRANSACTION) != 0;
         }
 
         /// <summary>
@@ -383,15 +383,15 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Connections
         /// <returns>stan logiczny</returns>
         public bool IsTransactionSuccess()
         {
-            byte status = SendControlByte(5); //ENQ
+            byte status = SendControlByte(ThmCommons.ENQ);
 
-            if ((status & 96) == 0)
+            if ((status & ThmCommons.ENQCheck) == 0)
             {
                 PrintAndDiscardInBufferSafe(); //Odbierz zagrubioną odpowiedź jeżeli jest
                 throw new ThmException("Wrong answer to ENQ: " + ThmUtils.StatusByteToString(status));
             }
 
-            return (status & 1) != 0;
+            return (status & ThmCommons.ENQ_TRANSACTION_SUCCESS) != 0;
         }
 
         /// <summary>
@@ -400,17 +400,17 @@ namespace magazyn.Logika.FiscalPrinters.Thermal.Connections
         /// <returns>state byte</returns>
         public virtual bool IsPrinterOnLine()
         {
-            byte status = SendControlByte(16); //DLE
+            byte status = SendControlByte(ThmCommons.DLE);
 
             // A valid DLE status has at least one of the bits 16, 32 or 64 set. Bit 4 means
             // online.
-            if ((status & 112) == 0)
+            if ((status & ThmCommons.DLECheck) == 0)
             {
                 PrintAndDiscardInBufferSafe(); //Odbierz zagrubioną odpowiedź jeżeli jest
                 throw new ThmException("Wrong answer to DLE: " + ThmUtils.StatusByteToString(status));
             }
 
-            return (status & 4) != 0;
+            return (status & ThmCommons.DLE_ONLINE) != 0;
         }
 
         /// <summary>
