@@ -207,19 +207,19 @@ namespace magazyn.HintTextBoxNS
         {
             get
             {
-                int rtmp = NOTHING_SELECTED;
+                int selectedID = NOTHING_SELECTED;
                 // While the drop-down grid is visible and a DAO exists, the ID is read from the
                 // grid's current row, not from the stored field. A value assigned to SelectedID
                 // can therefore be masked by whatever row the grid highlights.
                 if (this.DesignMode || m_dao == null || m_dynamicGrid == null || !m_dynamicGrid.Visible)
                 {
-                    rtmp = m_selectedColumnId;
+                    selectedID = m_selectedColumnId;
                 }
                 else
                 {
-                    rtmp = GetFirstSelectedRowId();
+                    selectedID = GetFirstSelectedRowId();
                 }
-                return rtmp;
+                return selectedID;
             }
             set
             {
