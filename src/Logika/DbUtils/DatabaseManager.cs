@@ -52,7 +52,7 @@ namespace magazyn.Logika.DbUtils
 
         internal static string GetLOGFileName()
         {
-            return db.SqlString("GetDbFileName.sql", db.Par("@DbName", GetDbName()), db.Par("@Type", 1));
+            return db.SqlString("GetDbFileName.sql", db.Par("@DbName", GetDbName()), db.Par("@Type", (int)DbFileTypes.LOGS));
         }
 
         internal static string GetROWSFileName()

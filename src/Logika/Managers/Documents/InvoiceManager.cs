@@ -677,10 +677,10 @@ namespace magazyn.Logika.Managers.Documents
 			int invoiceAlgorithm = invoice.Algorithm;
 
 			// -1 means the invoice has no algorithm of its own; it is then taken from the global
-			// prices mode, where mode 0 gives 1 and any other mode gives 0.
+			// prices mode, where Brutto gives the Brutto algorithm and any other mode Netto.
 			if (invoiceAlgorithm == -1)
 			{
-				invoiceAlgorithm = (int)Ustawienia.PricesMode == 0 ? 1 : 0;
+				invoiceAlgorithm = Ustawienia.PricesMode == PricesModes.Brutto ? (int)InvoiceAlgorithms.Brutto : (int)InvoiceAlgorithms.Netto;
 			}
 
 			parameters.Add(new SqlParameter("@InvoiceAlgorithm", invoiceAlgorithm));
