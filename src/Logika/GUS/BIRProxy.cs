@@ -96,8 +96,7 @@ namespace magazyn.Logika.GUS
                 HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
                 httpRequestProperty.Headers.Add("sid", m_sid);
                 OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = httpRequestProperty;
-                bool captchaIsValid = m_gus.SprawdzCaptcha(captcha);
-                return captchaIsValid;
+                return m_gus.SprawdzCaptcha(captcha);
             }
         }
 

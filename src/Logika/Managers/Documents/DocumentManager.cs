@@ -216,15 +216,13 @@ namespace magazyn.Logika.Managers.Documents
             {
                 return true;
             }
-            bool result = db.SqlInt("ElementuRuchuMagazynowego.VerifyPriceChange.sql", new[]
+            return db.SqlInt("ElementuRuchuMagazynowego.VerifyPriceChange.sql", new[]
                 {
                     db.Par("@ElementID", elementID),
                     db.Par("@Limit", Ustawienia.BlockPriceChangeOnGeneratedDocsZDLimit),
                     db.Par("@PriceGross", Ustawienia.PricesMode == PricesModes.Brutto ? (object)price : DBNull.Value),
                     db.Par("@PriceNet", Ustawienia.PricesMode == PricesModes.Netto ? (object)price : DBNull.Value),
                 }) != 0;
-
-            return result;
         }
 
         internal void DoAutoAssemblyProducts(RRM docType, DateTime assemblyDate, DateTime stockDate, List<DocumentElement> documentElements)
