@@ -56,8 +56,8 @@ namespace magazyn.Logika.DAO.Documents
                 if (srcAmount != totalAmount)
                     throw new Exception(T.R("Suma ilości towarów z poszczególnych dostaw jest różna od łącznej ilości towaru przecenianego"));
             }
-            string tvptGUID = (string)null;
-            string snGUID = (string)null;
+            string tvptGUID = null;
+            string snGUID = null;
             try
             {
                 // Staged before the serial checks so the finally block clears it even when a

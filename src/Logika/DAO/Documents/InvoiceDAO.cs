@@ -2183,7 +2183,7 @@ namespace magazyn.Logika.DAO.Documents
 				}
 				// not found
 				if (!ret.ContainsKey(cLine.ID))
-					ret[cLine.ID] = (InvoiceElement)null;
+					ret[cLine.ID] = null;
 			}
 
 			return ret;
