@@ -130,22 +130,22 @@ namespace magazyn.Controls.DynamicGrid.Model.Alarms
 						{
 							itemResult = true;
 						}
-						else if (currentCond.Relation == Filter.RELATION_STRING[0] && cellValue.ToString().IndexOf(currentCond.Value.ToString(), StringComparison.InvariantCultureIgnoreCase) >= 0)
+						else if (currentCond.Relation == Filter.RELATION_STRING[Filter.ZAWIERA_INX] && cellValue.ToString().IndexOf(currentCond.Value.ToString(), StringComparison.InvariantCultureIgnoreCase) >= 0)
 						{
 							itemResult = true;
 						}
-						else if (currentCond.Relation == Filter.RELATION_STRING[1] && cellValue.ToString().IndexOf(currentCond.Value.ToString(), StringComparison.InvariantCultureIgnoreCase) == -1)
+						else if (currentCond.Relation == Filter.RELATION_STRING[Filter.NIE_ZAWIERA_INX] && cellValue.ToString().IndexOf(currentCond.Value.ToString(), StringComparison.InvariantCultureIgnoreCase) == -1)
 						{
 							itemResult = true;
 						}
-						else if (currentCond.Relation == Filter.RELATION_STRING[2] && cellValue.ToString().StartsWith(currentCond.Value.ToString(), StringComparison.InvariantCultureIgnoreCase))
+						else if (currentCond.Relation == Filter.RELATION_STRING[Filter.ZACZYNA_SIE_OD_INX] && cellValue.ToString().StartsWith(currentCond.Value.ToString(), StringComparison.InvariantCultureIgnoreCase))
 						{
 							itemResult = true;
 						}
 					}
 					else
 					{
-						if (currentCond.Relation == Filter.RELATION_DATE[6])
+						if (currentCond.Relation == Filter.RELATION_DATE[Filter.INX_DAYS_LEFT])
 						{
 							if (currentCond.Value is int)
 							{
@@ -162,13 +162,13 @@ namespace magazyn.Controls.DynamicGrid.Model.Alarms
 							}
 							else
 							{
-								Trace.TraceWarning("Cannot compare date to date with this operator: " + Filter.RELATION_DATE[6] + ". Ignoring condition...");
+								Trace.TraceWarning("Cannot compare date to date with this operator: " + Filter.RELATION_DATE[Filter.INX_DAYS_LEFT] + ". Ignoring condition...");
 							}
 						}
 						// These four date checks are separate ifs, but only the last one is
 						// chained to the numeric branch by else. Relation strings are distinct, so
 						// at most one branch matches.
-						if (currentCond.Relation == Filter.RELATION_DATE[7])
+						if (currentCond.Relation == Filter.RELATION_DATE[Filter.INX_NOT_DAYS_LEFT])
 						{
 							if (currentCond.Value is int)
 							{
@@ -182,10 +182,10 @@ namespace magazyn.Controls.DynamicGrid.Model.Alarms
 							}
 							else
 							{
-								Trace.TraceWarning("Cannot compare date to date with this operator: " + Filter.RELATION_DATE[7] + ". Ignoring condition...");
+								Trace.TraceWarning("Cannot compare date to date with this operator: " + Filter.RELATION_DATE[Filter.INX_NOT_DAYS_LEFT] + ". Ignoring condition...");
 							}
 						}
-						if (currentCond.Relation == Filter.RELATION_DATE[8])
+						if (currentCond.Relation == Filter.RELATION_DATE[Filter.INX_DAYS_PASSED])
 						{
 							if (currentCond.Value is int)
 							{
@@ -201,10 +201,10 @@ namespace magazyn.Controls.DynamicGrid.Model.Alarms
 							}
 							else
 							{
-								Trace.TraceWarning("Cannot compare date to date with this operator: " + Filter.RELATION_DATE[8] + ". Ignoring condition...");
+								Trace.TraceWarning("Cannot compare date to date with this operator: " + Filter.RELATION_DATE[Filter.INX_DAYS_PASSED] + ". Ignoring condition...");
 							}
 						}
-						if (currentCond.Relation == Filter.RELATION_DATE[9])
+						if (currentCond.Relation == Filter.RELATION_DATE[Filter.INX_NOT_DAYS_PASSED])
 						{
 							if (currentCond.Value is int)
 							{
@@ -218,7 +218,7 @@ namespace magazyn.Controls.DynamicGrid.Model.Alarms
 							}
 							else
 							{
-								Trace.TraceWarning("Cannot compare date to date with this operator: " + Filter.RELATION_DATE[9] + ". Ignoring condition...");
+								Trace.TraceWarning("Cannot compare date to date with this operator: " + Filter.RELATION_DATE[Filter.INX_NOT_DAYS_PASSED] + ". Ignoring condition...");
 							}
 						}
 
