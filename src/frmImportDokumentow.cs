@@ -487,7 +487,7 @@ public class frmImportDokumentow : SelvaRioForm
 			if (nazwaKodOK == 0)
 			{
 				// dokumenty rozchodowe z numerami seryjnymi moga byc importowane bez nazwy i kodu kreskowego
-				if (!ImportAsSerials || Convert.ToInt32(Ustawienia.SerialsUniqueness) != 0 || !DocHlpr.IsEmissionType(m_documentType))
+				if (!ImportAsSerials || Ustawienia.SerialsUniqueness != SerialNumbersUniquenessTypes.Global || !DocHlpr.IsEmissionType(m_documentType))
 				{
 					if (!this.IsCustomItemIdentification)
 					{
@@ -815,7 +815,7 @@ public class frmImportDokumentow : SelvaRioForm
 				// serial alone identifies the item in the row's warehouse. Rows without a serial
 				// are skipped without a log entry.
 				if (ImportAsSerials && DocHlpr.IsEmissionType(document.Type) && !columns.Contains(Col_KodKreskowy) && !columns.Contains(Col_Nazwa)
-					&& Convert.ToInt32(Ustawienia.SerialsUniqueness) == 0)
+					&& Ustawienia.SerialsUniqueness == SerialNumbersUniquenessTypes.Global)
 				{
 					if (string.IsNullOrEmpty(serial))
 						continue;
