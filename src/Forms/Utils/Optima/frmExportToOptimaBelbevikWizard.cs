@@ -322,7 +322,7 @@ namespace magazyn.Forms.Utils.Optima
 
                         // Only invoices calculated from net amounts are exported; any other
                         // algorithm value is rejected per record.
-                        if (inv.Algorithm != 0)
+                        if (inv.Algorithm != (int)InvoiceAlgorithms.Netto)
                         {
                             throw new Exception("Faktura nie jest fakturą typu netto.");
                         }
