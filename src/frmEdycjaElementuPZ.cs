@@ -1228,14 +1228,14 @@ namespace magazyn
         /// Sprawdza poprawność wprowadzonej wartości (liczbowa, nie-ujemna).
         /// </summary>
         /// <param name="c">Kontrolka.</param>
-        /// <param name="maBycWiekszeOdZera">Czy liczba ma być nie-ujemna.</param>
-        private void SprawdzPoprawnosc(Control c, bool maBycWiekszeOdZera)
+        /// <param name="maBycNieujemna">Czy liczba ma być nie-ujemna.</param>
+        private void SprawdzPoprawnosc(Control c, bool maBycNieujemna)
         {
             errorP.SetError(c, "");
             try
             {
                 decimal decValue = decimal.Parse(c.Text);
-                if (maBycWiekszeOdZera && decValue < 0)
+                if (maBycNieujemna && decValue < 0)
                 {
                     errorP.SetError(c, T.R("Wprowadź nieujemną liczbę"));
                     errorP.Tag = 1;
@@ -1252,8 +1252,8 @@ namespace magazyn
         /// Sprawdza poprawność wprowadzonej ilości (liczbowa, nie-ujemna).
         /// </summary>
         /// <param name="c">Kontrolka.</param>
-        /// <param name="maBycWiekszeOdZera">Czy liczba ma być nie-ujemna.</param>
-        private void SprawdzPoprawnoscIlosci(Control c, bool maBycWiekszeOdZera)
+        /// <param name="maBycNieujemna">Czy liczba ma być nie-ujemna.</param>
+        private void SprawdzPoprawnoscIlosci(Control c, bool maBycNieujemna)
         {
             errorP.SetError(c, "");
 
@@ -1263,7 +1263,7 @@ namespace magazyn
 
                 try
                 {
-                    if (maBycWiekszeOdZera && decValue < 0)
+                    if (maBycNieujemna && decValue < 0)
                     {
                         errorP.SetError(c, T.R("Wprowadź nieujemną liczbę"));
                         errorP.Tag = 1;

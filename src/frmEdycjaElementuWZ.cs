@@ -2125,11 +2125,11 @@ namespace magazyn
         }
 
         /// <summary>
-        /// Hidden controls pass. A negative value is flagged only when maBycWiekszeOdZera is set,
+        /// Hidden controls pass. A negative value is flagged only when maBycNieujemna is set,
         /// and zero is allowed. The method returns false only on a parse failure; a negative value
         /// returns true but still sets Tag.
         /// </summary>
-        protected bool SprawdzPoprawnosc(Control c, bool maBycWiekszeOdZera)
+        protected bool SprawdzPoprawnosc(Control c, bool maBycNieujemna)
         {
             errorP.SetError(c, "");
             if (!c.Visible) //element niewybrany
@@ -2138,7 +2138,7 @@ namespace magazyn
             try
             {
                 decimal wartosc = decimal.Parse(c.Text);
-                if (maBycWiekszeOdZera && wartosc < 0)
+                if (maBycNieujemna && wartosc < 0)
                 {
                     errorP.SetError(c, T.R("Wprowadź nieujemną liczbę"));
                     errorP.Tag = 1;

@@ -839,7 +839,7 @@ namespace magazyn
             return true;
         }
 
-        bool SprawdzLiczbe(TextBox t, bool maBycWiekszeOdZera)
+        bool SprawdzLiczbe(TextBox t, bool maBycNieujemna)
         {
             // An empty or disabled box passes, because the value is optional or not used.
             if (t.Text == "")
@@ -856,7 +856,7 @@ namespace magazyn
             decimal d;
             if (decimal.TryParse(t.Text, out d))
             {
-                if (maBycWiekszeOdZera && (d < 0))
+                if (maBycNieujemna && (d < 0))
                 {
                     errProvider.SetError(t, T.R("Wprowadź nieujemną liczbę"));
                 }
