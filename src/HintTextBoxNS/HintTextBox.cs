@@ -268,7 +268,7 @@ namespace magazyn.HintTextBoxNS
                 // raised.
                 if (oldval != value)
                     if (SelectedItemChanged != null)
-                        SelectedItemChanged((object)this, new LORMENEXItemChangedEventArgs(m_selectedColumnId, oldval));
+                        SelectedItemChanged(this, new LORMENEXItemChangedEventArgs(m_selectedColumnId, oldval));
             }
         }
         /// <summary>

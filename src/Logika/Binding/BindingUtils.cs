@@ -46,7 +46,7 @@ namespace magazyn.Logika.Binding {
     public static bool IsWritable(Control ctrl) {
       // A disabled bindable control takes no data unless BindIfNotEnabled is set, whatever its
       // binding mode.
-      if (ctrl is LMBindable && !ctrl.Enabled && !((LMBindable)ctrl as LMBindable).BindIfNotEnabled)
+      if (ctrl is LMBindable && !ctrl.Enabled && !(ctrl as LMBindable).BindIfNotEnabled)
         return false;
       BindingModes mode = GetBindingMode(ctrl);
       if (mode == BindingModes.ReadAndWrite || mode == BindingModes.OnlyWrite) {
@@ -63,7 +63,7 @@ namespace magazyn.Logika.Binding {
 
     public static bool IsReadable(Control ctrl) {
       // Same disabled-control rule as IsWritable, checked before the mode.
-      if (ctrl is LMBindable && !ctrl.Enabled && !((LMBindable)ctrl as LMBindable).BindIfNotEnabled)
+      if (ctrl is LMBindable && !ctrl.Enabled && !(ctrl as LMBindable).BindIfNotEnabled)
         return false;
       BindingModes mode = GetBindingMode(ctrl);
       if (mode == BindingModes.ReadAndWrite || mode == BindingModes.OnlyRead) {

@@ -785,7 +785,7 @@ namespace magazyn.Forms.Documents.Invoices
                             {
                                 if (!magazyn.Logika.DAO.PermissionsDAO.Instance.IsOperationAllowed(magazyn.Logika.DAO.OperationNames.GetDeleteDocumentOperationName(RRM.FakturaZaliczkowaKoncowa)))
                                 {
-                                    MsgBox.ShowWarning("Nie masz uprawnień do usunięcia dokumentu: @1.", m_dao.GetNumber((int)id));
+                                    MsgBox.ShowWarning("Nie masz uprawnień do usunięcia dokumentu: @1.", m_dao.GetNumber(id));
                                     continue;
                                 }
                             }
@@ -801,7 +801,7 @@ namespace magazyn.Forms.Documents.Invoices
 
                             // A false result means the database refused the delete, and
                             // db.LastError holds the reason.
-                            if (!m_dao.DeleteDocument((int) id))
+                            if (!m_dao.DeleteDocument(id))
                             {
                                 MsgBox.ShowError("Nie można usunąć dokumentu, ze względu na zależności w bazie. Szczegóły błędu: @1", db.LastError);
                             }
@@ -1794,7 +1794,7 @@ namespace magazyn.Forms.Documents.Invoices
                             // and only acts for RRM.Paragon. IsFiscalReceiptPrinted is checked
                             // again on the loaded document, next to the IsFiscallyPrinted database
                             // check above.
-                            if (!doc.IsFiscalReceiptPrinted() && ((InvoiceManager)m_manager as ReceiptManager).PrintReceiptOnFiscalPrinter(fp, doc))
+                            if (!doc.IsFiscalReceiptPrinted() && (m_manager as ReceiptManager).PrintReceiptOnFiscalPrinter(fp, doc))
                             {
                                 counter++;
 
