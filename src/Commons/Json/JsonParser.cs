@@ -105,10 +105,8 @@ namespace magazyn.Commons.Json
 							str += ch;
 						else if (state == ParseValueStates.ReadValue)
 						{
-							// A bare literal ends at whitespace or comma, and that terminator is
-							// added before the comparison.
-							inx++;
-							str += ch;
+							// A bare literal ends at whitespace or comma; inx stays on that
+							// terminator, which the caller skips.
 							if (str == "null")
 								return null;
 							if (str == "false")
