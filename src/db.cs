@@ -2223,7 +2223,7 @@ namespace magazyn
         /// One transaction per managed thread id. The scalar and non-query helpers pick it up
         /// automatically on that thread only.
         /// </summary>
-        private static Dictionary<int, TransactionData> TransactionMap = new Dictionary<int, TransactionData>();
+        private static System.Collections.Concurrent.ConcurrentDictionary<int, TransactionData> TransactionMap = new System.Collections.Concurrent.ConcurrentDictionary<int, TransactionData>();
 
         internal static bool IsTransactioned()
         {
@@ -2267,7 +2267,7 @@ namespace magazyn
 
             TransactionData data = TransactionMap[Thread.CurrentThread.ManagedThreadId];
 
-            TransactionMap.Remove(Thread.CurrentThread.ManagedThreadId);
+            TransactionMap.TryRemove(Thread.CurrentThread.ManagedThreadId, out data);
 
             try
             {
@@ -2305,7 +2305,7 @@ namespace magazyn
 
             TransactionData data = TransactionMap[Thread.CurrentThread.ManagedThreadId];
 
-            TransactionMap.Remove(Thread.CurrentThread.ManagedThreadId);
+            TransactionMap.TryRemove(Thread.CurrentThread.ManagedThreadId, out data);
 
             try
             {
