@@ -12,6 +12,7 @@ using magazyn.Forms.Documents.Invoices;
 using magazyn.Forms.JPK;
 using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Helpers;
 using magazyn.Logika.JPK.Builders;
 using magazyn.Logika.Model.Documents.Invoices;
 using Xunit;
@@ -140,6 +141,71 @@ namespace magazyn.Tests
             Assert.Equal("Kraków", row["Miejscowosc"]);
             Assert.Equal(24.60m, dao.GetGrossValue((int)row["IDInvoice"], InvoiceValueTypes.Absolut));
         }
+        /// <summary>
+        /// Dokumenty › Import faktur z JPK with an exempt ("zw") line, in a database whose exempt rate is known by its name
+        /// only (no rate marked Exempt) and which has an export rate: the line gets the "zw" rate, not the export one.
+        /// </summary>
+        [Fact]
+        public void JpkFaExemptLineTakesTheZwRateBesideAnExportRate()
+        {
+            int zw = db.SqlIntQ("SELECT IDVatRate FROM dbo.VatRates WHERE Name = N'zw'");
+            int export = VatHelper.InvInstance.AddVatRate(Session.Unique("eksport"), "", 0m, false);
+            db.SqlNonQueryQ("UPDATE dbo.VatRates SET Options = CASE WHEN IDVatRate = @E THEN 3 ELSE 0 END WHERE IDVatRate IN (@E, @Z)",
+                new SqlParameter("@E", export), new SqlParameter("@Z", zw));
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                int id = Session.Invoice(RRM.Faktura, DateTime.Today, zw, (Session.Item("JPKZW"), 1m, 10m));
+                var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+                dao.SetDocumentAccount(id, ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Nabywca"), "Kraków", "30-001", "Rynek 1", "5260250274", null, null));
+                var invoice = new Invoice { ID = id, Type = RRM.Faktura };
+                dao.FillDocument(invoice);
+                using (var wizard = new frmJPKInvoicesWizard())
+                {
+                    Session.Call(wizard, "frmJPKInvoicesWizard_Load", wizard, EventArgs.Empty);
+                    var jpk = Session.Field<Inv.JPK>(wizard, "m_jpk");
+                    jpk.Podmiot1.IdentyfikatorPodmiotu.NIP = "1234563218";
+                    jpk.Naglowek.KodFormularza = new Inv.TNaglowekKodFormularza { Value = Inv.TKodFormularza.JPK_FA };
+                    var builder = new JPKInvoicesBuilder(jpk, ((IEnumerable<MappingItem>)typeof(JPKWizardBaseForm).GetProperty("Mapping", Any).GetValue(wizard)).ToList());
+                    builder.AddInvoice(invoice);
+                    builder.SaveJPK(dir);
+                }
+                string file = Directory.GetFiles(dir, "*.xml").Single();
+                XDocument xml = XDocument.Load(file);
+                XNamespace ns = xml.Root.Name.Namespace;
+                string number = Session.Unique("FV ZW");
+                xml.Descendants(ns + "Faktura").Single().Element(ns + "P_3A").Value = Session.Unique("Nowy nabywca");
+                xml.Descendants(ns + "Faktura").Single().Element(ns + "P_5B").Value = NewNip();
+                foreach (XElement n in xml.Descendants().Where(e => e.Name == ns + "P_2A" || e.Name == ns + "P_2B"))
+                    n.Value = number;
+                Assert.Equal("zw", (string)xml.Descendants(ns + "P_12").Single());
+                xml.Save(file);
+                WithMain(() =>
+                {
+                    using (var form = new frmImportInvoicesFromJPK())
+                    {
+                        Session.Call(form, "frmImportInvoicesFromJPK_Load", form, EventArgs.Empty);
+                        Session.Field<TextBox>(form, "txtPath").Text = file;
+                        Session.Field<RadioButton>(form, "rbSellRecord").Checked = true;
+                        Answering(() =>
+                        {
+                            Session.Call(form, "ucWizard1_NaciscietoPrzyciskDalej", form, EventArgs.Empty);
+                            Session.Call(form, "ucWizard1_NaciscietoPrzyciskZakoncz", form, EventArgs.Empty);
+                        });
+                    }
+                });
+                Assert.Equal(zw, db.SqlIntQ("SELECT l.IDVat FROM dbo.InvoiceLines l JOIN dbo.Invoices i ON i.IDInvoice = l.IDInvoice WHERE i.Number = @N",
+                    new SqlParameter("@N", number)));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+                db.SqlNonQueryQ("UPDATE dbo.VatRates SET Options = 1 WHERE IDVatRate = @Z", new SqlParameter("@Z", zw));
+                db.SqlNonQueryQ("DELETE FROM dbo.VatRates WHERE IDVatRate = @E", new SqlParameter("@E", export));
+            }
+        }
+
             /// <summary>
         /// Raporty › Generuj JPK › JPK Magazyn: the wizard's steps (dates, warehouse, mapping as it offers it, tax office and
         /// folder, company data) write the file, whose receipt carries the document's date and value.

@@ -6,8 +6,8 @@ namespace magazyn.Logika.Model
     public enum VatRateOptions
     {
         /// <summary>
-        /// All is -1 and None is 0, so neither is a bit; Exempt to Marza are powers of two, e.g.
-        /// Exempt|Export equals 4.
+        /// A VAT rate stores one of these values in VatRates.Options, so they are compared whole,
+        /// never as bits: Export is 3, not a bit of its own.
         /// </summary>
         All = -1,
         None = 0,
