@@ -141,6 +141,28 @@ namespace magazyn.Tests
             }
         }
 
+        // Rezerwacje › Dodaj with a company-specific template whose "****" takes the document's id, and the company chosen
+        [Fact]
+        public void NewReservationNumberTakesItsIdForTheStars()
+        {
+            string template = Logika.Managers.DocumentTypeManager.Instance[RRM.Rezerwacja].NumberTemplate;
+            Logika.Managers.DocumentTypeManager.Instance.UpdateNumberTemplate((int)RRM.Rezerwacja, "R/****/@COMPANY/$");
+            try
+            {
+                using (var form = new frmReservationEdit(-1))
+                {
+                    Assert.Empty(Messages(() => Call(form, "frmReservationEdit_Load", form, EventArgs.Empty)));
+                    Call(form, "cmbCompany_SelectedValueChanged", form, EventArgs.Empty);
+                    Assert.StartsWith("R/" + DocID(form).ToString("D4") + "/", Field<TextBox>(form, "txtNumber").Text);
+                    Call(form, "btnCancel_Click", form, EventArgs.Empty);
+                }
+            }
+            finally
+            {
+                Logika.Managers.DocumentTypeManager.Instance.UpdateNumberTemplate((int)RRM.Rezerwacja, template);
+            }
+        }
+
         // Rezerwacje › Dodaj with no end date (the default): the line's reservation check counts the open end, the line is saved
         [Fact]
         public void ReservationWithoutAnEndDateSavesItsLine()

@@ -20,9 +20,9 @@ namespace magazyn.Logika.NumberGenerators.DocumentNumeration
         private RRM m_documentType;
 
         /// <summary>
-        /// Stays -1, so the "**" placeholder always produces digits from -1.
+        /// The document being numbered: its own number is not counted as taken, and its id fills the
+        /// "**" placeholder.
         /// </summary>
-        private int m_documentID = -1;
         public int ExcludeDocumentID { get; set; } = -1;
 
         public DocumentNumerator(RRM docType, string warehouseTemplate) : base(warehouseTemplate)
@@ -141,7 +141,7 @@ namespace magazyn.Logika.NumberGenerators.DocumentNumeration
         {
             // Left-pads the id with zeros to the match length, or keeps its last digits when the
             // id is longer.
-            string docID = m_documentID.ToString();
+            string docID = ExcludeDocumentID.ToString();
             string tmp = docID;
             for (int i = 0; i < m.Length - docID.Length; i++)
                 tmp = "0" + tmp;
