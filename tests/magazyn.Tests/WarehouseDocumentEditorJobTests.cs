@@ -271,6 +271,41 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
+        // WZ line of 5 with "separate lines" on, taken from deliveries of 2 and 3: a text column of the lines with a
+        // default, left as the line window shows it, takes each delivery's own value on its split line
+        [Fact]
+        public void SeparateLinesKeepTheirDeliveriesValueOfATextColumnWithADefault()
+        {
+            string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Magazyny.AktualnyMagazyn = new Magazyn(SelvaRioDAO.Instance.CreateWarehouse("DC-WS " + symbol, symbol), "DC-WS " + symbol, symbol);
+            int id = DedicatedColumnsDAO.Instance.AddDedicatedColumn("ElementRuchuMagazynowego", "String", Unique("Partia"));
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            var column = DedicatedColumnsDAO.Instance.GetDedicatedColumns("ElementRuchuMagazynowego").Single(c => c.Id == id);
+            column.DefaultValue = "domyślna";
+            DedicatedColumnsDAO.Instance.SaveDedicatedColumn(column);
+            DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+            Ustawienia.SaveDocElementAsSeparateLines = true;
+            try
+            {
+                int item = Item("DC-WS");
+                foreach (var (amount, value, days) in new[] { (2m, "A", -2), (3m, "B", -1) })
+                    db.SqlNonQueryQ("UPDATE dbo.ElementRuchuMagazynowego SET [" + column.Column + "] = @Value WHERE IDElementuRuchuMagazynowego = @ID",
+                        new SqlParameter("@Value", value), new SqlParameter("@ID", Delivery(item, amount, 1m, DateTime.Now.AddDays(days))));
+
+                var wz = Edit(new frmDocumentEdit(RRM.Sprzedaz), null, Line(item, 5m));
+
+                var values = Query("SELECT [" + column.Column + "] FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID ORDER BY Ilosc",
+                    new SqlParameter("@ID", wz.doc)).Rows.Cast<System.Data.DataRow>().Select(r => r[0]);
+                Assert.Equal(new object[] { "A", "B" }, values);
+            }
+            finally
+            {
+                DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(column);
+                DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
+                Session.Open();
+            }
+        }
+
         // WZ "Dodaj wszystkie": the line takes the price of the deliveries it is taken from, 3 @1,40 and 4 @0,35
         [Fact]
         public void AddAllPricesTheLineFromItsDeliveries()

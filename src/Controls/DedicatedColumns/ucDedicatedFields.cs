@@ -945,7 +945,6 @@ namespace magazyn.Controls.DedicatedColumns
 
                 if (column.MaxLength != -1)
                     textBox.MaxLength = column.MaxLength;
-                textBox.TextChanged += Tb_TextChanged;
 
                 label.Height = textBox.Height;
                 label.TextAlign = ContentAlignment.MiddleRight;
@@ -958,6 +957,9 @@ namespace magazyn.Controls.DedicatedColumns
                 box.Height = textBox.Bottom + YMargin;
 
                 textBox.Text = value;
+                // This is attached after the initial value is assigned, so a default or initial
+                // value does not mark the column modified.
+                textBox.TextChanged += Tb_TextChanged;
 
                 //Add field to map db columns -> controls
                 MapColumnToControl.Add(column.Column, textBox);
