@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.Model.DAO;
+using magazyn.DynamicGrid.Model.Persistence;
 using magazyn.DynamicGrid.UI.Controls;
 using magazyn.Forms.Articles;
 using magazyn.Forms.Documents.Import;
@@ -516,6 +517,56 @@ namespace magazyn.Tests
                 Application.DoEvents();
                 Assert.Same(System.Threading.Thread.CurrentThread, shownOn);
             }
+        }
+
+        /// <summary>
+        /// Program › Ustawienia › Waluty..., the list's settings button: the window shown for its grid, the given steps taken in
+        /// it, then OK; the grid's settings as they are then.
+        /// </summary>
+        static DataGridSettings GridSettings(Action<DataGridSettings> stored, Action<Form> steps)
+        {
+            using (var currencies = new magazyn.Forms.Currencies.frmCurrencies())
+            {
+                currencies.Show();
+                var grid = (DynamicGridCtrl)typeof(magazyn.Forms.Currencies.frmCurrencies).GetField("dgcCurrencies", Any).GetValue(currencies);
+                Session.GridRows(grid);
+                Application.DoEvents();
+                grid.BlockSaveSettings = true;   // the list's stored layout is left as it was
+                grid.DataGridSettings.FontSize = 9;
+                grid.DataGridSettings.FontFamilyName = grid.Font.FontFamily.Name;
+                stored(grid.DataGridSettings);
+                bool done = false;
+                Timer timer = Answer(new List<string>(), f =>
+                {
+                    if (done) return;
+                    done = true;
+                    steps(f);
+                    Session.Call(f, "buttonOK_Click", f, EventArgs.Empty);
+                });
+                Session.Call(grid, "BtnSettings_Click", null, EventArgs.Empty);
+                timer.Stop();
+                return grid.DataGridSettings;
+            }
+        }
+
+        /// <summary>The list's settings: a column of a fixed width picked, then one of automatic width; OK keeps the second automatic.</summary>
+        [Fact]
+        public void GridSettingsKeepTheAutomaticWidthOfAColumnPickedAfterAFixedOne()
+        {
+            string auto = null;
+            var settings = GridSettings(s =>
+            {
+                var shown = s.Properties.Where(p => !p.Hidden).OrderBy(p => p.DisplayIndex).ToList();
+                shown[0].Width = 150;
+                shown[1].Width = DGCColumnProperties.AUTO_WIDTH;
+                auto = shown[1].Name;
+            }, f =>
+            {
+                var visible = f.Controls.Find("listBoxVisible", true).OfType<ListBox>().Single();
+                visible.SelectedIndex = 0;
+                visible.SelectedIndex = 1;
+            });
+            Assert.Equal(DGCColumnProperties.AUTO_WIDTH, settings.GetColumnProperties(auto).Width);
         }
 
         /// <summary>

@@ -483,8 +483,10 @@ namespace magazyn.DynamicGrid.UI.Dialogs
                 if (prop.Width == DGCColumnProperties.AUTO_WIDTH)
                 {
                     numWidth.Enabled = false;
-                    cbAutoWidth.Checked = true;
+                    // Set before the box is ticked, whose handler then stores the automatic width
+                    // over the 100 this writes.
                     numWidth.Value = 100;
+                    cbAutoWidth.Checked = true;
                 }
                 else
                 {
