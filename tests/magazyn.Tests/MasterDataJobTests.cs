@@ -569,6 +569,18 @@ namespace magazyn.Tests
             Assert.Equal(DGCColumnProperties.AUTO_WIDTH, settings.GetColumnProperties(auto).Width);
         }
 
+        /// <summary>The list's settings: font size 12 set, then a column picked; OK stores the 12.</summary>
+        [Fact]
+        public void GridSettingsKeepTheFontSizeSetBeforeAColumnIsPicked()
+        {
+            var settings = GridSettings(s => { }, f =>
+            {
+                f.Controls.Find("numFontSize", true).OfType<NumericUpDown>().Single().Value = 12;
+                f.Controls.Find("listBoxVisible", true).OfType<ListBox>().Single().SelectedIndex = 0;
+            });
+            Assert.Equal(12f, settings.FontSize);
+        }
+
         /// <summary>
         /// The PEF status strip of the main window: an unread status message is one of its "Masz nowe komunikaty"
         /// items, and clicking the item marks the message read and takes it off the strip.

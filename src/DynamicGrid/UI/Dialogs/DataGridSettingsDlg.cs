@@ -145,6 +145,26 @@ namespace magazyn.DynamicGrid.UI.Dialogs
                 cmbFontFamily.Items.Add(ff.Name);
             }
 
+            // A FontSize of -1 means no size is stored, so the main window's font size is shown
+            // instead. The font is shown once here, so picking a column keeps the user's choice.
+            if (m_settings.FontSize == -1)
+            {
+                this.numFontSize.Value = (decimal)Program.g_FormaGlowna.Font.Size;
+            }
+            else
+            {
+                this.numFontSize.Value = (decimal)m_settings.FontSize;
+            }
+
+            if (String.IsNullOrEmpty(m_settings.FontFamilyName))
+            {
+                this.cmbFontFamily.SelectedItem = Program.g_FormaGlowna.Font.FontFamily.Name;
+            }
+            else
+            {
+                this.cmbFontFamily.SelectedItem = m_settings.FontFamilyName;
+            }
+
             this.cmbDateFormat.Items.Clear();
             // The combo order differs from the stored values: "Default" is 0, "Long date" is 2 and
             // "Short date" is 1. The handler maps the selected value, not the position.
@@ -532,26 +552,6 @@ namespace magazyn.DynamicGrid.UI.Dialogs
                 this.lblDateFormat.Visible = this.cmbDateFormat.Visible = false;
                 this.cmbAggregateFunction.SelectedItem = "";
                 this.cmbAggregateFunction.Enabled = false;
-            }
-
-            // A FontSize of -1 means no size is stored, so the main window's font size is shown
-            // instead.
-            if (m_settings.FontSize == -1)
-            {
-                this.numFontSize.Value = (decimal)Program.g_FormaGlowna.Font.Size;
-            }
-            else
-            {
-                this.numFontSize.Value = (decimal)m_settings.FontSize;
-            }
-
-            if (String.IsNullOrEmpty(m_settings.FontFamilyName))
-            {
-                this.cmbFontFamily.SelectedItem = Program.g_FormaGlowna.Font.FontFamily.Name;
-            }
-            else
-            {
-                this.cmbFontFamily.SelectedItem = m_settings.FontFamilyName;
             }
 
             // The checkboxes show the inverse of the setting: checked means resizing is not
