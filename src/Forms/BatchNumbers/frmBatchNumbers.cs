@@ -155,7 +155,7 @@ namespace magazyn.Forms.BatchNumbers
                 return;
             }
 
-            if (LocksDAO.Instance.IsLocked(docID, LockTypes.WarehouseTransferDocument))
+            if (LocksDAO.Instance.IsLocked(docID, docType))
             {
                 MsgBox.ShowWarning("Edycja dokumentu jest zablokowana.");
                 return;
