@@ -271,32 +271,34 @@ namespace magazyn.Tests
             finally { Session.Open(); }
         }
 
-        // WZ line of 5 with "separate lines" on, taken from deliveries of 2 and 3: a text column of the lines with a
-        // default, left as the line window shows it, takes each delivery's own value on its split line
-        [Fact]
-        public void SeparateLinesKeepTheirDeliveriesValueOfATextColumnWithADefault()
+        // WZ line of 5 with "separate lines" on, taken from deliveries of 2 and 3: a text or date column of the lines
+        // with a default, left as the line window shows it, takes each delivery's own value on its split line
+        [Theory]
+        [InlineData("String", "domyślna", "A", "B")]
+        [InlineData("Date", "2020-01-01", "2024-03-01", "2024-05-01")]
+        public void SeparateLinesKeepTheirDeliveriesValueOfAColumnWithADefault(string type, string byDefault, string first, string second)
         {
             string symbol = Guid.NewGuid().ToString("N").Substring(0, 8);
             Magazyny.AktualnyMagazyn = new Magazyn(SelvaRioDAO.Instance.CreateWarehouse("DC-WS " + symbol, symbol), "DC-WS " + symbol, symbol);
-            int id = DedicatedColumnsDAO.Instance.AddDedicatedColumn("ElementRuchuMagazynowego", "String", Unique("Partia"));
+            int id = DedicatedColumnsDAO.Instance.AddDedicatedColumn("ElementRuchuMagazynowego", type, Unique("Partia"));
             DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
             var column = DedicatedColumnsDAO.Instance.GetDedicatedColumns("ElementRuchuMagazynowego").Single(c => c.Id == id);
-            column.DefaultValue = "domyślna";
+            column.DefaultValue = byDefault;
             DedicatedColumnsDAO.Instance.SaveDedicatedColumn(column);
             DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
             Ustawienia.SaveDocElementAsSeparateLines = true;
             try
             {
                 int item = Item("DC-WS");
-                foreach (var (amount, value, days) in new[] { (2m, "A", -2), (3m, "B", -1) })
+                foreach (var (amount, value, days) in new[] { (2m, first, -2), (3m, second, -1) })
                     db.SqlNonQueryQ("UPDATE dbo.ElementRuchuMagazynowego SET [" + column.Column + "] = @Value WHERE IDElementuRuchuMagazynowego = @ID",
-                        new SqlParameter("@Value", value), new SqlParameter("@ID", Delivery(item, amount, 1m, DateTime.Now.AddDays(days))));
+                        new SqlParameter("@Value", type == "Date" ? (object)DateTime.Parse(value) : value), new SqlParameter("@ID", Delivery(item, amount, 1m, DateTime.Now.AddDays(days))));
 
                 var wz = Edit(new frmDocumentEdit(RRM.Sprzedaz), null, Line(item, 5m));
 
                 var values = Query("SELECT [" + column.Column + "] FROM dbo.ElementRuchuMagazynowego WHERE IDRuchuMagazynowego = @ID ORDER BY Ilosc",
-                    new SqlParameter("@ID", wz.doc)).Rows.Cast<System.Data.DataRow>().Select(r => r[0]);
-                Assert.Equal(new object[] { "A", "B" }, values);
+                    new SqlParameter("@ID", wz.doc)).Rows.Cast<System.Data.DataRow>().Select(r => r[0] is DateTime d ? d.ToString("yyyy-MM-dd") : r[0]);
+                Assert.Equal(new object[] { first, second }, values);
             }
             finally
             {

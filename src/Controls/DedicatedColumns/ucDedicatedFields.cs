@@ -643,8 +643,8 @@ namespace magazyn.Controls.DedicatedColumns
         }
 
         /// <summary>
-        /// This is bound to ValueChanged, so any change of the date, including one made from code,
-        /// marks the column modified.
+        /// This is bound to ValueChanged once the initial value is set, so any later change of the
+        /// date, including one made from code, marks the column modified.
         /// </summary>
         void DateTimePicker_Click(object sender, EventArgs e)
         {
@@ -1175,7 +1175,6 @@ namespace magazyn.Controls.DedicatedColumns
                 dtp.Tag = column;
                 dtp.Mandatory = column.Mandatory;
                 dtp.Location = new Point(labelWidth, YMargin);
-                dtp.ValueChanged += DateTimePicker_Click;
 
                 label.Height = dtp.Height;
                 label.TextAlign = ContentAlignment.MiddleRight;
@@ -1208,6 +1207,7 @@ namespace magazyn.Controls.DedicatedColumns
                     dtp.Value = dt;
                 else if (value == "EMPTY")
                     dtp.NullableValue = null;
+                dtp.ValueChanged += DateTimePicker_Click;
 
                 MapColumnToControl.Add(column.Column, dtp);
             }
