@@ -25,11 +25,11 @@ namespace magazyn.Forms.Reports
             db.BindCombo(cmbStatus, "OrderStatus.ComboStatusNull.sql", "IDOrderStatus", "Name");
 
             // Runs before cmbType has a selection, so the pickers are first bound with the offer
-            // type and rebound on later date changes.
+            // type and rebound on later type and date changes.
             ReloadItemsAndAccounts();
 
             // Index 1 is the customer-order entry, matching the order in which the three items
-            // were added above.
+            // were added above. Selecting it rebinds the pickers with that type.
             cmbType.SelectedIndex = 1;
             cmbStatus.SelectedValue = 0;
 
@@ -123,10 +123,13 @@ namespace magazyn.Forms.Reports
         /// <summary>
         /// Filter controls raise change events while the constructor fills them, before the grid is
         /// bound; the IsBinded check keeps those early events from querying until Load binds the
-        /// grid.
+        /// grid. A new document type changes which products and partners appear on the documents,
+        /// so the pickers are rebound first.
         /// </summary>
         private void ctrl_ValueChanged(object sender, EventArgs e)
         {
+            if (sender == cmbType)
+                ReloadItemsAndAccounts();
             if (dgElements.IsBinded)
                 ReloadData();
         }
