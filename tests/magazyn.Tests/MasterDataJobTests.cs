@@ -289,8 +289,35 @@ namespace magazyn.Tests
         public void BelbevikWizardExportsTheInvoiceToOptima()
         {
             string number = OptimaInvoice();
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             var messages = new List<string>();
+            XDocument xml = BelbevikExport(messages);
+            Assert.StartsWith("Poprawnie wyeksportowano", messages.Last());
+            Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "NUMER" && e.Value == number);
+            Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "KONTRAHENT" && e.Descendants().Any(n => n.Name.LocalName == "NIP" && n.Value == "5260250274"));
+        }
+
+        /// <summary>A EUR invoice at a rate stored from PLN (1 PLN = 0.25 EUR) is written at 4 PLN for 1 EUR.</summary>
+        [Fact]
+        public void BelbevikWizardWritesTheRateOfARateStoredFromTheBaseCurrencyAsPlnForOneUnit()
+        {
+            string number = OptimaInvoice();
+            int invoice = db.SqlIntQ("SELECT IDInvoice FROM dbo.Invoices WHERE Number = @Number", new SqlParameter("@Number", number));
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            dao.SetCurrencyID(invoice, CurrencyDAO.Instance.FindCurrency("EUR"));
+            dao.SetCurrencyRateID(invoice, CurrencyDAO.Instance.SaveCurrencyRate(new CurrencyRate { ID = -1, Date = DateTime.Today, Rate = 0.25m,
+                SrcCurrencyID = Ustawienia.DefaultCurrency.ID, DstCurrencyID = CurrencyDAO.Instance.FindCurrency("EUR") }));
+            XElement record = BelbevikExport(new List<string>()).Descendants().Single(e => e.Name.LocalName == "REJESTR_SPRZEDAZY_VAT"
+                && e.Elements().Any(n => n.Name.LocalName == "NUMER" && n.Value == number));
+            Assert.Equal(4m.ToString("N4"), record.Elements().Single(n => n.Name.LocalName == "NOTOWANIE_WALUTY_ILE").Value);
+        }
+
+        /// <summary>
+        /// Runs the BELBEVIK wizard's steps for today's documents of warehouse 1 into a temporary file, answering every box
+        /// with reply, and gives the file read back.
+        /// </summary>
+        static XDocument BelbevikExport(List<string> messages, DialogResult reply = DialogResult.Yes)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             // the export takes the invoice name of the contractor from the customer's second string column of the
             // contractors (_KontrahentTempString2), added as the settings add dedicated columns
             var added = new List<int>();
@@ -304,7 +331,7 @@ namespace magazyn.Tests
                 {
                     Func<string, object> field = n => typeof(frmExportToOptimaBelbevikWizard).GetField(n, Any).GetValue(wizard);
                     Action<string> call = m => typeof(frmExportToOptimaBelbevikWizard).GetMethod(m, Any).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
-                    Timer timer = Answer(messages);
+                    Timer timer = Answer(messages, reply: reply);
                     call("frmExportToOptimaBelbevikWizard_Load");
                     ((DateTimePicker)field("dtpFrom")).Value = DateTime.Today;
                     ((DateTimePicker)field("dtpTo")).Value = DateTime.Today;
@@ -317,10 +344,7 @@ namespace magazyn.Tests
                     timer.Stop();
                     Assert.Equal(DialogResult.OK, wizard.DialogResult);
                 }
-                Assert.StartsWith("Poprawnie wyeksportowano", messages.Last());
-                XDocument xml = XDocument.Load(file);
-                Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "NUMER" && e.Value == number);
-                Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "KONTRAHENT" && e.Descendants().Any(n => n.Name.LocalName == "NIP" && n.Value == "5260250274"));
+                return XDocument.Load(file);
             }
             finally
             {

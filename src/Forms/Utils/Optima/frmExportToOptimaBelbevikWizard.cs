@@ -1307,15 +1307,15 @@ namespace magazyn.Forms.Utils.Optima
             decimal retRate = 0m;
 
             // Gives how many base-currency units equal one unit of the currency. A rate stored
-            // from the base currency is taken as is; any other direction is inverted, for example
-            // 0.25 becomes 4.0000.
+            // from the base currency is inverted, for example 0.25 becomes 4.0000; any other
+            // direction is taken as is.
             if (rate.SrcCurrencyID == Ustawienia.DefaultCurrency.ID)
             {
-                retRate = rate.Rate;
+                retRate = 1m / rate.Rate;
             }
             else
             {
-                retRate = 1m / rate.Rate;
+                retRate = rate.Rate;
             }
 
             // "N4" follows the current culture, so group and decimal separators vary with the
