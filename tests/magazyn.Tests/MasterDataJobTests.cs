@@ -240,13 +240,13 @@ namespace magazyn.Tests
             Assert.Equal(3m, line["Quantity"]);
         }
 
-        /// <summary>Today's numbered net sales invoice of the open warehouse for a contractor with a NIP (5260250274), as the Optima exports take them.</summary>
-        static string OptimaInvoice()
+        /// <summary>Today's numbered net sales invoice of the open warehouse for a contractor with the NIP given (5260250274 unless told), as the Optima exports take them.</summary>
+        static string OptimaInvoice(string nip = "5260250274")
         {
             var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
             int invoice = dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, InvoiceAlgorithms.Netto);
             Session.InvoiceLine(dao, invoice, Session.Item("Optima"), 2m, 10m, 12.3m);
-            dao.SetDocumentAccount(invoice, ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Optima"), "Kraków", "30-001", "Rynek 1", "5260250274", null, null));
+            dao.SetDocumentAccount(invoice, ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Optima"), "Kraków", "30-001", "Rynek 1", nip, null, null));
             string number = Session.Unique("FV");
             dao.SetDocumentNumber(invoice, number);
             return number;
@@ -309,6 +309,15 @@ namespace magazyn.Tests
             XElement record = BelbevikExport(new List<string>()).Descendants().Single(e => e.Name.LocalName == "REJESTR_SPRZEDAZY_VAT"
                 && e.Elements().Any(n => n.Name.LocalName == "NUMER" && n.Value == number));
             Assert.Equal(4m.ToString("N4"), record.Elements().Single(n => n.Name.LocalName == "NOTOWANIE_WALUTY_ILE").Value);
+        }
+
+        /// <summary>A contractor without a NIP fails, and No to going on ends the contractors: the invoices still follow them in ROOT.</summary>
+        [Fact]
+        public void BelbevikWizardClosesTheContractorsWhenTheUserStopsAfterAFailedOne()
+        {
+            OptimaInvoice(null);
+            XDocument xml = BelbevikExport(new List<string>(), DialogResult.No);
+            Assert.Equal("ROOT", xml.Descendants().Single(e => e.Name.LocalName == "REJESTRY_SPRZEDAZY_VAT").Parent.Name.LocalName);
         }
 
         /// <summary>

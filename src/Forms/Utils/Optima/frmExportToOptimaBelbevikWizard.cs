@@ -1229,7 +1229,7 @@ namespace magazyn.Forms.Utils.Optima
 
                         if (MsgBox.ShowQuestion("Błąd podczas eksportowania kontrahenta @1: @2. Czy kontynuować import pozostałych dokumentów?", c.Name, ex.Message) == System.Windows.Forms.DialogResult.No)
                         {
-                            return kontrahentCounter;
+                            break;
                         }
                     }
                 }
