@@ -257,8 +257,40 @@ namespace magazyn.Tests
         public void InvoicesAreExportedToAnOptimaFile()
         {
             string number = OptimaInvoice();
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             var messages = new List<string>();
+            XDocument xml = OptimaExport(messages);
+            Assert.StartsWith("Wyeksportowano kontrahentów", messages.Last());
+            XElement record = xml.Descendants().Single(e => e.Name.LocalName == "REJESTR_SPRZEDAZY_VAT" && e.Elements().Any(n => n.Name.LocalName == "NUMER" && n.Value == number));
+            Assert.Equal("5260250274", record.Elements().Single(n => n.Name.LocalName == "NIP").Value);
+            Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "KONTRAHENT" && e.Descendants().Any(n => n.Name.LocalName == "NIP" && n.Value == "5260250274"));
+        }
+
+        /// <summary>Dokumenty › Eksport do Comarch Optima › Faktury: a EUR invoice at a rate stored from PLN (1 PLN = 0.25 EUR) is written at 4 PLN for 1 EUR.</summary>
+        [Fact]
+        public void OptimaExportWritesTheRateOfARateStoredFromTheBaseCurrencyAsPlnForOneUnit()
+        {
+            string number = EuroOptimaInvoice();
+            XElement record = OptimaExport(new List<string>()).Descendants().Single(e => e.Name.LocalName == "REJESTR_SPRZEDAZY_VAT"
+                && e.Elements().Any(n => n.Name.LocalName == "NUMER" && n.Value == number));
+            Assert.Equal(4m.ToString("N4"), record.Elements().Single(n => n.Name.LocalName == "NOTOWANIE_WALUTY_ILE").Value);
+        }
+
+        /// <summary>Today's OptimaInvoice in EUR at a rate stored from PLN: 1 PLN = 0.25 EUR.</summary>
+        static string EuroOptimaInvoice()
+        {
+            string number = OptimaInvoice();
+            int invoice = db.SqlIntQ("SELECT IDInvoice FROM dbo.Invoices WHERE Number = @Number", new SqlParameter("@Number", number));
+            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            dao.SetCurrencyID(invoice, CurrencyDAO.Instance.FindCurrency("EUR"));
+            dao.SetCurrencyRateID(invoice, CurrencyDAO.Instance.SaveCurrencyRate(new CurrencyRate { ID = -1, Date = DateTime.Today, Rate = 0.25m,
+                SrcCurrencyID = Ustawienia.DefaultCurrency.ID, DstCurrencyID = CurrencyDAO.Instance.FindCurrency("EUR") }));
+            return number;
+        }
+
+        /// <summary>Runs the Optima export wizard for today's invoices into a temporary file, answering every box with Yes, and gives the file read back.</summary>
+        static XDocument OptimaExport(List<string> messages)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             try
             {
                 using (var wizard = new frmExportToOptimaWizard())
@@ -272,11 +304,7 @@ namespace magazyn.Tests
                     typeof(frmExportToOptimaWizard).GetMethod("btnExport_Click", Any).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
                     timer.Stop();
                 }
-                Assert.StartsWith("Wyeksportowano kontrahentów", messages.Last());
-                XDocument xml = XDocument.Load(file);
-                XElement record = xml.Descendants().Single(e => e.Name.LocalName == "REJESTR_SPRZEDAZY_VAT" && e.Elements().Any(n => n.Name.LocalName == "NUMER" && n.Value == number));
-                Assert.Equal("5260250274", record.Elements().Single(n => n.Name.LocalName == "NIP").Value);
-                Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "KONTRAHENT" && e.Descendants().Any(n => n.Name.LocalName == "NIP" && n.Value == "5260250274"));
+                return XDocument.Load(file);
             }
             finally
             {
@@ -300,12 +328,7 @@ namespace magazyn.Tests
         [Fact]
         public void BelbevikWizardWritesTheRateOfARateStoredFromTheBaseCurrencyAsPlnForOneUnit()
         {
-            string number = OptimaInvoice();
-            int invoice = db.SqlIntQ("SELECT IDInvoice FROM dbo.Invoices WHERE Number = @Number", new SqlParameter("@Number", number));
-            var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
-            dao.SetCurrencyID(invoice, CurrencyDAO.Instance.FindCurrency("EUR"));
-            dao.SetCurrencyRateID(invoice, CurrencyDAO.Instance.SaveCurrencyRate(new CurrencyRate { ID = -1, Date = DateTime.Today, Rate = 0.25m,
-                SrcCurrencyID = Ustawienia.DefaultCurrency.ID, DstCurrencyID = CurrencyDAO.Instance.FindCurrency("EUR") }));
+            string number = EuroOptimaInvoice();
             XElement record = BelbevikExport(new List<string>()).Descendants().Single(e => e.Name.LocalName == "REJESTR_SPRZEDAZY_VAT"
                 && e.Elements().Any(n => n.Name.LocalName == "NUMER" && n.Value == number));
             Assert.Equal(4m.ToString("N4"), record.Elements().Single(n => n.Name.LocalName == "NOTOWANIE_WALUTY_ILE").Value);

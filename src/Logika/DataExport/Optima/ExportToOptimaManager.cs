@@ -836,15 +836,15 @@ namespace magazyn.Logika.DataExport.Optima
             decimal val = 0;
             if (rate.SrcCurrencyID == Ustawienia.DefaultCurrency.ID)
             {
-                val = rate.Rate;
+                val = 1 / rate.Rate;
             }
             else
             {
-                // The rate is stored as source to target. When the source is not the default
-                // currency it is inverted, for example 4.0000 becomes 1 / 4 = 0.2500. "N4" follows
+                // The rate is stored as source to target. When the source is the default currency
+                // it is inverted above, for example 0.2500 becomes 1 / 0.25 = 4.0000. "N4" follows
                 // the current culture, so the separators can differ from the invariant amounts
                 // written elsewhere.
-                val = 1 / rate.Rate;
+                val = rate.Rate;
             }
 
             return val.ToString("N4");
