@@ -1521,7 +1521,7 @@ namespace magazyn.Logika.DAO.Documents
             {
                 if (dr.Read())
                 {
-                    if (mode == PricesModes.Netto)
+                    if (mode == PricesModes.Brutto)
                         return dr.ColumnDec("PriceGross");
                     else
                         return dr.ColumnDec("PriceNet");
