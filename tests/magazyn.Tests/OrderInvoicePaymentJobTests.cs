@@ -503,6 +503,48 @@ namespace magazyn.Tests
             }
         }
 
+        // Kasa przyjmie with invoice statuses following payments: the KP gives the invoice the paid status, and
+        // deleting the KP in the list gives the unpaid invoice back the default status
+        [Fact]
+        public void DeletingTheOnlyCashReceiptGivesTheInvoiceTheDefaultStatus()
+        {
+            var invDao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 2m, 10m));
+            invDao.SetDocumentAccount(invoice, Session.Contractor());
+            string unpaid = Session.Unique("Nieopłacona"), status = Session.Unique("Opłacona");
+            db.SqlNonQueryQ("INSERT INTO InvoiceStatus (Name, Flags, SetUpAction, IsDefault) VALUES (@F, 0, 1, 0), (@N, 0, 4, 0)",
+                new SqlParameter("@F", unpaid), new SqlParameter("@N", status));
+            bool update = Ustawienia.UpdateInvoiceStatusBasedOnPaymentDocuments;
+            Ustawienia.UpdateInvoiceStatusBasedOnPaymentDocuments = true;
+            Logika.DocumentEvents.DocumentEventManager.Instance.ReloadTriggers();
+            try
+            {
+                string paid = InvoiceStatusDAO.Instance.GetName(invDao.GetStatusForAction(Logika.Model.Documents.Invoices.InvoiceStatusSetUpActions.FireIfFullyPaid));
+                string initial = InvoiceStatusDAO.Instance.GetName(invDao.GetStatusForAction(Logika.Model.Documents.Invoices.InvoiceStatusSetUpActions.Default));
+                using (var form = new frmCashDocEdit(RRM.KasaPrzyjmie, invoice))
+                {
+                    Answering(() => Load(form, typeof(frmCashDocEdit), "frmCashDocEdit_Load"));
+                    Answering(() => Session.Call(form, "btnSave_Click", null, EventArgs.Empty));
+                }
+                Assert.Equal(paid, invDao.GetInvoiceStatus(invoice));
+                int kp = db.SqlIntQ("SELECT IDCashDocument FROM PaymentRelations WHERE IDInvoice = @ID", new SqlParameter("@ID", invoice));
+                using (var list = new frmCashDocuments(RRM.KasaPrzyjmie))
+                {
+                    Load(list, typeof(frmCashDocuments), "frmDocuments_Load");
+                    var timer = MasterDataJobTests.Answer(new List<string>());
+                    try { Session.Call(list, "gridToolbar_BtnDeleteRowClicked", list, new GridToolbar.UI.GridToolbarEventArgs(kp, new List<object> { kp })); }
+                    finally { timer.Dispose(); }
+                }
+                Assert.Equal(initial, invDao.GetInvoiceStatus(invoice));
+            }
+            finally
+            {
+                Ustawienia.UpdateInvoiceStatusBasedOnPaymentDocuments = update;
+                Logika.DocumentEvents.DocumentEventManager.Instance.ReloadTriggers();
+                db.SqlNonQueryQ("DELETE FROM InvoiceStatus WHERE Name IN (@F, @N)", new SqlParameter("@F", unpaid), new SqlParameter("@N", status));
+            }
+        }
+
         // Ewidencja płatności: the contractor's row shows the value of its invoices
         [Fact]
         public void PaymentRecordsShowTheContractorsInvoiceValue()

@@ -955,11 +955,11 @@ namespace magazyn.Logika.Managers.Documents
 			InvoiceStatusSetUpActions action = InvoiceStatusSetUpActions.Default;
 
 			// The realization amount is what remains to be paid: 0 means paid in full and a
-			// negative amount means overpaid. A positive amount counts as fully paid only when it
-			// equals the gross value.
+			// negative amount means overpaid. A positive amount equal to the gross value means
+			// nothing is paid yet, so the default status stays.
 			if (amount > 0)
 			{
-				action = (amount == InvDAO.GetGrossValue(invoiceID, InvoiceValueTypes.Diff, false)) ? InvoiceStatusSetUpActions.FireIfFullyPaid : InvoiceStatusSetUpActions.FireIfPartialyPaid;
+				action = (amount == InvDAO.GetGrossValue(invoiceID, InvoiceValueTypes.Diff, false)) ? InvoiceStatusSetUpActions.Default : InvoiceStatusSetUpActions.FireIfPartialyPaid;
 			}
 			else if (amount == 0)
 			{
