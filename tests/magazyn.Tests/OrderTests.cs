@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using magazyn.Logika.DAO;
 using magazyn.Logika.DAO.Documents;
+using magazyn.Logika.Managers;
 using magazyn.Logika.Model.Documents;
 using magazyn.Logika.Model.Documents.Invoices;
 using magazyn.Logika.Model.Elements;
@@ -69,6 +71,32 @@ namespace magazyn.Tests
             List<OrderElement> lines = m_dao.GetOrderElements(zd);
             Assert.Single(lines);
             Assert.Equal(5m, lines[0].Amount);
+        }
+
+        [Fact]
+        public void SupplierOrderWizardNumbersTheOrderForTheWarehouseCompany()
+        {
+            int item = Session.Item();
+            int zo = Session.Order(RRM.ZamowienieOdOdbiorcy, item, 2);
+            // the item's supplier has the account ID that is also the ID of an order of another company
+            while (Session.Contractor("Dostawca") < zo) { }
+            int other = Session.Contractor("Firma");
+            ContractorDAO.Instance.Update(other, "CzyFirma", true);
+            ContractorDAO.Instance.Update(other, "NazwaKonta", Session.Unique("FIRMA"));
+            m_dao.Update(zo, "IDCompany", other);
+            ArticlesDAO.Instance.Update(item, "IDDostawcy", zo);
+            var type = DocumentTypeManager.Instance[RRM.ZamowienieDoDostawcy];
+            string template = type.NumberTemplate;
+            type.NumberTemplate = "ZD/@COMPANY/$";
+            try
+            {
+                int zd = m_dao.GenerateZDfromZO(zo, new List<int> { zo }, false, 0, null, -1, -1);
+                Assert.StartsWith("ZD/" + ContractorDAO.Instance.GetAccountName(ContractorDAO.Instance.GetMainCompanyAccountID()) + "/", m_dao.GetNumber(zd));
+            }
+            finally
+            {
+                type.NumberTemplate = template;
+            }
         }
     }
 }

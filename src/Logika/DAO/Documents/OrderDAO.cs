@@ -602,8 +602,8 @@ namespace magazyn.Logika.DAO.Documents
         }
 
         /// <summary>
-        /// Builds one supplier order from several customer orders. The number is taken from the
-        /// company of supplierID, which is passed to GetCompanyID as if it were an order ID.
+        /// Builds one supplier order from several customer orders. The number is taken for the
+        /// company of the current warehouse, which the new order is given.
         /// </summary>
         internal int GenerateZDfromZO(int supplierID, List<int> srcOrders, bool groupByRemarks, int amountsAlogrithm, string roundingColumn, int currencyID, int rateID)
         {
@@ -620,7 +620,7 @@ namespace magazyn.Logika.DAO.Documents
                     Direction = ParameterDirection.Output
                 };
 
-                string newNumber = DocumentNumberManager.Instance.GenerateNumber(RRM.ZamowienieDoDostawcy, GetCompanyID(supplierID));
+                string newNumber = DocumentNumberManager.Instance.GenerateNumber(RRM.ZamowienieDoDostawcy, SelvaRioDAO.Instance.GetWarehouseCompany(Magazyny.AktualnyMagazyn.Id));
 
                 if (!db.SqlNonQueryQ("EXEC [dbo].[GenerateOrderFromOrders] @OrderNumber, @SupplierID, @OrdersGUID, @UserID, @WarehouseID, @GroupByRemarks, @AmountsAlogrithm, @RoundingColumnID, @CurrencyID, @CurrencyRateID, @DocumentID output",
                     new SqlParameter("@OrderNumber", newNumber),
