@@ -74,10 +74,13 @@ namespace magazyn.Tests
         /// <summary>
         /// Raporty › JPK Faktury's mapping (as its window sets it up) writes a sales invoice; the file, with the buyer
         /// renamed, with a NIP the program doesn't know, is read by Dokumenty › Import faktur z JPK, which creates the
-        /// contractor with its NIP, town and country, and the invoice.
+        /// contractor with its NIP, town and country, and the invoice; a second header of the same number is refused
+        /// and the first invoice keeps its lines.
         /// </summary>
-        [Fact]
-        public void JpkFaFileIsImportedWithANewContractor()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void JpkFaFileIsImportedWithANewContractor(bool headerTwice)
         {
             var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
             int id = dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, InvoiceAlgorithms.Netto);
@@ -114,6 +117,8 @@ namespace magazyn.Tests
             faktura.Element(ns + "P_5B").Value = nip;
             foreach (XElement n in xml.Descendants().Where(e => e.Name == ns + "P_2A" || e.Name == ns + "P_2B"))
                 n.Value = number;
+            if (headerTwice)
+                faktura.AddAfterSelf(new XElement(faktura));
             xml.Save(file);
 
             List<string> messages = null;
@@ -132,7 +137,9 @@ namespace magazyn.Tests
                 }
             });
             Directory.Delete(dir, true);
-            Assert.Equal(new[] { "Utworzono 1 dokumentów." }, messages);
+            string[] refused = { "Faktura o numerze " + number + " już istnieje. Czy chcesz dodać dokument o tym samym numerze z pliku XML?",
+                "Błąd podczas importowania faktury " + number + ": Duplikat faktury " + number + " w pliku JPK.", "Czy kontynuować importowanie pozostałych dokumentów?" };
+            Assert.Equal((headerTwice ? refused : new string[0]).Concat(new[] { "Utworzono 1 dokumentów." }), messages);
             var row = Session.Query("SELECT k.NIP, kr.Kod, k.Miejscowosc, i.IDInvoice FROM dbo.Invoices i JOIN dbo.Kontrahent k ON k.IDKontrahenta = i.IDAccount "
                 + "LEFT JOIN dbo.Kraj kr ON kr.IDKraju = k.IDKraju WHERE i.Number = @N AND k.Nazwa = @Name",
                 new SqlParameter("@N", number), new SqlParameter("@Name", name)).Rows.Cast<System.Data.DataRow>().Single();

@@ -116,9 +116,10 @@ namespace magazyn.Logika.JPK.Import
                 catch (Exception ex)
                 {
                     // Records the failure so the line loop skips this invoice's lines. On a
-                    // duplicate number this also overwrites the earlier good ID with -1, so the
-                    // lines of both are skipped.
-                    mapJpkFakturaNr_LmInvID[faktura.P_2A] = -1;
+                    // duplicate number the earlier invoice keeps its ID, so its lines are still
+                    // added.
+                    if (!mapJpkFakturaNr_LmInvID.ContainsKey(faktura.P_2A))
+                        mapJpkFakturaNr_LmInvID[faktura.P_2A] = -1;
                     m_parentForm.Cursor = Cursors.Default;
                     MsgBox.ShowError(ex, "Błąd podczas importowania faktury @1: @2", faktura.P_2A, ex.Message);
 
