@@ -27,16 +27,18 @@ namespace magazyn.Logika.DataImport {
         private bool m_autoSelectSheet;
         private Stream m_stream;
         private InputTypes m_inputType;
+        private Encoding m_encoding;
 
         public bool AutoSelectSheet {
             get { return m_autoSelectSheet; }
             set { m_autoSelectSheet = value; }
         }
 
-        public XLSToDataTableImporter(string file, XLSImportTypes importType) {
+        public XLSToDataTableImporter(string file, XLSImportTypes importType, Encoding encoding = null) {
             m_importType = importType;
             m_file = file;
             m_inputType = InputTypes.File;
+            m_encoding = encoding;
             // The combined type is resolved here from the extension, compared case-insensitively.
             // Only .xls and .xlsx are accepted, and any other extension makes construction throw.
             if (importType == XLSImportTypes.EDR_XLS_OR_XLSX) {
@@ -215,9 +217,10 @@ namespace magazyn.Logika.DataImport {
         private DataTable TXTImport(string file) {
             try {
                 Encoding encoding = FileUtils.DetectFileEncoding(file);
-                // Windows-1250 is the fallback when no encoding can be detected.
+                // The given encoding, or else Windows-1250, is the fallback when no encoding can be
+                // detected.
                 if (encoding == null) {
-                    encoding = Encoding.GetEncoding("Windows-1250");
+                    encoding = m_encoding ?? Encoding.GetEncoding("Windows-1250");
                 }
                 char separator = FileUtils.DetectCSVSeparator(file);
                 using (StreamReader reader = new StreamReader(file, encoding)) {

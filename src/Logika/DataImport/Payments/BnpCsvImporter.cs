@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Net.Http.Headers;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -23,13 +24,13 @@ namespace magazyn.Logika.DataImport.Payments
 
         public void DoImport(string file)
         {
-            // Only forwards; the codepage argument is not used by the overload below.
-            DoImport(file, "utf8");
+            // Only forwards: a file without a byte order mark is read as UTF-8.
+            DoImport(file, "utf-8");
         }
 
         public void DoImport(string file, string codepage)
         {
-            XLSToDataTableImporter i = new XLSToDataTableImporter(file, XLSImportTypes.CSV);
+            XLSToDataTableImporter i = new XLSToDataTableImporter(file, XLSImportTypes.CSV, Encoding.GetEncoding(codepage));
             DataTable t = i.DoImport();
 
             // One-based count of data rows, reported with each row error; header rows are not
