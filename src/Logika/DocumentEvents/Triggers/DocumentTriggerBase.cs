@@ -33,7 +33,7 @@ namespace magazyn.Logika.DocumentEvents.Triggers
             List<DocumentElement> elements = args.Elements;
             // With no elements carried in the arguments, the saved lines are read from the
             // database. Each is passed as a new line with no old element.
-            if (elements.Count == 0)
+            if (elements == null || elements.Count == 0)
                 elements = DocumentDAOFactory.CreateDAO(args.DocumentID.Type).GetElements(args.DocumentID.ID);
             foreach (DocumentElement element in elements)
                 this.ExecuteForDocumentLine(new DocumentLineChangedEventArgs(args.DocumentID.ID, args.DocumentID.Type, null, element));
