@@ -53,6 +53,25 @@ namespace magazyn.Tests
         }
 
         [Fact]
+        public void MinimumStockRuleWithAnItemGroupKeepsItsDocumentTypeAndWarehouse()
+        {
+            int low = ItemWithMinimum("MinGroup", 5m);
+            string group = Session.Unique("Grupa");
+            db.SqlNonQueryQ("UPDATE Towar SET IDGrupyTowarow = @G WHERE IDTowaru = @ID",
+                new SqlParameter("@G", ItemGroupsDAO.Instance.Add(group, -1)), new SqlParameter("@ID", low));
+            var dao = (EmissionDAO)DocumentDAOFactory.CreateDAO(RRM.Sprzedaz);
+            int wz = dao.CreateDocument(RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            dao.SaveDependiencies(wz, dao.GetDocumentDate(wz), 0, low, 6m, 9m, "", Ustawienia.IdUzytkownika, null);
+            Func<int, int, bool> matches = (docType, warehouse) => new ItemMinStockReachedNotifyTrigger(new Notification { Recipients = "a@b.c",
+                Subject = "@Towar", ItemGroup = group, DocTypeInt = docType, WarehouseID = warehouse })
+                .IsMatch(new DocumentChangedEventArgs(wz, RRM.Sprzedaz) { NotifyDocumentLinesSaved = true });
+
+            Assert.True(matches((int)RRM.Sprzedaz, Magazyny.AktualnyMagazyn.Id));
+            Assert.False(matches((int)RRM.RozchodWewnetrzny, -1));
+            Assert.False(matches(-1, Magazyny.AktualnyMagazyn.Id + 1));
+        }
+
+        [Fact]
         public void DailyMinimumStockMailListsItemsBelowTheirMinimum()
         {
             int low = ItemWithMinimum("MailLow", 11m);

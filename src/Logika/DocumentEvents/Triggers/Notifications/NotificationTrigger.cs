@@ -87,13 +87,6 @@ namespace magazyn.Logika.DocumentEvents.Triggers.Notifications
             if (!ValidateDocumentElementsFlag(args))
                 return false;
 
-            // When an item group is set, the result of the group check is returned immediately,
-            // and the document type and warehouse filters below are not applied.
-            if (!Str.IsEmpty(Notify.ItemGroup))
-            {
-                return ValidateItemGroup(args);
-            }
-
             IDocumentDAO dao = DocumentDAOFactory.CreateDAO(args.DocumentID.Type);
             // A value of -1 for DocTypeInt or WarehouseID means no restriction.
             if (Notify.DocTypeInt != -1 && args.DocumentID.Type != (RRM)Notify.DocTypeInt)
@@ -101,6 +94,12 @@ namespace magazyn.Logika.DocumentEvents.Triggers.Notifications
 
             if (Notify.WarehouseID != -1 && dao.GetDocumentWarehouseID(args.DocumentID.ID) != Notify.WarehouseID)
                 return false;
+
+            // When an item group is set, the document must also have lines in that group.
+            if (!Str.IsEmpty(Notify.ItemGroup))
+            {
+                return ValidateItemGroup(args);
+            }
 
             return true;
         }
