@@ -62,8 +62,8 @@ namespace magazyn.Dedicated.OBREREN
 		private bool PerformSearch(DataTable data)
 		{
 			// Some files have an extra row starting with "Pos." under the usual header; the header
-			// index then moves down one row. This also changes HeaderRowIndex for later searches
-			// on the same object.
+			// index then moves down one row for this file only.
+			HeaderRowIndex = 7;
 			if (data.Rows[HeaderRowIndex+1][0].ToString() == "Pos.") HeaderRowIndex++;
 			// 1. Wyszukaj kolumnę Material No
 			int materialNoCol = SearchForColumn(data, MaterialNo);
