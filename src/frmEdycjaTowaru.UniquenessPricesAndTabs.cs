@@ -655,8 +655,8 @@ namespace magazyn
             dialog.ShowDialog(this);
 
             // When the product itself is chosen as its own material, the element is deleted again.
-            // The check compares the element's ID with the item ID.
-            if (dialog.Element.ID == m_IDTowaru)
+            // The check compares the element's item ID with the product's ID.
+            if (dialog.Element.ArticleID == m_IDTowaru)
             {
                 MsgBox.ShowWarning("Nie można dodawać bieżącego produktu jako surowca.");
                 LibraryDAO.Instance.DeleteElement(dialog.Element.ID);

@@ -95,6 +95,32 @@ namespace magazyn.Tests
             }
         }
 
+        /// <summary>Towary › Kartoteka towarów › Edytuj a product, Surowce › Dodaj: another item stays its material, the product itself is refused and removed.</summary>
+        [Fact]
+        public void ProductIsNotKeptAsItsOwnMaterial()
+        {
+            int product = Item("Wyrob"), steel = Item("Stal");
+            var messages = new List<string>();
+            using (var form = new frmEdycjaTowaru(product))
+            {
+                Answered(form.Show);
+                Field<CheckBox>(form, "chkIsProduct").Checked = true;
+                foreach (int material in new[] { steel, product })
+                {
+                    Timer timer = MasterDataJobTests.Answer(messages, f =>
+                    {
+                        Field<HintTextBoxNS.HintTextBox>(f, "lormenexArticles").SelectedID = material;
+                        Field<TextBox>(f, "txtAmount").Text = "2";
+                        Call(f, "btnSave_Click", f, EventArgs.Empty);
+                    }, DialogResult.OK);
+                    try { Call(form, "gtMaterials_BtnAddRowClicked", form, null); }
+                    finally { timer.Stop(); }
+                }
+            }
+            Assert.Contains(messages, m => m.Contains("bieżącego produktu"));
+            Assert.Equal(new[] { steel }, LibraryDAO.Instance.GetLibraryElements(ArticlesDAO.Instance.GetMaterialLibID(product)).Select(e => e.ArticleID));
+        }
+
         /// <summary>The program runs in the Polish culture: "1,50" typed as the purchase price of a new item is 1.50.</summary>
         [Fact]
         public void PriceTypedWithADecimalCommaIsSavedAsItsValue()
