@@ -527,7 +527,7 @@ namespace magazyn.MIRALIO
                             columnPropertiesList.Remove(rabatColumnProperties);
 
                             // oraz dodaj na właściwe miejsce
-                            if (nickIndex > miralioTableItem.ColumnProperties.Length) nickIndex--;
+                            if (Array.IndexOf(miralioTableItem.ColumnProperties, rabatColumnProperties) < nickIndex) nickIndex--;
                             if (show) columnPropertiesList.Insert(nickIndex, rabatColumnProperties);
                             else columnPropertiesList.Add(rabatColumnProperties);
                         }

@@ -38,6 +38,33 @@ namespace magazyn.Tests
                 Assert.DoesNotContain(Session.Field<System.Windows.Forms.Control>(form, "grpKsef").Controls.Cast<System.Windows.Forms.Control>(), c => c.Text == "Sprawdź połączenie");
         }
 
+        // Program › Ustawienia › Dokumenty, "Rabaty" ticked, unticked and ticked again: the invoice template shows its discount column
+        // again (the discount column, last in the items table, was put back past the table's end)
+        [Fact]
+        public void DiscountColumnIsShownAgainWhenDiscountsAreTurnedBackOn()
+        {
+            var templates = new[] { 14, 15, 16, 17, 18, 20 }.Select(t => db.SqlIntQ("SELECT IDSzablonu FROM dbo.RodzajRuchuMagazynowego WHERE IDRodzajuRuchuMagazynowego = " + t))
+                .Distinct().ToDictionary(id => id, id => MIRALIO.TemplatesHelper.GetTemplate(id));
+            var messages = new System.Collections.Generic.List<string>();
+            string invoice;
+            var timer = MasterDataJobTests.Answer(messages, null, System.Windows.Forms.DialogResult.OK);
+            try
+            {
+                foreach (bool use in new[] { true, false, true })
+                    MIRALIO.TemplatesHelper.UpdateDiscountTemplates(use);
+                invoice = MIRALIO.TemplatesHelper.GetTemplate(db.SqlIntQ("SELECT IDSzablonu FROM dbo.RodzajRuchuMagazynowego WHERE IDRodzajuRuchuMagazynowego = 17"));
+            }
+            finally
+            {
+                timer.Stop();
+                foreach (var t in templates)
+                    MIRALIO.TemplatesHelper.SaveTemplate(t.Key, t.Value);
+            }
+            Assert.Empty(messages);
+            var serializer = (MIRALIO.Model.Serializers.MIRALIOSerializer)Logika.Helpers.SelvaRioSerializerFactory.Create(typeof(MIRALIO.Model.Serializers.MIRALIOSerializer)).Deserialize(new System.IO.StringReader(invoice));
+            Assert.False(serializer.ItemList.OfType<MIRALIO.Model.Items.MIRALIOTableItem>().Single(t => t.TableName == "Pozycje dokumentu").ColumnProperties.Single(c => c.ColumnName == "Rabat").Hidden);
+        }
+
         [Fact]
         public void CompanyDataIsSavedAsTheFirmRecord()
         {
