@@ -574,10 +574,10 @@ namespace magazyn.MIRALIO
 
                     name = saveDoc.FileName;
 
-                    // The flag is cleared on the shared FileName so that child exports neither ask
-                    // again nor open their own files. This mutates the caller's instance,
-                    // including the static Empty, and affects later exports that use it.
-                    fileName.IsSuggested = false;
+                    // The children get a FileName of their own without the flag, so that they
+                    // neither ask again nor open their own files. The caller's instance, which
+                    // may be the static Empty, keeps its flag for later exports.
+                    fileName = new FileName(name, false);
                 }
 
                 bool save = true;
@@ -778,7 +778,7 @@ namespace magazyn.MIRALIO
 
             /// <summary>
             /// A shared static instance with an empty name and IsSuggested true, meaning "ask the
-            /// user". Because the flag is mutable, it can be cleared by a complex export.
+            /// user".
             /// </summary>
             public static readonly FileName Empty = new FileName("", true);
 

@@ -378,6 +378,50 @@ namespace magazyn.Tests
             Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(text, name).Count);   // one on A4, four on the single label
         }
 
+        // Płatności › Ewidencja płatności, Windykacja › PDF with a template made of two, twice: the Save dialog asked the first time
+        // only, the second export went to no file
+        [Fact]
+        public void VindicationPdfOfTwoTemplatesAsksWhereToSaveEachTime()
+        {
+            var invDao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int contractor = Session.Contractor("Dluznik");
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 2m, 10m));
+            invDao.SetDocumentAccount(invoice, contractor);
+            invDao.SetDocumentNumber(invoice, Session.Unique("FV"));
+            int complex = MIRALIO.TemplatesHelper.CreateComplexTemplate(Session.Unique("Windykacja"), MIRALIO.UI.Dialogs.TemplateType.Windykacja);
+            foreach (string template in new[] { "Ruch magazynowy", "Warehouse document" })
+                MIRALIO.TemplatesHelper.AddComplexTemplate(db.SqlInt("Szablony.SelectIDForName.sql", new System.Data.SqlClient.SqlParameter("@Name", template)), complex);
+            string[] files = new[] { Session.Unique("Windykacja"), Session.Unique("Windykacja") }.Select(n => Path.Combine(Path.GetTempPath(), n.Replace(' ', '_') + ".pdf")).ToArray();
+            using (var form = new Forms.Documents.Payments.frmPaymentRecords())
+            {
+                form.Show();
+                Session.Call(form, "frmPaymentRecords_Load", form, EventArgs.Empty);
+                Session.Rows(form, "dgAccounts");
+                Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(form, "dgAccounts").SelectRowWithID(contractor);
+                Session.Call(form, "ReloadInvoices", contractor);
+                Session.Rows(form, "dgInvoices");
+                Application.DoEvents();
+                foreach (string file in files)
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                            if (top != null && top.Text == "Save As")
+                            {
+                                var dialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(top);
+                                ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                                ((Button)top.AcceptButton).PerformClick();
+                            }
+                        };
+                        timer.Start();
+                        try { Session.Call(form, "mnuVindPDF_Click", new ToolStripMenuItem { Tag = complex }, EventArgs.Empty); }
+                        catch (TargetInvocationException) { }   // opening the written file, with no PDF viewer here
+                    }
+            }
+            Assert.All(files, f => Assert.True(File.Exists(f), f));
+        }
+
         // A PZ printed with a template made of two ("Ruch magazynowy", "Warehouse document"): the preview's Drukuj put nothing on paper
         [Fact]
         public void PZPrintedWithTwoTemplatesReachesThePrinterAtItsSize()
