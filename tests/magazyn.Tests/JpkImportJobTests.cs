@@ -148,6 +148,7 @@ namespace magazyn.Tests
             Assert.Equal("Kraków", row["Miejscowosc"]);
             Assert.Equal(24.60m, dao.GetGrossValue((int)row["IDInvoice"], InvoiceValueTypes.Absolut));
         }
+
         /// <summary>
         /// Dokumenty › Import faktur z JPK with an exempt ("zw") line, in a database whose exempt rate is known by its name
         /// only (no rate marked Exempt) and which has an export rate: the line gets the "zw" rate, not the export one.

@@ -43,7 +43,7 @@ namespace magazyn.Tests
         [Fact]
         public void DiscountColumnIsShownAgainWhenDiscountsAreTurnedBackOn()
         {
-            var templates = new[] { 14, 15, 16, 17, 18, 20 }.Select(t => db.SqlIntQ("SELECT IDSzablonu FROM dbo.RodzajRuchuMagazynowego WHERE IDRodzajuRuchuMagazynowego = " + t))
+            var templates = new[] { 14, 15, 16, 17, 18, 20 }.Select(t => db.SqlIntQ("SELECT IDSzablonu FROM dbo.RodzajRuchuMagazynowego WHERE IDRodzajuRuchuMagazynowego = @T", new System.Data.SqlClient.SqlParameter("@T", t)))
                 .Distinct().ToDictionary(id => id, id => MIRALIO.TemplatesHelper.GetTemplate(id));
             var messages = new System.Collections.Generic.List<string>();
             string invoice;
@@ -52,7 +52,7 @@ namespace magazyn.Tests
             {
                 foreach (bool use in new[] { true, false, true })
                     MIRALIO.TemplatesHelper.UpdateDiscountTemplates(use);
-                invoice = MIRALIO.TemplatesHelper.GetTemplate(db.SqlIntQ("SELECT IDSzablonu FROM dbo.RodzajRuchuMagazynowego WHERE IDRodzajuRuchuMagazynowego = 17"));
+                invoice = MIRALIO.TemplatesHelper.GetTemplate(db.SqlIntQ("SELECT IDSzablonu FROM dbo.RodzajRuchuMagazynowego WHERE IDRodzajuRuchuMagazynowego = @T", new System.Data.SqlClient.SqlParameter("@T", 17)));
             }
             finally
             {
