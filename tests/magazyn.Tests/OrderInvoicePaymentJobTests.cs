@@ -545,6 +545,37 @@ namespace magazyn.Tests
             }
         }
 
+        // Kasa przyjmie with invoice statuses following payments, but no status set up for a paid invoice: the
+        // KP leaves the invoice's status as it was
+        [Fact]
+        public void CashReceiptKeepsTheInvoiceStatusWhenNoneIsSetUpForPaid()
+        {
+            var invDao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+            int invoice = Session.Invoice(RRM.Faktura, DateTime.Now, Session.Vat23, (Session.Item(), 2m, 10m));
+            invDao.SetDocumentAccount(invoice, Session.Contractor());
+            string status = Session.Unique("Wysłana");
+            invDao.SetInvoiceStatus(invoice, status);
+            Assert.Equal("", invDao.GetStatusNameForAction(Logika.Model.Documents.Invoices.InvoiceStatusSetUpActions.FireIfFullyPaid));
+            bool update = Ustawienia.UpdateInvoiceStatusBasedOnPaymentDocuments;
+            Ustawienia.UpdateInvoiceStatusBasedOnPaymentDocuments = true;
+            Logika.DocumentEvents.DocumentEventManager.Instance.ReloadTriggers();
+            try
+            {
+                using (var form = new frmCashDocEdit(RRM.KasaPrzyjmie, invoice))
+                {
+                    Answering(() => Load(form, typeof(frmCashDocEdit), "frmCashDocEdit_Load"));
+                    Answering(() => Session.Call(form, "btnSave_Click", null, EventArgs.Empty));
+                }
+                Assert.True(invDao.IsPaid(invoice));
+                Assert.Equal(status, invDao.GetInvoiceStatus(invoice));
+            }
+            finally
+            {
+                Ustawienia.UpdateInvoiceStatusBasedOnPaymentDocuments = update;
+                Logika.DocumentEvents.DocumentEventManager.Instance.ReloadTriggers();
+            }
+        }
+
         // Ewidencja płatności: the contractor's row shows the value of its invoices
         [Fact]
         public void PaymentRecordsShowTheContractorsInvoiceValue()

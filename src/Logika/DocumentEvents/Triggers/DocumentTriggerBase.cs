@@ -129,14 +129,15 @@ namespace magazyn.Logika.DocumentEvents.Triggers
 
                 string status = db.SqlString("Invoices.MatchStatusNameForAction.sql",
                     new SqlParameter("@Action", action));
-                // Even when no status name is found, the status is still written and the change
-                // event still fires.
+                // When no status name is found, the status is left as it is and the change event
+                // fires only for a changed paid date.
                 if (status == "")
                     Trace.TraceWarning("No status for invoice payment action " + action + ": " + db.LastError);
 
-                DocumentFields docFieldsChanged = DocumentFields.Status;
+                DocumentFields docFieldsChanged = status == "" ? DocumentFields.None : DocumentFields.Status;
 
-                idao.Update(fvID, "InvoiceStatus", status);
+                if (status != "")
+                    idao.Update(fvID, "InvoiceStatus", status);
                 // Paid date is only touched when GetInvoicePaymentRealization returns zero or
                 // less.
                 if (paid <= 0)
@@ -162,7 +163,8 @@ namespace magazyn.Logika.DocumentEvents.Triggers
                         docFieldsChanged |= DocumentFields.PaidDate;
                     }
                 }
-                DocumentEventManager.Instance.FireInvoiceFieldChanged(this, fvID, idao.GetDocumentType(fvID), docFieldsChanged);
+                if (docFieldsChanged != DocumentFields.None)
+                    DocumentEventManager.Instance.FireInvoiceFieldChanged(this, fvID, idao.GetDocumentType(fvID), docFieldsChanged);
             }
         }
     }
