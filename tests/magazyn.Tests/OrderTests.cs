@@ -59,6 +59,22 @@ namespace magazyn.Tests
             Assert.Equal(3m, lines[0].Amount);
         }
 
+        // an order status saved with both "Opłacone" and "Blokujące" ticked (frmOrderStatusEdit) is blocking
+        [Fact]
+        public void StatusBothPaidAndBlockingIsBlocking()
+        {
+            int status = db.SqlIntQ("INSERT INTO OrderStatus (Name, Flags) VALUES (@N, 3); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                new System.Data.SqlClient.SqlParameter("@N", Session.Unique("Blokada")));
+            try
+            {
+                Assert.True(m_dao.IsStatusBlocking(status));
+            }
+            finally
+            {
+                db.SqlNonQueryQ("DELETE FROM OrderStatus WHERE IDOrderStatus = @ID", new System.Data.SqlClient.SqlParameter("@ID", status));
+            }
+        }
+
         [Fact]
         public void SupplierOrderWizardGathersCustomerOrders()
         {

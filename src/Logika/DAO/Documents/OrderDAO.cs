@@ -1665,9 +1665,9 @@ namespace magazyn.Logika.DAO.Documents
         private OrderStatusFlags GetFlag(int orderStatus)
         {
             int flgs = SelectInt("[dbo].[OrderStatus]", "[Flags]", "[IDOrderStatus]", orderStatus);
-            // IsDefined fails for combined flag values, so a status that stores BlockOrder
-            // together with another flag reads as None and is not blocking.
-            if (Enum.IsDefined(typeof(OrderStatusFlags), flgs))
+            // A NULL or missing value reads as -1 and gives None; a stored value keeps each of its
+            // flags, so BlockOrder together with Paid is still blocking.
+            if (flgs >= 0)
                 return (OrderStatusFlags)flgs;
             return OrderStatusFlags.None;
         }
