@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using magazyn.DynamicGrid.UI.Controls;
@@ -104,6 +105,29 @@ namespace magazyn.Tests
                 DedicatedColumnsDAO.Instance.DeleteDedicatedColumn(DedicatedColumnsDAO.Instance.GetDedicatedColumns("Kontrahent").Single(c => c.Id == id));
                 DedicatedColumnsDAO.Instance.ReloadDedicatedColumns();
             }
+        }
+
+        // the serial numbers tab's Utwórz dokument › Przychód wewnętrzny for a number out on a rental: the number is
+        // left out of the new document, and the user is told so
+        [Fact]
+        public void DocumentForARentedSerialNumberSaysTheNumberIsLeftOut()
+        {
+            Ustawienia.NumerySeryjne = true;
+            int item = Session.Item("SNWyp");
+            ArticlesDAO.Instance.UpdateUseSerialNumbers(item, true);
+            string sn = Guid.NewGuid().ToString("N").Substring(0, 10);
+            var pzDao = (DocumentDAO)DocumentDAOFactory.CreateDAO(RRM.Dostawa);
+            pzDao.SaveElement(pzDao.CreateDocument(RRM.Dostawa, DateTime.Now.AddDays(-3), Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika),
+                0, item, 1, 5m, "", null, -1, new List<string> { sn });
+            var rentals = new RentalDocDAO();
+            int rental = rentals.CreateDocument(RRM.Wypozyczenie, DateTime.Now.AddDays(-1), Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika);
+            rentals.SaveElement(new Logika.Model.Elements.RentalDocumentElement { ID = -1, DocumentID = rental, ArticleID = item, Amount = 1 }, null, new List<string> { sn });
+
+            var messages = new List<string>();
+            var timer = MasterDataJobTests.Answer(messages);
+            try { Logika.Helpers.DocHlpr.CreateDocumentForSerialNumbers(RRM.PrzychodWewnetrzny, new List<ComboItem> { new ComboItem(sn, item) }); }
+            finally { timer.Dispose(); }
+            Assert.Contains(messages, m => m.Contains(sn));
         }
 
         /// <summary>The window shown as Towary › Wyszukiwanie opens it, the text typed in its documents tab and Odśwież pressed, once its grid is bound.</summary>

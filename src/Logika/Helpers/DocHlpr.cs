@@ -767,6 +767,9 @@ namespace magazyn.Logika.Helpers
 					//umieszczenie w tym dokumencie towaru wskazanego w atrybutach bieżącego ImportDataRow'a
 					string errorLog = "";
 					ImportManager.Instance.ImportRowWithSerials(newDocID, docType, documentDate, dstWarehouseID, curDataRow, ref errorLog, ctx);
+					// Serials the uniqueness check left out of the line are named to the user.
+					if (!string.IsNullOrEmpty(errorLog))
+						MsgBox.ShowWarning("Ze względu na kontrolę unikalności numery seryjne {@1} nie zostały dodane do dokumentu.", errorLog);
 				}
 			}
 			catch
