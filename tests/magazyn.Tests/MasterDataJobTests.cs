@@ -240,13 +240,13 @@ namespace magazyn.Tests
             Assert.Equal(3m, line["Quantity"]);
         }
 
-        /// <summary>Today's numbered net sales invoice of the open warehouse for a contractor with the NIP given (5260250274 unless told), as the Optima exports take them.</summary>
-        static string OptimaInvoice(string nip = "5260250274")
+        /// <summary>Today's numbered net sales invoice of the open warehouse for a contractor with the NIP given (5260250274 unless told) and the name given (a new one unless told), as the Optima exports take them.</summary>
+        static string OptimaInvoice(string nip = "5260250274", string name = null)
         {
             var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
             int invoice = dao.CreateDocument(RRM.Faktura, Magazyny.AktualnyMagazyn.Id, Ustawienia.IdUzytkownika, InvoiceAlgorithms.Netto);
             Session.InvoiceLine(dao, invoice, Session.Item("Optima"), 2m, 10m, 12.3m);
-            dao.SetDocumentAccount(invoice, ContractorDAO.Instance.CreateContractor(true, true, false, Session.Unique("Optima"), "Kraków", "30-001", "Rynek 1", nip, null, null));
+            dao.SetDocumentAccount(invoice, ContractorDAO.Instance.CreateContractor(true, true, false, name ?? Session.Unique("Optima"), "Kraków", "30-001", "Rynek 1", nip, null, null));
             string number = Session.Unique("FV");
             dao.SetDocumentNumber(invoice, number);
             return number;
@@ -340,6 +340,21 @@ namespace magazyn.Tests
         {
             OptimaInvoice(null);
             XDocument xml = BelbevikExport(new List<string>(), DialogResult.No);
+            Assert.Equal("ROOT", xml.Descendants().Single(e => e.Name.LocalName == "REJESTRY_SPRZEDAZY_VAT").Parent.Name.LocalName);
+        }
+
+        /// <summary>
+        /// The second of two contractors whose names share their first 20 characters, and one without an invoice name, fail, and going on
+        /// writes the next ones beside them: each contractor in KONTRAHENCI, the invoices in ROOT.
+        /// </summary>
+        [Fact]
+        public void BelbevikWizardWritesTheContractorsAfterAFailedOneBesideIt()
+        {
+            OptimaInvoice(name: Session.Unique("Hurtownia Budowlana"));
+            OptimaInvoice(name: Session.Unique("Hurtownia Budowlana"));
+            OptimaInvoice("1132853869");
+            XDocument xml = BelbevikExport(new List<string>());
+            Assert.All(xml.Descendants().Where(e => e.Name.LocalName == "KONTRAHENT"), e => Assert.Equal("KONTRAHENCI", e.Parent.Name.LocalName));
             Assert.Equal("ROOT", xml.Descendants().Single(e => e.Name.LocalName == "REJESTRY_SPRZEDAZY_VAT").Parent.Name.LocalName);
         }
 

@@ -972,12 +972,6 @@ namespace magazyn.Forms.Utils.Optima
                     {
                         VerifyContractor(ref c);
 
-                        xml.WriteStartElement("KONTRAHENT");
-
-                        xml.WriteStartElement("ID_ZRODLA");
-                        xml.WriteEndElement();
-                        xml.WriteStartElement("AKRONIM");
-
                         // Acronyms are the first 20 characters of the name and are compared
                         // without case. Two contractors that share them fail here instead of being
                         // written twice under one acronym. Repeats of the same ID are still
@@ -989,10 +983,25 @@ namespace magazyn.Forms.Utils.Optima
                             throw new Exception("Konflikt akronimów! Akronimy tożsame dla dwóch różnych kontrahentów o ID " + c.Id.ToString() + " oraz " + exportedAcronims[akronimLower].ToString());
                         }
 
-                        // The acronym is recorded before the rest of the element is written. A
-                        // later failure therefore still reserves it for this ID.
+                        // The acronym is recorded before the element is written. A later failure,
+                        // such as a missing name, therefore still reserves it for this ID.
                         exportedAcronims[akronimLower] = c.Id;
 
+                        object columnValue = DedicatedColumnsDAO.Instance.GetColumnValue(Xml_Kontrahent, "IDKontrahenta", "_KontrahentTempString2", c.Id);
+                        if (columnValue == null)
+                        {
+                            throw new Exception("Brak nazwy do faktury dla kontrahenta " + c.Name);
+                        }
+
+                        String name = columnValue.ToString();
+
+                        // Both checks above come before the element is opened, so a contractor
+                        // that fails leaves nothing open for the next one.
+                        xml.WriteStartElement("KONTRAHENT");
+
+                        xml.WriteStartElement("ID_ZRODLA");
+                        xml.WriteEndElement();
+                        xml.WriteStartElement("AKRONIM");
                         xml.WriteString(newAkronim);
                         xml.WriteEndElement();
                         xml.WriteStartElement("ZEZWOLENIE");
@@ -1119,14 +1128,6 @@ namespace magazyn.Forms.Utils.Optima
                         xml.WriteEndElement();
                         xml.WriteStartElement("GLN");
                         xml.WriteEndElement();
-
-                        object columnValue = DedicatedColumnsDAO.Instance.GetColumnValue(Xml_Kontrahent, "IDKontrahenta", "_KontrahentTempString2", c.Id);
-                        if (columnValue == null)
-                        {
-                            throw new Exception("Brak nazwy do faktury dla kontrahenta " + c.Name);
-                        }
-
-                        String name = columnValue.ToString();
 
                         string[] names = Str.SplitIntoArrayOfString(name, 50, 50, 250);
                         xml.WriteStartElement("NAZWA1");
