@@ -275,6 +275,19 @@ namespace magazyn.Tests
             Assert.Equal(4m.ToString("N4"), record.Elements().Single(n => n.Name.LocalName == "NOTOWANIE_WALUTY_ILE").Value);
         }
 
+        /// <summary>
+        /// Dokumenty › Eksport do Comarch Optima › Faktury: the second of two contractors whose names share their first 20
+        /// characters fails, and No to going on ends the contractors: the invoices still follow them in ROOT.
+        /// </summary>
+        [Fact]
+        public void OptimaExportClosesTheContractorsWhenTheUserStopsAfterAFailedOne()
+        {
+            OptimaInvoice(name: Session.Unique("Hurtownia Budowlana"));
+            OptimaInvoice(name: Session.Unique("Hurtownia Budowlana"));
+            XDocument xml = OptimaExport(new List<string>(), DialogResult.No);
+            Assert.Equal("ROOT", xml.Descendants().Single(e => e.Name.LocalName == "REJESTRY_SPRZEDAZY_VAT").Parent.Name.LocalName);
+        }
+
         /// <summary>Today's OptimaInvoice in EUR at a rate stored from PLN: 1 PLN = 0.25 EUR.</summary>
         static string EuroOptimaInvoice()
         {
@@ -287,8 +300,8 @@ namespace magazyn.Tests
             return number;
         }
 
-        /// <summary>Runs the Optima export wizard for today's invoices into a temporary file, answering every box with Yes, and gives the file read back.</summary>
-        static XDocument OptimaExport(List<string> messages)
+        /// <summary>Runs the Optima export wizard for today's invoices into a temporary file, answering every box with reply, and gives the file read back.</summary>
+        static XDocument OptimaExport(List<string> messages, DialogResult reply = DialogResult.Yes)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             try
@@ -300,7 +313,7 @@ namespace magazyn.Tests
                     ((DateTimePicker)field("dtpFrom")).Value = DateTime.Today;
                     ((DateTimePicker)field("dtpTo")).Value = DateTime.Today;
                     ((TextBox)field("txtFile")).Text = file;
-                    Timer timer = Answer(messages);
+                    Timer timer = Answer(messages, reply: reply);
                     typeof(frmExportToOptimaWizard).GetMethod("btnExport_Click", Any).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
                     timer.Stop();
                 }

@@ -724,7 +724,7 @@ namespace magazyn.Logika.DataExport.Optima
                             if (MsgBox.ShowQuestion("Błąd podczas eksportowania kontrahenta @1: @2. Czy kontynuować import pozostałych kontrahentów?",
                                 c.Name, ex.Message) == DialogResult.No)
                             {
-                                return imported;
+                                break;
                             }
                         }
                     }
