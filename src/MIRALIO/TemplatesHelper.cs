@@ -831,7 +831,7 @@ namespace magazyn.MIRALIO
                 string isPricesModeNetto = (Ustawienia.PricesMode == PricesModes.Netto).ToSQLString();
                 subQueries.Add(new SubQuery("Pozycje dokumentu", db.R("Szablony.15.RentalReturnDocumentLines.sql").Replace("@IsPricesModeNetto", isPricesModeNetto)));
 
-                templateType = TemplateType.Wypozyczenia;
+                templateType = TemplateType.ZwrotyWypozyczen;
             }
             else if (DocHlpr.IsWeightType(docType) || DocHlpr.IsReservationType(docType))
             {

@@ -94,6 +94,20 @@ namespace magazyn.Tests
             Assert.Equal(returned, dao.GetStatus(rental));
         }
 
+        // Ustawienia › Dokumenty › Zwrot wypożyczenia › Edytor szablonów: the designer and the template list take the returns' templates
+        [Fact]
+        public void RentalReturnPrintoutTakesTheRentalReturnTemplates()
+        {
+            int ret = new RentalDocDAO().CreateDocument(RRM.ZwrotWypozyczenia, DateTime.Now, 1, 1);
+            var subQueries = new List<MIRALIO.Model.DAO.SubQuery>();
+            MIRALIO.Model.DAO.MIRALIOParameter parameter = null;
+            var type = MIRALIO.UI.Dialogs.TemplateType.Dokumenty;
+            string template = "";
+            var settings = new MIRALIO.Model.TemplateSettings();
+            MIRALIO.TemplatesHelper.PrepareTemplate(ret, RRM.ZwrotWypozyczenia, ref subQueries, ref parameter, ref type, ref template, ref settings);
+            Assert.Equal(MIRALIO.UI.Dialogs.TemplateType.ZwrotyWypozyczen, type);
+        }
+
         [Fact]
         public void InvoiceFromRentalsBillsTheReturnedRentalAndShowsInTheInvoicingDetails()
         {
