@@ -168,5 +168,16 @@ namespace magazyn.Tests
             Assert.EndsWith("5260250274", (string)doc.Root.Element(cac + "AccountingCustomerParty").Descendants(cac + "PartyTaxScheme").Single().Element(cbc + "CompanyID"));
             Assert.Equal(24.60m, decimal.Parse((string)doc.Root.Element(cac + "LegalMonetaryTotal").Element(cbc + "PayableAmount"), CultureInfo.InvariantCulture));
         }
+
+        // A received PEF invoice whose line has a VAT rate the program has none of (17%) is refused whole: no purchase invoice of its number is left
+        [Fact]
+        public void PefInvoiceWithAnUnknownVatRateIsNotImported()
+        {
+            UblInvoice ubl = new magazyn.Logika.eFaktury.PEF.Adapters.InvoiceAdapter(NewInvoice()).ToUblInvoice();
+            ubl.ID.Value = Session.Unique("PEF");
+            ubl.InvoiceLine[0].Item.ClassifiedTaxCategory[0].Percent.Value = 17;
+            Assert.ThrowsAny<Exception>(() => new magazyn.Logika.eFaktury.PEF.Adapters.InvoiceAdapter(ubl).ToSelvaRioInvoice(Magazyny.AktualnyMagazyn.Id));
+            Assert.Equal(-1, ((InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.FakturaZakupowa)).FindDocumentByName(ubl.ID.Value));
+        }
     }
 }

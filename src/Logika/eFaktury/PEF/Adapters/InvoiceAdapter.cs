@@ -156,149 +156,157 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
             }
 
             // The document row is created here, and the fields below are written to it one by one.
-            // Any exception after this point leaves a partly filled document behind.
+            // Any exception after this point deletes the partly filled document and is rethrown.
             target.ID = m_dao.CreateDocument(target.Type, target.WarehouseID, Ustawienia.IdUzytkownika);
 
-            if (target.IsForeignCurrencyInvoice)
+            try
             {
-                m_dao.SetCurrencyID(target.ID, target.CurrencyID);
-            }
-            m_dao.SetDocumentAccount(target.ID, target.ContractorID);
-            m_dao.SetPaymentType(target.ID, target.PaymentTypeID);
-            m_dao.SetPaymentDate(target.ID, target.PaymentDate);
-            if (target.GroupOfCostsID > 0)
-            {
-                m_dao.SetGroupOfCost(target.ID, target.GroupOfCostsID);
-            }
-            if (target.IsVatForeignCurrencyInvoice)
-            {
-                m_dao.SetVatCurrencyID(target.ID, target.VatCurrencyID);
-            }
-            if (!Str.IsEmpty(target.Remarks))
-            {
-                m_dao.SetDocumentRemarks(target.ID, target.Remarks);
-            }
-            m_dao.SetIssuedDate(target.ID, target.IssuedDate);
-            m_dao.SetSellDate(target.ID, target.Date);
-            m_dao.SetDocumentNumber(target.ID, target.Number);
-
-            if (target.IsForeignCurrencyInvoice)
-            {
-                // The rate is fetched from the NBP proxy between the default currency and the
-                // document currency. It is saved only if no equal rate is stored yet, and
-                // ExistsCurrencyRate can fill in the ID of the existing rate through the ref
-                // argument.
-                CurrencyRate rate = m_nbp.GetCurrencyRate(Ustawienia.DefaultCurrency.ID, target.CurrencyID);
-                if (!CurrencyDAO.Instance.ExistsCurrencyRate(ref rate))
+                if (target.IsForeignCurrencyInvoice)
                 {
-                    rate.ID = CurrencyDAO.Instance.SaveCurrencyRate(rate);
+                    m_dao.SetCurrencyID(target.ID, target.CurrencyID);
                 }
-                m_dao.SetCurrencyRateID(target.ID, rate.ID);
-            }
-
-            if (target.IsVatForeignCurrencyInvoice)
-            {
-                // The VAT currency rate is resolved the same way, but as a pair between the VAT
-                // currency and the document currency.
-                CurrencyRate rate = m_nbp.GetCurrencyRate(target.VatCurrencyID, target.CurrencyID);
-                if (!CurrencyDAO.Instance.ExistsCurrencyRate(ref rate))
+                m_dao.SetDocumentAccount(target.ID, target.ContractorID);
+                m_dao.SetPaymentType(target.ID, target.PaymentTypeID);
+                m_dao.SetPaymentDate(target.ID, target.PaymentDate);
+                if (target.GroupOfCostsID > 0)
                 {
-                    rate.ID = CurrencyDAO.Instance.SaveCurrencyRate(rate);
+                    m_dao.SetGroupOfCost(target.ID, target.GroupOfCostsID);
                 }
-                m_dao.SetVatCurrencyRateID(target.ID, rate.ID);
-            }
-
-            foreach (var line in m_ublInvoice.InvoiceLine)
-            {
-                InvoiceElement elem = new InvoiceElement();
-
-                if (line.Note != null)
+                if (target.IsVatForeignCurrencyInvoice)
                 {
-                    foreach (NoteType note in line.Note)
-                    {
-                        elem.Comment += note.Value + Environment.NewLine;
-                    }
+                    m_dao.SetVatCurrencyID(target.ID, target.VatCurrencyID);
                 }
-                // Amount
-                elem.Amount = line.InvoicedQuantity.Value;
-                // ArticleID
-                elem.ArticleID = ExtractItemID(line.Item, target.WarehouseID, line.InvoicedQuantity.unitCode);
-                // vat rate
-                foreach (TaxCategoryType taxCategory in line.Item.ClassifiedTaxCategory)
+                if (!Str.IsEmpty(target.Remarks))
                 {
-                    // If a line lists several VAT categories, the last one wins.
-                    if (taxCategory.TaxScheme.ID.Value == "VAT")
-                    {
-                        decimal taxRate = taxCategory.Percent.Value;
-                        VatRateOptions vatOption = TaxCategoryToVatOption(taxCategory.ID.Value);
-                        elem.VatRateID = VatHelper.Instance.FindVatRateIDByValue(taxRate, vatOption);
-                    }
+                    m_dao.SetDocumentRemarks(target.ID, target.Remarks);
                 }
-                // The loop above sets a rate only for a tax category in the VAT scheme. A line
-                // with no such category, or with a rate that VatHelper cannot match, stops the
-                // whole import at this point. By then the document header and the earlier lines
-                // are already saved.
-                if (elem.VatRateID == -1)
-                {
-                    throw new Exception("Nie udało się przypisać stawki VAT dla elementu " + line.ID.Value);
-                }
-                // prices of single item
-                elem.ForeignCurrencyPriceNet = elem.PriceNet = elem.Discount = 0;
-                // When a price-level allowance is present, the line's price is taken from its
-                // BaseAmount (the price before the discount) and the first allowance amount
-                // becomes Discount. Without one, PriceAmount is used as the net price. This is the
-                // reverse of how ToUblInvoice writes lines, where PriceAmount already has the
-                // discount taken off.
-                if (line.Price.AllowanceCharge != null && line.Price.AllowanceCharge.Length > 0)
-                {
-                    elem.Discount = line.Price.AllowanceCharge[0].Amount.Value;
-                    if (target.IsForeignCurrencyInvoice)
-                    {
-                        elem.ForeignCurrencyPriceNet = line.Price.AllowanceCharge[0].BaseAmount.Value;
-                    }
-                    else
-                    {
-                        elem.PriceNet = line.Price.AllowanceCharge[0].BaseAmount.Value;
-                    }
-                }
-                else
-                {
-                    if (target.IsForeignCurrencyInvoice)
-                    {
-                        elem.ForeignCurrencyPriceNet = line.Price.PriceAmount.Value;
-                    }
-                    else
-                    {
-                        elem.PriceNet = line.Price.PriceAmount.Value;
-                    }
-                }
-                elem.PriceGross = VatHelper.InvInstance.ToGrossByID(elem.PriceNet, elem.VatRateID);
-                elem.ForeignCurrencyPriceGross = VatHelper.InvInstance.ToGrossByID(elem.ForeignCurrencyPriceNet, elem.VatRateID);
-
-                elem.DocumentID = target.ID;
-                elem.DocumentType = target.Type;
-                m_dao.SaveElement(elem);
+                m_dao.SetIssuedDate(target.ID, target.IssuedDate);
+                m_dao.SetSellDate(target.ID, target.Date);
+                m_dao.SetDocumentNumber(target.ID, target.Number);
 
                 if (target.IsForeignCurrencyInvoice)
                 {
-                    // Foreign-currency lines arrive with only the foreign net price set, and the
-                    // domestic prices are recomputed for every element of the document from the
-                    // document's exchange rate.
-                    m_dao.RecalculateCurrencyPriceForElements(target.ID, target.CurrencyRateID, false);
+                    // The rate is fetched from the NBP proxy between the default currency and the
+                    // document currency. It is saved only if no equal rate is stored yet, and
+                    // ExistsCurrencyRate can fill in the ID of the existing rate through the ref
+                    // argument.
+                    CurrencyRate rate = m_nbp.GetCurrencyRate(Ustawienia.DefaultCurrency.ID, target.CurrencyID);
+                    if (!CurrencyDAO.Instance.ExistsCurrencyRate(ref rate))
+                    {
+                        rate.ID = CurrencyDAO.Instance.SaveCurrencyRate(rate);
+                    }
+                    m_dao.SetCurrencyRateID(target.ID, rate.ID);
                 }
-                // choose the calculation algorithm closest to the invoice's gross total
-                decimal grossCurrent = m_dao.GetGrossValue(target.ID, InvoiceValueTypes.Diff);
-                m_dao.SetInvoiceAlgorithm(target.ID, InvoiceAlgorithms.Brutto);
-                decimal grossBrutto = m_dao.GetGrossValue(target.ID, InvoiceValueTypes.Diff);
-                // Of the two calculation algorithms, keep whichever puts the stored gross closer
-                // to the document's TaxInclusiveAmount. The algorithm is switched to Brutto first
-                // and only changed to Netto when Brutto lands further off; on a tie Brutto stays.
-                // For example, a UBL total of 123.00 with a Brutto result of 123.01 and the
-                // earlier result 122.98 keeps Brutto.
-                if (Math.Abs(m_ublInvoice.LegalMonetaryTotal.TaxInclusiveAmount.Value - grossBrutto) > Math.Abs(m_ublInvoice.LegalMonetaryTotal.TaxInclusiveAmount.Value - grossCurrent))
+
+                if (target.IsVatForeignCurrencyInvoice)
                 {
-                    m_dao.SetInvoiceAlgorithm(target.ID, InvoiceAlgorithms.Netto);
+                    // The VAT currency rate is resolved the same way, but as a pair between the VAT
+                    // currency and the document currency.
+                    CurrencyRate rate = m_nbp.GetCurrencyRate(target.VatCurrencyID, target.CurrencyID);
+                    if (!CurrencyDAO.Instance.ExistsCurrencyRate(ref rate))
+                    {
+                        rate.ID = CurrencyDAO.Instance.SaveCurrencyRate(rate);
+                    }
+                    m_dao.SetVatCurrencyRateID(target.ID, rate.ID);
                 }
+
+                foreach (var line in m_ublInvoice.InvoiceLine)
+                {
+                    InvoiceElement elem = new InvoiceElement();
+
+                    if (line.Note != null)
+                    {
+                        foreach (NoteType note in line.Note)
+                        {
+                            elem.Comment += note.Value + Environment.NewLine;
+                        }
+                    }
+                    // Amount
+                    elem.Amount = line.InvoicedQuantity.Value;
+                    // ArticleID
+                    elem.ArticleID = ExtractItemID(line.Item, target.WarehouseID, line.InvoicedQuantity.unitCode);
+                    // vat rate
+                    foreach (TaxCategoryType taxCategory in line.Item.ClassifiedTaxCategory)
+                    {
+                        // If a line lists several VAT categories, the last one wins.
+                        if (taxCategory.TaxScheme.ID.Value == "VAT")
+                        {
+                            decimal taxRate = taxCategory.Percent.Value;
+                            VatRateOptions vatOption = TaxCategoryToVatOption(taxCategory.ID.Value);
+                            elem.VatRateID = VatHelper.Instance.FindVatRateIDByValue(taxRate, vatOption);
+                        }
+                    }
+                    // The loop above sets a rate only for a tax category in the VAT scheme. A line
+                    // with no such category, or with a rate that VatHelper cannot match, stops the
+                    // whole import at this point; the document header and the earlier lines, already
+                    // saved, are deleted with the document.
+                    if (elem.VatRateID == -1)
+                    {
+                        throw new Exception("Nie udało się przypisać stawki VAT dla elementu " + line.ID.Value);
+                    }
+                    // prices of single item
+                    elem.ForeignCurrencyPriceNet = elem.PriceNet = elem.Discount = 0;
+                    // When a price-level allowance is present, the line's price is taken from its
+                    // BaseAmount (the price before the discount) and the first allowance amount
+                    // becomes Discount. Without one, PriceAmount is used as the net price. This is the
+                    // reverse of how ToUblInvoice writes lines, where PriceAmount already has the
+                    // discount taken off.
+                    if (line.Price.AllowanceCharge != null && line.Price.AllowanceCharge.Length > 0)
+                    {
+                        elem.Discount = line.Price.AllowanceCharge[0].Amount.Value;
+                        if (target.IsForeignCurrencyInvoice)
+                        {
+                            elem.ForeignCurrencyPriceNet = line.Price.AllowanceCharge[0].BaseAmount.Value;
+                        }
+                        else
+                        {
+                            elem.PriceNet = line.Price.AllowanceCharge[0].BaseAmount.Value;
+                        }
+                    }
+                    else
+                    {
+                        if (target.IsForeignCurrencyInvoice)
+                        {
+                            elem.ForeignCurrencyPriceNet = line.Price.PriceAmount.Value;
+                        }
+                        else
+                        {
+                            elem.PriceNet = line.Price.PriceAmount.Value;
+                        }
+                    }
+                    elem.PriceGross = VatHelper.InvInstance.ToGrossByID(elem.PriceNet, elem.VatRateID);
+                    elem.ForeignCurrencyPriceGross = VatHelper.InvInstance.ToGrossByID(elem.ForeignCurrencyPriceNet, elem.VatRateID);
+
+                    elem.DocumentID = target.ID;
+                    elem.DocumentType = target.Type;
+                    m_dao.SaveElement(elem);
+
+                    if (target.IsForeignCurrencyInvoice)
+                    {
+                        // Foreign-currency lines arrive with only the foreign net price set, and the
+                        // domestic prices are recomputed for every element of the document from the
+                        // document's exchange rate.
+                        m_dao.RecalculateCurrencyPriceForElements(target.ID, target.CurrencyRateID, false);
+                    }
+                    // choose the calculation algorithm closest to the invoice's gross total
+                    decimal grossCurrent = m_dao.GetGrossValue(target.ID, InvoiceValueTypes.Diff);
+                    m_dao.SetInvoiceAlgorithm(target.ID, InvoiceAlgorithms.Brutto);
+                    decimal grossBrutto = m_dao.GetGrossValue(target.ID, InvoiceValueTypes.Diff);
+                    // Of the two calculation algorithms, keep whichever puts the stored gross closer
+                    // to the document's TaxInclusiveAmount. The algorithm is switched to Brutto first
+                    // and only changed to Netto when Brutto lands further off; on a tie Brutto stays.
+                    // For example, a UBL total of 123.00 with a Brutto result of 123.01 and the
+                    // earlier result 122.98 keeps Brutto.
+                    if (Math.Abs(m_ublInvoice.LegalMonetaryTotal.TaxInclusiveAmount.Value - grossBrutto) > Math.Abs(m_ublInvoice.LegalMonetaryTotal.TaxInclusiveAmount.Value - grossCurrent))
+                    {
+                        m_dao.SetInvoiceAlgorithm(target.ID, InvoiceAlgorithms.Netto);
+                    }
+                }
+            }
+            catch
+            {
+                m_dao.DeleteDocument(target.ID);
+                throw;
             }
 
             return target;
