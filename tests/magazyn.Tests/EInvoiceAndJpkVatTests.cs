@@ -179,5 +179,30 @@ namespace magazyn.Tests
             Assert.ThrowsAny<Exception>(() => new magazyn.Logika.eFaktury.PEF.Adapters.InvoiceAdapter(ubl).ToSelvaRioInvoice(Magazyny.AktualnyMagazyn.Id));
             Assert.Equal(-1, ((InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.FakturaZakupowa)).FindDocumentByName(ubl.ID.Value));
         }
+
+        // A received PEF invoice in EUR, 2 x 10.00 € net (12.30 € gross), is imported at NBP's latest rate (stubs/GusNbp: 4.2291 of 9.12.2026):
+        // 84.59 zł net, as the gross algorithm, which the UBL's equal total keeps, takes it from 2 x 52.02 zł gross
+        [Fact]
+        public void PefInvoiceInEuroIsImportedAtNbpsRate()
+        {
+            Properties.Settings.Default["NbpUrl"] = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("MAGAZYN_GUSNBP_PORT") ?? "14380") + "/kursy/xml/";
+            bool use = Ustawienia.UseCurrenciesOnInvoicesAndOrders;
+            Ustawienia.UseCurrenciesOnInvoicesAndOrders = true;
+            try
+            {
+                var dao = (InvoiceDAO)DocumentDAOFactory.CreateDAO(RRM.Faktura);
+                int sale = NewInvoice().ID;
+                dao.SetCurrencyID(sale, CurrencyDAO.Instance.FindCurrency("EUR"));
+                db.SqlNonQueryQ("UPDATE InvoiceLines SET ForeignCurrencyPriceNet = 10, ForeignCurrencyPriceGross = 12.30 WHERE IDInvoice = @ID", db.Par("@ID", sale));
+                UblInvoice ubl = new magazyn.Logika.eFaktury.PEF.Adapters.InvoiceAdapter((Invoice)dao.GetDocument(sale)).ToUblInvoice();
+                ubl.ID.Value = Session.Unique("PEF");
+                Invoice purchase = new magazyn.Logika.eFaktury.PEF.Adapters.InvoiceAdapter(ubl).ToSelvaRioInvoice(Magazyny.AktualnyMagazyn.Id);
+                Assert.Equal(84.59m, dao.GetNetValue(purchase.ID, true, true));
+            }
+            finally
+            {
+                Ustawienia.UseCurrenciesOnInvoicesAndOrders = use;
+            }
+        }
     }
 }

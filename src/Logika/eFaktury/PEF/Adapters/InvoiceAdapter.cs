@@ -196,6 +196,7 @@ namespace magazyn.Logika.eFaktury.PEF.Adapters
                         rate.ID = CurrencyDAO.Instance.SaveCurrencyRate(rate);
                     }
                     m_dao.SetCurrencyRateID(target.ID, rate.ID);
+                    target.CurrencyRateID = rate.ID;
                 }
 
                 if (target.IsVatForeignCurrencyInvoice)
