@@ -400,7 +400,8 @@ namespace magazyn.Tests
                 Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(form, "dgAccounts").SelectRowWithID(contractor);
                 Session.Call(form, "ReloadInvoices", contractor);
                 Session.Rows(form, "dgInvoices");
-                Application.DoEvents();
+                var invoices = Session.Field<DynamicGrid.UI.Controls.DynamicGridCtrl>(form, "dgInvoices");
+                for (int i = 0; i < 200 && !invoices.IsBinded; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }   // its loaded rows reach it through the message loop
                 foreach (string file in files)
                     using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
                     {
