@@ -1183,20 +1183,24 @@ namespace magazyn
         }
 
         /// <summary>
-        /// Loads the whole result into a DataTable and binds it. Unlike the scalar readers, it does
-        /// not join the thread's transaction.
+        /// Loads the whole result into a DataTable and binds it. Like the scalar readers, it runs
+        /// in the thread's transaction when there is one.
         /// </summary>
         public static bool BindComboFromSQL(ComboBox combo, String sqlQuery, String valueMember, string displayMember, params SqlParameter[] list)
         {
             try
             {
-                using (SqlConnection conn = GetConnection())
+                SqlConnection conn = GetConnection();
+                // The thread's transaction connection is shared: it is not disposed here, so the
+                // transaction goes on.
+                using (IsTransactioned() ? null : conn)
                 {
                     if(conn == null)
                         return false;
 
                     using (SqlCommand cmd = new SqlCommand(sqlQuery, conn))
                     {
+                        TryJoinTransaction(cmd);
                         SqlUtils.SetCommandSqlParameters(cmd, list);
                         using (SqlDataReader dr = cmd.ExecuteReader())
                         {
@@ -1235,13 +1239,17 @@ namespace magazyn
         {
             try
             {
-                using (SqlConnection conn = GetConnection())
+                SqlConnection conn = GetConnection();
+                // The thread's transaction connection is shared: it is not disposed here, so the
+                // transaction goes on.
+                using (IsTransactioned() ? null : conn)
                 {
                     if(conn == null)
                         return false;
 
                     using (SqlCommand cmd = new SqlCommand(sqlQuery, conn))
                     {
+                        TryJoinTransaction(cmd);
                         SqlUtils.SetCommandSqlParameters(cmd, list);
                         using (SqlDataReader dr = cmd.ExecuteReader())
                         {
@@ -1297,13 +1305,17 @@ namespace magazyn
         {
             try
             {
-                using (SqlConnection conn = GetConnection())
+                SqlConnection conn = GetConnection();
+                // The thread's transaction connection is shared: it is not disposed here, so the
+                // transaction goes on.
+                using (IsTransactioned() ? null : conn)
                 {
                     if(conn == null)
                         return false;
 
                     using (SqlCommand cmd = new SqlCommand(sqlQuery, conn))
                     {
+                        TryJoinTransaction(cmd);
                         SqlUtils.SetCommandSqlParameters(cmd, list);
                         using (SqlDataReader sdr = cmd.ExecuteReader())
                         {
@@ -1344,13 +1356,17 @@ namespace magazyn
             try
             {
                 String sqlQuery = R(FileWithQuery);
-                using (SqlConnection conn = GetConnection())
+                SqlConnection conn = GetConnection();
+                // The thread's transaction connection is shared: it is not disposed here, so the
+                // transaction goes on.
+                using (IsTransactioned() ? null : conn)
                 {
                     if(conn == null)
                         return false;
 
                     using (SqlCommand cmd = new SqlCommand(sqlQuery, conn))
                     {
+                        TryJoinTransaction(cmd);
 
                         SqlUtils.SetCommandSqlParameters(cmd, list);
                         using (SqlDataReader sdr = cmd.ExecuteReader())
