@@ -734,9 +734,8 @@ namespace magazyn
         }
 
         /// <summary>
-        /// Archive mode rewrites table names before execution. The cache key uses the file name,
-        /// not the rewritten text, so archive and non-archive results for the same file and values
-        /// share one cache entry.
+        /// Archive mode rewrites table names before execution. The cache key uses the rewritten
+        /// text, so archive and non-archive results for the same file and values are kept apart.
         /// </summary>
         public static Int32 SqlIntA(String FileWithQuery, bool isArchive, params SqlParameter[] list)
         {
@@ -746,17 +745,16 @@ namespace magazyn
                 query = Arch(query);
             }
 
-            // The marker is checked on the loaded script text, but the key is built from the file
-            // name.
-            if(IsCachingAllowed(query) && IsCached(FileWithQuery, list))
+            // The marker is checked, and the key built, on the script text as it will run.
+            if(IsCachingAllowed(query) && IsCached(query, list))
             {
-                return (int)GetCachedValue(FileWithQuery, list);
+                return (int)GetCachedValue(query, list);
             }
 
             int ret = SqlIntQ(query, list);
             if (IsCachingAllowed(query))
             {
-                AddCachedValue(ret, FileWithQuery, list);
+                AddCachedValue(ret, query, list);
             }
 
             return ret;
@@ -896,7 +894,7 @@ namespace magazyn
         }
 
         /// <summary>
-        /// Cacheable like SqlIntA: the key uses the file name and parameter values.
+        /// Cacheable: the key uses the file name and parameter values.
         /// </summary>
         public static bool SqlBool(String fileWithQuery, params SqlParameter[] list)
         {
