@@ -171,8 +171,8 @@ namespace magazyn
         }
 
         /// <summary>
-        /// Overwrites any existing entry. Whatever the read produced is stored, including error
-        /// values such as ERROR_INT.
+        /// Overwrites any existing entry. The readers store only a read that did not fail, so an
+        /// error value such as ERROR_INT is read again on the next call.
         /// </summary>
         private static void AddCachedValue(object val, string query, params SqlParameter[] sqlParams)
         {
@@ -736,6 +736,7 @@ namespace magazyn
         /// <summary>
         /// Archive mode rewrites table names before execution. The cache key uses the rewritten
         /// text, so archive and non-archive results for the same file and values are kept apart.
+        /// ERROR_INT (also a missing row) is not cached.
         /// </summary>
         public static Int32 SqlIntA(String FileWithQuery, bool isArchive, params SqlParameter[] list)
         {
@@ -752,7 +753,7 @@ namespace magazyn
             }
 
             int ret = SqlIntQ(query, list);
-            if (IsCachingAllowed(query))
+            if (IsCachingAllowed(query) && ret != ERROR_INT)
             {
                 AddCachedValue(ret, query, list);
             }
@@ -905,7 +906,8 @@ namespace magazyn
             }
 
             bool ret = SqlBoolQ(query, list);
-            if (IsCachingAllowed(query))
+            // false is also a real result: only LastError tells a failed read apart.
+            if (IsCachingAllowed(query) && string.IsNullOrEmpty(LastError))
             {
                 AddCachedValue(ret, fileWithQuery, list);
             }
