@@ -37,7 +37,7 @@ namespace magazyn{
         private dbReader(SqlConnection sqlConnection, bool manageSqlConnection, dbReaderTypes type, String fileOrQuery, SqlParameter[] list)
         {
             // A connection passed in is owned by the caller; a connection from db.GetConnection
-            // is owned by this object.
+            // is owned by this object, unless it is the thread's transaction connection.
             m_manageSqlConnection = manageSqlConnection;
             this.m_Connection = sqlConnection;
 
@@ -62,6 +62,9 @@ namespace magazyn{
                 // jezeli query przez nas podane
                 else
                     m_Command = new SqlCommand(fileOrQuery, this.m_Connection);
+
+                // the command runs in the thread's transaction when there is one
+                db.TryJoinTransaction(m_Command);
 
                 // dodaj parametry do zapytania 
                 SqlUtils.SetCommandSqlParameters(m_Command, list);        // dodanie parametrow do sqlquery
@@ -92,7 +95,8 @@ namespace magazyn{
         }
 
         /// <summary>
-        /// Wykonuje zapytanie na nowym polaczeniu, ktore obiekt sam zamyka
+        /// Wykonuje zapytanie na nowym polaczeniu, ktore obiekt sam zamyka (w transakcji watku na
+        /// jej polaczeniu, ktorego nie zamyka)
         /// </summary>
         /// <param name="type">
 		/// Zaznaczasz jakiego typu query chcesz otrzymac
@@ -118,12 +122,12 @@ namespace magazyn{
         ///list.Add(new SqlParameter("@param3", System.Data.SqlDbType.DateTime));
         ///list.Add(new SqlParameter("@param4", System.Data.SqlDbType.Char, 3));
         /// </example>
-        // nie wspolne polaczenie
-        public dbReader(dbReaderTypes type, String fileOrQuery, params SqlParameter[] list) : this(db.GetConnection(), true, type, fileOrQuery, list)
+        // nie wspolne polaczenie (poza transakcja watku)
+        public dbReader(dbReaderTypes type, String fileOrQuery, params SqlParameter[] list) : this(db.GetConnection(), !db.IsTransactioned(), type, fileOrQuery, list)
         {
             // Runs after the chained constructor, so this object closes the connection it got from
-            // db.GetConnection.
-            m_manageSqlConnection = true;
+            // db.GetConnection, but leaves the thread's transaction connection open.
+            m_manageSqlConnection = !db.IsTransactioned();
         }
 
         /// <summary>
